@@ -602,10 +602,10 @@ namespace WELLADOR.Reports.FinalAccounts
                     // the TOTAL AMOUNT row shows on both sides.
                     Loss = PurTotal;
 
-                    // The base is read back from the cell at column 4, row 2, which holds the
-                    // PURCHASE heading amount when opening stock is on the debit side. If that
-                    // value is 0, double division gives Infinity or NaN instead of throwing.
-                    saleTotal = double.Parse(dataGridView1[4, 2].Value.ToString());
+                    // The base is read back from the PURCHASE heading amount in column 4: row 2
+                    // when opening stock is on the debit side, row 0 otherwise. If that value is
+                    // 0, double division gives Infinity or NaN instead of throwing.
+                    saleTotal = double.Parse(dataGridView1[4, llType == "D" ? 2 : 0].Value.ToString());
 
 
 
@@ -638,10 +638,10 @@ namespace WELLADOR.Reports.FinalAccounts
                     dataGridView1[4, rowCount - 3].Value = Math.Round(Profit, 2);
                     Loss = SaleTotal;
 
-                    // The base is read from column 12, row 0, which holds the SALES heading amount
-                    // when opening stock is on the debit side. With sales of 100,000, a gross
-                    // profit of 25,000 shows as 25 %.
-                    PurTotalPercentage = double.Parse(dataGridView1[12, 0].Value.ToString());
+                    // The base is read from the SALES heading amount in column 12: row 0 when
+                    // opening stock is on the debit side, row 2 otherwise. With sales of 100,000,
+                    // a gross profit of 25,000 shows as 25 %.
+                    PurTotalPercentage = double.Parse(dataGridView1[12, llType == "D" ? 0 : 2].Value.ToString());
 
                     percentage = (Profit * 100) / PurTotalPercentage;
                     percentage = Math.Round(percentage, 2);
@@ -1099,13 +1099,14 @@ namespace WELLADOR.Reports.FinalAccounts
 
         /// <summary>
         /// Only the amount cell of a CLOSING STOCK row gets the key filter for its editor. The
-        /// filter is added each time an editor is shown.
+        /// reused editor loses the filter first, so it is added once and only for that cell.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             try
             {
                 DataGridViewCell cc = dataGridView1.CurrentCell;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
 
                 int col = cc.ColumnIndex;
                 int row = cc.RowIndex;
