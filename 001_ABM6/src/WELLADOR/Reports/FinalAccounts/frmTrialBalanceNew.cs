@@ -24,6 +24,8 @@ namespace WELLADOR.Reports.FinalAccounts
         }
         private double CreditAmount = 0.00;
         private double DebitAmount = 0.00;
+        private bool HasDiffRow = false;
+        private bool PeriodInitialised = false;
         LedgerDL ObjLedgerDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
         string LogMessage = "";
         public int intIndex = 0;
@@ -131,6 +133,7 @@ namespace WELLADOR.Reports.FinalAccounts
                 // toggle) does not add to the previous run.
                 CreditAmount = 0;
                 DebitAmount = 0;
+                HasDiffRow = false;
 
                 treeGridView1.Nodes.Clear();
                
@@ -185,6 +188,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
                         treeGridView1.Nodes.Add("--Difference opening Balance--  ", "", "", "", "", "", "", Amt, "");
                         DebitAmount += Amt;
+                        HasDiffRow = true;
                     }
                     if (LedName == "D")
                     {
@@ -192,6 +196,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
                         treeGridView1.Nodes.Add("--Difference opening Balance-- ", "", "", "", "", "", "", "", Amt);
                         CreditAmount += Amt;
+                        HasDiffRow = true;
 
                     }
                 }
@@ -203,9 +208,8 @@ namespace WELLADOR.Reports.FinalAccounts
 
                 // The last four rows are the two trailer pairs (blank + difference, blank +
                 // total); they are excluded so only group, sub-group and ledger rows get the
-                // level-2 colour. With no opening difference there are only two trailer rows, so
-                // the last two real rows are skipped here.
-                for (int j = 0; j <this.treeGridView1.Rows.Count - 4; j++)
+                // level-2 colour. With no opening difference there are only two trailer rows.
+                for (int j = 0; j <this.treeGridView1.Rows.Count - (HasDiffRow ? 4 : 2); j++)
                 {
                     if (this.treeGridView1[2, j].Value != null)
                     {
@@ -220,9 +224,8 @@ namespace WELLADOR.Reports.FinalAccounts
 
                 }
                 this.treeGridView1.Rows[this.treeGridView1.Rows.Count-1].DefaultCellStyle.BackColor = Color.LightBlue;
-                // Count - 3 is the difference row only when one was added; otherwise this colours
-                // the last ledger-level row.
-                this.treeGridView1.Rows[this.treeGridView1.Rows.Count - 3].DefaultCellStyle.BackColor = Color.LightBlue;
+                // Count - 3 is the difference row when one was added.
+                if (HasDiffRow) this.treeGridView1.Rows[this.treeGridView1.Rows.Count - 3].DefaultCellStyle.BackColor = Color.LightBlue;
 
                 // These two settings override the LightBlue set just above for the last row,
                 // giving the total row its own colours.
@@ -287,11 +290,9 @@ namespace WELLADOR.Reports.FinalAccounts
                   
                     x.Expand();
 
-                   // Rows.Count - 1 is the last row added so far, which is the sub-group row only
-                   // when no ledger row was added under it; otherwise a ledger row receives the
-                   // sub-group's summed amounts.
-                   if (CAmt > 0) { this.treeGridView1.Rows[this.treeGridView1.Rows.Count - 1].Cells[8].Value = Math.Round(CAmt, 2); }
-                   if (DAmt > 0) { this.treeGridView1.Rows[this.treeGridView1.Rows.Count - 1].Cells[7].Value = Math.Round(DAmt, 2); }
+                   // The sub-group row receives the sub-group's summed amounts.
+                   if (CAmt > 0) { _Subnode.Cells[8].Value = Math.Round(CAmt, 2); }
+                   if (DAmt > 0) { _Subnode.Cells[7].Value = Math.Round(DAmt, 2); }
 
                   
                 }
@@ -385,11 +386,15 @@ namespace WELLADOR.Reports.FinalAccounts
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, btnPrint_Click);
                 treeGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
-                // Activated fires each time the form regains focus, so the period is reset to
-                // today and the context menu rebuilt every time.
+                // Activated fires each time the form regains focus, so the context menu is
+                // rebuilt every time; the period is set to today only the first time.
+                if (!PeriodInitialised)
+                {
                 amPeriod.FromDate = Convert.ToDateTime(System.DateTime.Now);
                 amPeriod.ToDate = Convert.ToDateTime(System.DateTime.Now);
                 amPeriod.Period = "DATEWISE";
+                PeriodInitialised = true;
+                }
                  amPeriod.Focus();
 
 
@@ -469,9 +474,8 @@ namespace WELLADOR.Reports.FinalAccounts
 
 
                 int Row = treeGridView1.Rows.Count;
-                // Row - 4 drops the trailer rows the same way as the colouring loop; with no
-                // opening difference row the last two real rows are also left out of the report.
-                for (i = 0; i < Row - 4; i += 1)
+                // The trailer rows are dropped the same way as in the colouring loop.
+                for (i = 0; i < Row - (HasDiffRow ? 4 : 2); i += 1)
                 {
                     var objRpt = new RptFinalAccounts(Program.MyCmp2, Program.oGlobal);
                     objRpt.MacId__T_MacId = Program.oGlobal.MacId;
@@ -496,13 +500,12 @@ namespace WELLADOR.Reports.FinalAccounts
                         objRpt.PrtCreditTotalAmt__T_PrtCreditTotalAmt = Convert.ToDouble(treeGridView1[8, i].Value.ToString());
                     }
                     // Row - 3 is the difference-balance row only when an opening difference was
-                    // added; otherwise it points at an ordinary row, and its amounts are copied
-                    // instead.
-                    if (treeGridView1[7, Row - 3].Value != null && treeGridView1[7, Row - 3].Value.ToString() != "")
+                    // added; its amounts are copied only then.
+                    if (HasDiffRow && treeGridView1[7, Row - 3].Value != null && treeGridView1[7, Row - 3].Value.ToString() != "")
                     {
                         objRpt.DiffDebitBal__T_DiffDebitBal = Convert.ToDouble(treeGridView1[7, Row - 3].Value.ToString());
                     }
-                    if (treeGridView1[8, Row - 3].Value != null && treeGridView1[8, Row - 3].Value.ToString() != "")
+                    if (HasDiffRow && treeGridView1[8, Row - 3].Value != null && treeGridView1[8, Row - 3].Value.ToString() != "")
                     {
                         objRpt.DittCreditBal__T_DittCreditBal = Convert.ToDouble(treeGridView1[8, Row - 3].Value.ToString());
                     }
@@ -581,9 +584,9 @@ namespace WELLADOR.Reports.FinalAccounts
         private void btnShowLedger_Click(object sender, EventArgs e)
         {
             int i = this.treeGridView1.CurrentRow.RowIndex;
-            // Only rows with an id open a ledger; the trailer rows and spacers have none and are
-            // ignored.
-            if (this.treeGridView1[1, i].Value == null || this.treeGridView1[1, i].Value.ToString() == "")
+            // Only rows with an account id open a ledger; the trailer rows and spacers have none
+            // and top-level group rows (level 0 in column 2) hold a group id, so they are ignored.
+            if (this.treeGridView1[1, i].Value == null || this.treeGridView1[1, i].Value.ToString() == "" || Convert.ToString(this.treeGridView1[2, i].Value) == "0")
             {
 
                 return;
