@@ -117,16 +117,14 @@ namespace ABM_6
                     if (SaveFlag == "New")
                         ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                     ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                    // Formatting to a date-only string and parsing it back drops the time of day.
-                    // DateTime.Parse reads the text with the current culture, so that culture must
-                    // accept the dd/MM/yyyy order. The same rule applies to the order and challan
-                    // dates below.
-                    ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking only the date part of the picker value drops the time of day. The
+                    // same rule applies to the order and challan dates below.
+                    ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                     ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                    ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                     ObjInvoice.OrderId__IM_OrderId = OrderId;
-                    ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                     // An empty payment-days box leaves the previous value on ObjInvoice untouched.
                     // Non-numeric text throws.
@@ -198,8 +196,9 @@ namespace ABM_6
                             {
                                 // Serial number, item id, rate type and Total1 have no empty
                                 // check, so those cells must always hold convertible values.
+                                k = 0;
                                 objNewTrans.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
-                                k = 1;
+                                k = 4;
                                 objNewTrans.OrderId__IT_OrderId = OrderId;
 
                                 objNewTrans.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
