@@ -205,9 +205,9 @@ namespace ABM_6
                     Int64 row;
                     row = dataGridView1.Rows.Count;
                     string type="";
-                    // The row type is read from the current cell's row, not from e.Row. A null in
+                    // The row type is read from the row being deleted, e.Row. A null in
                     // column 10 of that row throws, and the error is handled by the catch below.
-                    int currentIndex = this.dataGridView1.CurrentCell.RowIndex;
+                    int currentIndex = e.Row.Index;
                     if (dataGridView1[10, currentIndex].Value.ToString()=="I"){
                         type = "T";
                     }
