@@ -740,6 +740,7 @@ namespace ABM_6
                     cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                     if (lstItemGrp.Count > 0)
                     {
+                        cmbGroup.Text = (cmbGroup.Items[0]).ToString();
                         for (int i = 0; i < lstItemGrp.Count; i++)
                         {
                             cmbGroup.Items.Add(new Weldano.AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
@@ -748,7 +749,6 @@ namespace ABM_6
                                 cmbGroup.Text = (cmbGroup.Items[i + 1]).ToString();
                             }
                         }
-                        cmbGroup.Text = (cmbGroup.Items[0]).ToString();
                     }
                 }
                 catch (Exception Ex)
