@@ -451,8 +451,8 @@ namespace ABM6_Utilites.DateLayer
                     objchqd.Extra1__CD_Extra1 = dt.Rows[i]["V_Remarks"].ToString();
                     // 'S' marks the leaf as issued through a voucher.
                     objchqd.Cancelled__CD_Cancelled = 'S';
-                    // The bank line's V_AccId is stored in CD_VoucherId, not its V_Id.
-                    objchqd.VoucherId__CD_VoucherId = long.Parse(dt.Rows[i]["V_AccId"].ToString());
+                    // The bank line's V_Id is stored in CD_VoucherId.
+                    objchqd.VoucherId__CD_VoucherId = long.Parse(dt.Rows[i]["V_Id"].ToString());
                    
                     // The first argument is an empty master object. It is not read on the "Edit"
                     // path.
@@ -634,9 +634,9 @@ namespace ABM6_Utilites.DateLayer
         }
 
         /// <summary>
-        /// With no 'Y' or 'N' leaf for the given cheque, "Master" deletes the whole book and its
-        /// leaves, and "Details" deletes one leaf. If the leaf is in use, "Details" only resets it
-        /// to 'T', and "Master" is refused. Any other Flag value returns 1 without deleting
+        /// With no 'Y' or 'N' leaf in the book ("Master") or for the given cheque ("Details"),
+        /// "Master" deletes the whole book and its leaves, and "Details" deletes one leaf. If a leaf
+        /// is in use, "Details" only resets it to 'T', and "Master" is refused. Any other Flag value returns 1 without deleting
         /// anything.
         /// </summary>
         public int DeleteChequeBook(long Id, long ChqNo,string Flag)
@@ -645,9 +645,9 @@ namespace ABM6_Utilites.DateLayer
             {
                 cn = objCmp.ConnectForReader(0);
                 String SqlString = "";
-                // Only the single cheque ChqNo is checked, even for a "Master" delete of the whole
-                // book.
-                SqlString = "select count(*) from z_cheque_details where CD_Id = " + Id + " and CD_ChequeNo = " + ChqNo + " and CD_Cancelled  in ('Y','N') ";
+                // A "Master" delete checks every leaf of the book. Otherwise only the single
+                // cheque ChqNo is checked.
+                SqlString = "select count(*) from z_cheque_details where CD_Id = " + Id + (Flag == "Master" ? "" : " and CD_ChequeNo = " + ChqNo) + " and CD_Cancelled  in ('Y','N') ";
                 MySqlCommand cmd = new MySqlCommand(SqlString, cn);
 
 
@@ -822,14 +822,16 @@ namespace ABM6_Utilites.DateLayer
                 else if (SaveFlag == "Edit")
                 {
                     long Vid=0;
+                    long OldAccId = 0;
                     // The voucher is located through its payee line (SrNo 9) by book id and cheque
                     // number. If none exists, Vid stays 0 and the updates below match nothing.
-                    SqlString = "select V_Id from vouchers where V_SrNo =9 and V_RefNo = " + objChqDetail.Id__CD_Id + "  and V_ChqNum = " + objChqDetail.ChequeNo__CD_ChequeNo + " and V_REfType  = 'CHQPYMT'";
+                    SqlString = "select V_Id, V_AccId from vouchers where V_SrNo =9 and V_RefNo = " + objChqDetail.Id__CD_Id + "  and V_ChqNum = " + objChqDetail.ChequeNo__CD_ChequeNo + " and V_REfType  = 'CHQPYMT'";
                     MySqlCommand MySqlComm = new MySqlCommand(SqlString, cn);
                     MySqlDataReader dReader = MySqlComm.ExecuteReader();
                     while (dReader.Read())
                     {
                         Vid = long.Parse(dReader["V_Id"].ToString());
+                        OldAccId = long.Parse(dReader["V_AccId"].ToString());
                     }
                     iTemp = Vid;
 
@@ -844,9 +846,9 @@ namespace ABM6_Utilites.DateLayer
 
                     SqlString = "       update  vouchers set   ";
                     // Amount, account and dates are concatenated into the SQL. The amount goes in
-                    // through double.ToString under the current culture, and the dates use
+                    // through double.ToString under the invariant culture, and the dates use
                     // yyyy-MM-dd.
-                    SqlString = SqlString + " V_date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "'  , V_AccId =" + objChqDetail.PayToId__CD_PayToId + "  , V_Amt = " + objChqDetail.Amount__CD_Amount + " , V_chqNum =" + objChqDetail.ChequeNo__CD_ChequeNo + " , V_AmtInWords = @AmtInWords ";
+                    SqlString = SqlString + " V_date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "'  , V_AccId =" + objChqDetail.PayToId__CD_PayToId + "  , V_Amt = " + objChqDetail.Amount__CD_Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + " , V_chqNum =" + objChqDetail.ChequeNo__CD_ChequeNo + " , V_AmtInWords = @AmtInWords ";
                     SqlString = SqlString + " ,V_RefNo ='" + objChqDetail.Id__CD_Id.ToString() + "', V_Year= @Year , V_UserId=" + objChqDetail.UserId + "  , V_ChqNo='" + objChqDetail.ChequeNo__CD_ChequeNo.ToString() + "' , V_ChqDate ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "' ";
                     SqlString = SqlString + " ,  V_Remarks = @Remarks     where  V_EntryType = 'PYMT' and   V_SrNo = 9  and V_Id = " + Vid + "  and V_RefType = 'CHQPYMT' ";
                     MySqlCommand  cmd = new MySqlCommand(SqlString, cn);
@@ -856,13 +858,15 @@ namespace ABM6_Utilites.DateLayer
                     cmd.ExecuteNonQuery();
 
                     // After the payee line is updated, the new payee's balance is refreshed. A
-                    // previous payee that was replaced is not refreshed here.
+                    // previous payee that was replaced is refreshed as well.
                     UpdateOP.UpdateopeningClosing_Transaction(objChqDetail.PayToId__CD_PayToId, objCmp, oGlobal, ObjAmiDL);
+                    if (OldAccId != 0 && OldAccId != objChqDetail.PayToId__CD_PayToId)
+                        UpdateOP.UpdateopeningClosing_Transaction(OldAccId, objCmp, oGlobal, ObjAmiDL);
 
                     cn = objCmp.ConnectForReader(2);
 
                     SqlString = "       update  vouchers set   ";
-                    SqlString = SqlString + " V_date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "'  , V_AccId =" + Id + "  , V_Amt = " + objChqDetail.Amount__CD_Amount + " , V_chqNum =" + objChqDetail.ChequeNo__CD_ChequeNo + " , V_AmtInWords = @AmtInWords ";
+                    SqlString = SqlString + " V_date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "'  , V_AccId =" + Id + "  , V_Amt = " + objChqDetail.Amount__CD_Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + " , V_chqNum =" + objChqDetail.ChequeNo__CD_ChequeNo + " , V_AmtInWords = @AmtInWords ";
                     SqlString = SqlString + " ,V_RefNo ='" + objChqDetail.Id__CD_Id.ToString() + "' , V_Year= @Year , V_UserId=" + objChqDetail.UserId + "  , V_ChqNo='" + objChqDetail.ChequeNo__CD_ChequeNo.ToString() + "' , V_ChqDate ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "' ";
                     SqlString = SqlString + " ,  V_Remarks = @Remarks     where  V_EntryType = 'PYMT' and   V_SrNo = 1  and V_Id = " + Vid + "  and V_RefType = 'CHQPYMT' ";
                     cmd = new MySqlCommand(SqlString, cn);
@@ -1749,7 +1753,7 @@ namespace ABM6_Utilites.DateLayer
                 int chqno =0;
                 cn = objCmp.ConnectForReader(0);
 
-                SqlString = "Update z_cheque_details set CD_VoucherId = " + Id + " ,CD_PayToId =" + objChqDetail.PayToId__CD_PayToId + ",CD_PayToName =@PayToName,CD_Amount=" + objChqDetail.Amount__CD_Amount + ",CD_AmountInWords =@AmountInWords ,CD_Date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "',CD_Cancelled = '" + objChqDetail.Cancelled__CD_Cancelled + "' " ;
+                SqlString = "Update z_cheque_details set CD_VoucherId = " + Id + " ,CD_PayToId =" + objChqDetail.PayToId__CD_PayToId + ",CD_PayToName =@PayToName,CD_Amount=" + objChqDetail.Amount__CD_Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",CD_AmountInWords =@AmountInWords ,CD_Date ='" + objChqDetail.Date__CD_Date.ToString("yyyy-MM-dd") + "',CD_Cancelled = '" + objChqDetail.Cancelled__CD_Cancelled + "' " ;
                 SqlString = SqlString + " ,CD_AcPayee = @AcPayee ";
                 // The match has no CD_Id, so the same book and cheque number under another bank or
                 // year would also be updated.
