@@ -36,17 +36,19 @@ namespace ABM6_Utilites.DateLayer
                 MySqlCommand cmd;
                 if (SaveFlag == "New")
                 {
+                    cn = objCmp.ConnectForReader(0);
                     for (int i = 0; i < ObjRecpt.Count; i++)
                     {
                         ObjRecpt[i].Id__RT_Id = Id;
-                        // The delete runs inside the loop, before each line is saved. Lines saved
-                        // earlier in this call share the same RT_Id, so they are deleted again and
-                        // only the last line is left.
+                        // The delete runs inside the loop, but only before the first line is saved,
+                        // so lines saved earlier in this call are kept.
+                        if (i == 0)
+                        {
                         qry = "Delete from u_reciept_transaction where RT_Id=" + Id + "";
-                        // cn is only assigned by ReadAll, Read or Delete, so one of them must run
-                        // first to give this command a connection.
+                        // cn is assigned above, before the loop, to give this command a connection.
                         cmd = new MySqlCommand(qry, cn);
                         cmd.ExecuteNonQuery();
+                        }
                         ObjRecpt[i].SaveFlag = "New";
                         obj = ObjRecpt[i];
                         // The return value of the base save goes into J and is not checked.
@@ -78,7 +80,8 @@ namespace ABM6_Utilites.DateLayer
                 { Qry = "Select * from u_reciept_transaction where RT_Id=" + Id + ""; }
 
                 MySqlCommand mySqlCommand = new MySqlCommand(Qry, cn);
-                MySqlDataReader Dr = mySqlCommand.ExecuteReader();
+                using (MySqlDataReader Dr = mySqlCommand.ExecuteReader())
+                {
                 while (Dr.Read())
                 {
                     Reciept_Transaction ObjAH = new Reciept_Transaction();
@@ -102,9 +105,10 @@ namespace ABM6_Utilites.DateLayer
                     ObjRecpt.Add(ObjAH);
 
                 }
-                // The reader is closed only on success; if a parse throws, it stays open.
+                // The reader is closed on success and also when a parse throws.
                 Dr.Close();
                 return ObjRecpt;
+                }
             }
             catch (Exception ex)
             {
@@ -127,7 +131,8 @@ namespace ABM6_Utilites.DateLayer
                 Qry = "Select * from u_reciept_transaction where RT_Id=" + Id + "";
 
                 MySqlCommand mySqlCommand = new MySqlCommand(Qry, cn);
-                MySqlDataReader Dr = mySqlCommand.ExecuteReader();
+                using (MySqlDataReader Dr = mySqlCommand.ExecuteReader())
+                {
                 while (Dr.Read())
                 {
                     ObjAH.Id__RT_Id = long.Parse(Dr["RT_Id"].ToString());
@@ -146,6 +151,7 @@ namespace ABM6_Utilites.DateLayer
                 }
                 Dr.Close();
                 return ObjAH;
+                }
             }
             catch (Exception ex)
             {
