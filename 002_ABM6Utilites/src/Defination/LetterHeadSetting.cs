@@ -319,6 +319,7 @@ namespace ABM6_Utilites.Defination
 
                     LetHeadList.Add(LetHead);
                 }
+                dr.Close();
 
                 return LetHeadList;
             }
