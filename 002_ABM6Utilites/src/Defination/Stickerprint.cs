@@ -198,12 +198,13 @@ namespace ABM6_Utilites.Defination
 
         public Int64 GetRecId()
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(1);
                 int retVal = 0;
                 MySqlCommand cmd = new MySqlCommand("select max(L_Id) from z_stickerprint ", cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 dr.Read();
                 // An empty table gives NULL from max(), so numbering starts at 1.
                 if (dr.GetValue(0) is DBNull)
@@ -226,6 +227,10 @@ namespace ABM6_Utilites.Defination
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return 0;
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
         }
         //----duplicate sticker print---
