@@ -118,11 +118,12 @@ namespace ABM6_Utilites.Defination
                     retVal = ObjAmiDL.Save(oAmiData);
                     cn = objCmp.ConnectForReader(0);
                     string Str=""; 
-                    // The UPDATE has no WHERE clause, so each pass writes this image to L_Barecode
-                    // on every row in z_labelprint, including other machines' rows.
-                    Str = "update z_labelprint set L_Barecode =@Abc ";
+                    // Each pass writes this image to L_Barecode only on this machine's rows
+                    // that have no image yet, such as the copy just inserted.
+                    Str = "update z_labelprint set L_Barecode =@Abc where L_MacId = @Mac and L_Barecode is null";
                     MySqlCommand cmd = new MySqlCommand(Str, cn);                   
                     cmd.Parameters.Add(new MySqlParameter("@ABC", ObjLblPrnt.Image));
+                    cmd.Parameters.Add(new MySqlParameter("@Mac", ObjLblPrnt.MacId__L_MacId));
                     cmd.ExecuteNonQuery();
                 }
 
