@@ -170,8 +170,7 @@ namespace ABM6_Account.DataLayer
         }
 
         /// <summary>
-        /// This runs the same query and mapping as comboCityAgent, so the two return identical
-        /// lists.
+        /// This runs the same mapping as comboCityAgent, but lists accounts in group 10106.
         /// </summary>
         public List<Agent> comboCitySupplierAgent()
         {
@@ -180,7 +179,7 @@ namespace ABM6_Account.DataLayer
                 cn = objCmp.ConnectForReader(0);
                
                 List<Agent> list = new List<Agent>();
-                string strSql = "select * from account_master M,account_detail D where M.AM_AccId=D.AD_AccId and AM_DeleteFlag != 'T' and M.AM_GrpNo=" + 10207;
+                string strSql = "select * from account_master M,account_detail D where M.AM_AccId=D.AD_AccId and AM_DeleteFlag != 'T' and M.AM_GrpNo=" + 10106;
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
