@@ -169,7 +169,7 @@ namespace ABM6_Account.DataLayer
                     // read in the catch, not just the one row.
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
                     ObjAc.Name__AM_AccName = oreader["AM_AccName"].ToString();
-
+                    ObjAc.AccDetails.City__AD_City = oreader["AD_City"].ToString();
 
                     if (ObjAc.AccDetails.City__AD_City != null && ObjAc.AccDetails.City__AD_City.ToString() != "")
                     {
@@ -177,6 +177,7 @@ namespace ABM6_Account.DataLayer
                     }
                     lst.Add(ObjAc);
                 }
+                oreader.Close();
                 return lst;
             }
             catch (Exception Err)
@@ -322,6 +323,7 @@ namespace ABM6_Account.DataLayer
                     ObjAc.AccDetails.ContactPerson1__AD_CtPerson1 = oreader["AD_CtPerson1"].ToString();
                     lst.Add(ObjAc);
                 }
+                oreader.Close();
                 return lst;
             }
             catch (Exception Err)
@@ -504,9 +506,9 @@ namespace ABM6_Account.DataLayer
                 strsql = strsql + " where AM.AM_Flag='A'        and AM.AM_DeleteFlag !='T'    and AM.AM_DeleteFlag !='T'    and AM.AM_GrpNo in(" + StrGrps + ") and AM.AM_AccId=AD.AD_AccId and AD.AD_TaxTypeId=" + TaxTypeId + "  and AD.AD_VatType=@VatType ";
                 if (Per > 0)
                 {
-                    // Per is turned into text by ordinary string concatenation. Example: 12.5
+                    // Per is turned into text with the invariant culture. Example: 12.5
                     // gives "AD.AD_TaxPer=12.5", an exact equality on the stored rate.
-                    strsql = strsql + " and AD.AD_TaxPer=" + Per;
+                    strsql = strsql + " and AD.AD_TaxPer=" + Per.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
                 strsql = strsql + " order by AM.AM_AccName";
 
@@ -555,7 +557,7 @@ namespace ABM6_Account.DataLayer
                 strsql = strsql + " where AM.AM_Flag='A'    and AM.AM_DeleteFlag !='T'     and AM.AM_GrpNo in(" + StrGrps + ") and AM.AM_AccId=AD.AD_AccId and AD.AD_TaxTypeId=" + TaxTypeId + "  and AD.AD_VatType=@VatType ";
                 if (Per > 0)
                 {
-                    strsql = strsql + " and AD.AD_TaxPer=" + Per;
+                    strsql = strsql + " and AD.AD_TaxPer=" + Per.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
                 strsql = strsql + " order by AM.AM_AccName";
                 MySqlDataAdapter mySqlDataAdapter = new MySqlDataAdapter(strsql, cn);
