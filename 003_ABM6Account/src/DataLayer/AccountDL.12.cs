@@ -67,7 +67,7 @@ namespace ABM6_Account.DataLayer
             List<Account> t;
             string strSql, strGroups;
             MySqlCommand cmd;
-            MySqlDataReader dt;
+            MySqlDataReader dt = null;
             Account objTx;
 
             #region "Try"
@@ -115,7 +115,10 @@ namespace ABM6_Account.DataLayer
                 return null;
             }
             #endregion
-
+            finally
+            {
+                if (dt != null) dt.Close();
+            }
         }
 
         /// <summary>
@@ -200,14 +203,14 @@ namespace ABM6_Account.DataLayer
 
                 strSql = "select M.AM_AccId,M.AM_AccName from account_master M,account_detail D where M.AM_Flag='A' "
                          + "    and M.AM_DeleteFlag !='T'"
-                        + "    and M.AM_AccId=D.AD_AccId and M.AM_GrpNo in(@Groups"
+                        + "    and M.AM_AccId=D.AD_AccId and FIND_IN_SET(M.AM_GrpNo, @Groups"
                         + ") and D.AD_PartyId=" + PartyId + " order by M.AM_AccName";
 
 
                 cmd = new MySqlCommand(strSql, cn);
-                // strGroups is bound as a single string value inside the IN list, not spliced in
-                // as separate numbers.
-                cmd.Parameters.AddWithValue("@Groups", strGroups ?? "");
+                // strGroups is bound as one comma-separated string and matched with FIND_IN_SET,
+                // not spliced in as separate numbers.
+                cmd.Parameters.AddWithValue("@Groups", (strGroups ?? "").Replace(" ", ""));
                 dt = cmd.ExecuteReader();
 
                 while (dt.Read())
@@ -273,13 +276,14 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void TransferAgent()
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
 
                 string strSql = "select * from z_userdata where LEVL_CODE= 'B1'";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 int  Records = 0;
 
@@ -349,6 +353,10 @@ namespace ABM6_Account.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                if (dt != null) dt.Close();
+            }
         }
         /// <summary>
         /// Generic import for the given legacy level code into group GrpNo, with the caller's
@@ -356,6 +364,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void TransferOthers(string levelCode, long GrpNo, string AccType, string OpeningSign)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -363,7 +372,7 @@ namespace ABM6_Account.DataLayer
                 string strSql = "select * from z_userdata where LEVL_CODE= @LevelCode";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 cmd.Parameters.AddWithValue("@LevelCode", levelCode ?? "");
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 int  Records = 0;
 
@@ -436,6 +445,10 @@ namespace ABM6_Account.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                if (dt != null) dt.Close();
+            }
         }
         /// <summary>
         /// Imports legacy rows with level code BD as customers in the customer group, with a debit
@@ -444,13 +457,14 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void TransferCustomer()
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
 
                 string strSql = "select * from z_userdata where LEVL_CODE= 'BD'";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 
                 int Records = 0;
 
@@ -523,6 +537,10 @@ namespace ABM6_Account.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                if (dt != null) dt.Close();
+            }
         }
 
         /// <summary>
@@ -532,6 +550,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public int GetAgentId(string AccName)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -539,7 +558,7 @@ namespace ABM6_Account.DataLayer
                 string strSql = "select AM_AccId from account_master where AM_AccName = @AccName ";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 cmd.Parameters.AddWithValue("@AccName", AccName ?? "");
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 int AccId = 0;
 
@@ -559,6 +578,10 @@ namespace ABM6_Account.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return 0;
+            }
+            finally
+            {
+                if (dt != null) dt.Close();
             }
         }
         #endregion
