@@ -21,8 +21,7 @@ namespace ABM6_Account.DataLayer
         {
             try
             {
-                // The reader is closed only on success; if reading throws, it stays open on this
-                // connection.
+                // The reader is closed whether reading succeeds or throws.
                 cn = objCmp.ConnectForReader(1);
                 List<Account> itemCollection = new List<Account>();
                 string Strsql = " select * from ";
@@ -95,7 +94,8 @@ namespace ABM6_Account.DataLayer
                         }
                         // The current year is bound as a string and compared with AB_Year.
                         sqlcmd.Parameters.AddWithValue("@CurrentYear", Convert.ToString(objCmp.CurrentYear));
-                        MySqlDataReader dt = sqlcmd.ExecuteReader();
+                        using (MySqlDataReader dt = sqlcmd.ExecuteReader())
+                        {
                         while (dt.Read())
                         {
                             Account item = new Account();
@@ -157,6 +157,7 @@ namespace ABM6_Account.DataLayer
                             itemCollection.Add(item);
                         }
                         dt.Close();
+                        }
                         return (itemCollection);
             }
             catch (Exception ex)
