@@ -28,7 +28,7 @@ namespace ABM6_Account.DataLayer
                 q = " select AM.* from account_master AM  where  AM.AM_Flag = 'G' and AM.AM_GrpNO >0  order by AM.AM_AccName";
                 MySqlCommand cmd = new MySqlCommand(q, cn);
                 MySqlDataReader dr;
-                dr = cmd.ExecuteReader();
+                using (dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     AccountGroup m_objACM = new AccountGroup();
@@ -102,7 +102,7 @@ namespace ABM6_Account.DataLayer
                     cmd.Parameters.AddWithValue("@GrpNo" + i, grpNos[i].Trim());
                 }
                 MySqlDataReader dr;
-                dr = cmd.ExecuteReader();
+                using (dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     AccountGroup m_objACM = new AccountGroup();
@@ -151,7 +151,7 @@ namespace ABM6_Account.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(q, cn);
                 MySqlDataReader dr;
-                dr = cmd.ExecuteReader();
+                using (dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     AccountGroup m_objACM = new AccountGroup();
@@ -195,8 +195,8 @@ namespace ABM6_Account.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(q, cn);
                 MySqlDataReader dr;
-                dr = cmd.ExecuteReader();
                 Account objACC = new Account();
+                using (dr = cmd.ExecuteReader())
                 // If several rows matched, each pass overwrites the same object, so the last row
                 // read wins.
                 while (dr.Read())
@@ -339,8 +339,8 @@ namespace ABM6_Account.DataLayer
 
 
                 }
-                // The reader is closed only on the success path. When an exception is thrown
-                // mid-read, the catch returns without reaching this line.
+                // The using block above closes the reader on every path, so this call finds it
+                // already closed.
                 dr.Close();
                 return objACC;
             }
