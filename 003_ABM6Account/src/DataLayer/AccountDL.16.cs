@@ -16,6 +16,7 @@ namespace ABM6_Account.DataLayer
     /// </summary>
     public Account ReadAccountNew(long AccId)
     {
+      MySqlDataReader dr = null;
       try
       {
         cn = objCmp.ConnectForReader(1);
@@ -38,7 +39,7 @@ namespace ABM6_Account.DataLayer
         MySqlCommand cmd = new MySqlCommand(qry, cn);
         cmd.Parameters.AddWithValue("@AccId", AccId);
         cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
-        MySqlDataReader dr = cmd.ExecuteReader();
+        dr = cmd.ExecuteReader();
         Account dt = new Account();
         // When several rows come back, each one overwrites the same object, so the values from the
         // last row read are what the caller gets.
@@ -261,14 +262,15 @@ namespace ABM6_Account.DataLayer
           // method returns.
           ReadPersonDetail(ref dt);
         }
-        // The reader is closed only on the success path; when an exception is thrown, the catch
-        // block returns without closing it.
+        // The reader is closed here on the success path; when an exception is thrown, the catch
+        // block closes it before returning.
         dr.Close();
         return dt;
       }
 
       catch (Exception ex)
       {
+        if (dr != null && !dr.IsClosed) dr.Close();
         // The log line holds the class name, the method name, the exception message and its
         // source, so the method that failed can be found.
         LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -284,6 +286,7 @@ namespace ABM6_Account.DataLayer
     /// </summary>
     public Account ReadAccountOnChangeAccount(long AccId)
     {
+      MySqlDataReader dr = null;
       try
       {
         // The same reader connection is taken for this query as in the full load.
@@ -303,7 +306,7 @@ namespace ABM6_Account.DataLayer
 
         MySqlCommand cmd = new MySqlCommand(qry, cn);
         cmd.Parameters.AddWithValue("@AccId", AccId);
-        MySqlDataReader dr = cmd.ExecuteReader();
+        dr = cmd.ExecuteReader();
 
                 Account dt = new Account();
         while (dr.Read())
@@ -359,6 +362,7 @@ namespace ABM6_Account.DataLayer
 
       catch (Exception ex)
       {
+        if (dr != null && !dr.IsClosed) dr.Close();
         // Failures are reported in the same way as in the full load, and the caller gets null.
         LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
         MessageBox.Show(LogMessage);
