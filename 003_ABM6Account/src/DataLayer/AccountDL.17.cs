@@ -80,8 +80,10 @@ namespace ABM6_Account.DataLayer
               
                 while (dr.Read())
                 {
-                    // Each row overwrites strEmail; with several ids, earlier addresses are lost.
-                    strEmail = dr["AD_Email"].ToString();
+                    // Each non-empty address is appended, separated by commas.
+                    string email = dr["AD_Email"].ToString();
+                    if (email != "")
+                        strEmail += (strEmail == "" ? "" : ",") + email;
                 }
                 dr.Close();
 
