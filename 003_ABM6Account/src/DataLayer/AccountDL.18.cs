@@ -13,6 +13,7 @@ namespace ABM6_Account.DataLayer {
         /// null after any failure.
         /// </summary>
         public Account ReadAccountNew_Agency(long AccId) {
+            MySqlDataReader reader = null;
             try {
                 cn = objCmp.ConnectForReader(1);
                 string sql = "select * from (" +
@@ -30,7 +31,6 @@ namespace ABM6_Account.DataLayer {
                 // account_master.
                 cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
 
-                MySqlDataReader reader;
                 reader = cmd.ExecuteReader();
                 Account dt = new Account();
                 // Each row overwrites every field of dt, so if more than one row came back, the
@@ -219,10 +219,13 @@ namespace ABM6_Account.DataLayer {
                     // returned.
                     ReadPersonDetail(ref dt);
                 }
-                // Not reached on an exception, so in that path the reader is left open on cn.
+                // Not reached on an exception; in that path the catch closes the reader.
                 reader.Close();
                 return dt;
             } catch (Exception Err) {
+                if (reader != null && !reader.IsClosed) {
+                    reader.Close();
+                }
                 // Message format: "Err ~ AccountDL ~  ReadAccountNew_Agency()  :   <message>
                 // Source : <source>".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
