@@ -15,10 +15,9 @@ namespace ABM_6.Setting
     {
         #region BUTTON EVENTS
         /// <summary>
-        /// Runs only after the user confirms. It first deletes this machine's purchase records,
-        /// then rebuilds them from the desktop database file named in the text box. Nothing is
-        /// saved until every invoice has been read, so an exception while reading leaves the
-        /// deletions in place and no new purchases saved.
+        /// Runs only after the user confirms. It rebuilds this machine's purchase records from the
+        /// desktop database file named in the text box. Nothing is deleted or saved until every
+        /// invoice has been read, so an exception while reading leaves the old records in place.
         /// </summary>
         private void btnpurchaseTra_Click(object sender, EventArgs e)
         {
@@ -29,38 +28,12 @@ namespace ABM_6.Setting
                     case System.Windows.Forms.DialogResult.Yes:
                         this.AccessDBName = this.txtAccessDbNameNew.Text;
                         this.cn = objCmp.ConnectForReader(0);
-                        // Item lines go first because this subquery finds them through
-                        // purchase_master. If the master rows were deleted first, the subquery
-                        // would match nothing and the lines would stay behind.
-                        MySqlCommand free1 = new MySqlCommand(@"Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_MacId =  @MacId)", cn);
-                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        free1.ExecuteNonQuery();
-                        // Every delete is limited to the current MacId, so purchase data entered
-                        // on other machines is left as it is.
-                        free1 = new MySqlCommand(@"Delete from reference where R_Type = 'P' and  R_MacId = @MacId", cn);
-                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        free1.ExecuteNonQuery();
-
-                        free1 = new MySqlCommand(@"Delete from vouchers where V_EntryType = 'P' and V_MacId = @MacId", cn);
-                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        free1.ExecuteNonQuery();
-
-                        free1 = new MySqlCommand(@"Delete from stock_master where S_voucherType = 'P' and  S_MacId = @MacId", cn);
-                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        free1.ExecuteNonQuery();
-
-                        // The masters are deleted last, after every delete that looks them up or
-                        // belongs to them.
-                        free1 = new MySqlCommand(@"Delete from purchase_master where IM_MacId = @MacId", cn);
-                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        free1.ExecuteNonQuery();
-
                         // The table suffix is the part of the file name from the fourth character
                         // up to the first dot. For example, "abcXYZ.mdb" gives index 6 and
                         // Substring(3, 3) = "XYZ", so the tables read are invoice_masterXYZ and
                         // invoice_transactionXYZ. A name whose first dot comes before the fourth
-                        // character makes Substring throw, and the catch block reports it after
-                        // the deletes have already run.
+                        // character makes Substring throw, and the catch block reports it before
+                        // anything is deleted.
                         strName = this.AccessDBName.ToString();
                         int index = strName.IndexOf(".");
                         strName = strName.Substring(3, index - 3);
@@ -452,6 +425,32 @@ namespace ABM_6.Setting
                             InvList.Add(im);
                         }
 
+                        // Item lines go first because this subquery finds them through
+                        // purchase_master. If the master rows were deleted first, the subquery
+                        // would match nothing and the lines would stay behind.
+                        MySqlCommand free1 = new MySqlCommand(@"Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_MacId =  @MacId)", cn);
+                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        free1.ExecuteNonQuery();
+                        // Every delete is limited to the current MacId, so purchase data entered
+                        // on other machines is left as it is.
+                        free1 = new MySqlCommand(@"Delete from reference where R_Type = 'P' and  R_MacId = @MacId", cn);
+                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        free1.ExecuteNonQuery();
+
+                        free1 = new MySqlCommand(@"Delete from vouchers where V_EntryType = 'P' and V_MacId = @MacId", cn);
+                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        free1.ExecuteNonQuery();
+
+                        free1 = new MySqlCommand(@"Delete from stock_master where S_voucherType = 'P' and  S_MacId = @MacId", cn);
+                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        free1.ExecuteNonQuery();
+
+                        // The masters are deleted last, after every delete that looks them up or
+                        // belongs to them.
+                        free1 = new MySqlCommand(@"Delete from purchase_master where IM_MacId = @MacId", cn);
+                        free1.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        free1.ExecuteNonQuery();
+
                         // The invoices are saved over the MyCmp2 connection from the global
                         // settings, not the reader connection used for the deletes.
                         ABM6_Invoice.DataLayer.PurchaseDL objinvoice = new ABM6_Invoice.DataLayer.PurchaseDL(Program.MyCmp2, Program.oGlobal);
@@ -472,8 +471,12 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 // Any failure at any step lands here and only shows a message. Deletes that
-                // already ran are not undone, and no invoices from this run are saved.
+                // already ran before a failed save are not undone.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
             }
         }
         #endregion
