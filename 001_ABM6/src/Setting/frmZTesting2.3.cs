@@ -28,16 +28,6 @@ namespace ABM_6.Setting
                         // table-name suffix below.
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
-                        // This clears earlier imports so that running the transfer again does not
-                        // duplicate bills. It runs before the file name is checked, so it happens
-                        // even when the name is later rejected. Run the purchase_transaction
-                        // transfer before this one, because its delete finds old lines through
-                        // these same master rows.
-                        string strQry = "Delete from purchase_master where IM_Prefix= 'P'";
-
-                        MySqlCommand cmdDel = new MySqlCommand(strQry, cn);
-                        cmdDel.ExecuteNonQuery();
-
                         // The table suffix is taken from the file name: skip the first three
                         // characters and stop at the first dot. For example, "ABM2019.mdb" has its
                         // dot at index 7, so Substring(3, 4) gives "2019". A name with no dot, or
@@ -670,6 +660,15 @@ namespace ABM_6.Setting
 
 
 
+                        // This clears earlier imports so that running the transfer again does not
+                        // duplicate bills. It runs only after every row has been read. Run the
+                        // purchase_transaction transfer before this one, because its delete finds
+                        // old lines through these same master rows.
+                        string strQry = "Delete from purchase_master where IM_Prefix= 'P'";
+
+                        MySqlCommand cmdDel = new MySqlCommand(strQry, cn);
+                        cmdDel.ExecuteNonQuery();
+
                         // All bills are saved in one bulk call. Its behaviour on a partial failure
                         // is decided inside the data layer.
                         Program.ObjInvoiceDL.SaveFromAccessToSql_PurchaseMaster(lst1);
@@ -682,7 +681,7 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 // Every failure, including a bad file name, a missing table or a bad value, ends
-                // up here as a message. Rows deleted before the failure stay deleted.
+                // up here as a message; a failure while reading comes before the delete.
                 MessageBox.Show("Err ~ frmZTesting ~ btnPurchasetransfer_Click: " + ex.Message + "Source: " + ex.Source + "");
             }
         }
@@ -700,13 +699,6 @@ namespace ABM_6.Setting
                     case DialogResult.Yes:
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
-                        // Old lines are found through purchase_master rows with prefix 'P'. If the
-                        // master transfer has already cleared those rows, this matches nothing and
-                        // earlier lines remain.
-                        string strQry1 = "Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_Prefix = 'P')";
-                        MySqlCommand cmdDel1 = new MySqlCommand(strQry1, cn);
-                        cmdDel1.ExecuteNonQuery();
-
                         // The suffix rule is the same as in the master transfer. For example,
                         // "ABM2019.mdb" gives "2019". A name without a dot past index 3 throws.
                         strName = AccessDBName.ToString();
@@ -836,6 +828,13 @@ namespace ABM_6.Setting
                             // BY is given, so that order is up to the provider.
                             lst1.Add(objPurchase);
                         }
+
+                        // Old lines are found through purchase_master rows with prefix 'P'. If the
+                        // master transfer has already cleared those rows, this matches nothing and
+                        // earlier lines remain. It runs only after every row has been read.
+                        string strQry1 = "Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_Prefix = 'P')";
+                        MySqlCommand cmdDel1 = new MySqlCommand(strQry1, cn);
+                        cmdDel1.ExecuteNonQuery();
 
                         // All lines are saved in one bulk call after every row has been read.
                         Program.ObjInvoiceDL.SaveFromAccessToSql_PurchaseTansaction(lst1);
