@@ -32,12 +32,6 @@ namespace ABM_6.Setting
                         AccessDBName = txtAccessDbNameNew.Text;
                         //to delete
                         cn = objCmp.ConnectForReader(0);
-                        // All existing Payment vouchers are deleted before the Access file is even
-                        // opened, so if opening or reading it fails afterwards the table is left
-                        // without payment vouchers.
-                        MySqlCommand cmddel = new MySqlCommand("Delete from vouchers where V_Type = 'Payment'", cn);
-                        cmddel.ExecuteNonQuery();
-
                         strName = AccessDBName.ToString();
                         int indx = strName.IndexOf(".");
                         // Takes the characters between index 3 and the first '.' of the file name
@@ -106,9 +100,14 @@ namespace ABM_6.Setting
                      }
 
 
+                       // All existing Payment vouchers are deleted only after the Access file has
+                       // been read, so if opening or reading it fails the table keeps its payment
+                       // vouchers.
+                       MySqlCommand cmddel = new MySqlCommand("Delete from vouchers where V_Type = 'Payment'", cn);
+                       cmddel.ExecuteNonQuery();
+
                        // Every voucher is built in memory first and saved in one call at the end,
-                       // so a parse error on any row means nothing is saved, though the delete
-                       // above has already run.
+                       // so a parse error on any row means nothing is deleted or saved.
                        Program.ObjVoucherDL.Transfervouchers(oInvoiceList);
                        
                        MessageBox.Show("saved " + oInvoiceList.Count);
