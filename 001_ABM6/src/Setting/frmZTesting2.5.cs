@@ -40,15 +40,9 @@ namespace ABM_6.Setting
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
 
-                        // This delete runs before the Access file is opened or read. A bad file
-                        // name or an unreadable row still leaves purchase_master with no 'J' rows.
-                        MySqlCommand c = new MySqlCommand("Delete from purchase_master where IM_Prefix ='J'", cn);
-                        c.ExecuteNonQuery();
-
                         strName = AccessDBName.ToString();
                         // The file name must contain a dot and have at least three characters
-                        // before it. Otherwise Substring throws, after the delete above has
-                        // already run.
+                        // before it. Otherwise Substring throws, before anything is deleted.
                         int x = strName.IndexOf(".");
                         // Drops the first three characters and everything from the first dot on.
                         // For "ab_2019.mdb" this gives "2019", which becomes the suffix of the
@@ -347,6 +341,11 @@ namespace ABM_6.Setting
                             ls.Add(oD);
                         }
 
+                        // This delete runs only after the Access file has been read, so a bad file
+                        // name or an unreadable row leaves the 'J' rows of purchase_master in place.
+                        MySqlCommand c = new MySqlCommand("Delete from purchase_master where IM_Prefix ='J'", cn);
+                        c.ExecuteNonQuery();
+
                         // Everything is saved in one call after all rows are read. A parse error
                         // on any row means no header is written.
                         Program.ObjInvoiceDL.SaveFromAccessToSql_PurchaseMaster(ls);
@@ -386,11 +385,6 @@ namespace ABM_6.Setting
                     case System.Windows.Forms.DialogResult.Yes:
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
-                        // Lines are deleted by header id before reading. As above, this runs
-                        // before the file name is checked.
-                        MySqlCommand c = new MySqlCommand("Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_Prefix = 'J')", cn);
-                        c.ExecuteNonQuery();
-
                         strName = AccessDBName.ToString();
                         int i = strName.IndexOf(".");
                         strName = strName.Substring(3, i - 3);
@@ -453,6 +447,10 @@ namespace ABM_6.Setting
 
                             ls.Add(oD);
                         }
+
+                        // Lines are deleted by header id only after reading, as above.
+                        MySqlCommand c = new MySqlCommand("Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_Prefix = 'J')", cn);
+                        c.ExecuteNonQuery();
 
                         // All lines are saved in one call after reading, so a bad value on any
                         // line means none are written.
