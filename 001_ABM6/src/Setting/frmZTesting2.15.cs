@@ -136,31 +136,14 @@ namespace ABM_6.Setting
                         string GRPRID = ((AmisysItem)cmbGSSGroup.SelectedItem).Text2;
                         long GroupId = ((AmisysItem)cmbABM6GSS.SelectedItem).Value;
                         cn = objCmp.ConnectForReader(0);
-                        // The old detail rows go first, while their master rows still exist to be
-                        // matched by group; deleting the masters first would leave orphaned detail
-                        // rows that the subquery could no longer find.
-                        MySqlCommand cmdExe = new MySqlCommand("Delete from  account_detail where AD_AccId in " +
-                                                                "(select Am_AccID from account_master where AM_Flag = 'A' and Am_GrpNo = " + GroupId + ")", cn);
-                        cmdExe.ExecuteNonQuery();
-                        // Clears balances for every account, not only the selected group, and none
-                        // of these deletes is in a transaction, so a failure later leaves the
-                        // group empty.
-                        cmdExe = new MySqlCommand("Delete from account_balance", cn);
-                        cmdExe.ExecuteNonQuery();
-                        // Only accounts flagged 'A' in the chosen group are removed, so accounts
-                        // in other groups keep their rows and still take part in the
-                        // duplicate-name checks below.
-                        cmdExe = new MySqlCommand("Delete from account_master where  AM_Flag = 'A' and Am_GrpNo = " + GroupId, cn);
-                        cmdExe.ExecuteNonQuery();
-
                         AccessDBName = txtAccessDbNameNew.Text;
 
                      
                         strName = AccessDBName.ToString();
                         int position = strName.IndexOf(".");
                         // Same suffix rule as the combo fill: a file name without a dot, or with
-                        // its dot before index 3, throws here and the transfer stops after the
-                        // deletes above have already run.
+                        // its dot before index 3, throws here and the transfer stops before
+                        // anything is deleted.
                         strName = strName.Substring(3, position - 3);
                         ConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "ABM5_DataTransfer\\" + AccessDBName;
 
@@ -188,6 +171,22 @@ namespace ABM_6.Setting
                         DataTable dt = new DataTable();
 
                         adpt.Fill(dt);
+                        // The old detail rows go first, while their master rows still exist to be
+                        // matched by group; deleting the masters first would leave orphaned detail
+                        // rows that the subquery could no longer find.
+                        MySqlCommand cmdExe = new MySqlCommand("Delete from  account_detail where AD_AccId in " +
+                                                                "(select Am_AccID from account_master where AM_Flag = 'A' and Am_GrpNo = " + GroupId + ")", cn);
+                        cmdExe.ExecuteNonQuery();
+                        // Clears balances for every account, not only the selected group, and none
+                        // of these deletes is in a transaction, so a failure later leaves the
+                        // group empty.
+                        cmdExe = new MySqlCommand("Delete from account_balance", cn);
+                        cmdExe.ExecuteNonQuery();
+                        // Only accounts flagged 'A' in the chosen group are removed, so accounts
+                        // in other groups keep their rows and still take part in the
+                        // duplicate-name checks below.
+                        cmdExe = new MySqlCommand("Delete from account_master where  AM_Flag = 'A' and Am_GrpNo = " + GroupId, cn);
+                        cmdExe.ExecuteNonQuery();
 
 
                         int Count = 0;
@@ -521,14 +520,6 @@ namespace ABM_6.Setting
                         string LogFileName1 = "frmZTesting ~ btnAccTransfer_Click() ~ Start.";
                         Program.oGlobal.objLog.WriteLog(LogFileName1);
                         cn = objCmp.ConnectForReader(0);
-                        // All item balances are cleared and every 'I' flagged item deleted without
-                        // a confirmation of scope or a transaction; a failure later leaves the
-                        // items partly transferred.
-                        MySqlCommand cmdExe = new MySqlCommand("Delete from items_balance", cn);
-                        cmdExe.ExecuteNonQuery();
-                        cmdExe = new MySqlCommand("Delete from items where im_flag= 'I'", cn);
-                        cmdExe.ExecuteNonQuery();
-
                         AccessDBName = txtAccessDbNameNew.Text;
 
                         strName = AccessDBName.ToString();
@@ -550,6 +541,13 @@ namespace ABM_6.Setting
                         DataTable dt = new DataTable();
 
                         adpt.Fill(dt);
+                        // All item balances are cleared and every 'I' flagged item deleted without
+                        // a confirmation of scope or a transaction; a failure later leaves the
+                        // items partly transferred.
+                        MySqlCommand cmdExe = new MySqlCommand("Delete from items_balance", cn);
+                        cmdExe.ExecuteNonQuery();
+                        cmdExe = new MySqlCommand("Delete from items where im_flag= 'I'", cn);
+                        cmdExe.ExecuteNonQuery();
 
 
                         int Count = 0;
