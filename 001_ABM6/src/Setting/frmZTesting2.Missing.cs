@@ -320,6 +320,7 @@ namespace ABM_6.Setting
             {
                 MessageBox.Show("" + Count + "");
                 MessageBox.Show("Err ~ frmZTesting ~ btnEVRARAAccTransfer: " + ex.Message + "Source: " + ex.Source);
+                if (cn1 != null) cn1.Close();
             }
         }
     }
