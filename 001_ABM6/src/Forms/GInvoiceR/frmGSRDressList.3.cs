@@ -295,9 +295,12 @@ namespace ABM_6.Forms.GInvoiceR
                         if (savefile.ShowDialog() == DialogResult.OK)
                         {
                             // .pdf is added to the name the user gives. If the save dialog is
-                            // cancelled, the file name stays empty but the WhatsApp send still
-                            // runs.
+                            // cancelled, nothing is sent.
                             strfilename = savefile.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         FrmCustromRpt.FileName = strfilename;
                         FrmCustromRpt.blnwhatapp = true;
