@@ -960,14 +960,17 @@ namespace ABM_6.Forms.GInvoiceR
                 {
 
                     string fileName = "";
-                    // If the save dialog is cancelled, fileName stays empty and the WhatsApp send
-                    // still runs with that empty name. When a name is chosen, ".pdf" is added even
-                    // if it already ends that way.
+                    // If the save dialog is cancelled, nothing is sent. When a name is chosen,
+                    // ".pdf" is added even if it already ends that way.
                     SaveFileDialog myFile = new SaveFileDialog();
                     myFile.Title = "Save PDF Files";
                     if (myFile.ShowDialog() == DialogResult.OK)
                     {
                         fileName = myFile.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     ObjViewer1.FileName = fileName;
                     ObjViewer1.blnwhatapp = true;
@@ -1023,6 +1026,10 @@ namespace ABM_6.Forms.GInvoiceR
                         if (myFile.ShowDialog() == DialogResult.OK)
                         {
                             fileName = myFile.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         ObjViewer1.FileName = fileName;
                         ObjViewer1.blnwhatapp = true;
