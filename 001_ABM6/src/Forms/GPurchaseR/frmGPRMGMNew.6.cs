@@ -299,8 +299,12 @@ namespace ABM_6.Forms.GPurchaseR
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception e1)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e1.Message + " Source : " + e1.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
 
