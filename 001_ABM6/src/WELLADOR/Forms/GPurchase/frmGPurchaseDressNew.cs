@@ -141,8 +141,7 @@ namespace ABM_6.Forms.GPurchase
         }
 
         /// <summary>
-        /// Errors are swallowed here, so a failed read leaves the category combo unbound without
-        /// notice.
+        /// A failed read is shown and logged, and leaves the category combo unbound.
         /// </summary>
         public void fill_combocategory()
         {
@@ -158,8 +157,11 @@ namespace ABM_6.Forms.GPurchase
                     cmbCategory.SelectedIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
