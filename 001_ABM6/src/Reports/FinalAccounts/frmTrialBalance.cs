@@ -283,16 +283,15 @@ namespace ABM_6.Reports.FinalAccounts
                     this.CreditAmount = this.CreditAmount + cramt + cr;
 
                     x.Expand();
-                    // Rows.Count - 1 is the last row added, which is this sub-group's row only if
-                    // Group_FillTreeGV added no ledger rows under it. A zero or negative ledger
+                    // The sub-group's row receives its ledger totals. A zero or negative ledger
                     // total leaves the sub-group's own balance shown.
                     if (cr > 0)
                     {
-                        treeGridView1[8, treeGridView1.Rows.Count - 1].Value = Math.Round(cr, 2);
+                        bgroup.Cells[8].Value = Math.Round(cr, 2);
                     }
                     if (dr > 0)
                     {
-                        treeGridView1[7, treeGridView1.Rows.Count - 1].Value = Math.Round(dr, 2);
+                        bgroup.Cells[7].Value = Math.Round(dr, 2);
                     }
                 }
 
@@ -565,12 +564,14 @@ namespace ABM_6.Reports.FinalAccounts
         private void btnShowLedger_Click(object sender, EventArgs e)
         {
             // The Group Id column is empty on the group row values used for padding rows and on
-            // total rows; only rows with an id open a ledger. A non-integer id throws, because no
-            // catch is present here.
+            // total rows; only rows with an id open a ledger. Top-level group rows (level 0) hold a
+            // group id and open none. A non-integer id throws, because no catch is present here.
             int i = treeGridView1.CurrentRow.RowIndex;
             if (treeGridView1[1, i].Value == null)
                 return;
             if (treeGridView1[1, i].Value.ToString() == "")
+                return;
+            if (Convert.ToString(treeGridView1[2, i].Value) == "0")
                 return;
             ABM_6.Reports.Ledger.frmLedgerReport frmLedgerReport = new ABM_6.Reports.Ledger.frmLedgerReport();
             frmLedgerReport.AccountId = Convert.ToInt32(treeGridView1[1, i].Value.ToString());
