@@ -308,6 +308,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 string A;
                 int r;
+                if (cmbTDS.SelectedItem == null) return;
                 A = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Text2.ToString();
                 blnGridChanged = false;
                 r = dataGridView1.Rows.Count - 28;

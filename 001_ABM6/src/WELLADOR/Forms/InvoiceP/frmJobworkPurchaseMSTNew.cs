@@ -93,8 +93,8 @@ namespace ABM_6.Forms.InvoiceP
                         I = 0;
                         for (; I < j; I++)
                         {
-                            int value2 = int.Parse(dataGridView1[3, I].Value.ToString());
-                            if (value2 == alstItem.SelId)
+                            int value2;
+                            if (int.TryParse(Convert.ToString(dataGridView1[3, I].Value), out value2) && value2 == alstItem.SelId)
                             {
                                 MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -131,7 +131,7 @@ namespace ABM_6.Forms.InvoiceP
                             var rate = Convert.ToDouble(txtRate.Text);
                             var subTotal = pcs * rate;
                             dataGridView1[9, I].Value = subTotal;
-                            dataGridView1[10, I].Value = txtRemarks.Text;
+                            dataGridView1[10, I].Value = "I";
                         }
                     }
                     else if (Flag == "E")
@@ -179,8 +179,8 @@ namespace ABM_6.Forms.InvoiceP
                         I = 0;
                         for (; I < j; I++)
                         {
-                            int value2 = int.Parse(dataGridView1[3, I].Value.ToString());
-                            if (value2 == alstItem.SelId)
+                            int value2;
+                            if (int.TryParse(Convert.ToString(dataGridView1[3, I].Value), out value2) && value2 == alstItem.SelId)
                             {
                                 MessageBox.Show("Item Already Exist..");
                                 return;
@@ -292,7 +292,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     ItemGroup ObjGroup = new ItemGroup();
-                    ObjGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjGroup.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -462,6 +462,10 @@ namespace ABM_6.Forms.InvoiceP
                         break;
                     }
                 }
+                if (I == cmbTDS.Items.Count)
+                {
+                    cmbTDS.SelectedIndex = -1;
+                }
                 txtTransport.Text = ObjInvoice.TransportName__IM_Transport.ToString();
                 txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
@@ -594,10 +598,10 @@ namespace ABM_6.Forms.InvoiceP
                             var itemName = dataGridView1[5, dr.Index].Value.ToString();
                             alstItem.SelText = itemName.ToString();
                             alstItem.SelId = Itm;
-                            txtItemRemarks.Text = dataGridView1[6, dr.Index].Value.ToString();
-                            txtPcs.Text = dataGridView1[7, dr.Index].Value.ToString();
-                            txtDamagedPcs.Text = dataGridView1[8, dr.Index].Value.ToString();
-                            txtFaint.Text = dataGridView1[9, dr.Index].Value.ToString();
+                            txtItemRemarks.Text = Convert.ToString(dataGridView1[6, dr.Index].Value);
+                            txtPcs.Text = Convert.ToString(dataGridView1[28, dr.Index].Value);
+                            txtDamagedPcs.Text = Convert.ToString(dataGridView1[8, dr.Index].Value);
+                            txtFaint.Text = Convert.ToString(dataGridView1[9, dr.Index].Value);
                             txtRate.Text = dataGridView1[34, dr.Index].Value.ToString();
                             LogMessage = LogMessage + " Pcs : " + txtPcs.Text.ToString() + " Rate : " + txtRate.Text.ToString();
                             Flag = "E";
