@@ -44,6 +44,7 @@ namespace ABM_6.Forms.InvoiceP
                 fList.H_Height = 350;
                 fList.ShowDialog();
                 ami = fList.SelItem;
+                fList.Dispose();
 
                 // Whatever SelItem holds after the dialog closes replaces the text; any exception
                 // here is caught, shown and logged below.
