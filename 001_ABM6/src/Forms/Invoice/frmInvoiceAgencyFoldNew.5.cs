@@ -254,8 +254,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 long kr = dataGridView1.Rows.Count;
                 string Matchvalue = "";
-                // The row tested is the current cell's row, not e.Row.
-                int RC = dataGridView1.CurrentCell.RowIndex;
+                // The row tested is the row being deleted, e.Row.
+                int RC = e.Row.Index;
                 if (dataGridView1[10, RC].Value.ToString() == "I")
                 {
                     Matchvalue = "T";
