@@ -265,9 +265,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 Int64 NoOfRows = dataGridView1.Rows.Count;
                 String LEDGtype1 = "";
-                // The row type is read from the current cell's row, so the check relies on the
-                // current cell being on the row being deleted.
-                int XRowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row type is read from the row being deleted, e.Row.
+                int XRowIndex = e.Row.Index;
                 if (dataGridView1[10, XRowIndex].Value.ToString() == "I")
                 {
                     LEDGtype1 = "T";
