@@ -562,9 +562,8 @@ namespace ABM_6.Forms.Invoice
                 long QtyTendaChadao = dataGridView1.Rows.Count;
                 string ItemFlagXXX = "";
 
-                // The row is identified by the current cell, not by e.Row. This assumes the user
-                // is deleting the row they have selected.
-                int rowInd = dataGridView1.CurrentCell.RowIndex;
+                // The row is identified by e.Row, the row being deleted.
+                int rowInd = e.Row.Index;
 
                 // Only item rows ("I") may be deleted. The fixed summary rows must stay, because
                 // SetChargesAndTotal reads them by their offset from the end.
