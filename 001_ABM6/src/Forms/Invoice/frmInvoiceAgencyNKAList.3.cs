@@ -82,7 +82,7 @@ namespace ABM_6.Forms.Invoice
                             return sendSMS;
                         }
 
-                        bool Status = true;
+                        bool Status = strSplit.Contains("@");
                         while (Status)
                         {
                             string strtemp = "";
@@ -145,10 +145,19 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
-                            // The loop ends once no '@' is left. Any text after the last
-                            // placeholder that contains no '@' is never copied into strFee.
+                            // A placeholder that no branch above consumed is copied as it
+                            // stands, up to the next space or the end, so the next pass moves on.
+                            if (strSplit.StartsWith("@"))
+                            {
+                                int TagEnd = index > 0 ? index : strSplit.Length;
+                                strFee = strFee + strSplit.Substring(0, TagEnd);
+                                strSplit = strSplit.Substring(TagEnd);
+                            }
+                            // The loop ends once no '@' is left. Text after the last placeholder
+                            // is added once the loop ends.
                             Status = strSplit.Contains("@");
                         }
+                        strFee = strFee + strSplit;
 
                         // The invoice number is used only to name the outbox log file.
                         Send_Message(strFee, strItemName, aclsInvoice[i].InvNo__IM_InvNo.ToString());
@@ -229,7 +238,7 @@ namespace ABM_6.Forms.Invoice
                             return sendSMS;
                         }
 
-                        bool Status = true;
+                        bool Status = strSplit.Contains("@");
                         while (Status)
                         {
                             string strtemp = "";
@@ -284,11 +293,19 @@ namespace ABM_6.Forms.Invoice
                                     strFee = strFee + " ~ " + Program.CmpName.ToString();
                                 }
                             }
-                            // Text after the last placeholder that holds no '@' is not carried
-                            // into the message.
+                            // A placeholder that no branch above consumed is copied as it
+                            // stands, up to the next space or the end, so the next pass moves on.
+                            if (strSplit.StartsWith("@"))
+                            {
+                                int TagEnd = index > 0 ? index : strSplit.Length;
+                                strFee = strFee + strSplit.Substring(0, TagEnd);
+                                strSplit = strSplit.Substring(TagEnd);
+                            }
+                            // Text after the last placeholder is added once the loop ends.
                             Status = strSplit.Contains("@");
 
                         }
+                        strFee = strFee + strSplit;
 
                         Send_Message(strFee, strItemName, aclsInvoice[i].InvNo__IM_InvNo.ToString());
 
