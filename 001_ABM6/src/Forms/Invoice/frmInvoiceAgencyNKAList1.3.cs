@@ -88,7 +88,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool F = true;
+                        bool F = getval.Contains("@");
                         int I = 0;
                         // Each pass copies the text before the next "@" as is, then swaps one
                         // placeholder for its value. With "Bill @Invno of @invamt due @Cmpname."
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.Invoice
                             else
                             {
                                 // With no space after the "@", the placeholder is the last word.
-                                // Only "@Cmpname." is handled here.
+                                // Only "@Cmpname." is handled here; any other is copied below.
                                 if (getval == "@Cmpname.")
                                 {
                                     getval = "";
@@ -153,10 +153,18 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
-
+                            // A placeholder that no branch above consumed is copied as it
+                            // stands, up to the next space or the end, so the next pass moves on.
+                            if (getval.StartsWith("@"))
+                            {
+                                int TagEnd = spasceposition > 0 ? spasceposition : getval.Length;
+                                SendMessage = SendMessage + getval.Substring(0, TagEnd);
+                                getval = getval.Substring(TagEnd);
+                            }
                             F = getval.Contains("@");
                             I++;
                         }
+                        SendMessage = SendMessage + getval;
 
                         // The invoice number goes with the message only to name the outbox file.
                         Send_Message(SendMessage, sNumber, InvL[k].InvNo__IM_InvNo.ToString());
