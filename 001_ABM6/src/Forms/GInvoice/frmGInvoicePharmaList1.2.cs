@@ -19,8 +19,8 @@ namespace ABM_6.Forms.GInvoice
         /// into the totals row and restores the current row. The Flag values (C cleared, P part
         /// paid, F unpaid) and the LightYellow and YellowGreen cell colours set here are read back
         /// by btnDelete_Click and Get_Selected_PaidInvoices, so changing them changes what can be
-        /// deleted. Any error is swallowed, so one bad cell value leaves the remaining rows and the
-        /// totals unset.
+        /// deleted. An error in one row's colouring is logged and the next row goes on; any other
+        /// error is logged too.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -32,6 +32,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (!(dataGridView1.Rows.Count - 1 == i))
                     {
+                        try
+                        {
                         #region Due Days
                         // DueDays is written only while an amount is pending; a settled row keeps
                         // whatever the bound data holds.
@@ -127,6 +129,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
                         // Invoices from another year get LightYellow on the first four cells;
                         // btnDelete_Click reads cell 1's colour to refuse deleting them.
                         if (dataGridView1["IM_Year", i].Value.ToString() != Program.CurrentYear)
@@ -212,8 +220,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion Set_Color_CalculateTotal
