@@ -267,7 +267,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
                     }
-                    else if (Invoice[i].ReceivedAmount + Invoice[i].SRAmt > 0 && Invoice[i].ReceivedAmount != Invoice[i].BillAmt__IM_BillAmt)
+                    else if (Invoice[i].ReceivedAmount + Invoice[i].SRAmt > 0 && Invoice[i].ReceivedAmount + Invoice[i].SRAmt != Invoice[i].BillAmt__IM_BillAmt)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                         dataGridView1[29, i].Value = "I";
