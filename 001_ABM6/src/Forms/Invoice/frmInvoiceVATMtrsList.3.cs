@@ -241,7 +241,7 @@ namespace ABM_6.Forms.Invoice
                                 dataGridView1.Rows[j].Cells[11].Style.BackColor = System.Drawing.Color.LightGreen;
                             }
                         }
-                        else if (ObjInvoice[j].ReceivedAmount + ObjInvoice[j].SRAmt > 0 && ObjInvoice[j].ReceivedAmount != ObjInvoice[j].BillAmt__IM_BillAmt)
+                        else if (ObjInvoice[j].ReceivedAmount + ObjInvoice[j].SRAmt > 0 && ObjInvoice[j].ReceivedAmount + ObjInvoice[j].SRAmt != ObjInvoice[j].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[j].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
                             dataGridView1[29, j].Value = "I";
