@@ -577,7 +577,7 @@ namespace ABM_6.Forms.Invoice
                                 dataGridView1.Rows[i].Cells[14].Style.BackColor = Color.LightGreen;
                             }
                         }
-                        else if (myItems[i].ReceivedAmount + myItems[i].SRAmt > 0 && myItems[i].ReceivedAmount != myItems[i].BillAmt__IM_BillAmt)
+                        else if (myItems[i].ReceivedAmount + myItems[i].SRAmt > 0 && myItems[i].ReceivedAmount + myItems[i].SRAmt != myItems[i].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1[37, i].Value = "P";
