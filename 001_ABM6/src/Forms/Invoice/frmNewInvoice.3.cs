@@ -170,10 +170,10 @@ namespace ABM_6.Forms.Invoice
                                         this.txtInvNo.Focus();
                                         return;
                                     }
-                                    // During an edit, only a result above 1 counts as updated. In
-                                    // that case the form closes itself once the print prompt below
-                                    // is answered.
-                                    if (saveResult > 1L)
+                                    // During an edit, a positive result (the invoice id) counts as
+                                    // updated. In that case the form closes itself once the print
+                                    // prompt below is answered.
+                                    if (saveResult > 0L)
                                     {
                                         this.LogMessage = "Record Update Successfully.";
                                         MessageBox.Show(this.LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
