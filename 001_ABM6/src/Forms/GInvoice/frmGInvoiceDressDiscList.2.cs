@@ -257,7 +257,8 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Colours each invoice row, sets DueDays and the C/P/F Flag, writes column sums into the
         /// last grid row, and then restores the current row. The loop stops before the last row
-        /// because that row holds the totals. Errors are ignored silently.
+        /// because that row holds the totals. A row whose colouring fails is logged and still gets
+        /// its year marking; any other error is logged.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -268,6 +269,8 @@ namespace ABM_6.Forms.GInvoice
                     if (this.dataGridView1.Rows.Count - 1 != intLp1)
                     {
 
+                        try
+                        {
                         TimeSpan ts;
                         // For an unpaid balance, DueDays counts from the invoice date to now. With
                         // "payment days" ticked, only days past the credit period count. For
@@ -367,6 +370,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(this.dataGridView1["AgentCommId", intLp1].Value.ToString()) > 0)
                         {
                             this.dataGridView1["AgentName", intLp1].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + intLp1 + " : " + ex.Message.ToString() + " Source : " + ex.Source.ToString();
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         // The first four cells are marked LightYellow for another year's invoice.
@@ -518,7 +527,7 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId > 0)
                     {
                         // Assumes the id is still in dt. If it is missing, NRows[0] throws and the
-                        // outer empty catch swallows it.
+                        // outer catch logs it.
                         DataRow[] NRows = dt.Select("IM_Id = " + this.GvId.ToString());
                         intRow = dt.Rows.IndexOf(NRows[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
@@ -530,8 +539,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message.ToString() + " Source : " + ex.Source.ToString();
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
