@@ -223,6 +223,8 @@ namespace ABM_6.Forms.GInvoice
                         }
 
 
+                        try
+                        {
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0.0)
                         {
                             // Due days count from the invoice date. Example: a bill 40 days old
@@ -342,6 +344,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message.ToString() + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         // The year is compared as text. This step comes after the dark blue one,
@@ -535,8 +543,10 @@ namespace ABM_6.Forms.GInvoice
 
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message.ToString() + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return;
             }
         }
