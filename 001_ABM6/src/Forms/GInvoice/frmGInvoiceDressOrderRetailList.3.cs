@@ -166,8 +166,9 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Paints each invoice row by payment state and sets Flag to C (clear), P (part paid) or F
         /// (unpaid). btnDelete_Click uses that Flag to allow or block a delete. After the rows are
-        /// done, it writes the column sums into the last grid row and refocuses the grid. Any error
-        /// is swallowed, so a bad cell leaves the grid only partly coloured.
+        /// done, it writes the column sums into the last grid row and refocuses the grid. A row
+        /// whose colouring fails is logged and still gets its year marking; any other error is
+        /// logged.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -197,6 +198,8 @@ namespace ABM_6.Forms.GInvoice
                                 
                             }
                         }
+                        try
+                        {
                         //==========================================================
                         //to show due days
                         //==========================================================
@@ -288,6 +291,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         // Prior-year invoices get their first four cells in LightYellow. The edit
@@ -443,7 +452,7 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // After a refresh the previously worked-on invoice is found again by id, because
                 // sorting may have moved it to a new index. The id must still be in dt, or
-                // drFindRecord[0] throws and the catch swallows it. A row index of 0 is never
+                // drFindRecord[0] throws and the catch logs it. A row index of 0 is never
                 // restored.
                 if (intRow > 0)
                 {
@@ -460,8 +469,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
