@@ -264,6 +264,8 @@ namespace ABM_6.Forms.GInvoice
                            continue;
                         }
                      }
+                     try
+                     {
                      #region due Days Calculation
                      if(Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                      {
@@ -386,6 +388,12 @@ namespace ABM_6.Forms.GInvoice
                         dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
                      }
                      #endregion
+                     }
+                     catch (Exception ex)
+                     {
+                        LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                        Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                     }
                      #region for other years
                      // This LightYellow colour on columns 0 to 3 is the marker that btnEdit_Click
                      // and btnDelete_Click check. It is applied last so it wins over the
@@ -505,9 +513,10 @@ namespace ABM_6.Forms.GInvoice
             }
             #endregion
          }
-         catch(Exception)
+         catch(Exception ex)
          {
-              
+            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
          }
       }
       #endregion Set Row Color
