@@ -13,9 +13,9 @@ namespace ABM_6.Forms.GInvoice
         #region ProceduresFunctions
 
         /// <summary>
-        /// Colours each invoice row by status, works out due days, and fills the totals row. Any
-        /// error is swallowed silently, so a bad cell value stops the pass part-way with no
-        /// message.
+        /// Colours each invoice row by status, works out due days, and fills the totals row. A row
+        /// whose colouring fails is logged and still gets its year marking; any other error is
+        /// logged.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -55,6 +55,8 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
                         }
+                        try
+                        {
                         TimeSpan ts;
                         // For an unpaid or part-paid invoice, due days count from the invoice date
                         // to now. With chkWithPymtDays on, the allowed payment days come off first
@@ -160,6 +162,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // An earlier-year row tints the first four cells light yellow.
                         // btnDelete_Click reads cell 1's colour to refuse the delete, so this
@@ -323,9 +331,10 @@ namespace ABM_6.Forms.GInvoice
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :" + "   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
