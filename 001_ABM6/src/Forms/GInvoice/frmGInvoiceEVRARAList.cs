@@ -263,6 +263,8 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
                         }
+                        try
+                        {
                         // DueDays is only set when something is pending; settled rows keep
                         // whatever the data source gave. With payment days on, an invoice 40 days
                         // old with 30 payment days shows 10, and one inside its payment days shows
@@ -354,6 +356,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", intRec].Style.BackColor = Color.YellowGreen;
                         }
+                        }
+                        catch (Exception objErr)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + intRec + " : " + objErr.Message + " Source : " + objErr.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
                         // This yellow marking is read back by btnEdit_Click and btnDelete_Click to
                         // block edit and delete, so cell 1 must stay among the cells painted here.
                         if (dataGridView1["IM_Year", intRec].Value.ToString() != Program.CurrentYear)
@@ -430,7 +438,7 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // Restores the cursor after a refill: with GvId set, the row is found again by
                 // IM_Id since its index may have moved. If no row in dt has that IM_Id,
-                // foundRows[0] throws and the empty catch below swallows it, leaving the cursor
+                // foundRows[0] throws and the catch below logs it, leaving the cursor
                 // where it is.
                 if (intRow > 0)
                 {
@@ -448,7 +456,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception objErr)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + objErr.Message + " Source : " + objErr.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
         #endregion Set Color and Calculate Total
 
