@@ -41,6 +41,8 @@ namespace ABM_6.Forms.GInvoice
                         }
                         #endregion
 
+                        try
+                        {
                         // DueDays counts from the invoice date while money is pending. With
                         // payment days ticked, the allowed days are taken off first. For example,
                         // an invoice 40 days old with IM_PymtDays 30 gives 10, and one 20 days old
@@ -170,6 +172,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", intCnt].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", intCnt].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception Ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + intCnt + " : " + Ex.Message + " Source : " + Ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         #region For Simple  Past Year Bill Highlight
                         // LightYellow on column 1 is more than looks: btnDelete_Click compares
@@ -317,6 +325,8 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
