@@ -175,8 +175,8 @@ namespace ABM_6.Forms.GInvoice
         }
         /// <summary>
         /// Colours each data row by payment state, sets DueDays and Flag, then writes column totals
-        /// into the last grid row. Every error is swallowed, so a bad cell value silently stops the
-        /// colouring and totals partway.
+        /// into the last grid row. A row whose colouring fails is logged and still gets its year
+        /// marking; any other error is logged.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -189,6 +189,8 @@ namespace ABM_6.Forms.GInvoice
                     if (dataGridView1.Rows.Count - 1 != i)
                     {
 
+                        try
+                        {
                         TimeSpan diff;
                         // Unpaid rows show days since the invoice date. With payment days ticked,
                         // only the days past the allowed term count: an invoice 40 days old with
@@ -281,6 +283,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         //for Previous year Invoice or records
                         if (dataGridView1["IM_Year", i].Value.ToString() != Program.CurrentYear)
@@ -337,8 +345,8 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // These columns are written only when the grid has them; Compute still throws when
-                // the table lacks the column, and the empty catch at the end hides that along with
-                // every later total.
+                // the table lacks the column, and the catch at the end logs that and skips every
+                // later total.
                 if (dataGridView1.Columns.Contains("BankCashAmt"))
                 {
                     if (dt.Compute("Sum(BankCashAmt)", "") != null && dt.Compute("Sum(BankCashAmt)", "").ToString() != "")
@@ -445,8 +453,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
