@@ -29,9 +29,8 @@ namespace ABM_6.Forms.GInvoice
         public void Set_Color_CalculateTotal()
         {
             // Colours each invoice row by payment state, sets the Flag value (C, P or F) and
-            // overdue days, then writes column sums into the last grid row. Any exception is
-            // swallowed silently, so one bad cell can stop colouring and totals partway with no
-            // message.
+            // overdue days, then writes column sums into the last grid row. A row whose colouring
+            // fails is logged and still gets its year marking; any other exception is logged.
             try
             {
                 // The last grid row is the totals row and is skipped here; it receives the dt sums
@@ -41,6 +40,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (dataGridView1.Rows.Count - 1 != intRow)
                     {
+                            try
+                            {
                             // DueDays is written only for rows with a nonzero pending amount.
                             // Fully paid rows keep whatever DueDays value they already had.
                             if (Convert.ToDouble(dataGridView1["PendingAmt", intRow].Value.ToString()) != 0)
@@ -137,6 +138,12 @@ namespace ABM_6.Forms.GInvoice
                             if (Convert.ToInt64(dataGridView1["AgentCommId", intRow].Value.ToString()) > 0)
                             {
                                 dataGridView1["AgentName", intRow].Style.BackColor = Color.YellowGreen;
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :  Row " + intRow + " : " + ex.Message + " Source : " + ex.Source;
+                                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                             }
 
                             // Rows from a year other than Program.CurrentYear get light yellow in
@@ -337,8 +344,10 @@ namespace ABM_6.Forms.GInvoice
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
