@@ -171,6 +171,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (dataGridView1.Rows.Count - 1 != i)
                     {
+                        try
+                        {
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                         {
                             TimeSpan ts = System.DateTime.Now - Convert.ToDateTime(dataGridView1["IM_Date", i].Value.ToString());
@@ -282,6 +284,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen ;
 
+                        }
+                        }
+                        catch (Exception Ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + Ex.Message + " Source : " + Ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // Only columns 0 to 3 are marked. Column 1 must stay among them because
                         // edit and delete test exactly that cell's colour.
@@ -419,8 +427,11 @@ namespace ABM_6.Forms.GInvoice
                 }
             }
 
-            catch (Exception)
-            {}
+            catch (Exception Ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
