@@ -375,6 +375,8 @@ namespace ABM_6.Forms.GInvoice
                     // - 1.
                     if (!((dataGridView1.Rows.Count - 1) == i))
                     {
+                        try
+                        {
                         // DueDays is only filled for invoices with a pending amount; settled rows
                         // keep whatever value came from the data source.
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
@@ -470,6 +472,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         // Rows whose IM_Year differs from Program.CurrentYear get their leading
                         // cells tinted, which separates them from current-year rows when last
@@ -547,7 +555,7 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // After an edit, the cursor goes back to the edited invoice. The invoice's id is
                 // looked up again because its position can change after a refill. If no row
-                // matches, dtrow[0] throws, and the empty catch below hides the error.
+                // matches, dtrow[0] throws, and the catch below logs the error.
                 if (intRow > 0)
                 {
                     if (GvId > 0)
@@ -564,8 +572,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
