@@ -213,6 +213,8 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
                         }
+                        try
+                        {
                         // DueDays is only written when PendingAmt is not zero, so settled rows
                         // keep whatever DueDays the query returned.
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
@@ -317,6 +319,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // The LightYellow on cell 1 is how btnEdit_Click and btnDelete_Click
                         // recognise a prior-year invoice. If this colour or the column index
@@ -462,8 +470,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
