@@ -194,8 +194,8 @@ namespace ABM_6.Forms.GInvoice
         /// Colours each invoice row by payment state and flags, fills DueDays and Flag, then writes
         /// the column sums into the last grid row. Later checks override earlier ones: the payment
         /// colour, then RMA clearing, then per-cell overlays for returns, discounts, agent
-        /// commission and past years. Any exception is swallowed, so a bad cell value can leave the
-        /// grid half coloured.
+        /// commission and past years. A row whose colouring fails is logged and still gets its year
+        /// marking; any other exception is logged.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -220,6 +220,8 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
                         }
+                        try
+                        {
                         // 
                         //  if pending amt not zero then due days
                         //
@@ -336,6 +338,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", Srow].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", Srow].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :  Row " + Srow + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         //
@@ -473,7 +481,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         //
