@@ -180,6 +180,8 @@ namespace ABM_6.Forms.GInvoice
                             }
                         }
 
+                        try
+                        {
                         // Calcultate Days After Due Date
                         if (!(Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) == 0))
                         {
@@ -269,6 +271,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         // Color for previous Year record
                         if (dataGridView1["IM_Year", i].Value.ToString() != Program.CurrentYear)
@@ -348,7 +356,7 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId>0)
                     {
                         // Assumes the id is still in dt; if it was removed, SpotRows is empty and
-                        // the index throws, which the silent catch below swallows, so the cursor
+                        // the index throws, which the catch below logs, so the cursor
                         // stays where the grid left it.
                         System.Data.DataRow[] SpotRows = dt.Select("IM_Id = " + GvId);
                         this.intRow = dt.Rows.IndexOf(SpotRows[0]);
@@ -361,9 +369,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
