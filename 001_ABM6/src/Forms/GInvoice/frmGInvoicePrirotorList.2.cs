@@ -167,6 +167,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (!(dataGridView1.Rows.Count - 1 == i))
                     {
+                        try
+                        {
                         TimeSpan ts;
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                         {
@@ -279,6 +281,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         // The LightYellow set here is the marker that btnEdit_Click and
@@ -416,9 +424,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
