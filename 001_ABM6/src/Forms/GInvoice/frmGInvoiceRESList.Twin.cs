@@ -56,6 +56,8 @@ namespace ABM_6.Forms.GInvoice
                             }
                         }
 
+                        try
+                        {
                         TimeSpan Days;
                         // Due days only count while money is pending. With payment days checked,
                         // an invoice dated 40 days ago with IM_PymtDays 30 shows 10, and one with
@@ -180,6 +182,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // This runs last so the yellow on columns 0 to 3 wins over the dark blue
                         // and cyan marks. Edit and delete read this yellow back to refuse the row.
@@ -341,8 +349,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // After a reload the cursor goes back to the invoice last worked on. Its index is
                 // looked up again by IM_Id because sorting may have moved it. Select must find the
-                // row, or FindRow[0] throws, and that exception is swallowed by the empty catch
-                // below.
+                // row, or FindRow[0] throws, and that exception is logged by the catch below.
                 if (intRow > 0)
                 {
                     if (GvId > 0)
@@ -358,8 +365,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
