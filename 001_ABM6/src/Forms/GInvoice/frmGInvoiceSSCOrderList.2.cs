@@ -162,6 +162,8 @@ namespace ABM_6.Forms.GInvoice
                     if (dataGridView1.Rows.Count - 1 != i)
                     {
 
+                        try
+                        {
                         // DueDays is written only while something is still pending. Settled rows
                         // keep whatever value the data source gave them.
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
@@ -250,6 +252,12 @@ namespace ABM_6.Forms.GInvoice
                         }
                         //Agent Commiision
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0) { dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen; }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         // Only cells 0 to 3 are painted, and cell 1 is the one that edit and
                         // delete inspect. Keep cell 1 in this range.
@@ -307,8 +315,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
