@@ -77,6 +77,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if ((dataGridView1.Rows.Count - 1) != i)
                     {
+                        try
+                        {
                         // Rows with a pending amount get their age in days. With "with payment
                         // days" ticked, only the days past the credit period count. For example,
                         // an invoice 40 days old with IM_PymtDays 30 shows 10, and one 25 days old
@@ -186,6 +188,12 @@ namespace ABM_6.Forms.GInvoice
                         // generated. Get_Selected_PaidInvoices tests this exact colour.
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         // Rows from another financial year get their first four cells in light
                         // yellow. btnDelete_Click refuses any row whose cell 1 has this colour, so
@@ -276,8 +284,8 @@ namespace ABM_6.Forms.GInvoice
                         dataGridView1["SRAmt", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(SRAmt)", "");
 
                 // Here the sum is computed first and the column is checked afterwards. A missing
-                // source column in dt throws, and the empty catch below then silently skips all
-                // later steps.
+                // source column in dt throws, and the catch below then logs it and skips all later
+                // steps.
                 if (dt.Compute("Sum(Pcs)", "") != null)
                 {
                     if (dt.Compute("Sum(Pcs)", "").ToString() != "")
@@ -330,8 +338,8 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId > 0)
                     {
                         DataRow[] dr1;
-                        // Assumes the id is still in dt. If it is not, dr1[0] throws and the empty
-                        // catch leaves the cursor where it is.
+                        // Assumes the id is still in dt. If it is not, dr1[0] throws and the catch
+                        // logs it, leaving the cursor where it is.
                         dr1 = dt.Select("IM_Id = " + GvId);
                         intRow = dt.Rows.IndexOf(dr1[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
@@ -344,8 +352,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                           
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
