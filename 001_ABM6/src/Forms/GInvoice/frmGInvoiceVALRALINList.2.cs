@@ -178,6 +178,8 @@ namespace ABM_6.Forms.GInvoice
                     if (dataGridView1.Rows.Count - 1 != i)
                     {
 
+                        try
+                        {
                         // Due days are written only for rows with an amount still pending; other
                         // rows keep whatever the table supplied.
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
@@ -270,6 +272,12 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         #endregion Set Colors
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
 
                         #region check Invoice is belong to Current year or Not 
@@ -363,8 +371,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
              }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
