@@ -180,6 +180,8 @@ namespace ABM_6.Forms.GInvoice
                     // stops one row short of the last.
                     if (dataGridView1.Rows.Count - 1 != i)
                     {
+                        try
+                        {
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                         {
                             // Age is counted in whole days from the invoice date to now. For
@@ -272,10 +274,17 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         // The agent name is highlighted when AgentCommId is above zero. The value
-                        // must parse as a whole number, otherwise the catch below ends the loop.
+                        // must parse as a whole number, otherwise the catch below logs it for this
+                        // row.
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
 
@@ -385,7 +394,7 @@ namespace ABM_6.Forms.GInvoice
                         DataRow[] foundRows;
                         foundRows = dt.Select("IM_Id = " + GvId.ToString());
                         // This assumes the id is still in dt. If Select finds nothing,
-                        // foundRows[0] throws and the empty catch swallows it.
+                        // foundRows[0] throws and the catch logs it.
                         intRow = dt.Rows.IndexOf(foundRows[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
                     }
@@ -400,6 +409,8 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
