@@ -261,6 +261,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (dataGridView1.Rows.Count - 1 != j)
                     {
+                        try
+                        {
                         // DueDays is only set for rows with an amount still pending. With
                         // chkWithPymtDays ticked, it counts days beyond the payment terms, never
                         // below 0. For example, an invoice 45 days old with 30 payment days shows
@@ -352,6 +354,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", j].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", j].Style.BackColor = System.Drawing.Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + j + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // Invoices from a year other than Program.CurrentYear are marked
                         // LightYellow on the first four cells. Edit and delete use this colour to
@@ -468,8 +476,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
