@@ -60,6 +60,8 @@ namespace ABM_6.Forms.GInvoice
                     // leaves out the last row.
                     if ((dataGridView1.Rows.Count - 1) != rIdx)
                     {
+                        try
+                        {
                         if (Convert.ToDouble(dataGridView1["PendingAmt", rIdx].Value.ToString()) != 0)
                         {
                             // DueDays is only computed for rows that still have a pending amount;
@@ -156,6 +158,12 @@ namespace ABM_6.Forms.GInvoice
                         if (Convert.ToInt64(dataGridView1["AgentCommId", rIdx].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", rIdx].Style.BackColor = System.Drawing.Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :  Row " + rIdx + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
 
                         // A row from a year other than the current one gets LightYellow on columns
@@ -277,7 +285,7 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId > 0)
                     {
                         // This expects the id to still be present in dt. If no row matches,
-                        // foundRows[0] throws, and the empty catch below ends the method silently.
+                        // foundRows[0] throws, and the catch below logs it and ends the method.
                         DataRow[] foundRows = dt.Select("IM_Id = " + GvId);
                         intRow = dt.Rows.IndexOf(foundRows[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
@@ -290,9 +298,10 @@ namespace ABM_6.Forms.GInvoice
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
