@@ -161,13 +161,15 @@ namespace ABM_6.Forms.GInvoice
                         if ((Convert.ToDouble(this.dataGridView1["SRAmt", i].Value.ToString()) > 0.0) && (Convert.ToDouble(this.dataGridView1["SRAmt", i].Value.ToString()) != 0.0))
                         {
                             this.dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            this.dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (this.dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                this.dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             this.dataGridView1.Rows[i].Cells["IM_Id"].Style.BackColor = Color.DarkBlue;
                             this.dataGridView1.Rows[i].Cells["IM_StrInvNo"].Style.BackColor = Color.DarkBlue;
                             this.dataGridView1.Rows[i].Cells["IM_Date"].Style.BackColor = Color.DarkBlue;
                             this.dataGridView1.Rows[i].Cells["CustName"].Style.BackColor = Color.DarkBlue;
                             this.dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            this.dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (this.dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                this.dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             this.dataGridView1.Rows[i].Cells["IM_Id"].Style.ForeColor = Color.White;
                             this.dataGridView1.Rows[i].Cells["IM_StrInvNo"].Style.ForeColor = Color.White;
                             this.dataGridView1.Rows[i].Cells["IM_Date"].Style.ForeColor = Color.White;
