@@ -647,7 +647,8 @@ namespace ABM_6.Forms.Invoice
                         if (dGRAmt > 0)
                         {
                             dataGridView1.Rows[k].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[k].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[k].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[k].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[k].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[k].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[k].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -656,7 +657,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[k].Cells[7].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[k].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[k].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[k].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[k].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[k].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[k].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[k].Cells[4].Style.ForeColor = Color.White;
