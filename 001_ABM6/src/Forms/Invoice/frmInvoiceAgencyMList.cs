@@ -475,13 +475,13 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows[i].Cells["IM_InvoiceNo"].Style.BackColor = Color.LightYellow;
                     }
                     // A goods-return amount paints the first eight cells dark blue with white
-                    // text. Because it runs after the year check, it covers the LightYellow on
-                    // cells 0 and 1. Delete and Edit then no longer see the LightYellow mark for
-                    // such rows.
+                    // text. It runs after the year check and covers the LightYellow on cell 0,
+                    // but keeps it on cell 1, so Delete and Edit still see the mark.
                     if (GrAmt > 0)
                     {
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                        dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -490,7 +490,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
 
                         dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                        dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
