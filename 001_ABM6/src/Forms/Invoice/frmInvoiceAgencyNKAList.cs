@@ -565,12 +565,13 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1["IM_Id", i].Style.BackColor = Color.LightYellow;
                             dataGridView1["IM_InvoiceNo", i].Style.BackColor = Color.LightYellow;
                         }
-                        // This runs after the last-year marking. On a returned-goods row, cells 0
-                        // and 1 end up dark blue rather than light yellow.
+                        // This runs after the last-year marking. On a returned-goods row, cell 0
+                        // ends up dark blue; cell 1 keeps its light yellow.
                         if (GRAMT > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;                            
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -578,7 +579,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[6].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
