@@ -439,12 +439,13 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         // A row with a positive IM_GrAmt shows dark blue with white text on its
-                        // first eight cells. This overrides the yellow set just above, so the
-                        // column-1 colour check in Edit and Delete does not block such rows.
+                        // first eight cells. Column 1 keeps the yellow set just above, so the
+                        // column-1 colour check in Edit and Delete still blocks such rows.
                         if (GroupAmt > 0)
                         {
                             dataGridView1.Rows[intI].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[intI].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[intI].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[intI].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[intI].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[intI].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[intI].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -452,7 +453,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[intI].Cells[6].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[intI].Cells[7].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[intI].Cells[0].Style.ForeColor= Color.White;
-                            dataGridView1.Rows[intI].Cells[1].Style.ForeColor= Color.White;
+                            if (dataGridView1.Rows[intI].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[intI].Cells[1].Style.ForeColor= Color.White;
                             dataGridView1.Rows[intI].Cells[2].Style.ForeColor= Color.White;
                             dataGridView1.Rows[intI].Cells[3].Style.ForeColor= Color.White;
                             dataGridView1.Rows[intI].Cells[4].Style.ForeColor= Color.White;
