@@ -427,12 +427,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     
                     // Rows with a non-zero SRAmt have their first eight cells shown as white on
-                    // dark blue. This replaces the yellow on those cells, which means such a row
-                    // no longer reads as locked in btnDelete_Click.
+                    // dark blue. Column 1 keeps its yellow where it was set, so such a row still
+                    // reads as locked in btnDelete_Click.
                     if (objInvoicelist[i].SRAmt > 0)
                     {
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                        dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -440,7 +441,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows[i].Cells[6].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                        dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
