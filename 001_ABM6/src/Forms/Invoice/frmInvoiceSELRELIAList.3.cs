@@ -386,12 +386,13 @@ namespace ABM_6.Forms.Invoice
                         }
                     }
                     // Rows with an SR amount get dark blue cells with white text across columns 0
-                    // to 7. This runs after the yellow marker and replaces it in column 1, which
-                    // is the cell the delete check reads.
+                    // to 7. This runs after the yellow marker but keeps it in column 1, which is
+                    // the cell the delete check reads.
                     if (Invoice[i].SRAmt > 0)
                     {
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                        dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -399,7 +400,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows[i].Cells[6].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                        dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
