@@ -221,14 +221,16 @@ namespace ABM_6.Forms.Invoice
                         {
                             // Sales Return Apply Dark Blue background and white text
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_Id"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["InvoiceNo"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_Date"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["CustName"].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_Id"].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["InvoiceNo"].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_Date"].Style.ForeColor = Color.White;
