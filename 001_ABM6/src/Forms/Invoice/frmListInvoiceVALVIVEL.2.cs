@@ -450,11 +450,12 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[10, i].Value = ListInv[i].OrderNo__IM_OrderNo.ToString();
                         dataGridView1[38, i].Value = ListInv[i].OrderNo__IM_OrderNo.ToString();
                         // Rows with a sales return get dark blue cells with white text in columns
-                        // 0 to 7. This replaces any LightYellow set just above on those cells.
+                        // 0 to 7, except that a LightYellow column 1 is kept.
                         if (ListInv[i].SRAmt > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -462,7 +463,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[6].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
