@@ -507,7 +507,8 @@ namespace ABM_6.Forms.Invoice
                     if (lstInvoice[i].SRAmt > 0)
                     {
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                        dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -516,7 +517,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
 
                         dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                        dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                        if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                         dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
