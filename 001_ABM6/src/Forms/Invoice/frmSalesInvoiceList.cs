@@ -624,8 +624,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[45, i].Value = myItems[i].VoucherNo;
 
                         // Invoices from a year other than Program.CurrentYear are tinted yellow in
-                        // the number and date cells. Cells 0, 1, 3 and 4 can be overwritten by the
-                        // sales-return colouring below, which runs later.
+                        // the number and date cells. The sales-return colouring below, which runs
+                        // later, can overwrite cells 0, 3 and 4, but keeps the yellow on cell 1.
                         if (myItems[i].Year__IM_Year != Program.CurrentYear)
                         {
                             dataGridView1[0, i].Style.BackColor = Color.LightYellow;
@@ -635,11 +635,13 @@ namespace ABM_6.Forms.Invoice
 
                         }
                         // Any sales return paints the first eight cells dark blue with white text.
-                        // This overrides the status and year colours on those cells.
+                        // This overrides the status and year colours on those cells, except a
+                        // yellow cell 1.
                         if (myItems[i].SRAmt > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -648,7 +650,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
