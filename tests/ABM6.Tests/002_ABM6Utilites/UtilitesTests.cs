@@ -183,6 +183,31 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void ReceiptLinesSavedTogetherAllStay()
+        {
+            const long id = 10699001;
+            TestDb.Exec("delete from u_reciept_transaction where RT_Id = @p0", id);
+            var lines = new List<Reciept_Transaction>();
+            foreach (var amt in new[] { 300, 700 })
+            {
+                var t = new Reciept_Transaction();
+                t.SrNo__RT_SrNo = lines.Count + 1;
+                t.CustId__RT_CustId = Payee;
+                t.Customer__RT_CustName = "Shah & Co";
+                t.ChqNO__RT_ChqNo = "88" + amt;
+                t.ChqDate__RT_ChqDate = new DateTime(2024, 7, 1);
+                t.Amt__RT_Amt = amt;
+                t.CurrentYear = cmp.CurrentYear;
+                lines.Add(t);
+            }
+            var dl = new ReciepttransactionDL(cmp, oGlobal);
+
+            Assert.NotNull(dl.Save(lines, "New", id));
+
+            Assert.Equal(new[] { "88300", "88700" }, dl.ReadAll(id).Select(t => t.ChqNO__RT_ChqNo).OrderBy(s => s));
+        }
+
+        [Fact]
         public void BankSlipFillsTwentyLines()
         {
             var r = new Reciept_Master();
