@@ -43,5 +43,36 @@ namespace ABM6.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void Trial_balance_print_without_an_opening_difference_hands_every_group_and_ledger_row_to_the_report()
+        {
+            Program.Set_Company(TestDb.Name, "2031-2032");
+            Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
+            TestDb.Exec("delete from setting_finalacc where T_GrpId between 977100 and 977399");
+            TestDb.Exec("delete from account_master where AM_AccId in (977101, 977102)");
+            TestDb.Exec("delete from account_balance where AB_Year = '2031-2032'");
+            TestDb.Exec("insert into setting_finalacc (T_Id, T_GrpId, T_GrpName, T_GrpDisplayName, T_Type, T_Level, T_ShowGrpName, T_ShowLedgers, T_ShowLedgerClsgBal, T_TBFlag, T_TBSeq, T_DeleteFlag) values (1, 977100, 'Current Assets', 'Current Assets', 'A', 0, 'T', 'T', 'T', 1, -1, 'F')");
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_GrpNo, AM_Flag, AM_DeleteFlag) values (977101, 'Mehta Traders', 977100, 'A', 'F'), (977102, 'Shah Bank', 977100, 'A', 'F')");
+            TestDb.Exec("insert into account_balance (AB_AccId, AB_Opening, AB_OpeningSign, AB_Year) values (977101, 1000, 'D', '2031-2032'), (977102, 1000, 'C', '2031-2032')");
+
+            frmTrialBalanceNew form = new frmTrialBalanceNew();
+            form.Show();
+            try
+            {
+                FormsDriver.Click(form, "btnPrint_Click");
+                // Every row but the blank spacer and the total, down to the last ledger.
+                TreeGridView grid = (TreeGridView)form.Controls.Find("treeGridView1", true).Single();
+                int last = grid.Rows.Count - 3;
+                Assert.Equal(grid.Rows.Count - 2, Convert.ToInt32(TestDb.Scalar("select count(*) from rpt_finalaccounts where T_MacId = @p0", Program.oGlobal.MacId)));
+                Assert.Equal(Convert.ToString(grid[0, last].Value), Convert.ToString(TestDb.Scalar("select T_AccName from rpt_finalaccounts where T_MacId = @p0 and T_Id = @p1", Program.oGlobal.MacId, last + 1)));
+            }
+            finally
+            {
+                form.Close();
+                foreach (Form f in Application.OpenForms.OfType<ABM_6.Reports.Master.rptViewerCustomer>().ToList())
+                    f.Close();
+            }
+        }
     }
 }
