@@ -193,6 +193,25 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void A_total_row_in_the_deleted_rows_stays_while_the_current_cell_is_on_a_line()
+        {
+            var form = Prepare(new frmInvoiceAgencyNew());
+            try
+            {
+                Add_Line(form, "B7");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                grid.CurrentCell = grid.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                FormsDriver.Said();
+                var deleting = new DataGridViewRowCancelEventArgs(grid.Rows[grid.Rows.Count - 1]);
+                MessageBoxes.Answer = DialogResult.Yes;
+                try { FormsDriver.Call(form, "dataGridView1_UserDeletingRow", grid, deleting); }
+                finally { MessageBoxes.Answer = DialogResult.None; }
+                Assert.True(deleting.Cancel, FormsDriver.Said());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void A_second_line_with_the_same_bale_is_refused_when_the_company_asks()
         {
             ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "InvoiceAgencyNew", "DuplicateBaleFlag", "T");

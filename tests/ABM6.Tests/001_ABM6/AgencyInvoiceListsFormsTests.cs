@@ -183,6 +183,52 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>
+        /// The NKA lists' LR text gets past a placeholder that they do not know: it is sent as it
+        /// stands, and the sending ends.
+        /// </summary>
+        static void Lr_sms_gets_past_an_unknown_placeholder(Form list, string activated, Func<string, bool> send)
+        {
+            TestDb.Exec("update account_detail set AD_CtMob1 = '9800000011', AD_CtChk1 = 'T', AD_CtChk2 = 'F', AD_CtChk3 = 'F', AD_CtChk4 = 'F', AD_CtChk5 = 'F' where AD_AccId between @p0 and @p1", CustParty, Agent);
+            // The customers' read takes every numeric column of the accounts as a number.
+            foreach (string table in new[] { "account_master", "account_detail" })
+            {
+                string cols = Convert.ToString(TestDb.Scalar("set session group_concat_max_len = 100000; select group_concat(concat(column_name, ' = ifnull(', column_name, ', 0)')) from information_schema.columns where table_schema = database() and table_name = @p0 and data_type in ('decimal', 'int', 'tinyint', 'bigint', 'double')", table));
+                TestDb.Exec("update " + table + " set " + cols + " where " + (table == "account_master" ? "AM_AccId" : "AD_AccId") + " between @p0 and @p1", CustParty, Agent);
+            }
+            string flag = Program.oGlobal.smsFlag;
+            try
+            {
+                var grid = Open_List(list, activated);
+                grid[0, Row_Of(grid, Bill)].Value = true;
+                Program.oGlobal.smsFlag = "";
+                bool failed = true;
+                var sending = new System.Threading.Thread(() => failed = send("Goods by @Carrier sent @Cmpname.")) { IsBackground = true };
+                sending.Start();
+                Assert.True(sending.Join(10000), "the LR text never ends");
+                Assert.False(failed, FormsDriver.Said());
+            }
+            finally
+            {
+                Program.oGlobal.smsFlag = flag;
+                if (!list.IsDisposed) list.Close();
+            }
+        }
+
+        [Fact]
+        public void NKA_list_lr_sms_gets_past_an_unknown_placeholder()
+        {
+            var list = new frmInvoiceAgencyNKAList();
+            Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyNKAList_Activated", list.sendSMS_LRNo);
+        }
+
+        [Fact]
+        public void NKA1_list_lr_sms_gets_past_an_unknown_placeholder()
+        {
+            var list = new frmInvoiceAgencyNKAList1();
+            Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyNKAList1_Activated", list.sendSMS_LRNo);
+        }
+
         [Fact]
         public void NKA_reference_number_goes_to_the_ticked_bills_and_filters_the_list()
         {
