@@ -291,5 +291,25 @@ namespace ABM6.Tests
             st.Delete_FromTemp();
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from z_labelprint where L_MacId = 6")));
         }
+
+        [Fact]
+        public void LabelImageGoesOnlyToThisMachinesNewCopies()
+        {
+            TestDb.Exec("delete from z_labelprint where L_MacId = 7");
+            TestDb.Exec("insert into z_labelprint (L_Id, L_ItemName, L_MaxNo, L_MacId, L_Barecode) values (1, 'Shirt', 1, 7, @p0)", new byte[] { 7 });
+            var lbl = new z_labelprint(cmp, oGlobal);
+            lbl.ItemName__L_ItemName = "Kurta";
+            lbl.Size__L_Size = "XL";
+            lbl.Extra1__L_Extra1 = lbl.Extra2__L_Extra2 = lbl.Extra3__L_Extra3 = "";
+            lbl.MaxNo__L_MaxNo = 2;
+            lbl.MacId__L_MacId = 6;
+            lbl.Image = new byte[] { 6 };
+
+            lbl.Save(lbl);
+
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from z_labelprint where L_MacId = 6 and L_Barecode = @p0", new byte[] { 6 })));
+            Assert.Equal(new byte[] { 7 }, (byte[])TestDb.Scalar("select L_Barecode from z_labelprint where L_MacId = 7"));
+            TestDb.Exec("delete from z_labelprint where L_MacId = 7");
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using ABM6_Account;
 using ABM6_Account.DataLayer;
 using Xunit;
@@ -146,6 +147,39 @@ namespace ABM6.Tests
 
             Assert.Equal("100 D / 140 D", AccountFixture.Balance(id, "2023-2024"));
             Assert.Equal("7 D / 7 D", AccountFixture.Balance(id, "2024-2025"));
+        }
+
+        // Job: the supplier-agent city list lists the supplier agents (group 10106), not the agents (10207).
+        [Fact]
+        public void ComboCitySupplierAgent_ListsSupplierAgentsOnly()
+        {
+            foreach (var r in new[] { new object[] { 900011, 10106, "Surat" }, new object[] { 900012, 10207, "Pune" } })
+            {
+                TestDb.Exec("delete from account_master where AM_AccId = @p0", r[0]);
+                TestDb.Exec("delete from account_detail where AD_AccId = @p0", r[0]);
+                TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (@p0, 'Agent', 'A', @p1, 'F')", r[0], r[1]);
+                TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (@p0, @p1)", r[0], r[2]);
+            }
+
+            var list = F.AccountDL.comboCitySupplierAgent();
+
+            Assert.Contains(list, a => a.Id__AM_AccId == 900011 && a.AccDetails.City__AD_City == "Surat");
+            Assert.DoesNotContain(list, a => a.Id__AM_AccId == 900012);
+        }
+
+        // Job: the mail addresses of several accounts are all returned, not only the last one read.
+        [Fact]
+        public void GetEmail_ReturnsTheAddressOfEveryAccount()
+        {
+            foreach (var r in new[] { new object[] { 900013, "a@x.in" }, new object[] { 900014, "b@x.in" } })
+            {
+                TestDb.Exec("delete from account_detail where AD_AccId = @p0", r[0]);
+                TestDb.Exec("insert into account_detail (AD_AccId, AD_Email) values (@p0, @p1)", r[0], r[1]);
+            }
+
+            string mails = F.AccountDL.get_Email("900013,900014");
+
+            Assert.Equal(new[] { "a@x.in", "b@x.in" }, mails.Split(',').OrderBy(m => m));
         }
 
         // Account ids: a machine prefix by kind (group 1.., account 2..; copies saved to every
