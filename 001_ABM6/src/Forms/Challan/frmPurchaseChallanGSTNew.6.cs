@@ -90,14 +90,14 @@ namespace ABM_6.Forms.Challan
                 //charges01
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // This amount has no null check, so a null cell throws and stops the copy. The
-                // same holds for every subtotal, for tax 04 onward, and for every Desc read from
-                // column 3.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount here is mapped to 0. Every subtotal, tax 04
+                // onward and every Desc read from column 3 have no null check, so a null cell
+                // there throws and stops the copy.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 //charges02
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // A null amount counts as 0 only for charges 2-5 and taxes 1-3.
+                // A null amount counts as 0 only for charges 1-5 and taxes 1-3.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                 {
                     ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;

@@ -90,15 +90,15 @@ namespace ABM_6.Forms.Challan
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
 
                 // Every rule row goes through the same three steps: description, packed rule text,
-                // and amount. Here the description and amount cells are read without a null check,
-                // so a null cell throws.
+                // and amount. Here the description cell is read without a null check, so a null
+                // cell throws; as with charges 2-5, a null amount is mapped to 0.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc((dataGridView1.Rows.Count - 32));
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc((dataGridView1.Rows.Count - 31));
-                // Charges 2 to 5 and taxes 1 to 3 treat a null amount as 0. The other rule rows
+                // Charges 1 to 5 and taxes 1 to 3 treat a null amount as 0. The other rule rows
                 // require a value.
                 if (dataGridView1[55, (dataGridView1.Rows.Count - 31)].Value == null)
                     ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;

@@ -90,19 +90,19 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
 
 
-                // TotalAmt01 reads the same cell as GNetAmt above. Here a null cell gives 0.00.
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                // TotalAmt01 reads the same cell as GNetAmt above. Here a null or empty cell gives 0.00.
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.00;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
 
 
                 // Rows read without a null check need values in both column 3 and column 55, or
-                // the read throws. Of the amounts, only charges 2-5 and taxes 1-3 map a null cell
+                // the read throws. Of the amounts, only charges 1-5 and taxes 1-3 map a null cell
                 // to 0.00.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0.00 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

@@ -54,7 +54,7 @@ namespace ABM_6.Forms.GInvoice
                 if (dataGridView1[52, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString() != "") {  ObjInvoice.GST__IM_GST = System.Convert.ToDouble(dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString()); }
                 if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != "") { ObjInvoice.GNetAmt__IM_GNetAmt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString()); }
 
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null) { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "") { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
                 else { ObjInvoice.TotalAmt01__IM_TotalAmt01 = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString()); } 
 
                 // Column 3 is the row's caption. Calling .ToString() on a null cell throws, so
@@ -63,9 +63,8 @@ namespace ABM_6.Forms.GInvoice
                 // Stores the packed text from SetChargesPerc, not a number. It is null if that
                 // call failed.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Unlike charges 02-05, this amount has no null guard, so an empty amount cell
-                // here aborts the rest of the copy.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 02-05, a null amount here is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

@@ -65,7 +65,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.GST__IM_GST = Convert.ToDouble(dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString());
                 if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != "")
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -79,13 +79,13 @@ namespace ABM_6.Forms.GInvoice
                 // The Perc field holds the comma-joined code built by SetChargesPerc, not a
                 // number. It becomes null if that call fails.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Column 55 holds the amount on every summary row. Charges01 has no null check, so
-                // an empty amount cell throws here.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // Column 55 holds the amount on every summary row. As with Charges02 to Charges05,
+                // a null amount here is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 //Charges02
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // Charges02 to Charges05 and Tax01 to Tax03 treat a null amount as 0. The rows
+                // Charges01 to Charges05 and Tax01 to Tax03 treat a null amount as 0. The rows
                 // after them do not.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                     ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;

@@ -98,9 +98,9 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Totals].Value.ToString());
 
 
-                // TotalAmt01 is read from the same Totals NetAmount cell as GNetAmt. A null cell
-                // gives 0 here, but an empty string still throws.
-                if (dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Totals].Value == null)
+                // TotalAmt01 is read from the same Totals NetAmount cell as GNetAmt. A null or
+                // empty cell gives 0 here.
+                if (dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Totals].Value == null || dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Totals].Value.ToString() == "")
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Totals].Value.ToString());
@@ -110,7 +110,7 @@ namespace ABM_6.Forms.GInvoice
                 // the catch and skips every later field, including the account ids at the end.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[(int)Cols.Description, dataGridView1.Rows.Count - (int)Rows.Chrg01].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - (int)Rows.Chrg01);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Chrg01].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Chrg01].Value == null ? 0 : Convert.ToDouble(dataGridView1[(int)Cols.NetAmount, dataGridView1.Rows.Count - (int)Rows.Chrg01].Value.ToString());
 
 
 

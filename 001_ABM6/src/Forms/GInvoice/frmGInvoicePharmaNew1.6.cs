@@ -80,9 +80,9 @@ namespace ABM_6.Forms.GInvoice
 
                 //-----------------------------------------------------
 
-                if (this.dataGridView1[55, this.dataGridView1.Rows.Count - 33].Value == null)
+                if (this.dataGridView1[55, this.dataGridView1.Rows.Count - 33].Value == null || this.dataGridView1[55, this.dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
-                    // Only null is mapped to 0 here. An empty or non-numeric cell throws and ends
+                    // Null or empty is mapped to 0 here. A non-numeric cell throws and ends
                     // the method at this point.
                     this.ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -103,15 +103,15 @@ namespace ABM_6.Forms.GInvoice
                 // packs sequence, functional flag, rate, name and option into one comma-separated
                 // string.
                 this.ObjInvoice.Charges01Perc__IM_Charges01Perc = this.SetChargesPerc((this.dataGridView1.Rows.Count - 32));
-                this.ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(this.dataGridView1[55, this.dataGridView1.Rows.Count - 32].Value.ToString());
+                this.ObjInvoice.Charges01Amt__IM_Charges01Amt = this.dataGridView1[55, this.dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(this.dataGridView1[55, this.dataGridView1.Rows.Count - 32].Value.ToString());
 
 
 
 
                 this.ObjInvoice.Charges02Desc__IM_Charges02Desc = this.dataGridView1[3, this.dataGridView1.Rows.Count - 31].Value.ToString();
                 this.ObjInvoice.Charges02Perc__IM_Charges02Perc = this.SetChargesPerc((this.dataGridView1.Rows.Count - 31));
-                // Charges 02–05 and Tax 01–03 treat a null amount as 0. Charges 01, Tax 04–05 and
-                // every row from Charges 06 down do not, and a null amount there throws.
+                // Charges 01–05 and Tax 01–03 treat a null amount as 0. Tax 04–05 and every row
+                // from Charges 06 down do not, and a null amount there throws.
                 if (this.dataGridView1[55, this.dataGridView1.Rows.Count - 31].Value == null)
                 {
                     this.ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;

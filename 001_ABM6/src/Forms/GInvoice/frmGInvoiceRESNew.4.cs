@@ -102,8 +102,8 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // TotalAmt01 reads the same cell as GNetAmt, column 55 of the item totals row, but
-                // a null cell sets it to 0 instead of leaving it unchanged.
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                // a null or empty cell sets it to 0 instead of leaving it unchanged.
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -116,12 +116,11 @@ namespace ABM_6.Forms.GInvoice
                 // Column 3 holds the description and column 55 the amount. The name, base amount,
                 // rate, nature and sign are packed into one string by SetChargesPerc.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Charges 1 has no null check, so an empty amount cell here throws and aborts
-                // everything after it.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount here is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // Charges 2 to 5 and taxes 1 to 3 store 0 when the amount cell is null. From tax 4
+                // Charges 1 to 5 and taxes 1 to 3 store 0 when the amount cell is null. From tax 4
                 // onward there is no such guard.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                 {

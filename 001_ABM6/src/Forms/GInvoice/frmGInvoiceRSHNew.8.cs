@@ -86,7 +86,7 @@ namespace ABM_6.Forms.GInvoice
                     // TotalAmt01 just below.
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString());
                 }
-                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null)
+                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null || dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString() == "")
                 { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
                 else
                 {
@@ -98,11 +98,11 @@ namespace ABM_6.Forms.GInvoice
                 // column 55 the amount, and SetChargesPerc packs the rate details. These packed
                 // strings are stored as they are in the *Perc fields.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc((dataGridView1.Rows.Count - 32));
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value.ToString());
                 //CHARGES02
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, (dataGridView1.Rows.Count - 31)].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc((dataGridView1.Rows.Count - 31));
-                // Charges 02 to 05 and taxes 01 to 03 treat a null amount as 0. The other charge,
+                // Charges 01 to 05 and taxes 01 to 03 treat a null amount as 0. The other charge,
                 // tax and subtotal rows convert the cell directly, so a null value there throws
                 // and stops the remaining assignments.
                 if (dataGridView1[55, (dataGridView1.Rows.Count - 31)].Value == null)

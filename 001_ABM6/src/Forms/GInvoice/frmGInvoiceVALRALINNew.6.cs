@@ -84,7 +84,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.0;
                 }
@@ -93,11 +93,11 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
                 // Each charge or tax row supplies its description from column 3, its rate string
-                // from SetChargesPerc and its amount from column 55. Charges01Amt has no null
-                // check, so an empty amount cell ends the method here.
+                // from SetChargesPerc and its amount from column 55. As with charges 2-5, a null
+                // Charges01Amt cell is mapped to 0.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0.0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
 

@@ -90,9 +90,9 @@ namespace ABM_6.Forms.GInvoice
                 {
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                // Reads the same cell as GNetAmt, but a null cell sets 0 here. Any other text must
+                // Reads the same cell as GNetAmt, but a null or empty cell sets 0 here. Any other text must
                 // parse as a number, or the catch ends the read.
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.0;
                 }
@@ -105,10 +105,10 @@ namespace ABM_6.Forms.GInvoice
                 // row's account, amount, entered value, label and entry mode.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Unguarded read: a null amount throws here, and the catch skips every later
-                // field, including the ledger accounts set at the end. The same holds for every
-                // read without a null check below.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount here is mapped to 0. A null cell in any read
+                // without a null check below throws, and the catch skips every later field,
+                // including the ledger accounts set at the end.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0.0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

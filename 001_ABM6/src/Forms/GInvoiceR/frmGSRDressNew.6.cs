@@ -83,7 +83,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -98,9 +98,8 @@ namespace ABM_6.Forms.GInvoiceR
                 // Every Perc field stores the packed descriptor string built by SetChargesPerc,
                 // not a number. It comes back null if building it failed.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // This row has no null guard, unlike charges 2-5. A null amount cell here throws
-                // and stops reading of every later row.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount here is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = (dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString());

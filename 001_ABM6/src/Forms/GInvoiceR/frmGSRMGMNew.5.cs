@@ -59,7 +59,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.GST__IM_GST = System.Convert.ToDouble(dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString());
                 if ((dataGridView1[55, dataGridView1.Rows.Count - 33].Value != null) && (dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != ""))
                     ObjInvoice.GNetAmt__IM_GNetAmt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
-                if ((dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null))
+                if ((dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == ""))
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
@@ -67,7 +67,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // through the catch block.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if ((dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null))

@@ -80,16 +80,15 @@ namespace ABM_6.Forms.GPurchase
                 if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value != null && dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString() != "") { ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble((dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString())); }
 
                 // Amount For Charges Before Tax
-                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null) { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
+                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null || dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString() == "") { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
                 else
                 { ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble((dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString())); }
 
 
-                // Charge 1's amount has no null check, unlike charges 2 to 5, so an empty amount
-                // cell here throws.
+                // As with charges 2 to 5, a null amount for charge 1 is mapped to 0.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, (dataGridView1.Rows.Count - 32)].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc((dataGridView1.Rows.Count - 32));
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble((dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value.ToString()));
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value == null ? 0 : Convert.ToDouble((dataGridView1[55, (dataGridView1.Rows.Count - 32)].Value.ToString()));
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, (dataGridView1.Rows.Count - 31)].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc((dataGridView1.Rows.Count - 31));

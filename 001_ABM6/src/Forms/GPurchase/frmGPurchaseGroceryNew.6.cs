@@ -96,9 +96,9 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
-                // Net amount and TotalAmt01 both come from column 55 of the totals row. A null
-                // cell gives a TotalAmt01 of 0 here.
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                // Net amount and TotalAmt01 both come from column 55 of the totals row. A null or
+                // empty cell gives a TotalAmt01 of 0 here.
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.00;
 
@@ -112,11 +112,11 @@ namespace ABM_6.Forms.GPurchase
                 // amount is column 55. This pattern repeats for every charge and tax row below.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // A null amount is stored as 0 for charges 2-5 and taxes 1-3. The other rows
+                // A null amount is stored as 0 for charges 1-5 and taxes 1-3. The other rows
                 // convert the cell directly and throw when it is null.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                 {

@@ -121,11 +121,11 @@ namespace ABM_6.Forms.GPurchase
                     {
                         // GNetAmt and TotalAmt01 both come from the net-amount cell of the
                         // item-totals row. GNetAmt is updated only for non-empty text. TotalAmt01
-                        // is reset to 0 when the cell is null.
+                        // is reset to 0 when the cell is null or empty.
                         ObjInvoice.GNetAmt__IM_GNetAmt =Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                     }
                 }
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01=0;
                 }
@@ -139,8 +139,8 @@ namespace ABM_6.Forms.GPurchase
                 // point keeps whatever value it held before this call.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Unlike charges 2-5, the amount of charge 1 has no null guard.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount of charge 1 is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

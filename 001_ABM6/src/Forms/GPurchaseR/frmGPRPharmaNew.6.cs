@@ -96,7 +96,7 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -111,12 +111,12 @@ namespace ABM_6.Forms.GPurchaseR
                 // Stores the packed rate details built by SetChargesPerc. If that method fails it
                 // returns null, and null is stored here.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Unlike charges 02-05, the amount for charge 01 has no null fallback.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 02-05, a null amount for charge 01 is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // Charges 02-05 and taxes 01-03 default their amount to 0 when the cell is null.
+                // Charges 01-05 and taxes 01-03 default their amount to 0 when the cell is null.
                 // Charges 06-15, taxes 04-10 and the subtotal, round-off and bill rows do not
                 // default, so every one of those amount cells must hold a value.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null )

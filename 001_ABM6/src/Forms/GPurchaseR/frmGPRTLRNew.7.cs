@@ -75,7 +75,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
                 else
                 {
@@ -89,13 +89,13 @@ namespace ABM_6.Forms.GPurchaseR
                 // description and column 55 the amount.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Charge 1 and every row from tax 4 down to the bill amount are parsed without a
+                // Every row from tax 4 down to the bill amount is parsed without a
                 // null check. Those rows must hold a value in column 55, or the rest of the method
                 // is skipped through the catch block.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // For charges 2 to 5 and taxes 1 to 3, a null amount cell is stored as 0.
+                // For charges 1 to 5 and taxes 1 to 3, a null amount cell is stored as 0.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                 { ObjInvoice.Charges02Amt__IM_Charges02Amt = 0; }
                 else

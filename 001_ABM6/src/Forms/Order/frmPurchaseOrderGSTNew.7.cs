@@ -114,9 +114,8 @@ namespace ABM_6.Forms.Order
                 // The percent field stores the comma-joined string built by SetChargesPerc, not a
                 // number.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // Unlike the charge rows that follow, this amount has no null check, so an empty
-                // amount cell on the first charge row throws.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with the charge rows that follow, a null amount here is mapped to 0.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

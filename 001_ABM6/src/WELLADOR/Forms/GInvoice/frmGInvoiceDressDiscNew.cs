@@ -81,15 +81,15 @@ namespace ABM_6.Forms.GInvoice
                 #endregion
                 #region Set Charges and Total
                 // Column 55 of the item total row also serves as the first running total; unlike
-                // the block above, a null cell here writes zero.
-                ObjInvoice.TotalAmt01__IM_TotalAmt01 = dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
+                // the block above, a null or empty cell here writes zero.
+                ObjInvoice.TotalAmt01__IM_TotalAmt01 = dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "" ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
 
                 // Each charge and tax row takes its description from column 3, its encoded
                 // descriptor from SetChargesPerc, and its amount from column 55. Where the amount
                 // is not guarded, a null cell throws and every later field keeps its old value.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

@@ -100,11 +100,11 @@ namespace ABM_6.Forms.Order
                 // and column 55 the amount, and the rate and method are encoded by SetChargesPerc.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
 
-                // For charges 2 to 5 and taxes 1 to 3, a null amount cell is stored as 0. Other
+                // For charges 1 to 5 and taxes 1 to 3, a null amount cell is stored as 0. Other
                 // amount cells are converted without that check.
                 if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
                 {
