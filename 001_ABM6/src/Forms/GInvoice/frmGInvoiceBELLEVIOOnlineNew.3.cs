@@ -364,9 +364,9 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                // The row type is read from the row of the current cell. A null column 10 there
+                // The row type is read from the row being deleted, e.Row. A null column 10 there
                 // throws, and the catch logs it.
-                int iIndex = dataGridView1.CurrentCell.RowIndex;
+                int iIndex = e.Row.Index;
                 string EnableTopRegion = "";
                 if (dataGridView1[10, iIndex].Value.ToString() == "I")
                 {

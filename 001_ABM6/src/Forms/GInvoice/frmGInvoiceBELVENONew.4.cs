@@ -135,9 +135,8 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                // The row is taken from the current cell rather than e.Row. This assumes the row
-                // being deleted is the one holding the current cell.
-                int RowCnt = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int RowCnt = e.Row.Index;
 
                 String Flg = "";
                 // Only item rows (kind "I") can be deleted. Any other kind, such as the total row,

@@ -218,9 +218,8 @@ namespace ABM_6.Forms.GInvoice
                 }
                 #endregion
 
-                // The current cell's row is used, not e.Row, so the check assumes the row being
-                // deleted is the selected one.
-                int i = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int i = e.Row.Index;
                 String GridTran = "";
                 // A null GTran cell throws here and the delete goes ahead uncancelled, because the
                 // catch does not set e.Cancel.

@@ -797,10 +797,9 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                Int32 index = dataGridView1.CurrentCell.RowIndex;
+                Int32 index = e.Row.Index;
                 string ss = "";
-                // The row checked here is the one with the current cell, which is used as the row
-                // being deleted.
+                // The row checked here is the row being deleted, e.Row.
                 if (dataGridView1[10, index].Value.ToString() == "I")
                 {
                     ss = "T";

@@ -596,9 +596,8 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The row is taken from the current cell rather than from e.Row. Both are expected
-                // to point at the same row.
-                int ind = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int ind = e.Row.Index;
                 string strDeleted = "";
                 if (dataGridView1[10, ind].Value.ToString() == "I")
                 {

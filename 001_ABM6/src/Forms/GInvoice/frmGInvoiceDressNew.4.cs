@@ -564,7 +564,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                int index = dataGridView1.CurrentCell.RowIndex;
+                int index = e.Row.Index;
                 string itemRemarks = "";
                 // Only item rows may be deleted. Charge, tax and total rows are always cancelled
                 // and stay visible.

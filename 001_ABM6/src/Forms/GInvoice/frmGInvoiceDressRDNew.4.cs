@@ -577,7 +577,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                int IntRow = this.dataGridView1.CurrentCell.RowIndex;
+                int IntRow = e.Row.Index;
                 string slectvalue = "";
 
                 // Only item rows may be deleted. Charge, tax and total rows are always kept,

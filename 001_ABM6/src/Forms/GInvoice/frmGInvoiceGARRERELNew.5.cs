@@ -216,9 +216,8 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    // The row is taken from the current cell, not from e.Row. The two can differ
-                    // if the selection was changed before pressing Delete.
-                    TIndex = dataGridView1.CurrentCell.RowIndex;
+                    // The row is the one being deleted, e.Row.
+                    TIndex = e.Row.Index;
                     string it = "";
                     if (dataGridView1[10, TIndex].Value.ToString() == "I")
                     {

@@ -581,9 +581,8 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                // The row checked is the current cell's row, which may differ from e.Row if the
-                // user selected a different row to delete.
-                int CurentRow = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int CurentRow = e.Row.Index;
 
                 string strFlag = "";
                 if (dataGridView1[10, CurentRow].Value.ToString() == "I")

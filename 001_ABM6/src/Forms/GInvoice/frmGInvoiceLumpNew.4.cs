@@ -198,9 +198,8 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The current cell's row is used as the row being deleted, not e.Row. The two may
-                // differ if the selection and the deleted row are not the same.
-                int ser = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int ser = e.Row.Index;
                 string _IsRecordValid = "";
 
                 // Only rows whose column 10 is "I" can be deleted. Summary rows, and any row with

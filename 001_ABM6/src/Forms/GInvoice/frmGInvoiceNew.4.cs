@@ -315,10 +315,10 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                int rowindex = e.Row.Index;
                 string str = "";
 
-                // The current cell's row is checked, not e.Row. Column 10 must not be null here,
+                // The row being deleted, e.Row, is checked. Column 10 must not be null here,
                 // or the catch reports the error.
                 if (dataGridView1[10, rowindex].Value.ToString() == "I")
                 {

@@ -299,8 +299,8 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The row is found from the current cell, not from e.Row.
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int rowindex = e.Row.Index;
                 string str = "";
                 // A null in column 10 throws here and lands in the catch with a message, so no
                 // delete happens.

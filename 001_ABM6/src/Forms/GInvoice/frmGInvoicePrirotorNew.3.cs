@@ -363,7 +363,7 @@ namespace ABM_6.Forms.GInvoice
     }
     else
     {
-     int index = this.dataGridView1.CurrentCell.RowIndex;
+     int index = e.Row.Index;
      string value = "";
      // Only item rows (column 10 is "I") can be deleted. Footer and other rows cancel the delete.
      if (this.dataGridView1[10, index].Value.ToString() == "I")

@@ -1000,7 +1000,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string flag = "";
 
                 if (dataGridView1[10, RowIndex].Value != null)

@@ -328,7 +328,7 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                int indexOfTheCell = dataGridView1.CurrentCell.RowIndex;
+                int indexOfTheCell = e.Row.Index;
 
                 string IsEdit = "";
                 if (dataGridView1[10, indexOfTheCell].Value.ToString() == "I")

@@ -613,7 +613,7 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string IsItem = "";
                 // Only item rows (Flag1 "I") can be deleted. Other rows, such as totals, are
                 // cancelled and stay visible.

@@ -429,8 +429,8 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The item/text marker is read from the current cell's row, not from e.Row.
-                int intRow = dataGridView1.CurrentCell.RowIndex;
+                // The item/text marker is read from the row being deleted, e.Row.
+                int intRow = e.Row.Index;
                 string IsDelete = "";
                 if (dataGridView1[(int)EGSingleGstFormNew.grdHIddenItemOrText, intRow].Value.ToString() == "I")
                 {

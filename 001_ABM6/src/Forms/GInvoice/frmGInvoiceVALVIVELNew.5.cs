@@ -36,10 +36,9 @@ namespace ABM_6.Forms.GInvoice
 
                 lCount = this.dataGridView1.Rows.Count;
                 // Column 10 holds the row type. Only rows marked "I" (item rows) can be deleted by
-                // the user, and every other row type is cancelled below. This reads the current
-                // cell's row, not e.Row, so it assumes the row being deleted is the one holding
-                // the current cell.
-                if (this.dataGridView1[10, dataGridView1.CurrentCell.RowIndex].Value.ToString() == "I")
+                // the user, and every other row type is cancelled below. This reads the row being
+                // deleted, e.Row.
+                if (this.dataGridView1[10, e.Row.Index].Value.ToString() == "I")
                 {
                     strItemSummary = "T";
                 }

@@ -846,7 +846,7 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                int RowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string DeleteFlag = "";
                 if (dataGridView1[10, RowIndex].Value != null)
                 {

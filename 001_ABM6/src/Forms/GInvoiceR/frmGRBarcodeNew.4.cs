@@ -267,9 +267,8 @@ namespace ABM_6.Forms.GInvoiceR
         }
         else
         {
-          // The item check uses the current cell's row, which this code assumes is the row being
-          // deleted.
-          int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+          // The item check uses the row being deleted, e.Row.
+          int rowIndex = e.Row.Index;
           string str = "";
           // Only item rows ("I") may be deleted. Every other row type is protected from deletion
           // by the cancel below.

@@ -284,9 +284,8 @@ namespace ABM_6.Forms.GInvoiceR
                     e.Row.Visible = true;
                     return;
                 }
-                // The row checked is the current cell's row, not e.Row. If CurrentCell is null
-                // this throws and the catch reports it.
-                int chkRow = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int chkRow = e.Row.Index;
                 string chkStyle_idx = "";
                 if (dataGridView1[10, chkRow].Value.ToString() == "I")
                 {

@@ -366,10 +366,10 @@ namespace ABM_6.Forms.GInvoiceR
                     e.Row.Visible = true;
                     return;
                 }
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string strItem = "";
                 // Only item rows ("I" in column 10) can be deleted. Every other row type is kept
-                // by cancelling the delete. If the current row's column 10 is null, ToString
+                // by cancelling the delete. If the deleted row's column 10 is null, ToString
                 // throws, and the error is reported by the catch.
                 if (dataGridView1[10, RowIndex].Value.ToString() == "I")
                 {

@@ -252,9 +252,8 @@ namespace ABM_6.Forms.GInvoiceR
                     return;
                 }
 
-                // The row checked is the current cell's row, not e.Row. The two are expected to be
-                // the same row when the user deletes from the keyboard.
-                int intR = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int intR = e.Row.Index;
                 String aSaveRecord = "";
                 // If column 10 is empty, Value is null and this line throws. The exception is
                 // caught below and the deletion is not cancelled.

@@ -352,7 +352,7 @@ namespace ABM_6.Forms.GInvoiceR
                         e.Row.Visible = true;
                         return;
                     }
-                    int c = dataGridView1.CurrentCell.RowIndex;
+                    int c = e.Row.Index;
                     String IsItem = "";
                     // Column 10 must not be null here, or the ToString call throws and the handler
                     // below catches it.

@@ -448,7 +448,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 int SelectedRow;
                 string RowType = "";
-                SelectedRow = dataGridView1.CurrentCell.RowIndex;
+                SelectedRow = e.Row.Index;
                 if (dataGridView1[10, SelectedRow].Value.ToString() == "I")
                 {
                     RowType = "T";

@@ -518,7 +518,7 @@ namespace ABM_6.Forms.GInvoiceR
                     e.Row.Visible = true;
                     return;
                 }
-                int CurRow = dataGridView1.CurrentCell.RowIndex;
+                int CurRow = e.Row.Index;
                 string RecordType = "";
                 // Only item rows may be deleted. Summary and other rows are always cancelled
                 // below. Column 10 must not be null here, or ToString throws.

@@ -312,9 +312,8 @@ namespace ABM_6.Forms.GPurchase
                 }
 
                 int row1;
-                // The row is taken from CurrentCell, not from e.Row, so the check applies to the
-                // row holding the focus.
-                row1 = dataGridView1.CurrentCell.RowIndex;
+                // The row is taken from e.Row, so the check applies to the row being deleted.
+                row1 = e.Row.Index;
 
                 string StockSelectFlag = "";
                 if (dataGridView1[10, row1].Value.ToString() == "I")

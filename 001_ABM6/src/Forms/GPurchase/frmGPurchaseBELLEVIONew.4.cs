@@ -257,10 +257,10 @@ namespace ABM_6.Forms.GPurchase
                     e.Row.Visible = true;
                     return;
                 }
-                // The row type is read from the current cell's row, not from e.Row. If column 10
+                // The row type is read from the row being deleted, e.Row. If column 10
                 // of that row is null, ToString throws, and the catch reports it without
                 // cancelling the delete.
-                int rindex = dataGridView1.CurrentCell.RowIndex;
+                int rindex = e.Row.Index;
                 string deltype = "";
                 // Only item rows ("I") can be deleted. Charge, tax and total rows are always
                 // cancelled in the else branch, so the fixed footer keeps its size.

@@ -313,9 +313,8 @@ namespace ABM_6.Forms.GPurchase
                     return;
                 }
                 int i;
-                // The row type is read from the current cell's row, not from e.Row, so the current
-                // cell must be on the row being deleted.
-                i = dataGridView1.CurrentCell.RowIndex;
+                // The row type is read from the row being deleted, e.Row.
+                i = e.Row.Index;
                 string blntype = "";
 
                 // Only item lines ("I") may be deleted. Summary and charge rows fall through to

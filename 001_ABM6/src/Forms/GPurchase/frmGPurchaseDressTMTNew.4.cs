@@ -329,8 +329,8 @@ namespace ABM_6.Forms.GPurchase
                 }
 
                 int selectrow;
-                // The row checked is the one holding the current cell, not necessarily e.Row.
-                selectrow = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                selectrow = e.Row.Index;
                 string textselect = "";
                 // Only item rows ("I") may be deleted. Any other row, such as a footer row, is
                 // kept.

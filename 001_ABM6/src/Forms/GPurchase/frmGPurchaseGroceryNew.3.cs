@@ -366,9 +366,8 @@ namespace ABM_6.Forms.GPurchase
 
 
 
-                // The row is taken from the current cell, not from e.Row. Deletion assumes the
-                // current cell sits on the row being removed.
-                int rindex = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int rindex = e.Row.Index;
                 string str = "";
                 // Only item rows ("I") may be deleted. Any other row type is cancelled and kept
                 // visible, so the footer block keeps its fixed size for the bottom-relative

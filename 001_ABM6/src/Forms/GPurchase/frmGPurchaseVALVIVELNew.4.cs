@@ -320,10 +320,10 @@ namespace ABM_6.Forms.GPurchase
                return;
             }
 
-            int idx = dataGridView1.CurrentCell.RowIndex;
+            int idx = e.Row.Index;
             string ptype = "";
-            // The row type is read from the current cell's row, which is assumed to be the row
-            // being deleted. Rows that are not item rows ("I"), such as charges, taxes and totals,
+            // The row type is read from the row being deleted, e.Row.
+            // Rows that are not item rows ("I"), such as charges, taxes and totals,
             // can never be deleted. A null in column 10 throws and is reported by the catch.
             if (dataGridView1[10, idx].Value.ToString() == "I")
             {

@@ -317,11 +317,11 @@ namespace ABM_6.Forms.GPurchase
 
                 #region Current Line
 
-                // The row checked is the current cell's row, not e.Row. Only item rows ("I" in
+                // The row checked is the row being deleted, e.Row. Only item rows ("I" in
                 // column 10) may be deleted. Every other row, including the summary rows, is kept.
-                int si = dataGridView1.CurrentCell.RowIndex;
+                int si = e.Row.Index;
                 string strFlag = "";
-                // A null column 10 on the current row throws here, and the delete goes ahead with
+                // A null column 10 on that row throws here, and the delete goes ahead with
                 // only an error message.
                 if (dataGridView1[10, si].Value.ToString() == "I")
                 {

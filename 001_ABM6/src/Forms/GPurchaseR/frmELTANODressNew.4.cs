@@ -365,9 +365,8 @@ namespace ABM_6.Forms.GPurchaseR
                 }
 
 
-                // The row checked is the one holding the current cell. This assumes the current
-                // cell sits on the row being deleted rather than on e.Row.
-                int i = this.dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int i = e.Row.Index;
                 string type = "";
 
                 if (this.dataGridView1[10, i].Value.ToString() == "I")

@@ -166,7 +166,7 @@ namespace ABM_6.Forms.GPurchaseR
                     e.Row.Visible = true;
                     return;
                 }
-                int intCurrentCell = dataGridView1.CurrentCell.RowIndex;
+                int intCurrentCell = e.Row.Index;
                 string strKeyCode = "";
                 // Column 10 holds "I" only on item rows. Footer rows such as charges, taxes and
                 // totals carry other values and fall through to the cancel branch. A null in

@@ -786,7 +786,7 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
                 int rowind;
-                rowind = dataGridView1.CurrentCell.RowIndex;
+                rowind = e.Row.Index;
 
                 string Type = "";
                 // Only "I" rows can be deleted. Any other row is cancelled and kept.

@@ -329,8 +329,8 @@ namespace ABM_6.Forms.GPurchaseR
                     e.Row.Visible = true;
                     return;
                 }
-                // The row type is taken from the row holding the current cell.
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row type is taken from the row being deleted, e.Row.
+                int RowIndex = e.Row.Index;
                string  intFrmRowType = "";
                if (dataGridView1[10, RowIndex].Value.ToString() == "I")
                     {

@@ -636,7 +636,7 @@ namespace ABM_6.Forms.GVoucher
                     return;
                 }
 
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                int rowindex = e.Row.Index;
                 String filter = "";
 
                 // Only item rows can be deleted. Any other row is kept by cancelling the event.

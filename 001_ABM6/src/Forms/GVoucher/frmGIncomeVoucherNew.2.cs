@@ -508,8 +508,8 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
                 e.Row.Visible = true;
                 return;
             }
-            // The row type is read from the current cell's row.
-            int rowIndex = dataGridView1.CurrentCell.RowIndex;
+            // The row type is read from the row being deleted, e.Row.
+            int rowIndex = e.Row.Index;
             string fType = "";
             if (dataGridView1[10, rowIndex].Value.ToString() == "I")
             {

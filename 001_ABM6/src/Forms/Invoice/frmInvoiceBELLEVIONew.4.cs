@@ -398,9 +398,8 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The row to delete is taken from the current cell, which is why the grid uses
-                // full-row selection.
-                int r = this.dataGridView1.CurrentCell.RowIndex;
+                // The row to delete is the one being deleted, e.Row.
+                int r = e.Row.Index;
                 string Taxchk = "";
 
                 // Only item rows, marked "I" in column 10, may be deleted. Charge, tax and total

@@ -193,9 +193,9 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // The row checked is the one holding the current cell, not e.Row. A null value in
+                // The row checked is the row being deleted, e.Row. A null value in
                 // column 10 throws here and is reported by the catch.
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string ItemFlag = "";
                 if (dataGridView1[10, RowIndex].Value.ToString() == "I")
                 {

@@ -236,7 +236,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                int i = dataGridView1.CurrentCell.RowIndex;
+                int i = e.Row.Index;
                 string cType = "";
 
                 // Column 10 holds the row type. Only "I" rows are item rows; the summary rows

@@ -211,9 +211,8 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
                 int intNumberOfRow;
-                // The row to delete is taken from the current cell, not from e.Row. The two agree
-                // only when the user deletes the row holding the focus.
-                intNumberOfRow = dataGridView1.CurrentCell.RowIndex;
+                // The row to delete is taken from e.Row.
+                intNumberOfRow = e.Row.Index;
                 string strFieldName;
                 strFieldName = "";
                 // Only item rows (GridFlag "I") may be deleted. The summary rows at the bottom

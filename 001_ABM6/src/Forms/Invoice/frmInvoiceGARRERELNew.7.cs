@@ -230,8 +230,8 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true; 
                     return; 
                 }
-                // The row type is taken from the current cell's row, not from e.Row.
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                // The row type is taken from the row being deleted, e.Row.
+                int rowindex = e.Row.Index;
                 String check = "";
 
                 // Column 10 holds the row type, and "I" marks an item row. Charge, tax and total

@@ -220,9 +220,9 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // The row is found from the current cell, not from e.Row. Column 10 value "I"
+                // The row is the one being deleted, e.Row. Column 10 value "I"
                 // marks an item row.
-                int iRow = dataGridView1.CurrentCell.RowIndex;
+                int iRow = e.Row.Index;
                 string strRecordType = "";
                 if (dataGridView1[10, iRow].Value.ToString() == "I")
                 {

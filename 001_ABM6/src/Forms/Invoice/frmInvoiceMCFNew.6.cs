@@ -221,9 +221,9 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // The row is taken from the current cell, not from e.Row. The check below
-                // therefore applies to the row holding the cursor.
-                int Delete_Row_No = dataGridView1.CurrentCell.RowIndex;
+                // The row is taken from e.Row, so the check below applies to the row being
+                // deleted.
+                int Delete_Row_No = e.Row.Index;
 
                 String StrTypeID = "";
 

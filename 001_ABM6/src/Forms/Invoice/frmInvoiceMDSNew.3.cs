@@ -302,7 +302,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    int LineNo = dataGridView1.CurrentCell.RowIndex;
+                    int LineNo = e.Row.Index;
                     string LineType = "";
                     // Only rows whose column 10 is "I" (item rows) can be deleted. Summary and
                     // charge rows always stay, since the bottom-relative offsets depend on their

@@ -483,7 +483,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 long RowCount = dataGridView1.Rows.Count;
-                int p = dataGridView1.CurrentCell.RowIndex;
+                int p = e.Row.Index;
                 string Item_Type = "";
                 // Only rows whose ContentType is "I" can be deleted. Any other row, such as the
                 // totals row, is kept.

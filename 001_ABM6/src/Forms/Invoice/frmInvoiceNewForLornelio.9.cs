@@ -296,9 +296,8 @@ namespace ABM_6.Forms.Invoice
                     return;
 
                 }
-                // The row is taken from the current cell, not from e.Row; the two are assumed to
-                // be the same row.
-                int index = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int index = e.Row.Index;
                 string flag = "";
                 if (dataGridView1[10, index].Value.ToString() == "I")
                 {

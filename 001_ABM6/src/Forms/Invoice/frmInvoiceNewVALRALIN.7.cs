@@ -202,8 +202,8 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // This uses the current cell's row, which is taken as the row being deleted.
-                int RowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                // This uses the row being deleted, e.Row.
+                int RowIndex = e.Row.Index;
 
                 string RType = "";
                 // Only rows with "I" in column 10 count as item rows and can be deleted. Footer

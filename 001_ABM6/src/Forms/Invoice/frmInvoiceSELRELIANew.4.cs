@@ -171,9 +171,8 @@ namespace ABM_6.Forms.Invoice
                 // Rvalue is read here but not used later in this method.
                 Int64 Rvalue = dataGridView1.Rows.Count;
                 string DeleteTaxCharges = "";
-                // Checks the current cell's row, not necessarily e.Row. The two match for a normal
-                // single-row delete.
-                int CurrentRow = dataGridView1.CurrentCell.RowIndex;
+                // Checks the row being deleted, e.Row.
+                int CurrentRow = e.Row.Index;
 
                 // Column 10 holds the row type. Only "I" rows can be removed, so charge, tax and
                 // total rows survive. A null value in column 10 throws here.

@@ -477,10 +477,9 @@ namespace ABM_6.Forms.Invoice
                 }
                 long rc = dataGridView1.Rows.Count;
                 string ItemRow = "";
-                // The row is taken from the current cell, not from e.Row. These are assumed to be
-                // the same row.
-                int chell = dataGridView1.CurrentCell.RowIndex;
-                // A null column 10 on the current row throws, and the error is shown.
+                // The row is the one being deleted, e.Row.
+                int chell = e.Row.Index;
+                // A null column 10 on that row throws, and the error is shown.
                 if (dataGridView1[10, chell].Value.ToString() == "I")
                 {
                     ItemRow = "T";

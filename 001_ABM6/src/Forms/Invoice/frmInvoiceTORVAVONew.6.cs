@@ -200,9 +200,8 @@ namespace ABM_6.Forms.Invoice
                 long intLastRecord = dataGridView1.Rows.Count;
                 string strt = "";
 
-                // The row is taken from the current cell, not from e.Row. The two are assumed to
-                // be the same row.
-                int i = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int i = e.Row.Index;
 
                 // Only rows whose column 10 is "I", the item rows, may be deleted. Charge, tax and
                 // total rows are always refused, which keeps the footer at its fixed count of 33

@@ -229,8 +229,8 @@ namespace ABM_6.Forms.Invoice
 
                 long CurrRowCnt = dataGridView1.Rows.Count;
                 String GridType = "";
-                // The check uses the current cell's row, not e.Row.
-                int CurrRow = dataGridView1.CurrentCell.RowIndex;
+                // The check uses the row being deleted, e.Row.
+                int CurrRow = e.Row.Index;
                 if (dataGridView1[10, CurrRow].Value.ToString() == "I")
                 {
                     GridType = "T";

@@ -400,7 +400,7 @@ namespace ABM_6.Forms.Invoice
 
 				long MyCount = dataGridView1.Rows.Count;
 				string strFlag = "";
-				int row = this.dataGridView1.CurrentCell.RowIndex;
+				int row = e.Row.Index;
 				// Only rows with "I" in column 10 can be deleted. Any other row type, such as the
 				// totals row, is kept.
 				if (dataGridView1[10, row].Value.ToString() == "I")

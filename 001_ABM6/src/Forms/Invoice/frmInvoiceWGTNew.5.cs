@@ -186,9 +186,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 long lngCnt = this.dataGridView1.Rows.Count;
                 string strRowStatus = "";
-                // The row is taken from the current cell rather than from e.Row. The two are
-                // assumed to be the same row.
-                int intRowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int intRowIndex = e.Row.Index;
                 if (this.dataGridView1[10, intRowIndex].Value.ToString() == "I")
                 {
                     strRowStatus = "T";

@@ -301,7 +301,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                int CurrentRow = dataGridView1.CurrentCell.RowIndex;
+                int CurrentRow = e.Row.Index;
                 String itmrw = "";
                 // Only item rows ("I") can be deleted. Footer and other rows are cancelled without
                 // a message, which keeps the fixed 33-row footer in place.

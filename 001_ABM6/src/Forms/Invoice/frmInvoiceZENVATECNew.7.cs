@@ -716,7 +716,7 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true;
                     return;
                 }
-                int intRow = dataGridView1.CurrentCell.RowIndex;
+                int intRow = e.Row.Index;
                 string strflag = "";
                 if (dataGridView1[10, intRow].Value != null && dataGridView1[10, intRow].Value.ToString() == "I")
                 {

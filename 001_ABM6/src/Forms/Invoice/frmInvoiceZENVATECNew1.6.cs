@@ -233,12 +233,11 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // The row is taken from the current cell, not from e.Row. The two are expected to
-                // be the same row.
-                int currentRowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int currentRowIndex = e.Row.Index;
                 String strItemFlag = "";
 
-                // A null in column 10 of the current row throws here, and the catch block reports
+                // A null in column 10 of that row throws here, and the catch block reports
                 // the error.
                 if (dataGridView1[10, currentRowIndex].Value.ToString() == "I")
                 {

@@ -195,9 +195,8 @@ namespace ABM_6.Forms.Invoice
 
                 rowcount = dataGridView1.Rows.Count;
                 
-                // The row checked is the one holding the current cell, not e.Row. The two are
-                // assumed to be the same row.
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                int rowindex = e.Row.Index;
 
                 // Column 10 marks the row kind, and "I" marks an item row. Charge, tax and total
                 // footer rows never match, so they cannot be deleted by the user.

@@ -184,9 +184,8 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The row is taken from CurrentCell rather than e.Row, so both are expected to
-                // refer to the same row.
-                int intValue = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int intValue = e.Row.Index;
                 string Delete = "";
                 // Column 10 marks the row type, and only "I" rows are items. Summary rows never
                 // reach the confirmation and can never be deleted. A null value in column 10

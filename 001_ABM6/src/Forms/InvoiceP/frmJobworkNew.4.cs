@@ -448,7 +448,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 string deleteRow = "";
-                int intRowIndex = dataGridView1.CurrentCell.RowIndex;
+                int intRowIndex = e.Row.Index;
 
                 // Only rows marked "I" in column 10 can be deleted; any other row, such as the
                 // totals row, is kept by cancelling the delete.

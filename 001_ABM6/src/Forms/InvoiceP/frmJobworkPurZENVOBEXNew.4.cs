@@ -576,7 +576,7 @@ namespace ABM_6.Forms.InvoiceP
                 Int64 count = dataGridView1.Rows.Count;
                 string NewItemCheck = "";
 
-                int currentrow = dataGridView1.CurrentCell.RowIndex;
+                int currentrow = e.Row.Index;
                 // Only rows whose column 10 is "I" can be deleted through this path. Every other
                 // row, including the totals row, is kept.
                 if (Convert.ToString(dataGridView1[10, currentrow].Value) == "I") { NewItemCheck = "T"; }

@@ -344,7 +344,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     long num = this.dataGridView1.Rows.Count;
                     string str = "";
-                    int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                    int rowIndex = e.Row.Index;
                     // Only rows whose column 10 holds "I" may be deleted by the user. Any other
                     // row is cancelled and kept visible, so the totals row and other non-item rows
                     // stay in the grid.

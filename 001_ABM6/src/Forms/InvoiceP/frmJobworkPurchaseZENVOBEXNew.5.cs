@@ -605,7 +605,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long rowAffected = dataGridView1.Rows.Count;
                 string ItemId = "";
-                int i = dataGridView1.CurrentCell.RowIndex;
+                int i = e.Row.Index;
                 // Only rows marked "I" in column 10 can be deleted. All others, including a row
                 // with no marker, are cancelled below.
                 if (Convert.ToString(dataGridView1[10, i].Value) == "I")

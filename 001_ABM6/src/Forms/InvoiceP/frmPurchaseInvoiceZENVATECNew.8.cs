@@ -46,7 +46,7 @@ namespace ABM_6.Forms.InvoiceP
                     e.Row.Visible = true;
                     return;
                 }
-                int i = dataGridView1.CurrentCell.RowIndex;
+                int i = e.Row.Index;
                 string StrGridRowStatus = "";
                 // Column 10 holds the row status. Only rows marked "I" may be deleted; any other
                 // status cancels the deletion and keeps the row visible. A null value in this cell

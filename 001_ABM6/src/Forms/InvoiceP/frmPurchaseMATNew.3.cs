@@ -417,7 +417,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
                 string flg = "";
-                int dgrow_index = dataGridView1.CurrentCell.RowIndex;
+                int dgrow_index = e.Row.Index;
 
                 // Only rows with "I" in column 10 can be deleted; every other row, such as the
                 // totals row, has its delete cancelled and stays visible.

@@ -544,7 +544,7 @@ namespace ABM_6.Forms.InvoiceP
                 Int64 G = dataGridView1.Rows.Count;
 
                 String _IsTaxRow = "";
-                int selectedrowindex = dataGridView1.CurrentCell.RowIndex;
+                int selectedrowindex = e.Row.Index;
                 // Only rows typed "I" (item rows) in column 10 can be deleted. Any other row is
                 // cancelled and stays visible.
                 if (dataGridView1[10, selectedrowindex].Value.ToString() == "I")

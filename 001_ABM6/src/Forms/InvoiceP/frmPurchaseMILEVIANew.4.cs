@@ -390,7 +390,7 @@ namespace ABM_6.Forms.InvoiceP
                 string isItem = "";
 
                 int j;
-                j = dataGridView1.CurrentCell.RowIndex;
+                j = e.Row.Index;
 
                 // Only rows whose column 10 holds "I" can be deleted; any other row is kept
                 // visible and the delete is cancelled.

@@ -121,7 +121,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     long gridcount = dataGridView1.Rows.Count;
                     string strflag = "";
-                    int RowCommon = dataGridView1.CurrentCell.RowIndex;
+                    int RowCommon = e.Row.Index;
                     // Only lines marked "I" in column 10 can be deleted by the user. Every other
                     // row, including the totals row, is protected by the cancel branch below.
                     if (dataGridView1[10, RowCommon].Value.ToString() == "I")

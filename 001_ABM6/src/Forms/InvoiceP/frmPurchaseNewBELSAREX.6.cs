@@ -383,9 +383,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long Rc = dataGridView1.Rows.Count;
                 string DeleteCurrentRow = "";
-                int index = dataGridView1.CurrentCell.RowIndex;
+                int index = e.Row.Index;
                 // Only rows whose column 10 holds "I" may be deleted; all other rows, including
-                // the totals row, are protected. The check uses the current cell's row, not e.Row.
+                // the totals row, are protected. The check uses the row being deleted, e.Row.
                 if (dataGridView1[10, index].Value.ToString() == "I")
                 {
                     DeleteCurrentRow = "T";

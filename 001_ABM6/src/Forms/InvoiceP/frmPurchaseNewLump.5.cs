@@ -466,7 +466,7 @@ namespace ABM_6.Forms.InvoiceP
                 long RowNo = dataGridView1.Rows.Count;
  
                 string flag = "";
-                int selRow = dataGridView1.CurrentCell.RowIndex;
+                int selRow = e.Row.Index;
 
                 // Only rows with "I" in column 10 may be deleted. Every other row, such as the
                 // totals row, is kept by cancelling the delete.

@@ -419,7 +419,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long i = dataGridView1.Rows.Count;
                 String DeleteFlag = "";
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                int RowNo = e.Row.Index;
                 // Only rows whose column 10 holds "I" may be deleted. Any other row, including the
                 // totals row, is kept by cancelling the delete.
                 if ((dataGridView1[10, RowNo].Value.ToString() == "I"))

@@ -499,8 +499,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 String IM_AccPosted;
                 IM_AccPosted = "";
-                // The row being deleted is taken from the current cell, not from e.Row.
-                int curRow = dataGridView1.CurrentCell.RowIndex;
+                // The row being deleted is taken from e.Row.
+                int curRow = e.Row.Index;
 
                 if (dataGridView1[10, curRow].Value.ToString() == "I")     //AccPosted " SalesBill =I "
                 {

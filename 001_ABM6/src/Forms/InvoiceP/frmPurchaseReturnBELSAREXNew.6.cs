@@ -435,7 +435,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                 {
                     string str = "";
-                    int currentRow = this.dataGridView1.CurrentCell.RowIndex;
+                    int currentRow = e.Row.Index;
                     // Only rows whose column 10 is "I" can be deleted. Any other row has its
                     // deletion cancelled.
                     if (this.dataGridView1[10, currentRow].Value.ToString() == "I")

@@ -386,7 +386,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 //For Checking Grid Delete Row Item Only
                 string DeleteRow = "";
-                int I = dataGridView1.CurrentCell.RowIndex;
+                int I = e.Row.Index;
                 // Column 10 holds the row type; only rows marked "I" are item rows and may be
                 // deleted, every other row is kept by cancelling.
                 if (dataGridView1[10, I].Value.ToString() == "I")

@@ -398,7 +398,7 @@ namespace ABM_6.Forms.InvoiceP
                 //**** Fill Variables from GridView 
                 RowCount = dataGridView1.Rows.Count;
                 sAddDeleted = "";
-                int SelRow = dataGridView1.CurrentCell.RowIndex;
+                int SelRow = e.Row.Index;
                 // Only rows whose column 10 holds "I" may be deleted here. Any other row has its
                 // deletion cancelled and is kept visible.
                 if (dataGridView1[10, SelRow].Value.ToString() == "I")

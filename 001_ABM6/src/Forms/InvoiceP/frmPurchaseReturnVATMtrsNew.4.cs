@@ -369,9 +369,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 long Rows = dataGridView1.Rows.Count;
                 string Yesdelete = "";
-                // The index comes from the current cell, not from e.Row, so the current cell must
-                // sit in the row being deleted.
-                int IImId = dataGridView1.CurrentCell.RowIndex;
+                // The index comes from the row being deleted, e.Row.
+                int IImId = e.Row.Index;
                 if (dataGridView1[10, IImId].Value.ToString() == "I")
                 {
                     Yesdelete = "T";

@@ -422,7 +422,7 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 long j = dataGridView1.Rows.Count;
                 string Type = "";
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                int RowNo = e.Row.Index;
 
                 // Only rows with "I" in column 10 may be deleted. Any other row has the delete
                 // cancelled and is kept visible.

@@ -796,7 +796,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     long num = this.dataGridView1.Rows.Count;
                     string str = "";
-                    int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                    int rowIndex = e.Row.Index;
                     if (this.dataGridView1[10, rowIndex].Value.ToString() == "I")
                     {
                         str = "T";

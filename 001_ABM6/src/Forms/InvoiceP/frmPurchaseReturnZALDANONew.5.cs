@@ -412,7 +412,7 @@ namespace ABM_6.Forms.InvoiceP
              + "Start.");
                 long Rcount = dataGridView1.Rows.Count;
                 string s = "";
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                int RowNo = e.Row.Index;
                 // Only rows marked "I" in column 10 may be deleted. For any other row the delete
                 // is cancelled and the row is kept visible.
                 if (dataGridView1[10, RowNo].Value.ToString() == "I")

@@ -388,7 +388,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 string delFlg = "";
 
-                int intcnt = dataGridView1.CurrentCell.RowIndex;
+                int intcnt = e.Row.Index;
                 // Only rows whose column 10 holds "I" can be deleted. Every other row has its
                 // deletion cancelled.
                 if (dataGridView1[10, intcnt].Value.ToString() == "I")

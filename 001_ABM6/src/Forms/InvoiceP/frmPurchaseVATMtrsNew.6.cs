@@ -425,7 +425,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long Rows = dataGridView1.Rows.Count;
                 string Show = "";
-                int currentlocation = dataGridView1.CurrentCell.RowIndex;
+                int currentlocation = e.Row.Index;
 
                 // Column 10 holds the row type; "I" marks an item row.
                 if (dataGridView1[10, currentlocation].Value.ToString() == "I")

@@ -383,7 +383,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long RowCount = dataGridView1.Rows.Count;
                 string Flag1 = "";
-                int i = dataGridView1.CurrentCell.RowIndex;
+                int i = e.Row.Index;
 
                 // Only rows whose column 10 holds "I" can be deleted. Every other row cancels the
                 // delete.

@@ -374,7 +374,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long _intCount = dataGridView1.Rows.Count;
                 string _EditFlag = "";
-                int _rowIndex = dataGridView1.CurrentCell.RowIndex;
+                int _rowIndex = e.Row.Index;
                 // Only rows whose column 10 holds "I" may be deleted, and every other row is kept.
                 // A null value in that cell throws into the catch.
                 if (dataGridView1[10, _rowIndex].Value.ToString() == "I")

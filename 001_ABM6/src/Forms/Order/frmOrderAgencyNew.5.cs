@@ -277,10 +277,10 @@ namespace ABM_6.Forms.Order
 
                 long size = dataGridView1.Rows.Count;
                 string Salary = "";
-                // The row is taken from the current cell, not from e.Row. If column 10 of that row
+                // The row is the one being deleted, e.Row. If column 10 of that row
                 // is null, ToString throws. The catch then shows the error, and e.Cancel is never
                 // set, so the delete goes ahead.
-                Int32 SerialNo = dataGridView1.CurrentCell.RowIndex;
+                Int32 SerialNo = e.Row.Index;
 
                 if (dataGridView1[10, SerialNo].Value.ToString() == "I")
                 {

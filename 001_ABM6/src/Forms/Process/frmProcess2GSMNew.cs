@@ -1366,7 +1366,7 @@ namespace ABM_6.Forms.Process
 
                 }
                 int d;
-                d = dataGridView1.CurrentCell.RowIndex;
+                d = e.Row.Index;
                 string CheckItem = "";
                 if (dataGridView1[10, d].Value.ToString() == "I")
                 {

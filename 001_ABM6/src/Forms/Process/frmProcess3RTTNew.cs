@@ -786,7 +786,7 @@ namespace ABM_6.Forms.Process
                     e.Row.Visible = true;
                     return;
                 }
-                int rw = dataGridView1.CurrentCell.RowIndex;
+                int rw = e.Row.Index;
                 string TEXT = "";
                 // Deleting the last row, which is the totals row, is always cancelled. Cancelled
                 // rows are made visible again.

@@ -426,9 +426,8 @@ namespace ABM_6.Forms.Process
                     return;
                 }
 
-                // The row is taken from the current cell rather than e.Row, so the two are assumed
-                // to be the same row.
-                int CurrRow = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int CurrRow = e.Row.Index;
                 string withoututr = "";
                 if (dataGridView1[10, CurrRow].Value.ToString() == "I")
                 {
