@@ -621,7 +621,7 @@ namespace ABM_6.Forms.GInvoice
                         // Each line starts with the customer's Mobile1 followed by a comma, then
                         // the message text.
                         string SMSTxt = oAccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool blnFlag = true;
+                        bool blnFlag = shtrVal.Contains("@");
                         // The template is walked one placeholder at a time. Text up to the next
                         // "@" is copied, and the token up to the next space is then replaced.
                         // Using the default template with invoice 45, the output starts "Your bill
@@ -672,10 +672,17 @@ namespace ABM_6.Forms.GInvoice
                                     SMSTxt = SMSTxt + Program.CmpName.ToString();
                                 }
                             }
+                            if (shtrVal.StartsWith("@"))
+                            {
+                                int TagEnd = intEndVal > 0 ? intEndVal : shtrVal.Length;
+                                SMSTxt = SMSTxt + shtrVal.Substring(0, TagEnd);
+                                shtrVal = shtrVal.Substring(TagEnd);
+                            }
                             // The loop runs again only while another "@" is left in the remaining
                             // template text.
                             blnFlag = shtrVal.Contains("@");
                         }
+                        SMSTxt = SMSTxt + shtrVal;
                         string StrFilePath = System.AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only in the same step that first creates
                         // the SMS folder.
@@ -847,7 +854,7 @@ namespace ABM_6.Forms.GInvoice
                             blnFlag = true;
                             return blnFlag;
                         }
-                        bool blnFlag1 = true;
+                        bool blnFlag1 = strSMS.Contains("@");
                         // Same token walk as the payment-due text. Here the tokens are "@trana",
                         // "@L.R.No." and "@LRDate.", and the LR date is written as dd-MM-yy.
                         while (blnFlag1)
@@ -898,8 +905,15 @@ namespace ABM_6.Forms.GInvoice
                                     stmt = stmt + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strSMS.StartsWith("@"))
+                            {
+                                int TagEnd = intEndVal > 0 ? intEndVal : strSMS.Length;
+                                stmt = stmt + strSMS.Substring(0, TagEnd);
+                                strSMS = strSMS.Substring(TagEnd);
+                            }
                             blnFlag1 = strSMS.Contains("@");
                         }
+                        stmt = stmt + strSMS;
                         //Send Message
                         Send_Message(stmt, strmobile, oInvoiceList[i].InvNo__IM_InvNo.ToString());
                     }

@@ -160,7 +160,7 @@ namespace ABM_6.Forms.GInvoice
                         // Each saved line starts with the customer mobile and a comma, then the
                         // filled message, giving "mobile,message".
                         string smsMessage = lstAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool find = true;
+                        bool find = strReplacestr.Contains("@");
                         int infcount = 0;
 
                         while (find)
@@ -212,11 +212,19 @@ namespace ABM_6.Forms.GInvoice
                                     smsMessage = smsMessage + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop ends only when no '@' is left in the remaining template. A
-                            // token that matches no branch is not cut off, so it stays at the
-                            // front of the remaining text.
+                            // A token that matches no branch is copied as it stands, up to the
+                            // next space or the end, so the next pass moves on.
+                            if (strReplacestr.StartsWith("@"))
+                            {
+                                int TagEnd = secondindex > 0 ? secondindex : strReplacestr.Length;
+                                smsMessage = smsMessage + strReplacestr.Substring(0, TagEnd);
+                                strReplacestr = strReplacestr.Substring(TagEnd);
+                            }
+                            // The loop ends only when no '@' is left in the remaining template. Text
+                            // after the last token is added once the loop ends.
                             find = strReplacestr.Contains("@");
                         }
+                        smsMessage = smsMessage + strReplacestr;
 
                         string fname;
                         string path = AppDomain.CurrentDomain.BaseDirectory;
@@ -373,7 +381,7 @@ namespace ABM_6.Forms.GInvoice
                             returnvalue = true;
                             return true;
                         }
-                        bool find = true;
+                        bool find = str.Contains("@");
                         int infcount = 0;
                         while (find)
                         {
@@ -433,8 +441,15 @@ namespace ABM_6.Forms.GInvoice
                                 }
                               
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = secondindex > 0 ? secondindex : str.Length;
+                                smsMessage = smsMessage + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             find = str.Contains("@");
                         }
+                        smsMessage = smsMessage + str;
 
                         // The invoice number goes to Send_Message only to name the saved Outbox
                         // file.
@@ -510,7 +525,7 @@ namespace ABM_6.Forms.GInvoice
                             returnvalue = true;
                             return true;
                         }
-                        bool find = true;
+                        bool find = str.Contains("@");
                         int infcount = 0;
                         while (find)
                         {
@@ -561,8 +576,15 @@ namespace ABM_6.Forms.GInvoice
                                     smsMessage = smsMessage + " ~ " + Program.CmpName.ToString();
                                 }                               
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = secondindex > 0 ? secondindex : str.Length;
+                                smsMessage = smsMessage + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             find = str.Contains("@");
                         }
+                        smsMessage = smsMessage + str;
 
                         Send_Message(smsMessage, Custmob, lstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
@@ -631,7 +653,7 @@ namespace ABM_6.Forms.GInvoice
                             returnvalue = true;
                             return true;
                         }
-                        bool find = true;
+                        bool find = str.Contains("@");
                         int infcount = 0;
                         while (find)
                         {
@@ -689,8 +711,15 @@ namespace ABM_6.Forms.GInvoice
                                 }
 
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = secondindex > 0 ? secondindex : str.Length;
+                                smsMessage = smsMessage + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             find = str.Contains("@");
                         }
+                        smsMessage = smsMessage + str;
                         Send_Message(smsMessage, Custmob, lstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -758,7 +787,7 @@ namespace ABM_6.Forms.GInvoice
                             returnvalue = true;
                             return true;
                         }
-                        bool find = true;
+                        bool find = str.Contains("@");
                         int infcount = 0;
                         while (find)
                         {
@@ -808,8 +837,15 @@ namespace ABM_6.Forms.GInvoice
                                     smsMessage = smsMessage + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = secondindex > 0 ? secondindex : str.Length;
+                                smsMessage = smsMessage + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             find = str.Contains("@");
                         }
+                        smsMessage = smsMessage + str;
                         Send_Message(smsMessage, Custmob, lstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -62,12 +62,12 @@ namespace ABM_6.Forms.GInvoice
                     for (int i = 0; i < lstInv.Count; i++)
                     {
                         string str = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname";
-                        // The template must contain at least one "@". On the first pass IndexOf
-                        // returns -1, and Substring(0, -1) throws into the catch below.
+                        // The walk below runs only when the template holds an "@", and the text
+                        // after its last token is added once it ends.
                         var str1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", str);
 
                         string strfinal = lstAcc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool exit = true;
+                        bool exit = str1.Contains("@");
                         // Each pass copies the text before the next "@" and then replaces one
                         // token. Substring(idx2) keeps the space after the token, so a replaced
                         // value ends up followed by two spaces. For invoice 12, amount 500, the
@@ -84,7 +84,7 @@ namespace ABM_6.Forms.GInvoice
                             int idx2 = str1.IndexOf(" ");
                             // A token is recognised only when a space follows it, so only @Invno,
                             // @Invdate and @invamt are matched in this branch. Any other word
-                            // after "@" leaves str1 unchanged for the next pass.
+                            // after "@" is copied as it stands, up to the next space or the end.
                             if (idx2 > 0)
                             {
                                 stmp = str1.Substring(0, idx2);
@@ -115,12 +115,18 @@ namespace ABM_6.Forms.GInvoice
                             else
                             {
                                 // The trailing token has no space after it, so it must be exactly
-                                // "@Cmpname" and come last. Text after it keeps the loop running.
+                                // "@Cmpname" and come last to be replaced.
                                 if (str1 == "@Cmpname")
                                 {
                                     str1 = "";
                                     strfinal += Program.CmpName.ToString();
                                 }
+                            }
+                            if (str1.StartsWith("@"))
+                            {
+                                int TagEnd = idx2 > 0 ? idx2 : str1.Length;
+                                strfinal += str1.Substring(0, TagEnd);
+                                str1 = str1.Substring(TagEnd);
                             }
 
                             // The loop ends once no "@" is left, so the company name has to be the
@@ -128,6 +134,7 @@ namespace ABM_6.Forms.GInvoice
                             exit = str1.Contains("@");
 
                         }
+                        strfinal += str1;
 
                         // write file
                         string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -285,9 +292,9 @@ namespace ABM_6.Forms.GInvoice
                             Flag = true;
                             return true;
                         }
-                        bool exit = true;
-                        // Same token loop as btnSendSMS_Click. SMSDesc must contain an "@", and
-                        // recognised tokens must be followed by a space.
+                        bool exit = SMSDescNew.Contains("@");
+                        // Same token loop as btnSendSMS_Click, and recognised tokens must be
+                        // followed by a space to be replaced.
                         while (exit)
                         {
                             string stmp = "";
@@ -342,10 +349,17 @@ namespace ABM_6.Forms.GInvoice
                                     StrFinal += " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSDescNew.StartsWith("@"))
+                            {
+                                int TagEnd = idx2 > 0 ? idx2 : SMSDescNew.Length;
+                                StrFinal += SMSDescNew.Substring(0, TagEnd);
+                                SMSDescNew = SMSDescNew.Substring(TagEnd);
+                            }
 
                             exit = SMSDescNew.Contains("@");
 
                         }
+                        StrFinal += SMSDescNew;
 
                         // The invoice number is passed only to name the outbox file.
                         Send_Message(StrFinal, Mob1, lstInv[i].InvNo__IM_InvNo.ToString());
@@ -420,7 +434,7 @@ namespace ABM_6.Forms.GInvoice
                             Flag = true;
                             return true;
                         }
-                        bool exit = true;
+                        bool exit = strSMSDesc.Contains("@");
                         while (exit)
                         {
                             string stmp = "";
@@ -472,10 +486,17 @@ namespace ABM_6.Forms.GInvoice
                                     StrFinal += " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strSMSDesc.StartsWith("@"))
+                            {
+                                int TagEnd = idx2 > 0 ? idx2 : strSMSDesc.Length;
+                                StrFinal += strSMSDesc.Substring(0, TagEnd);
+                                strSMSDesc = strSMSDesc.Substring(TagEnd);
+                            }
 
                             exit = strSMSDesc.Contains("@");
 
                         }
+                        StrFinal += strSMSDesc;
 
 
                         Send_Message(StrFinal, Mob1, lstInv[i].InvNo__IM_InvNo.ToString());
@@ -548,7 +569,7 @@ namespace ABM_6.Forms.GInvoice
                             Flag = true;
                             return true;
                         }
-                        bool exit = true;
+                        bool exit = SMSDescNew.Contains("@");
                         while (exit)
                         {
                             string stmp = "";
@@ -602,10 +623,17 @@ namespace ABM_6.Forms.GInvoice
                                     StrFinal += " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSDescNew.StartsWith("@"))
+                            {
+                                int TagEnd = idx2 > 0 ? idx2 : SMSDescNew.Length;
+                                StrFinal += SMSDescNew.Substring(0, TagEnd);
+                                SMSDescNew = SMSDescNew.Substring(TagEnd);
+                            }
 
                             exit = SMSDescNew.Contains("@");
 
                         }
+                        StrFinal += SMSDescNew;
 
 
                         Send_Message(StrFinal, Mob1, lstInv[i].InvNo__IM_InvNo.ToString());
@@ -675,7 +703,7 @@ namespace ABM_6.Forms.GInvoice
                             Flag = true;
                             return true;
                         }
-                        bool exit = true;
+                        bool exit = strSMSDesc.Contains("@");
                         while (exit)
                         {
                             string stmp = "";
@@ -725,10 +753,17 @@ namespace ABM_6.Forms.GInvoice
                                     StrFinal += " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strSMSDesc.StartsWith("@"))
+                            {
+                                int TagEnd = idx2 > 0 ? idx2 : strSMSDesc.Length;
+                                StrFinal += strSMSDesc.Substring(0, TagEnd);
+                                strSMSDesc = strSMSDesc.Substring(TagEnd);
+                            }
 
                             exit = strSMSDesc.Contains("@");
 
                         }
+                        StrFinal += strSMSDesc;
 
                         Send_Message(StrFinal, Mob1, lstInv[i].InvNo__IM_InvNo.ToString());
                     }

@@ -922,7 +922,7 @@ namespace ABM_6.Forms.Invoice
                             Result1 = true;
                             return Result1;
                         }
-                        Boolean Exist1 = true;
+                        Boolean Exist1 = StrToSend.Contains("@");
                         while (Exist1)
                         {
                             string SMSToSendSegment = "";
@@ -933,8 +933,8 @@ namespace ABM_6.Forms.Invoice
                             int Pos1 = StrToSend.IndexOf(" ");
                             // A token with no following space, Pos1 <= 0, is only recognised when
                             // it is exactly "@Cmpname.", which appends " ~ " and the company name
-                            // and empties the rest. For any other token StrToSend keeps its
-                            // leading "@", so Contains("@") stays true.
+                            // and empties the rest. Any other token is copied as it stands below,
+                            // up to the next space or the end, so the next pass moves on.
                             if (Pos1 > 0)
                             {
                                 SMSToSendSegment = StrToSend.Substring(0, Pos1);
@@ -986,9 +986,16 @@ namespace ABM_6.Forms.Invoice
                                     SmsToSend = SmsToSend + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (StrToSend.StartsWith("@"))
+                            {
+                                int TagEnd = Pos1 > 0 ? Pos1 : StrToSend.Length;
+                                SmsToSend = SmsToSend + StrToSend.Substring(0, TagEnd);
+                                StrToSend = StrToSend.Substring(TagEnd);
+                            }
 
                             Exist1 = StrToSend.Contains("@");
                         }
+                        SmsToSend = SmsToSend + StrToSend;
                         Send_Message(SmsToSend, MobXt, InvList[i].InvNo__IM_InvNo.ToString());
 
                     }

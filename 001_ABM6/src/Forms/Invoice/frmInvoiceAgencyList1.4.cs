@@ -87,7 +87,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bool recurring = true;
+                        bool recurring = SMS.Contains("@");
                         int count = 0;
                         while (recurring)
                         {
@@ -95,10 +95,8 @@ namespace ABM_6.Forms.Invoice
 
                             string TempSMSDesc = "";
                             int TempIndex = SMS.IndexOf("@");
-                            // IndexOf returns -1 when no '@' remains, so a template whose text
-                            // after the last token still has non-token words but no '@' ends the
-                            // loop; a template with no '@' at all throws here before any message
-                            // is sent, and the catch reports it.
+                            // The loop runs only while an '@' remains, so IndexOf never returns -1
+                            // here; text after the last token is added once the loop ends.
                             TempSMSDesc = SMS.Substring(0, TempIndex);
                             Desc = Desc + TempSMSDesc;
                             // SMS now starts at the '@' of the next token; Desc holds the literal
@@ -115,8 +113,8 @@ namespace ABM_6.Forms.Invoice
                                 TempSMSDesc = SMS.Substring(0, TempIndex1);
                                 // Tokens are matched case-sensitively and exactly, so "@invamt" is
                                 // lower case while "@Invno" and "@Invdate" are not; an
-                                // unrecognised token leaves SMS unchanged and the loop finds the
-                                // same '@' again without end.
+                                // unrecognised token is copied as it stands, up to the next space
+                                // or the end, so the next pass moves on.
                                 if (TempSMSDesc == "@Invno")
                                 {
                                     Desc = Desc + Invlist[row].CustRefNo__IM_CustRefNo.ToString() + " ";
@@ -155,6 +153,12 @@ namespace ABM_6.Forms.Invoice
                                     Desc = Desc + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = TempIndex1 > 0 ? TempIndex1 : SMS.Length;
+                                Desc = Desc + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
 
                             // The loop runs once per token; e.g. "Inv @Invno dt @Invdate
                             // @Cmpname." takes three passes, ending when SMS is emptied by the
@@ -163,6 +167,7 @@ namespace ABM_6.Forms.Invoice
 
                             #endregion
                         }
+                        Desc = Desc + SMS;
                         Send_Message(Desc, phonenumber, Invlist[row].InvNo__IM_InvNo.ToString());
                         
                     }
@@ -240,7 +245,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bool recurring = true;
+                        bool recurring = Tempstr.Contains("@");
                         int count = 0;
                         while (recurring)
                         {
@@ -302,11 +307,18 @@ namespace ABM_6.Forms.Invoice
                                     SMS = SMS + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (Tempstr.StartsWith("@"))
+                            {
+                                int TagEnd = TempIndex1 > 0 ? TempIndex1 : Tempstr.Length;
+                                SMS = SMS + Tempstr.Substring(0, TagEnd);
+                                Tempstr = Tempstr.Substring(TagEnd);
+                            }
 
                             recurring = Tempstr.Contains("@");
 
                             #endregion
                         }
+                        SMS = SMS + Tempstr;
                         Send_Message(SMS, phonenumber,Invlist[row].InvNo__IM_InvNo.ToString());
                     }
                     #endregion
@@ -380,7 +392,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bool recurring = true;
+                        bool recurring = SMS.Contains("@");
                         int count = 0;
                         while (recurring)
                         {
@@ -431,11 +443,18 @@ namespace ABM_6.Forms.Invoice
                                     Desc = Desc + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = TempIndex1 > 0 ? TempIndex1 : SMS.Length;
+                                Desc = Desc + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
 
                             recurring = SMS.Contains("@");
 
                             #endregion
                         }
+                        Desc = Desc + SMS;
                         Send_Message(Desc, phonenumber, Invlist[row].InvNo__IM_InvNo.ToString());
                     }
                     #endregion

@@ -186,13 +186,13 @@ namespace ABM_6.Forms.Invoice
                            return true;
                        }
 
-                       bool isAnd = true;
+                       bool isAnd = Desc.Contains("@");
                        int lpoint = 0;
                        while (isAnd)
                        {
                            // Each pass copies the text before the next '@' unchanged, then reads
-                           // the placeholder up to the next space. The template is expected to
-                           // hold at least one '@' whenever the loop runs.
+                           // the placeholder up to the next space. The loop runs only while the
+                           // template holds an '@'.
                            string sStr = "";
                            int nn = Desc.IndexOf("@");
                            sStr = Desc.Substring(0, nn);
@@ -250,10 +250,19 @@ namespace ABM_6.Forms.Invoice
                                    description = description + " ~ " + Program.CmpName.ToString();
                                }
                            }
-                           // Stops once no '@' remains. Text after the last placeholder is never
-                           // appended, because only text before an '@' is copied on each pass.
+                           // A placeholder that no branch above consumed is copied as it
+                           // stands, up to the next space or the end, so the next pass moves on.
+                           if (Desc.StartsWith("@"))
+                           {
+                               int TagEnd = sp > 0 ? sp : Desc.Length;
+                               description = description + Desc.Substring(0, TagEnd);
+                               Desc = Desc.Substring(TagEnd);
+                           }
+                           // Stops once no '@' remains. Text after the last placeholder is added
+                           // once the loop ends.
                            isAnd = Desc.Contains("@");
                        }
+                       description = description + Desc;
 
 
 
@@ -326,7 +335,7 @@ namespace ABM_6.Forms.Invoice
                            return true;
                        }
 
-                       bool isAnd = true;
+                       bool isAnd = Desc.Contains("@");
                        int lpoint = 0;
                        while (isAnd)
                        {
@@ -379,8 +388,15 @@ namespace ABM_6.Forms.Invoice
                                    descriptionSMS = descriptionSMS + " ~ " + Program.CmpName.ToString();
                                }
                            }
+                           if (Desc.StartsWith("@"))
+                           {
+                               int TagEnd = sp > 0 ? sp : Desc.Length;
+                               descriptionSMS = descriptionSMS + Desc.Substring(0, TagEnd);
+                               Desc = Desc.Substring(TagEnd);
+                           }
                            isAnd = Desc.Contains("@");
                        }
+                       descriptionSMS = descriptionSMS + Desc;
 
 
 
@@ -455,7 +471,7 @@ namespace ABM_6.Forms.Invoice
                            return true;
                        }
 
-                       bool isAnd = true;
+                       bool isAnd = Desc.Contains("@");
                        int lpoint = 0;
                        while (isAnd)
                        {
@@ -505,8 +521,15 @@ namespace ABM_6.Forms.Invoice
                                    descriptionA = descriptionA + " ~ " + Program.CmpName.ToString();
                                }
                            }
+                           if (Desc.StartsWith("@"))
+                           {
+                               int TagEnd = sp > 0 ? sp : Desc.Length;
+                               descriptionA = descriptionA + Desc.Substring(0, TagEnd);
+                               Desc = Desc.Substring(TagEnd);
+                           }
                            isAnd = Desc.Contains("@");
                        }
+                       descriptionA = descriptionA + Desc;
 
 
 
@@ -579,7 +602,7 @@ namespace ABM_6.Forms.Invoice
                            return true;
                        }
 
-                       bool isAnd = true;
+                       bool isAnd = Desc.Contains("@");
                        int lpoint = 0;
                        while (isAnd)
                        {
@@ -632,8 +655,15 @@ namespace ABM_6.Forms.Invoice
                                    descriptionSMS = descriptionSMS + " ~ " + Program.CmpName.ToString();
                                }
                            }
+                           if (Desc.StartsWith("@"))
+                           {
+                               int TagEnd = sp > 0 ? sp : Desc.Length;
+                               descriptionSMS = descriptionSMS + Desc.Substring(0, TagEnd);
+                               Desc = Desc.Substring(TagEnd);
+                           }
                            isAnd = Desc.Contains("@");
                        }
+                       descriptionSMS = descriptionSMS + Desc;
 
 
 

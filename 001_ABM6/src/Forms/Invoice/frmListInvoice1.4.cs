@@ -552,7 +552,7 @@ namespace ABM_6.Forms.Invoice
                         // the message.
                         MSGDESC = objAccountList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                         
-                        bool tt = true;
+                        bool tt = SMSDesc1.Contains("@");
                         while (tt == true)
                         {
                             string id;
@@ -614,6 +614,7 @@ namespace ABM_6.Forms.Invoice
                             tt = SMSDesc1.Contains("@");
 
                         }
+                        MSGDESC += SMSDesc1;
                         string sPath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is only created when SMS itself is missing; if SMS already
                         // exists, Outbox is not checked. Files are written to SMS, not Outbox.
@@ -765,7 +766,7 @@ namespace ABM_6.Forms.Invoice
                             // only when every selected invoice was sent.
                             return true;
                         }
-                        bool tt = true;
+                        bool tt = SMSDesc1.Contains("@");
                         while (tt == true)
                         {
                             string id;
@@ -824,6 +825,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             tt = SMSDesc1.Contains("@");
                         }
+                        MSGDESC += SMSDesc1;
                         Send_Message(MSGDESC, Name, objInvoicelist [i].InvNo__IM_InvNo.ToString ());
                     }
                 }
@@ -894,7 +896,7 @@ namespace ABM_6.Forms.Invoice
                             b = true;
                             return true ;
                         }
-                        bool tt = true;
+                        bool tt = SMSDesc1.Contains("@");
                         while (tt == true)
                         {
                             string id;
@@ -953,6 +955,7 @@ namespace ABM_6.Forms.Invoice
                             tt = SMSDesc1.Contains("@");
 
                         }
+                        MSGDESC1 += SMSDesc1;
                         Send_Message(MSGDESC1, Name, objInvoicelist[i].InvNo__IM_InvNo.ToString());
                     }
                 }

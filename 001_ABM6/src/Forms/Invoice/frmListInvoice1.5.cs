@@ -81,9 +81,9 @@ namespace ABM_6.Forms.Invoice
                             blCancel = true; return true;
                         }
 
-                        // The loop is entered without checking the template first, so the template
-                        // is expected to contain at least one '@' token.
-                        bool Bln = true;
+                        // The loop is entered only when the template holds an '@' token; text after
+                        // the last token is added once the loop ends.
+                        bool Bln = str.Contains("@");
                         while (Bln == true)
                         {
                             string strSt = "";
@@ -150,8 +150,8 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
                            
-                            // The loop ends once no '@' remains. Text after the last token is not
-                            // appended to the message.
+                            // A token that no branch above replaced is copied as it stands. The loop
+                            // ends once no '@' remains.
                             if (str.StartsWith("@"))
                             {
                                 newString = newString + (index > 0 ? str.Substring(0, index) : str);
@@ -159,6 +159,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             Bln = str.Contains("@");
                         }                        
+                        newString = newString + str;
                         // The invoice number is passed only so that the outbox log file can be
                         // named after it.
                         Send_Message(newString, SMSNUmber, lstInv[k].InvNo__IM_InvNo.ToString());
@@ -236,7 +237,7 @@ namespace ABM_6.Forms.Invoice
                             blCancel = true; return true;
                         }
 
-                        bool Bln = true;
+                        bool Bln = newString.Contains("@");
                         while (Bln == true)
                         {
                             string strSt = "";
@@ -300,6 +301,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             Bln = newString.Contains("@");
                         }
+                        newString1 = newString1 + newString;
                         Send_Message(newString1, SMSNUmber, lstInv[k].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -93,10 +93,10 @@ namespace ABM_6.Forms.Invoice
 
                             // Each pass copies the literal text before the next "@" into the
                             // output and then works on the rest, which starts at that "@". The
-                            // loop only runs again while an "@" is left, so a template with no "@"
-                            // would make IndexOf return -1 and Substring throw before any message
-                            // is sent.
+                            // loop only runs again while an "@" is left; a template with no "@" is
+                            // copied whole on the one pass the loop makes.
                             int length = Message.IndexOf("@");
+                            if (length < 0) length = Message.Length;
                             Result = Message.Substring(0, length);
                             Description = Description + Result;
                             Message = Message.Substring(length);
@@ -124,8 +124,8 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 // The company name is matched only as the exact remainder "
                                 // @Cmpname." with its leading space, and only after another token
-                                // has been consumed. Any text after it, or a different spelling,
-                                // leaves an "@" in Message and keeps the loop going.
+                                // has been consumed. Any text after it, or a different spelling, is
+                                // copied as written below.
                                 if (Message == " @Cmpname.")
                                 {
                                     Message = "";
@@ -145,8 +145,7 @@ namespace ABM_6.Forms.Invoice
                             }
 
                             // The loop repeats only while the unconsumed part still holds an "@".
-                            // Any text after the last placeholder that has no "@" in it is dropped
-                            // rather than copied.
+                            // Text after the last placeholder is added once the loop ends.
                             if (Message.StartsWith("@"))
                             {
                                 Description = Description + (length1 > 0 ? Message.Substring(0, length1) : Message);
@@ -154,6 +153,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             blntype = Message.Contains("@");
                         } while (blntype);
+                        Description = Description + Message;
 
                         Send_Message(Description, Number,oInv[k].InvNo__IM_InvNo.ToString());
                     }
@@ -235,6 +235,7 @@ namespace ABM_6.Forms.Invoice
 
                             Result = "";
                             int length = Description.IndexOf("@");
+                            if (length < 0) length = Description.Length;
                             Result = Description.Substring(0, length);
                             Desc = Desc + Result;
                             Description = Description.Substring(length);
@@ -290,6 +291,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             blntype = Description.Contains("@");
                         } while (blntype);
+                        Desc = Desc + Description;
                         Send_Message(Desc, Number,oInv[k].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -366,6 +368,7 @@ namespace ABM_6.Forms.Invoice
                             string Result = "";
 
                             int length = Message.IndexOf("@");
+                            if (length < 0) length = Message.Length;
                             Result = Message.Substring(0, length);
                             Description = Description + Result;
                             Message = Message.Substring(length);
@@ -420,6 +423,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             blntype = Message.Contains("@");
                         } while (blntype);
+                        Description = Description + Message;
 
                         Send_Message(Description, Number,oInv[k].InvNo__IM_InvNo.ToString());
                     }
@@ -501,6 +505,7 @@ namespace ABM_6.Forms.Invoice
 
                             Result = "";
                             int length = Description.IndexOf("@");
+                            if (length < 0) length = Description.Length;
                             Result = Description.Substring(0, length);
                             Desc = Desc + Result;
                             Description = Description.Substring(length);
@@ -555,6 +560,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             blntype = Description.Contains("@");
                         } while (blntype);
+                        Desc = Desc + Description;
 
                         Send_Message(Desc, Number,oInv[k].InvNo__IM_InvNo.ToString());
                     }

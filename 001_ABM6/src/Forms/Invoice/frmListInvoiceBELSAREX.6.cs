@@ -638,7 +638,7 @@ namespace ABM_6.Forms.Invoice
                             // false means every selected invoice was processed.
                             return true;
                         }
-                        bool str2con = true; int CtMsg = 0;
+                        bool str2con = MsgText.Contains("@"); int CtMsg = 0;
                         // Each pass copies the literal text before the next "@" and then tries to
                         // expand one placeholder. A placeholder is the run of characters from "@"
                         // up to the next space, so a placeholder with no space after it is only
@@ -647,9 +647,8 @@ namespace ABM_6.Forms.Invoice
                         {
                             string strVal = "";
                             int inVal = MsgText.IndexOf("@");
-                            // The template must contain "@" here: IndexOf returns -1 when it is
-                            // missing, and Substring(0, -1) throws, which the catch reports as an
-                            // error and returns true.
+                            // The loop runs only while an "@" remains, so IndexOf never returns -1
+                            // here.
                             strVal = MsgText.Substring(0, inVal);
                             strMgg = strMgg + strVal;
                             MsgText = MsgText.Substring(inVal);
@@ -700,9 +699,9 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
-                            // The loop ends only once no "@" remains. Literal text after the last
-                            // placeholder is never copied into strMgg, because the loop only
-                            // copies text that comes before an "@".
+                            // The loop ends only once no "@" remains. An unknown token is copied as
+                            // written, and literal text after the last placeholder is added once the
+                            // loop ends.
                             if (MsgText.StartsWith("@"))
                             {
                                 strMgg = strMgg + (ValChr_idx > 0 ? MsgText.Substring(0, ValChr_idx) : MsgText);
@@ -711,6 +710,7 @@ namespace ABM_6.Forms.Invoice
                             str2con = MsgText.Contains("@");
                             CtMsg++;
                         }
+                        strMgg = strMgg + MsgText;
                         Send_Message(strMgg, strCustMobiNo, lstInvNum[k].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -772,13 +772,13 @@ namespace ABM_6.Forms.Invoice
                             chkFlag = true;
                             return true;
                         }
-                        bool str2con = true; int CtMsg = 0;
+                        bool str2con = Msg1.Contains("@"); int CtMsg = 0;
                         while (str2con)
                         {
                             string strVal = "";
                             // This method scans Msg1, a copy of the template. MsgText is assigned
-                            // but not used in the loop. The same rules apply: a "@" must be
-                            // present, and an unknown token never advances.
+                            // but not used in the loop. The same rules apply: an unknown token is
+                            // copied as written.
                             int inVal = Msg1.IndexOf("@");
                             strVal = Msg1.Substring(0, inVal);
                             strMgg = strMgg + strVal;
@@ -838,6 +838,7 @@ namespace ABM_6.Forms.Invoice
                             str2con = Msg1.Contains("@");
                             CtMsg++;
                         }
+                        strMgg = strMgg + Msg1;
                         Send_Message(strMgg, strCustMobiNo, lstInvNum[k].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -900,7 +901,7 @@ namespace ABM_6.Forms.Invoice
                             chkFlag = true;
                             return true;
                         }
-                        bool str2con = true; int CtMsg = 0;
+                        bool str2con = MsgText.Contains("@"); int CtMsg = 0;
                         while (str2con)
                         {
                             string strVal = "";
@@ -959,6 +960,7 @@ namespace ABM_6.Forms.Invoice
                             str2con = MsgText.Contains("@");
                             CtMsg++;
                         }
+                        strMgg = strMgg + MsgText;
                         Send_Message(strMgg, strCustMobiNo, lstInvNum[k].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bool bMessage = true;
+                        bool bMessage = SmsDes.Contains("@");
                         int ii = 0;
                         while (bMessage == true)
                         {
@@ -107,6 +107,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bMessage = SmsDes.Contains("@");
                         }
+                        SmsMessageStr = SmsMessageStr + SmsDes;
                         Send_Message(SmsMessageStr, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -183,7 +184,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bMessage = true;
+                        bMessage = MyString.Contains("@");
                         ii = 0;
                         while (bMessage == true)
                         {
@@ -233,6 +234,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bMessage = MyString.Contains("@");
                         }
+                        SmsTags = SmsTags + MyString;
                         Send_Message(SmsTags, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -295,7 +297,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bool bMessage = true;
+                        bool bMessage = SmsDes.Contains("@");
                         int ii = 0;
                         while (bMessage == true)
                         {
@@ -351,6 +353,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bMessage = SmsDes.Contains("@");
                         }
+                        SmsMessageStr = SmsMessageStr + SmsDes;
                         Send_Message(SmsMessageStr, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -427,7 +430,7 @@ namespace ABM_6.Forms.Invoice
                             flag = true;
                             return true;
                         }
-                        bMessage = true;
+                        bMessage = MyString.Contains("@");
                         ii = 0;
                         while (bMessage == true)
                         {
@@ -482,6 +485,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bMessage = MyString.Contains("@");
                         }
+                        SmsTags = SmsTags + MyString;
                         Send_Message(SmsTags, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -610,7 +610,7 @@ namespace ABM_6.Forms.Invoice
                         // holds "number,text" as one CSV row.
                         string SMSMsg = (cus[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool pendingFormat = true;
+                        bool pendingFormat = SMSRegFormat.Contains("@");
                         int j = 0;
                         while (pendingFormat == true)
                         {
@@ -665,6 +665,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             pendingFormat = SMSRegFormat.Contains("@");
                         }
+                        SMSMsg += SMSRegFormat;
 
                         string messageFilePath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only together with SMS on first run; if SMS already
@@ -820,7 +821,7 @@ namespace ABM_6.Forms.Invoice
                             isError = true;
                             return true;
                         }
-                        bool pendingFormat = true;
+                        bool pendingFormat = SMSFormat.Contains("@");
                         int j = 0;
                         while (pendingFormat == true)
                         {
@@ -881,6 +882,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             pendingFormat = SMSFormat.Contains("@");
                         }
+                        SMSMsg += SMSFormat;
                         Send_Message(SMSMsg, customerNumber, (inv[i]).InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -961,7 +963,7 @@ namespace ABM_6.Forms.Invoice
                             isError = true;
                             return true;
                         }
-                        bool pendingFormat = true;
+                        bool pendingFormat = _SMSFormat.Contains("@");
                         int j = 0;
                         while (pendingFormat == true)
                         {
@@ -1020,6 +1022,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             pendingFormat = _SMSFormat.Contains("@");
                         }
+                        SMSMsg += _SMSFormat;
                         Send_Message(SMSMsg, customerNumber, (inv[i]).InvNo__IM_InvNo.ToString());
                     }
                 }

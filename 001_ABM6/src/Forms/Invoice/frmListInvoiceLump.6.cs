@@ -118,7 +118,7 @@ namespace ABM_6.Forms.Invoice
                         // replaced and followed by a space. For example, "Dear @CustName your
                         // goods" with CustName "Ram" gives "Dear Ram " and leaves " your goods".
                         // The loop ends once no '@' is left in the remaining text.
-                        bool contains = true;
+                        bool contains = a.Contains("@");
                         int loopcount = 0;
                         while (contains == true)
                         {
@@ -195,6 +195,7 @@ namespace ABM_6.Forms.Invoice
                             loopcount++;
 
                         }
+                        b = b + a;
 
 
 
@@ -292,7 +293,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        bool contains = true;
+                        bool contains = a.Contains("@");
                         int loopcount = 0;
                         while (contains == true)
                         {
@@ -365,6 +366,7 @@ namespace ABM_6.Forms.Invoice
                             loopcount++;
 
                         }
+                        b = b + a;
                         Send_Message(b, mob, titleList[k].InvNo__IM_InvNo.ToString());
                     }
                 }

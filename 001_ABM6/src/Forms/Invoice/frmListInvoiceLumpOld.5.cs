@@ -76,15 +76,15 @@ namespace ABM_6.Forms.Invoice
                             BR = true;
                             return true;
                         }
-                        Boolean bl = true;
+                        Boolean bl = SmsDesc.Contains("@");
 
                         // Fills in the template. Text up to the next "@" is copied as it is. The
                         // token from "@" up to the next space is then replaced by invoice data,
-                        // and the loop runs while any "@" remains. Each token must be one of the
-                        // recognised ones and be followed by a space, and "@Cmpname." must come
-                        // last. Example: "Goods via @trana on @LRDate. @Cmpname." gives "Goods via
-                        // T  on 05-03-24.  ~ C", where T is the transport and C is the company
-                        // name.
+                        // and the loop runs while any "@" remains. A token that is not one of the
+                        // recognised ones followed by a space is copied as it stands; "@Cmpname." is
+                        // replaced only last. Example: "Goods via @trana on @LRDate. @Cmpname." gives
+                        // "Goods via T  on 05-03-24.  ~ C", where T is the transport and C is the
+                        // company name.
                         for (int k = 0; bl;k ++ )
                         {
                             string strattr = "";
@@ -143,6 +143,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bl = SmsDesc.Contains("@");
                         }
+                        Message = Message + SmsDesc;
 
 
                         // The invoice number only names the saved copy of the text; it is not part
@@ -215,7 +216,7 @@ namespace ABM_6.Forms.Invoice
                             BR = true;
                             return true;
                         }
-                        Boolean bl = true;
+                        Boolean bl = SmsDesc.Contains("@");
 
                         for (int k = 0; bl; k++)
                         {
@@ -276,6 +277,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bl = SmsDesc.Contains("@");
                         }
+                        Message = Message + SmsDesc;
 
                        
                         Send_Message(Message, CusNum_Field, oSms[j].InvNo__IM_InvNo.ToString());
@@ -341,7 +343,7 @@ namespace ABM_6.Forms.Invoice
                             BR = true;
                             return true;
                         }
-                        Boolean bl = true;
+                        Boolean bl = SmsDesc.Contains("@");
 
                         for (int k = 0; bl; k++)
                         {
@@ -403,6 +405,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bl = SmsDesc.Contains("@");
                         }
+                        Message = Message + SmsDesc;
 
 
                         Send_Message(Message, AgentNum_Field, oSms[j].InvNo__IM_InvNo.ToString());
@@ -472,7 +475,7 @@ namespace ABM_6.Forms.Invoice
                             BR = true;
                             return true;
                         }
-                        Boolean bl = true;
+                        Boolean bl = SmsDesc.Contains("@");
 
                         for (int k = 0; bl; k++)
                         {
@@ -530,6 +533,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             bl = SmsDesc.Contains("@");
                         }
+                        Message = Message + SmsDesc;
 
 
                         Send_Message(Message, AgentNum_Field, oSms[j].InvNo__IM_InvNo.ToString());
