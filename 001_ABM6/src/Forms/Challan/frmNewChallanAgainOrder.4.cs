@@ -42,10 +42,10 @@ namespace ABM_6.Forms.Challan
                 // null check.
                 ObjChallan.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjChallan.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // This amount and most of the later ones have no null check, so an empty amount
-                // cell throws here and ends the copy. Only the first total, charges 2 to 5 and
-                // taxes 1 to 3 fall back to 0.
-                ObjChallan.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                // Most of the later amounts have no null check, so an empty amount cell there
+                // throws and ends the copy. Only the first total, charges 1 to 5 and taxes 1 to 3
+                // fall back to 0.
+                ObjChallan.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
 
                 ObjChallan.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();

@@ -28,7 +28,7 @@ namespace ABM_6.Forms.Invoice
                 //Total Amt & Sales Return
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
-                    // Only this amount and Charges02-05 and Tax01-03 treat an empty amount cell as
+                    // Only this amount and Charges01-05 and Tax01-03 treat an empty amount cell as
                     // zero. For every other footer row, a null cell throws and ends the copy.
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -46,7 +46,7 @@ namespace ABM_6.Forms.Invoice
                 // The stored percentage field is the packed string built by SetChargesPerc, not a
                 // number. It is null when that method fails.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
                 //Charges02
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

@@ -43,17 +43,17 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 #region Charges 1
-                // Column 3 is the description and column 35 the amount. This row has no null
-                // check, so a null cell throws and the catch skips every later field.
+                // Column 3 is the description and column 35 the amount. A null amount is read as
+                // 0, as on charges 2 to 5.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
                 #endregion
 
                 #region Charges 2
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
-                // Charges 2 to 5 and taxes 1 to 3 store 0 for a null amount. The remaining rows
+                // Charges 1 to 5 and taxes 1 to 3 store 0 for a null amount. The remaining rows
                 // assume their amount cell is filled.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                 {

@@ -36,14 +36,13 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                // Column 3 holds the line description and column 35 its amount. This row has no
-                // null guard, so an empty amount cell raises, the catch reports it, and the fields
-                // already assigned above keep their new values.
+                // Column 3 holds the line description and column 35 its amount. As with charges
+                // 2-5, a null amount is mapped to 0.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 // The percentage field gets the packed "desc,enable,percent,auto,sign" string
                 // built by SetChargesPerc, not a number.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

@@ -31,7 +31,7 @@ namespace ABM_6.Forms.InvoiceP
                 //**********SET TOTAL 1*****************************************************
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
-                    // An empty Total 1 cell counts as 0. Only this total and Charges 2-5 and Tax
+                    // An empty Total 1 cell counts as 0. Only this total and Charges 1-5 and Tax
                     // 1-3 get this null guard. Every other row must hold a value, or the copy
                     // stops there.
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
@@ -47,7 +47,7 @@ namespace ABM_6.Forms.InvoiceP
                 // parts into one comma string. The row index passed here must match the row read
                 // for the description and amount.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 //*************SET CHARGES 2****************************************************
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();

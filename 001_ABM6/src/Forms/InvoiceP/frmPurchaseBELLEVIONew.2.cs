@@ -36,10 +36,11 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
 
-                // This row and the other unchecked rows need a parsable amount in column 35. If
-                // one fails, the catch ends the method, the fields assigned before it keep their
-                // new values, and the ones after it keep whatever they held.
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 2-5, a null amount here is read as 0. The unchecked rows need a
+                // parsable amount in column 35. If one fails, the catch ends the method, the fields
+                // assigned before it keep their new values, and the ones after it keep whatever
+                // they held.
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)

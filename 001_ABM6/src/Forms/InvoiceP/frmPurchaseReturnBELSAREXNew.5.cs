@@ -46,7 +46,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Perc receives the packed "Id,Sno,Perc,Type,On" string built by SetChargesPerc,
                 // not a bare number.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value != null ? Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString()) : 0;
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);

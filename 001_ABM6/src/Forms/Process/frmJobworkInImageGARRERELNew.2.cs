@@ -26,7 +26,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                // This amount, and the amounts of charges 2-5 and taxes 1-3, fall back to 0 when
+                // This amount, and the amounts of charges 1-5 and taxes 1-3, fall back to 0 when
                 // the cell is null. Every other amount and description read below calls ToString
                 // on a null cell and throws. The catch then leaves ObjInvoice partly filled, with
                 // only the fields before the failing row updated.
@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Process
 
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)

@@ -25,7 +25,7 @@ namespace ABM_6.Forms.Process
             // later fields keep their old ones.
             try
             {
-                // An empty amount cell is read as 0 for TotalAmt01, Charges02-05 and Tax01-03. The
+                // An empty amount cell is read as 0 for TotalAmt01, Charges01-05 and Tax01-03. The
                 // other rows call ToString on the cell directly and so need a value present.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.00; }
@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Process
                 // that row into one string.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0.00 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)

@@ -59,9 +59,8 @@ namespace ABM_6.Forms.Invoice
                 // Packs phase, amount, rate, description and operator from this row into one
                 // comma-separated string. See SetChargesPerc.
                 this.ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                // No null guard on this amount. Charges 02-05 and taxes 01-03 have one, and a null
-                // there gives 0.
-                this.ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                // As with charges 02-05 and taxes 01-03, a null amount here gives 0.
+                this.ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 if (dataGridView1[4, dataGridView1.Rows.Count - 31].Value != null && dataGridView1[4, dataGridView1.Rows.Count - 31].Value.ToString().Trim() != "")
                 {
