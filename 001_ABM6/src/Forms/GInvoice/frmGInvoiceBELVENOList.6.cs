@@ -92,7 +92,7 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool chk = true;
+                        bool chk = strstyinvoice.Contains("@");
                         int l = 0;
                         // Each pass copies the text before the next "@" into strTemp. It then
                         // takes the token from "@" up to the next space and swaps in the invoice
@@ -147,8 +147,15 @@ namespace ABM_6.Forms.GInvoice
                                     strTemp = strTemp + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strstyinvoice.StartsWith("@"))
+                            {
+                                int TagEnd = Indexspace > 0 ? Indexspace : strstyinvoice.Length;
+                                strTemp = strTemp + strstyinvoice.Substring(0, TagEnd);
+                                strstyinvoice = strstyinvoice.Substring(TagEnd);
+                            }
                             chk = strstyinvoice.Contains("@");
                         }
+                        strTemp = strTemp + strstyinvoice;
 
                         // The invoice number is passed so that the outbox log file name can carry
                         // it.
@@ -232,7 +239,7 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool chk = true;
+                        bool chk = styinvoice.Contains("@");
                         int l = 0;
                        
                         while (chk)
@@ -292,8 +299,15 @@ namespace ABM_6.Forms.GInvoice
                                     strstyinvoice = strstyinvoice + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (styinvoice.StartsWith("@"))
+                            {
+                                int TagEnd = Indexspace > 0 ? Indexspace : styinvoice.Length;
+                                strstyinvoice = strstyinvoice + styinvoice.Substring(0, TagEnd);
+                                styinvoice = styinvoice.Substring(TagEnd);
+                            }
                             chk = styinvoice.Contains("@");
                         }
+                        strstyinvoice = strstyinvoice + styinvoice;
 
                         Send_Message(strstyinvoice, numbercell, lstInv[i].InvNo__IM_InvNo.ToString());
                     }
@@ -369,7 +383,7 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool chk = true;
+                        bool chk = strstyinvoice.Contains("@");
                         int l = 0;
                         while (chk)
                         {
@@ -419,8 +433,15 @@ namespace ABM_6.Forms.GInvoice
                                     strTemp = strTemp + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strstyinvoice.StartsWith("@"))
+                            {
+                                int TagEnd = Indexspace > 0 ? Indexspace : strstyinvoice.Length;
+                                strTemp = strTemp + strstyinvoice.Substring(0, TagEnd);
+                                strstyinvoice = strstyinvoice.Substring(TagEnd);
+                            }
                             chk = strstyinvoice.Contains("@");
                         }
+                        strTemp = strTemp + strstyinvoice;
 
                         Send_Message(strTemp, numbercell, lstInv[i].InvNo__IM_InvNo.ToString() );
                     }

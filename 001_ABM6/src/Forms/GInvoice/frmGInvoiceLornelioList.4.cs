@@ -76,7 +76,7 @@ namespace ABM_6.Forms.GInvoice
                             return RetValue;
                         }
 
-                        bool Find = true;
+                        bool Find = SMS.Contains("@");
                         while (Find)
                         {
                             string Desc2 = "";
@@ -94,7 +94,7 @@ namespace ABM_6.Forms.GInvoice
                             SMS = SMS.Substring(intPos);
                             int intPosCode = SMS.IndexOf(" ");
                             // When no space is left, the token ends the template. Only "@Cmpname."
-                            // is accepted in that position.
+                            // is replaced in that position.
                             if (intPosCode > 0)
                             {
                                 Desc2 = SMS.Substring(0, intPosCode);
@@ -135,8 +135,15 @@ namespace ABM_6.Forms.GInvoice
                                     Desc1 = Desc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = intPosCode > 0 ? intPosCode : SMS.Length;
+                                Desc1 = Desc1 + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
                             Find = SMS.Contains("@");
                         }
+                        Desc1 = Desc1 + SMS;
                         // The invoice number is passed only to name the saved copy of the message.
                         Send_Message(Desc1, MobNm, lst[cntr].InvNo__IM_InvNo.ToString());
                     }
@@ -209,7 +216,7 @@ namespace ABM_6.Forms.GInvoice
                             return RetValue;
                         }
 
-                        bool Find = true;
+                        bool Find = str.Contains("@");
                         while (Find)
                         {
                             string Desc2 = "";
@@ -258,8 +265,15 @@ namespace ABM_6.Forms.GInvoice
                                     Desc1 = Desc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = intPosCode > 0 ? intPosCode : str.Length;
+                                Desc1 = Desc1 + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             Find = str.Contains("@");
                         }
+                        Desc1 = Desc1 + str;
                         Send_Message(Desc1, MobNm, lst[cntr].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -326,7 +340,7 @@ namespace ABM_6.Forms.GInvoice
                             return RetValue;
                         }
 
-                        bool Find = true;
+                        bool Find = SMS.Contains("@");
                         while (Find)
                         {
                             string Desc2 = "";
@@ -375,8 +389,15 @@ namespace ABM_6.Forms.GInvoice
                                     Desc1 = Desc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = intPosCode > 0 ? intPosCode : SMS.Length;
+                                Desc1 = Desc1 + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
                             Find = SMS.Contains("@");
                         }
+                        Desc1 = Desc1 + SMS;
                         Send_Message(Desc1, MobNm, lst[cntr].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -444,7 +465,7 @@ namespace ABM_6.Forms.GInvoice
                             return RetValue;
                         }
 
-                        bool Find = true;
+                        bool Find = str.Contains("@");
                         while (Find)
                         {
                             string Desc2 = "";
@@ -490,8 +511,15 @@ namespace ABM_6.Forms.GInvoice
                                     Desc1 = Desc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = intPosCode > 0 ? intPosCode : str.Length;
+                                Desc1 = Desc1 + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             Find = str.Contains("@");
                         }
+                        Desc1 = Desc1 + str;
                         Send_Message(Desc1, MobNm, lst[cntr].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -80,7 +80,7 @@ namespace ABM_6.Forms.GInvoice
                         // @Cmpname." becomes "Sent by <transport> LR <lrno>. dt <lrdate>.  ~
                         // <company>". A token needs a space after it to be matched, and
                         // "@Cmpname." is only recognised as the last thing in the text.
-                        bool blnTrue = true;
+                        bool blnTrue = strsourceDesc.Contains("@");
                         while (blnTrue)
                         {
                             string str2 = "";
@@ -120,17 +120,24 @@ namespace ABM_6.Forms.GInvoice
                             else
                             {
                                 // With no space left, the remainder is the final token. Only
-                                // "@Cmpname." is handled there.
+                                // "@Cmpname." is replaced there.
                                 if (strsourceDesc == "@Cmpname.")
                                 {
                                     strsourceDesc = "";
                                     strdest = strdest + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strsourceDesc.StartsWith("@"))
+                            {
+                                int TagEnd = iPos1 > 0 ? iPos1 : strsourceDesc.Length;
+                                strdest = strdest + strsourceDesc.Substring(0, TagEnd);
+                                strsourceDesc = strsourceDesc.Substring(TagEnd);
+                            }
                             // The loop goes on while any '@' is still left in the unprocessed
                             // text.
                             blnTrue = strsourceDesc.Contains("@");
                         }
+                        strdest = strdest + strsourceDesc;
                         // The invoice number is passed only so it can be used in the outbox file
                         // name.
                         Send_Message(strdest, strMob, objinvoice[intRows].InvNo__IM_InvNo.ToString());
@@ -198,7 +205,7 @@ namespace ABM_6.Forms.GInvoice
                             blnQuit = true;
                             return true;
                         }
-                        bool blnTrue = true;
+                        bool blnTrue = strdest1.Contains("@");
                         string str2;
                         // This uses the same expansion scheme as sendSMS_LRNo, but with invoice
                         // number, date and amount tokens. Here "@Cmpname." is matched without a
@@ -251,8 +258,15 @@ namespace ABM_6.Forms.GInvoice
                                     strdest = strdest + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strdest1.StartsWith("@"))
+                            {
+                                int TagEnd = iPos1 > 0 ? iPos1 : strdest1.Length;
+                                strdest = strdest + strdest1.Substring(0, TagEnd);
+                                strdest1 = strdest1.Substring(TagEnd);
+                            }
                             blnTrue = strdest1.Contains("@");
                         }
+                        strdest = strdest + strdest1;
                         Send_Message(strdest, strMob, objinvoice[intRows].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -324,7 +338,7 @@ namespace ABM_6.Forms.GInvoice
                             blnQuit = true;
                             return true;
                         }
-                        bool blnTrue = true;
+                        bool blnTrue = strsourceDesc.Contains("@");
                         while (blnTrue)
                         {
                             string str2 = "";
@@ -373,8 +387,15 @@ namespace ABM_6.Forms.GInvoice
                                     strdest = strdest + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strsourceDesc.StartsWith("@"))
+                            {
+                                int TagEnd = iPos1 > 0 ? iPos1 : strsourceDesc.Length;
+                                strdest = strdest + strsourceDesc.Substring(0, TagEnd);
+                                strsourceDesc = strsourceDesc.Substring(TagEnd);
+                            }
                             blnTrue = strsourceDesc.Contains("@");
                         }
+                        strdest = strdest + strsourceDesc;
                         Send_Message(strdest, strMob, objinvoice[intRows].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -440,7 +461,7 @@ namespace ABM_6.Forms.GInvoice
                             blnQuit = true;
                             return true;
                         }
-                        bool blnTrue = true;
+                        bool blnTrue = strdest1.Contains("@");
                         while (blnTrue)
                         {
                             string str2 = "";
@@ -489,8 +510,15 @@ namespace ABM_6.Forms.GInvoice
                                     strdest = strdest + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (strdest1.StartsWith("@"))
+                            {
+                                int TagEnd = iPos1 > 0 ? iPos1 : strdest1.Length;
+                                strdest = strdest + strdest1.Substring(0, TagEnd);
+                                strdest1 = strdest1.Substring(TagEnd);
+                            }
                             blnTrue = strdest1.Contains("@");
                         }
+                        strdest = strdest + strdest1;
                         Send_Message(strdest, strMob, objinvoice[intRows].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -297,7 +297,7 @@ namespace ABM_6.Forms.GInvoiceR
                         // then the filled text. AList is indexed in step with iList, so the reader
                         // call must return both lists in the same order and length.
                         String str2 = AList[ind].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        Boolean flag = true;
+                        Boolean flag = str1.Contains("@");
                         // Template fill loop: each pass copies the text before the next '@', then
                         // replaces one space-terminated token with the invoice value. Example:
                         // "bill @Invno dated" with invoice 45 becomes "bill 45 dated". The loop
@@ -306,22 +306,19 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             string str3 = "";
                             // The loop is only entered while the template still holds an '@', so
-                            // IndexOf finds one here on the first pass. A template with no '@' at
-                            // all gives -1, and Substring(0, -1) throws into the catch.
+                            // IndexOf finds one here on every pass.
                             int ind1 = str1.IndexOf("@");
                             str3 = str1.Substring(0, ind1);
                             str2 = str2 + str3;
                             str1 = str1.Substring(ind1);
                             int index1 = str1.IndexOf(" ");
                             // A token with no following space is only substituted when it is
-                            // exactly "@Cmpname". Any other trailing token keeps its '@', so the
-                            // loop never finishes.
+                            // exactly "@Cmpname". Any other token is copied as it stands below.
                             if (index1 > 0)
                             {
                                 str3 = str1.Substring(0, index1);
-                                // An unrecognised token such as "@foo " leaves str1 unchanged. The
-                                // next pass finds the same '@' at index 0 and repeats forever, so
-                                // every token in the SMS1 template must be one of these.
+                                // An unrecognised token such as "@foo " is copied as it stands
+                                // below.
                                 if (str3 == "@Invno")
                                 {
                                     str2 = str2 + iList[ind].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -355,8 +352,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     str2 = str2 + Program.CmpName.ToString();
                                 }
                             }
+                            if (str1.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : str1.Length;
+                                str2 = str2 + str1.Substring(0, TagEnd);
+                                str1 = str1.Substring(TagEnd);
+                            }
                             flag = str1.Contains("@");
                         }
+                        str2 = str2 + str1;
                         string dir = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is only created when SMS itself is missing. The files below are
                         // written straight into SMS, not into Outbox.
@@ -525,7 +529,7 @@ namespace ABM_6.Forms.GInvoiceR
                             Flag1 = true;
                             return true;
                         }
-                        Boolean flag = true;
+                        Boolean flag = str1.Contains("@");
                         for (int l = 0; flag == true; l++)
                         {
                             string str3 = "";
@@ -575,8 +579,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     str2 = str2 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (str1.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : str1.Length;
+                                str2 = str2 + str1.Substring(0, TagEnd);
+                                str1 = str1.Substring(TagEnd);
+                            }
                             flag = str1.Contains("@");
                         }
+                        str2 = str2 + str1;
 
 
                         Send_Message(str2, strmobile, iList[ind].InvNo__IM_InvNo.ToString());
@@ -650,7 +661,7 @@ namespace ABM_6.Forms.GInvoiceR
                             return true;
                         }
 
-                        Boolean flag = true;
+                        Boolean flag = orgstr.Contains("@");
                         for (int l = 0; flag == true; l++)
                         {
                             string str3 = "";
@@ -697,8 +708,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     str2 = str2 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (orgstr.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : orgstr.Length;
+                                str2 = str2 + orgstr.Substring(0, TagEnd);
+                                orgstr = orgstr.Substring(TagEnd);
+                            }
                             flag = orgstr.Contains("@");
                         }
+                        str2 = str2 + orgstr;
                         Send_Message(str2, strmobile, iList[ind].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -768,7 +786,7 @@ namespace ABM_6.Forms.GInvoiceR
                             Flag1 = true;
                             return true;
                         }
-                        Boolean flag = true;
+                        Boolean flag = str1.Contains("@");
                         for (int l = 0; flag == true; l++)
                         {
                             string str3 = "";
@@ -817,8 +835,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     str2 = str2 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (str1.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : str1.Length;
+                                str2 = str2 + str1.Substring(0, TagEnd);
+                                str1 = str1.Substring(TagEnd);
+                            }
                             flag = str1.Contains("@");
                         }
+                        str2 = str2 + str1;
 
 
                         Send_Message(str2, strmobile, iList[ind].InvNo__IM_InvNo.ToString());
@@ -888,7 +913,7 @@ namespace ABM_6.Forms.GInvoiceR
                             return true;
                         }
 
-                        Boolean flag = true;
+                        Boolean flag = orgstr.Contains("@");
                         for (int l = 0; flag == true; l++)
                         {
                             string str3 = "";
@@ -934,8 +959,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     str2 = str2 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (orgstr.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : orgstr.Length;
+                                str2 = str2 + orgstr.Substring(0, TagEnd);
+                                orgstr = orgstr.Substring(TagEnd);
+                            }
                             flag = orgstr.Contains("@");
                         }
+                        str2 = str2 + orgstr;
                         Send_Message(str2, strmobile, iList[ind].InvNo__IM_InvNo.ToString());
                     }
                 }

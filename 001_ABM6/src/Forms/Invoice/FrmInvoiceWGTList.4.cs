@@ -840,7 +840,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool chkflag = true;
+                        bool chkflag = msg.Contains("@");
                         int cntmsg = 0;
                         // Walks the template one '@' token at a time. Text before each '@' is
                         // copied as is. A token runs up to the next space and is replaced by its
@@ -897,8 +897,15 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (msg.StartsWith("@"))
+                            {
+                                int TagEnd = remLen1 > 0 ? remLen1 : msg.Length;
+                                pmsg = pmsg + msg.Substring(0, TagEnd);
+                                msg = msg.Substring(TagEnd);
+                            }
                             chkflag = msg.Contains("@");
                         }
+                        pmsg = pmsg + msg;
                         Send_Message(pmsg, Cust, InviceList[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -964,7 +971,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool chkflag = true;
+                        bool chkflag = str.Contains("@");
                         int cntmsg = 0;
                         // Same token walk as in sendSMS_LRNo, run on str. "@Invno" becomes
                         // Prefix-InvNo, e.g. "A-125 ". "@Invdate" adds the dd-MM-yy date with no
@@ -1016,8 +1023,15 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (str.StartsWith("@"))
+                            {
+                                int TagEnd = remLen1 > 0 ? remLen1 : str.Length;
+                                pmsg = pmsg + str.Substring(0, TagEnd);
+                                str = str.Substring(TagEnd);
+                            }
                             chkflag = str.Contains("@");
                         }
+                        pmsg = pmsg + str;
                         Send_Message(pmsg, Cust, InviceList[i].InvNo__IM_InvNo.ToString());
                     }
                 }

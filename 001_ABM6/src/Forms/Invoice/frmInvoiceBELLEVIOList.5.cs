@@ -224,11 +224,11 @@ namespace ABM_6.Forms.Invoice
                         // The line starts with the mobile number and a comma, so the file holds
                         // "number,message".
                         string CanvertMsg = Accounts[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        Boolean Flag = true;
+                        Boolean Flag = SmsDesc1.Contains("@");
                         int k = 0;
                         // Each pass copies the literal text up to the next '@', then replaces one
-                        // token. A token ends at the next space. The loop stops once no '@'
-                        // remains, so the template must contain at least one '@'.
+                        // token. A token ends at the next space. The loop runs only while an
+                        // '@' remains.
                         for (; (Flag == true); k++)
                         {
 
@@ -279,9 +279,16 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SmsDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = a > 0 ? a : SmsDesc1.Length;
+                                CanvertMsg = CanvertMsg + SmsDesc1.Substring(0, TagEnd);
+                                SmsDesc1 = SmsDesc1.Substring(TagEnd);
+                            }
                             Flag = SmsDesc1.Contains("@");
 
                         }
+                        CanvertMsg = CanvertMsg + SmsDesc1;
                         string ActualPath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created here only in the same run that creates SMS.
                         if (!Directory.Exists(ActualPath + "\\SMS"))
@@ -462,7 +469,7 @@ namespace ABM_6.Forms.Invoice
                             // before this return.
                             return true;
                         }
-                        Boolean Flag = true;
+                        Boolean Flag = SmsDesc.Contains("@");
                         int k = 0;
                         // Same substitution loop as the due messages. @L.R.No. and @LRDate. are
                         // followed by ". " and dates use dd-MM-yy. For example, LR number 557
@@ -515,9 +522,16 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                int TagEnd = a > 0 ? a : SmsDesc.Length;
+                                CanvertMsg = CanvertMsg + SmsDesc.Substring(0, TagEnd);
+                                SmsDesc = SmsDesc.Substring(TagEnd);
+                            }
                             Flag = SmsDesc.Contains("@");
 
                         }
+                        CanvertMsg = CanvertMsg + SmsDesc;
 
 
                         // The invoice number goes to Send_Message only to name the log file.
@@ -594,7 +608,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        Boolean Flag = true;
+                        Boolean Flag = SmsDesc.Contains("@");
                         int k = 0;
                         for (; (Flag == true); k++)
                         {
@@ -646,9 +660,16 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                int TagEnd = a > 0 ? a : SmsDesc.Length;
+                                CanvertMsg = CanvertMsg + SmsDesc.Substring(0, TagEnd);
+                                SmsDesc = SmsDesc.Substring(TagEnd);
+                            }
                             Flag = SmsDesc.Contains("@");
 
                         }
+                        CanvertMsg = CanvertMsg + SmsDesc;
                         Send_Message(CanvertMsg, mobileNo, Invoices[i].InvNo__IM_InvNo.ToString());
 
 
@@ -721,7 +742,7 @@ namespace ABM_6.Forms.Invoice
                             RetVal = true;
                             return true;
                         }
-                        Boolean Flag = true;
+                        Boolean Flag = SmsDesc.Contains("@");
                         int k = 0;
                         for (; (Flag == true); k++)
                         {
@@ -772,9 +793,16 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                int TagEnd = a > 0 ? a : SmsDesc.Length;
+                                CanvertMsg = CanvertMsg + SmsDesc.Substring(0, TagEnd);
+                                SmsDesc = SmsDesc.Substring(TagEnd);
+                            }
                             Flag = SmsDesc.Contains("@");
 
                         }
+                        CanvertMsg = CanvertMsg + SmsDesc;
 
 
                         Send_Message(CanvertMsg, mobileNo, Invoices[i].InvNo__IM_InvNo.ToString());
@@ -847,7 +875,7 @@ namespace ABM_6.Forms.Invoice
                             RetVal = true;
                             return true;
                         }
-                        Boolean Flag = true;
+                        Boolean Flag = SmsDesc.Contains("@");
                         int k = 0;
                         for (; (Flag == true); k++)
                         {
@@ -900,9 +928,16 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                int TagEnd = a > 0 ? a : SmsDesc.Length;
+                                CanvertMsg = CanvertMsg + SmsDesc.Substring(0, TagEnd);
+                                SmsDesc = SmsDesc.Substring(TagEnd);
+                            }
                             Flag = SmsDesc.Contains("@");
 
                         }
+                        CanvertMsg = CanvertMsg + SmsDesc;
 
                         // One message per invoice, so an agent with several ticked invoices
                         // receives several messages.

@@ -74,14 +74,13 @@ namespace ABM_6.Forms.Invoice
                             CheckFlag = true; return true;
                         }
 
-                        bool Found = true;
+                        bool Found = messagedis.Contains("@");
                         while (Found == true)
                         {
                             string word = "";
                             // Each pass takes the literal text up to the next "@" and then one
-                            // token up to the next space. A template with no "@" at all makes
-                            // IndexOf return -1 and Substring throw, so the template must contain
-                            // at least one placeholder.
+                            // token up to the next space. The loop runs only while an "@" is left,
+                            // so IndexOf finds one.
                             int index = messagedis.IndexOf("@");
                             word = messagedis.Substring(0, index);
                             messageToSend = messageToSend + word;
@@ -90,8 +89,7 @@ namespace ABM_6.Forms.Invoice
 
                             // The token ends at the first space after the "@". A placeholder at
                             // the very end with no trailing space is only recognised when it is
-                            // exactly "@Cmpname.". Any other trailing token is never consumed, so
-                            // the loop keeps finding "@" and spins forever.
+                            // exactly "@Cmpname.". Any other token is copied as it stands below.
                             int index1 = messagedis.IndexOf(" ");
                             if (index1 > 0)
                             {
@@ -118,8 +116,8 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 // Right after a token is replaced, the remainder begins with a
                                 // space. That is why the company tag is matched here as "
-                                // @Cmpname." with the space. An unknown token is not removed, so
-                                // the same "@" is found again on the next pass.
+                                // @Cmpname." with the space. An unknown token is copied as it
+                                // stands below.
                                 if (messagedis == " @Cmpname.")
                                 {
                                     messagedis = "";
@@ -129,19 +127,25 @@ namespace ABM_6.Forms.Invoice
                             else
                             {
                                 // This branch is reached when the remainder has no space after the
-                                // "@". That happens on the first pass, or when the previous pass
-                                // consumed nothing. Only an exact "@Cmpname." ends the loop here.
+                                // "@", when the token ends the template. Only an exact
+                                // "@Cmpname." is replaced here.
                                 if (messagedis == "@Cmpname.")
                                 {
                                     messagedis = "";
                                     messageToSend = messageToSend + " ~ " + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop stops only when no "@" is left. Every "@" in the template
-                            // must therefore match one of the tokens above, or the loop never
-                            // ends.
+                            if (messagedis.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : messagedis.Length;
+                                messageToSend = messageToSend + messagedis.Substring(0, TagEnd);
+                                messagedis = messagedis.Substring(TagEnd);
+                            }
+                            // The loop stops when no "@" is left. Text after the last placeholder
+                            // is added once the loop ends.
                             Found = messagedis.Contains("@");
                         }
+                        messageToSend = messageToSend + messagedis;
                         // One text is sent per invoice row, so a customer with several ticked
                         // invoices gets several texts.
                         Send_Message(messageToSend, AccNumber, lstInvoice[i].InvNo__IM_InvNo.ToString());
@@ -222,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                             CheckFlag = true; return true;
                         }
 
-                        bool Found = true;
+                        bool Found = messagedis.Contains("@");
                         while (Found == true)
                         {
                             string word = "";
@@ -274,8 +278,15 @@ namespace ABM_6.Forms.Invoice
                                     Msg = Msg + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (messagedis.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : messagedis.Length;
+                                Msg = Msg + messagedis.Substring(0, TagEnd);
+                                messagedis = messagedis.Substring(TagEnd);
+                            }
                             Found = messagedis.Contains("@");
                         }
+                        Msg = Msg + messagedis;
                         Send_Message(Msg, AccNumber, lstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -341,7 +352,7 @@ namespace ABM_6.Forms.Invoice
                             CheckFlag = true; return true;
                         }
 
-                        bool Found = true;
+                        bool Found = messagedis.Contains("@");
                         while (Found == true)
                         {
                             string word = "";
@@ -392,8 +403,15 @@ namespace ABM_6.Forms.Invoice
                                     messageToSend = messageToSend + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (messagedis.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : messagedis.Length;
+                                messageToSend = messageToSend + messagedis.Substring(0, TagEnd);
+                                messagedis = messagedis.Substring(TagEnd);
+                            }
                             Found = messagedis.Contains("@");
                         }
+                        messageToSend = messageToSend + messagedis;
                         Send_Message(messageToSend, AccNumber, lstInvoice[i].InvNo__IM_InvNo.ToString());
 
                     }
@@ -468,7 +486,7 @@ namespace ABM_6.Forms.Invoice
                             CheckFlag = true; return true;
                         }
 
-                        bool Found = true;
+                        bool Found = messagedis.Contains("@");
                         while (Found == true)
                         {
                             string word = "";
@@ -516,8 +534,15 @@ namespace ABM_6.Forms.Invoice
                                     Msg = Msg + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (messagedis.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : messagedis.Length;
+                                Msg = Msg + messagedis.Substring(0, TagEnd);
+                                messagedis = messagedis.Substring(TagEnd);
+                            }
                             Found = messagedis.Contains("@");
                         }
+                        Msg = Msg + messagedis;
                         Send_Message(Msg, AccNumber, lstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }

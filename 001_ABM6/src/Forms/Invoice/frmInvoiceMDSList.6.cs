@@ -92,15 +92,13 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool usedFlag = true;
+                        bool usedFlag = SMSDesc1.Contains("@");
                         while (usedFlag == true)
                         {
                             string v = "";
                             // The template is consumed left to right: text before the next '@' is
                             // copied verbatim, then the token up to the next space is replaced. A
-                            // template with no '@' never enters this loop body safely, because
-                            // IndexOf returns -1 and Substring(0, -1) throws, which the catch
-                            // reports as an error.
+                            // template with no '@' never enters this loop body.
                             int strAtIndex = SMSDesc1.IndexOf("@");
                             v = SMSDesc1.Substring(0, strAtIndex);
                             SMSDesc_tosend = SMSDesc_tosend + v;
@@ -146,10 +144,9 @@ namespace ABM_6.Forms.Invoice
                             }
                             else
                             {
-                                // This branch is reached when no space follows the '@'. It only
-                                // ends the loop when the remainder is exactly "@Cmpname.". Any
-                                // other unmatched token leaves SMSDesc1 unchanged, so the loop
-                                // repeats on the same text and never ends.
+                                // This branch is reached when no space follows the '@'. Only a
+                                // remainder of exactly "@Cmpname." is replaced here; any other
+                                // token is copied as it stands below.
                                 if (SMSDesc1 == "@Cmpname.")
                                 {
                                     SMSDesc1 = "";
@@ -157,10 +154,17 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
-                            // An unknown token followed by a space also leaves SMSDesc1 unchanged,
-                            // so it repeats the same iteration without end as well.
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = strAnyIndex > 0 ? strAnyIndex : SMSDesc1.Length;
+                                SMSDesc_tosend = SMSDesc_tosend + SMSDesc1.Substring(0, TagEnd);
+                                SMSDesc1 = SMSDesc1.Substring(TagEnd);
+                            }
+                            // An unknown token is copied as it stands. Text after the last
+                            // placeholder is added once the loop ends.
                             usedFlag = SMSDesc1.Contains("@");
                         }
+                        SMSDesc_tosend = SMSDesc_tosend + SMSDesc1;
 
 
 
@@ -230,7 +234,7 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool usedFlag = true;
+                        bool usedFlag = SMSDesc2.Contains("@");
                         while (usedFlag == true)
                         {
                             string v = "";
@@ -283,8 +287,15 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (SMSDesc2.StartsWith("@"))
+                            {
+                                int TagEnd = strAnyIndex > 0 ? strAnyIndex : SMSDesc2.Length;
+                                SMSDesc_tosend = SMSDesc_tosend + SMSDesc2.Substring(0, TagEnd);
+                                SMSDesc2 = SMSDesc2.Substring(TagEnd);
+                            }
                             usedFlag = SMSDesc2.Contains("@");
                         }
+                        SMSDesc_tosend = SMSDesc_tosend + SMSDesc2;
                         Send_Message(SMSDesc_tosend, Number, invoice[i].InvNo__IM_InvNo.ToString());
                     }
 
@@ -354,7 +365,7 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool usedFlag = true;
+                        bool usedFlag = SMSDesc1.Contains("@");
                         while (usedFlag == true)
                         {
                             string v = "";
@@ -408,8 +419,15 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = strAnyIndex > 0 ? strAnyIndex : SMSDesc1.Length;
+                                SMSDesc_tosend = SMSDesc_tosend + SMSDesc1.Substring(0, TagEnd);
+                                SMSDesc1 = SMSDesc1.Substring(TagEnd);
+                            }
                             usedFlag = SMSDesc1.Contains("@");
                         }
+                        SMSDesc_tosend = SMSDesc_tosend + SMSDesc1;
 
 
 
@@ -479,7 +497,7 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool usedFlag = true;
+                        bool usedFlag = SMSDesc2.Contains("@");
                         while (usedFlag == true)
                         {
                             string v = "";
@@ -528,8 +546,15 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (SMSDesc2.StartsWith("@"))
+                            {
+                                int TagEnd = strAnyIndex > 0 ? strAnyIndex : SMSDesc2.Length;
+                                SMSDesc_tosend = SMSDesc_tosend + SMSDesc2.Substring(0, TagEnd);
+                                SMSDesc2 = SMSDesc2.Substring(TagEnd);
+                            }
                             usedFlag = SMSDesc2.Contains("@");
                         }
+                        SMSDesc_tosend = SMSDesc_tosend + SMSDesc2;
                         Send_Message(SMSDesc_tosend, Number, invoice[i].InvNo__IM_InvNo.ToString());
                     }
 

@@ -694,7 +694,7 @@ namespace ABM_6.Forms.Invoice
                         // up to the next space is replaced. For "LR @L.R.No. dt @LRDate.
                         // @Cmpname.", the output is "LR " + LR number + ". dt " + LR date + ". ~ "
                         // + company name.
-                        bool blnContains = true;
+                        bool blnContains = stm.Contains("@");
                         int iLoop = 0;
                         while (blnContains)
                         {
@@ -710,9 +710,8 @@ namespace ABM_6.Forms.Invoice
                             if (stmlen > 0)
                             {
                                 stsub = stm.Substring(0, stmlen);
-                                // Only these exact tokens are recognised. An unknown token leaves
-                                // the remaining text unchanged, so the next pass finds the same
-                                // '@' again.
+                                // Only these exact tokens are recognised. An unknown token is
+                                // copied as it stands below.
                                 if (stsub == "@trana")
                                 {
                                     strResult = strResult + listInvoice[S].TransportName__IM_Transport.ToString() + " ";
@@ -746,8 +745,15 @@ namespace ABM_6.Forms.Invoice
                                     strResult = strResult + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (stm.StartsWith("@"))
+                            {
+                                int TagEnd = stmlen > 0 ? stmlen : stm.Length;
+                                strResult = strResult + stm.Substring(0, TagEnd);
+                                stm = stm.Substring(TagEnd);
+                            }
                             blnContains = stm.Contains("@");
                         }
+                        strResult = strResult + stm;
 
 
                         // The invoice number is passed with each message along with the customer's
@@ -834,7 +840,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool blnContains = true;
+                        bool blnContains = stmmain.Contains("@");
                         int iLoop = 0;
                         while (blnContains)
                         {
@@ -884,8 +890,15 @@ namespace ABM_6.Forms.Invoice
                                     strResult = strResult + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (stmmain.StartsWith("@"))
+                            {
+                                int TagEnd = stmlen > 0 ? stmlen : stmmain.Length;
+                                strResult = strResult + stmmain.Substring(0, TagEnd);
+                                stmmain = stmmain.Substring(TagEnd);
+                            }
                             blnContains = stmmain.Contains("@");
                         }
+                        strResult = strResult + stmmain;
                         Send_Message(strResult, strNum, listInvoice[S].InvNo__IM_InvNo.ToString());
                     };
                 }
@@ -967,7 +980,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool blnContains = true;
+                        bool blnContains = stmmain.Contains("@");
                         int iLoop = 0;
                         while (blnContains)
                         {
@@ -1018,8 +1031,15 @@ namespace ABM_6.Forms.Invoice
                                     strResult = strResult + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (stmmain.StartsWith("@"))
+                            {
+                                int TagEnd = stmlen > 0 ? stmlen : stmmain.Length;
+                                strResult = strResult + stmmain.Substring(0, TagEnd);
+                                stmmain = stmmain.Substring(TagEnd);
+                            }
                             blnContains = stmmain.Contains("@");
                         }
+                        strResult = strResult + stmmain;
 
 
                         Send_Message(strResult, strNum, listInvoice[S].InvNo__IM_InvNo.ToString());

@@ -72,7 +72,7 @@ namespace ABM_6.Forms.Invoice
                         // The built-in format is used only when the INI has no SMS1 entry.
                         string MsgTxt = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", SMSFormat);
                         string SmsText = ObjCustomerList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool Flag = true;
+                        bool Flag = MsgTxt.Contains("@");
                         // Each pass copies the literal text before the next "@" and then takes the
                         // placeholder up to the following space. A known token is replaced and its
                         // trailing space is kept in MsgTxt. The loop ends once no "@" remains.
@@ -86,8 +86,8 @@ namespace ABM_6.Forms.Invoice
                             MsgTxt = MsgTxt.Substring(iSMSWord);
                             int iMsg = MsgTxt.IndexOf(" ");
                             // When the remaining text has no space, it is the last word. Only an
-                            // exact "@Cmpname." is replaced there. Any other text left with an "@"
-                            // keeps Flag true.
+                            // exact "@Cmpname." is replaced there. Any other word is copied as it
+                            // stands below.
                             if (iMsg > 0)
                             {
                                 SMSWord = MsgTxt.Substring(0, iMsg);
@@ -126,9 +126,16 @@ namespace ABM_6.Forms.Invoice
                                     SmsText = SmsText + Program.CmpName.ToString();
                                 }
                             }
+                            if (MsgTxt.StartsWith("@"))
+                            {
+                                int TagEnd = iMsg > 0 ? iMsg : MsgTxt.Length;
+                                SmsText = SmsText + MsgTxt.Substring(0, TagEnd);
+                                MsgTxt = MsgTxt.Substring(TagEnd);
+                            }
                             Flag = MsgTxt.Contains("@");
 
                         }
+                        SmsText = SmsText + MsgTxt;
 
                         // BaseDirectory ends with a separator, so "path + @"\SMS"" contains a
                         // doubled separator, which Windows accepts.
@@ -758,7 +765,7 @@ namespace ABM_6.Forms.Invoice
                             // list have already been sent, and later ones are not.
                             return true;
                         }
-                        bool Flag = true;
+                        bool Flag = MsgTxt.Contains("@");
                         for (int ix = 0; Flag == true; ix++)
                         {
 
@@ -807,8 +814,15 @@ namespace ABM_6.Forms.Invoice
                                     SmsText = SmsText + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (MsgTxt.StartsWith("@"))
+                            {
+                                int TagEnd = iMsg > 0 ? iMsg : MsgTxt.Length;
+                                SmsText = SmsText + MsgTxt.Substring(0, TagEnd);
+                                MsgTxt = MsgTxt.Substring(TagEnd);
+                            }
                             Flag = MsgTxt.Contains("@");
                         }
+                        SmsText = SmsText + MsgTxt;
 
                         // Each message goes out with the invoice number as its reference.
                         Send_Message(SmsText, Mobileno, ObjInvoiceList[i].InvNo__IM_InvNo.ToString());
@@ -882,7 +896,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
                         
-                        bool Flag = true;
+                        bool Flag = MsgTxt.Contains("@");
                         for (int ix = 0; Flag == true; ix++)
                         {
 
@@ -932,9 +946,16 @@ namespace ABM_6.Forms.Invoice
                                     SmsText = SmsText +" ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (MsgTxt.StartsWith("@"))
+                            {
+                                int TagEnd = iMsg > 0 ? iMsg : MsgTxt.Length;
+                                SmsText = SmsText + MsgTxt.Substring(0, TagEnd);
+                                MsgTxt = MsgTxt.Substring(TagEnd);
+                            }
                             Flag = MsgTxt.Contains("@");
 
                         }
+                        SmsText = SmsText + MsgTxt;
 
                         Send_Message(SmsText, Mobileno, ObjInvoiceList[i].InvNo__IM_InvNo.ToString());
                     }

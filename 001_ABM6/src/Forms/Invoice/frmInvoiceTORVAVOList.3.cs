@@ -82,7 +82,7 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool Flag1 = true;
+                        bool Flag1 = StrSMS.Contains("@");
 
                         // Each pass copies the literal text up to the next '@' and then replaces
                         // one placeholder. A placeholder is recognised only when a space follows
@@ -147,10 +147,17 @@ namespace ABM_6.Forms.Invoice
                                     StrSMS1 = StrSMS1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
-                            // Any '@' still present, including one in an unknown token, sends the
-                            // loop round again.
+                            if (StrSMS.StartsWith("@"))
+                            {
+                                int TagEnd = Q > 0 ? Q : StrSMS.Length;
+                                StrSMS1 = StrSMS1 + StrSMS.Substring(0, TagEnd);
+                                StrSMS = StrSMS.Substring(TagEnd);
+                            }
+                            // An unknown token is copied as it stands. Text after the last
+                            // placeholder is added once the loop ends.
                             Flag1 = StrSMS.Contains("@");
                         }
+                        StrSMS1 = StrSMS1 + StrSMS;
                         // The invoice number is passed only to name the outbox log file.
                         Send_Message(StrSMS1, CustMobNumb, LSTCadInvoice[i].InvNo__IM_InvNo.ToString());
                     }
@@ -233,7 +240,7 @@ namespace ABM_6.Forms.Invoice
                             Flag = true;
                             return true;
                         }
-                        bool Flag1 = true;
+                        bool Flag1 = MsgSmS.Contains("@");
 
                         while (Flag1)
                         {
@@ -289,9 +296,16 @@ namespace ABM_6.Forms.Invoice
                                     StrSMS1 = StrSMS1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (MsgSmS.StartsWith("@"))
+                            {
+                                int TagEnd = Q > 0 ? Q : MsgSmS.Length;
+                                StrSMS1 = StrSMS1 + MsgSmS.Substring(0, TagEnd);
+                                MsgSmS = MsgSmS.Substring(TagEnd);
+                            }
                             // The loop keeps going while any '@' is left in the remainder.
                             Flag1 = MsgSmS.Contains("@");
                         }
+                        StrSMS1 = StrSMS1 + MsgSmS;
                         Send_Message(StrSMS1, AgentMobNumb, LSTCadInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -625,13 +625,12 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool MsgCompleted = true;
+                        bool MsgCompleted = SMSDesc1.Contains("@");
 
                         int ik = 0;
                         // Each pass copies the text before the next '@' and then expands one
                         // placeholder. IndexOf("@") must not return -1 here, so the loop runs only
-                        // while SMSDesc1 still contains '@'. The first pass relies on the template
-                        // holding at least one '@'.
+                        // while SMSDesc1 still contains '@'.
                         while (MsgCompleted)
                         {
                             String OWords = "";
@@ -642,7 +641,7 @@ namespace ABM_6.Forms.Invoice
 
                             // A placeholder ends at the next space. With no space after the '@',
                             // this is the template's last token, and only an exact "@Cmpname." is
-                            // handled in that case.
+                            // replaced in that case.
                             int i2 = SMSDesc1.IndexOf(" ");
                             if (i2 > 0)
                             {
@@ -664,8 +663,8 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 // After a placeholder is consumed the remainder keeps its leading
                                 // space, so a trailing company-name token is matched here with
-                                // that space included. If it is left unmatched, the loop sees '@'
-                                // again and re-reads the same token.
+                                // that space included. If it is left unmatched, it is copied as it
+                                // stands below.
                                 if (SMSDesc1 == " @Cmpname.")
                                 {
                                     SMSDesc1 = "";
@@ -680,11 +679,18 @@ namespace ABM_6.Forms.Invoice
                                     SMSMsgInv = SMSMsgInv + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = i2 > 0 ? i2 : SMSDesc1.Length;
+                                SMSMsgInv = SMSMsgInv + SMSDesc1.Substring(0, TagEnd);
+                                SMSDesc1 = SMSDesc1.Substring(TagEnd);
+                            }
                             // This is the loop's only exit. A token that matches none of the
-                            // placeholders is never removed from SMSDesc1, so an unknown
-                            // placeholder keeps the loop on the same text without advancing.
+                            // placeholders is copied as it stands, and the text after the last
+                            // placeholder is added once the loop ends.
                             MsgCompleted = SMSDesc1.Contains("@");
                         }
+                        SMSMsgInv = SMSMsgInv + SMSDesc1;
                         Send_Message(SMSMsgInv, ctmob1, SelectedList[j].InvNo__IM_InvNo.ToString());
 
                     }
@@ -764,7 +770,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool MsgCompleted = true;
+                        bool MsgCompleted = SMSDesc1.Contains("@");
 
                         int ik = 0;
                         while (MsgCompleted)
@@ -818,8 +824,15 @@ namespace ABM_6.Forms.Invoice
                                     SMSMsgInv = SMSMsgInv + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = i2 > 0 ? i2 : SMSDesc1.Length;
+                                SMSMsgInv = SMSMsgInv + SMSDesc1.Substring(0, TagEnd);
+                                SMSDesc1 = SMSDesc1.Substring(TagEnd);
+                            }
                             MsgCompleted = SMSDesc1.Contains("@");
                         }
+                        SMSMsgInv = SMSMsgInv + SMSDesc1;
                         Send_Message(SMSMsgInv, ctmob1, SelectedList[j].InvNo__IM_InvNo.ToString());
 
                     }
@@ -898,7 +911,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool MsgCompleted = true;
+                        bool MsgCompleted = SMSDesc1.Contains("@");
 
                         int ik = 0;
                         while (MsgCompleted)
@@ -951,8 +964,15 @@ namespace ABM_6.Forms.Invoice
                                     SMSMsgInv = SMSMsgInv + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                int TagEnd = i2 > 0 ? i2 : SMSDesc1.Length;
+                                SMSMsgInv = SMSMsgInv + SMSDesc1.Substring(0, TagEnd);
+                                SMSDesc1 = SMSDesc1.Substring(TagEnd);
+                            }
                             MsgCompleted = SMSDesc1.Contains("@");
                         }
+                        SMSMsgInv = SMSMsgInv + SMSDesc1;
                         Send_Message(SMSMsgInv, ctmob1, SelectedList[j].InvNo__IM_InvNo.ToString());
 
                     }

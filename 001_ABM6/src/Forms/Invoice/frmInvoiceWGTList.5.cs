@@ -77,7 +77,7 @@ namespace ABM_6.Forms.Invoice
                              returnval = true;
                              return true;
                          }   
-                         bool nfirst = true;
+                         bool nfirst = des.Contains("@");
                         
                          // Expands the template one token at a time. Text before each @ is copied
                          // as it stands, and a token runs up to the next space. For example, "Dear
@@ -142,10 +142,17 @@ namespace ABM_6.Forms.Invoice
                                     msg = msg + " ~ " + Program.CmpName.ToString();
                                 }
                              }
-                             // The loop ends once no @ is left. The text after the last replaced
-                             // token is not appended here.
+                             if (des.StartsWith("@"))
+                             {
+                                 int TagEnd = sin > 0 ? sin : des.Length;
+                                 msg = msg + des.Substring(0, TagEnd);
+                                 des = des.Substring(TagEnd);
+                             }
+                             // The loop ends once no @ is left. The text after the last token is
+                             // added once the loop ends.
                              nfirst = des.Contains("@");
                          }
+                         msg = msg + des;
                         
                          // The invoice number is passed so the log file can be named after it.
                          Send_Message(msg, num, Invoice[i].InvNo__IM_InvNo.ToString());
@@ -219,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                              returnval = true;
                              return true;
                          }                       
-                         bool nfirst = true;
+                         bool nfirst = msg.Contains("@");
                          while (nfirst)
                          {
                              string sm = "";
@@ -269,8 +276,15 @@ namespace ABM_6.Forms.Invoice
                                      msg1 = msg1 + " ~ " + Program.CmpName.ToString();
                                  }
                              }
+                             if (msg.StartsWith("@"))
+                             {
+                                 int TagEnd = sin > 0 ? sin : msg.Length;
+                                 msg1 = msg1 + msg.Substring(0, TagEnd);
+                                 msg = msg.Substring(TagEnd);
+                             }
                              nfirst = msg.Contains("@");
                          }                        
+                         msg1 = msg1 + msg;
                          // msg1 is the expanded text that gets sent. msg holds only what is left
                          // of the template.
                          Send_Message(msg1, num, Invoice[i].InvNo__IM_InvNo.ToString());

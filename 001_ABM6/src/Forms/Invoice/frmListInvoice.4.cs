@@ -979,7 +979,7 @@ namespace ABM_6.Forms.Invoice
                         string SMSMsgDetails = List_Account[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
 
-                        bool Flag1 = true;
+                        bool Flag1 = SMSMsg.Contains("@");
                         // Copies the literal text up to the next '@', then substitutes the token
                         // that runs up to the next space. The loop ends when no '@' is left.
                         // Example: "bill @Invno is Due @Cmpname" with invoice 42 and company X
@@ -1040,10 +1040,16 @@ namespace ABM_6.Forms.Invoice
                                     SMSMsg = "";
                                     SMSMsgDetails = SMSMsgDetails + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    SMSMsgDetails = SMSMsgDetails + SMSMsg;
+                                    SMSMsg = "";
+                                }
                             }
 
                             Flag1 = SMSMsg.Contains("@");
                         }
+                        SMSMsgDetails = SMSMsgDetails + SMSMsg;
 
                         string current = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only together with a new SMS folder. The files
