@@ -12,15 +12,16 @@ namespace ABM6_Account.DataLayer
     {
         public void Insert_Data_In_rpt_accountList(string LstAccId, char WithAddress)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand("", cn);
                 string Strsql = " select * from (";
-                // account_detail is joined twice on the same account id, so AgentMobNo here is the
-                // account's own AD_Mobile1. All of these joins are inner, so an account with no
+                // AgentMobNo is the AD_Mobile1 of the account named by AD_AgentId1, or empty when
+                // there is none. All of these joins are inner, so an account with no
                 // detail row or no group row is left out of the report.
-                Strsql += " select AD.*,AM.*,AG.AD_Mobile1 AgentMobNo,G.AM_AccName GrpName from  account_detail AD,account_detail AG ,account_master AM , account_master G where AM.AM_GrpNo = G.AM_AccID and  AM.AM_AccId=AD.AD_AccId and AM.AM_AccId=AG.AD_AccId and AM.AM_AccId in (" + AddInParameters(cmd, "AccId", LstAccId) + ") order by AM.AM_AccName";
+                Strsql += " select AD.*,AM.*,(select AG.AD_Mobile1 from account_detail AG where AG.AD_AccId = AD.AD_AgentId1 limit 1) AgentMobNo,G.AM_AccName GrpName from  account_detail AD,account_master AM , account_master G where AM.AM_GrpNo = G.AM_AccID and  AM.AM_AccId=AD.AD_AccId and AM.AM_AccId in (" + AddInParameters(cmd, "AccId", LstAccId) + ") order by AM.AM_AccName";
                 // The left join keeps accounts that have no balance row for the current year.
                 // Their AB_ columns come back as DBNull, which converts to "", so the opening and
                 // closing checks below leave those fields unset.
@@ -30,7 +31,7 @@ namespace ABM6_Account.DataLayer
                 // The year is passed as text to match how UpdateClosing filters the same column.
                 cmd.Parameters.AddWithValue("@Year", Convert.ToString(objCmp.CurrentYear));
                 cmd.CommandText = Strsql;
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 List<ABM6_Account.Defination.RptAccount> Acclist = new List<ABM6_Account.Defination.RptAccount>();
                 while (reader.Read())
                 {
@@ -161,6 +162,10 @@ namespace ABM6_Account.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
             }
 
         }
@@ -373,11 +378,11 @@ namespace ABM6_Account.DataLayer
                     acc.AccDetails.CtMob1__AD_CtMob1 = reader["AD_CtMob1"].ToString();
                     acc.AccDetails.CtMob2__AD_CtMob2 = reader["AD_CtMob2"].ToString();
                     acc.AccDetails.CtMob3__AD_CtMob3 = reader["AD_CtMob3"].ToString();
-                    // Each check flag must be exactly one character. An empty or longer value
+                    // An empty check flag is left unset. A longer value
                     // throws and fails the whole read.
-                    acc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(reader["AD_CtChk1"].ToString());
-                    acc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(reader["AD_CtChk2"].ToString());
-                    acc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(reader["AD_CtChk3"].ToString());
+                    if (reader["AD_CtChk1"].ToString() != "") { acc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(reader["AD_CtChk1"].ToString()); }
+                    if (reader["AD_CtChk2"].ToString() != "") { acc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(reader["AD_CtChk2"].ToString()); }
+                    if (reader["AD_CtChk3"].ToString() != "") { acc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(reader["AD_CtChk3"].ToString()); }
                     acc.AccDetails.Address1__AD_Address1 = reader["AD_Address1"].ToString();
                     acc.AccDetails.Address2__AD_Address2 = reader["AD_Address2"].ToString();
                     acc.AccDetails.Address3__AD_Address3 = reader["AD_Address3"].ToString();
