@@ -17,6 +17,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public List<Account> ReadAllAccount(Int64 GrpStock)   // All Accounts
         {
+            MySqlDataReader dsReader = null;
             try
             {
 
@@ -34,7 +35,7 @@ namespace ABM6_Account.DataLayer
                 }
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
 
-                MySqlDataReader dsReader = cmd.ExecuteReader();
+                dsReader = cmd.ExecuteReader();
 
 
                 while (dsReader.Read())
@@ -61,11 +62,10 @@ namespace ABM6_Account.DataLayer
                     objAcc.AccDetails.CtMob1__AD_CtMob1 = dsReader["AD_CtMob1"].ToString();
                     objAcc.AccDetails.CtMob2__AD_CtMob2 = dsReader["AD_CtMob2"].ToString();
                     objAcc.AccDetails.CtMob3__AD_CtMob3 = dsReader["AD_CtMob3"].ToString();
-                    // Convert.ToChar needs a string of exactly one character. An empty or longer
-                    // value throws and the whole read fails.
-                    objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dsReader["AD_CtChk1"].ToString());
-                    objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dsReader["AD_CtChk2"].ToString());
-                    objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dsReader["AD_CtChk3"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and fails the read.
+                    if (dsReader["AD_CtChk1"].ToString() != "") { objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dsReader["AD_CtChk1"].ToString()); }
+                    if (dsReader["AD_CtChk2"].ToString() != "") { objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dsReader["AD_CtChk2"].ToString()); }
+                    if (dsReader["AD_CtChk3"].ToString() != "") { objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dsReader["AD_CtChk3"].ToString()); }
                     objAcc.AccDetails.Address1__AD_Address1 = dsReader["AD_Address1"].ToString();
                     objAcc.AccDetails.Address2__AD_Address2 = dsReader["AD_Address2"].ToString();
                     objAcc.AccDetails.Address3__AD_Address3 = dsReader["AD_Address3"].ToString();
@@ -101,6 +101,7 @@ namespace ABM6_Account.DataLayer
                                  " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dsReader != null) dsReader.Close();
 
                 return null;
             }
