@@ -175,11 +175,16 @@ namespace ABM6_Account.DataLayer
 
                     strQry = strQry + "update stock_master set S_AccId = " + ToId + " where S_AccId = " + FromId + ";";
                     strQry = strQry + "update stock_reference set SR_AccId = " + ToId + " where SR_AccId = " + FromId + ";";
+                    // Accounts that named FromId as their first or second agent are moved to ToId.
+                    strQry = strQry + "update account_detail set AD_AgentId1 = @ToId where AD_AgentId1 = @FromId;";
+                    strQry = strQry + "update account_detail set AD_AgentId2 = @ToId where AD_AgentId2 = @FromId;";
 
                     // This batch has the same rules as the first branch: one command, no
                     // transaction, and the whole batch is repeated per company database when Flag
                     // is "Y".
                     MySqlCommand myc = new MySqlCommand(strQry, cn);
+                    myc.Parameters.AddWithValue("@ToId", ToId);
+                    myc.Parameters.AddWithValue("@FromId", FromId);
                     myc.ExecuteNonQuery();
 
                     if (Flag == "Y")
@@ -190,6 +195,8 @@ namespace ABM6_Account.DataLayer
                             cn = objCmp.ConnectForNewConnection(dt);
 
                             myc = new MySqlCommand(strQry, cn);
+                            myc.Parameters.AddWithValue("@ToId", ToId);
+                            myc.Parameters.AddWithValue("@FromId", FromId);
                             myc.ExecuteNonQuery();
                         }
                     }
@@ -421,7 +428,7 @@ namespace ABM6_Account.DataLayer
                     sv.AccDetails.PinCode__AD_Pin = dt["AD_Pin"].ToString();
                     sv.AccDetails.State__AD_State = dt["AD_State"].ToString();
                     sv.AccDetails.Phone01__AD_Phone_O1 = dt["AD_Phone_O1"].ToString();
-                    sv.AccDetails.Phone02__AD_Phone_O2 = dt["AD_Phone_O1"].ToString();
+                    sv.AccDetails.Phone02__AD_Phone_O2 = dt["AD_Phone_O2"].ToString();
                     sv.AccDetails.Mobile1__AD_Mobile1 = dt["AD_Mobile1"].ToString();
                     sv.AccDetails.Mobile2__AD_Mobile2 = dt["AD_Mobile2"].ToString();
                     sv.AccDetails.PhoneR__AD_Phone_R = dt["AD_Phone_R"].ToString();
