@@ -449,6 +449,7 @@ namespace ABM6_Account.DataLayer
                     // updated.
                     AgentId = long.Parse(rdrCmp["AD_partyId"].ToString());
                 }
+                rdrCmp.Close();
 
                 Query = "  update invoice_master set IM_CPartyId = " + AgentId + " where IM_CustId = " + AccId + "  ;";
                 cn = objCmp.ConnectForReader(1);
@@ -487,6 +488,7 @@ namespace ABM6_Account.DataLayer
                     // AgentId is written.
                     AgentId = long.Parse(rdrCmp["AD_partyId"].ToString());
                 }
+                rdrCmp.Close();
 
                 Query = "  update invoice_master set IM_SPartyId = " + AgentId + " where IM_suppId = " + AccId + "  ;";
                 
