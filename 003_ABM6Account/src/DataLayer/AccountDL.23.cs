@@ -105,6 +105,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -134,6 +135,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -162,6 +164,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -190,6 +193,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -218,6 +222,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -245,6 +250,7 @@ namespace ABM6_Account.DataLayer
                     {
                         CustName = dt["AM_AccName"].ToString();
                     }
+                    dt.Close();
 
                     if (CustName != "")
                     {
@@ -532,6 +538,7 @@ namespace ABM6_Account.DataLayer
         /// <summary>
         /// Returns true when another vehicle, not Id, already uses this number. DeleteFlag receives
         /// that vehicle's V_DeleteFlag so the caller can tell a deleted match from a live one.
+        /// An error also gives true.
         /// </summary>
         public bool IsDuplicate_vehicleNo(string vehicleNo, long Id, ref string DeleteFlag)
         {
@@ -561,6 +568,7 @@ namespace ABM6_Account.DataLayer
                         DeleteFlag = dt["V_DeleteFlag"].ToString();
                     }
                 }
+                dt.Close();
 
                 if (scrd == 0)
                 {
@@ -573,7 +581,7 @@ namespace ABM6_Account.DataLayer
             catch (Exception ER)
             {
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ER.Message + " Source : " + ER.Source;
-                MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage); return false;
+                MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage); return true;
             }
         }
 
@@ -601,7 +609,8 @@ namespace ABM6_Account.DataLayer
 
         /// <summary>
         /// True means the vehicle is still referenced by orders, vouchers or advance vouchers and
-        /// should not be deleted. The checks stop at the first table that has a reference.
+        /// should not be deleted. The checks stop at the first table that has a reference. An
+        /// error also gives true.
         /// </summary>
         public bool Validate_ChkDelete_vehicle(long Id)
         {
@@ -636,7 +645,7 @@ namespace ABM6_Account.DataLayer
             catch (Exception ER)
             {
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ER.Message + " Source : " + ER.Source;
-                MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage); return false;
+                MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage); return true;
             }
         }
 
