@@ -294,7 +294,7 @@ namespace ABM6_Account.DataLayer
                     return "";
                 }
 
-                string UrlToCall1 = "http://projects.example/wa/wa_send.php?wano=" + UrlToCall + "&wamsg=" + strMessage + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
+                string UrlToCall1 = "http://projects.example/wa/wa_send.php?wano=" + UrlToCall + "&wamsg=" + Uri.EscapeDataString(strMessage ?? "") + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
                 string p = webGETMethodWhatsApp(UrlToCall1);
 
                 return p;
@@ -330,11 +330,11 @@ namespace ABM6_Account.DataLayer
 
                
 
-                string UrlToCall1 = "http://projects.example/wa/wa_send.php?wano=" + UrlToCall + "&wamsg=" + strMessage + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
+                string UrlToCall1 = "http://projects.example/wa/wa_send.php?wano=" + UrlToCall + "&wamsg=" + Uri.EscapeDataString(strMessage ?? "") + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
                 if (!string.IsNullOrEmpty(mediaurl))
                 {
-                    UrlToCall1 = "http://projects.example/wa/wa_send_media.php?wano=" + UrlToCall + "&wamsg=" + strMessage + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
-                    UrlToCall1 = UrlToCall1 + "&mediaurl=" + mediaurl + "&filename=" + filename;
+                    UrlToCall1 = "http://projects.example/wa/wa_send_media.php?wano=" + UrlToCall + "&wamsg=" + Uri.EscapeDataString(strMessage ?? "") + "&instanceid=" + oGlobal.instance_id_whatsapp + "&accesstoken=" + oGlobal.access_token_whatsapp;
+                    UrlToCall1 = UrlToCall1 + "&mediaurl=" + Uri.EscapeDataString(mediaurl) + "&filename=" + Uri.EscapeDataString(filename ?? "");
 
                 }
                 string p = webGETMethodWhatsApp(UrlToCall1);
@@ -415,7 +415,7 @@ namespace ABM6_Account.DataLayer
                 System.Windows.Forms.MessageBox.Show(ex.Message);
 
 
-                return ex.Message;
+                return "";
             }
         }
 
@@ -466,6 +466,7 @@ namespace ABM6_Account.DataLayer
                     directory = streamReader.ReadLine();
 
                 }
+                streamReader.Close();
 
                 if (!found)
                 {
@@ -542,6 +543,7 @@ namespace ABM6_Account.DataLayer
                     Console.WriteLine(directory);
                     directory = streamReader.ReadLine();
                 }
+                streamReader.Close();
 
                 if (!found)
                 {
