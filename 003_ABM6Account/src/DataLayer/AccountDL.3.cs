@@ -443,12 +443,11 @@ namespace ABM6_Account.DataLayer
                                 {
 
                                     string newGName = objCmp.dtCmpName.Rows[k]["DBName"].ToString();
-                                    retVal = ObjAmiDL.Save(objHdr, newGName);
+                                    ObjAmiDL.Save(objHdr, newGName);
                                 }
                             }
                         }
-                        // This check uses retVal as left by the contact-person copies, so with
-                        // SaveAllFlag "Y" and at least one person it reflects the last such save.
+                        // This check uses retVal as left by the header and detail saves above.
                         if (retVal > 0)
                         {
                             UpdateOP.UpdateopeningClosing(objAccount.Id__AM_AccId, objCmp, oGlobal, ObjAmiDL);
