@@ -382,10 +382,9 @@ namespace ABM6_Account.DataLayer
                 //Connection
                 Int32 Ctr = 0;
                 String SqlSelect = "";
-                // count(*) alongside a bare column gives a single row, so DeleteFlag comes from
-                // whichever matching row MySQL picks. Under ONLY_FULL_GROUP_BY this statement is
-                // rejected, and the method then returns false.
-                SqlSelect = "select count(*) ctr ,AM_DeleteFlag from account_master where AM_AccName=@Name and AM_AccId!=" + Id + " and AM_Flag=@GrpFlag";
+                // count(*) alongside max() of the flag gives a single row, so DeleteFlag comes from
+                // the highest flag value among the matching rows.
+                SqlSelect = "select count(*) ctr ,max(AM_DeleteFlag) AM_DeleteFlag from account_master where AM_AccName=@Name and AM_AccId!=" + Id + " and AM_Flag=@GrpFlag";
                 MySqlCommand Cmd;
                 MySqlDataReader Rdr;
                 Cmd = new MySqlCommand(SqlSelect, cn);
@@ -400,8 +399,8 @@ namespace ABM6_Account.DataLayer
                         DeleteFlag = Rdr["AM_DeleteFlag"].ToString();
                     }
                 }
-                // A failure also returns false, so a false result does not prove that the name is
-                // free.
+                Rdr.Close();
+                // A failure returns true, so a false result means the name is free.
                 if (Ctr == 0)
                 {
                     return false;
@@ -414,13 +413,13 @@ namespace ABM6_Account.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
         /// <summary>
         /// Same check as IsDuplicate_GroupName, but on AM_AccCode, returning only a count. Errors
-        /// also return false here.
+        /// return false here.
         /// </summary>
         public Boolean IsDuplicate_GroupCode(String GrpCode, Int32 GrpId, String GrpFlag)
         {
