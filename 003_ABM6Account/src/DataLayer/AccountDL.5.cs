@@ -85,7 +85,7 @@ namespace ABM6_Account.DataLayer
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -232,9 +232,9 @@ namespace ABM6_Account.DataLayer
                         command3 = new MySqlCommand(str, this.cn);
                         command3.ExecuteNonQuery();
                     }
-                    // Here only the supplier group has its 'PO' references removed. Delete_Torvavo
-                    // also removes them for the worker group.
-                    if ((num == this.oGlobal.GrpSupplier))
+                    // Supplier and worker groups have their 'PO' references removed, as in
+                    // Delete_Torvavo.
+                    if ((num == this.oGlobal.GrpSupplier) || (num == this.oGlobal.GrpWorker))
                     {
                         this.cn = this.objCmp.ConnectForReader(0L);
                         str = "Delete from reference Where R_Type = 'PO' and R_AccId = " + GrpId;
