@@ -16,6 +16,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public Customer ReadCustomer(long grpNo)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dr = null;
 
             try
             {
@@ -41,7 +42,7 @@ namespace ABM6_Account.DataLayer
                 // The year is bound as a string, so it must match the text form stored in AB_Year.
                 cmd.Parameters.AddWithValue("@Year", Convert.ToString(objCmp.CurrentYear));
 
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 Customer dt = new Customer(oGlobal.GrpCustomer);
                 // Every row overwrites the same Customer. If more than one balance row matches the
                 // year, the last row read wins. The reference and person-detail reads also repeat
@@ -338,14 +339,15 @@ namespace ABM6_Account.DataLayer
                     ReadPersonDetail(ref a);
                     dt.OAccount = a;
                 }
-                // The reader is closed only on the normal path. The exception path goes straight
-                // to the catch.
+                // The reader is closed here on the normal path. On the exception path the catch
+                // closes it.
                 dr.Close();
 
                 return dt;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The log text names the class and method, then the exception message and source,
                 // separated by "~" and ":".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
