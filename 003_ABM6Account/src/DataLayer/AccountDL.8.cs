@@ -19,6 +19,7 @@ namespace ABM6_Account.DataLayer
         public List<Supplier> ReadSupplierByGroup(long PartyId)
         {
 
+            MySqlDataReader dr = null;
             try
             {
                 // The connection is stored in the shared cn field, so later calls on this instance
@@ -38,7 +39,7 @@ namespace ABM6_Account.DataLayer
                 cm.Parameters.AddWithValue("@PartyId", PartyId);
                 // An empty result gives an empty list. Only an exception gives null, so callers
                 // have to tell the two apart.
-                MySqlDataReader dr = cm.ExecuteReader();
+                dr = cm.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -99,6 +100,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception exp)
             {
+                if (dr != null) dr.Close();
                 // The message names the class and method through reflection, so it stays correct
                 // if this code is moved or renamed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   "
@@ -118,6 +120,7 @@ namespace ABM6_Account.DataLayer
         public Supplier ReadSupplier(long grpNo)
         {
 
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -140,7 +143,7 @@ namespace ABM6_Account.DataLayer
                 MySqlCommand cm = new MySqlCommand(Query, cn);
                 cm.Parameters.AddWithValue("@AccId", grpNo);
                 cm.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
-                MySqlDataReader dr = cm.ExecuteReader();
+                dr = cm.ExecuteReader();
                 // Created before the loop so a query with no rows still returns a Supplier holding
                 // only its constructor defaults. If several rows match, each one overwrites the
                 // same object and the last row wins.
@@ -385,6 +388,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception exp)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   "
                 + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
