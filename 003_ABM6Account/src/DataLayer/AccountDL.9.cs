@@ -18,6 +18,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public Agent ReadAgent(long grpNo)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -40,7 +41,7 @@ namespace ABM6_Account.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strquery, cn);
                 cmd.Parameters.AddWithValue("@year", objCmp.CurrentYear);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // The Agent is built before the loop, so when several rows come back, each one
                 // overwrites the same object and the last row read wins.
                 Agent objA = new Agent(oGlobal.GrpAgent);  //Assign Group Number  of Agent
@@ -246,13 +247,14 @@ namespace ABM6_Account.DataLayer
                     ReadPersonDetail(ref OAccount);
                     objA.OAccount = OAccount;
                 }
-                // The reader is closed only on the success path. When an exception is thrown, dr
-                // stays open on cn.
+                // The reader is closed here on the success path, and in the catch block when an
+                // exception is thrown.
                 dr.Close();
                 return objA;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 // The message names the runtime class and this method, so the log shows which
                 // reader failed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + ex.Message + " Source : " + ex.Source;
@@ -270,6 +272,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public Driver ReadDriver(long grpNo)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -280,7 +283,7 @@ namespace ABM6_Account.DataLayer
                 strquery = strquery + " (select * from account_balance ) B on A.AM_AccId = B.AB_AccId and B.AB_Year = @year order by A.AM_AccName";
                 MySqlCommand cmd = new MySqlCommand(strquery, cn);
                 cmd.Parameters.AddWithValue("@year", objCmp.CurrentYear);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
 
                 Driver objD = new Driver(oGlobal.GrpDriver); //Assign Group Number of Driver 
@@ -387,6 +390,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
