@@ -175,6 +175,7 @@ namespace ABM6_Account.DataLayer
                     newId = int.Parse(dr.GetValue(0).ToString());
                     newId++;
                 }
+                dr.Close();
                 // Only groups with a parent group number above 0 are written. The id lookup above
                 // still runs for the others.
                 if (objaccont.GroupNo__AM_GrpNo > 0)
