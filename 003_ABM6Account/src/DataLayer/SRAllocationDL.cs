@@ -189,6 +189,7 @@ namespace ABM6_Account.DataLayer
                
                  Ctr = int.Parse(dr["ctr"].ToString());
              }
+             dr.Close();
 
              if (Ctr == 0)
              {
@@ -250,7 +251,7 @@ namespace ABM6_Account.DataLayer
              
              cn = objCmp.ConnectForReader(0);
 
-             string sql_str = @"select * from z_srallocation_master where BM_AccId=" + grpId + "  ";
+             string sql_str = @"select * from z_srallocation_master where M_Id=" + grpId + "  ";
 
              MySqlCommand cmd = new MySqlCommand(sql_str, cn);
              MySqlDataReader dr = cmd.ExecuteReader();
@@ -308,9 +309,10 @@ namespace ABM6_Account.DataLayer
              
              string sql_str = "select * from z_srallocation_details Z ";
              // The bool is written as True or False, which MySQL reads as 1 or 0.
-             sql_str += "  where  D_Status  =" + status + " ";
+             sql_str += "  where  ( D_Status  =" + status + " ";
              if (EditId > 0)
                  sql_str += "  or  D_LRId = " + EditId + "  ";
+             sql_str += " ) ";
 
              if (BranchId > 0)
                  sql_str += "  and  D_BranchId = " + BranchId + "  ";
@@ -362,6 +364,7 @@ namespace ABM6_Account.DataLayer
                
                  Ctr = int.Parse(dr["ctr"].ToString());
              }
+             dr.Close();
              if (Ctr == 0)
              {
                  return false;
@@ -403,6 +406,7 @@ namespace ABM6_Account.DataLayer
                  
                  Ctr = int.Parse(dr["ctr"].ToString());
              }
+             dr.Close();
 
              if (Ctr == 0)
              {
