@@ -58,7 +58,7 @@ namespace ABM6_Account.DataLayer
             catch (Exception)
             {
                 // If Connect itself threw, cn may still be null or hold an older connection.
-                cn.Close();
+                if (cn != null) cn.Close();
                 return 0;
             }
         }
@@ -127,7 +127,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
-                cn.Close();
+                if (cn != null) cn.Close();
             }
         }
         /// <summary>
@@ -173,7 +173,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
-                cn.Close();
+                if (cn != null) cn.Close();
             }
         }
 
