@@ -278,7 +278,7 @@ namespace ABM6_Account.Defination
                 cn = objCmp.ConnectForReader(1);
                 int ctr = 0;
                 string srt = "";
-                srt = "select count(*) ctr ,CM_DeleteFlag from color_master where CM_ColorName=@Name and CM_Id!=" + Id;
+                srt = "select count(*) ctr ,min(CM_DeleteFlag) CM_DeleteFlag from color_master where CM_ColorName=@Name and CM_Id!=" + Id;
                 MySqlCommand cmd2 = new MySqlCommand(srt, cn);
                 cmd2.Parameters.AddWithValue("@Name", Name);
                 MySqlDataReader readr2 = cmd2.ExecuteReader();
@@ -291,6 +291,7 @@ namespace ABM6_Account.Defination
                         DeleteFlag = readr2["CM_DeleteFlag"].ToString();
                     }
                 }
+                readr2.Close();
 
                 if (ctr == 0)
                 {
@@ -318,7 +319,7 @@ namespace ABM6_Account.Defination
                 cn = objCmp.ConnectForReader(1);
                 int ctr = 0;
                 string srt = "";
-                srt = "select count(*) ctr ,CM_DeleteFlag from color_master where CM_ColorCode=@Code and CM_Id !=" + Id;
+                srt = "select count(*) ctr ,min(CM_DeleteFlag) CM_DeleteFlag from color_master where CM_ColorCode=@Code and CM_Id !=" + Id;
                 MySqlCommand cmd2 = new MySqlCommand(srt, cn);
                 cmd2.Parameters.AddWithValue("@Code", Code);
                 MySqlDataReader readr2 = cmd2.ExecuteReader();
@@ -331,6 +332,7 @@ namespace ABM6_Account.Defination
                         DeleteFlag = readr2["CM_DeleteFlag"].ToString();
                     }
                 }
+                readr2.Close();
 
                 if (ctr == 0)
                 {
@@ -378,6 +380,7 @@ namespace ABM6_Account.Defination
                 {
                     k = long.Parse(readr2["CM_Id"].ToString());
                 }
+                readr2.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 srt = "Update   color_master Set CM_DeleteFlag = 'F',CM_Year = @Year  where CM_Id=" + k;
