@@ -79,12 +79,16 @@ namespace ABM6_Account.Defination
         /// Deletes first, then inserts the whole list. Flag false clears only uncleared rows, true
         /// clears every row. Ids go on from the current maximum, so they keep rising, e.g. max 7
         /// with three items gives 8, 9, 10. Returns the result of the last insert, or the delete
-        /// result when the list is empty.
+        /// result when the list is empty; a failed delete returns 0 before anything is inserted.
         /// </summary>
         public int Save(List<Remind> LstRemind, bool Flag)
         {
             LorraTor.AmiData AData = new LorraTor.AmiData();
             int i = Delete(0, Flag);
+            if (i == 0)
+            {
+                return 0;
+            }
             cn = objCmp.ConnectForReader(0);
             MySqlCommand cmdsel = new MySqlCommand("select Max(R_Id) Id from reminder", cn);
             MySqlDataReader drdsel = cmdsel.ExecuteReader();
@@ -101,6 +105,7 @@ namespace ABM6_Account.Defination
                 id = int.Parse(drdsel.GetValue(0).ToString());
                 id++;
             }
+            drdsel.Close();
             for (int j = 0; j < LstRemind.Count; j++)
             {
                 LstRemind[j].SaveFlag = "New";
@@ -177,7 +182,8 @@ namespace ABM6_Account.Defination
                     cmd.Parameters.AddWithValue("@fromdate", fromdate);
                     cmd.Parameters.AddWithValue("@todate", "" + todate);
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
+                {
 
                 while (dr.Read())
                 {
@@ -191,6 +197,7 @@ namespace ABM6_Account.Defination
                     ObjMe.Remarks__R_Remarks = dr["R_Remarks"].ToString();
                     ObjMe.Clear__R_Cleared = Convert.ToBoolean(dr["R_Cleared"].ToString());
                     lstRemind.Add(ObjMe);
+                }
                 }
                 return lstRemind;
             }
