@@ -22,6 +22,7 @@ namespace ABM6_Account.Defination
         MySqlConnection cn;
         AmiDataDL ObjAmiDL;
         ABM6_Global oGlobal;
+        bool RecIdFailed = false;
        
         public SDCA(Company ObjC, ABM6_Global OG)
         {            
@@ -81,6 +82,10 @@ namespace ABM6_Account.Defination
                 if (Obj.SaveFlag == "New")
                 {
                     int RecId = GetRecId(Obj.Flag__S_Flag);
+                    if (RecIdFailed)
+                    {
+                        return 0;
+                    }
                     Obj.Id__S_Id = RecId;
                     Sid = Obj.Id__S_Id;
 
@@ -110,6 +115,7 @@ namespace ABM6_Account.Defination
                 cn = objCmp.ConnectForReader(0);
 
                 int RecId = 0;
+                RecIdFailed = false;
                 MySqlCommand cmd = new MySqlCommand("select max(S_Id) from sdca where S_Flag = @Flag ", cn);
                 // A null flag is sent as an empty string.
                 cmd.Parameters.AddWithValue("@Flag", Flag ?? "");
@@ -149,6 +155,7 @@ namespace ABM6_Account.Defination
             catch (Exception Ex)
             {
                 MessageBox.Show("Err ~ SDCA ~ GetRecId : " + Ex.Message);
+                RecIdFailed = true;
                 return 0;
             }
         }
@@ -171,7 +178,7 @@ namespace ABM6_Account.Defination
 
                 MySqlCommand cmd = new MySqlCommand(SQuery, cn);
                 cmd.Parameters.AddWithValue("@Flag", Flag ?? "");
-                MySqlDataReader dt = cmd.ExecuteReader();
+                using (MySqlDataReader dt = cmd.ExecuteReader())
                  
                 while (dt.Read())
                 {
