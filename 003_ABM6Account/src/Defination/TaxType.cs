@@ -80,7 +80,7 @@ namespace ABM6_Account.Defination
 
                 string qry = "select * from z_taxtype";
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
-                MySqlDataReader drd = cmd.ExecuteReader();
+                using (MySqlDataReader drd = cmd.ExecuteReader())
                 while (drd.Read())
                 {
                     TaxType oTax = new TaxType(objCmp);
