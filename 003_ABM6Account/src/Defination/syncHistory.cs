@@ -103,6 +103,7 @@ namespace ABM6_Account.Defination
                 {
                     ObjMe.modifieddate__sd_modifieddate = Convert.ToDateTime(dr["sd_modifieddate"].ToString());
                 }
+                dr.Close();
                 return ObjMe;
             }
             catch (Exception ex)
