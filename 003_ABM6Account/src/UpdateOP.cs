@@ -18,7 +18,8 @@ namespace ABM6_Account
         /// <summary>
         /// Rebuilds every yearly balance row of one account from the year in its master record up
         /// to the last year listed in the company INI. If AM_UpOpening is "F", only the current
-        /// year is rebuilt. Stock-in-hand is handed to UpdateopeningClosingStock.
+        /// year is rebuilt, except for the profit and loss account. Stock-in-hand is handed to
+        /// UpdateopeningClosingStock.
         /// </summary>
         public static int UpdateopeningClosing(long AccId, Company objCmp, ABM6_Global oGlobal, AmiDataDL AmiDL)
         {
@@ -26,7 +27,7 @@ namespace ABM6_Account
             {
                 oGlobal.objLog.WriteLog_Balance(" *********** Start Function *********** ");
                 // The profit and loss account has every balance row removed first. The later
-                // delete also covers it, unless the "F" path returns before reaching that delete.
+                // delete also covers it, as the "F" path is not taken for this account.
                 if (oGlobal.PLAccountId == AccId)
                 {
                     MySqlConnection sqlCon_1 = objCmp.ConnectForReader(1);
@@ -106,10 +107,10 @@ namespace ABM6_Account
                     _GrpNo = Convert.ToInt64(sqlDR["AM_GrpNo"].ToString());
                 }
 
-                // An account flagged "F" rebuilds only the current year, using the master opening,
-                // and then returns. Other years' rows are left untouched, and the stock branch
-                // below is never reached.
-                if (UpOpe == "F")
+                // An account flagged "F", other than the profit and loss account, rebuilds only the
+                // current year, using the master opening, and then returns. Other years' rows are
+                // left untouched, and the stock branch below is never reached.
+                if (UpOpe == "F" && oGlobal.PLAccountId != AccId)
                 {
                     String fDate = objCmp.Year1 + "-04-01";
                     String eDate = objCmp.Year2 + "-03-31";
@@ -241,12 +242,10 @@ namespace ABM6_Account
                     return 1;
                 }
 
-                // The stock method's result is ignored, so this branch returns 1 even when the
-                // stock update fails.
+                // This branch returns the stock method's result.
                 if (oGlobal.StockInHand == AccId)
                 {
-                    UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
-                    return 1;
+                    return UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
                 }
                 else
                 {
@@ -566,7 +565,7 @@ namespace ABM6_Account
                     _GrpNo = Convert.ToInt64(sqlDR["AM_GrpNo"].ToString());
                 }
 
-                if (UpOpe == "F")
+                if (UpOpe == "F" && oGlobal.PLAccountId != AccId)
                 {
                     String fDate = objCmp.Year1 + "-04-01";
                     String eDate = objCmp.Year2 + "-03-31";
@@ -690,8 +689,7 @@ namespace ABM6_Account
 
                 if (oGlobal.StockInHand == AccId)
                 {
-                    UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
-                    return 1;
+                    return UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
                 }
                 else
                 {
@@ -1209,7 +1207,7 @@ namespace ABM6_Account
 
                 // On this path the current-year row is deleted before the date range is built. The
                 // result is the same as in the other overloads.
-                if (UpOpe == "F")
+                if (UpOpe == "F" && oGlobal.PLAccountId != AccId)
                 {
                     oGlobal.objLog.WriteLog_Balance(" *********** Delete From account_balance Where AB_AccId = " + AccId + " *********** ");
                     sqlCon = objCmp.ConnectForNewConnection(DBName);
@@ -1321,7 +1319,7 @@ namespace ABM6_Account
                     acBal.SaveFlag = "New";
                     AmiData = acBal;
                     AmiData.SaveFlag = "New";
-                    int _Rint = AmiDL.Save(AmiData);
+                    int _Rint = AmiDL.Save(AmiData, DBName);
                     if (_Rint > 0)
                     {
                         oGlobal.objLog.WriteLog_Balance(" *********** Insert Account Success. Id is " + AccId + " and Year = " + objCmp.CurrentYear + " *********** ");
@@ -1336,8 +1334,7 @@ namespace ABM6_Account
 
                 if (oGlobal.StockInHand == AccId)
                 {
-                    UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
-                    return 1;
+                    return UpdateopeningClosingStock(AccId, objCmp, oGlobal, AmiDL);
                 }
                 else
                 {
@@ -1630,9 +1627,8 @@ namespace ABM6_Account
                         if (num >= _FYear)
                         {
                             // From the second year on, the opening is the closing read from the
-                            // previous year's row. If the previous year had no row, _AMAmt and
-                            // _AMSign keep the last values that were read, or 0 and "" if nothing
-                            // has been read yet.
+                            // previous year's row. If the previous year had no row, the opening is
+                            // the closing of 0 inserted for that year.
                             if (_Flag > 1)
                             {
                                 _ABSign = _AMSign;
@@ -1703,6 +1699,8 @@ namespace ABM6_Account
                                     oGlobal.objLog.WriteLog_Balance(" *********** Not Success. Id is " + AccId + " and Year = " + Year + " *********** ");
                                     return 0;
                                 }
+                                _AMAmt = 0;
+                                _AMSign = _ABSign;
 
                             }
 
