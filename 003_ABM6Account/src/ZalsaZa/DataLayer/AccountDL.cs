@@ -14,6 +14,7 @@ namespace ABM6_Account.DataLayer
 
         public Customer ReadCustomerAMI(long grpNo)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -39,7 +40,7 @@ namespace ABM6_Account.DataLayer
                 sq += " order by A.AM_AccName";
                 MySqlCommand cmd = new MySqlCommand(sq, cn);
                 cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // The object is created before the loop, so when no row matches, an empty Customer
                 // is returned, not null. Null is returned only when an exception is caught.
                 Customer AccountObj = new Customer(oGlobal.GrpCustomer);
@@ -124,11 +125,10 @@ namespace ABM6_Account.DataLayer
                     AccountObj.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     AccountObj.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
                     AccountObj.Year__AM_Year = dr["AM_Year"].ToString();
-                    // Convert.ToChar needs a string of exactly one character. An empty or longer
-                    // value throws.
-                    AccountObj.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    AccountObj.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    AccountObj.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and fails the read.
+                    if (dr["AD_CtChk1"].ToString() != "") { AccountObj.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { AccountObj.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { AccountObj.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
                     AccountObj.AccDetails.Address1__AD_Address1 = dr["AD_Address1"].ToString();
                     AccountObj.AccDetails.Address2__AD_Address2 = dr["AD_Address2"].ToString();
                     AccountObj.AccDetails.Address3__AD_Address3 = dr["AD_Address3"].ToString();
@@ -218,6 +218,7 @@ namespace ABM6_Account.DataLayer
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   "
                    + ex.Message + " Source : " + ex.Source; MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed) dr.Close();
                 return null;
             }
             finally
@@ -235,6 +236,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void ReadPersonDetail(ref Account ObjAccount)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -242,7 +244,7 @@ namespace ABM6_Account.DataLayer
                 cn = objCmp.ConnectForReader(2);
                 string sqlselect = "select * from person_detail where pd_Id = " + ObjAccount.Id__AM_AccId.ToString() + " ";
                 MySqlCommand cmd = new MySqlCommand(sqlselect, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     PersonDetail objDt = new PersonDetail();
@@ -280,6 +282,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // Errors are shown and logged, not rethrown. Rows added before the failure stay in
                 // the list, and the caller carries on as if the read succeeded.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   "
@@ -295,6 +298,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void ReadCustBillDetail(ref Account ObjAccount)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -303,7 +307,7 @@ namespace ABM6_Account.DataLayer
                 // comp_category row is left out of the list.
                 string sqlselect = "select CB.*,CC.C_CategoryName from customer_billdetail CB, comp_category CC where CB.CD_CategoryId = CC.C_Id AND CB.CD_Id = " + ObjAccount.Id__AM_AccId.ToString() + " ";
                 MySqlCommand cmd = new MySqlCommand(sqlselect, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     CustomerBillDetail objDt = new CustomerBillDetail();
@@ -333,6 +337,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // Failures are reported but swallowed, so the customer is still returned with a
                 // partial bill list.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   "
@@ -367,7 +372,7 @@ namespace ABM6_Account.DataLayer
                     Obj.AccDetails.City__AD_City = dr["AD_City"].ToString();
                     DataList.Add(Obj);
                 }
-                dr.Read();
+                dr.Close();
                 return DataList;
             }
             catch (Exception ex)
