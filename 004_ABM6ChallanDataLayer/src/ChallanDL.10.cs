@@ -23,6 +23,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_TransactionNew(Int64 Id)
         {
+            MySqlDataReader drd = null;
             try
             {
 
@@ -54,9 +55,9 @@ namespace ABM6_Challan.DataLayer
                 else
                     SQL = SQL + "    order by IT.IT_SRNo";
                 MySqlCommand msCmd = new MySqlCommand(SQL, cn);
-                // The reader is closed only on the success path; when a conversion throws inside
-                // the loop, control goes to the catch with drd still open.
-                MySqlDataReader drd = msCmd.ExecuteReader();
+                // The reader is closed on the success path; when a conversion throws inside
+                // the loop, the catch closes drd if it is still open.
+                drd = msCmd.ExecuteReader();
 
                 while (drd.Read())
                 {
@@ -202,6 +203,8 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (drd != null && !drd.IsClosed)
+                    drd.Close();
                 // The message names the runtime class and this method so the dialog and the log
                 // point to where the read failed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
