@@ -22,6 +22,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_Transaction_Data_ForInvoice(string Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -30,7 +31,9 @@ namespace ABM6_Challan.DataLayer
                 // These are inner joins, so a line is left out when its item has no matching HSN
                 // master row or its unit id has no unit_master row. The MILEVIA reader joins only
                 // items and keeps such lines.
-                Qry = "Select IT.*,HM.*,I.IM_ItemName ItemName, UM.UM_Unit Unit from challan_transaction IT, items I,g_hsn_master HM ,unit_master UM ";
+                // LineHSNCode is the code of the line's own HSN id, which can differ from the
+                // item's.
+                Qry = "Select IT.*,HM.*,I.IM_ItemName ItemName, UM.UM_Unit Unit, (select LH.HM_HSNCode from g_hsn_master LH where LH.HM_Id = IT.IT_HSNId limit 1) LineHSNCode from challan_transaction IT, items I,g_hsn_master HM ,unit_master UM ";
                 // The ids are sent as parameters, one per list entry, never spliced into the SQL
                 // text. GetIdParameterNames and AddIdParameters must split the list the same way,
                 // or the placeholder names will not match.
@@ -53,7 +56,7 @@ namespace ABM6_Challan.DataLayer
                 AddIdParameters(_Cmd, Id);
 
 
-                MySqlDataReader dt = _Cmd.ExecuteReader();
+                dt = _Cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     ChallanTransaction ReportData = new ChallanTransaction();
@@ -177,11 +180,12 @@ namespace ABM6_Challan.DataLayer
                     {
                         ReportData.HSNId__IT_HSNId = Int64.Parse(dt["IT_HSNId"].ToString());
                     }
-                    // HSNCode is cleared first, so it stays empty unless the item's HSN master
-                    // supplies it below.
+                    // HSNCode is cleared first, so it stays empty when no HSN master row supplies
+                    // it below.
                     ReportData.HSNCode = "";
                     // A line with no HSN id of its own falls back to the id and code of its item's
-                    // HSN master row from the join.
+                    // HSN master row from the join; a line with its own id keeps it and takes that
+                    // id's code.
                     if (ReportData.HSNId__IT_HSNId == 0)
                     {
                         if ((dt["HM_Id"] != null) && (dt["HM_Id"].ToString() != ""))
@@ -192,7 +196,7 @@ namespace ABM6_Challan.DataLayer
                     }
                     else
                     {
-                        ReportData.HSNId__IT_HSNId = 0;
+                        ReportData.HSNCode = dt["LineHSNCode"].ToString();
                     }
                     ListData.Add(ReportData);
                 }
@@ -203,6 +207,7 @@ namespace ABM6_Challan.DataLayer
             {
                 // The message names the class and method, so the dialog and the exception log show
                 // where the read failed.
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -217,6 +222,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_Transaction_Data_ForInvoice_MILEVIA(string Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -230,7 +236,7 @@ namespace ABM6_Challan.DataLayer
                 AddIdParameters(_Cmd, Id);
 
 
-                MySqlDataReader dt = _Cmd.ExecuteReader();
+                dt = _Cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     ChallanTransaction ReportData = new ChallanTransaction();
@@ -305,6 +311,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
