@@ -21,6 +21,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_Transaction_Data_ForInvoice_TALMERA(string Id)
         {
+            MySqlDataReader dtbSP = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -42,7 +43,9 @@ namespace ABM6_Challan.DataLayer
                 // IT_Id equals IT_OrderId. For example, invoice lines of 4 and 6 for the same
                 // note, item and SrNo give RcvdPcs 10. A note line never invoiced gets 0 through
                 // IFNULL.
-                SQLQuery = "select A.*,IFNULL(B.RcvdPcs,0) RcvdPcs from ( Select IT.*,I.IM_ItemName ItemName,HM.* ";
+                // LineHSNCode is the code of the line's own tax code id, which can differ from the
+                // item's.
+                SQLQuery = "select A.*,IFNULL(B.RcvdPcs,0) RcvdPcs from ( Select IT.*,I.IM_ItemName ItemName,HM.*, (select LH.HM_HSNCode from g_hsn_master LH where LH.HM_Id = IT.IT_HSNId limit 1) LineHSNCode ";
                 SQLQuery += "  from challan_transaction IT, items I,g_hsn_master HM  ";
                 SQLQuery += "  WHERE I.IM_ItemId = IT.IT_ItemId and I.IM_HSNId = HM.HM_Id";
                 SQLQuery += "  and IT.IT_Id in (" + idParams + ") AND IT.IT_Extra1 != 'T'   ";
@@ -50,13 +53,14 @@ namespace ABM6_Challan.DataLayer
                 SQLQuery += "  )A Left Join (select sum(IT_Mtrs)RcvdPcs,IT_OrderId,IT_ItemId,IT_SrNo from invoice_transaction  ";
                 SQLQuery += "  group by IT_ItemId,IT_SrNo, IT_OrderId ) B  ";
                 SQLQuery += "  ON A.It_ID = B.IT_OrderId and A.IT_ItemId = B.IT_ItemId and A.IT_SrNo = B.IT_SrNo ";
+                SQLQuery += "  order by A.IT_SrNo ";
 
                 MySqlCommand cmd = new MySqlCommand(SQLQuery, cn);
                 for (int i = 0; i < ids.Length; i++)
                 {
                     cmd.Parameters.AddWithValue("@Id" + i, ids[i].Trim().Trim('\''));
                 }
-                MySqlDataReader dtbSP = cmd.ExecuteReader();
+                dtbSP = cmd.ExecuteReader();
 
                 // Numeric columns are converted from their string form. A database NULL reads as
                 // DBNull, whose ToString() is "". Any unguarded numeric column that is NULL
@@ -164,7 +168,8 @@ namespace ABM6_Challan.DataLayer
                     }
 
                     // A line with no tax code id of its own takes the id and code from the item's
-                    // tax code row joined in query A.
+                    // tax code row joined in query A; a line with its own id keeps it and takes
+                    // that id's code.
                     if (objSPTransaction.HSNId__IT_HSNId == 0)
                     {
                         if (dtbSP["HM_Id"] != null && dtbSP["HM_Id"].ToString() != "")
@@ -175,7 +180,7 @@ namespace ABM6_Challan.DataLayer
                     }
                     else
                     {
-                        objSPTransaction.HSNId__IT_HSNId = 0;
+                        objSPTransaction.HSNCode = dtbSP["LineHSNCode"].ToString();
                     }
 
                     objSP.Add(objSPTransaction);
@@ -186,6 +191,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dtbSP != null && !dtbSP.IsClosed) dtbSP.Close();
                 // The message has the form "Err ~ ChallanDL ~
                 // Read_Transaction_Data_ForInvoice_TALMERA()  :   <message> Source : <source>". The
                 // exception does not propagate; the caller only sees the null.
@@ -204,6 +210,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public void Read_Transaction_Data_Invoice(ref Challan ObjInvoice, long Id)
         {
+            MySqlDataReader dtbInvoice = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -224,7 +231,7 @@ namespace ABM6_Challan.DataLayer
                     SQLQuery += "order by IT.IT_SrNo";
                 }
                 MySqlCommand cmd = new MySqlCommand(SQLQuery, cn);
-                MySqlDataReader dtbInvoice = cmd.ExecuteReader();
+                dtbInvoice = cmd.ExecuteReader();
 
                 while (dtbInvoice.Read())
                 {
@@ -247,7 +254,9 @@ namespace ABM6_Challan.DataLayer
                     objInvoiceTransaction.Desc3__IT_Desc3 = dtbInvoice["IT_Desc3"].ToString();
                     objInvoiceTransaction.Desc4__IT_Desc4 = dtbInvoice["IT_Desc4"].ToString();
                     objInvoiceTransaction.Remark1__IT_Remark1 = dtbInvoice["IT_Remark1"].ToString();
+                    objInvoiceTransaction.Remark2__IT_Remark2 = dtbInvoice["IT_Remark2"].ToString();
                     objInvoiceTransaction.Remark3__IT_Remark3 = dtbInvoice["IT_Remark3"].ToString();
+                    objInvoiceTransaction.Remark4__IT_Remark4 = dtbInvoice["IT_Remark4"].ToString();
                     objInvoiceTransaction.Extra1__IT_Extra1 = dtbInvoice["IT_Extra1"].ToString();
                     objInvoiceTransaction.Extra2__IT_Extra2 = dtbInvoice["IT_Extra2"].ToString();
                     objInvoiceTransaction.Extra3__IT_Extra3 = dtbInvoice["IT_Extra3"].ToString();
@@ -310,6 +319,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dtbInvoice != null && !dtbInvoice.IsClosed) dtbInvoice.Close();
                 // Same message format as the reader above. The error is shown and logged only, so
                 // ObjInvoice may hold a partial list.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
