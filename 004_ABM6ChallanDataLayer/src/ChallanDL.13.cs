@@ -24,6 +24,7 @@ namespace ABM6_Challan.DataLayer
             // Appends every line item of challan Id to ObjInvoice.ItemDetail, which must already
             // exist. The list is not cleared first, so calling this twice for the same invoice
             // duplicates its lines.
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -36,7 +37,7 @@ namespace ABM6_Challan.DataLayer
 
                 MySqlCommand cmcLed = new MySqlCommand(strQuery, cn);
 
-                MySqlDataReader dr = cmcLed.ExecuteReader();
+                dr = cmcLed.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -172,6 +173,8 @@ namespace ABM6_Challan.DataLayer
 
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
 
                 // The message has the form "Err ~ ChallanDL ~
                 // Read_Transaction_Data_Invoice_Lornelio()  :   <message> Source : <source>".
