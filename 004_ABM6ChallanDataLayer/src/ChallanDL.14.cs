@@ -34,7 +34,8 @@ namespace ABM6_Challan.DataLayer
                 SQuery = "select * from challan_master  ";
                 MySqlCommand cmd1 = new MySqlCommand(SQuery, cn);
 
-                MySqlDataReader dr = cmd1.ExecuteReader();
+                using (MySqlDataReader dr = cmd1.ExecuteReader())
+                {
 
                 while (dr.Read())
                 {
@@ -220,6 +221,7 @@ namespace ABM6_Challan.DataLayer
                     lstKFmode.Add(KFmode);
                 }
                 dr.Close();
+                }
                 return lstKFmode;
             }
             catch (System.Exception ex)
@@ -260,7 +262,8 @@ namespace ABM6_Challan.DataLayer
                     SQuery = "select * from challan_transaction where IT_Id=" + Id + " ";
                     MySqlCommand cmd1 = new MySqlCommand(SQuery, cn);
 
-                    MySqlDataReader dr = cmd1.ExecuteReader();
+                    using (MySqlDataReader dr = cmd1.ExecuteReader())
+                    {
 
                     while (dr.Read())
                     {
@@ -301,6 +304,7 @@ namespace ABM6_Challan.DataLayer
 
                     }
                     dr.Close();
+                    }
 
                 }
                 return lstItemTransStockDetails;
@@ -337,7 +341,8 @@ namespace ABM6_Challan.DataLayer
                
                 MySqlCommand cmd1 = new MySqlCommand(SQuery, cn);
 
-                MySqlDataReader dr = cmd1.ExecuteReader();
+                using (MySqlDataReader dr = cmd1.ExecuteReader())
+                {
                 while (dr.Read())
                 {
 
@@ -349,6 +354,7 @@ namespace ABM6_Challan.DataLayer
                     lstAccount.Add(SAccount);
                 }
                 dr.Close();
+                }
 
                 return lstAccount;
             }
