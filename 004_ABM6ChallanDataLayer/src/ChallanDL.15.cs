@@ -422,6 +422,7 @@ namespace ABM6_Challan.DataLayer
                             DeliveredPcs = dr["DeliveredPcs"].ToString();
                         }
                     }
+                    dr.Close();
 
                     // The delivered total is stored in IM_DeliveryCharges, and only rows with
                     // prefix 'P3' are updated.
@@ -497,6 +498,7 @@ namespace ABM6_Challan.DataLayer
                     while (dr.Read())
                     {
                         ManualCleared = "";
+                        ChallanPcs = 0;
 
                         ItemId = Convert.ToInt64(dr["IT_ItemId"].ToString());
                         OrderPcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
@@ -513,7 +515,7 @@ namespace ABM6_Challan.DataLayer
                         {
                             ManualCleared = "";
                             // When no challan line exists the sum is NULL, and ChallanPcs keeps
-                            // its value from an earlier line; it is reset to 0 only after a clear.
+                            // the 0 set at the start of this order line.
                             if ((dr1["Qty"].ToString() != "") && (dr1["Qty"] != null))
                             {
                                 ChallanPcs = Convert.ToDouble(dr1["Qty"].ToString());
@@ -553,6 +555,7 @@ namespace ABM6_Challan.DataLayer
                                 Cmd4.ExecuteNonQuery();
                             }
                         }
+                        dr1.Close();
                     }
 
                     dr.Close();
