@@ -103,6 +103,7 @@ namespace ABM6_Challan.DataLayer
                            mySqlCommand3.ExecuteNonQuery();
                        }
                    }
+                   mySqlDataReader.Close();
                }
 
                cn = objCmp.ConnectForReader(0);
@@ -212,12 +213,15 @@ namespace ABM6_Challan.DataLayer
                        else
                        {
                            cn = objCmp.ConnectForReader(0);
-                           // ManClr is always empty at this point, so IT_ManualCleared becomes ''.
-                           // The count below treats '' as not manually cleared, so such lines keep
-                           // the order open.
-                           stQuery = "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = @ManClr,IT_OrderId = " + InvoiceId + " where IT_Id = " + OrderId + " and IT_ItemId = " + ItemId + " ";
+                           // ManClr is always empty at this point, so IT_ManualCleared becomes ''
+                           // unless this line is already manually cleared. The count below treats
+                           // '' as not manually cleared, so such lines keep the order open. Only
+                           // this line (by its serial) is reopened, so other lines of the same item
+                           // keep their state.
+                           stQuery = "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = IF(IT_ManualCleared = 'T', 'T', @ManClr),IT_OrderId = " + InvoiceId + " where IT_Id = " + OrderId + " and IT_ItemId = " + ItemId + " and IT_SrNo = @SrNo ";
                            MySqlCommand mySqlCommand2 = new MySqlCommand(stQuery, cn);
                            mySqlCommand2.Parameters.AddWithValue("@ManClr", ManClr);
+                           mySqlCommand2.Parameters.AddWithValue("@SrNo", mySqlDataReader["IT_SrNo"]);
                            mySqlCommand2.ExecuteNonQuery();
                        }
                    }
@@ -549,6 +553,10 @@ namespace ABM6_Challan.DataLayer
                    // Remark3 holds a size label, and the piece count is copied as text into the
                    // column for that size: L goes to Size, XL to Extra1, XXL to Extra2, XXXL to
                    // Extra3. Any other label fills none of them.
+                   objStockMaster.Size__S_Size = null;
+                   objStockMaster.Extra1__S_Extra1 = null;
+                   objStockMaster.Extra2__S_Extra2 = null;
+                   objStockMaster.Extra3__S_Extra3 = null;
                    if (ObjbaseChallan.ItemDetail[i].Remark3__IT_Remark3 == "L")
                    {
                        objStockMaster.Size__S_Size = ObjbaseChallan.ItemDetail[i].Pcs__IT_Pcs.ToString();
