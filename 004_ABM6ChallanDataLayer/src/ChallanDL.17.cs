@@ -202,7 +202,8 @@ namespace ABM6_Challan.DataLayer
                 // Every parameter name added above appears in the SQL only when its condition was
                 // appended, so names and placeholders stay paired.
                 cmd.Parameters.AddRange(Params.ToArray());
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                using (MySqlDataReader rdr = cmd.ExecuteReader())
+                {
                 while (rdr.Read())
                 {
                     Challan I = new Challan();
@@ -402,6 +403,7 @@ namespace ABM6_Challan.DataLayer
                     Alll.Add(I);
                 }
                 rdr.Close();
+                }
                 return Alll;
             }
             catch (Exception ex)
