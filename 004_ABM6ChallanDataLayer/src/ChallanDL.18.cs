@@ -29,6 +29,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<Challan> ReadAll_ChallanList_WELNEFEN(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dtrd = null;
             try
             {
 
@@ -178,13 +179,14 @@ namespace ABM6_Challan.DataLayer
                 // Left join: challans with no invoice_transaction lines are kept, and their
                 // RcvdQty comes back NULL, which the reader leaves as 0.
                 strAll += "  (select sum(IT_Mtrs) RcvdQty,It_OrderId from invoice_transaction group by IT_OrderId )B on A.IM_Id = B.It_OrderId ";
+                strAll += " Order by A.IM_Prefix, A.IM_InvoiceNo";
 
 
                 MySqlCommand cmd = new MySqlCommand(strAll, cn);
                 // A parameter is added only when its filter added the matching @name to the SQL
                 // text, so names and values always pair up.
                 cmd.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader dtrd = cmd.ExecuteReader();
+                dtrd = cmd.ExecuteReader();
                 while (dtrd.Read())
                 {
                     Challan objchall = new Challan();
@@ -383,6 +385,11 @@ namespace ABM6_Challan.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
+            }
+            finally
+            {
+                if (dtrd != null && !dtrd.IsClosed)
+                    dtrd.Close();
             }
         }
         #endregion
