@@ -159,7 +159,8 @@ namespace ABM6_Challan.DataLayer
                     rptInvoice.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dt["IM_Tax02Amt"].ToString());
                     rptInvoice.Tax03Des__IM_Tax03Desc = dt["IM_Tax03Desc"].ToString();
                     // This raw value is overwritten below by the "@ n%" text built from the same
-                    // column, so only the formatted form reaches the report row.
+                    // column, so only the formatted form reaches the report row when the value is
+                    // long enough to be formatted.
                     rptInvoice.Tax03Perc__IM_Tax03Perc= dt["IM_Tax03Perc"].ToString();
 
                     string datavalues = dt["IM_Tax03Perc"].ToString();
@@ -169,13 +170,15 @@ namespace ABM6_Challan.DataLayer
                     // at or after index 2. For example, "12,9.00abcd" becomes "12,9.00", the comma
                     // is found at 2, and the result is "9.00", printed as "@ 9.00%". With no such
                     // comma, IndexOf gives -1 and the whole trimmed text is kept. A value shorter
-                    // than 4 characters makes Substring throw, which ends the method in the catch
-                    // with nothing saved.
-                    datavalues = datavalues.Substring(0, i - 4);
-                    int c = datavalues.IndexOf(",", 2);
-                    i = datavalues.Length - c;
-                    datavalues = datavalues.Substring(c + 1, i - 1);
-                    rptInvoice.Tax03Perc__IM_Tax03Perc= "@ " + datavalues + "%";                
+                    // than 6 characters is too short for this and keeps its raw text.
+                    if (i >= 6)
+                    {
+                        datavalues = datavalues.Substring(0, i - 4);
+                        int c = datavalues.IndexOf(",", 2);
+                        i = datavalues.Length - c;
+                        datavalues = datavalues.Substring(c + 1, i - 1);
+                        rptInvoice.Tax03Perc__IM_Tax03Perc= "@ " + datavalues + "%";                
+                    }
                     rptInvoice.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dt["IM_Tax03Amt"].ToString());
                     rptInvoice.Tax04Desc__IM_Tax04Desc = dt["IM_Tax04Desc"].ToString();
                     rptInvoice.Tax04Perc__IM_Tax04Perc = dt["IM_Tax04Perc"].ToString();
@@ -251,7 +254,7 @@ namespace ABM6_Challan.DataLayer
                     rptInvoice.ItemId__IT_ItemId = Convert.ToInt32(dt["IT_ItemId"].ToString());
                     rptInvoice.Pcs__IT_Pcs = Convert.ToDouble(dt["IT_Pcs"].ToString());
                     rptInvoice.Cut__IT_Cut = Convert.ToDouble(dt["IT_Cut"].ToString());
-                    rptInvoice.Mtrs__IT_Mtrs = Convert.ToDouble(dt["IT_Cut"].ToString());
+                    rptInvoice.Mtrs__IT_Mtrs = Convert.ToDouble(dt["IT_Mtrs"].ToString());
                     rptInvoice.RateType__IT_RateType = dt["IT_RateType"].ToString();
                     rptInvoice.StockQty__IT_StockQty = Convert.ToDouble(dt["IT_StockQty"].ToString());
                     rptInvoice.InvQty__IT_InvQty = Convert.ToDouble(dt["IT_InvQty"].ToString());
