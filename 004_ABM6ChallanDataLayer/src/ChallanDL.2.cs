@@ -341,7 +341,8 @@ namespace ABM6_Challan.DataLayer
                 sql = "select * from challan_transaction where IT_Id=" + Id + " ";
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
 
-                MySqlDataReader dt = cmd.ExecuteReader();
+                using (MySqlDataReader dt = cmd.ExecuteReader())
+                {
                 while (dt.Read())
                 {
                     ChallanTransaction obj = new ChallanTransaction();
@@ -389,6 +390,7 @@ namespace ABM6_Challan.DataLayer
 
                 dt.Close();
                 return Transactions;
+                }
             }
             catch (Exception err)
             {
@@ -415,7 +417,8 @@ namespace ABM6_Challan.DataLayer
                 String sql = "Select IT.*,I.IM_Itemname ItemName From challan_transaction IT,Items I where IT_Id=" + Id + " and IT.IT_ItemId = I.IM_ItemId ";
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
 
-                MySqlDataReader dt = cmd.ExecuteReader();
+                using (MySqlDataReader dt = cmd.ExecuteReader())
+                {
                 while (dt.Read())
                 {
                     ChallanTransaction obj = new ChallanTransaction();
@@ -458,6 +461,7 @@ namespace ABM6_Challan.DataLayer
                     ObjChallan.ItemDetail.Add(obj);
                 }
                 dt.Close();
+                }
 
 
             }
