@@ -21,6 +21,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public void InsertData_FromChallan_ToRptInvoiceTALMERA(long Id, string Originaldup, string Flag, string PrintFlag, char withaddress)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dr = null;
             try
             {
                 // Records are collected here and written only after the reader is done, so the
@@ -40,7 +41,7 @@ namespace ABM6_Challan.DataLayer
                 // The ORDER BY fixes the printed line order by item name.
                 qry += " and   OM.IM_Id = " + Id + "    order BY I.IM_ItemName";
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(qry, cn);
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // If the Id matches no rows, the loop never runs and an empty list is still passed
                 // to the save.
                 while (dr.Read())
@@ -155,16 +156,19 @@ namespace ABM6_Challan.DataLayer
                     string str = dr["IM_Tax03Perc"].ToString();
                     int len = 0;
                     len = str.Length;
-                    // A value shorter than 4 characters, including an empty or null column, makes
-                    // Substring throw here. The whole note then fails and nothing is saved. If
-                    // there is no comma, IndexOf returns -1 and the whole trimmed text is kept.
-                    str = str.Substring(0, len - 4);
-                    int i = str.IndexOf(",", 2);
-                    len = str.Length - i;
-                    str = str.Substring(i + 1, len - 1);
-                    // This replaces the raw IM_Tax03Perc value assigned just above, so only the
-                    // reformatted text reaches the report table.
-                    objinvoiceTALMERA.Tax03Perc__IM_Tax03Perc = "@ " + str + "%";
+                    // A value shorter than 6 characters, including an empty or null column, is
+                    // too short for this and keeps its raw text. If there is no comma, IndexOf
+                    // returns -1 and the whole trimmed text is kept.
+                    if (len >= 6)
+                    {
+                        str = str.Substring(0, len - 4);
+                        int i = str.IndexOf(",", 2);
+                        len = str.Length - i;
+                        str = str.Substring(i + 1, len - 1);
+                        // This replaces the raw IM_Tax03Perc value assigned just above, so only the
+                        // reformatted text reaches the report table.
+                        objinvoiceTALMERA.Tax03Perc__IM_Tax03Perc = "@ " + str + "%";
+                    }
 
 
                     objinvoiceTALMERA.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dr["IM_Tax03Amt"].ToString());
@@ -253,7 +257,7 @@ namespace ABM6_Challan.DataLayer
                     objinvoiceTALMERA.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
                     objinvoiceTALMERA.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
                     objinvoiceTALMERA.Cut__IT_Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    objinvoiceTALMERA.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Cut"].ToString());
+                    objinvoiceTALMERA.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
                     objinvoiceTALMERA.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     objinvoiceTALMERA.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
                     objinvoiceTALMERA.InvQty__IT_InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
@@ -336,6 +340,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Any exception, including one conversion failure on a single row, ends the method
                 // before the save. No rows from this note reach the report table. The error is
                 // shown to the user and written to the exception log.
