@@ -102,10 +102,10 @@ namespace ABM6_Challan.DataLayer
 
                 int k = 0;
 
-                // After the loop, i equals the row count. When the count equals the page size
-                // exactly, x goes negative (20 rows gives 20 - 21 = -1) and k stays 0, so no
+                // After the loop, i equals the row count. When the count is an exact multiple of
+                // the page size, x goes negative (20 rows gives 20 - 21 = -1) and k stays 0, so no
                 // padding is added.
-                if (i == x)
+                if (i == x || (i > 0 && i % dt == 0))
                 {
                     x = x - (i + 1);
                 }
@@ -113,7 +113,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     // This uses i + 1, not i, so the filler count is one short of a full page.
                     // With 5 rows and dt = 20, k = 6 and x = 14, so rows 6 to 19 are blank and
-                    // MaxSr is 19. With 40 rows, k = 1, x = 19, and i ends at 59.
+                    // MaxSr is 19. With 25 rows, k = 6, x = 14, and i ends at 39.
                     k = ((i + 1) % dt);
                     if (k > 0)
                     {
@@ -286,7 +286,7 @@ namespace ABM6_Challan.DataLayer
 
                 // Same padding arithmetic as SaveTo_rpt_invoice. With the remarks size of 7 and 3
                 // rows, n = 4 and x = 3, so rows 4 to 6 are blank and MaxSr is 6.
-                if (i == x)
+                if (i == x || (i > 0 && i % dt == 0))
                 {
                     x = x - (i + 1);
                 }
@@ -502,8 +502,9 @@ namespace ABM6_Challan.DataLayer
                 MySqlDataReader objRS = objCmmd.ExecuteReader();
                 while (objRS.Read())
                 {
-                    // One rpt_invoice object is reused for every row read, and each save writes
+                    // A fresh rpt_invoice object is made for every row read, and each save writes
                     // its current field values.
+                    objRptInv = new rpt_invoice();
                     objRptInv.Id__IM_Id = Convert.ToInt64(objRS["IM_Id"].ToString());
                     objRptInv.MacId__IM_MacId = oGlobal.MacId;
                     objRptInv.RecordId__IM_RecId = Convert.ToInt32(objRS["IM_RecId"].ToString());
@@ -511,7 +512,7 @@ namespace ABM6_Challan.DataLayer
                     objRptInv.Type__IM_Type = objRS["IM_Type"].ToString();
                     objRptInv.InvNo__IM_InvNo = Convert.ToInt32(objRS["IM_InvNo"].ToString());
                     // Date fields are only assigned when the column has text, so an empty date
-                    // leaves the value the object already had.
+                    // leaves the default value of the new object.
                     if (objRS["IM_Date"] != null && objRS["IM_Date"].ToString() != "")
                     { objRptInv.Date__IM_Date = Convert.ToDateTime(objRS["IM_Date"].ToString()); }
                     objRptInv.InvoiceNumber__IM_InvoiceNo = objRS["IM_InvoiceNo"].ToString();
