@@ -25,6 +25,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public int Insert_SingleData_In_RptInvoice(long InvId, string challanNo, int SelRec, char Visible)
         {
+            MySqlDataReader dataReader = null;
             try
             {
                 rpt_invoice ch = new rpt_invoice();
@@ -39,7 +40,7 @@ namespace ABM6_Challan.DataLayer
                 sql = sql + " and   OM.IM_Id  = " + InvId;
 
                 var command = new MySqlCommand(sql, cn);
-                var dataReader = command.ExecuteReader();
+                dataReader = command.ExecuteReader();
                 // At most one header row is expected. Several account_detail rows for the customer
                 // would save one print row for each.
                 while (dataReader.Read())
@@ -154,6 +155,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dataReader != null && !dataReader.IsClosed) dataReader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   "
                     + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
@@ -202,6 +204,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> ReadTransaction(Int64 SelectedId)
         {
+            MySqlDataReader dataReader = null, dataReader11 = null, dataReader1 = null;
             try
             {
                 List<ChallanTransaction> objInvTranList = new List<ChallanTransaction>();
@@ -213,7 +216,7 @@ namespace ABM6_Challan.DataLayer
                 strqry = strqry + " where OT.IT_ItemId = I.IM_ItemId and OT.IT_Id = " + SelectedId + " and OT.IT_Cleared != 'T' and OT.IT_Manualcleared != 'T'"; ;
 
                 var command = new MySqlCommand(strqry, cn);
-                var dataReader = command.ExecuteReader();
+                dataReader = command.ExecuteReader();
                 var sPcs = 0.00;
                 var oPcs = 0.00;
                 var SumSpcs = 0.00;
@@ -254,7 +257,7 @@ namespace ABM6_Challan.DataLayer
                            " where IM_ChallanId = " + SelectedId + " )";
 
                     var command1 = new MySqlCommand(strqry, cn);
-                    var dataReader11 = command1.ExecuteReader();
+                    dataReader11 = command1.ExecuteReader();
                     if (dataReader11.HasRows)
                     {
                         dataReader11.Read();
@@ -274,7 +277,7 @@ namespace ABM6_Challan.DataLayer
                              " where IM_ChallanId = " + SelectedId + " )";
 
                     var command11 = new MySqlCommand(strqry, cn);
-                    var dataReader1 = command11.ExecuteReader();
+                    dataReader1 = command11.ExecuteReader();
                     var Cuts = 0.00;
                     while (dataReader1.Read())
                     {
@@ -300,6 +303,9 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dataReader11 != null && !dataReader11.IsClosed) dataReader11.Close();
+                if (dataReader1 != null && !dataReader1.IsClosed) dataReader1.Close();
+                if (dataReader != null && !dataReader.IsClosed) dataReader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   "
                     + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
