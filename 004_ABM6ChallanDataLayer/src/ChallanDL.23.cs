@@ -30,7 +30,8 @@ namespace ABM6_Challan.DataLayer
                     // Id is a long, so AddWithValue binds it as a 64-bit parameter. The value is
                     // sent as a parameter and is never placed in the SQL text.
                     cmd.Parameters.AddWithValue("@Id", Id);
-                    MySqlDataReader dt = cmd.ExecuteReader();
+                    using (MySqlDataReader dt = cmd.ExecuteReader())
+                    {
                     // The join gives one row per transaction line, and each row repeats the master
                     // columns. The header fields are assigned once per row, and the last row's
                     // values are the ones kept. A master row with no transaction rows yields
@@ -218,6 +219,7 @@ namespace ABM6_Challan.DataLayer
 
                     }
                     dt.Close();
+                    }
                 }
                 else
                 {
@@ -230,7 +232,8 @@ namespace ABM6_Challan.DataLayer
                     cmd.Parameters.AddWithValue("@ItemId", ItemId);
                     cmd.Parameters.AddWithValue("@Id", Id);
 
-                    MySqlDataReader dt = cmd.ExecuteReader();
+                    using (MySqlDataReader dt = cmd.ExecuteReader())
+                    {
                     while (dt.Read())
                     {
                         // In this mode the header fields stay as the new Challan set them, and
@@ -277,6 +280,7 @@ namespace ABM6_Challan.DataLayer
 
                     }
                     dt.Close();
+                    }
                 }
                 return Objchallan;
             }
