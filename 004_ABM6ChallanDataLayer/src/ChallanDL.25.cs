@@ -18,6 +18,7 @@ namespace ABM6_Challan.DataLayer
       /// </summary>
       public List<Defination.Challan> ReadAll_ChallanListForEvtaria(InvoiceFilter ObjInvoiceFilter)
       {
+          MySqlDataReader dReader = null;
           try
           {
               cn = objCmp.ConnectForReader(0);
@@ -206,7 +207,6 @@ namespace ABM6_Challan.DataLayer
               // Only the parameters of filters that were applied are added, and each name matches
               // a placeholder in stSql.
               _mySqlCommand.Parameters.AddRange(lstParams.ToArray());
-              MySqlDataReader dReader;
               dReader = _mySqlCommand.ExecuteReader();
               #endregion
 
@@ -420,13 +420,17 @@ namespace ABM6_Challan.DataLayer
                       ChallanList.Add(objEntity);
                   }
               }
-              // The reader is closed only after all rows have been read successfully.
+              // On success the reader is closed after all rows have been read.
               dReader.Close();
               return ChallanList;
           }
 
           catch (Exception ex)
           {
+              if (dReader != null && !dReader.IsClosed)
+              {
+                  dReader.Close();
+              }
               // On any failure the message is shown to the user, then written to the exception
               // log, and null is returned instead of a partial list.
               this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
