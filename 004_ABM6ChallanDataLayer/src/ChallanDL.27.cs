@@ -70,6 +70,7 @@ namespace ABM6_Challan.DataLayer
                             InvoiceCount = int.Parse(dr["invoice"].ToString());
                             TotalCount = ChallanCount + InvoiceCount;
                         }
+                        dr.Close();
                         // Any matching challan or direct invoice forces the manual-cleared flag to
                         // "T", whatever value the item row carried.
                         if (TotalCount > 0)
@@ -77,8 +78,7 @@ namespace ABM6_Challan.DataLayer
                             Manualcleared = "T";
                         }
 
-                        // The reader opened on the earlier connection is still open, and an open
-                        // MySqlDataReader blocks further commands on its connection, so the update
+                        // The reader is closed; the update
                         // runs on a connection from ConnectForReader(2).
                         cn = objCmp.ConnectForReader(2);
                         sql = "Update  order_transaction set IT_Cleared =@Cleared,IT_ManualCleared = @ManualCleared,IT_OrderId = @Id  where IT_Id = @OrderTranId and IT_ItemId = @ItemId and IT_SRNo = @SrNo ";
@@ -261,7 +261,9 @@ namespace ABM6_Challan.DataLayer
 
 
                             }
+                            drCheck.Close();
                         }
+                        drOrder.Close();
                     }
                 }
                 #endregion
@@ -396,7 +398,9 @@ namespace ABM6_Challan.DataLayer
                             cmdUpdOrder.ExecuteNonQuery();
                         }
                     }
+                    drCheck.Close();
                 }
+                drOrder.Close();
                 // Reaching this line means every update ran. Rows committed before any later
                 // failure are not rolled back.
                 return 1;
