@@ -523,8 +523,8 @@ namespace ABM6_Challan.DataLayer
                 {
                     UpdateOrderFlagForLornelio(OrderId);
                 }
-                // Both success and failure return 0, so the result carries no outcome.
-                return 0;
+                // Success returns 1, so a caller can tell it from the 0 returned on failure.
+                return 1;
             }
             catch (Exception Ex)
             {
