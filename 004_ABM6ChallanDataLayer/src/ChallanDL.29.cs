@@ -84,8 +84,7 @@ namespace ABM6_Challan.DataLayer
 
                     this.UpdateOrderFlagForQuadalio(OrddID);
                 }
-                // Returns 0 on success and on failure alike; callers cannot tell the two apart
-                // from the result.
+                // Returns 0 on success and -1 on failure.
                 return 0;
             }
             catch (Exception Ex)
@@ -93,7 +92,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
