@@ -24,6 +24,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public Challan Read_Challan_271120(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -37,7 +38,8 @@ namespace ABM6_Challan.DataLayer
                 // All three account joins are inner joins, so a challan whose customer, agent or
                 // haste id has no row in account_master returns no rows at all. The loop body then
                 // never runs, and a Challan holding only constructor defaults still goes on to the
-                // line-item load and is returned as if found.
+                // line-item load and is returned as if found. An agent or haste left unpicked is
+                // 0, which the built-in account 0 ("-") matches.
                 cmdStr += " where    IM.IM_Id=@Id and  IM.IM_CustId = C.AM_AccId and  IM.IM_AgentId = A.AM_AccId ";
                 
                 cmdStr += "  and  IM.IM_HasteId = H.AM_AccId   ";
@@ -46,9 +48,9 @@ namespace ABM6_Challan.DataLayer
                 var cmd = new MySqlCommand(cmdStr, cn);
                 // The id is bound as a parameter rather than concatenated into the SQL text.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                // The reader stays open on cn until the Close below. If an exception is thrown
-                // while mapping, control jumps to the catch before reaching that Close.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // The reader stays open on cn until the Close below, or until the catch closes it
+                // when an exception is thrown while mapping.
+                dr = cmd.ExecuteReader();
                 // The filter is on a single id, so at most one row is expected. If several rows
                 // come back, each one overwrites the same object and the last row wins.
                 while (dr.Read())
@@ -319,6 +321,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception e)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message has the form "Err ~ ChallanDL ~  Read_Challan_271120()  :
                 // <message> Source : <source>". GetType() reports the runtime type, so a subclass
                 // name would appear in its place.
