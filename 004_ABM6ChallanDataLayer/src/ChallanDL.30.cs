@@ -219,7 +219,10 @@ namespace ABM6_Challan.DataLayer
                     ObjInv.SupplierName = dr["SuppName"].ToString();
                     // TotalQty is the sum of IT_PCs over this challan's challan_transaction rows.
                     // For example, items of 10, 5 and 3 pieces give 18.
-                    ObjInv.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
+                    if (dr["TotalQty"] != null && dr["TotalQty"].ToString() != "")
+                    {
+                        ObjInv.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
+                    }
                     ObjInv.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
                     ObjInv.VoucherId__IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
                     ObjInv.PymtDays__IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());
