@@ -18,13 +18,14 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public void UpdateOrderFlagForLornelio(long OrderId)
         {
+            MySqlDataReader _SearchData = null;
             try
             {
                 cn = objCmp.ConnectForReader(0L);
                 string strSelect;
                 strSelect = "Select * from  order_transaction where  IT_Id = " + OrderId + "";
                 MySqlCommand cmd = new MySqlCommand(strSelect, cn);
-                MySqlDataReader _SearchData = cmd.ExecuteReader();
+                _SearchData = cmd.ExecuteReader();
                 double OrderQty = 0;
                 int SrNo = 0;
                 Int64 ItemId = 0;
@@ -47,7 +48,7 @@ namespace ABM6_Challan.DataLayer
 
                     // The outer reader stays open on its own connection while this line's queries
                     // run on others, so each nested query needs a separate connection from objCmp.
-                    cn = objCmp.ConnectForReader();
+                    cn = objCmp.ConnectForReader(1L);
 
                     // Each subquery returns exactly one row, so the cross join always yields one
                     // row; the count columns are never NULL, but the sum columns are NULL when
@@ -123,6 +124,7 @@ namespace ABM6_Challan.DataLayer
 
 
                     }//QTY read
+                    _SearchDataQty.Close();
 
                 }//OrderTran read
 
@@ -161,6 +163,13 @@ namespace ABM6_Challan.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                if (_SearchData != null)
+                {
+                    _SearchData.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -194,7 +203,7 @@ namespace ABM6_Challan.DataLayer
                     OrderQty = Convert.ToDouble((_SearchData["IT_Pcs"].ToString()));
                     SrNo = Convert.ToInt16((_SearchData["IT_SrNo"].ToString()));
 
-                    cn = objCmp.ConnectForReader();
+                    cn = objCmp.ConnectForReader(1L);
 
                     // Only the challan count and challan quantity subqueries are joined; the
                     // result still has exactly one row.
@@ -252,6 +261,7 @@ namespace ABM6_Challan.DataLayer
 
 
                     }//QTY read
+                    _SearchDataQty.Close();
 
                 }//OrderTran read
 
