@@ -20,6 +20,7 @@ namespace ABM6_Challan.DataLayer
         public Challan Read_Challan_VALRALIN(long Id)
         {
            
+            MySqlDataReader Dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -36,7 +37,7 @@ namespace ABM6_Challan.DataLayer
                 strSql = strSql + " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and F.AM_AccId =  IM.IM_SalesAccId and tb.It_Id =  IM.IM_Id";
                 strSql = strSql + "  and  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=" + Id;
                 MySqlCommand cmdP = new MySqlCommand(strSql, cn);
-                MySqlDataReader Dt = cmdP.ExecuteReader();
+                Dt = cmdP.ExecuteReader();
                 // With no row, the loop never runs and a default Challan is still returned. If the
                 // customer has several account_detail rows, each pass overwrites the fields and
                 // the last row's values stay.
@@ -265,6 +266,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception exc)
             {
+                if (Dt != null && !Dt.IsClosed)
+                {
+                    Dt.Close();
+                }
                 // Produces text such as "Err ~ ChallanDL ~  Read_Challan_VALRALIN()  :   <message>
                 // Source : <source>". GetType() reports the runtime type, so a derived class would
                 // show its own name.
