@@ -52,7 +52,7 @@ namespace ABM6_Challan.DataLayer
                         Transaction.Desc3__IT_Desc3 = reader["IT_Desc3"].ToString();
                         Transaction.Desc4__IT_Desc4 = reader["IT_Desc4"].ToString();
                         Transaction.Remark1__IT_Remark1 = reader["IT_Remark1"].ToString();
-                        Transaction.Remark3__IT_Remark3 = reader["IT_Remark3"].ToString();
+                        Transaction.Remark2__IT_Remark2 = reader["IT_Remark2"].ToString();
                         Transaction.Remark3__IT_Remark3 = reader["IT_Remark3"].ToString();
                         Transaction.Remark4__IT_Remark4 = reader["IT_Remark4"].ToString();
                         Transaction.Extra1__IT_Extra1 = reader["IT_Extra1"].ToString();
