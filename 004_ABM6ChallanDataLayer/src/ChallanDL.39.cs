@@ -61,6 +61,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public Challan Read_Challan_MILEVIA(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -78,14 +79,13 @@ namespace ABM6_Challan.DataLayer
                 // wins.
                 sql += "  from challan_master IM, account_master C, account_master A, account_master H ,  account_detail AD , ";
                 // The derived table sums every transaction line of the challan into one row. With
-                // no lines the sums are NULL, so converting Mtrs below throws and the method
-                // returns null.
+                // no lines the sums are NULL, so the totals below keep their Challan defaults.
                 sql += "  (select sum(IT_Mtrs) Mtrs,sum(IT_Pts) Pts from challan_transaction where It_Id = " + Id + ") Tb  ";
                 sql += " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId  and";
                 sql += "  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=" + Id + "";
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     // Fields converted without an empty check must be non-NULL in the row. A NULL
@@ -230,7 +230,7 @@ namespace ABM6_Challan.DataLayer
                     Ch.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dt["IM_TotalAmt06"].ToString());
                     Ch.RoundOff__IM_RndOff = Convert.ToDouble(dt["IM_RndOff"].ToString());
                     Ch.BillAmt__IM_BillAmt = Convert.ToDouble(dt["IM_BillAmt"].ToString());
-                    Ch.TotalQty = Convert.ToDouble(dt["Mtrs"].ToString());
+                    if (dt["Mtrs"] != null && dt["Mtrs"].ToString() != "") Ch.TotalQty = Convert.ToDouble(dt["Mtrs"].ToString());
                     string JobOutNo = "";
                     // The challan's prefix is passed as the reference type. The received quantity
                     // therefore counts only stock_reference rows whose Sr_RefType equals this
@@ -256,7 +256,7 @@ namespace ABM6_Challan.DataLayer
                     if (dt["IM_DiscPer"].ToString() != "" && dt["IM_DiscPer"] != null) Ch.DiscPer__IM_DiscPer = Convert.ToDouble(dt["IM_DiscPer"].ToString());
                     // Mtrs here takes the summed IT_Pts, while TotalQty above takes the summed
                     // IT_Mtrs.
-                    Ch.Mtrs = Convert.ToDouble(dt["Pts"].ToString());
+                    if (dt["Pts"] != null && dt["Pts"].ToString() != "") Ch.Mtrs = Convert.ToDouble(dt["Pts"].ToString());
                 }
                 dt.Close();
 
@@ -269,6 +269,7 @@ namespace ABM6_Challan.DataLayer
             {
                 // Callers must check for null, because every failure is reported here and
                 // swallowed.
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
