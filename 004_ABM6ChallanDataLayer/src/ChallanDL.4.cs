@@ -43,7 +43,7 @@ namespace ABM6_Challan.DataLayer
                 cmd = new MySqlCommand(SelectSql, cn);
                 // Id goes in as a parameter, not as part of the SQL text.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                dread = cmd.ExecuteReader();
+                using (dread = cmd.ExecuteReader())
                 // If no row matches, the loop body never runs, and an unfilled Challan is still
                 // passed to the child read and returned. If the customer has several
                 // account_detail rows, each row overwrites lm and the last one read wins.
