@@ -181,6 +181,7 @@ namespace ABM6_Challan.DataLayer
 			sSql += " Order by M.IM_Date,M.IM_InvNo ";
 			// Outer join, so challans not yet invoiced still appear, with a null InvNo.
 			sSql += " )A left join   (select IM_InvoiceNo InvNo,IM_Id from invoice_master )IM ON A.IM_ChallanIds = IM.IM_Id ";
+			sSql += " Order by A.IM_Date,A.IM_InvNo ";
 			cmd.CommandText = sSql;
 			cmd.Connection = cn;
 			MySql.Data.MySqlClient.MySqlDataAdapter da = new MySql.Data.MySqlClient.MySqlDataAdapter(cmd);
