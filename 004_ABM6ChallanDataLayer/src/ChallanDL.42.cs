@@ -16,6 +16,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public Challan Read_Challan_Order( long Id,int ItemId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 Challan objOrder = new Challan();
@@ -31,7 +32,7 @@ namespace ABM6_Challan.DataLayer
                 sql = sql + " where   OM.IM_CustId=AM.AM_AccId and OM.IM_AgentId=A.AM_AccId and    OM.IM_Id=@Id ";
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 // IM_Id should match at most one row. If several came back, each would overwrite
                 // the same object and the last one read would win.
                 while (reader.Read())
@@ -214,6 +215,8 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed)
+                    reader.Close();
                 // Builds a message such as "Err ~ ChallanDL ~  Read_Challan_Order()  :   <message>
                 // Source : <source>". GetType gives the runtime class name, so a subclass running
                 // this method would show its own name.
