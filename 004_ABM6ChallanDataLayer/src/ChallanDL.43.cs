@@ -29,11 +29,12 @@ namespace ABM6_Challan.DataLayer
 
                 sql = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 sql = sql + " from   ";
-                sql = sql + " challan_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
-                // The joins are inner joins. A line whose item, second item, item group or HSN row
-                // is missing is left out completely, even though the reader further down treats
-                // HSNId and HSNCode as possibly empty.
-                sql = sql + " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id="
+                sql = sql + " challan_transaction P inner join items I on P.IT_ItemId = I.IM_ItemId left join items I1 on P.IT_ItemId1 = I1.IM_ItemId ";
+                sql = sql + " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where   ";
+                // The item join is an inner join. The second item, item group and HSN rows are
+                // left joins, so a line missing any of them is still loaded with those fields
+                // empty, as the reader further down expects.
+                sql = sql + " P.IT_Id="
                   + Id + "  ";
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
@@ -145,8 +146,7 @@ namespace ABM6_Challan.DataLayer
                     { temp.HSNId__IT_HSNId = long.Parse(dt["IT_HSNId"].ToString()); }
                     else
                     {
-                       // A missing HSN id is stored as 0. Only the empty case is reached here,
-                       // since the inner join on HM already requires a matching id.
+                       // A missing HSN id is stored as 0.
                        temp.HSNId__IT_HSNId = 0;
                     }
                     if (dt["HSNCode"] != null && dt["HSNCode"].ToString() != "")
