@@ -272,9 +272,9 @@ namespace ABM6_Challan.DataLayer
                 strsql += " where IT_Id in ( " + AddInParameters(cmd1, "ChallanId", challanIds) + ") and IT.IT_ItemId = IM.IM_ItemId ";
                 strsql += "  group by it_itemid,IT_RateType";
                 cmd1.CommandText = strsql;
-                MySqlDataReader dr = cmd1.ExecuteReader();
                 var strItemNamelist = "";
                 List<z_labelprint> oLableList = new List<z_labelprint>();
+                using (MySqlDataReader dr = cmd1.ExecuteReader())
                 while (dr.Read())
                 {
                     z_labelprint oLable = new z_labelprint(objCmp, oGlobal);
@@ -337,8 +337,8 @@ namespace ABM6_Challan.DataLayer
             strsql +=    " where It_orderId in ( "+ AddInParameters(cmd, "OrderId", orderid) + ") and IT_ItemId = @ItemId and IT_Id != "+ ChallanId;
             cmd.CommandText = strsql;
             cmd.Parameters.AddWithValue("@ItemId", itemid);
-            MySqlDataReader dr = cmd.ExecuteReader();
             double ChallanQty = 0;
+            using (MySqlDataReader dr = cmd.ExecuteReader())
             // SUM over no matching rows gives one row holding DB NULL. Its ToString() is empty, so
             // the result stays 0 rather than failing the conversion.
             while (dr.Read())
