@@ -19,6 +19,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<Challan> Read_ChallanForInvoice(string Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -52,7 +53,7 @@ namespace ABM6_Challan.DataLayer
                     // position.
                     cmd.Parameters.AddWithValue(idNames[i], idParts[i].Trim());
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Challan objInvoice = new Challan();
@@ -279,6 +280,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The log line records the class name, method name, exception message and source,
                 // so the entry can be traced back to this read.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
