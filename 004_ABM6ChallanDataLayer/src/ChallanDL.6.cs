@@ -13,6 +13,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public ABM6_Challan.Defination.Challan Read_Challan_LR(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -35,7 +36,7 @@ namespace ABM6_Challan.DataLayer
                 // Id is passed as a parameter rather than concatenated into the SQL text, so the
                 // statement text stays the same for every Id.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // The query is expected to return at most one row. If it returns more, each later
                 // row overwrites every property, and the last row read is what gets returned.
                 while (dr.Read())
@@ -396,12 +397,16 @@ namespace ABM6_Challan.DataLayer
                     obj.Charges13AccId__IM_Charges13AccId = Convert.ToInt32(dr["IM_Charges13AccId"].ToString());
                     obj.Charges14AccId__IM_Charges14AccId = Convert.ToInt32(dr["IM_Charges14AccId"].ToString());
                 }
-                // The reader is closed only on the success path.
+                // The reader is closed here on success and in the catch on failure.
                 dr.Close();
                 return obj;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message combines the class name, the method name, the exception message and
                 // its source, so a log line points to this loader.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
