@@ -14,6 +14,7 @@ namespace ABM6_Challan.DataLayer
 
         public List<Defination.Challan> Read_SelectedOrder_LR_ForInvoice(String ChallanIds)
         {
+            MySqlDataReader dbEvent = null;
             try
             {
 
@@ -50,7 +51,7 @@ namespace ABM6_Challan.DataLayer
                     // "5,9".
                     cmd.Parameters.AddWithValue(idParams[i], idParts[i].Trim());
                 }
-                MySqlDataReader dbEvent = cmd.ExecuteReader();
+                dbEvent = cmd.ExecuteReader();
 
 
                 while (dbEvent.Read())
@@ -101,8 +102,8 @@ namespace ABM6_Challan.DataLayer
 
                     osardefs.Add(ach);
                 }
-                // The reader is closed only on success. If a row fails to convert, control jumps
-                // to the catch with it still open.
+                // The reader is closed here on success. If a row fails to convert, control jumps
+                // to the catch, which closes it.
                 dbEvent.Close();
 
                 return osardefs;
@@ -111,6 +112,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dbEvent != null && !dbEvent.IsClosed) { dbEvent.Close(); }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
