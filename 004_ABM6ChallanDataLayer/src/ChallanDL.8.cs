@@ -42,6 +42,10 @@ namespace ABM6_Challan.DataLayer
                 // A null Ids is read as empty, and empty pieces from doubled or trailing commas
                 // are dropped. For example, "12,,15," gives two ids, "12" and "15".
                 string[] idList = (Ids ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                if (idList.Length == 0)
+                {
+                    return objList;
+                }
                 List<string> idParams = new List<string>();
                 for (int i = 0; i < idList.Length; i++)
                 {
@@ -68,7 +72,9 @@ namespace ABM6_Challan.DataLayer
 
                 // Rows are sorted by the calendar day of IM_Date, with the time of day ignored,
                 // then by invoice number, then by line serial number. Two challans on the same day
-                // with different times are ordered by invoice number.
+                // with different times are ordered by invoice number. The grouping gives one row
+                // per challan: the freight grids take one row, with its header charges, per
+                // challan, so a row per line would count those charges again.
                 sql += " group by IM_Id   order by date(IM.IM_Date),IM.IM_InvNo,  IT.IT_SRNo";
                 cmd = new MySqlCommand(sql, cn);
                 for (int i = 0; i < idList.Length; i++)
