@@ -28,6 +28,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_TransactionNew_LR(string Ids)
         {
+            MySqlDataReader DtR = null;
 
             try
             {
@@ -70,7 +71,7 @@ namespace ABM6_Challan.DataLayer
                     MyCmd.Parameters.AddWithValue("@Id" + i, IdList[i].Trim());
                 }
 
-                MySqlDataReader DtR = MyCmd.ExecuteReader();
+                DtR = MyCmd.ExecuteReader();
 
                 while (DtR.Read())
                 {
@@ -302,6 +303,10 @@ namespace ABM6_Challan.DataLayer
                 // A null return means the read failed, not that there were no rows.
                 return null;
             }
+            finally
+            {
+                if (DtR != null && !DtR.IsClosed) DtR.Close();
+            }
 
         }
 
@@ -311,6 +316,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction1> Read_TransactionNew_LRBillNo(long Id)
         {
+            MySqlDataReader DtR = null;
 
             try
             {
@@ -325,7 +331,7 @@ namespace ABM6_Challan.DataLayer
 
                 MySqlCommand MyCmd = new MySqlCommand(Query, cn);
 
-                MySqlDataReader DtR = MyCmd.ExecuteReader();
+                DtR = MyCmd.ExecuteReader();
 
                 while (DtR.Read())
                 {
@@ -367,6 +373,10 @@ namespace ABM6_Challan.DataLayer
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
+            }
+            finally
+            {
+                if (DtR != null && !DtR.IsClosed) DtR.Close();
             }
 
         }
