@@ -382,6 +382,7 @@ namespace ABM6_Challan.DataLayer
                                 ManualFlag = dr4["IT_ManualCleared"].ToString();
                             }
                         }
+                        dr4.Close();
  
                         cn = objCmp.ConnectForReader(1);
                         fq = "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = @ManualFlag,IT_OrderId=0 where IT_Id = " + OrderId + " and IT_ItemId = " + ItemId + " ";
