@@ -37,11 +37,11 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoice(string strInvList , char WithAddress)
         {
+            MySqlDataReader r = null;
             try
             {
-                // A single row object is reused for every record. Date fields are only assigned
-                // when the column has a value, so an empty date keeps whatever the previous record
-                // left in it.
+                // A fresh row object is created for every record. Date fields are only assigned
+                // when the column has a value, so an empty date keeps the row object's default.
                 ABM6_Quote.Defination.rpt_invoice ra = new ABM6_Quote.Defination.rpt_invoice();
                 this.cn = this.objCmp.ConnectForReader(0L);
                 string s = " select   OM.*,A.AM_AccName AgentName,C.AM_AccName CustName, P.AD_City City   ";
@@ -58,9 +58,10 @@ namespace ABM6_Challan.DataLayer
                   
                 MySqlCommand command = new MySqlCommand(s, this.cn);
                 command.Parameters.AddRange(idParams.ToArray());
-                MySqlDataReader r = command.ExecuteReader();
+                r = command.ExecuteReader();
                 while (r.Read())
                 {
+                    ra = new ABM6_Quote.Defination.rpt_invoice();
                     // Convert.ToInt32 and Convert.ToInt64 on ToString() throw on an empty string,
                     // so a NULL numeric column ends the whole loop with -1.
                     ra.Id__IM_Id = Convert.ToInt64(r["IM_Id"].ToString());
@@ -147,13 +148,14 @@ namespace ABM6_Challan.DataLayer
                     oAmiData = ra;
                     num = Convert.ToInt64(this.ObjAmiDL.Save(oAmiData));
                 }
-                // The reader is closed only on the success path. An exception inside the loop
-                // skips this close.
+                // The reader is closed here on the success path, and in the catch when an
+                // exception occurs.
                 r.Close();
                 return 0;
             }
             catch (Exception exception)
             {
+                if (r != null && !r.IsClosed) r.Close();
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
@@ -171,6 +173,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoice_torvavo(string strInvList, char WithAddress,string Header)
         {
+            MySqlDataReader r = null;
             try
             {
                 ABM6_Quote.Defination.rpt_invoice ra = new ABM6_Quote.Defination.rpt_invoice();
@@ -186,9 +189,10 @@ namespace ABM6_Challan.DataLayer
 
                 MySqlCommand command = new MySqlCommand(s, this.cn);
                 command.Parameters.AddRange(idParams.ToArray());
-                MySqlDataReader r = command.ExecuteReader();
+                r = command.ExecuteReader();
                 while (r.Read())
                 {
+                    ra = new ABM6_Quote.Defination.rpt_invoice();
                     ra.Id__IM_Id = Convert.ToInt64(r["IM_Id"].ToString());
                     ra.MacId__IM_MacId = this.oGlobal.MacId;
                     ra.RecordId__IM_RecId = Convert.ToInt32(r["IM_RecId"].ToString());
@@ -270,6 +274,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception exception)
             {
+                if (r != null && !r.IsClosed) r.Close();
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
