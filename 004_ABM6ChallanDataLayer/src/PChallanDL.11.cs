@@ -108,17 +108,19 @@ namespace ABM6_Challan.DataLayer
                 }
                 //blank lines
                 int remainder = 0;
-                if (LoopCounter == MaxCounter)
+                if (LoopCounter == MaxCounter || (LoopCounter > 0 && LoopCounter % Pagecounter == 0))
                 {
-                    // This branch runs when the list exactly fills one page. Here MaxCounter
-                    // becomes -1 and remainder stays 0, so the padding loops below write nothing.
+                    // This branch runs when the list exactly fills one or more pages. Here
+                    // MaxCounter goes negative and remainder stays 0, so the padding loops below
+                    // write nothing.
                     MaxCounter = MaxCounter - (LoopCounter + 1);
                 }
                 else
                 {
-                    // LoopCounter already equals the list count after the loop, so the +1 counts
-                    // one extra line. With 13 lines and a page size of 10, remainder is 14 % 10 =
-                    // 4, and 10 - 4 = 6 blank rows are written, numbered 14 to 19.
+                    // LoopCounter already equals the list count after the loop, and the +1 pads
+                    // the last page to one row short of a full page. With 13 lines and a page size
+                    // of 10, remainder is 14 % 10 = 4, and 10 - 4 = 6 blank rows are written,
+                    // numbered 14 to 19.
                     remainder = (LoopCounter + 1) % Pagecounter;
                     if (remainder > 0)
                         MaxCounter = MaxCounter - remainder;
@@ -141,9 +143,9 @@ namespace ABM6_Challan.DataLayer
                 }
                 else
                 {
-                    // This covers a remainder of zero with fewer lines than one page, including an
-                    // empty list. With 9 lines and a page size of 10, (9+1) % 10 is 0, and
-                    // MaxCounter is still the full 10, so 10 blank rows are written.
+                    // A remainder of zero here means LoopCounter + 1 is a whole number of pages,
+                    // so it is never below Pagecounter and no blank rows are written. With 9 lines
+                    // and a page size of 10, (9+1) % 10 is 0 and the 9 lines stand alone.
                     if (remainder == 0 && (LoopCounter + 1) < Pagecounter)
                     {
                         for (remainder = 1; remainder <= MaxCounter; remainder++)
