@@ -18,6 +18,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<PChallan> Read_ChallanForInvoice(String Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -31,6 +32,10 @@ namespace ABM6_Challan.DataLayer
                     // Each id gets its own placeholder, so "12,15" becomes "in (@Id0,@Id1)" and
                     // the values are bound rather than spliced into the SQL text.
                     idParams.Add("@Id" + i);
+                }
+                if (idParams.Count == 0)
+                {
+                    return ChallanList;
                 }
                 String query = "";
                 // The joins are inner joins written in the where clause. A challan is returned
@@ -49,7 +54,7 @@ namespace ABM6_Challan.DataLayer
                     // and 6.
                     cmd1.Parameters.AddWithValue("@Id" + i, ids[i].Trim(' ', '\''));
                 }
-                MySqlDataReader dt = cmd1.ExecuteReader();
+                dt = cmd1.ExecuteReader();
 
                 // There is no ORDER BY, so the list order is whatever MySQL returns, not the order
                 // of the ids passed in.
@@ -277,13 +282,17 @@ namespace ABM6_Challan.DataLayer
 
                     ChallanList.Add(objPChln);
                 }
-                // The reader is closed only on this path. The object returned is a new list built
-                // for this call.
+                // The reader is closed here on success and in the catch on failure. The object
+                // returned is a new list built for this call.
                 dt.Close();
                 return ChallanList;
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // Gives, for example, "Err ~ PChallanDL ~  Read_ChallanForInvoice()  :   <message>
                 // Source : <source>". GetType() reports the runtime type, so a derived class would
                 // show its own name.
