@@ -11,6 +11,7 @@ namespace ABM6_Challan.DataLayer
     {
         public List<PChallanTransaction> Read_Transaction_Data_ForInvoice(string Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -29,7 +30,7 @@ namespace ABM6_Challan.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 AddIdParameters(cmd, Id);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 while (dt.Read())
                 {
@@ -175,6 +176,7 @@ namespace ABM6_Challan.DataLayer
                 // Every failure is shown in a message box and logged, and then null is returned.
                 // Callers must treat null as an error, distinct from an empty list for ids that
                 // matched nothing.
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -189,6 +191,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<PChallanTransaction> Read_Transaction_Data_ForInvoice_Common(string Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -203,7 +206,7 @@ namespace ABM6_Challan.DataLayer
               
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 AddIdParameters(cmd, Id);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 while (dt.Read())
                 {
@@ -306,6 +309,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
