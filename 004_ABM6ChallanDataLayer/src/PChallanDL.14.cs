@@ -62,7 +62,7 @@ namespace ABM6_Challan.DataLayer
                      // Builds a comma list of ids such as "12,15,". The trailing comma is cut off
                      // below.
                      sqlStmt = sqlStmt + odr1["IM_Id"].ToString() + ",";
-                     prefix = odr1["IM_Prefix"].ToString() + ",";
+                     prefix = prefix + odr1["IM_Prefix"].ToString() + ",";
                          
                 }
                 if(prefix.Length>0)
@@ -74,7 +74,7 @@ namespace ABM6_Challan.DataLayer
                 if(sqlStmt.Length>0)
                 {
                     sqlStmt = sqlStmt.Substring(0,sqlStmt.Length-1);
-                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and IM_Prefix in (@Prefix) and IM_Id in ("+ sqlStmt +") ";
+                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and FIND_IN_SET(IM_Prefix, @Prefix) > 0 and IM_Id in ("+ sqlStmt +") ";
                     cn = objCmp.ConnectForReader(0);
                     cmdUpdate = new MySqlCommand(sqlStmt, cn);
                     cmdUpdate.Parameters.AddWithValue("@Prefix", prefix);
@@ -97,7 +97,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     
                      sqlStmt = sqlStmt + odr2["IM_Id"].ToString() + ",";
-                     prefix = odr2["IM_Prefix"].ToString() + ",";
+                     prefix = prefix + odr2["IM_Prefix"].ToString() + ",";
                  
                 }
                 if(prefix.Length>0)
@@ -107,7 +107,7 @@ namespace ABM6_Challan.DataLayer
                 if(sqlStmt.Length>0)
                 {
                     sqlStmt = sqlStmt.Substring(0,sqlStmt.Length-1);
-                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and IM_Prefix in (@Prefix) and IM_Id in (" + sqlStmt + ") ";
+                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and FIND_IN_SET(IM_Prefix, @Prefix) > 0 and IM_Id in (" + sqlStmt + ") ";
                     cn = objCmp.ConnectForReader(0);
                     cmdUpdate = new MySqlCommand(sqlStmt, cn);
                     cmdUpdate.Parameters.AddWithValue("@Prefix", prefix);
@@ -128,7 +128,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     
                      sqlStmt = sqlStmt + odr3["IM_Id"].ToString() + ",";
-                     prefix = odr3["IM_Prefix"].ToString() + ",";
+                     prefix = prefix + odr3["IM_Prefix"].ToString() + ",";
                  
                 }
                 if(prefix.Length>0)
@@ -138,7 +138,7 @@ namespace ABM6_Challan.DataLayer
                 if(sqlStmt.Length>0)
                 {
                     sqlStmt = sqlStmt.Substring(0,sqlStmt.Length-1);
-                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and IM_Prefix in (@Prefix) and IM_Id in (" + sqlStmt + ") ";
+                    sqlStmt = " update  jobwork_master set IM_SuppId= " + SuppId +"  where IM_SuppId = "+ OldSuppId +" and FIND_IN_SET(IM_Prefix, @Prefix) > 0 and IM_Id in (" + sqlStmt + ") ";
                     cn = objCmp.ConnectForReader(0);
                      cmdUpdate = new MySqlCommand(sqlStmt, cn);
                     cmdUpdate.Parameters.AddWithValue("@Prefix", prefix);
@@ -434,9 +434,11 @@ namespace ABM6_Challan.DataLayer
 
             catch (Exception e)
             {
+                // Logged here and passed on: each caller shows the error and returns 0, so the
+                // note is not reported as saved.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
 
             }
         }
