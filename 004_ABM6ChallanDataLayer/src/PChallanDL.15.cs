@@ -64,6 +64,7 @@ namespace ABM6_Challan.DataLayer
                             InvoiceCnt = int.Parse(dreader["invoice"].ToString());
                             totCnt = Cnt + InvoiceCnt;
                         }
+                        dreader.Close();
 
                         // If any challan or invoice references this order line, it is forced to
                         // manually cleared "T". Otherwise the line's own ManualCleared value is
@@ -127,6 +128,8 @@ namespace ABM6_Challan.DataLayer
                     int ItemSrno = 0;
                     long ItemId = 0;
 
+                    try
+                    {
                     while (drSelect.Read())
                     {
 
@@ -219,7 +222,13 @@ namespace ABM6_Challan.DataLayer
                             }
 
                         }
+                        dr.Close();
 
+                    }
+                    }
+                    finally
+                    {
+                        drSelect.Close();
                     }
 
 
