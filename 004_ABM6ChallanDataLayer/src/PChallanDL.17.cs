@@ -41,7 +41,8 @@ namespace ABM6_Challan.DataLayer
 
                 MySqlCommand mSqlCmd = new MySqlCommand(Qry, cn);
                 mSqlCmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader DtReader = mSqlCmd.ExecuteReader();
+                using (MySqlDataReader DtReader = mSqlCmd.ExecuteReader())
+                {
                 PChallanTransaction InvItemDetail;
 
                 while (DtReader.Read())
@@ -125,6 +126,7 @@ namespace ABM6_Challan.DataLayer
                 }
 
                 DtReader.Close();
+                }
 
 
             }
@@ -160,7 +162,8 @@ namespace ABM6_Challan.DataLayer
                 String Qry = "select  max(IT_flag) TotalFlag from purchasechallan_transaction  WHERE IT_ORDERId = @Id GROUP BY IT_ORDERId ";
                 MySqlCommand mSqlCmd = new MySqlCommand(Qry, cn);
                 mSqlCmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader DtReader = mSqlCmd.ExecuteReader();
+                using (MySqlDataReader DtReader = mSqlCmd.ExecuteReader())
+                {
 
                 int retval = 0;
                 // No rows means the order has no lines yet, so retval stays 0 and becomes 1 below.
@@ -178,6 +181,7 @@ namespace ABM6_Challan.DataLayer
                 DtReader.Close();
 
                 return retval;
+                }
 
 
             }
