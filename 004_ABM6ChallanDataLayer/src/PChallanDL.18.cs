@@ -23,7 +23,7 @@ namespace ABM6_Challan.DataLayer
             List<PChallan> lst;
             string str, fromdate, todate;
             MySqlCommand cmd;
-            MySqlDataReader dr;
+            MySqlDataReader dr = null;
             double qty;
             PChallan ObjPurchaseChallan;
             try
@@ -394,6 +394,8 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {    dr.Close();    }
                 return null;
             }
 
