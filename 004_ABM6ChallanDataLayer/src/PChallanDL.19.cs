@@ -50,7 +50,7 @@ namespace ABM6_Challan.DataLayer
                     objPChallan.InvNo__IM_InvNo = Convert.ToInt32(dt["IM_InvNo"].ToString());
                     // The reader gives DBNull rather than null for a NULL column, and
                     // DBNull.ToString() is empty, so the empty-string test is what skips NULL
-                    // dates and leaves the property at its default. Numeric columns have no such
+                    // dates and leaves the property at its default. Numeric IM_ columns have no such
                     // test: a NULL in any of them throws FormatException and the whole read
                     // returns null.
                     if (dt["IM_Date"] != null && dt["IM_Date"].ToString() != "")
@@ -204,7 +204,7 @@ namespace ABM6_Challan.DataLayer
                     objPChallan.PartyNameCustomer = dt["PartyNameCustomer"].ToString();
                     objPChallan.CustName = dt["CustName"].ToString();
                     objPChallan.SupplierName = dt["SuppName"].ToString();
-                    objPChallan.TotalQuntityBill = Convert.ToDouble( dt["TotalQty"].ToString());
+                    objPChallan.TotalQuntityBill = dt["TotalQty"].ToString() == "" ? 0 : Convert.ToDouble( dt["TotalQty"].ToString());
                     objPChallan.AddInStock__IM_AddInStock = dt["IM_AddInStock"].ToString();
                     objPChallan.VoucherId__IM_VoucherId = Convert.ToInt64(dt["IM_VoucherId"].ToString());
                     objPChallan.PymtDays__IM_PymtDays = Convert.ToInt32(dt["IM_PymtDays"].ToString());
