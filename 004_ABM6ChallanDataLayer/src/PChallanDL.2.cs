@@ -39,6 +39,12 @@ namespace ABM6_Challan.DataLayer
                 MySqlDataAdapter da = new MySqlDataAdapter(sqlCmd, cn);
                 da.Fill(dt);
 
+                decimal NoteMtrs = 0;
+                for (int j = 0; j < dt.Rows.Count; j++)
+                {
+                    NoteMtrs += decimal.Parse(dt.Rows[j]["Mtrs"].ToString());
+                }
+
                 // An empty note yields no rows, so nothing is written to stock_reference.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -86,14 +92,14 @@ namespace ABM6_Challan.DataLayer
                     }
                     stock.Clear__SR_Clear = "F";
                     stock.ManualClear__SR_ManualClear = "F";
-                    // The row is cleared only when RcvdMtrs is positive and exactly equal to this
-                    // item's metres. For example, 150 received against 150 gives "T", while 150
-                    // against 100 stays "F". The test uses exact double equality, so totals that
-                    // differ only by rounding stay "F".
-                    double RcvdMtrs = double.Parse(dt.Rows[i]["RcvdMtrs"].ToString());
+                    // The row is cleared only when RcvdMtrs is positive and exactly equal to the
+                    // note's total metres. For example, 150 received against 150 gives "T", while 150
+                    // against 100 stays "F". Both totals are compared as decimals, as the columns
+                    // hold them.
+                    decimal RcvdMtrs = decimal.Parse(dt.Rows[i]["RcvdMtrs"].ToString());
                     if (RcvdMtrs > 0)
                     {
-                        if (RcvdMtrs == double.Parse(dt.Rows[i]["Mtrs"].ToString()))
+                        if (RcvdMtrs == NoteMtrs)
                         {
                             stock.Clear__SR_Clear = "T";
                         }
