@@ -16,6 +16,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public PChallan Read_Challan_BELSAREX(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -36,7 +37,7 @@ namespace ABM6_Challan.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 // If the joins match no row, the loop never runs and an empty PChallan is filled
                 // with line items and returned. If the customer has several account_detail rows,
@@ -152,7 +153,7 @@ namespace ABM6_Challan.DataLayer
                     Profile.Remarks1__IM_Remarks1 = dt["IM_Remarks1"].ToString();
                     Profile.Remarks2__IM_Remarks2 = dt["IM_Remarks2"].ToString();
                     Profile.Remarks3__IM_Remarks3 = dt["IM_Remarks3"].ToString();
-                    Profile.Note1__IM_Note1 = dt["IM_Note3"].ToString();
+                    Profile.Note1__IM_Note1 = dt["IM_Note1"].ToString();
                     Profile.Note2__IM_Note2 = dt["IM_Note2"].ToString();
                     Profile.Note3__IM_Note3 = dt["IM_Note3"].ToString();
                     Profile.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dt["IM_TotalAmt01"].ToString());
@@ -251,7 +252,8 @@ namespace ABM6_Challan.DataLayer
                     Profile.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dt["IM_TotalAmt06"].ToString());
                     Profile.RoundOff__IM_RndOff = Convert.ToDouble(dt["IM_RndOff"].ToString());
                     Profile.BillAmt__IM_BillAmt = Convert.ToDouble(dt["IM_BillAmt"].ToString());
-                    Profile.TotalQty = Convert.ToDouble(dt["Mtrs"].ToString());
+                    if (dt["Mtrs"].ToString() != "")
+                        Profile.TotalQty = Convert.ToDouble(dt["Mtrs"].ToString());
                     string strRcvdNote = "";
                     Profile.RcvdQty = Read_RcvdMTrs_Belsarex(Profile.Id__IM_Id, Profile.Prefix__IM_Prefix, ref strRcvdNote);
                     Profile.Note3__IM_Note3 = strRcvdNote;
@@ -276,7 +278,8 @@ namespace ABM6_Challan.DataLayer
                         Profile.DiscPer__IM_DiscPer = Convert.ToDouble(dt["IM_DiscPer"].ToString());
                     }
 
-                    Profile.Mtrs = Convert.ToDouble(dt["Pts"].ToString());
+                    if (dt["Pts"].ToString() != "")
+                        Profile.Mtrs = Convert.ToDouble(dt["Pts"].ToString());
                 }
                 // The line items are loaded after the reader is closed. This happens whether or
                 // not a master row matched.
@@ -286,6 +289,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // The message is shown to the user before it is written to the exception log, so
                 // logging waits until the dialog is closed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
