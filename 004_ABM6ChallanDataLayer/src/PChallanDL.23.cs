@@ -25,6 +25,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public PChallan Read_Challan_VALRALIN(long Id)
         {
+            MySqlDataReader DT = null;
            
             try
             {
@@ -41,8 +42,8 @@ namespace ABM6_Challan.DataLayer
                 Query += "  from purchasechallan_master IM, account_master C, account_master A, account_master H ,  account_detail AD , ";
                 // This sum subquery always yields exactly one row, so the cross join never
                 // multiplies header rows. When the challan has no line items the sum is NULL, Mtrs
-                // reads as an empty string, and the conversion into TotalQty throws, so the method
-                // returns null. For example, lines of 12.5 and 7.5 metres give Mtrs 20.
+                // reads as an empty string, and TotalQty keeps its default. For example, lines of
+                // 12.5 and 7.5 metres give Mtrs 20.
                 Query += "  (select sum(IT_Mtrs) Mtrs from purchasechallan_transaction where It_Id = " + Id + ") Tb  ";
                 // These are inner joins. If the customer, agent or haste account, or the
                 // customer's account_detail row, is absent, no row comes back and the loop below
@@ -52,7 +53,6 @@ namespace ABM6_Challan.DataLayer
                 Query += "  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=" + Id;
 
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
-                MySqlDataReader DT;
                 DT = cmd.ExecuteReader();
 
                 // If no row matches, oVALRALIN keeps its default values and is still passed on for line
@@ -272,7 +272,10 @@ namespace ABM6_Challan.DataLayer
                     oVALRALIN.BillAmt__IM_BillAmt = Convert.ToDouble(DT["IM_BillAmt"].ToString());
                     // The total quantity is the summed metres of the line items, not a value
                     // stored on the header.
-                    oVALRALIN.TotalQty = Convert.ToDouble(DT["Mtrs"].ToString());
+                    if (DT["Mtrs"] != null && DT["Mtrs"].ToString() != "")
+                    {
+                        oVALRALIN.TotalQty = Convert.ToDouble(DT["Mtrs"].ToString());
+                    }
                     oVALRALIN.RcvdQty = Read_RcvdMTrs(oVALRALIN.Id__IM_Id, oVALRALIN.Prefix__IM_Prefix);
                     // ReceivedAmount is not assigned in this method, so the difference uses
                     // whatever value oVALRALIN holds at this point. For example, BillAmt 1180 with
@@ -314,6 +317,10 @@ namespace ABM6_Challan.DataLayer
             {
                 // Any failure, including a bad value in a single column, is shown to the user,
                 // logged and turned into a null return, so callers must check for null.
+                if (DT != null && !DT.IsClosed)
+                {
+                    DT.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 
                 MessageBox.Show(LogMessage);
