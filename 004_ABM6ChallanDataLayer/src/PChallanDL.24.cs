@@ -33,6 +33,7 @@ namespace ABM6_Challan.DataLayer
             // ObjInvoice.InvoiceItemDetail, ordered by item name and then serial number. Errors
             // are shown and logged, not rethrown, so the caller gets whatever was added before the
             // failure.
+            MySqlDataReader _transaction_SQLReader1 = null;
             try
             {
 
@@ -49,8 +50,8 @@ namespace ABM6_Challan.DataLayer
 
                 //Select Query Execute
                 MySqlCommand Cmd = new MySqlCommand(strSql, cn);
-                // The reader is closed only after the loop completes normally.
-                MySqlDataReader _transaction_SQLReader1 = Cmd.ExecuteReader();
+                // The reader is closed after the loop, or in the finally block on failure.
+                _transaction_SQLReader1 = Cmd.ExecuteReader();
 
                 //Read Data
                 while (_transaction_SQLReader1.Read())
@@ -162,6 +163,13 @@ namespace ABM6_Challan.DataLayer
 
             }
             #endregion
+            finally
+            {
+                if (_transaction_SQLReader1 != null && !_transaction_SQLReader1.IsClosed)
+                {
+                    _transaction_SQLReader1.Close();
+                }
+            }
         }
         #endregion
 
@@ -172,6 +180,7 @@ namespace ABM6_Challan.DataLayer
         {
             // Returns the lines of one or more delivery notes as a new list for invoicing. Id is a
             // comma-separated list of note ids, and each one may be wrapped in single quotes.
+            MySqlDataReader _transaction_SQLReader = null;
             try
             {
                 //Select Query string
@@ -205,7 +214,7 @@ namespace ABM6_Challan.DataLayer
                 }
                 // Rows come back ordered by item name and then serial number, and the returned
                 // list keeps that order.
-                MySqlDataReader _transaction_SQLReader = Cmd.ExecuteReader();
+                _transaction_SQLReader = Cmd.ExecuteReader();
 
                 //Read Data
                 while (_transaction_SQLReader.Read())
@@ -330,6 +339,13 @@ namespace ABM6_Challan.DataLayer
                 return null;
             }
             #endregion
+            finally
+            {
+                if (_transaction_SQLReader != null && !_transaction_SQLReader.IsClosed)
+                {
+                    _transaction_SQLReader.Close();
+                }
+            }
         }
         #endregion
     }
