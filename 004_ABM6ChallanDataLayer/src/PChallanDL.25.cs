@@ -18,6 +18,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<PChallan> ReadAll_ChallanList_VALRALIN(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -166,12 +167,12 @@ namespace ABM6_Challan.DataLayer
                 {
                     sqlCmdRead = sqlCmdRead + " and M.IM_UserId = '" + ObjInvoiceFilter.UserId + "'";
                 }
-                sqlCmdRead += " Order by  M.IM_Date, M.IM_InvoiceNo";
 
                 // The LEFT JOIN keeps notes against which nothing has been received yet; for those
                 // RcvdMtrs comes back NULL and is handled further down. A.IT_Id is the It_Id
                 // column brought in through Tb.*, so Tb must stay in the inner select list.
                 sqlCmdRead += ") A LEFT JOIN  (select sum(IT_Mtrs) RcvdMtrs,IT_ChallanId from challan_transaction Group by IT_ChallanId) B on  A.IT_Id  =B.IT_ChallanId ";
+                sqlCmdRead += " Order by  A.IM_Date, A.IM_InvoiceNo";
 
                 MySqlCommand cmd = new MySqlCommand(sqlCmdRead, cn);
                 // Each parameter is added only in the branch that writes its placeholder, so the
@@ -179,7 +180,7 @@ namespace ABM6_Challan.DataLayer
                 cmd.Parameters.AddRange(lstParams.ToArray());
 
 
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -365,6 +366,8 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // The log line has the form "Err ~ PChallanDL ~  ReadAll_ChallanList_VALRALIN()  :
                 // message Source : source", so log entries can be searched by class and method
                 // name.
