@@ -144,6 +144,7 @@ namespace ABM6_Challan.DataLayer
                         MySqlCommand cmd1 = new MySqlCommand(sqll, cn);
                         cmd1.ExecuteNonQuery();
                     }
+                    dr.Close();
 
                     cn = objCmp.ConnectForReader(1);
                     // All old item lines of this challan are deleted and the current lines are
@@ -238,6 +239,7 @@ namespace ABM6_Challan.DataLayer
                         {
                             challanCount = int.Parse(dr4["challan"].ToString());
                         }
+                        dr4.Close();
                         // If any flag-0 challan line for the same order line already carries
                         // it_extra1 = 'T', the order line stays manually cleared even if this
                         // line's own ManualCleared value says otherwise.
@@ -386,7 +388,9 @@ namespace ABM6_Challan.DataLayer
                             }
 
                         }
+                        dr1.Close();
                     }
+                    dr.Close();
                 }
 
 
@@ -429,7 +433,7 @@ namespace ABM6_Challan.DataLayer
 
 
                     ItemId1 = Convert.ToInt64(drr["IT_ItemId"].ToString());
-                    qty1 = Convert.ToDouble(drr["IT_Pcs"].ToString());
+                    qty1 = Convert.ToDouble(drr["IT_Mtrs"].ToString());
                     sr1 = Convert.ToInt16(drr["IT_SrNo"].ToString());
                     manualcleared1 = drr["IT_ManualCleared"].ToString();
                     cn = objCmp.ConnectForReader(1);
@@ -496,7 +500,9 @@ namespace ABM6_Challan.DataLayer
                         }
 
                     }
+                    dr1.Close();
                 }
+                drr.Close();
                 return 1;
             }
             catch (Exception ex)
