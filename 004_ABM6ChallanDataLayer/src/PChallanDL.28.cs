@@ -19,6 +19,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<PChallan> ReadAll_PChallanList_MST(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -231,7 +232,7 @@ namespace ABM6_Challan.DataLayer
                 // Parameters carry only the text filters. Dates, ids, amounts and the year are
                 // already inside the SQL text.
                 cmd.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
 
@@ -436,6 +437,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The text is built as "Err ~ class ~ method()  :   message Source : source", and
                 // the same text goes to the box and to the log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " +
