@@ -26,11 +26,12 @@ namespace ABM6_Challan.DataLayer
 
                 int i = 0;
 
-                // One StockMaster instance is reused for every line, so a field set only under a
-                // null check (category, godown, roll number, colour, extra) keeps the previous
-                // line's value when the current line's field is null.
+                // A fresh StockMaster instance is taken for every line, so a field set only under a
+                // null check (category, godown, roll number, colour, extra) keeps its default
+                // when the current line's field is null.
                 while (i < ObjInvoice.InvoiceItemDetail.Count)
                 {
+                    StockM = new StockMaster(objCmp, oGlobal);
                     StockM.Id__S_Id = ObjInvoice.Id__IM_Id;
                     StockM.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                     StockM.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -134,6 +135,7 @@ namespace ABM6_Challan.DataLayer
 
                 while (i < ObjInvoiceNew.InvoiceItemDetail.Count)
                 {
+                    StockM = new StockMaster(objCmp, oGlobal);
                     StockM.Id__S_Id = ObjInvoiceNew.Id__IM_Id;
                     StockM.MacId__S_MacId = ObjInvoiceNew.MacId__IM_MacId;
                     StockM.RecId__S_RecId = ObjInvoiceNew.RecordId__IM_RecId;
