@@ -19,6 +19,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<ChallanTransaction> Read_Transaction_Data_ForDirectPurInvoiceForLornelio(string Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -64,7 +65,7 @@ namespace ABM6_Challan.DataLayer
                     // quoted for inline SQL still binds as 12 and 15.
                     cmm.Parameters.AddWithValue("@id" + i, idValues[i].Trim().Trim('\''));
                 }
-                MySqlDataReader dt = cmm.ExecuteReader();
+                dt = cmm.ExecuteReader();
                 double QtyOrder;
                 while (dt.Read())
                 {
@@ -131,6 +132,7 @@ namespace ABM6_Challan.DataLayer
 
             catch (Exception objExp)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // On any failure the user sees a message box, the error is logged and null is
                 // returned. Callers must therefore tell null (failure) apart from an empty list
                 // (nothing pending).
@@ -149,6 +151,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public PChallan Read_PurchaeChallan_Order(Int64 Id, int ItemId)
         {
+            MySqlDataReader dt = null;
             try
             {
                 PChallan oChallan = new PChallan();
@@ -162,7 +165,7 @@ namespace ABM6_Challan.DataLayer
                 // is an Int64, so it is concatenated as digits.
                 strsql += " where   OM.IM_CustId=AM.AM_AccId and OM.IM_AgentId=A.AM_AccId and    OM.IM_Id=" + Id + " ";
                 MySqlCommand cmm = new MySqlCommand(strsql, cn);
-                MySqlDataReader dt = cmm.ExecuteReader();
+                dt = cmm.ExecuteReader();
                 // IM_Id selects a single header. If several rows did come back, the last one would
                 // win.
                 while (dt.Read())
@@ -329,6 +332,7 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception objExp)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // As with the line list, failure is reported by a message box, a log entry and a
                 // null return, never by an exception to the caller.
                 LogMessage = "Err ~ " + GetType().Name
