@@ -168,7 +168,7 @@ namespace ABM6_Challan.DataLayer
         
         /// <summary>
         /// Returns true when at least one 'P' reference row points at this note. It also returns
-        /// false after an error, so a failed check looks the same as no reference.
+        /// true after an error, so a failed check blocks the delete as if a reference existed.
         /// </summary>
         public bool Validate_InvoiceDelete(long Id)
         {
@@ -192,7 +192,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ErrorObject.Message + " Source : " + ErrorObject.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
                 
@@ -226,8 +226,8 @@ namespace ABM6_Challan.DataLayer
                 string strSql1 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P')";
                 MySqlCommand cmd2 = new MySqlCommand(strSql1, cn);
 
-                // Holds at most 10 accounts; an eleventh voucher row overflows the array, and the
-                // whole delete stops in the catch before the vouchers are removed.
+                // Starts with room for 10 accounts and doubles whenever it fills, so every voucher
+                // row is kept.
                 string[] AccUpdate = new string[10];
                 MySqlDataReader dr = cmd2.ExecuteReader();
                 int i = 0;
@@ -235,6 +235,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     // Taken from the list of V_AccId values, not deduplicated, so an account that
                     // appears on several vouchers is recalculated once per row.
+                    if (i == AccUpdate.Length) Array.Resize(ref AccUpdate, AccUpdate.Length * 2);
                     AccUpdate[i] = Convert.ToInt64(dr["V_AccId"].ToString()).ToString();
                     i++;
                 }
