@@ -18,6 +18,7 @@ namespace ABM6_Challan.DataLayer
         //********************No Base Class*******************
         public ABM6_Challan.Defination.PChallan Read_Challan_LR(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -45,7 +46,7 @@ namespace ABM6_Challan.DataLayer
 
                 // Only one reader can be open on a connection at a time. It must be closed before
                 // referenceD queries below.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // When no row matches, the loop body never runs and Clm is returned with its
                 // default field values rather than null. When several rows match, the last row's
@@ -339,6 +340,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message carries the class and method name plus the exception text and
                 // source. This lets one log line identify where the read failed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
