@@ -473,9 +473,9 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // An error also returns false, the same value as "not used", so this result alone
-                // does not prove the note is free to delete.
-                return false;
+                // An error returns true, the same value as "used", so the note is not deleted
+                // when the check cannot be made.
+                return true;
             }
         }
         #endregion
