@@ -27,6 +27,7 @@ namespace ABM6_Challan.DataLayer
 		/// </summary>
 		public PChallan Read_Challan(Int64 Id)
 		{
+			MySqlDataReader dr = null;
 			try
 			{
 
@@ -48,7 +49,7 @@ namespace ABM6_Challan.DataLayer
 				SQL = SQL + "  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=" + Id;
 
 				MySqlCommand cmd = new MySqlCommand(SQL, cn);
-				MySqlDataReader dr = cmd.ExecuteReader();
+				dr = cmd.ExecuteReader();
 				// Every result row overwrites the same object, so when the joins return several
 				// rows the last one read wins.
 				while (dr.Read())
@@ -237,7 +238,10 @@ namespace ABM6_Challan.DataLayer
 					_Chalan.BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_BillAmt"].ToString());
 					// Mtrs comes from the derived table: the sum of IT_Mtrs over this challan's
 					// item lines.
-					_Chalan.TotalQty = Convert.ToDouble(dr["Mtrs"].ToString());
+					if (dr["Mtrs"].ToString() != "")
+					{
+						_Chalan.TotalQty = Convert.ToDouble(dr["Mtrs"].ToString());
+					}
 					// This depends on Id and Prefix already being set earlier in this loop, so it
 					// must stay after those assignments.
 					_Chalan.RcvdQty = Read_RcvdMTrs(_Chalan.Id__IM_Id, _Chalan.Prefix__IM_Prefix);
@@ -285,6 +289,10 @@ namespace ABM6_Challan.DataLayer
 			}
 			catch (Exception ex)
 			{
+				if ((dr != null) && (!dr.IsClosed))
+				{
+					dr.Close();
+				}
 				// This produces text such as "Err ~ PChallanDL ~  Read_Challan()  :   <message>
 				// Source : <source>". GetType() gives the runtime type, so a derived class shows
 				// its own name here.
