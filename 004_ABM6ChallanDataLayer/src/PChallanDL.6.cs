@@ -25,6 +25,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public List<PChallan> ReadAll_ChallanList(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -214,7 +215,7 @@ namespace ABM6_Challan.DataLayer
 
                 cmd.CommandText = CmdString;
                 cmd.Connection = cn;
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     PChallan b = new PChallan();
@@ -414,6 +415,10 @@ namespace ABM6_Challan.DataLayer
             }
             catch (Exception k)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + k.Message + " Source : " + k.Source + "";
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
