@@ -20,6 +20,7 @@ namespace ABM6_Challan.DataLayer
         {
             // Builds one filtered query over purchase challans, reads each row into a PChallan
             // with its summed quantities, and returns the list, or null on any error.
+            MySqlDataReader dr1 = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -229,7 +230,7 @@ namespace ABM6_Challan.DataLayer
                 // in the text has exactly one value.
                 Cmd1.Parameters.AddRange(sqlParams.ToArray());
 
-                MySqlDataReader dr1 = Cmd1.ExecuteReader();
+                dr1 = Cmd1.ExecuteReader();
 
                 while (dr1.Read())
                 {
@@ -347,7 +348,7 @@ namespace ABM6_Challan.DataLayer
                     objRow.Remarks1__IM_Remarks1 = dr1["IM_Remarks1"].ToString();
                     objRow.Remarks2__IM_Remarks2 = dr1["IM_Remarks2"].ToString();
                     objRow.Remarks3__IM_Remarks3 = dr1["IM_Remarks3"].ToString();
-                    objRow.Note1__IM_Note1 = dr1["IM_Note3"].ToString();
+                    objRow.Note1__IM_Note1 = dr1["IM_Note1"].ToString();
                     objRow.Note2__IM_Note2 = dr1["IM_Note2"].ToString();
                     objRow.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dr1["IM_TotalAmt01"].ToString());
                     objRow.Charges01Desc__IM_Charges01Desc = dr1["IM_Charges01Desc"].ToString();
@@ -468,6 +469,10 @@ namespace ABM6_Challan.DataLayer
                 // Any failure shows the message, logs it and returns null instead of the rows read
                 // so far, so callers must test for null.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                if (dr1 != null && !dr1.IsClosed)
+                {
+                    dr1.Close();
+                }
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;             
