@@ -19,6 +19,7 @@ namespace ABM6_Challan.DataLayer
         /// </summary>
         public void InsertData_FromChallan_ToRptInvoice(long Id, string Originaldup, string Flag, String PrintFlag, char withaddress)
         {
+            MySqlDataReader dr1 = null;
             try
             {
                 List<rpt_invoice> objlist = new List<rpt_invoice>();
@@ -37,7 +38,7 @@ namespace ABM6_Challan.DataLayer
                 strquery += " and   OM.IM_Id = @Id    order BY I.IM_ItemName";
                 MySqlCommand cmd1 = new MySqlCommand(strquery, cn);
                 cmd1.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr1 = cmd1.ExecuteReader();
+                dr1 = cmd1.ExecuteReader();
                 while (dr1.Read())
                 {
                     rpt_invoice obj = new rpt_invoice();
@@ -141,7 +142,7 @@ namespace ABM6_Challan.DataLayer
                     obj.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dr1["IM_Tax02Amt"].ToString());
                     obj.Tax03Des__IM_Tax03Desc = dr1["IM_Tax03Desc"].ToString();
 
-                    // This raw value is only held until the formatted caption below replaces it.
+                    // This raw value is kept unless the formatted caption below replaces it.
                     obj.Tax03Perc__IM_Tax03Perc = dr1["IM_Tax03Perc"].ToString();
 
                     // The printed form of Tax03Perc is cut out of the raw column text. The last 4
@@ -151,15 +152,18 @@ namespace ABM6_Challan.DataLayer
                     string substr = dr1["IM_Tax03Perc"].ToString();
                     int len = 0;
                     len = substr.Length;
-                    // The raw text must be at least 4 characters long, or Substring throws. After
-                    // trimming, at least 2 characters must remain, or IndexOf throws.
-                    substr = substr.Substring(0, len - 4);
-                    // When there is no comma from index 2 on, IndexOf returns -1. The next two
-                    // lines then keep the whole trimmed text.
-                    int firstSpace = substr.IndexOf(",", 2);
-                    len = substr.Length - firstSpace;
-                    substr = substr.Substring(firstSpace + 1, len - 1); //Remove the Starting data upto the Length of index.
-                    obj.Tax03Perc__IM_Tax03Perc = "@ " + substr + "%";
+                    // The caption is built only when the raw text has at least 6 characters, so
+                    // that at least 2 remain after trimming; shorter text is kept as it is.
+                    if (len >= 6)
+                    {
+                        substr = substr.Substring(0, len - 4);
+                        // When there is no comma from index 2 on, IndexOf returns -1. The next two
+                        // lines then keep the whole trimmed text.
+                        int firstSpace = substr.IndexOf(",", 2);
+                        len = substr.Length - firstSpace;
+                        substr = substr.Substring(firstSpace + 1, len - 1); //Remove the Starting data upto the Length of index.
+                        obj.Tax03Perc__IM_Tax03Perc = "@ " + substr + "%";
+                    }
 
                     obj.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dr1["IM_Tax03Amt"].ToString());
                     obj.Tax04Desc__IM_Tax04Desc = dr1["IM_Tax04Desc"].ToString();
@@ -315,6 +319,13 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr1 != null && !dr1.IsClosed)
+                {
+                    dr1.Close();
+                }
             }
         }
     }
