@@ -488,9 +488,8 @@ namespace ABM6_Challan.DataLayer
 
                 // Pads the machine id to two digits after the flag digit. Example: flag "C" (1)
                 // and machine 5 give "1" + "0" + "5" = 105, and machine 12 gives "1" + "12" = 112.
-                // A machine id of exactly 9 takes the else branch, so flag 1 gives "19" instead of
-                // "109".
-                if (oGlobal.MacId < 9)
+                // A machine id of exactly 9 is padded as well, so flag 1 gives "109".
+                if (oGlobal.MacId <= 9)
                     MacId = int.Parse(MacId + "0" + oGlobal.MacId.ToString());
 
                 else
