@@ -60,18 +60,20 @@ namespace ABM6_Invoice.Defination
                 List<flightName> obj = new List<flightName>();
                 sql = "select * from flight_type ";
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
-                while (dr.Read())
+                using (MySqlDataReader dr = cmd.ExecuteReader())
                 {
-                    flightName f = new flightName(objCmp);
-                    // int.Parse throws on an empty or non-numeric id, which sends the whole read
-                    // to the catch block.
-                    f.Id__F_Id = int.Parse(dr["F_Id"].ToString());
-                    // The flag column is not read, so Flag stays at its default char on returned
-                    // items.
-                    f.Name__F_Name = dr["F_Name"].ToString();
+                    while (dr.Read())
+                    {
+                        flightName f = new flightName(objCmp);
+                        // int.Parse throws on an empty or non-numeric id, which sends the whole read
+                        // to the catch block.
+                        f.Id__F_Id = int.Parse(dr["F_Id"].ToString());
+                        // The flag column is not read, so Flag stays at its default char on returned
+                        // items.
+                        f.Name__F_Name = dr["F_Name"].ToString();
 
-                    obj.Add(f);
+                        obj.Add(f);
+                    }
                 }
                 return obj;
             }
