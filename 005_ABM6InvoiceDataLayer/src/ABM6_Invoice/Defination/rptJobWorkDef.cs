@@ -438,9 +438,10 @@ namespace ABM6_Invoice.Defination
             }
             catch (Exception ex)
             {
-                // A failure is shown in a message box and swallowed. The caller cannot tell
-                // whether the table was cleared and may go on to save rows next to stale ones.
+                // A failure is shown in a message box and then passed on to the caller, so it
+                // does not go on to save rows next to stale ones.
                 MessageBox.Show("Err ~RefJobWorkDef~ Delete() " + ex.Message);
+                throw;
             }
         }
 
