@@ -24,7 +24,7 @@ namespace ABM6_Invoice.DataLayer
             string sql;
             List<Defination.Invoice> objReadList = new List<Defination.Invoice>();
             MySqlCommand cmd;
-            MySqlDataReader reader;
+            MySqlDataReader reader = null;
             string[] ids = null;
             try
             {
@@ -329,6 +329,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The error is shown to the user and written to the log. The caller gets null and
                 // must check for it before using the list.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
