@@ -54,6 +54,8 @@ namespace ABM6_Invoice.DataLayer
                     MySqlCommand cmd = new MySqlCommand(CmdText, cn);
                     cmd.Parameters.AddWithValue("@RefType", RefType);
                     MySqlDataReader rd = cmd.ExecuteReader();
+                    try
+                    {
                     // The loop overwrites the same Invoice object on each row, so with duplicate
                     // rows the last one wins, and with no rows the defaults of new Invoice() come
                     // back.
@@ -341,7 +343,11 @@ namespace ABM6_Invoice.DataLayer
 
 
                     }
-                    rd.Close();
+                    }
+                    finally
+                    {
+                        rd.Close();
+                    }
 
                 #endregion
    
