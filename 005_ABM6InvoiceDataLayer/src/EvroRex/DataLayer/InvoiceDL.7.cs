@@ -22,9 +22,9 @@ namespace ABM6_Invoice.DataLayer
                     R_Id = 0;
                 }
                 // Flag "I" starts the id with 1, and every other flag, null included, starts it
-                // with 0. Machine ids below 9 get a zero pad so the machine part is always two
-                // digits. A machine id of exactly 9 gets no pad, so it takes one digit.
-                if (oGlobal.MacId < 9)
+                // with 0. Machine ids below 10 get a zero pad so the machine part is always two
+                // digits. A machine id of 10 or more gets no pad.
+                if (oGlobal.MacId < 10)
                     R_Id = int.Parse((R_Id + "0" + oGlobal.MacId.ToString()));
                 else
                     R_Id = int.Parse(R_Id + oGlobal.MacId.ToString());
@@ -145,6 +145,7 @@ namespace ABM6_Invoice.DataLayer
                     k = int.Parse(dr.GetValue(0).ToString());
                     k++;
                 }
+                dr.Close();
                 return k;
 
             }
@@ -177,6 +178,7 @@ namespace ABM6_Invoice.DataLayer
                     k = int.Parse(dr.GetValue(0).ToString());
                     k++;
                 }
+                dr.Close();
                 return k;
 
             }
@@ -211,6 +213,7 @@ namespace ABM6_Invoice.DataLayer
                     k = int.Parse(dr.GetValue(0).ToString());
                     k++;
                 }
+                dr.Close();
                 return k;
 
             }
