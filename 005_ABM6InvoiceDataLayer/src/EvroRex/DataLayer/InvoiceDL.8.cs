@@ -75,9 +75,9 @@ namespace ABM6_Invoice.DataLayer
                        }
                        else
                        {
-                          // Every account not listed above lands here by assignment, so with
-                          // several such accounts only the last row read remains in Chrg1.
-                          ObjInvoice.Chrg1Amt__IM_Chrg1Amt = Amt;
+                          // Every account not listed above lands here and is added, so with
+                          // several such accounts Chrg1 holds their total.
+                          ObjInvoice.Chrg1Amt__IM_Chrg1Amt += Amt;
                        }
 
                   }
