@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Invoice> ReadAllInvoice_TicketTrain(long CustId, string SDate, string Edate,string flag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -61,7 +62,7 @@ namespace ABM6_Invoice.DataLayer
                 // so they must be in a form MySQL can compare with a DATE, for example 2023-04-01.
                 cmd.Parameters.AddWithValue("@SDate", SDate);
                 cmd.Parameters.AddWithValue("@Edate", Edate);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     ABM6_Invoice.Defination.Invoice invoice = new ABM6_Invoice.Defination.Invoice();
@@ -250,13 +251,17 @@ namespace ABM6_Invoice.DataLayer
                     invoice.DeliverdBy__IM_DeliverdBy = dr["IM_DeliverdBy"].ToString();
                     Invoicelist.Add(invoice);
                 }
-                // The reader is closed only on the success path. The connection from
+                // The reader is closed here and also in the catch block. The connection from
                 // ConnectForReader is not closed here.
                 dr.Close();
                 return Invoicelist;
             }
             catch (Exception exp)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // This builds, for example, "Err ~ InvoiceDL ~  ReadAllInvoice_TicketTrain()  :
                 // <message> Source : <source>". The same text is shown in a message box and
                 // written to the exception log.
