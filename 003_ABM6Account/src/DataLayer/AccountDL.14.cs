@@ -194,10 +194,10 @@ namespace ABM6_Account.DataLayer
 
                 vEnc1 = "";
                 // With COUNT(*) there is always one row, even when nothing matches. AM_DeleteFlag
-                // is taken from one matching row, so with several duplicates the reported flag
-                // belongs to only one of them. The caller can use a 'T' here to offer a restore
-                // instead of rejecting the name.
-                vEnc1 = "select count(*) ctr ,AM_DeleteFlag from account_master where AM_AccName=@Name and AM_AccId!=" + Id;
+                // is the lowest flag among the matching rows, so it is 'T' only when every
+                // duplicate is deleted. The caller can use a 'T' here to offer a restore instead
+                // of rejecting the name.
+                vEnc1 = "select count(*) ctr ,min(AM_DeleteFlag) AM_DeleteFlag from account_master where AM_AccName=@Name and AM_AccId!=" + Id;
                 vEc2 = new MySqlCommand(vEnc1, cn);
                 vEc2.Parameters.AddWithValue("@Name", Name ?? "");
                 vEc4 = vEc2.ExecuteReader();
@@ -210,6 +210,7 @@ namespace ABM6_Account.DataLayer
                     DeleteFlag = vEc4["AM_DeleteFlag"].ToString();
 
                 }
+                vEc4.Close();
                 if (vEc3 == 0)
                 {
                     return false;
