@@ -295,10 +295,10 @@ namespace ABM6_Challan.DataLayer
                     }
                 }
 
-                // Here i equals lstRptInv.Count, since the loop has ended. When the list fills the
-                // page count exactly, MaxRecord becomes MaxRecord - (Count + 1), which is -1 for
+                // Here i equals lstRptInv.Count, since the loop has ended. When the list fills one
+                // or more pages exactly, MaxRecord becomes MaxRecord - (Count + 1), which is -1 for
                 // Count = 19, so no blank rows follow.
-                if (i == MaxRecord)
+                if (i == MaxRecord || (i > 0 && i % drctr == 0))
                 {
                     MaxRecord = MaxRecord - (i + 1);
                 }
