@@ -207,7 +207,8 @@ namespace ABM6_Challan.DataLayer
                     objPC.SupplierName = dr["SuppName"].ToString();
                     // This is the sum of IT_PCs over this note's lines only, because the subquery
                     // filters on the same @Id.
-                    objPC.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
+                    if (dr["TotalQty"].ToString() != "")
+                        objPC.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
                     objPC.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
                     objPC.VoucherId__IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
                     objPC.PymtDays__IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());
