@@ -598,7 +598,8 @@ namespace ABM6_Challan.DataLayer
                 {
                     dr.Read();
 
-                    total = Convert.ToDouble(dr["TotalQty"].ToString());
+                    if (dr["TotalQty"].ToString() != "")
+                        total = Convert.ToDouble(dr["TotalQty"].ToString());
 
                 }
                 dr.Close();
