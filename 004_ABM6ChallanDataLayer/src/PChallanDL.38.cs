@@ -39,6 +39,7 @@ namespace ABM6_Challan.DataLayer
                 // The join uses only the invoice id. Each invoice line is repeated once for every
                 // matching rate line of that invoice, and has a null Rate when there is none.
                 strnewline += "  on A.IM_Id = B.IT_Id  " + System.Environment.NewLine;
+                strnewline += " Order by date(A.IM_Date), A.IM_InvNo, A.IT_ChallanId, A.IT_OrderId, A.IT_SrNo " + System.Environment.NewLine;
 
                 cmd.CommandText = strnewline;
                 MySql.Data.MySqlClient.MySqlDataAdapter sda = new MySql.Data.MySqlClient.MySqlDataAdapter(cmd);
