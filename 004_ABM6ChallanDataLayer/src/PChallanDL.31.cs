@@ -25,14 +25,14 @@ namespace ABM6_Challan.DataLayer
 
                 whereclause = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 whereclause = whereclause + " from   ";
-                // Comma joins with conditions in the WHERE clause act as inner joins. A row is
-                // dropped when its item, its second item, its item's group or its HSN record has
-                // no match. So IT_HSNId must point to an existing g_hsn_master row for the line to
-                // appear at all.
-                whereclause = whereclause + " purchasechallan_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
+                // The item join is an inner join. The second item, item group and HSN rows are
+                // left joins, so a line missing any of them is still loaded with those fields
+                // empty.
+                whereclause = whereclause + " purchasechallan_transaction P inner join items I on P.IT_ItemId = I.IM_ItemId left join items I1 on P.IT_ItemId1 = I1.IM_ItemId ";
+                whereclause = whereclause + " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where   ";
                 // The filter is on the line's own IT_Id, not on IT_ChallanId, so the result holds
                 // the lines whose IT_Id equals the given Id.
-                whereclause = whereclause + " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id=" + Id + "  ";
+                whereclause = whereclause + " P.IT_Id=" + Id + "  ";
 
                 MySqlCommand cmd = new MySqlCommand(whereclause, cn);
                 MySqlDataReader dt = cmd.ExecuteReader();
@@ -166,8 +166,7 @@ namespace ABM6_Challan.DataLayer
                         objinner.CessAmt__IT_CessAmt = Convert.ToDouble(dt["IT_CessAmt"].ToString());
                     }
 
-                    // Stored as 0 when empty, so callers can test 0 for "no HSN". Because of the
-                    // inner join on HM_Id, such a row is not returned in the first place.
+                    // Stored as 0 when empty, so callers can test 0 for "no HSN".
                     if (dt["IT_HSNId"] != null && dt["IT_HSNId"].ToString() != "")
                     {
                         objinner.HSNId__IT_HSNId = long.Parse(dt["IT_HSNId"].ToString());
