@@ -603,10 +603,12 @@ namespace ABM6_Challan.DataLayer
                     else
                     {
                         this.cn = this.objCmp.ConnectForReader(0);
-                        // strFlag is always empty at this point, so a line that is still open also
-                        // gets its manual-clear mark reset to empty.
-                        sqlCmd = "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = '" + strFlag + "',IT_OrderId = " + InvoiceID + " where IT_Id = " + OrderID + " and IT_ItemId = " + LngProductID + " ";
+                        // strFlag is always empty at this point, so a line that is still open gets
+                        // an empty manual-clear mark unless it is already manually cleared. Only
+                        // this line (by its serial) is reopened.
+                        sqlCmd = "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = IF(IT_ManualCleared = 'T', 'T', '" + strFlag + "'),IT_OrderId = " + InvoiceID + " where IT_Id = " + OrderID + " and IT_ItemId = " + LngProductID + " and IT_SrNo = @SrNo ";
                         MySqlCommand MyCmd = new MySqlCommand(sqlCmd, this.cn);
+                        MyCmd.Parameters.AddWithValue("@SrNo", MyRdr["IT_SrNo"]);
                         MyCmd.ExecuteNonQuery();
                     }
                 }
