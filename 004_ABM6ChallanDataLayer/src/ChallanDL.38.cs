@@ -349,8 +349,7 @@ namespace ABM6_Challan.DataLayer
                        
                     }
                 }
-                // The method returns 0 whether or not it succeeds, so callers cannot tell success
-                // from failure by the return value.
+                // Returns 0 on success and -1 on failure.
                 return 0;
             }
             catch (Exception err)
@@ -358,7 +357,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 

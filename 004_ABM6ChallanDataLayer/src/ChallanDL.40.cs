@@ -82,8 +82,7 @@ namespace ABM6_Challan.DataLayer
                     UpdateOrderClearEdit_MILEVIA(OrderId);
                     }
 
-                // The method returns 0 both on success and after a caught error, so the caller
-                // cannot tell the two apart from the return value.
+                // Returns 0 on success and -1 after a caught error.
                 return 0;
 
                 }
@@ -96,7 +95,7 @@ namespace ABM6_Challan.DataLayer
 
                 // A failure partway through leaves the steps that already ran in place, because
                 // nothing here is wrapped in a transaction.
-                return 0;
+                return -1;
 
 
 
@@ -299,7 +298,7 @@ namespace ABM6_Challan.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return 0;
+                return -1;
 
 
 
