@@ -199,8 +199,8 @@ namespace ABM6_Challan.DataLayer
                 }
 
                 // HM.* brings in the HSN master columns that are read later as HM_Id and
-                // HM_HSNCode.
-                strSql = "Select IT.*,HM.*,I.IM_ItemName ItemName,B.IM_ItemName ItemName1 ,UM.UM_Unit Unit from purchasechallan_transaction IT, items I ,items B ,g_hsn_master HM ,unit_master UM   ";
+                // HM_HSNCode. LineHSNCode is the code of the line's own HSN id.
+                strSql = "Select IT.*,HM.*,I.IM_ItemName ItemName,B.IM_ItemName ItemName1 ,UM.UM_Unit Unit, (select LH.HM_HSNCode from g_hsn_master LH where LH.HM_Id = IT.IT_HSNId limit 1) LineHSNCode from purchasechallan_transaction IT, items I ,items B ,g_hsn_master HM ,unit_master UM   ";
 
                 //Select Query Condition
                 strSql = strSql + "  WHERE I.IM_ItemId = IT.IT_ItemId and B.IM_ItemId = IT.IT_ItemId1 and I.IM_HSNId =HM.HM_Id and UM.UM_Id = IT.IT_UnitId   and IT.IT_Id in (" + string.Join(",", idParams) + ")   order by I.IM_ItemName,IT.IT_SrNo";
@@ -296,8 +296,8 @@ namespace ABM6_Challan.DataLayer
                     }
 
                     // When the line carries no HSN id of its own (missing or zero), the id and
-                    // code are taken from the HSN master row joined through the item. HSNCode is
-                    // assigned only on this path.
+                    // code are taken from the HSN master row joined through the item; a line with
+                    // its own id keeps it and takes that id's code.
                     if (objInvTransaction.HSNId__IT_HSNId == 0)
                     {
                         if (!(_transaction_SQLReader["HM_Id"] == null || _transaction_SQLReader["HM_Id"].ToString() == ""))
@@ -308,7 +308,7 @@ namespace ABM6_Challan.DataLayer
                     }
                     else
                     {
-                        objInvTransaction.HSNId__IT_HSNId = 0;
+                        objInvTransaction.HSNCode = _transaction_SQLReader["LineHSNCode"].ToString();
                     }
                     if (!(_transaction_SQLReader["Unit"] == null || _transaction_SQLReader["Unit"].ToString() == ""))
                     {
