@@ -482,7 +482,7 @@ namespace ABM6_Challan.DataLayer
 
         /// <summary>
         /// Builds a master id from the year, a type digit, the machine id and the record id.
-        /// Example: Flag "C" gives No = 1; MacId 3 is below 9, so it is padded to "103"; with
+        /// Example: Flag "C" gives No = 1; MacId 3 is below 10, so it is padded to "103"; with
         /// MasterIdDigits 5, dyn = 100000 and RecId 42 gives 103 * 100000 + 42 = 10300042; if
         /// MyYear is 24, the result is 2410300042.
         /// </summary>
@@ -502,7 +502,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     No = 0;
                 }
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     No = int.Parse(No + "0" + oGlobal.MacId.ToString());
                 else
                     No = int.Parse(No + oGlobal.MacId.ToString());
