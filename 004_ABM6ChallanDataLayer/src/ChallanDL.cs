@@ -37,7 +37,7 @@ namespace ABM6_Challan.DataLayer
         }
         /// <summary>
         /// Deletes challan lines for a challan id; SrNo 0 deletes every line, any other value only
-        /// that line. Returns 0 whether or not it succeeds.
+        /// that line. Returns 0 on success and -1 on failure.
         /// </summary>
         public int Delete(long Id,int SrNo)
         {
@@ -61,13 +61,13 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
         /// <summary>
         /// Deletes a challan that was raised against an order line, then re-marks that order line
-        /// by line. Returns 0 whether or not it succeeds; errors are shown and logged instead.
+        /// by line. Returns 0 on success and -1 on failure; errors are shown and logged.
         /// </summary>
         public int DeleteChallanAgainOrder(long Id)
         {
@@ -134,7 +134,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
@@ -229,7 +229,7 @@ namespace ABM6_Challan.DataLayer
 
         /// <summary>
         /// Deletes a challan and its stock entries, then re-marks the linked order item by item.
-        /// Returns 0 whether or not it succeeds.
+        /// Returns 0 on success and -1 on failure.
         /// </summary>
         public int DeleteChallan(long Id)
         {
@@ -288,7 +288,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         /// <summary>
@@ -313,7 +313,7 @@ namespace ABM6_Challan.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
 
         }
