@@ -84,11 +84,10 @@ namespace ABM6_Account.DataLayer
                     transport.AccDetails.CtMob1__AD_CtMob1 = dr["AD_CtMob1"].ToString();
                     transport.AccDetails.CtMob2__AD_CtMob2 = dr["AD_CtMob2"].ToString();
                     transport.AccDetails.CtMob3__AD_CtMob3 = dr["AD_CtMob3"].ToString();
-                    // Convert.ToChar needs a string of exactly one character. An empty or NULL
-                    // check column throws here, and the whole read then returns null.
-                    transport.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    transport.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    transport.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and fails the read.
+                    if (dr["AD_CtChk1"].ToString() != "") { transport.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { transport.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { transport.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
                     transport.AccDetails.Address1__AD_Address1 = dr["AD_Address1"].ToString();
                     transport.AccDetails.Address2__AD_Address2 = dr["AD_Address2"].ToString();
                     transport.AccDetails.Address3__AD_Address3 = dr["AD_Address3"].ToString();

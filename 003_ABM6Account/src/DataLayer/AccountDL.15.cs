@@ -215,13 +215,12 @@ namespace ABM6_Account.DataLayer
                     objACC.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     objACC.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
 
-                    // Convert.ToChar(string) needs a string of exactly one character. An empty
-                    // (NULL) or longer value throws, and the whole load returns null.
-                    objACC.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    objACC.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    objACC.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
-                    objACC.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString());
-                    objACC.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and fails the read.
+                    if (dr["AD_CtChk1"].ToString() != "") { objACC.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { objACC.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { objACC.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
+                    if (dr["AD_CtChk4"].ToString() != "") { objACC.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString()); }
+                    if (dr["AD_CtChk5"].ToString() != "") { objACC.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString()); }
 
                     objACC.AccDetails.District__AD_District = dr["AD_District"].ToString();
                     objACC.AccDetails.TinPassword__AD_TinPassword = dr["AD_TinPassword"].ToString();

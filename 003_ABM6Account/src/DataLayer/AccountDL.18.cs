@@ -104,11 +104,10 @@ namespace ABM6_Account.DataLayer {
                     dt.AccDetails.CtMob1__AD_CtMob1 = reader["AD_CtMob1"].ToString();
                     dt.AccDetails.CtMob2__AD_CtMob2 = reader["AD_CtMob2"].ToString();
                     dt.AccDetails.CtMob3__AD_CtMob3 = reader["AD_CtMob3"].ToString();
-                    // Convert.ToChar on a string needs exactly one character; an empty or longer
-                    // value throws and the whole account read fails.
-                    dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(reader["AD_CtChk1"].ToString());
-                    dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(reader["AD_CtChk2"].ToString());
-                    dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(reader["AD_CtChk3"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and fails the read.
+                    if (reader["AD_CtChk1"].ToString() != "") { dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(reader["AD_CtChk1"].ToString()); }
+                    if (reader["AD_CtChk2"].ToString() != "") { dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(reader["AD_CtChk2"].ToString()); }
+                    if (reader["AD_CtChk3"].ToString() != "") { dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(reader["AD_CtChk3"].ToString()); }
                     dt.AccDetails.Address1__AD_Address1 = reader["AD_Address1"].ToString();
                     dt.AccDetails.Address2__AD_Address2 = reader["AD_Address2"].ToString();
                     dt.AccDetails.Address3__AD_Address3 = reader["AD_Address3"].ToString();
