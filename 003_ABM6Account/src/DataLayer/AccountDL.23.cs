@@ -552,8 +552,9 @@ namespace ABM6_Account.DataLayer
                 string sql = "";
 
                 // count(*) returns exactly one row even when nothing matches. In that case
-                // V_DeleteFlag comes back empty and DeleteFlag keeps its incoming value.
-                sql = "select count(*) ctr ,V_DeleteFlag from vehicle where V_No =@VehicleNo and V_Id !=" + Id + " ";
+                // V_DeleteFlag comes back empty and DeleteFlag keeps its incoming value. The flag
+                // is the lowest among the matches, so it is 'T' only when every match is deleted.
+                sql = "select count(*) ctr ,min(V_DeleteFlag) V_DeleteFlag from vehicle where V_No =@VehicleNo and V_Id !=" + Id + " ";
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@VehicleNo", vehicleNo ?? "");
