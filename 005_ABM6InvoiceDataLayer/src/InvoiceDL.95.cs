@@ -317,13 +317,13 @@ namespace ABM6_Invoice.DataLayer
                     objAcc.AccDetails.ContactPerson1__AD_CtPerson1 = rdr["AD_CtPerson1"].ToString();
                     objAcc.AccDetails.ContactPerson2__AD_CtPerson2 = rdr["AD_CtPerson2"].ToString();
                     objAcc.AccDetails.ContactPerson3__AD_CtPerson3 = rdr["AD_CtPerson3"].ToString();
-                    // Convert.ToChar needs exactly one character. An empty or longer flag value
-                    // throws and aborts the read.
-                    objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(rdr["AD_CtChk1"].ToString());
-                    objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(rdr["AD_CtChk2"].ToString());
-                    objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(rdr["AD_CtChk3"].ToString());
-                    objAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(rdr["AD_CtChk4"].ToString());
-                    objAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(rdr["AD_CtChk5"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer flag value throws and
+                    // aborts the read.
+                    if (rdr["AD_CtChk1"].ToString() != "") { objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(rdr["AD_CtChk1"].ToString()); }
+                    if (rdr["AD_CtChk2"].ToString() != "") { objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(rdr["AD_CtChk2"].ToString()); }
+                    if (rdr["AD_CtChk3"].ToString() != "") { objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(rdr["AD_CtChk3"].ToString()); }
+                    if (rdr["AD_CtChk4"].ToString() != "") { objAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(rdr["AD_CtChk4"].ToString()); }
+                    if (rdr["AD_CtChk5"].ToString() != "") { objAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(rdr["AD_CtChk5"].ToString()); }
 
                     objAcc.AccDetails.CtMob1__AD_CtMob1 = "";
                     objAcc.AccDetails.CtMob2__AD_CtMob2 = "";

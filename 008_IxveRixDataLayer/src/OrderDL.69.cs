@@ -128,13 +128,13 @@ namespace IxveRix.DataLayer
                     oAcc.AccDetails.ContactPerson2__AD_CtPerson2 = dt["AD_CtPerson2"].ToString();
                     oAcc.AccDetails.ContactPerson3__AD_CtPerson3 = dt["AD_CtPerson3"].ToString();
 
-                    // Convert.ToChar needs a string of exactly one character. An empty or longer
-                    // value throws, and the whole read is aborted.
-                    oAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dt["AD_CtChk1"].ToString());
-                    oAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dt["AD_CtChk2"].ToString());
-                    oAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dt["AD_CtChk3"].ToString());
-                    oAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dt["AD_CtChk4"].ToString());
-                    oAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dt["AD_CtChk5"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws, and the
+                    // whole read is aborted.
+                    if (dt["AD_CtChk1"].ToString() != "") { oAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dt["AD_CtChk1"].ToString()); }
+                    if (dt["AD_CtChk2"].ToString() != "") { oAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dt["AD_CtChk2"].ToString()); }
+                    if (dt["AD_CtChk3"].ToString() != "") { oAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dt["AD_CtChk3"].ToString()); }
+                    if (dt["AD_CtChk4"].ToString() != "") { oAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dt["AD_CtChk4"].ToString()); }
+                    if (dt["AD_CtChk5"].ToString() != "") { oAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dt["AD_CtChk5"].ToString()); }
 
                     // Each mobile number is blanked first and filled in only when its matching
                     // check flag is 'T'. Numbers whose flag is anything else are not shown.
@@ -294,11 +294,11 @@ namespace IxveRix.DataLayer
                     oAcc.AccDetails.ContactPerson2__AD_CtPerson2 = dt["AD_CtPerson2"].ToString();
                     oAcc.AccDetails.ContactPerson3__AD_CtPerson3 = dt["AD_CtPerson3"].ToString();
 
-                    oAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dt["AD_CtChk1"].ToString());
-                    oAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dt["AD_CtChk2"].ToString());
-                    oAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dt["AD_CtChk3"].ToString());
-                    oAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dt["AD_CtChk4"].ToString());
-                    oAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dt["AD_CtChk5"].ToString());
+                    if (dt["AD_CtChk1"].ToString() != "") { oAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dt["AD_CtChk1"].ToString()); }
+                    if (dt["AD_CtChk2"].ToString() != "") { oAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dt["AD_CtChk2"].ToString()); }
+                    if (dt["AD_CtChk3"].ToString() != "") { oAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dt["AD_CtChk3"].ToString()); }
+                    if (dt["AD_CtChk4"].ToString() != "") { oAcc.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dt["AD_CtChk4"].ToString()); }
+                    if (dt["AD_CtChk5"].ToString() != "") { oAcc.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dt["AD_CtChk5"].ToString()); }
 
                     oAcc.AccDetails.CtMob1__AD_CtMob1 = "";
                     oAcc.AccDetails.CtMob2__AD_CtMob2 = "";

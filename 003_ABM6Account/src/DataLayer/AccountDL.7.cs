@@ -137,13 +137,13 @@ namespace ABM6_Account.DataLayer
                     dt.AccDetails.CtMob3__AD_CtMob3 = dr["AD_CtMob3"].ToString();
                     dt.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     dt.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
-                    // Convert.ToChar needs a string of exactly one character. An empty or longer
-                    // value throws and ends the whole load.
-                    dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
-                    dt.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString());
-                    dt.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and ends the
+                    // whole load.
+                    if (dr["AD_CtChk1"].ToString() != "") { dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
+                    if (dr["AD_CtChk4"].ToString() != "") { dt.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString()); }
+                    if (dr["AD_CtChk5"].ToString() != "") { dt.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString()); }
                     dt.AccDetails.District__AD_District = dr["AD_District"].ToString();
                     dt.AccDetails.TinPassword__AD_TinPassword = dr["AD_TinPassword"].ToString();
                     dt.AccDetails.Brand__AD_Brand = dr["AD_Brand"].ToString();

@@ -240,13 +240,13 @@ namespace ABM6_Account.DataLayer
                     dt.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     dt.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
 
-                    // The same one-character rule applies to each contact check flag. None of
-                    // these five is guarded against NULL, so a NULL column aborts the read.
-                    dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
-                    dt.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString());
-                    dt.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString());
+                    // The same one-character rule applies to each contact check flag. An empty
+                    // (NULL) one is left unset.
+                    if (dr["AD_CtChk1"].ToString() != "") { dt.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { dt.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { dt.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
+                    if (dr["AD_CtChk4"].ToString() != "") { dt.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString()); }
+                    if (dr["AD_CtChk5"].ToString() != "") { dt.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString()); }
 
                     dt.AccDetails.District__AD_District = dr["AD_District"].ToString();
                     dt.AccDetails.TinPassword__AD_TinPassword = dr["AD_TinPassword"].ToString();

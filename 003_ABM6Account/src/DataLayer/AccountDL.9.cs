@@ -124,13 +124,13 @@ namespace ABM6_Account.DataLayer
                     objA.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     objA.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
 
-                    // Convert.ToChar on a string needs exactly one character. An empty or longer
-                    // value throws and ends the read.
-                    objA.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    objA.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    objA.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
-                    objA.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString());
-                    objA.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws and ends the
+                    // read.
+                    if (dr["AD_CtChk1"].ToString() != "") { objA.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { objA.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { objA.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
+                    if (dr["AD_CtChk4"].ToString() != "") { objA.AccDetails.CtChk4__AD_CtChk4 = Convert.ToChar(dr["AD_CtChk4"].ToString()); }
+                    if (dr["AD_CtChk5"].ToString() != "") { objA.AccDetails.CtChk5__AD_CtChk5 = Convert.ToChar(dr["AD_CtChk5"].ToString()); }
 
                     objA.AccDetails.District__AD_District = dr["AD_District"].ToString();
                     objA.AccDetails.TinPassword__AD_TinPassword = dr["AD_TinPassword"].ToString();
@@ -346,11 +346,11 @@ namespace ABM6_Account.DataLayer
                     objD.AccDetails.CtMob2__AD_CtMob2 = dr["AD_CtMob2"].ToString();
                     objD.AccDetails.CtMob3__AD_CtMob3 = dr["AD_CtMob3"].ToString();
 
-                    // Only three contact slots are read for a driver. An empty or multi-character
-                    // check value throws, as in ReadAgent.
-                    objD.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    objD.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    objD.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
+                    // Only three contact slots are read for a driver. An empty check flag is left
+                    // unset, as in ReadAgent.
+                    if (dr["AD_CtChk1"].ToString() != "") { objD.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { objD.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { objD.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
 
                     objD.AccDetails.Address1__AD_Address1 = dr["AD_Address1"].ToString();
                     objD.AccDetails.Address2__AD_Address2 = dr["AD_Address2"].ToString();

@@ -270,11 +270,11 @@ namespace ABM6_Complaint.DataLayer
                     Acc.AccDetails.CtMob1__AD_CtMob1 = dr["AD_CtMob1"].ToString();
                     Acc.AccDetails.CtMob2__AD_CtMob2 = dr["AD_CtMob2"].ToString();
                     Acc.AccDetails.CtMob3__AD_CtMob3 = dr["AD_CtMob3"].ToString();
-                    // Convert.ToChar needs a string of exactly one character. An empty or NULL
-                    // flag column throws, and the method then returns null.
-                    Acc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    Acc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    Acc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
+                    // An empty (NULL) check flag is left unset. A longer value throws, and the
+                    // method then returns null.
+                    if (dr["AD_CtChk1"].ToString() != "") { Acc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { Acc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { Acc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
                     Acc.AccDetails.Phone01__AD_Phone_O1 = dr["AD_Phone_O1"].ToString();
                     Acc.AccDetails.EccNo__AD_ECCNo = dr["AD_ECCNo"].ToString();
 
@@ -681,9 +681,9 @@ namespace ABM6_Complaint.DataLayer
                     objAcc.AccDetails.CtMob3__AD_CtMob3  = dr["AD_CtMob3"].ToString();
                     objAcc.AccDetails.CtMob4__AD_CtMob4 = dr["AD_CtMob4"].ToString();
                     objAcc.AccDetails.CtMob5__AD_CtMob5 = dr["AD_CtMob5"].ToString();
-                    objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString());
-                    objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString());
-                    objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString());
+                    if (dr["AD_CtChk1"].ToString() != "") { objAcc.AccDetails.CtChk1__AD_CtChk1 = Convert.ToChar(dr["AD_CtChk1"].ToString()); }
+                    if (dr["AD_CtChk2"].ToString() != "") { objAcc.AccDetails.CtChk2__AD_CtChk2 = Convert.ToChar(dr["AD_CtChk2"].ToString()); }
+                    if (dr["AD_CtChk3"].ToString() != "") { objAcc.AccDetails.CtChk3__AD_CtChk3 = Convert.ToChar(dr["AD_CtChk3"].ToString()); }
                     Lst.Add(ObjCom);
                     LstAcc.Add(objAcc);
                 }
