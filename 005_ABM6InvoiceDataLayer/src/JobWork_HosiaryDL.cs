@@ -112,8 +112,9 @@ namespace ABM6_Invoice.DataLayer
                 int num3;
                 int macId = this.oGlobal.MacId;
                 // Builds a machine code that starts with 1, so a small MacId keeps a fixed width
-                // in the Id. MacId 3 gives "10" + "3" = 103, and MacId 12 gives "1" + "12" = 112.
-                if (macId < 9)
+                // in the Id. MacId 3 gives "10" + "3" = 103, MacId 9 gives 109, and MacId 12 gives
+                // "1" + "12" = 112.
+                if (macId < 10)
                 {
                     num3 = int.Parse("10" + macId.ToString());
                 }

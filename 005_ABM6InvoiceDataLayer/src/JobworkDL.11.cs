@@ -166,9 +166,8 @@ namespace ABM6_Invoice.DataLayer
                     Mac = 0;
                 }
                 // Zero-pads single-digit machine ids so the machine part is always two digits.
-                // MacId 9 is not padded and gives "19", not "109". A MacId of 100 or more widens
-                // the field and shifts the layout.
-                if (oGlobal .MacId < 9)
+                // A MacId of 100 or more widens the field and shifts the layout.
+                if (oGlobal .MacId < 10)
                     Mac = int.Parse(Mac + "0" +oGlobal .MacId.ToString());
                 else
                     Mac = int.Parse(Mac + oGlobal.MacId.ToString());

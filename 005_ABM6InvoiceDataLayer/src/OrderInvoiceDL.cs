@@ -259,10 +259,10 @@ namespace ABM6_Invoice.DataLayer
                 {
                     Begin = 0;  // Default
                 }
-                // Below 9 the machine id is padded to two digits, so MacId 3 with Flag "I" gives
+                // Below 10 the machine id is padded to two digits, so MacId 3 with Flag "I" gives
                 // "103" -> 103. Any Flag other than "I" leaves Begin at 0, and that leading zero
                 // disappears in the parse.
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     Begin = int.Parse(Begin + "0" + oGlobal.MacId.ToString());
                 else
                     Begin = int.Parse(Begin + oGlobal.MacId.ToString());

@@ -60,7 +60,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     Mac = 1;
                 }
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     Mac = int.Parse(Mac + "0" + oGlobal.MacId.ToString());
                 else
                     Mac = int.Parse(Mac + oGlobal.MacId.ToString());

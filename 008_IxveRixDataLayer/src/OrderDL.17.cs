@@ -484,9 +484,9 @@ namespace IxveRix.DataLayer
                     MacIdDigit=0;
                 }
 
-                // A machine id below 9 is padded with a zero. For example, flag "O" with MacId 3
+                // A machine id below 10 is padded with a zero. For example, flag "O" with MacId 3
                 // becomes "1"+"0"+"3" = 103, and another flag with MacId 3 becomes "003" = 3.
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     MacIdDigit = int.Parse(MacIdDigit + "0" + oGlobal.MacId.ToString());
                 else
                     MacIdDigit = int.Parse(MacIdDigit + oGlobal.MacId.ToString());

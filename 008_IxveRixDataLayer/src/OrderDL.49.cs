@@ -300,9 +300,9 @@ namespace IxveRix.DataLayer
                 {
                     temp2 = 0;
                 }
-                // MacId below 9 is padded with a "0", so MacId 3 gives "103". MacId 9 and above is
-                // joined as is, and MacId 9 gives "19", only two digits wide.
-                if (oGlobal.MacId < 9)
+                // MacId below 10 is padded with a "0", so MacId 3 gives "103". MacId 10 and above
+                // is joined as is.
+                if (oGlobal.MacId < 10)
                     temp2 = int.Parse((temp2 + "0" + oGlobal.MacId.ToString()));
                 else
                     temp2 = int.Parse((temp2 + oGlobal.MacId.ToString()));

@@ -420,10 +420,8 @@ namespace ABM6_reference
                 long Id;
                 int a1 = 1;
                 // The machine prefix is "1" followed by a two-digit MacId, so it always has three
-                // digits: MacId 3 gives 103 and MacId 12 gives 112. MacId 9 is not below 9 and
-                // takes the else branch, giving 19, which is two digits, so its ids come out one
-                // digit shorter.
-                if (oGlobal.MacId < 9)
+                // digits: MacId 3 gives 103, MacId 9 gives 109 and MacId 12 gives 112.
+                if (oGlobal.MacId < 10)
                     a1 = int.Parse("1" + "0" + oGlobal.MacId.ToString());
                 else
                     a1 = int.Parse("1" + oGlobal.MacId.ToString());

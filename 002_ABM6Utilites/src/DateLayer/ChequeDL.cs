@@ -1373,7 +1373,7 @@ namespace ABM6_Utilites.DateLayer
         
         /// <summary>
         /// Builds a master id by prefixing the machine id to the record id. The prefix is "1" plus
-        /// the machine id, with a zero pad below 9, and the result is multiplied by 100000 before
+        /// the machine id, with a zero pad below 10, and the result is multiplied by 100000 before
         /// the record id is added. Example: MacId 3 gives a prefix of 103, so RecId 42 becomes
         /// 10300042. MacId 12 gives a prefix of 112, so the same RecId becomes 11200042.
         /// </summary>
@@ -1383,9 +1383,9 @@ namespace ABM6_Utilites.DateLayer
              {
                  int iTemp;
                  int  iTemp1 =1;
-                // Only machine ids below 9 get the zero pad, so MacId 9 yields "19" while MacId 8
-                // yields "108". The prefix width therefore differs between these two cases.
-                if (oGlobal.MacId < 9)
+                // Machine ids below 10 get the zero pad, so MacId 9 yields "109" and MacId 12
+                // yields "112".
+                if (oGlobal.MacId < 10)
                     iTemp1 = int.Parse(iTemp1 + "0" + oGlobal.MacId.ToString());
                 else
                     iTemp1 = int.Parse( iTemp1 + oGlobal.MacId.ToString());

@@ -427,35 +427,35 @@ namespace ABM6_Account.DataLayer
                     // picks the first. The same rule applies to every Flag.
                     if ((SFlag != null) && (SFlag.ToString() != ""))
                     {
-                        // Below 9 the machine id is padded with a zero, giving 601 for 1. From 9
-                        // up it is appended directly, so 9 gives 69 and 12 gives 612.
-                        if (pmOpCode < 9) pmMacId = int.Parse("60" + pmOpCode.ToString()); else pmMacId = int.Parse("6" + pmOpCode.ToString());
+                        // Below 10 the machine id is padded with a zero, giving 601 for 1 and 609
+                        // for 9. From 10 up it is appended directly, so 12 gives 612.
+                        if (pmOpCode < 10) pmMacId = int.Parse("60" + pmOpCode.ToString()); else pmMacId = int.Parse("6" + pmOpCode.ToString());
                     }
                     else
                     {
-                        if (pmOpCode < 9) pmMacId = int.Parse("10" + pmOpCode.ToString()); else pmMacId = int.Parse("1" + pmOpCode.ToString());
+                        if (pmOpCode < 10) pmMacId = int.Parse("10" + pmOpCode.ToString()); else pmMacId = int.Parse("1" + pmOpCode.ToString());
                     }
                 }
                 else if (Flag == "SG")
                 {
                     if ((SFlag != null) && (SFlag.ToString() != ""))
                     {
-                        if (pmOpCode < 9) pmMacId = int.Parse("50" + pmOpCode.ToString()); else pmMacId = int.Parse("5" + pmOpCode.ToString());
+                        if (pmOpCode < 10) pmMacId = int.Parse("50" + pmOpCode.ToString()); else pmMacId = int.Parse("5" + pmOpCode.ToString());
                     }
                     else
                     {
-                        if (pmOpCode < 9) pmMacId = int.Parse("30" + pmOpCode.ToString()); else pmMacId = int.Parse("3" + pmOpCode.ToString());
+                        if (pmOpCode < 10) pmMacId = int.Parse("30" + pmOpCode.ToString()); else pmMacId = int.Parse("3" + pmOpCode.ToString());
                     }
                 }
                 else if (Flag == "A")
                 {
                     if ((SFlag != null) && (SFlag.ToString() != ""))
                     {
-                        if (pmOpCode < 9) pmMacId = int.Parse("70" + pmOpCode.ToString()); else pmMacId = int.Parse("7" + pmOpCode.ToString());
+                        if (pmOpCode < 10) pmMacId = int.Parse("70" + pmOpCode.ToString()); else pmMacId = int.Parse("7" + pmOpCode.ToString());
                     }
                     else
                     {
-                        if (pmOpCode < 9) pmMacId = int.Parse("20" + pmOpCode.ToString()); else pmMacId = int.Parse("2" + pmOpCode.ToString());
+                        if (pmOpCode < 10) pmMacId = int.Parse("20" + pmOpCode.ToString()); else pmMacId = int.Parse("2" + pmOpCode.ToString());
 
                     }
                 }

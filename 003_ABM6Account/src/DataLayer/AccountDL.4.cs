@@ -34,18 +34,17 @@ namespace ABM6_Account.DataLayer
                 {
                     if (SFlag != null && SFlag.ToString() != "")
                     {
-                        // For MacId below 9 a zero is put between the prefix digit and MacId, so
-                        // MacId 3 under "G" gives 103. From 9 up the digits join directly, so
-                        // MacId 9 gives 19 and MacId 12 gives 112. The resulting prefix width
-                        // therefore varies with MacId.
-                        if (MacId < 9)
+                        // For MacId below 10 a zero is put between the prefix digit and MacId, so
+                        // MacId 3 under "G" gives 103 and MacId 9 gives 109. From 10 up the digits
+                        // join directly, so MacId 12 gives 112.
+                        if (MacId < 10)
                             mid = Int32.Parse("60" + MacId.ToString());
                         else
                             mid = Int32.Parse("6" + MacId.ToString());
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                             mid = Int32.Parse("10" + MacId.ToString());
                         else
                             mid = Int32.Parse("1" + MacId.ToString());
@@ -56,14 +55,14 @@ namespace ABM6_Account.DataLayer
                 {
                     if (SFlag != null && SFlag.ToString() != "")
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                             mid = Int32.Parse("50" + MacId.ToString());
                         else
                             mid = Int32.Parse("5" + MacId.ToString());
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                             mid = Int32.Parse("30" + MacId.ToString());
                         else
                             mid = Int32.Parse("3" + MacId.ToString());
@@ -74,14 +73,14 @@ namespace ABM6_Account.DataLayer
                 {
                     if (SFlag != null && SFlag.ToString() != "")
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                             mid = Int32.Parse("70" + MacId.ToString());
                         else
                             mid = Int32.Parse("7" + MacId.ToString());
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                             mid = Int32.Parse("20" + MacId.ToString());
                         else
                             mid = Int32.Parse("2" + MacId.ToString());

@@ -82,8 +82,8 @@ namespace ABM6_Account.DataLayer
      }
 
      /// <summary>
-     /// Builds a record id from the machine id and a per-machine record number. MacId below 9 is
-     /// prefixed with "10", others with "1": MacId 3 gives 103, MacId 9 gives 19, MacId 12 gives
+     /// Builds a record id from the machine id and a per-machine record number. MacId below 10 is
+     /// prefixed with "10", others with "1": MacId 3 gives 103, MacId 9 gives 109, MacId 12 gives
      /// 112. Returns 0 on failure.
      /// </summary>
      public long  GetId(string Flag,long  RecId)
@@ -93,7 +93,7 @@ namespace ABM6_Account.DataLayer
              long  Id;
              int MasterTypId = 0;
              int MachineId = oGlobal.MacId;
-             if (MachineId < 9)
+             if (MachineId < 10)
                  MasterTypId = int.Parse("10" + MachineId.ToString());
              else
                  MasterTypId = int.Parse("1" + MachineId.ToString());

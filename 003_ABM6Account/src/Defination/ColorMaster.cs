@@ -161,9 +161,9 @@ namespace ABM6_Account.Defination
                 // 8xx range instead of 1xx so it stays apart from ids local to one database.
                 if (SFlag != null && SFlag.ToString() != "")
                 {
-                    // Machines below 9 get a zero pad, so machine 3 becomes 803 with the flag set
-                    // and 103 without; machine 9 and up takes no pad (12 gives 812 or 112).
-                    if (iMC < 9)
+                    // Machines below 10 get a zero pad, so machine 3 becomes 803 with the flag set
+                    // and 103 without; machine 10 and up takes no pad (12 gives 812 or 112).
+                    if (iMC < 10)
                         MacId = int.Parse("80" + iMC.ToString());
                     else
                         MacId = int.Parse("8" + iMC.ToString());
@@ -171,7 +171,7 @@ namespace ABM6_Account.Defination
                 }
                 else
                 {
-                    if (iMC < 9)
+                    if (iMC < 10)
                         MacId = int.Parse("10" + iMC.ToString());
                     else
                         MacId = int.Parse("1" + iMC.ToString());

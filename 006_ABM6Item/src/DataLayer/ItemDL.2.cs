@@ -29,14 +29,14 @@ namespace ABM6_Item.DataLayer
                     if (SFlag != null && SFlag.ToString() != "")
                     {
                         // The machine ID is appended to a fixed leading digit to form a
-                        // per-machine prefix. Below 9 a zero is padded in, so machine 3 gives 603
+                        // per-machine prefix. Below 10 a zero is padded in, so machine 3 gives 603
                         // and machine 12 gives 612. A non-empty SFlag picks a different leading
                         // digit than the plain branch, which keeps the two ID ranges apart.
-                        if (MacId < 9) mFlag = int.Parse("60" + MacId.ToString()); else mFlag = int.Parse("6" + MacId.ToString());  //60
+                        if (MacId < 10) mFlag = int.Parse("60" + MacId.ToString()); else mFlag = int.Parse("6" + MacId.ToString());  //60
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                         {
                             mFlag = int.Parse("10" + MacId.ToString());
                         }
@@ -49,11 +49,11 @@ namespace ABM6_Item.DataLayer
                 {
                     if (SFlag != null && SFlag.ToString() != "")
                     {
-                        if (MacId < 9) mFlag = int.Parse("50" + MacId.ToString()); else mFlag = int.Parse("5" + MacId.ToString()); //50
+                        if (MacId < 10) mFlag = int.Parse("50" + MacId.ToString()); else mFlag = int.Parse("5" + MacId.ToString()); //50
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                         {
                             // Sub-groups without SFlag use leading digit 4: "P" products have
                             // 3 and number their records apart, so a shared digit gave both the
@@ -68,11 +68,11 @@ namespace ABM6_Item.DataLayer
                 {
                     if (SFlag != null && SFlag.ToString() != "")
                     {
-                        if (MacId < 9) mFlag = int.Parse("70" + MacId.ToString()); else mFlag = int.Parse("7" + MacId.ToString());      //70
+                        if (MacId < 10) mFlag = int.Parse("70" + MacId.ToString()); else mFlag = int.Parse("7" + MacId.ToString());      //70
                     }
                     else
                     {
-                        if (MacId < 9)
+                        if (MacId < 10)
                         {
                             mFlag = int.Parse("20" + MacId.ToString());
                         }
@@ -82,7 +82,7 @@ namespace ABM6_Item.DataLayer
                 }
                 else if (Flag == "P")
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                     {
                         mFlag = int.Parse("30" + MacId.ToString());
                     }
@@ -124,7 +124,7 @@ namespace ABM6_Item.DataLayer
 
                 if (Flag == "G")
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                     {
                         mFlag = int.Parse("10" + MacId.ToString());
                     }
@@ -132,7 +132,7 @@ namespace ABM6_Item.DataLayer
                 }
                 else if (Flag == "I")
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                     {
                         mFlag = int.Parse("20" + MacId.ToString());
                     }
@@ -140,7 +140,7 @@ namespace ABM6_Item.DataLayer
                 }
                 else if (Flag == "P")
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                     {
                         mFlag = int.Parse("30" + MacId.ToString());
                     }

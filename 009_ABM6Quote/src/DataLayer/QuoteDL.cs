@@ -293,8 +293,8 @@ namespace ABM6_Quote.DataLayer
                     MacId = 0;
                 }
 
-                // Machine ids below 9 get a "0" before them so that they take two digits.
-                if (oGlobal.MacId < 9)
+                // Machine ids below 10 get a "0" before them so that they take two digits.
+                if (oGlobal.MacId < 10)
                     MacId = int.Parse(MacId + "0" + oGlobal.MacId.ToString());
                 else
                     MacId = int.Parse(MacId + oGlobal.MacId.ToString());

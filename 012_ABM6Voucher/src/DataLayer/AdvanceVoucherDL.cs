@@ -1200,9 +1200,9 @@ namespace ABM6_Voucher.DataLayer
                 long Id;
                 int yy = 0;
                 int MacId = oGlobal.MacId;
-                // A single-digit machine id below 9 gets a "0" pad, so 3 becomes 103. MacId 9 and
-                // above get no pad, so 9 becomes 19 and 12 becomes 112.
-                if (MacId < 9)
+                // A single-digit machine id gets a "0" pad, so 3 becomes 103 and 9 becomes 109.
+                // MacId 10 and above get no pad, so 12 becomes 112.
+                if (MacId < 10)
                     yy = int.Parse("10" + MacId.ToString());
                 else
                     yy = int.Parse("1" + MacId.ToString());

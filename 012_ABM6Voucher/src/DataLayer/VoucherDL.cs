@@ -232,10 +232,10 @@ namespace ABM6_Voucher.DataLayer
                     iModuleId = 0;
                 }
 
-                // Machine Ids below 9 are padded with a zero, so "G" with MacId 3 becomes 103.
-                // MacId 9 is not padded and gives 19, and MacId 12 gives 112. With module 0,
+                // Machine Ids below 10 are padded with a zero, so "G" with MacId 3 becomes 103
+                // and MacId 9 becomes 109, while MacId 12 gives 112. With module 0,
                 // int.Parse drops the leading zero, so MacId 3 gives just 3.
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     iModuleId = int.Parse(iModuleId + "0" + oGlobal.MacId.ToString());
                 else
                     iModuleId = int.Parse(iModuleId + oGlobal.MacId.ToString());
@@ -735,14 +735,14 @@ namespace ABM6_Voucher.DataLayer
 
                 if (Flag == "G")
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                         iId = int.Parse("10" + MacId.ToString());
                     else
                         iId = int.Parse("1" + MacId.ToString());
                 }
                 else
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                         iId = int.Parse("10" + MacId.ToString());
                     else
                         iId = int.Parse("1" + MacId.ToString());

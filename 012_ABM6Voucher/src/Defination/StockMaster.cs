@@ -143,7 +143,7 @@ namespace ABM6_Voucher.Defination
                 // prefix three digits long while MacId is below 10. Machine 3 gives 203 and
                 // machine 12 gives 212.
                 int MacId = 2;
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     MacId = int.Parse((MacId + "0" + oGlobal.MacId.ToString()));
                 else
                     MacId = int.Parse((MacId + oGlobal.MacId.ToString()));

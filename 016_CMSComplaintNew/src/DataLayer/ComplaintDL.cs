@@ -106,14 +106,14 @@ namespace CMS_ComplaintNew.DataLayer
                 int LastId = oGlobal.MacId;
                 if (SType == "C")
                 {
-                    // MacIds below 9 get a padding zero, so 5 becomes 105. Larger ones are
+                    // MacIds below 10 get a padding zero, so 5 becomes 105. Larger ones are
                     // prefixed directly, so 12 becomes 112.
-                    if (LastId < 9) { FactorId = int.Parse("10" + LastId.ToString()); }
+                    if (LastId < 10) { FactorId = int.Parse("10" + LastId.ToString()); }
                     else FactorId = int.Parse("1" + LastId.ToString());
                 }
                 else
                 {
-                    if (LastId < 9) { FactorId = int.Parse("20" + LastId.ToString()); }
+                    if (LastId < 10) { FactorId = int.Parse("20" + LastId.ToString()); }
                     else FactorId = int.Parse("2" + LastId.ToString());
                 }
                 Id = FactorId * 1000 + RecId;

@@ -168,7 +168,7 @@ namespace ABM6_Complaint.DataLayer
                 int MacId = oGlobal.MacId;
                 // The branch code is built by prefixing the machine id with digits. Machine 3
                 // becomes "103", so 103. Machine 12 becomes "112", so 112.
-                if (MacId < 9)
+                if (MacId < 10)
                     BranchId = int.Parse("10" + MacId.ToString());
                 else
                     BranchId = int.Parse("1" + MacId.ToString());

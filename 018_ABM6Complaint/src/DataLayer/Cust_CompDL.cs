@@ -172,17 +172,17 @@ namespace ABM6_Complaint.DataLayer
                 int MacDos = 0;
                 int MacId = oGlobal.MacId;
                 // Type 'C' uses leading digit 1 and every other type uses 2. A machine number
-                // below 9 is padded with "0": MacId 3 gives "103". Otherwise it is appended
-                // directly: MacId 9 gives "19" and MacId 12 gives "112".
+                // below 10 is padded with "0": MacId 3 gives "103" and MacId 9 gives "109".
+                // Otherwise it is appended directly: MacId 12 gives "112".
                 if (SType == 'C')
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                         MacDos = int.Parse("10" + MacId.ToString());
                     else MacDos = int.Parse("1" + MacId.ToString());
                 }
                 else
                 {
-                    if (MacId < 9)
+                    if (MacId < 10)
                         MacDos = int.Parse("20" + MacId.ToString());
                     else MacDos = int.Parse("2" + MacId.ToString());
                 }

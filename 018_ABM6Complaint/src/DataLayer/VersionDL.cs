@@ -198,7 +198,7 @@ namespace ABM6_Complaint.DataLayer
 
         /// <summary>
         /// Builds the update record's V_Id from the machine and the RecId: "1", then MacId padded
-        /// with a zero when it is below 9, then RecId in five decimal places. MacId 4 with RecId 23
+        /// with a zero when it is below 10, then RecId in five decimal places. MacId 4 with RecId 23
         /// gives prefix 104 and Id 104 * 100000 + 23 = 10400023. MacId 12 gives prefix 112 and Id
         /// 11200023.
         /// </summary>
@@ -209,7 +209,7 @@ namespace ABM6_Complaint.DataLayer
                 long Id;
                 int MacId = 0;
                 MacId = 1;
-                if (oGlobal.MacId < 9)
+                if (oGlobal.MacId < 10)
                     MacId = int.Parse((MacId + "0" + oGlobal.MacId.ToString()));
                 else
                     MacId = int.Parse((MacId + oGlobal.MacId.ToString()));
@@ -558,7 +558,7 @@ namespace ABM6_Complaint.DataLayer
         }
 
         /// <summary>
-        /// Builds a version record's V_Id as "1", then MacId zero-padded below 9, then RecId in
+        /// Builds a version record's V_Id as "1", then MacId zero-padded below 10, then RecId in
         /// MasterIdDigits decimal places, where MasterIdDigits is read from the company INI and
         /// defaults to 4. MacId 4 with RecId 7 at 4 digits gives 104 * 10000 + 7 = 1040007.
         /// </summary>
@@ -569,7 +569,7 @@ namespace ABM6_Complaint.DataLayer
                 long Id;
                 int MacId = 0;
                 int _MacId = oGlobal.MacId;
-                if (_MacId < 9)
+                if (_MacId < 10)
                 {
                     MacId = int.Parse("10" + _MacId.ToString());
                 }
