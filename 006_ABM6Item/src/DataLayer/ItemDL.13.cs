@@ -463,9 +463,9 @@ namespace ABM6_Item.DataLayer
           try
           {
               cn = objCmp.ConnectForReader();
-              // The count is mixed with a non-aggregated flag column, so a single row comes back.
-              // That flag comes from one of the matching rows and is empty when no row matches.
-              MySqlCommand cmd = new MySqlCommand("select count(*) ctr,HM_DeleteFlag from g_hsn_master where HM_HSNCode = @HSNCode and HM_Id !=" + Id + " ", cn);
+              // A single row comes back. The flag is the lowest among the matching rows, so it is
+              // 'T' only when every match is deleted, and it is empty when no row matches.
+              MySqlCommand cmd = new MySqlCommand("select count(*) ctr,min(HM_DeleteFlag) HM_DeleteFlag from g_hsn_master where HM_HSNCode = @HSNCode and HM_Id !=" + Id + " ", cn);
               cmd.Parameters.AddWithValue("@HSNCode", HSNCode ?? "");
 
               int Ctr = 0;
@@ -478,6 +478,7 @@ namespace ABM6_Item.DataLayer
                       DeleteFlag = dr1["HM_DeleteFlag"].ToString();
                   }
               }
+              dr1.Close();
               if (Ctr == 0)
               {
                   return false;

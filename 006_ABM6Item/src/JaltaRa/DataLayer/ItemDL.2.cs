@@ -415,18 +415,18 @@ namespace ABM6_Item.DataLayer
                     {
                         // MySQL returns one row here even when nothing matches, with ctr 0 and a
                         // NULL IM_DeleteFlag; the count is taken over all matching rows, and the
-                        // flag comes from one of them.
-                        sql = "select count(*)ctr,IM_DeleteFlag   from items where IM_ItemName=@ItemName and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
+                        // flag is the lowest of theirs, so it is 'T' only when all are deleted.
+                        sql = "select count(*)ctr,min(IM_DeleteFlag) IM_DeleteFlag   from items where IM_ItemName=@ItemName and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
                     }
 
                     if (ItemCode.Length > 0)
                     {
-                        sql = "select count(*)ctr,IM_DeleteFlag   from items where IM_ItemCode=@ItemCode and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
+                        sql = "select count(*)ctr,min(IM_DeleteFlag) IM_DeleteFlag   from items where IM_ItemCode=@ItemCode and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
                     }
 
                     if (ItemAlias.Length > 0)
                     {
-                        sql = "select count(*)ctr,IM_DeleteFlag   from items where IM_ItemAlias=@ItemAlias and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
+                        sql = "select count(*)ctr,min(IM_DeleteFlag) IM_DeleteFlag   from items where IM_ItemAlias=@ItemAlias and IM_ItemId!=" + ItemId + " and IM_Flag=@ItemFlag";
                     }
 
                     int Found = 0;
@@ -464,6 +464,7 @@ namespace ABM6_Item.DataLayer
                         
 
                     }
+                    dr.Close();
 
 
                     // Any count of one or more is reported as a duplicate, including rows marked
