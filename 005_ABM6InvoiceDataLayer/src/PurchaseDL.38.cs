@@ -30,12 +30,13 @@ namespace ABM6_Invoice.DataLayer
                 List<ABM6_Invoice.Defination.PurchaseTransaction> ssaleInvoice = new List<ABM6_Invoice.Defination.PurchaseTransaction>();
                 sSql = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 sSql += " from   ";
-                sSql += " purchase_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
+                sSql += " purchase_transaction P inner join items I on P.IT_ItemId = I.IM_ItemId left join items I1 on P.IT_ItemId1 = I1.IM_ItemId ";
+                sSql += " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where   ";
 
-                // These are inner joins, so a line is returned only when its item, its second
-                // item, the item's group and its HSN entry all exist. A line with any of these
-                // missing is silently left out rather than failing the load.
-                sSql += " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id=@Id  ";
+                // The item join is an inner join. The second item, item group and HSN rows are
+                // left joins, so a line missing any of them is still loaded with those fields
+                // empty.
+                sSql += " P.IT_Id=@Id  ";
 
                 // The invoice id is passed as a parameter, and only that value varies in the
                 // query.
@@ -98,9 +99,9 @@ namespace ABM6_Invoice.DataLayer
                         sTransPT.PTR__IT_PTR = Convert.ToDouble(dr["IT_PTR"].ToString());
                     if (dr["IT_Packing"] != null && dr["IT_Packing"].ToString() != "")
                         sTransPT.Packing__IT_Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
-                    // The joined names can only be empty when the item row holds an empty or NULL
-                    // name, because the inner join has already dropped lines whose item is
-                    // missing.
+                    // ItemName is empty only when the item row holds an empty or NULL name, since
+                    // the item join is an inner join. ItemName1 and GroupName are also empty when
+                    // the second item or the group row is missing.
                     if (dr["ItemName"] != null && dr["ItemName"].ToString() != "")
                         sTransPT.ItemName = dr["ItemName"].ToString();
                     if (dr["ItemName1"] != null && dr["ItemName1"].ToString() != "")
@@ -138,8 +139,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                     // This sets 0 explicitly when the field is empty, unlike most optional fields,
-                    // which keep their defaults. Rows reach this point only when an HSN master row
-                    // matched IT_HSNId.
+                    // which keep their defaults.
                     if (dr["IT_HSNId"] != null && dr["IT_HSNId"].ToString() != "")
                         sTransPT.HSNId__IT_HSNId = long.Parse(dr["IT_HSNId"].ToString());
                     else
@@ -205,11 +205,12 @@ namespace ABM6_Invoice.DataLayer
                 List<ABM6_Invoice.Defination.PurchaseTransaction> ssaleInvoice = new List<ABM6_Invoice.Defination.PurchaseTransaction>();
                 sSql = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 sSql += " from   ";
-                sSql += " purchase_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
+                sSql += " purchase_transaction P inner join items I on P.IT_ItemId = I.IM_ItemId left join items I1 on P.IT_ItemId1 = I1.IM_ItemId ";
+                sSql += " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where   ";
 
-                // This uses the same inner joins, so lines with a missing item, second item, group
-                // or HSN entry are left out here too.
-                sSql += " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id=@Id  ";
+                // The same joins as in Read_TransactionNew, so a line missing its second item,
+                // group or HSN entry is still loaded here too.
+                sSql += " P.IT_Id=@Id  ";
 
                 MySqlCommand cmd = new MySqlCommand(sSql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);

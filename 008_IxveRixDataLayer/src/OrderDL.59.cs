@@ -36,14 +36,13 @@ namespace IxveRix.DataLayer
 
                 strQuery = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 strQuery += " from   ";
-                // These are inner joins written in the WHERE clause. A line whose item, second
-                // item, group or HSN row is absent from its table is silently dropped from the
-                // result, so the IT_HSNId null check further down can never see an unmatched line.
-                strQuery += " order_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
-                strQuery += " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId "; 
+                // The item join is an inner join. The second item, group and HSN rows are left
+                // joins, so a line missing any of them is still loaded with those fields empty.
+                strQuery += " order_transaction P inner join items I on P.IT_ItemId = I.IM_ItemId left join items I1 on P.IT_ItemId1 = I1.IM_ItemId ";
+                strQuery += " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where   "; 
                 // Id is an Int64, so it is concatenated as digits only. A value of 0 or one that
                 // matches no row yields an empty list rather than an error.
-                strQuery += " and  P.IT_Id=" + Id + "  ";
+                strQuery += " P.IT_Id=" + Id + "  ";
                 
                 MySqlCommand cmd_One = new MySqlCommand(strQuery, cn);
                 MySqlDataReader dtPurOrdTransaction = cmd_One.ExecuteReader();

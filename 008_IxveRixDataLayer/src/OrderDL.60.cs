@@ -27,13 +27,14 @@ namespace IxveRix.DataLayer
                  SQL = @" select A.*,ifnull(B.RcvdQty,0) RcvdQty,( A.OrderQty - ifnull(B.RcvdQty,0))  PendingQty from ( ";
                  SQL += @" select M.*,sum(IT_Pcs) OrderQty, P.*,A.AM_AccName AgentName,I.IM_ItemName ItemName, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                  SQL += @" from   ";
-                 SQL += @"order_master M, order_transaction P,account_master A,items I,  items G,g_hsn_master HM     ";
-                 // These are inner joins, so an order line whose agent, item, group item or HSN
-                 // row is missing is dropped from the result rather than returned with blanks.
-                 SQL += @"where M.IM_Id = P.IT_Id and M.IM_AgentId = A.AM_AccId and P.IT_ItemId = I.IM_ItemId ";
+                 SQL += @"order_master M inner join order_transaction P on M.IM_Id = P.IT_Id inner join account_master A on M.IM_AgentId = A.AM_AccId ";
+                 SQL += @" inner join items I on P.IT_ItemId = I.IM_ItemId left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId ";
+                 // The agent and item joins are inner joins, so an order line whose agent or item
+                 // row is missing is left out. The group and HSN rows are left joins, so a line
+                 // missing either is still returned with those fields blank.
                  // Id is concatenated into the SQL text; being a long it can only add digits and a
                  // sign.
-                 SQL += @" and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id="+ Id +"  " ;
+                 SQL += @"where  P.IT_Id="+ Id +"  " ;
                  // Grouping by IT_Id and IT_ItemId merges every transaction row for the same item
                  // on this order into one line, so OrderQty is the summed IT_Pcs; the other
                  // selected columns come from one row of that group.

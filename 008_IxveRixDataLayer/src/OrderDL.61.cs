@@ -41,15 +41,15 @@ namespace IxveRix.DataLayer
                 // number reflect only one of those lines.
                 strSQL += " select M.*,sum(IT_Pcs) OrderQty, P.*,A.AM_AccName AgentName,I.IM_ItemName ItemName, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 strSQL += " from   ";
-                // These are inner joins, so an item line whose agent, item, group item or HSN
-                // record is missing is left out of the result entirely.
-                strSQL += "order_master M, order_transaction P,account_master A,items I,  items G,g_hsn_master HM     ";
-                strSQL += "where M.IM_Id = P.IT_Id and M.IM_AgentId = A.AM_AccId and P.IT_ItemId = I.IM_ItemId ";
+                // The agent and item joins are inner joins, so an item line whose agent or item
+                // row is missing is left out. The group and HSN rows are left joins, so a line
+                // missing either is still returned with those fields blank.
+                strSQL += "order_master M inner join order_transaction P on M.IM_Id = P.IT_Id inner join account_master A on M.IM_AgentId = A.AM_AccId ";
+                strSQL += " inner join items I on P.IT_ItemId = I.IM_ItemId ";
 
 
-                // The group name comes from a second join to items on IM_GrpNo, which means each
-                // item's group must itself be a row in items.
-                strSQL += " and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id=@Id  ";
+                // The group name comes from a second join to items on IM_GrpNo.
+                strSQL += " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on HM.HM_Id = P.IT_HSNId  where  P.IT_Id=@Id  ";
                 // Grouping by IT_ItemId as well as IT_Id gives one row per distinct item, and the
                 // received totals are matched on exactly that order and item pair.
                 strSQL += " group by IT_Id,IT_ItemId ";
