@@ -569,8 +569,6 @@ namespace ABM6_Invoice.DataLayer
                     strQuery = strQuery + "  and  date(M.IM_Date) BETWEEN  ('" + FDate + "') and ('" + TDate + "')";
                 }
 
-                // This ORDER BY sits inside the derived table, and MySQL may ignore it there, so
-                // the final row order is not guaranteed.
                 strQuery = strQuery + " Order by M.IM_Date,M.IM_InvNo  ";
 
                 strQuery = strQuery + " ) A left join ";
@@ -578,6 +576,7 @@ namespace ABM6_Invoice.DataLayer
                 // P2 record. It is 0 when there are none.
                 strQuery = strQuery + " ( select sum(IM_DeliveryCharges)  deliveryMtrs,IM_RefId RefId from jobwork_master where IM_Prefix = 'P3' group by IM_RefId) B ";
                 strQuery = strQuery + " on A.IM_Id = B.RefId";
+                strQuery = strQuery + " Order by A.IM_Date,A.IM_InvNo  ";
 
                 MySqlDataAdapter adapter = new MySqlDataAdapter(strQuery, cn);
                 adapter.SelectCommand.Parameters.AddRange(parameters.ToArray());
