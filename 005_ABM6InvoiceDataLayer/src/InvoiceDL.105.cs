@@ -200,15 +200,15 @@ namespace ABM6_Invoice.DataLayer
                 string q2 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
                 MySqlCommand oCmd3 = new MySqlCommand(q2, cn);
                 // Voucher account ids are read before the voucher rows are deleted, because they
-                // are needed afterwards to recalculate balances. The array holds ten ids. An
-                // eleventh voucher row makes the index throw, which lands in the catch and returns
-                // 0.
+                // are needed afterwards to recalculate balances. The array starts with room for ten
+                // ids and doubles whenever it fills, so every voucher row is kept.
                 String[] Acc = new string[10]; // fetching accounts in a senquence.....
                 MySqlDataReader Mdr = oCmd3.ExecuteReader();
                 int i1 = 0;
                 while (Mdr.Read())
                 {
                     long Value1 = Convert.ToInt64(Mdr["V_AccId"].ToString());
+                    if (i1 == Acc.Length) Array.Resize(ref Acc, Acc.Length * 2);
                     Acc[i1] = Value1.ToString();
                     i1++;
                 }

@@ -364,14 +364,15 @@ namespace ABM6_Invoice.DataLayer
 				// through parameters.
 				string cmdText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand, Flag, "EntryType") + ")";
 				mySqlCommand.CommandText = cmdText;
-				// At most ten rows fit. An eleventh row throws before the delete runs, and the
-				// catch leaves all entries in place.
+				// Starts with room for ten rows and doubles whenever it fills, so every voucher
+				// row is kept.
 				string[] array = new string[10];
 				MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
 				for (int i = 0; mySqlDataReader.Read(); i++)
 				{
 					// An account appearing in several rows is stored once per row, so its balance
 					// is recomputed more than once. That gives the same result, only more slowly.
+					if (i == array.Length) Array.Resize(ref array, array.Length * 2);
 					array[i] = Convert.ToInt64(mySqlDataReader["V_AccId"].ToString()).ToString();
 				}
 				this.cn = this.objCmp.ConnectForReader(0L);

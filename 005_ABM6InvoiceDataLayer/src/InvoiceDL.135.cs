@@ -605,6 +605,7 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     long V_acc = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (i == AccountId.Length) Array.Resize(ref AccountId, AccountId.Length * 2);
                     AccountId[i] = V_acc.ToString();
                     i = i + 1;
                 }
@@ -705,6 +706,7 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     long V_acc = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (i == AccountId.Length) Array.Resize(ref AccountId, AccountId.Length * 2);
                     AccountId[i] = V_acc.ToString();
                     i = i + 1;
                 }

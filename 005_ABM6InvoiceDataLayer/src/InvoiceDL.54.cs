@@ -281,15 +281,15 @@ namespace ABM6_Invoice.DataLayer
                     // accounts once the entries are gone.
                     string strCommandText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
                     MySqlCommand dcmd = new MySqlCommand(strCommandText, cn);
-                    // This holds at most ten account ids. An eleventh voucher row would index past
-                    // the end and throw, which sends the method to the catch block after the
-                    // earlier steps have already run.
+                    // Starts with room for ten accounts and doubles whenever it fills, so every
+                    // voucher row is kept.
                     string[] acid = new string[10];
                     MySqlDataReader DR = dcmd.ExecuteReader();
                     int j = 0;
                     while (DR.Read())
                     {
                         Int64 IDS = Convert.ToInt64(DR["V_AccId"].ToString());
+                        if (j == acid.Length) Array.Resize(ref acid, acid.Length * 2);
                         acid[j] = IDS.ToString();
                         j = j + 1;
                     }
@@ -411,14 +411,15 @@ namespace ABM6_Invoice.DataLayer
                     // be recalculated afterwards.
                     string strCommandText2 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
                     MySqlCommand dcmd = new MySqlCommand(strCommandText2, cn);
-                    // Room is limited to ten voucher accounts; more rows throw into the catch
-                    // block after the header and lines are already gone.
+                    // Starts with room for ten accounts and doubles whenever it fills, so every
+                    // voucher row is kept.
                     string[] acid = new string[10];
                     MySqlDataReader DR1 = dcmd.ExecuteReader();
                     int j = 0;
                     while (DR1.Read())
                     {
                         Int64 IDS = Convert.ToInt64(DR1["V_AccId"].ToString());
+                        if (j == acid.Length) Array.Resize(ref acid, acid.Length * 2);
                         acid[j] = IDS.ToString();
                         j = j + 1;
                     }
@@ -506,7 +507,8 @@ namespace ABM6_Invoice.DataLayer
 
                 cn = objCmp.ConnectForNewConnection(DBName);
                 // Voucher account ids are read before the vouchers are deleted so they can be
-                // recalculated afterwards; at most ten fit in acid.
+                // recalculated afterwards; acid starts with room for ten and doubles whenever it
+                // fills.
                 string strCommandText2 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
                 MySqlCommand dcmd = new MySqlCommand(strCommandText2, cn);
                 string[] acid = new string[10];
@@ -515,6 +517,7 @@ namespace ABM6_Invoice.DataLayer
                 while (DR1.Read())
                 {
                     Int64 IDS = Convert.ToInt64(DR1["V_AccId"].ToString());
+                    if (j == acid.Length) Array.Resize(ref acid, acid.Length * 2);
                     acid[j] = IDS.ToString();
                     j = j + 1;
                 }

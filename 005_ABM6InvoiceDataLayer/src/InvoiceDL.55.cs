@@ -43,9 +43,8 @@ namespace ABM6_Invoice.DataLayer
                 // there is nothing left to show which accounts need their balances recalculated.
                 string selAccId = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
                 MySqlCommand cmdSelAccId = new MySqlCommand(selAccId, cn);
-                // Holds at most 10 accounts. An invoice with an 11th voucher row throws
-                // IndexOutOfRange in the read loop, the catch reports it, and the stock and
-                // balance recalculation is skipped even though the deletes already ran.
+                // Starts with room for 10 accounts and doubles whenever it fills, so every voucher
+                // row is kept.
                 string[] acName = new string[10];
                 MySqlDataReader readerAccId = cmdSelAccId.ExecuteReader();
                 int j = 0;
@@ -53,6 +52,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     // Converting to Int64 and back normalises the id text and makes a non-numeric
                     // or empty V_AccId throw here, before any voucher is deleted.
+                    if (j == acName.Length) Array.Resize(ref acName, acName.Length * 2);
                     acName[j] = Convert.ToInt64(readerAccId["V_AccId"].ToString()).ToString();
                     j++;
                 }
@@ -160,6 +160,7 @@ namespace ABM6_Invoice.DataLayer
                 int j = 0;
                 while (readerAccId.Read())
                 {
+                    if (j == acName.Length) Array.Resize(ref acName, acName.Length * 2);
                     acName[j] = Convert.ToInt64(readerAccId["V_AccId"].ToString()).ToString();
                     j++;
                 }
@@ -269,6 +270,7 @@ namespace ABM6_Invoice.DataLayer
                 int j = 0;
                 while (readerAccId.Read())
                 {
+                    if (j == acName.Length) Array.Resize(ref acName, acName.Length * 2);
                     acName[j] = Convert.ToInt64(readerAccId["V_AccId"].ToString()).ToString();
                     j++;
                 }
@@ -373,6 +375,7 @@ namespace ABM6_Invoice.DataLayer
                 int j = 0;
                 while (readerAccId.Read())
                 {
+                    if (j == acName.Length) Array.Resize(ref acName, acName.Length * 2);
                     acName[j] = Convert.ToInt64(readerAccId["V_AccId"].ToString()).ToString();
                     j++;
                 }

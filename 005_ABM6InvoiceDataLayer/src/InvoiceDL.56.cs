@@ -34,8 +34,8 @@ namespace ABM6_Invoice.DataLayer
 				string strSql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('SR','I')";
              
 				MySqlCommand cmdAcc = new MySqlCommand(strSql, cn);
-				// Holds at most 10 account ids; an eleventh voucher row for this document makes
-				// the index go out of range and the catch ends the whole method.
+				// Starts with room for 10 account ids and doubles whenever it fills, so every
+				// voucher row of this document is kept.
 				String[] arr = new string[10];
 				MySqlDataReader dr = cmdAcc.ExecuteReader();
 				int i = 0;
@@ -43,6 +43,7 @@ namespace ABM6_Invoice.DataLayer
 				// recalculation at the end needs to know which accounts lost entries.
 				while(dr.Read()) {
 					Int64 Val = Convert.ToInt64(dr["V_AccId"].ToString());
+					if (i == arr.Length) Array.Resize(ref arr, arr.Length * 2);
 					arr[i] = Val.ToString();
 					i = i + 1;
 				}
@@ -130,12 +131,13 @@ namespace ABM6_Invoice.DataLayer
 				string strSql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('SR','I')";
                 
 				MySqlCommand cmdAcc = new MySqlCommand(strSql, cn);
-				// Same 10-entry limit on collected account ids as in the delete.
+				// Grows as in the delete, so every collected account id is kept.
 				String[] arr = new string[10];
 				MySqlDataReader dr = cmdAcc.ExecuteReader();
 				int i = 0;
 				while(dr.Read()) {
 					Int64 Val = Convert.ToInt64(dr["V_AccId"].ToString());
+					if (i == arr.Length) Array.Resize(ref arr, arr.Length * 2);
 					arr[i] = Val.ToString();
 					i = i + 1;
 				}
@@ -314,12 +316,13 @@ namespace ABM6_Invoice.DataLayer
 				string strSql1 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('I')";
 
 				MySqlCommand cmdAcc = new MySqlCommand(strSql1, cn);
-				// Same 10-entry limit on collected account ids as in the sales return methods.
+				// Grows as in the sales return methods, so every collected account id is kept.
 				String[] arr = new string[10];
 				MySqlDataReader dr1 = cmdAcc.ExecuteReader();
 				int i = 0;
 				while (dr1.Read()) {
 						Int64 Val = Convert.ToInt64(dr1["V_AccId"].ToString());
+						if (i == arr.Length) Array.Resize(ref arr, arr.Length * 2);
 						arr[i] = Val.ToString();
 						i = i + 1;
 				}

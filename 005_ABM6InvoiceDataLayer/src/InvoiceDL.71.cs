@@ -349,6 +349,7 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (j == Arr.Length) Array.Resize(ref Arr, Arr.Length * 2);
                     Arr[j] = vAccId.ToString();
                     j = j + 1;
                 }

@@ -210,6 +210,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader drItems = cmdItems.ExecuteReader();
                 for (int i = 0; drItems.Read(); i++)
                 {
+                    if (i == strAC.Length) Array.Resize(ref strAC, strAC.Length * 2);
                     strAC[i] = (Convert.ToInt64(drItems["V_AccId"].ToString()).ToString());
                 }
 

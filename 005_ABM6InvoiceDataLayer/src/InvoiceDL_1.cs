@@ -71,6 +71,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drd.Read())
                 {
                     long over = Convert.ToInt64(drd["V_AccId"].ToString());
+                    if (k == Accountid.Length) Array.Resize(ref Accountid, Accountid.Length * 2);
                     Accountid[k] = over.ToString();
                     k = k + 1;
                 }
@@ -313,6 +314,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drd.Read())
                 {
                     long over = Convert.ToInt64(drd["V_AccId"].ToString());
+                    if (k == Accountid.Length) Array.Resize(ref Accountid, Accountid.Length * 2);
                     Accountid[k] = over.ToString();
                     k = k + 1;
                 }
@@ -405,6 +407,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drd.Read())
                 {
                     long over = Convert.ToInt64(drd["V_AccId"].ToString());
+                    if (k == Accountid.Length) Array.Resize(ref Accountid, Accountid.Length * 2);
                     Accountid[k] = over.ToString();
                     k = k + 1;
                 }
@@ -528,6 +531,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drd.Read())
                 {
                     long over = Convert.ToInt64(drd["V_AccId"].ToString());
+                    if (k == Accountid.Length) Array.Resize(ref Accountid, Accountid.Length * 2);
                     Accountid[k] = over.ToString();
                     k = k + 1;
                 }

@@ -41,9 +41,8 @@ namespace ABM6_Invoice.DataLayer
                 string VouQry = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P')";
 
                 objcmd = new MySqlCommand(VouQry, cn);
-                // This array holds at most 10 account ids. An eleventh voucher row throws
-                // IndexOutOfRangeException, which is caught below, so the later deletes and all
-                // the recalculation never run.
+                // Starts with room for 10 accounts and doubles whenever it fills, so every voucher
+                // row is kept.
                 string[] aryAccId = new string[10];
                 MySqlDataReader dr = objcmd.ExecuteReader();
                 int i = 0;
@@ -51,6 +50,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     // The value goes through Convert.ToInt64 so that a non-numeric V_AccId throws
                     // here, before any voucher is deleted.
+                    if (i == aryAccId.Length) Array.Resize(ref aryAccId, aryAccId.Length * 2);
                     aryAccId[i] = Convert.ToInt64(dr["V_AccId"].ToString()).ToString();
                     i++;
                 }

@@ -42,8 +42,9 @@ namespace ABM6_Invoice.DataLayer
                 String str = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P')";
                 MySqlCommand cmdsel = new MySqlCommand(str, cn);
                 // The account ids must be read before the vouchers are deleted at 57, because the
-                // balances refreshed at 91 are found only through these rows. The array holds up
-                // to ten ids, filled from index 0 with no gaps.
+                // balances refreshed at 91 are found only through these rows. The array starts with
+                // room for ten ids and doubles whenever it fills; it is filled from index 0 with no
+                // gaps.
                 string[] arrACCId = new string[10];
                 MySqlDataReader rrdrVC = cmdsel.ExecuteReader();
                 int i = 0;
@@ -52,6 +53,7 @@ namespace ABM6_Invoice.DataLayer
                     // The value is parsed to a number and back to text, so a non-numeric V_AccId
                     // raises here and the whole delete stops at this point. The master and
                     // transaction rows are already gone by then.
+                    if (i == arrACCId.Length) Array.Resize(ref arrACCId, arrACCId.Length * 2);
                     arrACCId[i] = Convert.ToInt64(rrdrVC["V_AccId"].ToString()).ToString();
                     i += 1;
                 }

@@ -235,14 +235,15 @@ namespace ABM6_Invoice.DataLayer
                 // afterwards nothing records which accounts need their balances recalculated.
                 string Query = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P','PR')";
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
-                // Holds at most 10 account ids. An eleventh voucher row raises an index error,
-                // which lands in the catch and ends the delete partway through.
+                // Starts with room for 10 accounts and doubles whenever it fills, so every voucher
+                // row is kept.
                 string[] Ids = new string[10];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int iCnt = 0;
                 while (dr.Read())
                 {
                     long idss = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (iCnt == Ids.Length) Array.Resize(ref Ids, Ids.Length * 2);
                     Ids[iCnt] = idss.ToString();
                     iCnt++;
                 }
@@ -397,14 +398,15 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string Query = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P','PR')";
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
-                // Holds at most 10 account ids, read before the vouchers are deleted. An eleventh
-                // row ends the delete through the catch.
+                // Read before the vouchers are deleted. Starts with room for 10 accounts and
+                // doubles whenever it fills, so every voucher row is kept.
                 string[] Ids = new string[10];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int iCnt = 0;
                 while (dr.Read())
                 {
                     long idss = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (iCnt == Ids.Length) Array.Resize(ref Ids, Ids.Length * 2);
                     Ids[iCnt] = idss.ToString();
                     iCnt++;
                 }
@@ -506,13 +508,15 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string Query = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P','PR')";
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
-                // Holds at most 10 account ids, collected before the vouchers are deleted.
+                // Collected before the vouchers are deleted; starts with room for 10 account ids
+                // and doubles whenever it fills.
                 string[] Ids = new string[10];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int iCnt = 0;
                 while (dr.Read())
                 {
                     long idss = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (iCnt == Ids.Length) Array.Resize(ref Ids, Ids.Length * 2);
                     Ids[iCnt] = idss.ToString();
                     iCnt++;
                 }

@@ -317,13 +317,15 @@ namespace ABM6_Invoice.DataLayer
                 // must be recalculated afterwards and the rows will be gone by then.
                 string sql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P','PR')";
                 MySqlCommand cmdV = new MySqlCommand(sql, cn);
-                // Holds at most 10 account Ids. Any unused slots stay null.
+                // Starts with room for 10 account Ids and doubles whenever it fills. Any unused
+                // slots stay null.
                 string[] AllAccId = new string[10];
                 MySqlDataReader drl = cmdV.ExecuteReader();
                 Int32 i = 0;
                 while (drl.Read())
                 {
                     Int64 dlrAccId = Convert.ToInt64(drl["V_AccId"].ToString());
+                    if (i == AllAccId.Length) Array.Resize(ref AllAccId, AllAccId.Length * 2);
                     AllAccId[i] = dlrAccId.ToString();
                     i++;
                 }

@@ -71,6 +71,7 @@ namespace ABM6_Invoice.DataLayer
                 while (reader1.Read())
                 {
                     num2 = Convert.ToInt64(reader1["V_AccId"].ToString());
+                    if (index == strArray2.Length) Array.Resize(ref strArray2, strArray2.Length * 2);
                     strArray2[index] = num2.ToString();
                     index++;
                 }

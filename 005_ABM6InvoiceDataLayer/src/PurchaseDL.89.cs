@@ -209,13 +209,14 @@ namespace ABM6_Invoice.DataLayer
                 // recalculated once the entries are gone.
                 string cmdText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P','PR')";
                 MySqlCommand command = new MySqlCommand(cmdText, this.cn);
-                // There is room for ten account ids. The loop assumes no more voucher rows than
-                // that, and an eleventh would throw and end up in the catch.
+                // Starts with room for 10 accounts and doubles whenever it fills, so every voucher
+                // row is kept.
                 string[] strArray = new string[10];
                 MySqlDataReader reader = command.ExecuteReader();
                 for (int i = 0; reader.Read(); i++)
                 {
                     long num2 = Convert.ToInt64(reader["V_AccId"].ToString());
+                    if (i == strArray.Length) Array.Resize(ref strArray, strArray.Length * 2);
                     strArray[i] = num2.ToString();
                 }
                 this.cn = this.objCmp.ConnectForReader(0L);

@@ -65,7 +65,8 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 String S1 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P')";
                 MySqlCommand cmd1 = new MySqlCommand(S1, cn);
-                // Holds up to ten ledger account ids from this invoice's 'P' vouchers. The loop at
+                // Holds the ledger account ids from this invoice's 'P' vouchers, starting with room
+                // for ten and doubling whenever it fills. The loop at
                 // the end stops at the first empty slot, so the ids must be stored contiguously
                 // from index 0.
                 string[] TIn = new string[10];
@@ -74,6 +75,7 @@ namespace ABM6_Invoice.DataLayer
                 while (sdr1.Read())
                 {
                     long TransAccID = Convert.ToInt64(sdr1["V_AccId"].ToString());
+                    if (i == TIn.Length) Array.Resize(ref TIn, TIn.Length * 2);
                     TIn[i] = TransAccID.ToString();
                     i++;
                 }
