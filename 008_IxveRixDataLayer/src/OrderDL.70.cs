@@ -284,8 +284,8 @@ namespace IxveRix.DataLayer
                 string sql = "";
                 sql = sql + " select * from  ( " + Environment.NewLine;
                 // Including HM.* is what makes HM_Id and HM_HSNCode available for the HSN fallback
-                // below.
-                sql = sql + " select OT.*,IM.*,HM.*,I.IM_ItemName ItemName  ,I.IM_GrpNo, G.IM_ItemName GrpName,H.AM_AccName HasteName, CM.CM_ColorName ColorName" + Environment.NewLine;
+                // below. LineHSNCode is the code of the line's own HSN id.
+                sql = sql + " select OT.*,IM.*,HM.*,I.IM_ItemName ItemName  ,I.IM_GrpNo, G.IM_ItemName GrpName,H.AM_AccName HasteName, CM.CM_ColorName ColorName, (select LH.HM_HSNCode from g_hsn_master LH where LH.HM_Id = OT.IT_HSNId limit 1) LineHSNCode" + Environment.NewLine;
                 sql = sql + " from  order_transaction OT  ,items I ,items G  ,g_hsn_master HM ,order_master IM , account_master H ,color_master CM" + Environment.NewLine;
                 sql = sql + " where OT.IT_ItemId = I.IM_ItemId  and IM.IM_Id = OT.IT_Id and H.AM_AccId = IM.IM_HasteId  and OT.IT_ColorIds = CM.CM_Id" + Environment.NewLine;
                 sql = sql + " and I.IM_GrpNo = G.IM_ItemId  and I.IM_HSNId =HM.HM_Id  " + Environment.NewLine;
@@ -367,7 +367,7 @@ namespace IxveRix.DataLayer
 
                     }
                     // When IT_HSNId is 0 or empty, the HSN id and code come from the item's own
-                    // HSN master row. Otherwise the HSN id is set to 0 and HSNCode is left unset.
+                    // HSN master row. Otherwise the line keeps its own id and takes that id's code.
                     if (IT.HSNId__IT_HSNId == 0)
                     {
                         if (rs["HM_Id"] != null && rs["HM_Id"].ToString() != "")
@@ -377,7 +377,7 @@ namespace IxveRix.DataLayer
                         }
                         IT.HSNCode = rs["HM_HSNCode"].ToString();
                     }
-                    else { IT.HSNId__IT_HSNId = 0; }
+                    else { IT.HSNCode = rs["LineHSNCode"].ToString(); }
                     // This overwrites the color text set earlier with the master color name
                     // followed by the line's color.
                     IT.Color__IT_Color = rs["ColorName"].ToString() + " - " + rs["IT_Color"].ToString(); ;
