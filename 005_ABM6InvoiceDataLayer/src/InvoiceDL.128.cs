@@ -140,16 +140,18 @@ namespace ABM6_Invoice.DataLayer
 					string chargesPerc = ((DbDataReader)reader)["IM_Charges01Perc"].ToString();
 					int length = 0;
 					length = chargesPerc.Length;
-					// A stored value shorter than 4 characters makes Substring throw, which aborts
-					// the whole invoice.
-					chargesPerc = chargesPerc.Substring(0, length - 4);
-					// If no comma is found, commaPos is -1, so the following Substring keeps the
-					// whole trimmed string.
-					int commaPos = chargesPerc.IndexOf(",", 2);
-					length = chargesPerc.Length - commaPos;
-					chargesPerc = chargesPerc.Substring(commaPos + 1, length - 1);
-					// This replaces the raw value set two lines above.
-					invoiceRow.Charges01Perc__IM_Charges01Perc = "  @ " + chargesPerc + " %";
+					// A stored value shorter than six characters keeps its raw text.
+					if (length >= 6)
+					{
+						chargesPerc = chargesPerc.Substring(0, length - 4);
+						// If no comma is found, commaPos is -1, so the following Substring keeps the
+						// whole trimmed string.
+						int commaPos = chargesPerc.IndexOf(",", 2);
+						length = chargesPerc.Length - commaPos;
+						chargesPerc = chargesPerc.Substring(commaPos + 1, length - 1);
+						// This replaces the raw value set two lines above.
+						invoiceRow.Charges01Perc__IM_Charges01Perc = "  @ " + chargesPerc + " %";
+					}
 					invoiceRow.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(((DbDataReader)reader)["IM_Charges01Amt"].ToString());
 					invoiceRow.Charges02Desc__IM_Charges02Desc = ((DbDataReader)reader)["IM_Charges02Desc"].ToString();
 					invoiceRow.Charges02Perc__IM_Charges02Perc = ((DbDataReader)reader)["IM_Charges02Perc"].ToString();
@@ -187,11 +189,14 @@ namespace ABM6_Invoice.DataLayer
 					string chargesPerc2 = ((DbDataReader)reader)["IM_Charges06Perc"].ToString();
 					int length2 = 0;
 					length2 = chargesPerc2.Length;
-					chargesPerc2 = chargesPerc2.Substring(0, length2 - 4);
-					int commaPos2 = chargesPerc2.IndexOf(",", 2);
-					length2 = chargesPerc2.Length - commaPos2;
-					chargesPerc2 = chargesPerc2.Substring(commaPos2 + 1, length2 - 1);
-					invoiceRow.Charges06Perc__IM_Charges06Perc = "  @ " + chargesPerc2 + " %";
+					if (length2 >= 6)
+					{
+						chargesPerc2 = chargesPerc2.Substring(0, length2 - 4);
+						int commaPos2 = chargesPerc2.IndexOf(",", 2);
+						length2 = chargesPerc2.Length - commaPos2;
+						chargesPerc2 = chargesPerc2.Substring(commaPos2 + 1, length2 - 1);
+						invoiceRow.Charges06Perc__IM_Charges06Perc = "  @ " + chargesPerc2 + " %";
+					}
 					invoiceRow.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(((DbDataReader)reader)["IM_Charges06Amt"].ToString());
 					invoiceRow.Charges07Desc__IM_Charges07Desc = ((DbDataReader)reader)["IM_Charges07Desc"].ToString();
 					invoiceRow.Charges07Perc__IM_Charges07Perc = ((DbDataReader)reader)["IM_Charges07Perc"].ToString();

@@ -148,18 +148,20 @@ namespace ABM6_Invoice.DataLayer
                     string strValue = dr["IM_Charges01Perc"].ToString();
                     int Len = 0;
                     Len = (strValue.Length);
-                    // A value shorter than four characters makes Substring throw, which ends the
-                    // whole method in the catch block.
-                    strValue = strValue.Substring(0, Len - 4);
-                    // The search starts at index 2, so a comma at index 0 or 1 is not matched. If
-                    // no comma is found, startValue is -1, Len becomes length + 1, and the
-                    // Substring below keeps the whole trimmed string.
-                    int startValue = strValue.IndexOf(",", 2);
-                    Len = (strValue.Length);
-                    Len = Len - startValue;
-                    strValue = strValue.Substring(startValue + 1, Len - 1);
-                    // This overwrites the raw value assigned to this field just above.
-                    rpt_data.Charges01Perc__IM_Charges01Perc = "  @ " + strValue + " %";
+                    // A value shorter than six characters keeps its raw text.
+                    if (Len >= 6)
+                    {
+                        strValue = strValue.Substring(0, Len - 4);
+                        // The search starts at index 2, so a comma at index 0 or 1 is not matched. If
+                        // no comma is found, startValue is -1, Len becomes length + 1, and the
+                        // Substring below keeps the whole trimmed string.
+                        int startValue = strValue.IndexOf(",", 2);
+                        Len = (strValue.Length);
+                        Len = Len - startValue;
+                        strValue = strValue.Substring(startValue + 1, Len - 1);
+                        // This overwrites the raw value assigned to this field just above.
+                        rpt_data.Charges01Perc__IM_Charges01Perc = "  @ " + strValue + " %";
+                    }
                     rpt_data.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dr["IM_Charges01Amt"].ToString());
                     rpt_data.Charges02Desc__IM_Charges02Desc = dr["IM_Charges02Desc"].ToString();
                     // Charges 02 to 05 and the tax percentages keep their raw stored text. Only
@@ -200,12 +202,15 @@ namespace ABM6_Invoice.DataLayer
                     string strValue1 = dr["IM_Charges06Perc"].ToString();
                     int Len1 = 0;
                     Len1 = (strValue1.Length);
-                    strValue1 = strValue1.Substring(0, Len1 - 4);
-                    int startValue1 = strValue1.IndexOf(",", 2);
-                    Len1 = (strValue1.Length);
-                    Len1 = Len1 - startValue1;
-                    strValue1 = strValue1.Substring(startValue1 + 1, Len1 - 1);
-                    rpt_data.Charges06Perc__IM_Charges06Perc = "  @ " + strValue1 + " %";
+                    if (Len1 >= 6)
+                    {
+                        strValue1 = strValue1.Substring(0, Len1 - 4);
+                        int startValue1 = strValue1.IndexOf(",", 2);
+                        Len1 = (strValue1.Length);
+                        Len1 = Len1 - startValue1;
+                        strValue1 = strValue1.Substring(startValue1 + 1, Len1 - 1);
+                        rpt_data.Charges06Perc__IM_Charges06Perc = "  @ " + strValue1 + " %";
+                    }
                     rpt_data.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dr["IM_Charges06Amt"].ToString());
                     rpt_data.Charges07Desc__IM_Charges07Desc = dr["IM_Charges07Desc"].ToString();
                     rpt_data.Charges07Perc__IM_Charges07Perc = dr["IM_Charges07Perc"].ToString();

@@ -162,17 +162,19 @@ namespace ABM6_Invoice.DataLayer
                     // This display form of the tax 3 rate drops the last four characters, then
                     // keeps what follows the first comma found at or after index 2. For example,
                     // "A1,12.5XXXX" becomes "A1,12.5", the comma is at index 2, and the result is
-                    // "12.5", shown as "@ 12.5%". A value shorter than four characters, including
-                    // a NULL column read as "", makes Substring throw, so the whole method returns
-                    // null.
-                    text = text.Substring(0, count - 4);
-                    // The search starts at index 2, so a comma at index 2 itself is found. If no
-                    // comma is found, num3 is -1, count becomes Length + 1, and Substring(0,
-                    // Length) keeps the whole trimmed string.
-                    int num3 = text.IndexOf(",", 2);
-                    count = text.Length - num3;
-                    text = text.Substring(num3 + 1, count - 1);
-                    invoice2.Tax03Perc__IM_Tax03Perc = "@ " + text + "%";
+                    // "12.5", shown as "@ 12.5%". A value shorter than six characters, including a
+                    // NULL column read as "", is left unformatted.
+                    if (count >= 6)
+                    {
+                        text = text.Substring(0, count - 4);
+                        // The search starts at index 2, so a comma at index 2 itself is found. If no
+                        // comma is found, num3 is -1, count becomes Length + 1, and Substring(0,
+                        // Length) keeps the whole trimmed string.
+                        int num3 = text.IndexOf(",", 2);
+                        count = text.Length - num3;
+                        text = text.Substring(num3 + 1, count - 1);
+                        invoice2.Tax03Perc__IM_Tax03Perc = "@ " + text + "%";
+                    }
                     // The unformatted column value is kept separately from the "@ x%" display
                     // string above.
                     invoice2.Tax03Perc = reader["IM_Tax03Perc"].ToString();

@@ -229,23 +229,24 @@ namespace ABM6_Invoice.DataLayer
                         // characters are dropped, and then only the text after the first comma
                         // found from index 2 onward is kept. For example, a 12-character value
                         // keeps its first 8 characters, and if the comma is at index 5, characters
-                        // 6 and 7 are printed. A value shorter than four characters throws. If no
-                        // comma is found, the whole shortened text is kept.
+                        // 6 and 7 are printed. If no comma is found, the whole shortened text is
+                        // kept. A value shorter than six characters keeps its raw text.
                         strSuffix = rdrIssInv["IM_Charges01Perc"].ToString();
 
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        // Substring throws when the length is below 4, and that sends the whole
-                        // invoice to the catch with nothing saved.
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        // The search starts at index 2, so a comma in the first two positions is
-                        // skipped.
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        // The length is chosen so the slice runs exactly to the end of the
-                        // shortened text.
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
-                        objrpt.Charges01Perc__IM_Charges01Perc = strSuffix1 + "  %";
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            // The search starts at index 2, so a comma in the first two positions is
+                            // skipped.
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            // The length is chosen so the slice runs exactly to the end of the
+                            // shortened text.
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                            objrpt.Charges01Perc__IM_Charges01Perc = strSuffix1 + "  %";
+                        }
                         objrpt.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(rdrIssInv["IM_Charges01Amt"].ToString());
 
 
@@ -304,10 +305,13 @@ namespace ABM6_Invoice.DataLayer
 
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                        }
 
                         objrpt.Charges07Desc__IM_Charges07Desc = rdrIssInv["IM_Charges07Desc"].ToString();
                         objrpt.Charges07Perc__IM_Charges07Perc = rdrIssInv["IM_Charges07Perc"].ToString();
@@ -337,11 +341,14 @@ namespace ABM6_Invoice.DataLayer
                         strSuffix = rdrIssInv["IM_Tax06Perc"].ToString();
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
-                        objrpt.Tax06Perc__IM_Tax06Perc = strSuffix1 + "%";
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                            objrpt.Tax06Perc__IM_Tax06Perc = strSuffix1 + "%";
+                        }
 
                         objrpt.tax07Desc__IM_Tax07Desc = rdrIssInv["IM_Tax07Desc"].ToString();
                         objrpt.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(rdrIssInv["IM_Tax07Amt"].ToString());
@@ -349,11 +356,14 @@ namespace ABM6_Invoice.DataLayer
 
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
-                        objrpt.Tax07Perc__IM_Tax07Perc = strSuffix1 + "%";
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                            objrpt.Tax07Perc__IM_Tax07Perc = strSuffix1 + "%";
+                        }
 
                         objrpt.tax08Desc__IM_Tax08Desc = rdrIssInv["IM_Tax08Desc"].ToString();
 
@@ -361,11 +371,14 @@ namespace ABM6_Invoice.DataLayer
 
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
-                        objrpt.Tax08Perc__IM_Tax08Perc = strSuffix1 + "%";
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                            objrpt.Tax08Perc__IM_Tax08Perc = strSuffix1 + "%";
+                        }
 
                         objrpt.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(rdrIssInv["IM_Tax08Amt"].ToString());
 
@@ -412,15 +425,18 @@ namespace ABM6_Invoice.DataLayer
                         objrpt.Charges15Desc__IM_Charges15Desc = rdrIssInv["IM_Charges15Desc"].ToString();
                         objrpt.Charges15Perc__IM_Charges15Perc = rdrIssInv["IM_Charges15Perc"].ToString();
                         // The raw value is assigned first and then overwritten with the trimmed
-                        // one on success. If the trimming throws, the invoice is not saved anyway.
+                        // one when the value is long enough to be trimmed.
                         strSuffix = rdrIssInv["IM_Charges15Perc"].ToString();
                         iDotPosition = 0;
                         iDotPosition = strSuffix.Length;
-                        strSuffix = strSuffix.Substring(0, iDotPosition - 4);
-                        j = strSuffix.IndexOf(",", 2);
-                        iDotPosition = strSuffix.Length - j;
-                        strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
-                        objrpt.Charges15Perc__IM_Charges15Perc = strSuffix1 + "%";
+                        if (iDotPosition >= 6)
+                        {
+                            strSuffix = strSuffix.Substring(0, iDotPosition - 4);
+                            j = strSuffix.IndexOf(",", 2);
+                            iDotPosition = strSuffix.Length - j;
+                            strSuffix1 = strSuffix.Substring(j + 1, iDotPosition - 1);
+                            objrpt.Charges15Perc__IM_Charges15Perc = strSuffix1 + "%";
+                        }
 
                         objrpt.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(rdrIssInv["IM_Charges15Amt"].ToString());
 

@@ -132,20 +132,23 @@ namespace ABM6_Invoice.DataLayer
                     // characters are dropped, then everything up to the first comma found from
                     // index 2 onward is dropped. Example: "a,b,12.5000" loses "0000" to give
                     // "a,b,12.5", the comma search from index 2 finds the one at index 3, and the
-                    // label printed is "  @ 12.5 %". A value shorter than four characters makes
-                    // Substring throw, and a value with no comma at or after index 2 gives -1, so
-                    // the whole trimmed string is kept.
+                    // label printed is "  @ 12.5 %". A value with no comma at or after index 2 gives
+                    // -1, so the whole trimmed string is kept. A value shorter than six characters
+                    // keeps its raw text.
                     string str = reader["IM_Charges01Perc"].ToString();
                     int Length = 0;
                     Length = str.Length;
-                    // Any exception raised by this trimming, or by any conversion in the loop,
-                    // jumps to the catch. The list built so far is then never saved, so no row of
-                    // the invoice reaches the report table.
-                    str = str.Substring(0, Length - 4);
-                    int TerLocation = str.IndexOf(",", 2);
-                    Length = str.Length - TerLocation;
-                    str = str.Substring(TerLocation + 1, Length - 1);
-                    row.Charges01Perc__IM_Charges01Perc = "  @ " + str + " %";
+                    // An exception raised by any conversion in the loop jumps to the catch. The list
+                    // built so far is then never saved, so no row of the invoice reaches the report
+                    // table.
+                    if (Length >= 6)
+                    {
+                        str = str.Substring(0, Length - 4);
+                        int TerLocation = str.IndexOf(",", 2);
+                        Length = str.Length - TerLocation;
+                        str = str.Substring(TerLocation + 1, Length - 1);
+                        row.Charges01Perc__IM_Charges01Perc = "  @ " + str + " %";
+                    }
                     row.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(reader["IM_Charges01Amt"].ToString());
                     row.Charges02Desc__IM_Charges02Desc = reader["IM_Charges02Desc"].ToString();
                     row.Charges02Perc__IM_Charges02Perc = reader["IM_Charges02Perc"].ToString();
@@ -183,11 +186,14 @@ namespace ABM6_Invoice.DataLayer
                      str = reader["IM_Charges06Perc"].ToString();
                     Length = 0;
                     Length = str.Length;
-                    str = str.Substring(0, Length - 4);
-                    TerLocation = str.IndexOf(",", 2);
-                    Length = str.Length - TerLocation;
-                    str = str.Substring(TerLocation + 1, Length - 1);
-                    row.Charges06Perc__IM_Charges06Perc = "  @ " + str + " %";
+                    if (Length >= 6)
+                    {
+                        str = str.Substring(0, Length - 4);
+                        int TerLocation = str.IndexOf(",", 2);
+                        Length = str.Length - TerLocation;
+                        str = str.Substring(TerLocation + 1, Length - 1);
+                        row.Charges06Perc__IM_Charges06Perc = "  @ " + str + " %";
+                    }
                     row.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(reader["IM_Charges06Amt"].ToString());
                     row.Charges07Desc__IM_Charges07Desc = reader["IM_Charges07Desc"].ToString();
                     row.Charges07Perc__IM_Charges07Perc = reader["IM_Charges07Perc"].ToString();

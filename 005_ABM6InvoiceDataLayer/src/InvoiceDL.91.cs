@@ -116,11 +116,10 @@ namespace ABM6_Invoice.DataLayer
                     // index 2 or later and the last four characters, then wraps it as "  @ x %".
                     // For example, with "AB,CD,5.00xxxx", the last four characters are cut, giving
                     // "AB,CD,5.00". The first comma at or after index 2 is at 5, so "5.00" is kept
-                    // and the result is "  @ 5.00 %". A value shorter than four characters makes
-                    // Substring throw. If there is no such comma, IndexOf returns -1 and the whole
-                    // trimmed text is kept. Either way this replaces the raw value set on the line
-                    // above.
-                    s = dr["IM_Charges01Perc"].ToString(); l = 0; l = s.Length; s = s.Substring(0, l - 4); st = s.IndexOf(",", 2); l = s.Length - st; s = s.Substring(st + 1, l - 1); obj.Charges01Perc__IM_Charges01Perc = "  @ " + s + " %";
+                    // and the result is "  @ 5.00 %". If there is no such comma, IndexOf returns -1
+                    // and the whole trimmed text is kept. This replaces the raw value set on the
+                    // line above; a value shorter than six characters keeps that raw value.
+                    s = dr["IM_Charges01Perc"].ToString(); l = 0; l = s.Length; if (l >= 6) { s = s.Substring(0, l - 4); st = s.IndexOf(",", 2); l = s.Length - st; s = s.Substring(st + 1, l - 1); obj.Charges01Perc__IM_Charges01Perc = "  @ " + s + " %"; }
 
                     obj.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(dr["IM_Charges01Amt"].ToString());
                     obj.Charges02Desc__IM_Charges02Desc = dr["IM_Charges02Desc"].ToString();
@@ -158,7 +157,7 @@ namespace ABM6_Invoice.DataLayer
                     // This uses the same trimming as Charges01Perc, so the stored value for charge
                     // 6 must follow the same layout. Charges 2 to 5 and 7 to 15 are passed through
                     // unchanged.
-                    s = dr["IM_Charges06Perc"].ToString(); l = 0; l = s.Length; s = s.Substring(0, l - 4); st = s.IndexOf(",", 2); l = s.Length - st; s = s.Substring(st + 1, l - 1); obj.Charges06Perc__IM_Charges06Perc = "  @ " + s + " %";
+                    s = dr["IM_Charges06Perc"].ToString(); l = 0; l = s.Length; if (l >= 6) { s = s.Substring(0, l - 4); st = s.IndexOf(",", 2); l = s.Length - st; s = s.Substring(st + 1, l - 1); obj.Charges06Perc__IM_Charges06Perc = "  @ " + s + " %"; }
 
                     obj.Charges06Amt__IM_Charges06Amt = System.Convert.ToDouble(dr["IM_Charges06Amt"].ToString());
                     obj.Charges07Desc__IM_Charges07Desc = dr["IM_Charges07Desc"].ToString();

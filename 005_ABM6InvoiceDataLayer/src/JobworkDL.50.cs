@@ -164,20 +164,22 @@ namespace ABM6_Invoice.DataLayer
                     string CA = oReader["IM_Charges05Perc"].ToString();
                     int p = 0;
                     p = CA.Length;
-                    // Text shorter than 4 characters makes Substring throw, which ends the whole
-                    // copy with -1.
-                    CA = CA.Substring(0, p - 4);
-                    // When no comma is found, location is -1 and the whole trimmed text is kept.
-                    int location = CA.IndexOf(",", 2);
-                    p = CA.Length - location;
-                    // The length p - 1 runs from just after the comma to the end of the trimmed
-                    // text.
-                    CA = CA.Substring(location + 1, (p - 1));
+                    // Text shorter than six characters keeps its raw value.
+                    if (p >= 6)
+                    {
+                        CA = CA.Substring(0, p - 4);
+                        // When no comma is found, location is -1 and the whole trimmed text is kept.
+                        int location = CA.IndexOf(",", 2);
+                        p = CA.Length - location;
+                        // The length p - 1 runs from just after the comma to the end of the trimmed
+                        // text.
+                        CA = CA.Substring(location + 1, (p - 1));
 
 
-                    // This overwrites the raw value assigned a few lines above. Only the parsed
-                    // figure followed by " %" is stored.
-                    c.Charges05Perc__IM_Charges05Perc = CA + " %";
+                        // This overwrites the raw value assigned a few lines above. Only the parsed
+                        // figure followed by " %" is stored.
+                        c.Charges05Perc__IM_Charges05Perc = CA + " %";
+                    }
                     c.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(oReader["IM_Charges05Amt"].ToString());
 
                     // Total

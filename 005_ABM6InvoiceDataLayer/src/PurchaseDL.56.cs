@@ -165,14 +165,17 @@ namespace ABM6_Invoice.DataLayer
                     string val = Ledgerreader["IM_Charges05Perc"].ToString();
                     int len1 = 0;
                     len1 = val.Length;
-                    // The text must hold at least four characters, otherwise Substring throws.
-                    val = val.Substring(0, len1 - 4);
-                    // The search starts at index 2, so a comma at index 0 or 1 is not found.
-                    int indx = val.IndexOf(",", 2);
-                    len1 = val.Length - indx;
-                    val = val.Substring(indx + 1, len1 - 1);
-                    // This replaces the raw text assigned just above.
-                    objRpt_Inv.Charges05Perc__IM_Charges05Perc = val + " %";
+                    // Text shorter than six characters keeps its raw value.
+                    if (len1 >= 6)
+                    {
+                        val = val.Substring(0, len1 - 4);
+                        // The search starts at index 2, so a comma at index 0 or 1 is not found.
+                        int indx = val.IndexOf(",", 2);
+                        len1 = val.Length - indx;
+                        val = val.Substring(indx + 1, len1 - 1);
+                        // This replaces the raw text assigned just above.
+                        objRpt_Inv.Charges05Perc__IM_Charges05Perc = val + " %";
+                    }
                     objRpt_Inv.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(Ledgerreader["IM_Charges05Amt"].ToString());
                     objRpt_Inv.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(Ledgerreader["IM_TotalAmt02"].ToString());
                     objRpt_Inv.Tax01Desc__IM_Tax01Desc = Ledgerreader["IM_Tax01Desc"].ToString();

@@ -189,26 +189,28 @@ namespace ABM6_Invoice.DataLayer
                     dLen = 0;
                     dLen = aStr.Length;
                     // The percentage text is cut by trimming its last four characters, then
-                    // keeping what follows the first comma found at or after index 2. A text
-                    // shorter than four characters makes Substring throw, and a text with no comma
-                    // from index 2 on gives cInt = -1, so the whole trimmed text is kept.
-                    aStr = aStr.Substring(0, dLen - 4);
+                    // keeping what follows the first comma found at or after index 2. A text with no
+                    // comma from index 2 on gives cInt = -1, so the whole trimmed text is kept. A
+                    // text shorter than six characters keeps its raw value.
+                    if (dLen >= 6)
+                    {
+                        aStr = aStr.Substring(0, dLen - 4);
     
-                    cInt = 0;
-                    aLen = 0;
-                    // IndexOf starts searching at index 2, so a comma in the first two characters
-                    // is skipped; a trimmed text shorter than two characters makes this call
-                    // throw.
-                    cInt = aStr.IndexOf(",",2);
-                    aLen = (aStr.Length - cInt);
-                    // With cInt as the comma index, the length aLen - 1 runs exactly to the end of
-                    // the string. For example, a trimmed text of length 10 with its comma at index
-                    // 4 keeps the 5 characters from index 5.
-                    aStr = aStr.Substring(cInt + 1, aLen - 1);
+                        cInt = 0;
+                        aLen = 0;
+                        // IndexOf starts searching at index 2, so a comma in the first two characters
+                        // is skipped.
+                        cInt = aStr.IndexOf(",",2);
+                        aLen = (aStr.Length - cInt);
+                        // With cInt as the comma index, the length aLen - 1 runs exactly to the end of
+                        // the string. For example, a trimmed text of length 10 with its comma at index
+                        // 4 keeps the 5 characters from index 5.
+                        aStr = aStr.Substring(cInt + 1, aLen - 1);
                    
-                    // Only Tax03 gets the "@ " prefix; Charges06 and Charges15 get just the "%"
-                    // suffix, and every other Perc field keeps its stored text unchanged.
-                    objdoc.Tax03Perc__IM_Tax03Perc = "@ " + aStr + "%";
+                        // Only Tax03 gets the "@ " prefix; Charges06 and Charges15 get just the "%"
+                        // suffix, and every other Perc field keeps its stored text unchanged.
+                        objdoc.Tax03Perc__IM_Tax03Perc = "@ " + aStr + "%";
+                    }
                     objdoc.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(reader["IM_Tax03Amt"].ToString());
     
                     objdoc.Tax04Desc__IM_Tax04Desc = reader["IM_Tax04Desc"].ToString();
@@ -227,14 +229,17 @@ namespace ABM6_Invoice.DataLayer
                     // Same trim-and-split rule as Tax03, but it reads from the value already
                     // copied into the object rather than straight from the reader; the result is
                     // the same.
-                    aStr = aStr.Substring(0, dLen - 4);
-                    cInt = aStr.IndexOf(",",2);
-                    // dLen is taken again here because the trim above shortened the string; the
-                    // split must use the new length.
-                    dLen = aStr.Length;
-                    aLen = dLen - cInt;
-                    aStr = aStr.Substring(cInt+1, aLen - 1);
-                    objdoc.Charges06Perc__IM_Charges06Perc = aStr + "%";
+                    if (dLen >= 6)
+                    {
+                        aStr = aStr.Substring(0, dLen - 4);
+                        cInt = aStr.IndexOf(",",2);
+                        // dLen is taken again here because the trim above shortened the string; the
+                        // split must use the new length.
+                        dLen = aStr.Length;
+                        aLen = dLen - cInt;
+                        aStr = aStr.Substring(cInt+1, aLen - 1);
+                        objdoc.Charges06Perc__IM_Charges06Perc = aStr + "%";
+                    }
     
                     objdoc.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(reader["IM_Charges06Amt"].ToString());
     
@@ -282,19 +287,20 @@ namespace ABM6_Invoice.DataLayer
                     objdoc.Charges15Desc__IM_Charges15Desc = reader["IM_Charges15Desc"].ToString();
                     objdoc.Charges15Perc__IM_Charges15Perc = reader["IM_Charges15Perc"].ToString();
     
-                    // Same trim-and-split rule as Tax03 and Charges06; an empty or short Charges15
-                    // percentage throws and stops the whole invoice, since the catch is outside
-                    // the read loop.
+                    // Same trim-and-split rule as Tax03 and Charges06.
                     aStr = reader["IM_Charges15Perc"].ToString();
                     dLen = 0;
                     dLen = aStr.Length;
-                    aStr = aStr.Substring(0, dLen - 4);
-                    cInt = 0;
-                    aLen = 0;
-                    cInt = aStr.IndexOf(",", 2);
-                    aLen = (aStr.Length - cInt);
-                    aStr = aStr.Substring(cInt + 1, aLen - 1);
-                    objdoc.Charges15Perc__IM_Charges15Perc = aStr + "%";
+                    if (dLen >= 6)
+                    {
+                        aStr = aStr.Substring(0, dLen - 4);
+                        cInt = 0;
+                        aLen = 0;
+                        cInt = aStr.IndexOf(",", 2);
+                        aLen = (aStr.Length - cInt);
+                        aStr = aStr.Substring(cInt + 1, aLen - 1);
+                        objdoc.Charges15Perc__IM_Charges15Perc = aStr + "%";
+                    }
     
                     objdoc.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(reader["IM_Charges15Amt"].ToString());
                     objdoc.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(reader["IM_TotalAmt06"].ToString());

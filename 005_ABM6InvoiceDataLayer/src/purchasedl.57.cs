@@ -154,11 +154,14 @@ namespace ABM6_Invoice.DataLayer
                     // beyond index 2 is kept, and " %" is appended. Within that trimmed text, if
                     // the comma is at index 5 of a 12-character string, the six characters at
                     // 6..11 become the label.
-                    ColValue = ColValue.Substring(0, intLen - 4);
-                    IntIndx = ColValue.IndexOf(",", 2);
-                    intLen = ColValue.Length - IntIndx;
-                    ColValue = ColValue.Substring(IntIndx + 1, intLen - 1);
-                    ObjM.Charges05Perc__IM_Charges05Perc = ColValue + " %";
+                    if (intLen >= 6)
+                    {
+                        ColValue = ColValue.Substring(0, intLen - 4);
+                        IntIndx = ColValue.IndexOf(",", 2);
+                        intLen = ColValue.Length - IntIndx;
+                        ColValue = ColValue.Substring(IntIndx + 1, intLen - 1);
+                        ObjM.Charges05Perc__IM_Charges05Perc = ColValue + " %";
+                    }
 
                     ObjM.Charges05Amt__IM_Charges05Amt = System.Convert.ToDouble(dr["IM_Charges05Amt"].ToString());
                     ObjM.TotalAmt02__IM_TotalAmt02 = System.Convert.ToDouble(dr["IM_TotalAmt02"].ToString());

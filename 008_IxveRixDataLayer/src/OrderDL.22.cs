@@ -149,18 +149,21 @@ namespace IxveRix.DataLayer
                     // later, and adds "@ " before it and "%" after it. For a 14-character value
                     // whose first such comma is at index 5, the code keeps characters 0 to 9, then
                     // characters 6 to 9. If no comma is found, IndexOf returns -1 and the whole
-                    // shortened text is kept. A value shorter than 4 characters makes Substring
-                    // throw, which aborts the print.
+                    // shortened text is kept. A value shorter than six characters keeps its raw
+                    // text.
                     String Value= dtrpt["IM_Tax03Perc"].ToString();
                     int Len = 0;
                     Len = Value.Length;
-                    Value = Value.Substring(0,Len-4);
-                    int I = Value.IndexOf(",", 2);
-                    Len = Value.Length - I;
-                    Value = Value.Substring(I + 1, Len - 1);
-                    // This replaces the raw IM_Tax03Perc text assigned above. No other tax or
-                    // charge percentage is reformatted like this.
-                    objrpt.Tax03Perc__IM_Tax03Perc = "@ " + Value + "%";
+                    if (Len >= 6)
+                    {
+                        Value = Value.Substring(0,Len-4);
+                        int I = Value.IndexOf(",", 2);
+                        Len = Value.Length - I;
+                        Value = Value.Substring(I + 1, Len - 1);
+                        // This replaces the raw IM_Tax03Perc text assigned above. No other tax or
+                        // charge percentage is reformatted like this.
+                        objrpt.Tax03Perc__IM_Tax03Perc = "@ " + Value + "%";
+                    }
                     objrpt.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dtrpt["IM_Tax03Amt"].ToString());
                     
                     objrpt.Tax04Desc__IM_Tax04Desc = dtrpt["IM_Tax04Desc"].ToString();
