@@ -26,10 +26,10 @@ namespace ABM6_Invoice.DataLayer
 
                 string Where = "select * from (select IT.*,I.IM_ItemName ItemName, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode ";
                 Where += " from   ";
-                // These are inner joins. An invoice line whose item, item group or HSN id has no
-                // matching master row is not returned at all.
-                Where += " invoice_transaction IT, items I, items G ,g_hsn_master HM where   ";
-                Where += " IT.IT_ItemId = I.IM_ItemId and  I.IM_GrpNo = G.IM_ItemId and  HM.HM_Id  = IT.IT_HSNId  and  IT.IT_Id=" + Id + "  ";
+                // The item join is an inner join. The item group and HSN rows are left joins, so
+                // a line missing either is still returned with those fields empty.
+                Where += " invoice_transaction IT inner join items I on IT.IT_ItemId = I.IM_ItemId left join items G on I.IM_GrpNo = G.IM_ItemId ";
+                Where += " left join g_hsn_master HM on HM.HM_Id  = IT.IT_HSNId where  IT.IT_Id=" + Id + "  ";
 
                 // A missing OrderFlag key reads as "T", so item-name order is the default. Any
                 // value other than "T" or "RollWise" sorts by serial number.

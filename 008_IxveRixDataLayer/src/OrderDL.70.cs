@@ -286,10 +286,13 @@ namespace IxveRix.DataLayer
                 // Including HM.* is what makes HM_Id and HM_HSNCode available for the HSN fallback
                 // below. LineHSNCode is the code of the line's own HSN id.
                 sql = sql + " select OT.*,IM.*,HM.*,I.IM_ItemName ItemName  ,I.IM_GrpNo, G.IM_ItemName GrpName,H.AM_AccName HasteName, CM.CM_ColorName ColorName, (select LH.HM_HSNCode from g_hsn_master LH where LH.HM_Id = OT.IT_HSNId limit 1) LineHSNCode" + Environment.NewLine;
-                sql = sql + " from  order_transaction OT  ,items I ,items G  ,g_hsn_master HM ,order_master IM , account_master H ,color_master CM" + Environment.NewLine;
-                sql = sql + " where OT.IT_ItemId = I.IM_ItemId  and IM.IM_Id = OT.IT_Id and H.AM_AccId = IM.IM_HasteId  and OT.IT_ColorIds = CM.CM_Id" + Environment.NewLine;
-                sql = sql + " and I.IM_GrpNo = G.IM_ItemId  and I.IM_HSNId =HM.HM_Id  " + Environment.NewLine;
-                sql = sql + " and OT.IT_Id = " + SelectedId + " ) OT "+ Environment.NewLine;                
+                // The item, order, haste and colour joins are inner joins. The item group and the
+                // item's HSN row are left joins, so a line missing either is still returned with
+                // those fields empty.
+                sql = sql + " from  order_transaction OT inner join items I on OT.IT_ItemId = I.IM_ItemId inner join order_master IM on IM.IM_Id = OT.IT_Id" + Environment.NewLine;
+                sql = sql + " inner join account_master H on H.AM_AccId = IM.IM_HasteId inner join color_master CM on OT.IT_ColorIds = CM.CM_Id" + Environment.NewLine;
+                sql = sql + " left join items G on I.IM_GrpNo = G.IM_ItemId left join g_hsn_master HM on I.IM_HSNId =HM.HM_Id  " + Environment.NewLine;
+                sql = sql + " where OT.IT_Id = " + SelectedId + " ) OT "+ Environment.NewLine;                
                 sql = sql + " LEFT JOIN  " + Environment.NewLine;
                 sql = sql + " (select sum(IT_Pcs) InvQty , IT_OrderId ,IT_ItemId,IT_Flag from invoice_transaction " + Environment.NewLine;
                 sql = sql + "  Group by IT_OrderId,IT_ItemId,IT_Flag) CT  " + Environment.NewLine;

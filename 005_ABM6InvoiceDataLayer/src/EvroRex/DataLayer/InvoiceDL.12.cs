@@ -224,10 +224,13 @@ namespace ABM6_Invoice.DataLayer
                 List<InvoiceTransaction> oDtlList = new List<InvoiceTransaction>();
                 string mStr = "select IT.*,I.IM_ItemName ItemName, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
                 mStr = mStr + " from   ";
-                mStr = mStr + " invoice_transaction IT, items I, items G,g_hsn_master HM  where   ";
+                mStr = mStr + " invoice_transaction IT inner join items I on IT.IT_ItemId = I.IM_ItemId left join items G on I.IM_GrpNo = G.IM_ItemId ";
+                mStr = mStr + " left join g_hsn_master HM on IT.IT_HSNId = HM.HM_Id  where   ";
                 // There is no colour join here, so lines without a colour row are still returned.
-                // Lines without an item, group or HSN row are still dropped by the inner joins.
-                mStr = mStr + " IT.IT_ItemId = I.IM_ItemId and  I.IM_GrpNo = G.IM_ItemId and IT.IT_HSNId = HM.HM_Id and  IT.IT_Id=" + Id + "  ";
+                // Lines without an item row are left out by the inner join. The group and HSN rows
+                // are left joins, so a line missing either is still returned with those fields
+                // empty.
+                mStr = mStr + " IT.IT_Id=" + Id + "  ";
                 // The OrderFlag setting in the company INI picks the sort. A missing key reads as
                 // "T", so sorting by item name is the default. "RollWise" groups and sorts by
                 // roll, and any other value keeps entry order by IT_SRNo.
