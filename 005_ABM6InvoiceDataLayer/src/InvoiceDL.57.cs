@@ -151,7 +151,7 @@ namespace ABM6_Invoice.DataLayer
                 // with 10 rows per page and 13 items, the loop leaves i at 13, XRow becomes 14 %
                 // 10 = 4, and MaxCounter becomes 10 - 4 = 6, so six blank rows follow and i ends
                 // at 19.
-                if (i == MaxCounter)
+                if (i == MaxCounter || (i > 0 && i % CompanyId == 0))
                 {
                     MaxCounter -= i + 1;
                 }

@@ -121,9 +121,9 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                // Here i equals the number of lines saved. When that matches the page size,
-                // Counter turns negative and Flag stays 0, so no padding is written.
-                if (i == Counter)
+                // Here i equals the number of lines saved. When that fills one or more pages
+                // exactly, Counter turns negative and Flag stays 0, so no padding is written.
+                if (i == Counter || (i > 0 && i % NoOfRecRequir == 0))
                 {
                     Counter = Counter - (i + 1);
                 }

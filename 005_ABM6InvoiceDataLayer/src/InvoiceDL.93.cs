@@ -101,10 +101,10 @@ namespace ABM6_Invoice.DataLayer
 
                 #region -- for no. row gap  on invoice print --
 
-                // After the loop i equals the item count. When the count exactly fills one page,
-                // intMaxCounter goes negative, intCounter stays 0, and the i+1 < intPageLoop test
-                // fails, so no blank rows are added.
-                if (i == intMaxCounter)
+                // After the loop i equals the item count. When the count exactly fills one or
+                // more pages, intMaxCounter goes negative, intCounter stays 0, and the i+1 <
+                // intPageLoop test fails, so no blank rows are added.
+                if (i == intMaxCounter || (i > 0 && i % intPageLoop == 0))
                 {
                     intMaxCounter = intMaxCounter - (i + 1);
                 }
@@ -287,10 +287,10 @@ namespace ABM6_Invoice.DataLayer
                 {
 
                     // The same padding arithmetic as the agency method. A list that exactly fills
-                    // one page gets no padding, and otherwise the count is page size minus (i+1) %
-                    // page size. With a page size of 20 and 5 items, 20-6 = 14 blank rows are
-                    // added.
-                    if (i == intMaxCounter)
+                    // one or more pages gets no padding, and otherwise the count is page size
+                    // minus (i+1) % page size. With a page size of 20 and 5 items, 20-6 = 14
+                    // blank rows are added.
+                    if (i == intMaxCounter || (i > 0 && i % intPageLoop == 0))
                     {
                         intMaxCounter = intMaxCounter - (i + 1);
                     }

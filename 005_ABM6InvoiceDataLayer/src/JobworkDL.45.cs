@@ -113,10 +113,10 @@ namespace ABM6_Invoice.DataLayer
                 // from i + 1, not i.
                 int CntrLine = 0;
 
-                // When the count equals the page size exactly, MaxReportItem goes negative (20 -
-                // 21 = -1). CntrLine stays 0 and the next else-if fails, so no blank rows are
-                // added.
-                if (i == MaxReportItem)
+                // When the count is an exact multiple of the page size, MaxReportItem goes
+                // negative (20 rows give 20 - 21 = -1). CntrLine stays 0 and the next else-if
+                // fails, so no blank rows are added.
+                if (i == MaxReportItem || (i > 0 && i % ItemCntr == 0))
                 {
                     MaxReportItem = MaxReportItem - (i + 1);
                 }

@@ -330,12 +330,12 @@ namespace ABM6_Invoice.DataLayer
                 {
                     pageCount = pageCount - (i + 1);
                 }
-                else
+                else if (i % MaxCounter != 0)
                 {
-                    // When the rows reach or pass MaxCounter, the remainder of (i + 1) by
-                    // MaxCounter is the fill of the last page; e.g. 13 items, MaxCounter 10: 14 %
-                    // 10 = 4, so pageCount becomes 6. MaxCounter of 0 reaches here and throws
-                    // DivideByZeroException, which the catch turns into a return of 0.
+                    // When the rows pass MaxCounter without filling whole pages, the remainder of
+                    // (i + 1) by MaxCounter is the fill of the last page; e.g. 13 items, MaxCounter
+                    // 10: 14 % 10 = 4, so pageCount becomes 6. MaxCounter of 0 reaches here and
+                    // throws DivideByZeroException, which the catch turns into a return of 0.
                     lnRemainPageData = (i + 1) % MaxCounter;
                     if (lnRemainPageData > 0)
                         pageCount = pageCount - lnRemainPageData;

@@ -119,9 +119,9 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 int remainder = 0;
-                // When the list exactly fills one page, MaxSrNo becomes negative and remainder
-                // stays 0, so no padding is written.
-                if (i == MaxSrNo)
+                // When the list exactly fills one or more pages, MaxSrNo becomes negative and
+                // remainder stays 0, so no padding is written.
+                if (i == MaxSrNo || (i > 0 && i % divid == 0))
                 {
                     MaxSrNo = MaxSrNo - (i + 1);
                     

@@ -83,9 +83,9 @@ namespace ABM6_Invoice.DataLayer
 
             // After the loop iCounter equals the row count.
             int iDeff = 0;
-            // When the row count equals the page size, iLakh drops to -1 and iDeff stays 0. The
-            // else-if below also fails, so no padding is written.
-            if (iCounter == iLakh)
+            // When the row count is a whole number of pages, iLakh goes negative and iDeff stays
+            // 0. The else-if below also fails, so no padding is written.
+            if (iCounter == iLakh || (iCounter > 0 && iCounter % lintRecord == 0))
             {
                 iLakh = iLakh - (iCounter + 1);
             }

@@ -413,7 +413,7 @@ namespace IxveRix.DataLayer
 
                 //-- For Remainder
 
-                if (i == MaxCounter)
+                if (i == MaxCounter || (i > 0 && i % j == 0))
                 {
                     MaxCounter = MaxCounter - (i + 1);        // MaxCounter Remainaing Rows
                 }
@@ -585,7 +585,7 @@ namespace IxveRix.DataLayer
 
                 //-- For Remainder
 
-                if (i == MaxCounter)
+                if (i == MaxCounter || (i > 0 && i % j == 0))
                 {
                     MaxCounter = MaxCounter - (i + 1);        // MaxCounter Remainaing Rows
                 }

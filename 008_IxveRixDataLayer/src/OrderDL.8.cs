@@ -82,10 +82,10 @@ namespace IxveRix.DataLayer
 
 
 
-                // Here initialsrno equals the item count. When the count exactly fills MaxSrNo,
-                // MaxSrNo goes negative (20 - 21 = -1) and mod stays 0. The branch below then adds
-                // nothing, because 21 is not below 20.
-                if (initialsrno == MaxSrNo)
+                // Here initialsrno equals the item count. When the count exactly fills one or
+                // more pages, MaxSrNo goes negative (20 - 21 = -1) and mod stays 0. The branch
+                // below then adds nothing, because 21 is not below 20.
+                if (initialsrno == MaxSrNo || (initialsrno > 0 && initialsrno % ModSrNo == 0))
                 {
                     MaxSrNo = MaxSrNo - (initialsrno + 1);
                 }

@@ -1819,7 +1819,7 @@ namespace ABM6_Quote.DataLayer
                     x++;
                 }
 
-                if (x == TotalLines)
+                if (x == TotalLines || (x > 0 && x % _qid == 0))
                 {
                     TotalLines = TotalLines - (x + 1);
                 }
