@@ -191,5 +191,33 @@ namespace ABM6.Tests
             Assert.Equal(70300007, F.AccountDL.GetId("A", 7, "Y", 3));
             Assert.Equal(11200007, F.AccountDL.GetId("G", 7, null, 12));
         }
+
+        // Job: deleting a worker's account for good also removes its purchase-order references.
+        [Fact]
+        public void Delete_WorkerAccount_RemovesItsPurchaseOrderReferences()
+        {
+            F.Global.GrpWorker = 10301;
+            TestDb.Exec("delete from account_master where AM_AccId = 900021");
+            TestDb.Exec("delete from reference where R_AccId = 900021");
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (900021, 'Worker', 'A', 10301, 'F')");
+            TestDb.Exec("insert into reference (R_Id, R_AccId, R_Type, R_Amt) values (900021, 900021, 'PO', 10)");
+
+            F.AccountDL.Delete(900021, "A");
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference where R_AccId = 900021")));
+        }
+
+        // Job: the number list of an LR being edited keeps the branch and type filter.
+        [Fact]
+        public void SRAllocationFillCombo_EditedLR_ListsOnlyItsBranchNumbers()
+        {
+            TestDb.Exec("delete from z_srallocation_details where D_Id = 900031");
+            TestDb.Exec("insert into z_srallocation_details (D_Id, D_EntNo, D_Type, D_BranchId, D_LRId, D_Status) values (900031, '1', 'LR', 1, 0, '0'), (900031, '2', 'LR', 2, 0, '0'), (900031, '3', 'LR', 1, 77, '1')");
+            var dt = new System.Data.DataTable();
+
+            new SRAllocationDL(F.Cmp, F.Global).ReadAll_Fillcmb(ref dt, 1, "LR", false, 77);
+
+            Assert.Equal("1,3", string.Join(",", dt.Select("D_Id = 900031").Select(r => r["D_EntNo"])));
+        }
     }
 }
