@@ -149,6 +149,38 @@ namespace ABM6.Tests
             Assert.Equal("7 D / 7 D", AccountFixture.Balance(id, "2024-2025"));
         }
 
+        // The profit and loss account loses no year's row when flagged "F".
+        [Fact]
+        public void UpdateOpeningClosing_ProfitAndLossFlaggedF_KeepsEveryYear()
+        {
+            long id = F.NewAccount(900004, "A", 100, "D", "F");
+            TestDb.Exec("insert into account_balance (AB_Id, AB_AccId, AB_Year, AB_Opening, AB_OpeningSign, AB_Closing, AB_ClosingSign) values (2425, @p0, '2024-2025', 7, 'D', 7, 'D')", id);
+            long pl = F.Global.PLAccountId;
+            F.Global.PLAccountId = id;
+            try { UpdateOP.UpdateopeningClosing(id, F.Cmp, F.Global, new LorraTor.AmiDataDL(F.Cmp, F.Global)); }
+            finally { F.Global.PLAccountId = pl; }
+
+            Assert.Equal("100 D / 100 D", AccountFixture.Balance(id, "2024-2025"));
+        }
+
+        // Stock in hand: a year without a row gets one closing at 0, and the next year opens at 0.
+        [Fact]
+        public void UpdateOpeningClosing_StockYearWithoutRow_NextYearOpensAtNothing()
+        {
+            long id = F.NewAccount(900005, "A", 100, "D", "");
+            TestDb.Exec("insert into account_balance (AB_Id, AB_AccId, AB_Year, AB_Opening, AB_OpeningSign, AB_Closing, AB_ClosingSign) values (2324, @p0, '2023-2024', 0, 'D', 500, 'D'), (2526, @p0, '2025-2026', 0, 'D', 70, 'D')", id);
+            string ini = F.Global.CompanyIni;
+            F.Global.CompanyIni = ini + ".3y";
+            File.WriteAllText(F.Global.CompanyIni, "[Common]\r\nYear=3\r\nYear1=2023-2024\r\nYear2=2024-2025\r\nYear3=2025-2026\r\n");
+            long stock = F.Global.StockInHand;
+            F.Global.StockInHand = id;
+            try { Assert.Equal(1, UpdateOP.UpdateopeningClosing(id, F.Cmp, F.Global, new LorraTor.AmiDataDL(F.Cmp, F.Global))); }
+            finally { F.Global.StockInHand = stock; F.Global.CompanyIni = ini; }
+
+            Assert.Equal("500 D / 0 D", AccountFixture.Balance(id, "2024-2025"));
+            Assert.Equal("0 D / 70 D", AccountFixture.Balance(id, "2025-2026"));
+        }
+
         // Job: the supplier-agent city list lists the supplier agents (group 10106), not the agents (10207).
         [Fact]
         public void ComboCitySupplierAgent_ListsSupplierAgentsOnly()
