@@ -60,9 +60,10 @@ namespace ABM6.Tests
             foreach (var t in new[] { "challan_master", "purchasechallan_master" })
                 TestDb.Exec("delete from " + t + " where IM_MacId = 4");
             foreach (var t in new[] { "challan_transaction", "purchasechallan_transaction", "order_transaction" })
-                TestDb.Exec("delete from " + t + " where IT_ItemId = @p0", Item);
+                TestDb.Exec("delete from " + t + " where IT_ItemId in (@p0, @p1)", Item, Group);
+            TestDb.Exec("delete from stock_reference where SR_ItemId in (@p0, @p1)", Item, Group);
             TestDb.Exec("delete from order_master where IM_Id = 2440");
-            TestDb.Exec("delete from stock_master where S_ItemId = @p0", Item);
+            TestDb.Exec("delete from stock_master where S_ItemId in (@p0, @p1)", Item, Group);
             TestDb.Exec("delete from account_master where AM_AccId between 40401 and 40403");
             TestDb.Exec("delete from account_detail where AD_AccId between 40401 and 40403");
             TestDb.Exec("delete from items where IM_ItemId in (40411, 40412)");
@@ -306,6 +307,58 @@ namespace ABM6.Tests
             Assert.True(dl.IsDuplicate_InvoiceNo("CH", "", 15, 0, 0, 0, 0));
             Assert.False(dl.IsDuplicate_InvoiceNo("CH", "", 15, id, 0, 0, 0));
             Assert.False(dl.IsDuplicate_InvoiceNo("CX", "", 15, 0, 0, 0, 0));
+        }
+
+        [Fact]
+        public void PurchaseChallanOfMachineNineGetsItsOwnIdAndEachLineItsOwnStockGodown()
+        {
+            oGlobal.MacId = 9;
+            Assert.Equal(2410900001L, pdl.GetId("C", 1));
+            oGlobal.MacId = 4;
+
+            PChallan c = NewPChallan(16);
+            c.InvoiceItemDetail[0].Desc2__IT_Desc2 = "G1";
+            long id = pdl.Save(c);
+            Assert.NotEqual("G1", TestDb.Scalar("select S_Godown from stock_master where S_Id = @p0 and S_SrNo = 2", id));
+        }
+
+        [Fact]
+        public void PurchaseChallanWithoutLinesStillReads()
+        {
+            PChallan c = NewPChallan(17);
+            c.HasteId__IM_HasteId = Agent;
+            c.InvoiceItemDetail.Clear();
+            long id = pdl.Save(c);
+
+            Assert.Equal(id, pdl.Read_Challan(id).Id__IM_Id);
+        }
+
+        [Fact]
+        public void NoteOfTwoItemsFullyReceivedClearsBoth()
+        {
+            PChallan c = NewPChallan(18);
+            c.InvoiceItemDetail[1].ItemId__IT_ItemId = Group;
+            long id = pdl.Save(c);
+            TestDb.Exec("insert into stock_reference (SR_Id, SR_ItemId, SR_Mtrs, SR_RefId, SR_RefType) values (1, @p1, 32.5, @p0, 'P')", id, Item);
+
+            basePChallan b = c;
+            pdl.Save_InvoiceToStockRefernce_MST(ref b, "New");
+            Assert.Equal(2, Count("select count(*) from stock_reference where SR_Id = @p0 and SR_RefType = 'Z' and SR_Clear = 'T'", id));
+        }
+
+        [Fact]
+        public void ChallansPrintedTogetherKeepTheirOwnDatesAndFullPagesGetNoBlankRows()
+        {
+            long first = pdl.Save(NewPChallan(19)), second = pdl.Save(NewPChallan(20));
+            TestDb.Exec("update purchasechallan_master set IM_LRDate = if(IM_Id = @p0, '2024-06-05', null) where IM_Id in (@p0, @p1)", first, second);
+            TestDb.Exec("delete from rpt_invoice where IM_Id in (@p0, @p1, 2441)", first, second);
+
+            Assert.Equal(0, pdl.Insert_Data_In_RptInvoice(first + "," + second, 'N'));
+            Assert.Equal(0, Count("select count(*) from rpt_invoice where IM_Id = @p0 and IM_LRDate is not null and year(IM_LRDate) > 1", second));
+
+            var rows = Enumerable.Range(0, 20).Select(i => new ABM6_Quote.Defination.rpt_invoice { Id__IM_Id = 2441 }).ToList();
+            pdl.SaveTo_rpt_invoice(rows, "Challan");
+            Assert.Equal(20, Count("select count(*) from rpt_invoice where IM_Id = @p0", 2441));
         }
     }
 }
