@@ -506,5 +506,19 @@ namespace ABM6.Tests
             }
             Assert.Equal(new[] { "-I " + Item + " 12", "-B " + Group + " 25" }, stock);
         }
+
+        /// <summary>
+        /// Payments from two accounts that no charge slot names both land in charge 1 of the
+        /// sales summary row.
+        /// </summary>
+        [Fact]
+        public void SummaryPayments_FromUnlistedAccounts_AddUpInChargeOne()
+        {
+            TestDb.Exec("delete from reference_transaction where R_RefId = 50799");
+            TestDb.Exec("insert into reference_transaction (R_RefId, R_AccId, R_Amt, R_Type) values (50799, @p0, 40, 'PYMT'), (50799, @p1, 60, 'PYMT')", Cust, Agent);
+            var row = new ABM6_Quote.Defination.rpt_invoice();
+            dl.Get_Amount(50799, ref row);
+            Assert.Equal(100, row.Chrg1Amt__IM_Chrg1Amt);
+        }
     }
 }
