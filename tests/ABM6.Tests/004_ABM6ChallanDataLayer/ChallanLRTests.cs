@@ -123,5 +123,41 @@ namespace ABM6.Tests
             Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_MacId = 16")));
             Assert.Equal("LR2|Acc40421|Ring Road|2", TestDb.Scalar("select concat(IM_InvoiceNo, '|', IM_CustName, '|', IM_PrintingAddress, '|', IM_NoOfBale) from rpt_invoice where IM_MacId = 16 and IM_Id = @p0", id).ToString());
         }
+
+        // Job: a purchase challan without a third tax still prints its line.
+        [Fact]
+        public void PurchaseChallan_PrintsWithoutThirdTax()
+        {
+            TestDb.Exec("delete from items where IM_ItemId = @p0", Item);
+            TestDb.Exec("delete from unit_master where UM_Id = @p0", Item);
+            TestDb.Exec("insert into unit_master (UM_Id, UM_UnitCode) values (@p0, 'MTR')", Item);
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_UnitId) values (@p0, 'Shirting', @p0)", Item);
+            var pdl = new PChallanDL(cmp, oGlobal);
+            var c = new PChallan();
+            Header(c, 3);
+            var t = new PChallanTransaction(); Line(t);
+            c.InvoiceItemDetail.Add(t);
+            long id = pdl.Save(c);
+
+            pdl.InsertData_FromChallan_ToRptInvoice(id, "", "", "Challan", 'Y');
+
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_MacId = 16 and IT_ItemId = @p0", Item)));
+        }
+
+        // Job: deleting an LR purchase note removes all its 'P' vouchers, more than ten too.
+        [Fact]
+        public void LR_DeleteRemovesAllItsVouchers()
+        {
+            var pdl = new PChallanDL(cmp, oGlobal);
+            var c = new PChallan();
+            Header(c, 4);
+            long id = pdl.Save(c);
+            for (int i = 0; i < 11; i++)
+                TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_AccId, V_SrNo) values (@p0, 'P', @p1, @p2)", id, Cust, i);
+
+            pdl.DeleteChallan_LR(id);
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+        }
     }
 }
