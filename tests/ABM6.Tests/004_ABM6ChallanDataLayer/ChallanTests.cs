@@ -360,5 +360,47 @@ namespace ABM6.Tests
             pdl.SaveTo_rpt_invoice(rows, "Challan");
             Assert.Equal(20, Count("select count(*) from rpt_invoice where IM_Id = @p0", 2441));
         }
+
+        [Fact]
+        public void ChallanLinesLoadBackWithTheirSecondRemark()
+        {
+            TestDb.Exec("replace into unit_master (UM_Id, UM_Unit) values (40413, 'Mtr')");
+            Challan c = NewChallan(16);
+            foreach (var t in c.ItemDetail)
+            {
+                t.UnitId__IT_UnitId = 40413;
+                t.Remark2__IT_Remark2 = "R2-" + t.SrNo__IT_SrNo;
+            }
+            long id = dl.Save(c);
+
+            var read = new Challan();
+            dl.Read_Transaction_Data_Invoice_VALRALIN(ref read, id);
+            Assert.Equal(new[] { "R2-1", "R2-2" }, read.ItemDetail.Select(t => t.Remark2__IT_Remark2));
+        }
+
+        [Fact]
+        public void AChallanWithNoLinesYetStillLoadsItsHeader()
+        {
+            long id = dl.Save(NewChallan(17));
+            TestDb.Exec("delete from challan_transaction where IT_Id = @p0", id);
+            TestDb.Exec("update challan_master set IM_SuppId = @p1, IM_CPartyId = @p1, IM_HasteId = @p1 where IM_Id = @p0", id, Cust);
+
+            Assert.Equal(id, dl.Read_SalesOrder_ForLornelio(id).Id__IM_Id);
+            Assert.Equal(id, dl.Read_Challan_MILEVIA(id).Id__IM_Id);
+        }
+
+        [Fact]
+        public void RecountingAnOrderSetsEachOfItsLinesAndTheOrder()
+        {
+            TestDb.Exec("insert into order_master (IM_Id, IM_Cleared) values (2440, 'X')");
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs, IT_Cleared, IT_ManualCleared) values (2440, 1, @p0, 10, 'X', 'X'), (2440, 2, @p0, 10, 'X', 'X')", Item);
+            Func<object> order = () => TestDb.Scalar("select concat(group_concat(T.IT_Cleared order by T.IT_SrNo separator ''), M.IM_Cleared) from order_transaction T, order_master M where T.IT_Id = 2440 and M.IM_Id = 2440");
+
+            dl.UpdateOrderFlagForLornelio(2440);
+            Assert.Equal("FFF", order());
+            TestDb.Exec("update order_transaction T, order_master M set T.IT_Cleared = 'X', M.IM_Cleared = 'X' where T.IT_Id = 2440 and M.IM_Id = 2440");
+            dl.UpdateOrderFlagForQuadalio(2440);
+            Assert.Equal("FFF", order());
+        }
     }
 }
