@@ -402,5 +402,44 @@ namespace ABM6.Tests
             dl.UpdateOrderFlagForQuadalio(2440);
             Assert.Equal("FFF", order());
         }
+
+        [Fact]
+        public void ChallanPrintRowsCarryTheLineMetresWithNoThirdTax()
+        {
+            long id = dl.Save(NewChallan(17));
+            TestDb.Exec("delete from unit_master where UM_Id = 40413");
+            TestDb.Exec("insert into unit_master (UM_Id, UM_UnitCode) values (40413, 'MTR')");
+            TestDb.Exec("update items set IM_UnitId = 40413 where IM_ItemId = @p0", Item);
+            TestDb.Exec("delete from rpt_invoice where IM_MacId = 4");
+
+            dl.InsertData_FromChallan_ToRptInvoice(id, "", "False", "Challan", 'Y');
+
+            Assert.Equal(32.5, Convert.ToDouble(TestDb.Scalar("select sum(IT_Mtrs) from rpt_invoice where IM_Id = @p0 and IM_MacId = 4", id)));
+        }
+
+        [Fact]
+        public void AShortOrderLineReopensOnlyItselfAndKeepsItsManualClear()
+        {
+            TestDb.Exec("insert into order_master (IM_Id, IM_Cleared) values (2440, 'F')");
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs, IT_Cleared, IT_ManualCleared) values (2440, 1, @p0, 5, 'F', 'F'), (2440, 2, @p0, 20, 'F', 'T')", Item);
+
+            dl.Save(NewChallan(18, 2440));
+
+            Assert.Equal("TF,FT", TestDb.Scalar("select group_concat(concat(IT_Cleared, IT_ManualCleared) order by IT_SrNo) from order_transaction where IT_Id = 2440"));
+            Assert.Equal("T", TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 2440"));
+        }
+
+        [Fact]
+        public void EachSizedStockRowHoldsOnlyItsOwnSize()
+        {
+            baseChallan c = NewChallan(19);
+            c.Id__IM_Id = 4040419;
+            ((Challan)c).ItemDetail[0].Remark3__IT_Remark3 = "L";
+            ((Challan)c).ItemDetail[1].Remark3__IT_Remark3 = "XL";
+
+            dl.Save_ChallanToStockMaster_MILEVIA(ref c, "New");
+
+            Assert.Equal("5|,|3", TestDb.Scalar("select group_concat(concat(ifnull(S_Size, ''), '|', ifnull(S_Extra1, '')) order by S_SrNo) from stock_master where S_Id = 4040419"));
+        }
     }
 }
