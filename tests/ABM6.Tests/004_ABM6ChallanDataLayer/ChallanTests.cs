@@ -441,5 +441,35 @@ namespace ABM6.Tests
 
             Assert.Equal("5|,|3", TestDb.Scalar("select group_concat(concat(ifnull(S_Size, ''), '|', ifnull(S_Extra1, '')) order by S_SrNo) from stock_master where S_Id = 4040419"));
         }
+
+        [Fact]
+        public void AChallanReadsBackWithAllFourLineRemarks()
+        {
+            Challan c = NewChallan(16);
+            c.ItemDetail[1].Remark2__IT_Remark2 = "Fold";
+            c.ItemDetail[1].Remark4__IT_Remark4 = "Roll";
+            long id = dl.Save(c);
+
+            Challan back = dl.Read_Challan_271120(id);
+
+            Assert.Equal(id, back.Id__IM_Id);
+            Assert.Contains("Fold Roll", back.ItemDetail.Select(t => t.Remark2__IT_Remark2 + " " + t.Remark4__IT_Remark4));
+        }
+
+        [Fact]
+        public void ALineKeepsItsOwnHsnWhenAnInvoiceIsMadeFromTheChallan()
+        {
+            TestDb.Exec("delete from g_hsn_master where HM_Id in (40491, 40492)");
+            TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode) values (40491, '5208'), (40492, '6205')");
+            TestDb.Exec("update items set IM_HSNId = 40491 where IM_ItemId = @p0", Item);
+            TestDb.Exec("insert ignore into unit_master (UM_Id, UM_Unit) values (40493, 'Mtr')");
+            Challan c = NewChallan(17);
+            foreach (var t in c.ItemDetail) { t.UnitId__IT_UnitId = 40493; t.Extra1__IT_Extra1 = ""; }
+            c.ItemDetail[1].HSNId__IT_HSNId = 40492;
+            long id = dl.Save(c);
+
+            foreach (var lines in new[] { dl.Read_Transaction_Data_ForInvoice(id.ToString()), dl.Read_Transaction_Data_ForInvoice_TALMERA(id.ToString()) })
+                Assert.Equal(new[] { "1 40491 5208", "2 40492 6205" }, lines.Select(t => t.SrNo__IT_SrNo + " " + t.HSNId__IT_HSNId + " " + t.HSNCode).OrderBy(x => x));
+        }
     }
 }
