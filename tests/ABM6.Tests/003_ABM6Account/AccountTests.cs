@@ -21,6 +21,7 @@ namespace ABM6.Tests
 
         public AccountFixture()
         {
+            MessageBoxes.CloseAll();
             Cmp = new LorraTor.Company(TestDb.Name, TestDb.Host);
             Cmp.CurrentYear = "2023-2024";
             Cmp.Year1 = 2023;
@@ -212,6 +213,51 @@ namespace ABM6.Tests
             string mails = F.AccountDL.get_Email("900013,900014");
 
             Assert.Equal(new[] { "a@x.in", "b@x.in" }, mails.Split(',').OrderBy(m => m));
+        }
+
+        /// <summary>An account of the customer group with its detail row; the check flags stay NULL.</summary>
+        static void Party(long id, string mobile, long agent)
+        {
+            TestDb.Exec("delete from account_master where AM_AccId = @p0", id);
+            TestDb.Exec("delete from account_detail where AD_AccId = @p0", id);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_MacId, AM_RecId, AM_UserId, AM_AccName, AM_Flag, AM_GrpNo, AM_Opening, AM_DeleteFlag) values (@p0, 0, 1, 1, @p1, 'A', @p2, 0, 'F')", id, "Party" + id, AccountFixture.CustomerGroup);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_UserId, AD_Mobile1, AD_Phone_O1, AD_Phone_O2, AD_AgentId1, AD_AgentId2, AD_HasteId, AD_PartyId, AD_CreditDays) values (@p0, 1, @p1, '111', '222', @p2, @p2, 0, 0, 0)", id, mobile, agent);
+        }
+
+        // Job: account reads fill the second office phone, and an empty check flag does not fail the read.
+        [Fact]
+        public void AccountReads_KeepSecondOfficePhoneAndTakeEmptyCheckFlags()
+        {
+            Party(900021, "9000000021", 0);
+
+            Assert.Equal("222", F.AccountDL.ReadAccountAll("900021").Single().AccDetails.Phone02__AD_Phone_O2);
+            Assert.Single(F.AccountDL.ReadContactNum("900021"));
+        }
+
+        // Job: the account list report shows the agent's mobile, not the account's own.
+        [Fact]
+        public void AccountListReport_ShowsTheAgentsMobile()
+        {
+            Party(900022, "9000000022", 0);
+            Party(900023, "9000000023", 900022);
+            TestDb.Exec("delete from rpt_account where AM_AccId = 900023");
+
+            F.AccountDL.Insert_Data_In_rpt_accountList("900023", 'Y');
+
+            Assert.Equal("9000000022", TestDb.Scalar("select AD_PartyName from rpt_account where AM_AccId = 900023"));
+        }
+
+        // Job: merging an agent moves the accounts that named it as first or second agent.
+        [Fact]
+        public void MergeAgent_MovesTheAccountsThatNamedIt()
+        {
+            Party(900024, "", 0);
+            Party(900025, "", 0);
+            Party(900026, "", 900024);
+
+            Assert.Equal(1, F.AccountDL.MergeBill_All(900024, 900025, "Agent", "N"));
+
+            Assert.Equal("900025 900025", TestDb.Scalar("select concat(AD_AgentId1, ' ', AD_AgentId2) from account_detail where AD_AccId = 900026"));
         }
 
         // Account ids: a machine prefix by kind (group 1.., account 2..; copies saved to every
