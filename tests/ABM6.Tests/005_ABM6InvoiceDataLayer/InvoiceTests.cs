@@ -153,6 +153,20 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0", id)));
         }
 
+        /// <summary>A bill posted to eleven voucher rows (party, taxes, charges, sales) is deleted whole.</summary>
+        [Fact]
+        public void SalesInvoice_WithElevenVoucherRows_IsDeletedWhole()
+        {
+            long id = dl.Save(NewInvoice(5));
+            for (int n = 0; n < 6; n++)
+                TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_AccId, V_SrNo, V_Amt, V_Sign, V_MacId) values (@p0, 'I', @p1, 7, 0, 'C', 7)", id, Freight);
+            Assert.Equal(11L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+
+            dl.DeleteInvoice(id, false);
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0", id)));
+        }
+
         [Fact]
         public void SalesReturn_IsSavedWithStockBackInAndTheCustomerCredited()
         {
