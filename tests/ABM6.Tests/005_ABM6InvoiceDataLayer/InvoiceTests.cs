@@ -168,6 +168,18 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void SalesInvoice_WithNoThirdTax_IsReadWhole()
+        {
+            Invoice inv = NewInvoice(1);
+            inv.TransportId__IM_TransportId = Freight;
+            long id = dl.Save(inv);
+
+            Invoice read = dl.Read_InvoiceNew(id);
+            Assert.NotNull(read);
+            Assert.Equal(238, read.BillAmt__IM_BillAmt);
+        }
+
+        [Fact]
         public void SalesReturn_IsSavedWithStockBackInAndTheCustomerCredited()
         {
             File.AppendAllText(AmiGridView.CmpIniPath, "[SalesInvoiceNew]\r\nVoucherreferenceSaveFlag=T\r\n");
