@@ -546,5 +546,16 @@ namespace ABM6.Tests
             dl.Get_Amount(50799, ref row);
             Assert.Equal(100, row.Chrg1Amt__IM_Chrg1Amt);
         }
+
+        /// <summary>Print rows that fill two pages of 10 exactly get no page of blank rows.</summary>
+        [Fact]
+        public void PrintRows_FillingWholePages_GetNoPageOfBlankRows()
+        {
+            ClassLibrary1.INIAccess.INIWrite(oGlobal.CompanyIni, "ChallanList", "MaxCounter", "10");
+            TestDb.Exec("delete from rpt_invoice where IM_Id = 50799");
+            var rows = Enumerable.Range(0, 20).Select(i => new ABM6_Quote.Defination.rpt_invoice { Id__IM_Id = 50799 }).ToList();
+            dl.SaveTo_rpt_invoice(rows, "Challan");
+            Assert.Equal(20L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id = 50799 and IM_MaxSrNo = 20")));
+        }
     }
 }
