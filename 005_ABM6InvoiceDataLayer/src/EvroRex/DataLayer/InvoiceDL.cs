@@ -38,6 +38,7 @@ namespace ABM6_Invoice.DataLayer
                     {                        
                         OrderID =Convert.ToInt64( dr1["IM_OrderId"].ToString());                       
                     }
+                    dr1.Close();
                 }
 
                 if (OrderID > 0)
@@ -429,6 +430,7 @@ namespace ABM6_Invoice.DataLayer
 
                                 }
                             }
+                            dr.Close();
                             cn = objCmp.ConnectForReader(0);
                             // The line stays open with IT_Cleared = 'F' even when marked manual.
                             // The order-level count below excludes IT_ManualCleared = 'T' lines,
@@ -523,6 +525,7 @@ namespace ABM6_Invoice.DataLayer
                             challanIDs = dr["IM_ChallanIds"].ToString();
                         
                     }
+                    dr.Close();
                     if (challanIDs.Length > 0)
                     {
                         cn = objCmp.ConnectForReader(0);
@@ -583,6 +586,7 @@ namespace ABM6_Invoice.DataLayer
                         challanIDs = dr["IM_ChallanIds"].ToString();
 
                     }
+                    dr.Close();
                     // An empty or missing id list leaves every delivery note unchanged.
                     if (challanIDs.Length > 0)
                     {
