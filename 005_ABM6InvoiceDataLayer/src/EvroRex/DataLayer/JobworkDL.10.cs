@@ -175,7 +175,10 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd;
 
                 cmd = new MySqlCommand(strQuery, cn);
-                cmd.ExecuteNonQuery();
+                if (OldRefId.Length > 0)
+                {
+                    cmd.ExecuteNonQuery();
+                }
 
                 return Result;
             }
@@ -244,6 +247,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     PendingTotalAmt = double.Parse(dr["Rate"].ToString());
                 }
+                dr.Close();
                 return PendingTotalAmt;
             }
             catch (Exception Ex)
