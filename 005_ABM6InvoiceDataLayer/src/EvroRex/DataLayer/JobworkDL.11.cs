@@ -82,7 +82,7 @@ namespace ABM6_Invoice.DataLayer
                     // Stock posting is controlled by the company INI file and defaults to "T" when
                     // the key is absent. With any other value, no stock rows are written.
                     Statusupdate = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (Statusupdate.ToString() == "T")
+                    if (ReturnValue > 0 && Statusupdate.ToString() == "T")
                     {
                         Save_JobInToStockMaster_Cutting(ref ObjInvoice, "New");
                     }
