@@ -140,8 +140,8 @@ namespace ABM6_Invoice.DataLayer
                         obj.RcvdPcs__IT_RcvdPcs=Convert.ToDouble(dr["IT_RcvdPcs"].ToString());
                         obj.RefSrNo__IT_RefSrNo=Convert.ToInt32(dr["IT_RefSrNo"].ToString());
 
-                        obj.InvQty = Convert.ToDouble(dr["SR_Mtrs"].ToString());
-                        obj.RcvdQty = Convert.ToDouble(dr["RcvdMtrs"].ToString());
+                        obj.InvQty = dr["SR_Mtrs"] == DBNull.Value ? 0 : Convert.ToDouble(dr["SR_Mtrs"].ToString());
+                        obj.RcvdQty = dr["RcvdMtrs"] == DBNull.Value ? 0 : Convert.ToDouble(dr["RcvdMtrs"].ToString());
                         // Pending is the stock row's metres minus what other documents have
                         // received. For example, 100 - 40 = 60. It goes negative when receipts
                         // exceed the stock quantity, because nothing clamps it.
@@ -292,10 +292,10 @@ namespace ABM6_Invoice.DataLayer
                     obj.RcvdPcs__IT_RcvdPcs=Convert.ToDouble(dr["IT_RcvdPcs"].ToString());
                     obj.RefSrNo__IT_RefSrNo=Convert.ToInt32(dr["IT_RefSrNo"].ToString());
 
-                    // A line with no matching stock row of the requested type gives NULL here. The
-                    // conversion then throws, and the method returns null instead of a list.
-                    obj.InvQty = Convert.ToDouble(dr["SR_Mtrs"].ToString());
-                    obj.RcvdQty = Convert.ToDouble(dr["RcvdMtrs"].ToString());
+                    // A line with no matching stock row of the requested type gives NULL here. Such
+                    // a line is read with zero stock and received quantities.
+                    obj.InvQty = dr["SR_Mtrs"] == DBNull.Value ? 0 : Convert.ToDouble(dr["SR_Mtrs"].ToString());
+                    obj.RcvdQty = dr["RcvdMtrs"] == DBNull.Value ? 0 : Convert.ToDouble(dr["RcvdMtrs"].ToString());
                     // For example, stock row metres 100 and received 40 give pending 60. The value
                     // is not clamped at zero.
                     obj.PendingQty = obj.InvQty - obj.RcvdQty; 
