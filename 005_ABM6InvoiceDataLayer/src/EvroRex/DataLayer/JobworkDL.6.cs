@@ -12,9 +12,8 @@ namespace ABM6_Invoice.DataLayer
         private string InParameters(List<MySqlParameter> parameters, string prefix, string ids)
         {
             List<string> names = new List<string>();
-            // A null list is treated as empty. Any list with no usable parts returns "", so the
-            // query reads "in ()". MySQL rejects that, and the caller ends in its catch block and
-            // returns null.
+            // A null list is treated as empty. Any list with no usable parts returns "NULL", so the
+            // query reads "in (NULL)", matches nothing and the caller returns an empty list.
             string[] parts = (ids ?? "").Split(',');
             for (int n = 0; n < parts.Length; n++)
             {
@@ -34,7 +33,7 @@ namespace ABM6_Invoice.DataLayer
                 parameters.Add(new MySqlParameter(name, part));
                 names.Add(name);
             }
-            return string.Join(",", names);
+            return names.Count > 0 ? string.Join(",", names) : "NULL";
         }
 
         /// <summary>
@@ -63,7 +62,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand command = new MySqlCommand(strSql, cn);
                 command.Parameters.AddRange(idParameters.ToArray());
-                MySqlDataReader reader = command.ExecuteReader();
+                using (MySqlDataReader reader = command.ExecuteReader())
+                {
 
                
                 while (reader.Read())
@@ -138,6 +138,7 @@ namespace ABM6_Invoice.DataLayer
                     JobworkTransactionGL.Add(t);
                 }
                 reader.Close();
+                }
                 return JobworkTransactionGL;
             }
             catch (Exception ex)
@@ -177,7 +178,7 @@ namespace ABM6_Invoice.DataLayer
                 // SQL, so those lines are left out too.
                 strSql += " where  IT.IT_ItemId = I.IM_ItemId and IT_Color !='T'  ";
                 // An empty Id switches to the JID branch. A null Id does not equal "", so it takes
-                // this branch and produces "in ()".
+                // this branch and matches nothing.
                 if (Id != "")
                 {
                     // The subquery matches on the master's IM_RefId, so the ids passed here are
@@ -194,7 +195,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand command = new MySqlCommand(strSql, cn);
                 command.Parameters.AddRange(idParameters.ToArray());
-                MySqlDataReader reader = command.ExecuteReader();
+                using (MySqlDataReader reader = command.ExecuteReader())
+                {
 
                 while (reader.Read())
                 {
@@ -273,6 +275,7 @@ namespace ABM6_Invoice.DataLayer
                     JobworkTransactionGL.Add(t);
                 }
                 reader.Close();
+                }
                 return JobworkTransactionGL;
             }
             catch (Exception ex)
@@ -312,7 +315,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand command = new MySqlCommand(strSql, cn);
                 command.Parameters.AddRange(idParameters.ToArray());
-                MySqlDataReader reader = command.ExecuteReader();
+                using (MySqlDataReader reader = command.ExecuteReader())
+                {
 
                 while (reader.Read())
                 {
@@ -388,6 +392,7 @@ namespace ABM6_Invoice.DataLayer
                     JobworkTransactionGL.Add(t);
                 }
                 reader.Close();
+                }
                 return JobworkTransactionGL;
             }
             catch (Exception ex)
