@@ -28,8 +28,8 @@ namespace ABM6_Invoice.DataLayer
                 // A null Flag is sent as an empty string, so it matches only records whose
                 // IM_Suffix is empty, not all suffixes.
                 Mycommand.Parameters.AddWithValue("@Flag", Flag ?? "");
-                MySqlDataReader dr;
-                dr = Mycommand.ExecuteReader();
+                using (MySqlDataReader dr = Mycommand.ExecuteReader())
+                {
 
                 if (dr.HasRows)
                 {
@@ -48,6 +48,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     PendingMtrs = RmMtrs - Mtrs;
+                }
                 }
                 
                 return PendingMtrs;
