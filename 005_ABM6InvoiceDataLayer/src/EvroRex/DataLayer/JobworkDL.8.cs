@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> Read_JobworkNewFOrDirectNewP2(string Id, string JID)  
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -60,9 +61,8 @@ namespace ABM6_Invoice.DataLayer
                     // IM_Id.
                     cmd.Parameters.AddWithValue(idNames[i], idParts[i].Trim());
                 }
-                // The reader is closed only on the success path; an exception while reading skips
-                // dr.Close().
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // The reader is closed here on success and in the catch when reading throws.
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Jobwork employee = new Jobwork();
@@ -245,6 +245,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null) dr.Close();
                 // The message names the class and method through reflection so the log line
                 // identifies this reader without a hard-coded name.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
