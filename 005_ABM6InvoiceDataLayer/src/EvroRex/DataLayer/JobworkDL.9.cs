@@ -34,6 +34,10 @@ namespace ABM6_Invoice.DataLayer
                 // JID is a comma-separated list of invoice ids. Empty entries such as those from
                 // "5,,7" or a trailing comma are dropped before placeholders are built.
                 string[] jobIds = JID.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                if (jobIds.Length == 0)
+                {
+                    return objrow;
+                }
                 List<string> jobIdParams = new List<string>();
                 for (int i = 0; i < jobIds.Length; i++)
                 {
@@ -54,7 +58,8 @@ namespace ABM6_Invoice.DataLayer
                     // non-numeric entry throws and the method returns null.
                     cmd.Parameters.AddWithValue(jobIdParams[i], Convert.ToInt64(jobIds[i].Trim()));
                 }
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                using (MySqlDataReader rdr = cmd.ExecuteReader())
+                {
 
                 while (rdr.Read())
                 {
@@ -258,10 +263,11 @@ namespace ABM6_Invoice.DataLayer
 
                     objrow.Add(_JobworkDefination);
                 }
-                // The reader is closed only on success; on an exception the method returns null
-                // without reaching this line.
+                // The reader is closed here on success; on an exception the using block closes it
+                // before the method returns null.
                 rdr.Close();
                 return objrow;
+                }
             }
             catch (Exception ex)
             {
