@@ -13,6 +13,7 @@ using LorraTor;
         public List<Purchase > ReadAll_PurchaseListNewForProcess (InvoiceFilter ObjInvoiceFilter,long Id)
         {
                 
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -243,7 +244,6 @@ using LorraTor;
                 // @CurrentYear is added on every call even when no clause uses it; the year and
                 // "C" flag clauses rely on it being present.
                 cmd.Parameters.AddWithValue("@CurrentYear", objCmp.CurrentYear);
-                MySqlDataReader dt;
                 dt = cmd.ExecuteReader();
 
                 while (dt.Read())
@@ -485,7 +485,7 @@ using LorraTor;
                     PurchaseList.Add(Item);
                     
                 }
-                // The reader is closed only on the success path; cn is not closed in this method.
+                // The reader is closed here and in the catch below; cn is not closed in this method.
                 dt.Close();
 
                 
@@ -493,6 +493,10 @@ using LorraTor;
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message+" Source : "+ex.Source  ;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
