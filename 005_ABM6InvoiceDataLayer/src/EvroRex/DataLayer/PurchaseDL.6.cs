@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         {
             // Any failure while building the query or reading rows is caught below. The caller
             // then keeps whatever bills were added to LstInvoice before the failure.
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -214,7 +215,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     comd.Parameters.Add(prm);
                 }
-                MySqlDataReader dr = comd.ExecuteReader();
+                dr = comd.ExecuteReader();
                 while (dr.Read())
                 {
                     Defination.Purchase dt = new Defination.Purchase();
@@ -455,6 +456,13 @@ namespace ABM6_Invoice.DataLayer
                                       + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
             }
         }
     }
