@@ -188,6 +188,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
             }
+            sdr.Close();
 
         }
 
@@ -433,6 +434,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         ChallanIDS = sdr["IM_ChallanIds"].ToString();
                     }
+                    sdr.Close();
 
                     if (ChallanIDS.Length > 0)
                     {
