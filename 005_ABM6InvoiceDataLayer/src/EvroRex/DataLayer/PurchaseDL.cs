@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
@@ -21,15 +22,14 @@ namespace ABM6_Invoice.DataLayer
                 string sql = " Delete  from vouchers where   V_EntryType = 'P' and V_Type = 'Purchase' and  V_Id in (select IM_Id from purchasechallan_master  ) ;" + Environment.NewLine;
                 sql = sql + " Delete  from reference where   R_Type = 'P'  and  R_Id in (select IM_Id from purchasechallan_master  ) ;" + Environment.NewLine;
                 // The two DELETE statements are sent as one command text, so they run in this
-                // order before any challan is read. If either one fails, the catch block runs and
-                // no voucher is posted.
+                // order after every challan is read and before any voucher is posted. If either
+                // one fails, the catch block runs and no voucher is posted.
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                    cmd.ExecuteNonQuery();
 
 
-                // The deletes and the rebuild below are not wrapped in one transaction. If a later
-                // row fails to convert or save, the old entries are already gone and only the rows
-                // before it have been posted again.
+                // The deletes and the rebuild below are not wrapped in one transaction. If a row
+                // fails to convert, nothing has been deleted yet. If a save fails, the old entries
+                // are already gone and only the rows before it have been posted again.
                 cn = objCmp.ConnectForReader(3);
                 // Every column named in the loop must exist in the result, otherwise the DataRow
                 // indexer throws and the whole run stops at that row.
@@ -40,6 +40,7 @@ namespace ABM6_Invoice.DataLayer
                 // Counts only challans whose voucher and reference calls both returned without an
                 // exception, because the increment comes after both calls.
                 int count = 0;
+                List<BaseInvoice> invoices = new List<BaseInvoice>();
                 // With no challans the loop is skipped and the message reports zero. The deletes
                 // have still run, but they matched no rows.
                 for (int i = 0; i < dtResultBill.Rows.Count; i++)
@@ -50,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
                     BaseInvoice objBase = new BaseInvoice();
                     // The unguarded Convert and int.Parse calls throw on an empty or DBNull value,
                     // because DBNull.ToString() returns an empty string. One bad row therefore
-                    // ends the run for every row after it.
+                    // ends the run before anything is deleted or posted.
                     objBase.Id__IM_Id = Convert.ToInt64(dtResultBill.Rows[i]["IM_Id"].ToString());
                     objBase.MacId__IM_MacId = int.Parse(dtResultBill.Rows[i]["IM_MacId"].ToString());
                     objBase.RecordId__IM_RecId = int.Parse(dtResultBill.Rows[i]["IM_RecId"].ToString());
@@ -259,6 +260,13 @@ namespace ABM6_Invoice.DataLayer
                     // same type that the deletes above match on. This keeps a later run able to
                     // remove them again.
                     objBase.Type__IM_Type = "P";
+                    invoices.Add(objBase);
+                }
+                // Old entries are deleted only after every challan has been read and converted.
+                cmd.ExecuteNonQuery();
+                for (int i = 0; i < invoices.Count; i++)
+                {
+                    BaseInvoice objBase = invoices[i];
                     // "New" and "Purchase" are passed to the save routine so that each challan
                     // gets a fresh voucher. This depends on the earlier delete, because without it
                     // the old vouchers would remain beside the new ones.
