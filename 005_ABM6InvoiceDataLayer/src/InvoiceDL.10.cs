@@ -219,6 +219,7 @@ namespace ABM6_Invoice.DataLayer
                             cmd2.ExecuteNonQuery();
 
                         }
+                        drr.Close();
 
 
                         cn = objCmp.ConnectForReader(Convert.ToInt64(FrmType.Sales));
@@ -430,6 +431,7 @@ namespace ABM6_Invoice.DataLayer
                         {
                             ManualCl = "T";
                         }
+                        dr25.Close();
 
 
                         cn = objCmp.ConnectForReader(Convert.ToInt64(FrmType.OrderNew));
@@ -510,8 +512,9 @@ namespace ABM6_Invoice.DataLayer
                         cn = objCmp.ConnectForReader(Convert.ToInt64(FrmType.Challan));
                         // One row combines the ordered pieces, the count of extra1 "T" invoice
                         // lines, and the summed pieces on flag 0 invoice lines for this order item
-                        // and serial.
-                        string sr = " select * from   (select sum(it_pcs) OrderQty  from order_transaction where it_Id = @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo)OT  CROSS  JOIN  (select count(*) Invoice from invoice_transaction where      IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and it_extra1 = 'T')IT Cross Join   (select sum(it_pcs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1    ";
+                        // and serial. Only invoice lines are counted, so Challan and ChallanQty
+                        // are 0.
+                        string sr = " select * from   (select sum(it_pcs) OrderQty  from order_transaction where it_Id = @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo)OT  CROSS  JOIN  (select count(*) Invoice from invoice_transaction where      IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and it_extra1 = 'T')IT Cross Join   (select sum(it_pcs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1 Cross Join (select 0 Challan, 0 ChallanQty)CH    ";
                         MySqlCommand cmd = new MySqlCommand(sr, cn);
                         cmd.Parameters.AddWithValue("@OrderId", objChallan.OrderId__IM_OrderId);
                         cmd.Parameters.AddWithValue("@ItemId", itemID);
@@ -600,7 +603,9 @@ namespace ABM6_Invoice.DataLayer
                             }
 
                         }
+                        dr1.Close();
                     }
+                    dr.Close();
                 }
 
 
