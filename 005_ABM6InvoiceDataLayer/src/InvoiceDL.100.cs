@@ -28,8 +28,8 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
 
 
-                // Each invoice item names its own order through OrderId. The header check below,
-                // however, always uses the invoice's OrderId__IM_OrderId.
+                // Each invoice item names its own order through OrderId. The header check below
+                // uses that same order.
                 for (int i = 0; i < oRefrence.InvoiceItemDetail.Count; i++)
                 {
 
@@ -95,7 +95,7 @@ namespace ABM6_Invoice.DataLayer
                         // An order line counts as open only when both flags are something other
                         // than 'T'. Under SQL comparison rules, a NULL in either column keeps the
                         // row out of this count.
-                        strSql = "select count(*) from order_transaction where IT_Id= " + ObjInvoice.OrderId__IM_OrderId + " and IT_Cleared !='T' and IT_ManualCleared != 'T'";
+                        strSql = "select count(*) from order_transaction where IT_Id= " + OrderId + " and IT_Cleared !='T' and IT_ManualCleared != 'T'";
                         MySqlCommand cmd4 = new MySqlCommand(strSql, cn);
                         int IT_id5 = int.Parse(cmd4.ExecuteScalar().ToString());
                         // The order header is re-evaluated after every processed line, so it
@@ -103,13 +103,13 @@ namespace ABM6_Invoice.DataLayer
                         // otherwise 'F'.
                         if (IT_id5 == 0)
                         {
-                            strSql = "Update  order_master set IM_Cleared ='T' where IM_Id = " + ObjInvoice.OrderId__IM_OrderId + " ";
+                            strSql = "Update  order_master set IM_Cleared ='T' where IM_Id = " + OrderId + " ";
                             MySqlCommand cmd1 = new MySqlCommand(strSql, cn);
                             cmd1.ExecuteNonQuery();
                         }
                         else
                         {
-                            strSql = "Update  order_master set IM_Cleared ='F' where IM_Id = " + ObjInvoice.OrderId__IM_OrderId + " ";
+                            strSql = "Update  order_master set IM_Cleared ='F' where IM_Id = " + OrderId + " ";
                             MySqlCommand cmd1 = new MySqlCommand(strSql, cn);
                             cmd1.ExecuteNonQuery();
                         }
@@ -276,7 +276,7 @@ namespace ABM6_Invoice.DataLayer
                     strSQL2 = " select * from   " +
                     "(select sum(it_pcs) OrderQty  from order_transaction where it_id = " + EditOrderId + " and IT_ItemId = " + OItemId + "  and IT_SrNo = " + OSrNo + ")OT  CROSS  JOIN   " +
                        "(select count(*)  Invoice from invoice_transaction where     IT_OrderId =  " + EditOrderId + " and IT_ItemId = " + OItemId + "  and IT_SrNo = " + OSrNo + " and it_extra1 = 'T')CT cross join     " +
-                       "(select sum(it_pcs) InvoiceQty from invoice_transaction where     IT_OrderId =  " + EditOrderId + " and IT_ItemId = " + OItemId + "  and IT_SrNo = " + OSrNo + " and  it_flag = 0  )CT1 cross join   ";
+                       "(select sum(it_pcs) InvoiceQty from invoice_transaction where     IT_OrderId =  " + EditOrderId + " and IT_ItemId = " + OItemId + "  and IT_SrNo = " + OSrNo + " and  it_flag = 0  )CT1   ";
                     MySqlCommand cmd1 = new MySqlCommand(strSQL2, cn);
                     MySqlDataReader dr1 = cmd1.ExecuteReader();
                     while (dr1.Read())
@@ -285,7 +285,7 @@ namespace ABM6_Invoice.DataLayer
                         double InvoiceQty = 0;
                         double TotalIssQty = 0;
 
-                        Challanclear = int.Parse(dr1["Challan"].ToString());
+                        Challanclear = 0;
                         Invoiceclear = int.Parse(dr1["Invoice"].ToString());
                         OrderClear = Challanclear + Invoiceclear;
                         // A NULL sum leaves InvoiceQty at 0. ChallanQty is never read here, so the
