@@ -148,7 +148,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cn = objCmp.ConnectForReader(0);
                     sql = "";
-                    sql = "Select * from  challan_transaction where  IT_Id = @ChallanIds and it_orderid = @OrderId ";
+                    sql = "Select * from  challan_transaction where  FIND_IN_SET(IT_Id, @ChallanIds) > 0 and it_orderid = @OrderId ";
                     MySqlCommand cmdd = new MySqlCommand(sql,cn);
                     cmdd.Parameters.AddWithValue("@ChallanIds", ObjInvoice.ChallanId__IM_ChallanIds);
                     cmdd.Parameters.AddWithValue("@OrderId", ObjInvoice.OrderId__IM_OrderId);
@@ -158,6 +158,7 @@ namespace ABM6_Invoice.DataLayer
                     int SrNo = 0;
                     long ItemId = 0;
                     string Id="";
+                    string Ids = "";
                     string Clear = "F";
                     while (drr.Read())
                     {
@@ -173,6 +174,8 @@ namespace ABM6_Invoice.DataLayer
                         long Flag;
                         Flag = System.Convert.ToInt64(drr["it_flag"].ToString());
                         Id = drr["it_id"].ToString();
+                        if (!("," + Ids + ",").Contains("," + Id + ","))
+                            Ids = Ids + (Ids == "" ? "" : ",") + Id;
                         cn = objCmp.ConnectForReader(1);
                          // Each side of the cross join is a single-row aggregate, so the result is
                          // always exactly one row. That row holds the flagged-row count and the
@@ -231,27 +234,31 @@ namespace ABM6_Invoice.DataLayer
                             cmdd0.ExecuteNonQuery();
                         }
                     }
-                    // Id comes from the last delivery line read above. If the reader returned no
+                    // Every note read above is then closed or reopened. If the reader returned no
                     // rows, Id stays empty and the note-level update matches no note.
-                    cn = objCmp.ConnectForReader(0);
-                    sql = "select count(*) from challan_transaction where it_orderid = @OrderId and IT_Id= @Id and IT_Cleared !='T' and IT_ManualCleared != 'T'";
-                    MySqlCommand cmd = new MySqlCommand(sql, cn);
-                    cmd.Parameters.AddWithValue("@OrderId", ObjInvoice.OrderId__IM_OrderId);
-                    cmd.Parameters.AddWithValue("@Id", Id);
-                    int count1 = int.Parse(cmd.ExecuteScalar().ToString());
-                    if (count1 == 0)
+                    foreach (string NoteId in Ids.Split(','))
                     {
-                        sql = "Update  challan_master set IM_Cleared ='T' where IM_Id = @Id ";
-                        MySqlCommand cmd1 = new MySqlCommand(sql, cn);
-                        cmd1.Parameters.AddWithValue("@Id", Id);
-                        cmd1.ExecuteNonQuery();
-                    }
-                    else
-                    {
-                        sql = "Update  challan_master set IM_Cleared ='F' where IM_Id = @Id ";
-                        MySqlCommand cmd1 = new MySqlCommand(sql, cn);
-                        cmd1.Parameters.AddWithValue("@Id", Id);
-                        cmd1.ExecuteNonQuery();
+                        Id = NoteId;
+                        cn = objCmp.ConnectForReader(0);
+                        sql = "select count(*) from challan_transaction where it_orderid = @OrderId and IT_Id= @Id and IT_Cleared !='T' and IT_ManualCleared != 'T'";
+                        MySqlCommand cmd = new MySqlCommand(sql, cn);
+                        cmd.Parameters.AddWithValue("@OrderId", ObjInvoice.OrderId__IM_OrderId);
+                        cmd.Parameters.AddWithValue("@Id", Id);
+                        int count1 = int.Parse(cmd.ExecuteScalar().ToString());
+                        if (count1 == 0)
+                        {
+                            sql = "Update  challan_master set IM_Cleared ='T' where IM_Id = @Id ";
+                            MySqlCommand cmd1 = new MySqlCommand(sql, cn);
+                            cmd1.Parameters.AddWithValue("@Id", Id);
+                            cmd1.ExecuteNonQuery();
+                        }
+                        else
+                        {
+                            sql = "Update  challan_master set IM_Cleared ='F' where IM_Id = @Id ";
+                            MySqlCommand cmd1 = new MySqlCommand(sql, cn);
+                            cmd1.Parameters.AddWithValue("@Id", Id);
+                            cmd1.ExecuteNonQuery();
+                        }
                     }
                 }
             }
