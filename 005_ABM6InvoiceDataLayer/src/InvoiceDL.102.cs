@@ -115,7 +115,7 @@ namespace ABM6_Invoice.DataLayer
                 // The literal text "null", in any case, is the screen's way of asking for invoices
                 // whose LR number is blank. The filter object passed in is changed here, so the
                 // caller sees an empty LRNo afterwards.
-                if (ObjInvoiceFilter.LRNo.ToLower() == "null")
+                if (ObjInvoiceFilter.LRNo != null && ObjInvoiceFilter.LRNo.ToLower() == "null")
                 {
                     ObjInvoiceFilter.LRNo = "";
                     strSqlCommand = strSqlCommand + " and IM.IM_LRNo = '" + ObjInvoiceFilter.LRNo + "'";
@@ -220,7 +220,8 @@ namespace ABM6_Invoice.DataLayer
                 strSqlCommand = strSqlCommand + " Order by  A.IM_Date ,A.IM_InvoiceNo ";
                 MySqlCommand objCmd = new MySqlCommand(strSqlCommand, cn);
                 objCmd.Parameters.AddRange(lstParameters.ToArray());
-                MySqlDataReader objSqlDataReader = objCmd.ExecuteReader();
+                using (MySqlDataReader objSqlDataReader = objCmd.ExecuteReader())
+                {
                 while (objSqlDataReader.Read())
                 {
                     ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
@@ -484,6 +485,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 objSqlDataReader.Close(); return arrlstInvoice;
+                }
             }
             catch (Exception exp)
             {
