@@ -135,6 +135,8 @@ namespace ABM6_Invoice.DataLayer
                 // If account_detail holds more than one row for the customer, several rows come
                 // back. Each row overwrites the same object, so the values from the last row are
                 // kept.
+                try
+                {
                 while (sqlReader.Read())
                 {
                     oInvoice.Id__IM_Id = Convert.ToInt64(sqlReader["IM_Id"].ToString());
@@ -293,9 +295,10 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.RoundOff__IM_RndOff = Convert.ToDouble(sqlReader["IM_RndOff"].ToString());
                     oInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(sqlReader["IM_BillAmt"].ToString());
                     oInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(sqlReader["IM_NetAmt"].ToString());
-                    // TotalQty is NULL when the invoice has no transaction rows, and this
-                    // conversion has no empty-string guard.
-                    oInvoice.TotalQuntityBill = Convert.ToDouble(sqlReader["TotalQty"].ToString());
+                    // TotalQty is NULL when the invoice has no transaction rows, and in that
+                    // case TotalQuntityBill is left at its default.
+                    if (sqlReader["TotalQty"] != null && sqlReader["TotalQty"].ToString() != "")
+                        oInvoice.TotalQuntityBill = Convert.ToDouble(sqlReader["TotalQty"].ToString());
                     oInvoice.AddInStock__IM_AddInStock = sqlReader["IM_AddInStock"].ToString();
                     oInvoice.VoucherId__IM_VoucherId = Convert.ToInt64(sqlReader["IM_VoucherId"].ToString());
                     oInvoice.PymtDays__IM_PymtDays = Convert.ToInt32(sqlReader["IM_PymtDays"].ToString());
@@ -330,8 +333,12 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                // The reader is closed here only on the success path.
-                sqlReader.Close();
+                }
+                finally
+                {
+                    // The reader is closed here whether or not reading succeeded.
+                    sqlReader.Close();
+                }
 
                 // The object returned here may be a filled invoice or an empty default one,
                 // depending on whether any row was read.
