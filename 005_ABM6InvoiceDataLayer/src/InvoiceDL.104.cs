@@ -256,8 +256,9 @@ namespace ABM6_Invoice.DataLayer
 
                     // TotalQty is the sum of IT_PCs over this invoice's lines. For lines of 10, 5
                     // and 2.5 pieces it reads 17.5. For an invoice with no lines it is DBNull, and
-                    // this conversion throws, so the method returns null for such invoices.
-                    oInvoice.TotalQuntityBill = Convert.ToDouble(oread["TotalQty"].ToString());
+                    // the property then keeps its default.
+                    if (oread["TotalQty"] != null && oread["TotalQty"].ToString() != "")
+                        oInvoice.TotalQuntityBill = Convert.ToDouble(oread["TotalQty"].ToString());
                     oInvoice.AddInStock__IM_AddInStock = oread["IM_AddInStock"].ToString();
                     oInvoice.VoucherId__IM_VoucherId = Convert.ToInt64(oread["IM_VoucherId"].ToString());
 
