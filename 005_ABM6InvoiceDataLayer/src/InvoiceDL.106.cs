@@ -61,6 +61,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<InvoiceTransaction> Read_OrderTransactionForBelnodex(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -88,7 +89,7 @@ namespace ABM6_Invoice.DataLayer
                    " and OT1.IT_SRNO = CT.IT_SRNO and CT.it_flag =0";
 
                 MySqlCommand Cmd = new MySqlCommand(SQL, cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
+                dr = Cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     // These are reset for each row, so a quantity missing from one row never
@@ -210,6 +211,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ErrMsg.Message + " Source : " + ErrMsg.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 return null;
             }
         }
@@ -221,6 +226,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<InvoiceTransaction> Read_OrderTransactionForBelnodexEdit(Int64 Id, long EditId)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -269,7 +275,7 @@ namespace ABM6_Invoice.DataLayer
                         " and OT1.IT_ItemId = IT1.IT_ItemId  ";
 
                 MySqlCommand Cmd = new MySqlCommand(SQL, cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
+                dr = Cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     double AllInvQty = 0,
@@ -423,8 +429,8 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                 }
-                // The reader is closed only on success. The connection from ConnectForReader is
-                // not closed here.
+                // The reader is closed here, or in the catch block on error. The connection from
+                // ConnectForReader is not closed here.
                 dr.Close();
                 
                 return objDBO;
@@ -434,6 +440,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ErrMsg.Message + " Source : " + ErrMsg.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 return null;
             }
         }
