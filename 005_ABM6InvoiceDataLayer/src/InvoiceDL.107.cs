@@ -27,6 +27,8 @@ namespace ABM6_Invoice.DataLayer
 					string text = "Select * From order_master OM  ,order_transaction OT  where   OM.IM_Id=OT.IT_Id and    OM.IM_Id=" + Id + "  group by    OM.IM_Id";
 					MySqlCommand mySqlCommand = new MySqlCommand(text, cn);
 					MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
+					try
+					{
 					// With the group by there is at most one row per Id, so the loop runs once or
 					// not at all; the fields are overwritten, not accumulated.
 					while (mySqlDataReader.Read())
@@ -206,9 +208,12 @@ namespace ABM6_Invoice.DataLayer
 						invoice.Paid__IM_Paid = mySqlDataReader["IM_Paid"].ToString();
 						invoice.Cleared__IM_Cleared = mySqlDataReader["IM_Cleared"].ToString();
 					}
-					// The reader is closed only on the success path; an exception before this line
-					// leaves it open and goes straight to the catch.
+					}
+					finally
+					{
+					// The reader is closed on both the success and the exception path.
 					mySqlDataReader.Close();
+					}
 				}
 				else
 				{
@@ -219,6 +224,8 @@ namespace ABM6_Invoice.DataLayer
 					string text = "select * from order_master OM ,order_transaction OT  where   OM.IM_Id=OT.IT_Id and OT.IT_ItemId=" + ItemId + " and OM.IM_Id=" + Id;
 					MySqlCommand mySqlCommand = new MySqlCommand(text, cn);
 					MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
+					try
+					{
 					while (mySqlDataReader.Read())
 					{
 						InvoiceTransaction invoiceTransaction = new InvoiceTransaction();
@@ -259,7 +266,11 @@ namespace ABM6_Invoice.DataLayer
 						invoiceTransaction.ManualClear__IT_ManualCLeared = mySqlDataReader["IT_ManualCLeared"].ToString();
 						invoice.InvoiceItemDetail.Add(invoiceTransaction);
 					}
+					}
+					finally
+					{
 					mySqlDataReader.Close();
+					}
 				}
 				return invoice;
 			}
