@@ -404,6 +404,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                             #endregion
                         }
+                        dr_transactions.Close();
                     }
 
 
@@ -445,6 +446,7 @@ namespace ABM6_Invoice.DataLayer
                     LstRptInv.Add(objrpt_inv);
 
                 }
+                dr_RptInvoice.Close();
                 Int32 Retu=SaveRtpInvoiceForOrderInvoice(LstRptInv, Flag);
 
                 return Retu;
