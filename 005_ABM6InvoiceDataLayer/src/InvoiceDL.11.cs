@@ -182,7 +182,7 @@ namespace ABM6_Invoice.DataLayer
 
             // Saves a new or edited invoice with its lines, optional ledger reference, voucher and
             // stock entries. Returns the invoice id on success, the non-1 status from the master
-            // save on failure, or 0 after an exception. The writes are separate calls with no
+            // or line save on failure, or 0 after an exception. The writes are separate calls with no
             // shared transaction, so a failure part way leaves the earlier writes in place.
             try
             {
@@ -275,9 +275,9 @@ namespace ABM6_Invoice.DataLayer
                             oGlobal.objLog.WriteLog(LogMessage);
 
                             // After each line save Status becomes the id again on success; a
-                            // failed line leaves its own status, and the next successful line
-                            // overwrites it.
+                            // failed line's status is returned at once.
                             if (Status == 1) { Status = Convert.ToInt64(InvoiceId); }
+                            else { return Status; }
                         }
                     }
 
@@ -308,7 +308,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         //// Goods Out Flow
 
-                        if (ObjInvoice.ChallanId__IM_ChallanIds == "")
+                        if (ObjInvoice.ChallanId__IM_ChallanIds == null || ObjInvoice.ChallanId__IM_ChallanIds == "")
                         {
                             Save_InvoiceToStockMaster_TALMERA(ref ObjInvoice, "New");
                         }
@@ -423,6 +423,7 @@ namespace ABM6_Invoice.DataLayer
                             oGlobal.objLog.WriteLog(LogMessage);
 
                             if (Status == 1) { Status = Convert.ToInt64(ObjInvoice.Id__IM_Id); }
+                            else { return Status; }
 
 
 
