@@ -46,11 +46,11 @@ namespace ABM6_Invoice.DataLayer
                                 // empty for flagged challan lines.
                                 Qry += " left join   (SELECT SUM(IT_PCS) OrderQty,IT_Id OTID ,IT_SRNO ITSRNO   FROM order_transaction where It_id = " + Id + "  GROUP BY IT_SRNO )OT   ON CT.IT_OrderId = OT.OTID AND CT.IT_SRNO = OT.ITSRNO  AND CT.CTFLAG = 0   ";
                                 Qry += " left join    (select IM_ITEMNAME ITNAME ,IM_ITEMID from items )I on IT.IT_ItemId = I.IM_ITEMID ";
-                                // Every invoice line of the order that points at a challan is
+                                // Every unflagged invoice line of the order that points at a challan is
                                 // summed here, including the lines of the invoice being edited, so
                                 // Totalchallanpcs counts this invoice's own pieces too.
                                 Qry += " left join    (select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from invoice_transaction  ";
-                                Qry += "	 where it_Orderid =  " + Id + "  and it_challanid != 0 group by it_srno,IT_ItemId ,it_challanid)IT1 ";
+                                Qry += "	 where it_Orderid =  " + Id + "  and it_challanid != 0 and IT_FLAG = 0 group by it_srno,IT_ItemId ,it_challanid)IT1 ";
                                 Qry += "	 on CT.it_id = IT1.it_challanid and CT.IT_OrderID = IT1.It_OrderId     ";
                                 Qry += "	 and CT.IT_SRNO = IT1.IT_SRNO  AND  IT1.IT_ItemId = CT.IT_ItemId  ";
                                 Qry += "	 AND IT1.IT_FLAG = 0 ";
@@ -148,6 +148,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                        DueQty = Convert.ToDouble(Dr["Totalchallanpcs"].ToString());
                     }
+                    else
+                    {
+                       DueQty = Pcs;
+                    }
 
                     // The gap between this line's invoiced pieces and the pieces already invoiced
                     // against the same challan line is taken as a magnitude, so it is never
@@ -211,6 +215,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceForLornelioList(string strInvList, string Year, string StrFilter, char withadd)
         {
+            MySqlDataReader Dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0L);
@@ -240,7 +245,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     Cmd.Parameters.AddWithValue(InvParams[Index], InvIds[Index].Trim().Trim('\''));
                 }
-                MySqlDataReader Dr = Cmd.ExecuteReader();
+                Dr = Cmd.ExecuteReader();
                 while (Dr.Read())
                 {
                     rpt_invoice Entity = new rpt_invoice();
@@ -385,6 +390,13 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return -1;
+            }
+            finally
+            {
+                if (Dr != null && !Dr.IsClosed)
+                {
+                    Dr.Close();
+                }
             }
         }
     }
