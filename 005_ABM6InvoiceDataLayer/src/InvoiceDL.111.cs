@@ -36,17 +36,17 @@ namespace ABM6_Invoice.DataLayer
                     invParams[i] = "@InvId" + i;
                 }
 
-                // The inner ORDER BY sets the read order, so report rows are saved by invoice
+                // The outer ORDER BY sets the read order, so report rows are saved by invoice
                 // date, then invoice number.
                 qry = "    select * from (select * from invoice_master  where IM_Id in ("+ string.Join(",", invParams) +")" ;
-                qry += " order by im_Date,im_invno) IM LEFT JOIN  ";
+                qry += " ) IM LEFT JOIN  ";
                 qry += "  (select AM_AccName CustName,AM_AccId from  account_master) AM ON  IM.IM_CustId = AM.AM_AccId   LEFT JOIN  ";
                 qry += "  (select AD_City City,AD_AccId from  account_detail ) AD ON  AD.AD_AccId =  IM.IM_CustId  LEFT JOIN  ";
                 // Receipts are summed per invoice from reference rows of type 'I'. Because of the
                 // LEFT JOIN, an invoice with no receipt still appears, with a null RcvdAmount and
                 // R_Date.
-                qry += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId from reference where  R_RefType = 'I'  ";
-                qry += "  group by R_RefId) R on  IM.IM_Id = R.R_REfId ";
+                qry += " (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId from reference where  R_RefType = 'I'  ";
+                qry += "  group by R_RefId) R on  IM.IM_Id = R.R_REfId order by IM.im_Date,IM.im_invno ";
                   MySqlCommand xcmd2 = new MySqlCommand(qry, cn);
                   for (int i = 0; i < invIds.Length; i++)
                   {
@@ -100,6 +100,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         dObject2.LRDate__IM_LRDate = Convert.ToDateTime(dr["IM_LRDate"].ToString());
                     }
+                    else
+                    {
+                        dObject2.LRDate__IM_LRDate = Convert.ToDateTime("1-1-0001");
+                    }
                     dObject2.CustRefNo__IM_CustRefNo = dr["IM_CustRefNo"].ToString();
                     dObject2.OtherRef__IM_OtherRef = dr["IM_OtherRef"].ToString();
                     dObject2.BaleNo__IM_BaleNo = dr["IM_BaleNo"].ToString();
@@ -110,9 +114,17 @@ namespace ABM6_Invoice.DataLayer
                     {
                         dObject2.CustomerName__IM_CustName = dr["CustName"].ToString();
                     }
+                    else
+                    {
+                        dObject2.CustomerName__IM_CustName = "";
+                    }
                     if (dr["City"] != null && dr["City"].ToString() != "")
                     {
                         dObject2.City__IM_City = dr["City"].ToString();
+                    }
+                    else
+                    {
+                        dObject2.City__IM_City = "";
                     }
                     dObject2.SuppPartyId__IM_SPartyId = Convert.ToInt32(dr["IM_SPartyId"].ToString());
                     dObject2.SuppId__IM_SuppId = Convert.ToInt32(dr["IM_SuppId"].ToString());
