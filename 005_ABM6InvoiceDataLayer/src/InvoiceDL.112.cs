@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
          /// </summary>
          public List<Invoice> Read_PendinAgentCommBill(Int64 Id, Int64 EditId, string strId,Int64 SalesAccId)
         {
+            MySqlDataReader Reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -37,9 +38,9 @@ namespace ABM6_Invoice.DataLayer
                 // with no transaction rows never appears.
                 strCondn = strCondn +" from invoice_master IM ,reference R,account_master AM ,account_detail AD,account_detail D1 , (select sum(IT_Pcs) TotalQty,IT_ID TraId from invoice_transaction group by IT_ID)IT "+ Environment.NewLine;
                 strCondn = strCondn +" where  IM.IM_Id = R.R_Id  AND IM.IM_Id = IT.TraId  and AM.AM_AccId =  IM.IM_CustId and AD.AD_AccID =  IM.IM_CustId and D1.AD_AccID =  IM.IM_AgentId "+ Environment.NewLine;
-                // The id filter only applies when strId is longer than one character. An empty or
-                // one-character strId lists all of the agent's eligible invoices.
-                if (strId.Length > 1)
+                // The id filter only applies when strId is not blank. A blank strId lists all of
+                // the agent's eligible invoices.
+                if (strId.Trim().Length > 0)
                 {
                     // Each id gets its own named parameter (@id0, @id1, ...) so that IN (...)
                     // matches the number of ids. The values are bound at line 59 with the same
@@ -66,13 +67,13 @@ namespace ABM6_Invoice.DataLayer
                 strCondn = strCondn +"   group by R_RefId)  B on A.IM_Id = B.R_RefId "+ Environment.NewLine;
                 // C has one CommAmt per invoice (grouped by R_RefId). Only its presence and
                 // whether it is non-zero matter below.
-                strCondn = strCondn +" left join (select R_Amt CommAmt,R_RefId from reference_transaction where R_Type = 'RCPT'  and R_RefType = 'I' and R_AccID = "+ SalesAccId + " group by R_RefId ) C on  A.IM_Id =  C.R_RefId "+ Environment.NewLine;
+                strCondn = strCondn +" left join (select sum(R_Amt) CommAmt,R_RefId from reference_transaction where R_Type = 'RCPT'  and R_RefType = 'I' and R_AccID = "+ SalesAccId + " group by R_RefId ) C on  A.IM_Id =  C.R_RefId "+ Environment.NewLine;
 
                  MySqlCommand cmd = new MySqlCommand(strCondn, cn);
-                if (strId.Length > 1)
+                if (strId.Trim().Length > 0)
                     for (int k = 0; k < idList.Length; k++)
                         cmd.Parameters.AddWithValue("@id" + k, idList[k].Trim());
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                Reader = cmd.ExecuteReader();
                 while (Reader.Read())
                 {
                     Invoice ADD = new Invoice();
@@ -249,6 +250,11 @@ namespace ABM6_Invoice.DataLayer
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
+            }
+            finally
+            {
+                if (Reader != null && !Reader.IsClosed)
+                    Reader.Close();
             }
         }
     }
