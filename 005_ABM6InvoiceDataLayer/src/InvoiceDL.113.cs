@@ -18,7 +18,7 @@ namespace ABM6_Invoice.DataLayer
             List<Invoice>           aInvoiceColn;
             Invoice                 oInvoice;
             MySqlCommand            myCmd;
-            MySqlDataReader         reader;
+            MySqlDataReader         reader = null;
             double                  RcvdAmt;
             List<MySqlParameter>    aIdParams;
 
@@ -39,9 +39,9 @@ namespace ABM6_Invoice.DataLayer
                 // D1 is the agent's own account detail, giving the agent's master commission
                 // percent as APer beside the customer's CPer.
                 Str += " where  IM.IM_Id = R.R_Id  AND IM.IM_Id = IT.TraId  and AM.AM_AccId =  IM.IM_CustId and AD.AD_AccID =  IM.IM_CustId and D1.AD_AccID =  IM.IM_AgentId " + Environment.NewLine;
-                // A list of one character or less is treated as no filter, so an empty string
-                // returns all the agent's pending invoices.
-                if (strId.Length > 1)
+                // An empty list is treated as no filter and returns all the agent's pending
+                // invoices.
+                if (strId.Length > 0)
                 {
                     // Each id becomes its own parameter; surrounding spaces and single quotes are
                     // stripped, so "'12', '15'" binds 12 and 15.
@@ -273,8 +273,8 @@ namespace ABM6_Invoice.DataLayer
                         aInvoiceColn.Add(oInvoice);
                     }
                 }
-                // The reader is closed only on success; on an exception it is left for the
-                // connection owner.
+                // The reader is closed here on success; on an exception it is closed in the
+                // catch.
                 reader.Close();
 
                 return aInvoiceColn;
@@ -283,6 +283,7 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed) reader.Close();
                 // Error text names the class and method so the log entry can be traced to this
                 // query.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
