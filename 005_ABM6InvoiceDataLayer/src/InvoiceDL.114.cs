@@ -34,8 +34,8 @@ namespace ABM6_Invoice.DataLayer
                  QryStr = QryStr + "( select  IM.*,sum(IT_Pcs) TotalQty,R.R_Clear, AM.AM_AccName CustName,AM1.AM_AccName CustMain,AD.AD_partyID,  AD.AD_City City " + Environment.NewLine;
                 QryStr = QryStr + " from invoice_master IM ,account_master AM ,account_detail AD ,account_master AM1,reference R,  invoice_transaction IT " + Environment.NewLine;
                  QryStr = QryStr + " where  IM.IM_Id = R.R_Id  AND IM.IM_Id = IT.IT_Id and   AM.AM_AccId =  IM.IM_CustId and AD.AD_AccID =  IM.IM_CustId and AD.AD_partyID =  AM1.AM_Accid" + Environment.NewLine;
-                // The bill id filter is applied only when the list is longer than one character.
-                if (strId.Length > 1)
+                // The bill id filter is applied whenever the list is not empty.
+                if (strId.Length > 0)
                 {
                     QryStr = QryStr + " and  IM.IM_Id in (" + SafeIdList(strId) + ") " + Environment.NewLine;
                 }
@@ -109,7 +109,7 @@ namespace ABM6_Invoice.DataLayer
                 QryStr = QryStr + "  group by R_RefId ) SR on D.IM_Id =SR.SRRefId " + Environment.NewLine;
                 // C picks up a commission receipt already posted to SalesAccId. A bill that has
                 // one is skipped in the loop below.
-                QryStr = QryStr + " left join (select R_Amt CommAmt,R_RefId from reference_transaction where R_Type = 'RCPT'  and R_Flag != 'SR' and R_RefType = 'I' and R_AccID = " + SalesAccId + " group by R_RefId ) C on  D.IM_Id =  C.R_RefId " + Environment.NewLine;
+                QryStr = QryStr + " left join (select sum(R_Amt) CommAmt,R_RefId from reference_transaction where R_Type = 'RCPT'  and R_Flag != 'SR' and R_RefType = 'I' and R_AccID = " + SalesAccId + " group by R_RefId ) C on  D.IM_Id =  C.R_RefId " + Environment.NewLine;
                 // Drops every bill that K found on another commission entry.
                 QryStr = QryStr + "  where isnull(K.CommId ) ";
 
@@ -317,7 +317,7 @@ namespace ABM6_Invoice.DataLayer
                 QryStr = QryStr + " where RT.R_Id = R.R_Id and RT.R_Type = R.R_Type  and R.R_RefId = RT.R_RefId  and R.R_RefId = IM.IM_Id" + Environment.NewLine;
                 QryStr = QryStr + " and RT.R_RefId = I.R_Id and RT.R_RefType = I.R_Type and I.R_Acc2Id = AM.AM_AccId and AM.AM_AccId = AD.AD_AccId  " + Environment.NewLine;
                 QryStr = QryStr + " and RT.R_Type = 'PYMT'  and I.R_Type = 'IS' " + Environment.NewLine;
-                // Unlike the bill list above, any non-empty id list is used as a filter here.
+                // As in the bill list above, any non-empty id list is used as a filter here.
                 if (strId.Length > 0)
                 {
                     QryStr = QryStr + " and RT.R_Id in (" + SafeIdList(strId) + ")  " + Environment.NewLine;
