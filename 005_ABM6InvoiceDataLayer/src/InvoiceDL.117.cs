@@ -18,15 +18,16 @@ namespace ABM6_Invoice.DataLayer
 
     /// <summary>
     /// Returns invoices in the filter's date range with received, pending and cleared figures from
-    /// receipt references, ordered by date then invoice number inside the subquery. Returns null,
+    /// receipt references, ordered by date then invoice number. Returns null,
     /// not an empty list, after any failure, and callers must tell the two apart.
     /// </summary>
     public List<Invoice> ReadAll_InvoiceList_ForAgentCom(InvoiceFilter ObjInvoiceFilter)
     {
+      MySqlDataReader DR1 = null;
       try
       {
         // The connection is kept in a field and is neither closed nor disposed here; the reader is
-        // closed only on the success path.
+        // closed on both the success and the failure path.
         cn = objCmp.ConnectForReader(0);
 
         List<Invoice> lstInvoice = new List<Invoice>();
@@ -127,10 +128,8 @@ namespace ABM6_Invoice.DataLayer
         // the inner account_master alias A, which only lives inside the subquery.
         strSql = strSql + " Order by M.IM_date, M.IM_InvoiceNo ) A left join";
         // Receipts are summed per R_RefId over rows with R_RefType 'AC', so each invoice joins to
-        // at most one row and is never duplicated. R_Clear and R_Date are not grouped, so with
-        // several receipts MySQL returns one of them and ReceivedDate is not guaranteed to be the
-        // latest.
-        strSql = strSql + " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId from reference where  R_RefType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
+        // at most one row and is never duplicated. R_Date is the latest receipt's date.
+        strSql = strSql + " (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId from reference where  R_RefType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId Order by A.IM_date, A.IM_InvoiceNo; ";
 
 
         // The parameters are added unconditionally even when their clause was not appended; a
@@ -143,7 +142,7 @@ namespace ABM6_Invoice.DataLayer
         cmd1.Parameters.AddWithValue("@StartNum", ObjInvoiceFilter.strStartNum ?? "");
         cmd1.Parameters.AddWithValue("@EndNum", ObjInvoiceFilter.strEndNum ?? "");
         cmd1.Parameters.AddWithValue("@City", ObjInvoiceFilter.City ?? "");
-        MySqlDataReader DR1 = cmd1.ExecuteReader();
+        DR1 = cmd1.ExecuteReader();
         while (DR1.Read())
         {
           Invoice oInvoice = new Invoice();
@@ -389,12 +388,16 @@ namespace ABM6_Invoice.DataLayer
             oInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(DR1["IM_NetAmt"].ToString());
           }
 
-          // PendingAmount is only set when something was received, so an unpaid invoice keeps its
-          // default pending value instead of the full bill amount. Example: bill 1000, received
-          // 400 gives pending 600; bill 1000, received 0 leaves pending untouched.
+          // PendingAmount is the bill amount less what was received, so an unpaid invoice gets
+          // the full bill amount. Example: bill 1000, received
+          // 400 gives pending 600; bill 1000, received 0 gives pending 1000.
           if (oInvoice.ReceivedAmount != 0)
           {
             oInvoice.PendingAmount = oInvoice.BillAmt__IM_BillAmt - oInvoice.ReceivedAmount;
+          }
+          else
+          {
+            oInvoice.PendingAmount = oInvoice.BillAmt__IM_BillAmt;
           }
 
           // Exact double equality decides the cleared flag. Bill 1000 with receipts summing to
@@ -436,6 +439,7 @@ namespace ABM6_Invoice.DataLayer
       }
       catch (Exception Ex)
       {
+        if (DR1 != null) DR1.Close();
 
         // The message is shown in a dialog and written to the exception log before null is
         // returned; LogMessage keeps the last error text for the caller.
