@@ -111,13 +111,13 @@ namespace ABM6_Invoice.DataLayer
                 }
 
 
-                // The ordering by date and then number is applied inside the derived table, before
-                // the receipts are joined on.
-                strQry += " Order by M.IM_date, M.IM_InvoiceNo ) A left join";
+                // The ordering by date and then number is applied to the outer query, after the
+                // receipts are joined on.
+                strQry += " ) A left join";
                 // Only receipts of type 'AC' count, summed per invoice id. The left join keeps
                 // invoices that have no receipts, and for those RcvdAmount and R_Date come back
                 // NULL.
-                strQry += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId from reference where  R_refType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
+                strQry += " (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId from reference where  R_refType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId Order by A.IM_date, A.IM_InvoiceNo; ";
 
 
 
@@ -130,6 +130,8 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@City", ObjInvoiceFilter.City);
                 
                 MySqlDataReader sqlreader = cmd.ExecuteReader();
+                try
+                {
                 while (sqlreader.Read())
                 {
                     Invoice ObjInvoice = new Invoice();
@@ -338,8 +340,8 @@ namespace ABM6_Invoice.DataLayer
                         ObjInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(sqlreader["IM_NetAmt"].ToString());
                     }
 
-                    // PendingAmount is only set once something has been received. With nothing
-                    // received it keeps the Invoice default rather than the bill amount. For
+                    // PendingAmount is the bill amount less what was received; with nothing
+                    // received it is the bill amount. For
                     // example, a bill of 1000 with 400 received gives 600. Overpayment gives a
                     // negative value.
                     if (ObjInvoice.ReceivedAmount != 0 )
@@ -349,6 +351,8 @@ namespace ABM6_Invoice.DataLayer
                       
 
                     }
+                    else
+                        ObjInvoice.PendingAmount = ObjInvoice.BillAmt__IM_BillAmt;
                     // The bill and received amounts are compared as doubles with exact equality. A
                     // bill of 1000 with receipts of 1000 gets "T". An invoice with a zero bill and
                     // no receipts also gets "T", because ReceivedAmount was set to 0 above.
@@ -389,7 +393,11 @@ namespace ABM6_Invoice.DataLayer
                 }
 
 
-                sqlreader.Close();
+                }
+                finally
+                {
+                    sqlreader.Close();
+                }
                 return recordset;
             }
             catch (Exception error)
