@@ -29,18 +29,19 @@ namespace ABM6_Invoice.DataLayer
                 // recalculate.
                 string sql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P') and V_Type='Comm' ";
                 cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                // Only the first ten 'P' commission voucher rows fit in this array. An eleventh
-                // row throws inside the loop, the catch returns 0, and the invoice master and
-                // lines are already deleted by then.
+                // The array starts with ten slots and grows when more 'P' commission voucher
+                // rows are read.
                 string[] lstAcId = new string[10];
                 MySql.Data.MySqlClient.MySqlDataReader dR = cmd.ExecuteReader();
                 int i = 0;
                 while (dR.Read())
                 {
                     long AccId = System.Convert.ToInt64(dR.GetValue(dR.GetOrdinal("V_AccId")).ToString());
+                    if (i == lstAcId.Length) System.Array.Resize(ref lstAcId, lstAcId.Length * 2);
                     lstAcId[i] = AccId.ToString();
                     i += 1;
                 }
+                dR.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 cmd = new MySql.Data.MySqlClient.MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type='Comm'", cn);
@@ -100,17 +101,18 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string sql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P') and V_Type='Comm' ";
                 cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                // Holds at most ten accounts. More 'P' commission rows throw, and the catch
-                // returns 0 after the master and lines are already deleted.
+                // Starts with ten slots and grows when more 'P' commission rows are read.
                 string[] lstAcId = new string[10];
                 MySql.Data.MySqlClient.MySqlDataReader dR = cmd.ExecuteReader();
                 int i = 0;
                 while (dR.Read())
                 {
                     long AccId = System.Convert.ToInt64(dR.GetValue(dR.GetOrdinal("V_AccId")).ToString());
+                    if (i == lstAcId.Length) System.Array.Resize(ref lstAcId, lstAcId.Length * 2);
                     lstAcId[i] = AccId.ToString();
                     i += 1;
                 }
+                dR.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 cmd = new MySql.Data.MySqlClient.MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type='Comm'", cn);
@@ -163,7 +165,7 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string sql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('IC') and V_Type in ('Comm')";
                 cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                // Holds at most ten accounts, with the same overflow behaviour as the other delete
+                // Starts with ten slots and grows as needed, like the other delete
                 // methods.
                 string[] lstAcId = new string[10];
                 MySql.Data.MySqlClient.MySqlDataReader dR = cmd.ExecuteReader();
@@ -171,9 +173,11 @@ namespace ABM6_Invoice.DataLayer
                 while (dR.Read())
                 {
                     long AccId = System.Convert.ToInt64(dR.GetValue(dR.GetOrdinal("V_AccId")).ToString());
+                    if (i == lstAcId.Length) System.Array.Resize(ref lstAcId, lstAcId.Length * 2);
                     lstAcId[i] = AccId.ToString();
                     i += 1;
                 }
+                dR.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 cmd = new MySql.Data.MySqlClient.MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type='Comm'", cn);
