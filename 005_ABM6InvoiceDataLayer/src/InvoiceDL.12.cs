@@ -155,14 +155,15 @@ namespace ABM6_Invoice.DataLayer
                             Itsrno = Convert.ToInt16(mySqlDataReader["IT_SrNo"].ToString());
                             strmanulcleared = mySqlDataReader["IT_ManualCleared"].ToString();
                             cn = objCmp.ConnectForReader(1);
-                            // Each derived table is a single aggregate row, so the cross join
+                            // Each derived table is a single row, so the cross join
                             // always yields exactly one row. SUM over no rows gives NULL rather
                             // than 0.
                             stSql = " select * from   (select sum(IT_Mtrs) OrderQty  from challan_transaction where it_Id = @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo)OT " +
                             " CROSS  JOIN " +
                             " (select count(*) Invoice from invoice_transaction where      IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and it_extra1 = 'T')IT" +
                             " Cross Join " +
-                            "  (select sum(IT_Mtrs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1    ";
+                            "  (select sum(IT_Mtrs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1    " +
+                            " Cross Join (select 0 Challan, NULL ChallanQty)CH ";
                             MySqlCommand cmd23 = new MySqlCommand(stSql, cn);
                             cmd23.Parameters.AddWithValue("@OrderId", objChallan.OrderId__IM_OrderId);
                             cmd23.Parameters.AddWithValue("@ItemId", itemid);
@@ -380,13 +381,14 @@ namespace ABM6_Invoice.DataLayer
                             Itsrno = Convert.ToInt16(mySqlDataReader["IT_SrNo"].ToString());
                             strmanulcleared = mySqlDataReader["IT_ManualCleared"].ToString();
                             cn = objCmp.ConnectForReader(1);
-                            // The three aggregates cross-join into one row. Empty sums come back
+                            // The single-row derived tables cross-join into one row. Empty sums come back
                             // as NULL and are handled as 0 below.
                             stSql = " select * from   (select sum(IT_Mtrs) OrderQty  from challan_transaction where it_Id = @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo)OT " +
                             " CROSS  JOIN " +
                             " (select count(*) Invoice from invoice_transaction where      IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and it_extra1 = 'T')IT" +
                             " Cross Join " +
-                            "  (select sum(IT_Mtrs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1    ";
+                            "  (select sum(IT_Mtrs) InvoiceQty from invoice_transaction where     IT_OrderId =  @OrderId and IT_ItemId = @ItemId  and IT_SrNo = @SrNo and  it_flag = 0 )CT1    " +
+                            " Cross Join (select 0 Challan, NULL ChallanQty)CH ";
                             MySqlCommand cmd23 = new MySqlCommand(stSql, cn);
                             cmd23.Parameters.AddWithValue("@OrderId", objChallan.OrderId__IM_OrderId);
                             cmd23.Parameters.AddWithValue("@ItemId", itemid);
