@@ -40,7 +40,7 @@ namespace ABM6_Invoice.DataLayer
                 // IT_SrNo.
                 if ((INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "OrderFlag", "F") == "T"))
                 {
-                    qry += "    order by I.IM_ItemName";
+                    qry += "    order by I.AM_AccName";
                 }
                 else
                 {
