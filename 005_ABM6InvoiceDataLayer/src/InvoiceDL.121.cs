@@ -48,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
         // and any other value, including a missing key (default "F"), sorts by line serial number.
         if (INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "OrderFlag", "F") == "T")
         {
-          sql += "    order by I.IM_ItemName";
+          sql += "    order by I.AM_AccName";
         }
         else
         {
