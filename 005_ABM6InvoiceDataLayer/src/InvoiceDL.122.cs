@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoice_Details(string strInvList)
         {
+            MySqlDataReader rd = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -53,7 +54,7 @@ namespace ABM6_Invoice.DataLayer
                     // the list match invoice 5.
                     cmd.Parameters.AddWithValue("@InvId" + p, arrInvIds[p].Trim().Trim('\''));
                 }
-                MySqlDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
 
                 while (rd.Read())
                 {
@@ -269,7 +270,7 @@ namespace ABM6_Invoice.DataLayer
                     i.Desc4__IT_Desc4 = rd["IT_Desc4"].ToString();
                     i.Remark1__IT_Remark1 = rd["IT_Remark1"].ToString();
                     i.Remark2__IT_Remark2 = rd["IT_Remark2"].ToString();
-                    i.Remark3__IT_Remark3 = rd["IT_Extra4"].ToString();
+                    i.Remark3__IT_Remark3 = rd["IT_Remark3"].ToString();
                     i.Remark4__IT_Remark4 = rd["IT_Remark4"].ToString();
                     i.Extra1__IT_Extra1 = rd["IT_Extra1"].ToString();
                     i.Extra2__IT_Extra2 = rd["IT_Extra2"].ToString();
@@ -334,6 +335,10 @@ namespace ABM6_Invoice.DataLayer
             }
             finally
             {
+                if (rd != null && !rd.IsClosed)
+                {
+                    rd.Close();
+                }
             }
             return 0;
         }
