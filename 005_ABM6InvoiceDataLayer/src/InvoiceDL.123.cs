@@ -29,8 +29,8 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                // One instance is reused for every row. Any field a row does not assign keeps the
-                // previous invoice's value, so a blank date carries over from the invoice before
+                // A fresh instance is created for every row. Any field a row does not assign keeps
+                // its default value, so a blank date does not carry over from the invoice before
                 // it.
                 rpt_invoice oMaster = new rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
@@ -66,6 +66,7 @@ namespace ABM6_Invoice.DataLayer
 
                 while (oRsMaster.Read())
                 {
+                    oMaster = new rpt_invoice();
                     // Invoice Master
 
                     oMaster.Id__IM_Id = Convert.ToInt64(oRsMaster["IM_Id"].ToString());
@@ -77,7 +78,7 @@ namespace ABM6_Invoice.DataLayer
                     oMaster.Type__IM_Type = oRsMaster["IM_Type"].ToString();
                     oMaster.InvNo__IM_InvNo = Convert.ToInt32(oRsMaster["IM_InvNo"].ToString());
                     // Dates are parsed only when the column is non-empty. Otherwise the field is
-                    // left as it was; see the note on the reused instance.
+                    // left at its default; see the note on the instance.
                     if (!(oRsMaster["IM_Date"] == null) && oRsMaster["IM_Date"].ToString() != "")
                     {
                         oMaster.Date__IM_Date = Convert.ToDateTime(oRsMaster["IM_Date"].ToString());
