@@ -21,11 +21,12 @@ namespace ABM6_Invoice.DataLayer
 		public int Insert_Data_In_RptInvoiceTdS_Agency(string strInvList, char WithAdd, string AccName)
 		{
 			int result;
+			MySqlDataReader mySqlDataReader = null;
           
             try
 			{
-				// A single report object is reused for every row. Each field is overwritten per
-				// row, and SaveFlag is set back to "New" before each Save.
+				// A fresh report object is created for every row. Each field is set per row, and
+				// SaveFlag is set to "New" before each Save.
 				rpt_invoice rpt_invoice = new rpt_invoice();
 				this.cn = this.objCmp.ConnectForReader(0L);
 				MySqlCommand mySqlCommand = new MySqlCommand();
@@ -39,9 +40,10 @@ namespace ABM6_Invoice.DataLayer
                 // invoice with no matching account_detail row is dropped by the inner join.
                 cmdText = cmdText + " and IM.IM_Id in (" + InvoiceDL.AddInListParameters(mySqlCommand, strInvList, "InvId") + ")";
 				mySqlCommand.CommandText = cmdText;
-				MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
+				mySqlDataReader = mySqlCommand.ExecuteReader();
 				while (mySqlDataReader.Read())
 				{
+					rpt_invoice = new rpt_invoice();
 					rpt_invoice.Id__IM_Id = Convert.ToInt64(mySqlDataReader["IM_Id"].ToString());
 					// MacId comes from the running session, not from the invoice. The report rows
 					// are tagged with the machine that prints them.
@@ -50,8 +52,8 @@ namespace ABM6_Invoice.DataLayer
 					rpt_invoice.UserId__IM_UserId = Convert.ToInt32(mySqlDataReader["IM_UserId"].ToString());
 					rpt_invoice.Type__IM_Type = mySqlDataReader["IM_Type"].ToString();
 					rpt_invoice.InvNo__IM_InvNo = Convert.ToInt32(mySqlDataReader["IM_InvNo"].ToString());
-					// Date columns are assigned only when they are present, so a NULL date leaves
-					// whatever value the previous row set on the reused object.
+					// Date columns are assigned only when they are present, so a NULL date keeps
+					// the default value of the new report object.
 					if (mySqlDataReader["IM_Date"] != null && mySqlDataReader["IM_Date"].ToString() != "")
 					{
 						rpt_invoice.Date__IM_Date = Convert.ToDateTime(mySqlDataReader["IM_Date"].ToString());
@@ -235,6 +237,10 @@ namespace ABM6_Invoice.DataLayer
 				});
 				MessageBox.Show(this.LogMessage);
 				this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+				if (mySqlDataReader != null)
+				{
+					mySqlDataReader.Close();
+				}
 				result = -1;
 			}
 			return result;
@@ -375,10 +381,11 @@ namespace ABM6_Invoice.DataLayer
 					if (i == array.Length) Array.Resize(ref array, array.Length * 2);
 					array[i] = Convert.ToInt64(mySqlDataReader["V_AccId"].ToString()).ToString();
 				}
+				mySqlDataReader.Close();
 				this.cn = this.objCmp.ConnectForReader(0L);
 				MySqlCommand mySqlCommand2 = new MySqlCommand();
 				mySqlCommand2.Connection = this.cn;
-				// A fresh command is needed because the reader is still open on the first one. The
+				// A fresh command is used on the new connection. The
 				// parameters are rebuilt on it from the same Flag.
 				cmdText = "delete from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand2, Flag, "EntryType") + ") ";
 				mySqlCommand2.CommandText = cmdText;
