@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
             // taxes, totals, summed quantity and bales, and received-payment details. DateType
             // picks the date column to filter on. On any error it shows and logs the message and
             // returns null instead of a list, so callers must tell null apart from an empty list.
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -200,13 +201,13 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // The invoice query is closed here as derived table A so that the receipt totals
-                // can be left-joined onto it. The sort is inside the derived table.
+                // can be left-joined onto it. The sort is also applied to the outer query.
                 SQLCmd += " Order By M.IM_EntryDate, M.IM_InvNo ) A left join";
                 // Receipts are the reference rows of type 'IS', summed per invoice id. The left
                 // join keeps invoices with no receipts, and for those RcvdAmount, R_Date and
-                // R_Clear come back empty. R_Date and R_Clear are not aggregated, so each is taken
-                // from one reference row of the group.
-                SQLCmd += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId from reference where  R_RefType = 'IS' group by R_RefId) B On B.R_RefId = A.IM_Id ";
+                // R_Clear come back empty. R_Date and R_Clear are taken as the greatest value in
+                // the group, so R_Date is the latest receipt date.
+                SQLCmd += " (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId from reference where  R_RefType = 'IS' group by R_RefId) B On B.R_RefId = A.IM_Id Order By A.IM_EntryDate, A.IM_InvNo ";
 
                 MySqlCommand cmd = new MySqlCommand(SQLCmd, cn);
                 // Only the parameters whose conditions were appended are in the list, so every
@@ -215,7 +216,7 @@ namespace ABM6_Invoice.DataLayer
                
                 
           
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
 
@@ -463,12 +464,16 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Gd.ReceivedClear = reader["R_Clear"].ToString();
                     }
-                    // The pending amount is set only when something was received. With no receipt
-                    // it keeps its default, not the bill amount. For example, a bill of 1000 with
+                    // The pending amount is the bill amount less what was received. With no receipt
+                    // it is the bill amount. For example, a bill of 1000 with
                     // 400 received gives a pending amount of 600.
                     if (Gd.ReceivedAmount != 0)
                     {
                         Gd.PendingAmount = Gd.BillAmt__IM_BillAmt - Gd.ReceivedAmount;
+                    }
+                    else
+                    {
+                        Gd.PendingAmount = Gd.BillAmt__IM_BillAmt;
                     }
 
                     Gd.AddInStock__IM_AddInStock = reader["IM_AddInStock"].ToString();
@@ -497,14 +502,18 @@ namespace ABM6_Invoice.DataLayer
                     gList.Add(Gd);
 
                 }
-                // The reader is closed only on the success path. An exception skips this line and
-                // goes straight to the catch.
+                // The reader is closed here on success. If an exception skips this line, the
+                // catch closes it.
                 reader.Close();
 
                 return gList;
             }
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The message names the class and method so that the log entry can be traced to
                 // this query.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
