@@ -72,7 +72,11 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     // Item lines are written only when the master save gave a positive value.
-                    // Otherwise the rest of the method still runs with iValue at 0 or below.
+                    // Otherwise the method returns that value at once.
+                    if (iValue <= 0)
+                    {
+                        return iValue;
+                    }
                     if (iValue > 0)
                     {
                         BaseInvoice ObjBaseInvoice = ObjInvoice as BaseInvoice;
@@ -247,10 +251,9 @@ namespace ABM6_Invoice.DataLayer
                     Update_CustomerWise_Item_Rate(ref ItemList, ObjInvoice);
                     #endregion
                     #region "<------------- Delete From Voucher and reference   ------------>"
-                    // Here the missing-key default is an empty string, so without the INI key an
-                    // edit skips the voucher and reference rebuild. A new invoice in the same case
-                    // takes the default "T".
-                    string voucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // Without the INI key an edit takes the default "T", as a new invoice does,
+                    // so the voucher and reference entries are rebuilt.
+                    string voucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (voucherreferenceSaveFlag.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference";
@@ -328,9 +331,9 @@ namespace ABM6_Invoice.DataLayer
                     LogMessage = "      Success  UpdateChallanClear()";
                     oGlobal.objLog.WriteLog(LogMessage);
                 }
-                // The job-work stock reference step runs on the AddInStock flag alone. It receives
-                // iValue even when that is 0.
-                if (ObjInvoice.AddInStock__IM_AddInStock == "T")
+                // The job-work stock reference step runs on the AddInStock flag when the save
+                // produced a positive value.
+                if (ObjInvoice.AddInStock__IM_AddInStock == "T" && iValue > 0)
                 {
                     Save_JobOutUnstiched_to_stockreferenceBELSAREX(ref ObjInvoice, iValue);
                 }
@@ -443,11 +446,11 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception ex)
             {
 
-                // Errors are shown and logged. Nothing is returned, so the caller goes on without
-                // knowing the step failed.
+                // Errors are logged, then passed on so the caller shows them and knows the step
+                // failed.
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
