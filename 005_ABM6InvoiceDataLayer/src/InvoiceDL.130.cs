@@ -52,6 +52,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Int32 Insert_AgentOutsatnding_In_RptInvoiceNew(String StrId, String Flag)
         {
+            MySqlDataReader odr = null;
             try
             {
                 rpt_invoice oMaster = new rpt_invoice();
@@ -66,19 +67,20 @@ namespace ABM6_Invoice.DataLayer
                 strQry += "  (select A.AM_AccName CustName,A.AM_AccId,B.AD_MOBILE1 CustMob from  account_master A,account_detail B WHERE A.AM_ACCID = B.AD_ACCID) AM ON  IM.IM_CustId = AM.AM_AccId   LEFT JOIN  ";
                 strQry += "  (select AD_City City,AD_AccId from  account_detail ) AD ON  AD.AD_AccId =  IM.IM_CustId  LEFT JOIN  ";
                 // Received amounts come only from references of type 'I', summed per invoice id.
-                // R_Clear and R_Date are not grouped, so the value MySQL returns for them within a
-                // group is not fixed by this query.
-                strQry += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId from reference where  R_RefType = 'I'  ";
+                // R_Clear and R_Date take their greatest value within each group, so R_Date is the
+                // latest receipt date for the invoice.
+                strQry += " (Select sum(R_Amt) RcvdAmount,MAX(R_Clear) R_Clear,MAX(R_Date) R_Date,R_REfId from reference where  R_RefType = 'I'  ";
                 strQry += "  group by R_RefId) R on  IM.IM_Id = R.R_REfId ";
                 strQry += "    LEFT JOIN  ";
                 strQry += "  (select A.AM_AccName AgentName,A.AM_AccId,B.AD_MOBILE1 AegentMob from  account_master A,account_detail B WHERE A.AM_ACCID = B.AD_ACCID) AM1 ON  IM.IM_AgentId = AM1.AM_AccId  ";
 
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
                 cmd.Parameters.AddRange(idParams.ToArray());
-                MySqlDataReader odr = cmd.ExecuteReader();
+                odr = cmd.ExecuteReader();
 
                 while (odr.Read() == true)
                 {
+                    oMaster = new rpt_invoice();
                     oMaster.Id__IM_Id = Convert.ToInt64(odr["IM_Id"].ToString());
                     oMaster.MacId__IM_MacId = oGlobal.MacId;
                     oMaster.RecordId__IM_RecId = Convert.ToInt32(odr["IM_RecId"].ToString());
@@ -89,8 +91,8 @@ namespace ABM6_Invoice.DataLayer
                     String sPrefix = odr["IM_Prefix"].ToString();
                     String ssuffix = odr["IM_Suffix"].ToString();
                     oMaster.InvNo__IM_InvNo = Convert.ToInt32(odr["IM_InvNo"].ToString());
-                    // Empty or missing dates are skipped, so the field keeps whatever the previous
-                    // row set, because oMaster is one object reused for every row. The same holds
+                    // Empty or missing dates are skipped, so the field keeps its default, because
+                    // oMaster is created anew for every row. The same holds
                     // for every optional field guarded this way below.
                     if (odr["IM_Date"] != null && odr["IM_Date"].ToString() != "")
                     {
@@ -217,6 +219,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (odr != null) odr.Close();
                 return 0;
             }
         }
@@ -227,6 +230,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Int32 Insert_AgentCustList_In_RptInvoiceNew(String StrId, String Flag)
         {
+            MySqlDataReader odr = null;
             try
             {
                 rpt_invoice oMaster = new rpt_invoice();
@@ -235,10 +239,10 @@ namespace ABM6_Invoice.DataLayer
                 List<MySqlParameter> idParams = new List<MySqlParameter>();
                 String idList = BuildIdParameterList(StrId, idParams);
                 String strQry = "";
-                // In agent-only grouping IM_CustId is not grouped, so the customer id, and the
-                // customer name, city and mobile joined through it, come from one unspecified
-                // invoice in each group, not from a combined value.
-                strQry = "    select * from (select sum(im_billamt) BillAmt,IM_CustId ,IM_AgentId from invoice_master  where IM_Id in (" + idList + ")  GROUP BY IM_AgentId  ";
+                // In agent-only grouping IM_CustId is not grouped, so the lowest customer id in
+                // each group is taken, and the customer name, city and mobile joined through it
+                // belong to that customer, not to a combined value.
+                strQry = "    select * from (select sum(im_billamt) BillAmt," + (Flag == "C" ? "IM_CustId" : "MIN(IM_CustId) IM_CustId") + " ,IM_AgentId from invoice_master  where IM_Id in (" + idList + ")  GROUP BY IM_AgentId  ";
                 if (Flag == "C")
                 {
                     // This must be appended before the closing parenthesis below, because it
@@ -252,10 +256,11 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
                 cmd.Parameters.AddRange(idParams.ToArray());
-                MySqlDataReader odr = cmd.ExecuteReader();
+                odr = cmd.ExecuteReader();
 
                 while (odr.Read() == true)
                 {
+                    oMaster = new rpt_invoice();
                     oMaster.MacId__IM_MacId = oGlobal.MacId;
                     oMaster.CustomerId__IM_CustId = Convert.ToInt32(odr["IM_CustId"].ToString());
                     if (odr["CustName"] != null && odr["CustName"].ToString() != "")
@@ -305,6 +310,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (odr != null) odr.Close();
                 return 0;
             }
         }
