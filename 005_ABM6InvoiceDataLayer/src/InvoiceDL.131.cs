@@ -29,7 +29,7 @@ namespace ABM6_Invoice.DataLayer
                   string strCommand = "";
                   string FromDate, ToDate;
                   MySqlCommand cmdSelect;
-                  MySqlDataReader oReader;
+                  MySqlDataReader oReader = null;
                   try
                   {
                         cn = objCmp.ConnectForReader(0);
@@ -246,8 +246,8 @@ namespace ABM6_Invoice.DataLayer
                                     strCommand = strCommand + " and date_Add(M.IM_Date,interval M.IM_PymtDays day) <= '" + ObjInvoiceFilter.DueDate.ToString("yyyy/MM/dd") + "' ";
                               }
                         }                        
-                        // The sort is applied inside the derived table IM, before the left joins
-                        // below are made.
+                        // The sort inside the derived table IM may be dropped by the server, so
+                        // the outer query sorts again after the left joins below.
                         strCommand += " Order by M.IM_date, M.IM_InvoiceNo  ) IM";
                         // IT lists each invoice id that is referenced by an AC-type
                         // invoice_transaction row. The left join keeps invoices without such a
@@ -261,6 +261,7 @@ namespace ABM6_Invoice.DataLayer
                         // C sums only sales-return entries per invoice. It is left-joined, so
                         // SRAmt is null when there are none.
                         strCommand += " left join (Select sum(R_Amt) SRAmt,R_RefId from reference where  R_RefType = 'I' and R_Flag= 'SR' group by R_RefId) C on A.IM_Id = C.R_REfId";
+                        strCommand += " Order by A.IM_Date, A.IM_InvoiceNo ";
 
                         cmdSelect.CommandText = strCommand;
                         cmdSelect.Connection = cn;
@@ -545,8 +546,8 @@ namespace ABM6_Invoice.DataLayer
                               }
                               LstInvoice.Add(oInvoice);
                         }
-                        // The reader is closed here only after every row has been read. An
-                        // exception skips this line.
+                        // The reader is closed here after every row has been read. If an
+                        // exception skips this line, the finally block closes it.
                         oReader.Close();
                   }
                   catch (Exception ex)
@@ -556,6 +557,11 @@ namespace ABM6_Invoice.DataLayer
                         // message and its source.
                         LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                         MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage);
+                  }
+                  finally
+                  {
+                        if (oReader != null && !oReader.IsClosed)
+                              oReader.Close();
                   }
             }
       }
