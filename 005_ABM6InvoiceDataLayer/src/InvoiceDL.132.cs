@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
       /// </summary>
       public void ReadAll_InvoiceList_ForZALMEVEL(ref List<Invoice> LstInvoice, Weldano.InvoiceFilter ObjInvoiceFilter)
       {
+          MySqlDataReader sqlRead = null;
           try
           {
               cn = objCmp.ConnectForReader(0);
@@ -250,8 +251,8 @@ namespace ABM6_Invoice.DataLayer
               }
 
 
-              // The order by sits inside the derived table. Ordering there is not guaranteed to
-              // survive the outer left joins.
+              // The order by sits inside the derived table, where the server may drop it, so the
+              // outer query orders the list again.
               strSqlComDetail = strSqlComDetail + " Order by M.IM_date, M.IM_InvoiceNo ";
               strSqlComDetail += " ) IM";
               // Marks invoices that have at least one 'AC' row in invoice_transaction. The group
@@ -270,12 +271,13 @@ namespace ABM6_Invoice.DataLayer
               // overlap.
               strSqlComDetail += " left join (Select sum(R_Amt) SRAmt,R_RefId from reference where "+
                   " R_RefType = 'I' and R_Flag= 'SR' group by R_RefId) C on A.IM_Id = C.R_REfId";
+              strSqlComDetail += " Order by A.IM_Date, A.IM_InvoiceNo ";
 
 
               MySqlCommand sqlCmd = new MySqlCommand(strSqlComDetail, cn);
               sqlCmd.Parameters.AddRange(lstParam.ToArray());
 
-              MySqlDataReader sqlRead = sqlCmd.ExecuteReader();
+              sqlRead = sqlCmd.ExecuteReader();
 
               while (sqlRead.Read())
               {
@@ -545,13 +547,17 @@ namespace ABM6_Invoice.DataLayer
 
               }
 
-              // The reader is closed only when the loop completes. An exception thrown mid-read
-              // skips this close.
+              // The reader is closed here when the loop completes. An exception thrown mid-read
+              // closes it in the catch block instead.
               sqlRead.Close();
 
           }
           catch (Exception eLine)
           {
+              if (sqlRead != null && !sqlRead.IsClosed)
+              {
+                  sqlRead.Close();
+              }
               LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + eLine.Message + " Source : " + eLine.Source;
               MessageBox.Show(LogMessage);
               oGlobal.objLog.WriteExceptionLog(LogMessage);
