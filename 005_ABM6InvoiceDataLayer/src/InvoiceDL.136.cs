@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromInvoice_ToRptInvoice_Inventory(long Id, string Originaldup, String Flag, String PrintFlag, char withaddress)
         {
+            MySqlDataReader reader = null;
             try
             {
                 List<rpt_invoice> rptlist = new List<rpt_invoice>();
@@ -60,7 +61,7 @@ namespace ABM6_Invoice.DataLayer
                     _sqlCommand += "    order by A.IT_SrNo ";
                 }
                 MySqlCommand _sqlCMD = new MySqlCommand(_sqlCommand, cn);
-                MySqlDataReader reader = _sqlCMD.ExecuteReader();
+                reader = _sqlCMD.ExecuteReader();
                 while (reader.Read())
                 {
                     rpt_invoice a = new rpt_invoice();
@@ -246,8 +247,7 @@ namespace ABM6_Invoice.DataLayer
                     a.Charges06Desc__IM_Charges06Desc = reader["IM_Charges06Desc"].ToString();
                     a.Charges06Perc__IM_Charges06Perc = reader["IM_Charges06Perc"].ToString();
 
-                    // Unlike the other trimmed percentages, the "%" is added outside the empty
-                    // check, so an empty Charges06 percentage prints as a bare "%".
+                    // Like Charges15, only "%" is added, and an empty percentage stays empty.
                     string p = a.Charges06Perc__IM_Charges06Perc;
                     l = p.Length;
                     x = 0;
@@ -258,7 +258,7 @@ namespace ABM6_Invoice.DataLayer
                         l = p.Length - x;
                         p = p.Substring(x + 1, l - 1);
                     }
-                    a.Charges06Perc__IM_Charges06Perc = p + "%";
+                    a.Charges06Perc__IM_Charges06Perc = p == "" ? p : p + "%";
 
                     a.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(reader["IM_Charges06Amt"].ToString());
                     a.Charges07Desc__IM_Charges07Desc = reader["IM_Charges07Desc"].ToString();
@@ -475,9 +475,9 @@ namespace ABM6_Invoice.DataLayer
                     rptlist.Add(a);
 
                 }
-                // The reader is closed only on success. If an exception is thrown, control skips
-                // to the catch and this close never runs. The rows are saved only after every line
-                // has been read, so a failure midway saves none of them.
+                // The reader is closed here on success, and by the finally block after an
+                // exception. The rows are saved only after every line has been read, so a
+                // failure midway saves none of them.
                 reader.Close();
                 SaveTo_rpt_invoice(rptlist, PrintFlag);
             }
@@ -489,6 +489,13 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
             }
         }
 
