@@ -28,6 +28,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_AgencyDueData_In_RptInvoice(long AccId, long Acc2Id, string Flag, String Type, DateTime FromDate, DateTime ToDate, string StrInvId, long AgentId)
         {
+            MySqlDataReader dt_Rdr = null;
             try
             {
                 // One object is built before the loop and reused for every row, so each row
@@ -90,7 +91,7 @@ namespace ABM6_Invoice.DataLayer
                 // empty R_Type rather than failing.
                 dt.Parameters.AddWithValue("@Type", Type ?? "");
                 dt.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader dt_Rdr = dt.ExecuteReader();
+                dt_Rdr = dt.ExecuteReader();
                 while (dt_Rdr.Read())
                 {
                     objInv.Id__IM_Id = Convert.ToInt64(dt_Rdr["R_Id"].ToString());
@@ -162,12 +163,14 @@ namespace ABM6_Invoice.DataLayer
                     objData = objInv;
                     Result = Convert.ToInt64(ObjAmiDL.Save(objData));
                 }
-                // The reader is closed only on the success path.
+                // The reader is closed here on the success path and in the catch after an error.
                 dt_Rdr.Close();
                 return 1;
             }
             catch (Exception ex)
             {
+                if (dt_Rdr != null && !dt_Rdr.IsClosed)
+                    dt_Rdr.Close();
                 // The error is shown to the user and written to the exception log before 0 is
                 // returned.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -198,6 +201,7 @@ namespace ABM6_Invoice.DataLayer
                 if (IM_LrNo.Length > 0)
                     LrNo += IM_LrNo + ",";
             }
+            dtrd.Close();
 
             // This drops the comma left after the last number.
             if (LrNo.Length > 0)
@@ -226,6 +230,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<InvoiceTransaction> Read_TransactionNew(Int64 Id, int ItemId)
         {
+            MySqlDataReader dt_Rdr = null;
             try
             {
                 // Connect
@@ -261,7 +266,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 MySqlCommand dt = new MySqlCommand(query, cn);
-                MySqlDataReader dt_Rdr = dt.ExecuteReader();
+                dt_Rdr = dt.ExecuteReader();
 
                 while (dt_Rdr.Read())
                 {
@@ -429,6 +434,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt_Rdr != null && !dt_Rdr.IsClosed)
+                    dt_Rdr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage); return null;
