@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<InvoiceTransaction> Read_TransactionNew_gst(long Id, int ItemId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // Every call replaces the cn field with a new reader connection from the company
@@ -47,8 +48,6 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 // The id is bound as a parameter, not spliced into the SQL text.
                 cmd.Parameters.AddWithValue("@Id", Id);
-
-                MySqlDataReader dr;
 
                 dr = cmd.ExecuteReader();
 
@@ -204,7 +203,7 @@ namespace ABM6_Invoice.DataLayer
                     Trans.Add(Att);
                 }
 
-                // The reader is closed only on the success path.
+                // The reader is closed here on success and in the catch path on error.
                 dr.Close();
 
                 return Trans;
@@ -217,6 +216,8 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                { dr.Close(); }
                 // Null marks a failure. Lines already read before the error are discarded.
                 return null;
             }
