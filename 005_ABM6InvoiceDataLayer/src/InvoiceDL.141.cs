@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         #region Public Methods
         public int Insert_Data_In_RptInvoice_DetailsAgency(string strInvList)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The reader uses the connection that objCmp returns for index 0, and it stays
@@ -71,7 +72,7 @@ namespace ABM6_Invoice.DataLayer
                     // bind as the same value.
                     cmd.Parameters.AddWithValue(lstInvParams[k], arrInvIds[k].Trim().Trim('\''));
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice oRpt = new rpt_invoice();
@@ -299,8 +300,8 @@ namespace ABM6_Invoice.DataLayer
                     Adl2 = oRpt;
                     intResult = System.Convert.ToInt64(ObjAmiDL.Save(Adl2));
                 }
-                // The reader is closed only on the normal path. The method returns 0 once every
-                // returned row has gone through the save call.
+                // The reader is closed here on the normal path and in the catch block on failure.
+                // The method returns 0 once every returned row has gone through the save call.
                 dr.Close();
                 return 0;
             }
@@ -312,6 +313,8 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // Returns -1 for any failure, whether in the query, a conversion, the name lookup
                 // or the save.
                 return -1;
