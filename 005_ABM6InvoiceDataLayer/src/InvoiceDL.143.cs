@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
 
         public int InsertInTo_RptInvoice_RptSalesSummary(Weldano.InvoiceFilter ObjRPTInvFilter, string DateType, string RFlag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 int result = 0;
@@ -56,20 +57,19 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // Only the three named date types add a range. Any other value lists invoices of
-                // all dates. Only InvoiceDate drops the time part with date(). The other two
-                // compare the raw column against midnight strings, so entries later on the last
-                // day are left out.
+                // all dates. All three drop the time part with date(), so entries later on the
+                // last day are kept.
                 if (DateType.ToString() == "InvoiceDate")
                 {
                     query += " and date(M.IM_Date) BETWEEN ('" + fdate + "') and ('" + tdate + "')";
                 }
                 if (DateType.ToString() == "EntryDate")
                 {
-                    query += " and M.IM_EntryDate BETWEEN ('" + fdate + "') and ('" + tdate + "')";
+                    query += " and date(M.IM_EntryDate) BETWEEN ('" + fdate + "') and ('" + tdate + "')";
                 }
                 if (DateType.ToString() == "DeliverDate")
                 {
-                    query += " and M.IM_DeliverDate BETWEEN ('" + fdate + "') and ('" + tdate + "')";
+                    query += " and date(M.IM_DeliverDate) BETWEEN ('" + fdate + "') and ('" + tdate + "')";
                 }
                 
 
@@ -187,7 +187,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(query, cn);
                 cmd.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice objRptInvoice = new rpt_invoice();
@@ -290,9 +290,12 @@ namespace ABM6_Invoice.DataLayer
                     if (objRptInvoice.Rate__IT_Rate != 0)
                     {
                         // SubTotal is the balance still open. Bill 1000 with Rate 800 leaves 200.
-                        // When nothing was received or returned, SubTotal is not set here, so it
-                        // keeps whatever the new rpt_invoice starts with.
+                        // When nothing was received or returned, SubTotal is the whole bill amount.
                         objRptInvoice.SubTotal__IT_SubTotal = objRptInvoice.BillAmt__IM_BillAmt - objRptInvoice.Rate__IT_Rate;
+                    }
+                    else
+                    {
+                        objRptInvoice.SubTotal__IT_SubTotal = objRptInvoice.BillAmt__IM_BillAmt;
                     }
                     // Get_Amount runs only when something positive has been received or returned,
                     // and it may change fields of objRptInvoice through the ref argument.
@@ -363,6 +366,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -376,11 +381,12 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int InsertInto_RptInvoice_CustListSuppWise(Weldano.InvoiceFilter ObjRPTInvFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 int result = 0;
-                // A single rpt_invoice is reused for every row. Each save sends the fields set in
-                // that pass, plus anything left over from the row before.
+                // A fresh rpt_invoice is made for every row, so each save sends only the fields
+                // set in that pass.
                 ABM6_Quote.Defination.rpt_invoice objRptInvoice = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
                 string query = "";
@@ -423,9 +429,10 @@ namespace ABM6_Invoice.DataLayer
                 query += "  group by   M.IM_CPartyId , M.IM_CustId  Order By D.Am_AccName,A.Am_AccName,B.AM_AccName";
 
                 MySqlCommand cmd = new MySqlCommand(query, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
+                    objRptInvoice = new ABM6_Quote.Defination.rpt_invoice();
                     objRptInvoice.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                     objRptInvoice.MacId__IM_MacId = oGlobal.MacId;
                     objRptInvoice.RecordId__IM_RecId = Convert.ToInt32(dr["IM_RecId"].ToString());
@@ -499,6 +506,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
