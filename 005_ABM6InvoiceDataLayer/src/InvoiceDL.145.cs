@@ -79,7 +79,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@City", ObjRPTInvFilter.City);
                 cmd.Parameters.AddWithValue("@Area", ObjRPTInvFilter.Area);
                 cmd.Parameters.AddWithValue("@State", ObjRPTInvFilter.State);
-                dt = cmd.ExecuteReader();
+                using (dt = cmd.ExecuteReader())
                 while (dt.Read())
                 {
                     Obj = new rpt_invoice();
@@ -142,7 +142,6 @@ namespace ABM6_Invoice.DataLayer
                         EntryCnt++;
                     }
                 }
-                dt.Close();
                 return EntryCnt;
             }
             catch (Exception ex)
@@ -285,7 +284,7 @@ namespace ABM6_Invoice.DataLayer
                         // These lookups add payments and sales returns for the same month into
                         // Rate, and the sales return alone into MRP.
                         Get_AmountNew_MonthWise_GPA(Obj.SuppId__IM_SuppId, Obj.CustomerName__IM_CustName, ref Obj, ObjRPTInvFilter);
-                        Get_Amount_SR_MonthWise_GPA(Obj.SuppId__IM_SuppId, Obj.CustomerName__IM_CustName, ref Obj);
+                        Get_Amount_SR_MonthWise_GPA(Obj.SuppId__IM_SuppId, Obj.CustomerName__IM_CustName, ref Obj, ObjRPTInvFilter);
                     }
 
                     Obj.SubTotal__IT_SubTotal = Obj.BillAmt__IM_BillAmt - Obj.Rate__IT_Rate;
@@ -398,11 +397,12 @@ namespace ABM6_Invoice.DataLayer
                 qry += " and V.V_SrNo not in (9) and V1.V_SrNo  in (9)";
 
                 // The customer or supplier is filtered only when the row has a positive id. A zero
-                // id means payments of all parties are included.
+                // id means payments of all parties are included. A customer-wise row holds only one
+                // of the customer's suppliers, so its payments are not filtered by supplier.
                 if (ObjInvoice.CustomerId__IM_CustId > 0)
                     qry += " and V1.V_Acc2ID  in  (" + ObjInvoice.CustomerId__IM_CustId + ")";
 
-                if (ObjInvoice.SuppPartyId__IM_SPartyId > 0)
+                if (ObjInvoice.SuppPartyId__IM_SPartyId > 0 && ObjRPTInvFilter.Flag != "Customer")
                     qry += " and V1.V_AccID  in  (" + ObjInvoice.SuppPartyId__IM_SPartyId + ")";
 
                 qry += " and Month(V.V_date) = " + Month + "  and Year(V.V_date) = @Year ";
@@ -410,8 +410,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
                 cmd.Parameters.AddWithValue("@Year", Year);
-                MySqlDataReader dt = cmd.ExecuteReader();
-
+                using (MySqlDataReader dt = cmd.ExecuteReader())
                 while (dt.Read())
                 {
                     double PymtAmt = 0;
@@ -451,7 +450,7 @@ namespace ABM6_Invoice.DataLayer
         /// Looks up sales returns (type SR) for the given month (RefId) and year. The total is put
         /// in MRP and added to Rate.
         /// </summary>
-        public void Get_Amount_SR_MonthWise_GPA(Int64 RefId, string Year, ref rpt_invoice ObjInvoice)
+        public void Get_Amount_SR_MonthWise_GPA(Int64 RefId, string Year, ref rpt_invoice ObjInvoice, InvoiceFilter ObjRPTInvFilter)
         {
             try
             {
@@ -464,15 +463,14 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoice.CustomerId__IM_CustId > 0)
                     qry = qry + " and R_Acc2Id = " + ObjInvoice.CustomerId__IM_CustId + "";
 
-                if (ObjInvoice.SuppPartyId__IM_SPartyId > 0)
+                if (ObjInvoice.SuppPartyId__IM_SPartyId > 0 && ObjRPTInvFilter.Flag != "Customer")
                     qry = qry + " and R_AccId = " + ObjInvoice.SuppPartyId__IM_SPartyId + "";
 
                 qry = qry + "  Group By Month(R_Date) ";
 
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
                 cmd.Parameters.AddWithValue("@Year", Year);
-                MySqlDataReader dt = cmd.ExecuteReader();
-
+                using (MySqlDataReader dt = cmd.ExecuteReader())
                 while (dt.Read())
                 {
                     // A missing or empty sum leaves MRP as it was. Rate is still increased by that
