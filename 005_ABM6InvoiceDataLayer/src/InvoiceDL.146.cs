@@ -50,6 +50,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();
+                try
+                {
                 while (dr.Read())
                 {
                     InvoiceTransaction ObjTran = new InvoiceTransaction();
@@ -179,7 +181,11 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ListTran.Add(ObjTran);
                 }
-                dr.Close();
+                }
+                finally
+                {
+                    dr.Close();
+                }
                 return ListTran;
 
             }
@@ -268,6 +274,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(StrSql, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();
+                try
+                {
                 while (dr.Read())
                 {
                     rpt_invoice ObjRptInv = new rpt_invoice();
@@ -332,7 +340,11 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                 }
-                dr.Close();
+                }
+                finally
+                {
+                    dr.Close();
+                }
                 return SaveCtr;
 
             }
@@ -421,6 +433,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(StrSql, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();
+                try
+                {
                 while (dr.Read())
                 {
                     rpt_invoice ObjRptInv = new rpt_invoice();
@@ -483,7 +497,11 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                 }
-                dr.Close();
+                }
+                finally
+                {
+                    dr.Close();
+                }
                 return SaveCtr;
 
             }
