@@ -77,8 +77,12 @@ namespace ABM6_Invoice.DataLayer
                     {
                         lngId = Convert.ToInt64(InvoiceId);
                     }
-                    // Line items are only written when the master row saved. The reference,
-                    // voucher and stock steps below are still run either way.
+                    // Line items are only written when the master row saved. When it did not,
+                    // the reference, voucher and stock steps below are skipped too.
+                    if (lngId <= 0)
+                    {
+                        return lngId;
+                    }
                     if (lngId > 0)
                     {
                         ABM6_Invoice.Defination.Invoice objInv = (ABM6_Invoice.Defination.Invoice)ObjInvoice;
@@ -119,10 +123,9 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Update_Item_Rate_HSNCode(ref oILst, Update_HSN, Update_Item_Rate);
                     }
-                    // In the New branch a missing VoucherreferenceSaveFlag counts as on ("T"). In
-                    // the Edit branch the default is "" and so counts as off, which means the same
-                    // company settings can post a new invoice but leave an edited one's postings
-                    // untouched.
+                    // In the New branch a missing VoucherreferenceSaveFlag counts as on ("T"). The
+                    // Edit branch uses the same default, so new and edited invoices are posted
+                    // alike.
                     string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (Reference.ToString() == "T")
                     {
@@ -199,7 +202,7 @@ namespace ABM6_Invoice.DataLayer
                     // The old reference and voucher entries are deleted before the new ones are
                     // posted, so an edit never leaves both the old and the new postings. If
                     // posting fails partway, the old entries are already gone.
-                    string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (Reference.ToString() == "T")
                     {
                         // Nothing in the Edit branch updates item rates or HSN codes. oILst is
@@ -303,6 +306,11 @@ namespace ABM6_Invoice.DataLayer
                     {
                         lngId = Convert.ToInt64(InvoiceId);
                     }
+                    // An unsaved master row skips the lines, reference, voucher and stock steps.
+                    if (lngId <= 0)
+                    {
+                        return lngId;
+                    }
                     if (lngId > 0)
                     {
                         ABM6_Invoice.Defination.Invoice objInv = (ABM6_Invoice.Defination.Invoice)ObjInvoice;
@@ -327,8 +335,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
                     }
-                    // Same setting rules as the non-factory save: on by default for New, off by
-                    // default for Edit.
+                    // Same setting rules as the non-factory save: on by default for New and Edit.
                     string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (Reference.ToString() == "T")
                     {
@@ -394,7 +401,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
                     }
-                    string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    string Reference = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (Reference.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference"; oGlobal.objLog.WriteLog(LogMessage);
