@@ -628,7 +628,7 @@ namespace ABM6_Invoice.DataLayer
 
             string sql;
             MySqlCommand cmd;
-            MySqlDataReader dr_1;
+            MySqlDataReader dr_1 = null;
 
 
             try
@@ -751,12 +751,14 @@ namespace ABM6_Invoice.DataLayer
                         }
 
                 }
-                // When an exception is thrown the reader is not closed here. The message is shown
-                // and logged, and updates already run for earlier lines stay in place.
+                // When an exception is thrown the reader is closed in the catch instead. The
+                // message is shown and logged, and updates already run for earlier lines stay in
+                // place.
                 dr_1.Close();
             }
             catch (Exception ex)
             {
+                if (dr_1 != null) dr_1.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
