@@ -327,6 +327,7 @@ namespace ABM6_Invoice.DataLayer
 
                     strSql1 = strSql1 + odr1["IM_Id"].ToString() + ",";
                 }
+                odr1.Close();
                 if (strSql1.Length > 0)
                 {
                     // Drops the trailing comma so the list can be used inside IN(...).
@@ -376,6 +377,7 @@ namespace ABM6_Invoice.DataLayer
 
                     strId = strId + odr["IT_Id"].ToString() + ",";
                 }
+                odr.Close();
 
                 // With no referring lines there is nothing to check, and 0 is returned.
                 if (strId.Length > 0)
@@ -394,6 +396,7 @@ namespace ABM6_Invoice.DataLayer
 
                         Qty = int.Parse(odr1["Cnt"].ToString());
                     }
+                    odr1.Close();
                 }
 
                 return Qty;
