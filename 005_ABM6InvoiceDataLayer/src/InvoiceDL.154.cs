@@ -330,7 +330,7 @@ namespace ABM6_Invoice.DataLayer
 
                  cn = objCmp.ConnectForReader(2);
                 DataTable dt = new DataTable();
-                string sql = "  SELECT V_Id from vouchers where V_EntryType = 'RCPT' and date(V_Date) BETWEEN (@FromDate) and (@ToDate)" ;
+                string sql = "  SELECT DISTINCT V_Id from vouchers where V_EntryType = 'RCPT' and date(V_Date) BETWEEN (@FromDate) and (@ToDate)" ;
                 sql+= "  AND V_AccId = @CustId ";
 
                 var Cmd = new MySqlDataAdapter(sql, cn);
@@ -385,7 +385,7 @@ namespace ABM6_Invoice.DataLayer
 
                 cn = objCmp.ConnectForReader(2);
                 DataTable dt = new DataTable();
-                string sql = "  SELECT V_Id from vouchers where V_EntryType = 'RCPT' and date(V_Date) BETWEEN (@FromDate) and (@ToDate)";
+                string sql = "  SELECT DISTINCT V_Id from vouchers where V_EntryType = 'RCPT' and date(V_Date) BETWEEN (@FromDate) and (@ToDate)";
                 sql += "  AND V_AccId = @CustId ";
 
                 var Cmd = new MySqlDataAdapter(sql, cn);
