@@ -117,10 +117,10 @@ namespace ABM6_Invoice.DataLayer
                 }
 
 
-                // Only the month numbers are compared, not the years. When they match and
+                // The month and year numbers are compared. When both match and
                 // LastYearFlag is not "T", the exact day range is used. Otherwise each pass
-                // matches only on the month number.
-                if ((monthFrom == monthTo) && (ObjInvoiceFilter.LastYearFlag != "T"))
+                // matches on the pass's month, as below.
+                if ((monthFrom == monthTo) && (yearFrom == yearTo) && (ObjInvoiceFilter.LastYearFlag != "T"))
                     {
 
                     // The year filter is added only when the whole range falls inside the
@@ -150,20 +150,20 @@ namespace ABM6_Invoice.DataLayer
                 else
                     
                 {
-                    // This branch compares only month(date) with the pass's month number. It adds
-                    // no year filter, so invoices from that month in every stored year are
-                    // included.
+                    // This branch compares month(date) with the pass's month number. Unless
+                    // LastYearFlag is "T", it also compares the year and keeps only dates inside the
+                    // requested range; with "T", that month of every stored year is included.
                     if (DateType.ToString() == "InvoiceDate")
                     { 
-                    sqlstr = sqlstr + " and month(M.IM_Date) BETWEEN ('"+ no +"') and ('"+ no +"')";
+                    sqlstr = sqlstr + " and month(M.IM_Date) BETWEEN ('"+ no +"') and ('"+ no +"')" + (ObjInvoiceFilter.LastYearFlag != "T" ? " and year(M.IM_Date) = " + ObjInvoiceFilter.FromDate.Year + " and date(M.IM_Date) BETWEEN ('" + iDateFrom + "') and ('" + iDateTo + "')" : "");
                     }
                     if (DateType.ToString() == "EntryDate")
                     {
-                        sqlstr = sqlstr + " and month(M.IM_EntryDate) BETWEEN ('" + no + "') and ('" + no + "')";
+                        sqlstr = sqlstr + " and month(M.IM_EntryDate) BETWEEN ('" + no + "') and ('" + no + "')" + (ObjInvoiceFilter.LastYearFlag != "T" ? " and year(M.IM_EntryDate) = " + ObjInvoiceFilter.FromDate.Year + " and date(M.IM_EntryDate) BETWEEN ('" + iDateFrom + "') and ('" + iDateTo + "')" : "");
                     }
                     if (DateType.ToString() == "DeliverDate")
                     {
-                        sqlstr = sqlstr + " and  month(M.IM_DeliverDate) BETWEEN ('" + no + "') and ('" + no + "')";
+                        sqlstr = sqlstr + " and  month(M.IM_DeliverDate) BETWEEN ('" + no + "') and ('" + no + "')" + (ObjInvoiceFilter.LastYearFlag != "T" ? " and year(M.IM_DeliverDate) = " + ObjInvoiceFilter.FromDate.Year + " and date(M.IM_DeliverDate) BETWEEN ('" + iDateFrom + "') and ('" + iDateTo + "')" : "");
                     }
                 }
                     if (ObjInvoiceFilter.PartyId != 0)
@@ -260,11 +260,11 @@ namespace ABM6_Invoice.DataLayer
                 {
                     if (ObjInvoiceFilter.SuppCity.ToString() == "null")
                     {
-                        sqlstr += " and AD1.AD_City  = ' ' ";
+                        sqlstr += " and exists (select 1 from account_detail AD1 where AD1.AD_AccId = M.IM_SuppId and AD1.AD_City  = ' ') ";
                     }
                     else
                     {
-                        sqlstr = sqlstr + " and AD1.AD_City  = @SuppCity";
+                        sqlstr = sqlstr + " and exists (select 1 from account_detail AD1 where AD1.AD_AccId = M.IM_SuppId and AD1.AD_City  = @SuppCity)";
                         cmd.Parameters.AddWithValue("@SuppCity", ObjInvoiceFilter.SuppCity);
                     }
                 }
@@ -487,7 +487,7 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
               string sqlstr = "select  sum((IM_BillAmt - IM_NetAmt)) Pending  from invoice_master   where  IM_Prefix NOT IN ('SR','AC') ";
                 // When CPartyId is 0 or less, every party gives its own grouped row, and the loop
-                // keeps only the value from the last row read.
+                // adds the values of all rows read.
                 if (CPartyId > 0)
                 {
                     sqlstr = sqlstr + " and IM_CPartyId = " + CPartyId + "";
@@ -504,9 +504,10 @@ namespace ABM6_Invoice.DataLayer
                     // cases the result stays 0.
                     if (dr["Pending"] != null && dr["Pending"].ToString() != "")
                     {
-                        amt = Convert.ToDouble(dr["Pending"].ToString());
+                        amt += Convert.ToDouble(dr["Pending"].ToString());
                     }
                 }
+                dr.Close();
                 return amt;
             }
             catch (Exception ex)
