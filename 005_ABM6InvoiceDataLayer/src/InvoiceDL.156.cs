@@ -292,18 +292,17 @@ namespace ABM6_Invoice.DataLayer
                 if (DateType.ToString() == "DeliverDate")
                     StrDate = "M.IM_DeliverDate " + Environment.NewLine;
 
-                // With LastYearFlag "T", month and day are tested as two separate ranges in any
+                // With LastYearFlag "T", month and day are tested together as one range in any
                 // year, and only when AmiMonthId is above 1. Otherwise this branch adds no date
-                // filter at all. Take From 5 Mar and To 20 May: the months must fall in 3 to 5,
-                // and separately the days must fall in 5 to 20.
+                // filter at all. Take From 5 Mar and To 20 May: any date from 5 Mar to 20 May of
+                // any year matches.
                 if (ObjInvoiceFilter.LastYearFlag != null)
                 {
                     if (ObjInvoiceFilter.LastYearFlag == "T")
                     {
                         if (ObjInvoiceFilter.AmiMonthId > 1)
                         {
-                            sqlcmd = sqlcmd + "  and month(" + StrDate + ")  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')    " + Environment.NewLine;
-                            sqlcmd = sqlcmd + "  and day(" + StrDate + ")  between ('" + ObjInvoiceFilter.FromDate.Day + "') and ('" + ObjInvoiceFilter.ToDate.Day + "')    " + Environment.NewLine;
+                            sqlcmd = sqlcmd + "  and (month(" + StrDate + ") * 100 + day(" + StrDate + "))  between (" + (ObjInvoiceFilter.FromDate.Month * 100 + ObjInvoiceFilter.FromDate.Day) + ") and (" + (ObjInvoiceFilter.ToDate.Month * 100 + ObjInvoiceFilter.ToDate.Day) + ")    " + Environment.NewLine;
                         }
                     }
                     else
@@ -336,8 +335,7 @@ namespace ABM6_Invoice.DataLayer
                         {
                             if (ObjInvoiceFilter.AmiMonthRcvdId > 1)
                             {
-                                sqlcmd = sqlcmd + "  and month(IM_RcvdDate)  between ('" + ObjInvoiceFilter.RFromDate.Month + "') and ('" + ObjInvoiceFilter.RToDate.Month + "')    " + Environment.NewLine;
-                                sqlcmd = sqlcmd + "  and day(IM_RcvdDate)  between ('" + ObjInvoiceFilter.RFromDate.Day + "') and ('" + ObjInvoiceFilter.RToDate.Day + "')    " + Environment.NewLine;
+                                sqlcmd = sqlcmd + "  and (month(IM_RcvdDate) * 100 + day(IM_RcvdDate))  between (" + (ObjInvoiceFilter.RFromDate.Month * 100 + ObjInvoiceFilter.RFromDate.Day) + ") and (" + (ObjInvoiceFilter.RToDate.Month * 100 + ObjInvoiceFilter.RToDate.Day) + ")    " + Environment.NewLine;
                             }
                         }
                         else
