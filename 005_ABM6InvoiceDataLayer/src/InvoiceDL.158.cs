@@ -56,15 +56,13 @@ namespace ABM6_Invoice.DataLayer
 		// full date.
 		if (ObjInvoiceFilter.LastYearFlag != null)
 		{
-		// With "T" the year is ignored, and month and day are each tested on their own range. For
-		// example, 15 Jan to 10 Mar keeps only days 10 to 15 of months 1 to 3. It does not keep
-		// the continuous span between the two dates.
+		// With "T" the year is ignored, and month and day are tested together as one range. For
+		// example, 15 Jan to 10 Mar keeps every date from 15 Jan to 10 Mar of any year.
 		if (ObjInvoiceFilter.LastYearFlag == "T")
 		{
 		// For this query, UsingDate must already be set, because it is placed into the SQL text as
 		// is.
-		strSql += "  and month(" + UsingDate + ")  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')   ";
-		strSql += "  and day(" + UsingDate + ")  between ('" + ObjInvoiceFilter.FromDate.Day + "') and ('" + ObjInvoiceFilter.ToDate.Day + "')   ";
+		strSql += "  and (month(" + UsingDate + ") * 100 + day(" + UsingDate + "))  between (" + (ObjInvoiceFilter.FromDate.Month * 100 + ObjInvoiceFilter.FromDate.Day) + ") and (" + (ObjInvoiceFilter.ToDate.Month * 100 + ObjInvoiceFilter.ToDate.Day) + ")   ";
 		}
 		else
 		{
