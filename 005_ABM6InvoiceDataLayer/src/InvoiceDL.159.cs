@@ -168,6 +168,11 @@ namespace ABM6_Invoice.DataLayer
                 // Drops the trailing comma: "5,8,12," becomes "5,8,12".
                 Id = Id.Substring(0, Id.Length - 1);
             }
+            else
+            {
+                // With no invoices the list is NULL, which matches no row.
+                Id = "NULL";
+            }
             
             dt = new DataTable();
             String strSql = "select   ";
