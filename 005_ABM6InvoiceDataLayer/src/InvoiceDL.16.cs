@@ -104,9 +104,9 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                // One StockMaster object is reused for every line, so an optional field set by an
-                // earlier line (category, roll number, extra) stays on later lines whose value is
-                // null.
+                // A fresh StockMaster is taken for every line below, so an optional field set by an
+                // earlier line (category, roll number, extra) does not carry over to later lines
+                // whose value is null.
                 StockMaster StockMaster = new StockMaster(objCmp, oGlobal);
                 for (int i = 0; i < ObjInvoice.InvoiceItemDetail.Count ; i++)
                 {
@@ -118,6 +118,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else
                     {
+                        StockMaster = new StockMaster(objCmp, oGlobal);
                         StockMaster.Id__S_Id = ObjInvoice.Id__IM_Id;
                         StockMaster.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                         StockMaster.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -502,6 +503,7 @@ namespace ABM6_Invoice.DataLayer
                                     RefId = Convert.ToInt64(drForVoucher["R_Id"].ToString());
                                 }
                             }
+                            drForVoucher.Close();
 
 
                             cn = objCmp.ConnectForReader(1);
@@ -548,6 +550,7 @@ namespace ABM6_Invoice.DataLayer
                                     cmd.ExecuteNonQuery();
                                 }
                             }
+                            drForVoucherStatus.Close();
                         }
                     }
                 }
