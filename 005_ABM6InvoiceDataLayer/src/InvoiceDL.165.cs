@@ -398,8 +398,10 @@ namespace ABM6_Invoice.DataLayer
                         MySqlCommand cmdmodifyid = new MySqlCommand(modifyquery, cn);
                         cmdmodifyid.ExecuteNonQuery();
                     }
+                    invdr.Close();
 
                 }
+                dr.Close();
                 // This switches back to slot 0 for the final count and master update.
                 cn = objCmp.ConnectForReader(0);
                 // This counts lines of this delivery note and order that are neither cleared nor
