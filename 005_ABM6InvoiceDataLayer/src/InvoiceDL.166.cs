@@ -202,6 +202,9 @@ namespace ABM6_Invoice.DataLayer
 
 
                             }
+                            dr.Close();
+                            if (ChallanITId == "")
+                                continue;
                             cn = objCmp.ConnectForReader();
 
                             Qry = "select count(*) from challan_transaction where it_orderid = " + ObjInvoice.OrderId__IM_OrderId + " and IT_Id= " + ChallanITId + " and IT_Cleared !='T' and IT_ManualCleared != 'T'";
@@ -296,6 +299,8 @@ namespace ABM6_Invoice.DataLayer
 
 
                         }
+                        if (ChallanITId == "")
+                            return;
                         cn = objCmp.ConnectForReader();
 
                         Qry = "select count(*) from challan_transaction where it_orderid = " + ObjInvoice.OrderId__IM_OrderId + " and IT_Id= " + ChallanITId + " and IT_Cleared !='T' and IT_ManualCleared != 'T'";
