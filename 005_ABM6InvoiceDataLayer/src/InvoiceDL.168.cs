@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAll_InvoiceList(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -246,7 +247,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 cmd.Parameters.AddRange(prms.ToArray());
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 while (dt.Read())
                 {
@@ -532,6 +533,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // Any failure, including a bad conversion in any row, is shown to the user and
                 // logged. Rows already read are discarded.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
