@@ -205,8 +205,8 @@ namespace ABM6_Invoice.DataLayer
                     objInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(MyReader["IM_BillAmt"].ToString());
                     objInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(MyReader["IM_NetAmt"].ToString());
                     // TotalQty comes from the CT subquery. For an invoice with no transaction rows
-                    // it is NULL, so this conversion throws and the method returns null.
-                    objInvoice.TotalQuntityBill = Convert.ToDouble(MyReader["TotalQty"].ToString());
+                    // it is NULL, and TotalQuntityBill stays at its default.
+                    if (MyReader["TotalQty"] != null && MyReader["TotalQty"].ToString() != "") { objInvoice.TotalQuntityBill = Convert.ToDouble(MyReader["TotalQty"].ToString()); }
                     objInvoice.AddInStock__IM_AddInStock = MyReader["IM_AddInStock"].ToString();
                     objInvoice.VoucherId__IM_VoucherId = Convert.ToInt64(MyReader["IM_VoucherId"].ToString());
                     objInvoice.PymtDays__IM_PymtDays = Convert.ToInt32(MyReader["IM_PymtDays"].ToString());
@@ -216,7 +216,7 @@ namespace ABM6_Invoice.DataLayer
                     objInvoice.ChallanId__IM_ChallanIds = MyReader["IM_ChallanIds"].ToString();
                     objInvoice.Paid__IM_Paid = MyReader["IM_Paid"].ToString();
                     objInvoice.Cleared__IM_Cleared = MyReader["IM_Cleared"].ToString();
-                    // RcvdAmt is the only joined aggregate with a guard, because an invoice with
+                    // RcvdAmt has a guard, because an invoice with
                     // no receipts is a normal case.
                     if (MyReader["RcvdAmt"] != null && MyReader["RcvdAmt"].ToString() != "") { objInvoice.ReceivedAmount = double.Parse(MyReader["RcvdAmt"].ToString()); }
                
