@@ -241,6 +241,7 @@ namespace ABM6_Invoice.DataLayer
                                     Pymnts_Id = Convert.ToInt64(dr1["R_Id"].ToString());
                                 }
                             }
+                            dr1.Close();
 
                             cn = objCmp.ConnectForReader(1);
                             Str = "Select * from vouchers where V_id = @VId and V_EntryType  in ('PYMT')";
@@ -279,6 +280,7 @@ namespace ABM6_Invoice.DataLayer
                                     cmd1.ExecuteNonQuery();
                                 }
                             }
+                            dr2.Close();
                         }
                     }
                 }
@@ -321,6 +323,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     CustId = Int64.Parse(dr["IM_CustId"].ToString());
                 }
+                dr.Close();
                 
                 cn = objCmp.ConnectForReader(0);
 
@@ -491,10 +494,9 @@ namespace ABM6_Invoice.DataLayer
                     Update_NetAmountIn_invoice_masterBRIBERIO_Edit(ObjInvoice.Id__IM_Id,"");
                 }
 
-                // The reference rows are saved with ret as the return id. If the save failed, ret
-                // may be 0 or a raw save result.
-                Save_Reference_Master_TransactionBRIBERIO(ref ObjreferenceLst, ret);
-                Update_SRAmtAgencyIn_invoice_master(ref ObjreferenceLst, ret);
+                // The reference rows are saved against the return id held on the header.
+                Save_Reference_Master_TransactionBRIBERIO(ref ObjreferenceLst, ObjInvoice.Id__IM_Id);
+                Update_SRAmtAgencyIn_invoice_master(ref ObjreferenceLst, ObjInvoice.Id__IM_Id);
 
                 return ret;
             }
@@ -531,6 +533,7 @@ namespace ABM6_Invoice.DataLayer
 
                     double Total = 0;
                     DateTime Dt = DateTime.Now;
+                    bool DtFound = false;
                     // The outer reader's connection variable is reassigned below, so each invoice
                     // total is worked out on a different connection slot.
                     Int64 RefId =Int64.Parse( dr1["R_RefId"].ToString());
@@ -549,8 +552,8 @@ namespace ABM6_Invoice.DataLayer
                         _SqlStr = _SqlStr + " and RT.R_Id != @Id ";
                     }
                     // Totals are grouped per account and then added together, so Total covers
-                    // every account. VchNo and the date keep only the values from the last group
-                    // read.
+                    // every account. VchNo joins the voucher numbers of every group, and the date
+                    // is the latest one read.
                     _SqlStr = _SqlStr + " Group By RT.R_AccId ";
                     MySqlCommand cmd1 = new MySqlCommand(_SqlStr, cn);
                     cmd1.Parameters.AddWithValue("@RefId", RefId);
@@ -568,11 +571,12 @@ namespace ABM6_Invoice.DataLayer
                             AccId = Convert.ToInt64(dr2["R_AccId"].ToString());
                             if (dr2["R_Date"] != null && dr2["R_Date"].ToString() != "" )
                             {
-                                 Dt = Convert.ToDateTime(dr2["R_Date"].ToString());
+                                 DateTime RDt = Convert.ToDateTime(dr2["R_Date"].ToString());
+                                 if (!DtFound || RDt > Dt) { Dt = RDt; DtFound = true; }
                             }
                             if (dr2["VchNo"] != null && dr2["VchNo"].ToString() != "")
                             {
-                                 VchNo = dr2["VchNo"].ToString();
+                                 VchNo = VchNo == "" ? dr2["VchNo"].ToString() : VchNo + "," + dr2["VchNo"].ToString();
                             }
                             Total = Total + Amt;
                         }
@@ -597,6 +601,7 @@ namespace ABM6_Invoice.DataLayer
 
                      dr2.Close();
                 }
+                dr1.Close();
             }
             catch (Exception ex)
             {
