@@ -51,6 +51,8 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader dr;
                 
                 dr = cmd.ExecuteReader();
+                try
+                {
 
                 // The query is keyed by IM_Id, so at most one row is expected. If duplicate
                 // account_detail rows for the customer multiply the rows, each later row
@@ -110,9 +112,11 @@ namespace ABM6_Invoice.DataLayer
                     objInvoice.OtherRef__IM_OtherRef = dr["IM_OtherRef"].ToString();
                     objInvoice.BaleNo__IM_BaleNo = dr["IM_BaleNo"].ToString();
                     objInvoice.ChallanNo__IM_ChallanNo = dr["IM_ChallanNo"].ToString();
-                    // This runs before the guarded read of the same column further down, so a NULL
-                    // here already throws, and the later guard never helps.
-                    objInvoice.NoOFBale__IM_NoOfBale = int.Parse(dr["IM_NoOfBale"].ToString());
+                    // The same column is read again further down under the same guard.
+                    if (dr["IM_NoOfBale"] != null && dr["IM_NoOfBale"].ToString() != "")
+                    {
+                        objInvoice.NoOFBale__IM_NoOfBale = int.Parse(dr["IM_NoOfBale"].ToString());
+                    }
                     objInvoice.CashCredit__IM_CashCredit = dr["IM_CashCredit"].ToString();
 
                     objInvoice.PartyId__IM_CPartyId = Convert.ToInt32(dr["IM_CPartyId"].ToString());
@@ -339,9 +343,13 @@ namespace ABM6_Invoice.DataLayer
                         objInvoice.DeliverDate__IM_DeliverDate = Convert.ToDateTime(dr["IM_DeliverDate"].ToString());
                     }
                 }
-                // The reader is closed only on the success path, and cn is never closed here.
+                }
+                finally
+                {
+                // The reader is closed on every path, and cn is never closed here.
                 // Whether cn is shared or closed elsewhere depends on ConnectForReader.
                 dr.Close();
+                }
                 return objInvoice;
             }
             catch (Exception ex)
