@@ -68,10 +68,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                         else
                         {
-                            // Month and day are tested separately. A row must fall within the
-                            // month range and also within the day range, independent of year.
-                            cmd += "  and month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')   " + Environment.NewLine;
-                            cmd += "  and day(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Day + "') and ('" + ObjInvoiceFilter.ToDate.Day + "')   " + Environment.NewLine;
+                            // Month and day are tested together. A row must fall within the
+                            // month-day range, independent of year.
+                            cmd += "  and date_format(M.IM_Date,'%m%d')  between ('" + ObjInvoiceFilter.FromDate.ToString("MMdd") + "') and ('" + ObjInvoiceFilter.ToDate.ToString("MMdd") + "')   " + Environment.NewLine;
 
                         }
                     }
