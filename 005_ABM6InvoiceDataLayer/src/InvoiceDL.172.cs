@@ -467,11 +467,16 @@ using MySql.Data.MySqlClient;
                 }
                 else //Else If Not All Cleared Then Keep It Pending
                 {
+                    strSql = strSql + " Update  order_master set  IM_Cleared ='T' ";
+                    if (CustId > 0)
+                    {
+                        strSql = strSql + ", IM_CustId = " + CustId + " ";
+                    }
+                    strSql = strSql + "  where IM_Id in  (" + strOrderId + " ) ; ";
                     for (int i = 0; i < dt1.Rows.Count; i++)
                     {
                         // strOrderId is overwritten with each open order id. Orders that do not
-                        // appear in dt1 get no update in this branch, so they keep their earlier
-                        // IM_Cleared value.
+                        // appear in dt1 stay closed by the statement above this loop.
                         strOrderId = dt1.Rows[i]["IT_Id"].ToString();
                         strSql = strSql + " Update  order_master set   IM_Cleared ='F' ";
                         if (CustId > 0)
