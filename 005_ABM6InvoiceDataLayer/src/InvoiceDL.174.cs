@@ -486,6 +486,13 @@ namespace ABM6_Invoice.DataLayer
                     strQry = strQry + "   on A.IM_Id = B.R_RefId " + Environment.NewLine;
                 }
 
+                // The order inside the derived table is not kept by the outer select, so the
+                // same order is applied again here.
+                if (ObjInvoiceFilter.OrderByFlag != null && ObjInvoiceFilter.OrderByFlag == "N")
+                    strQry = strQry + " Order by A.IM_InvNo,date(A.IM_Date)  " + Environment.NewLine;
+                else
+                    strQry = strQry + " Order by date(A.IM_Date), A.IM_InvNo  " + Environment.NewLine;
+
                 cmd.CommandText = strQry;
                 cmd.Connection = cn;
                 MySqlDataAdapter da = new MySqlDataAdapter(cmd);
