@@ -304,7 +304,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoiceFilter.FormRcvd = "";
                 if (ObjInvoiceFilter.FormRcvd.ToString() == "A")
                 {
-                    strSql = strSql + " and SD.AD_TaxForm != ''";
+                    strSql = strSql + " and C.AD_TaxForm != ''";
                 }
                 else if (ObjInvoiceFilter.FormRcvd.ToString() == "R")
                 {
