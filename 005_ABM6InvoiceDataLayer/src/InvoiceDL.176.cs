@@ -249,8 +249,8 @@ namespace ABM6_Invoice.DataLayer
 
                 if (ObjInvoiceFilter.FormRcvd.ToString() == "A")
                 {
-                    // This branch only adds the clause; it does not add the table it refers to.
-                    Query += " and SD.AD_TaxForm != ''";
+                    // This branch reads the tax form from the customer's account detail row.
+                    Query += " and C.AD_TaxForm != ''";
                 }
                 else if (ObjInvoiceFilter.FormRcvd.ToString() == "R")
                 {
