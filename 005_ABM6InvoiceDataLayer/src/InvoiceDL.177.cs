@@ -319,9 +319,9 @@ namespace ABM6_Invoice.DataLayer
                 strSql = strSql + "  where M.IM_TaxTypeId = 10 and  M.IM_Id = IT.IT_Id  and IT.IT_HsnId = HM.HM_Id  " + Environment.NewLine;
                 strSql = strSql + "  and I.IM_ItemId = IT.IT_ItemId and M.IM_CustId=A.AM_AccId   " + Environment.NewLine;
                 strSql = strSql + "  and M.IM_CustId = C.AD_AccId   and ( isnull(M.IM_Cancelled)  or M.IM_Cancelled != 'Y')  " + Environment.NewLine;
-                // This condition is added unconditionally, so a null or empty strtype binds "" and
-                // only rows with an empty IM_Remarks3 match.
-                strSql = strSql + "  and M.IM_Remarks3 = @StrType  " + Environment.NewLine;
+                // This condition is added unconditionally; a null or empty strtype binds "" and
+                // then places no restriction on IM_Remarks3.
+                strSql = strSql + "  and (@StrType = '' or M.IM_Remarks3 = @StrType)  " + Environment.NewLine;
 
                 // Financial Year Filteration
                 if (Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= Company.ToDate)
