@@ -188,7 +188,7 @@ namespace ABM6_Invoice.DataLayer
         }
         /// <summary>
         /// This builds the small consumer sales summary in two passes into one table: ordinary
-        /// sales first, then the 'SR'-prefixed rows.
+        /// sales first, then the rows with an 'SR' prefix or suffix.
         /// </summary>
         public void ReadAll_InvoiceList_GSTReport_b2cs_110918(ref System.Data.DataTable dt, Weldano.InvoiceFilter ObjInvoiceFilter)
         {
@@ -217,8 +217,8 @@ namespace ABM6_Invoice.DataLayer
 
                 SortField = SortField + " and date(M.IM_Date) BETWEEN ('" + FromDt + "') and ('" + ToDt + "')" + Environment.NewLine;
                 // The ordinary-sales pass drops rows whose prefix or suffix is 'SR'. The second
-                // pass below picks up rows by prefix only, so a row with only an 'SR' suffix
-                // appears in neither pass.
+                // pass below picks up those rows by prefix or suffix, so each row appears in
+                // exactly one pass.
                 SortField = SortField + "   and IM_Remarks3 = 'UnRegistered'  and ( isnull(M.IM_Cancelled)  or M.IM_Cancelled != 'Y')    " + Environment.NewLine;
                 SortField = SortField + "  and M.IM_Prefix != 'SR' and  M.IM_Suffix != 'SR' " + Environment.NewLine;
                 SortField = SortField + "  and (  M.IM_IsCancel != true or isnull( IM_IsCancel)  ) ";
@@ -263,7 +263,7 @@ namespace ABM6_Invoice.DataLayer
 
                 SortField = SortField + " and date(M.IM_Date) BETWEEN ('" + FromDt + "') and ('" + ToDt + "')" + Environment.NewLine;
                 SortField = SortField + "   and IM_Remarks3 = 'UnRegistered'  and ( isnull(M.IM_Cancelled)  or M.IM_Cancelled != 'Y')    " + Environment.NewLine;
-                SortField = SortField + "  and M.IM_Prefix = 'SR'  " + Environment.NewLine;
+                SortField = SortField + "  and (M.IM_Prefix = 'SR' or M.IM_Suffix = 'SR')  " + Environment.NewLine;
                 SortField = SortField + "  and (  M.IM_IsCancel != true or isnull( IM_IsCancel)  ) ";
                 if (ObjInvoiceFilter.GstInvoiceType != null && ObjInvoiceFilter.GstInvoiceType != "")
                 {
@@ -285,7 +285,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                  // This second fill goes into the same table as the first, so the result holds the
-                 // ordinary invoice rows first and then the 'SR'-prefixed rows, each grouped by
+                 // ordinary invoice rows first and then the 'SR' prefix or suffix rows, each grouped by
                  // state code and rate on its own. Rows from the two passes are not merged, so one
                  // state and rate pair can appear twice.
                  da = new MySqlDataAdapter(SortField, cn);

@@ -380,10 +380,10 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             CessAmt = Convert.ToDouble(dtTable.Rows[i]["CessAmt"].ToString());
                         }
-                        // Rows whose prefix is SR are written with negated taxable and cess
+                        // Rows whose prefix or suffix is SR are written with negated taxable and cess
                         // amounts, so 1000 taxable becomes -1000; rate and place of supply keep
                         // their sign.
-                        if (dtTable.Rows[i]["IM_Prefix"].ToString() == "SR")
+                        if (dtTable.Rows[i]["IM_Prefix"].ToString() == "SR" || dtTable.Rows[i]["IM_Suffix"].ToString() == "SR")
                         {
                             CessAmt = CessAmt * (-1);
                             TaxableAmt = TaxableAmt * (-1);

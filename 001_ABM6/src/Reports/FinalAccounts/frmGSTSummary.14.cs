@@ -671,10 +671,10 @@ namespace ABM_6.Reports.FinalAccounts
                         if (myDataTable.Rows[j]["CessAmt"] != null && myDataTable.Rows[j]["CessAmt"].ToString() != "") { CessAmt = Convert.ToDouble(myDataTable.Rows[j]["CessAmt"].ToString()); }
 
                        
-                        // Rows with the prefix "SR" are returns, so their taxable value and cess
+                        // Rows with the prefix or suffix "SR" are returns, so their taxable value and cess
                         // are negated to reduce the totals, e.g. 5000 becomes -5000. The rate
                         // stays positive.
-                        if (myDataTable.Rows[j]["IM_Prefix"].ToString() == "SR")
+                        if (myDataTable.Rows[j]["IM_Prefix"].ToString() == "SR" || myDataTable.Rows[j]["IM_Suffix"].ToString() == "SR")
                         {
                             CessAmt = CessAmt * -1;
                             TaxableValue = TaxableValue * -1;
