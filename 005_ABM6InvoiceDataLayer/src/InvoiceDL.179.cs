@@ -366,7 +366,7 @@ namespace ABM6_Invoice.DataLayer
                 BaseInvoice ObjInvoice = new BaseInvoice();
                 strQry = " select * from invoice_master where IM_Id = " + InvoiceId + " ";
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
-                MySqlDataReader myreader = cmd.ExecuteReader();
+                using (MySqlDataReader myreader = cmd.ExecuteReader())
                 while (myreader.Read())
                 {
                     if ((myreader["IM_RcvdForm"] != null && myreader["IM_RcvdForm"].ToString() != ""))
@@ -639,9 +639,9 @@ namespace ABM6_Invoice.DataLayer
                     strQry += " and M.IM_SalesAccId = '" + ObjInvoiceFilter.SalesId + "'" + Environment.NewLine;
                 }
                 strQry += "  ) M left join " + Environment.NewLine;
-                // Receipts are summed per invoice through the order id on each transaction line.
+                // Receipts are summed per invoice through each distinct order id on its transaction lines.
                 // The left join keeps invoices with no receipts, and ifnull gives them 0 received.
-                strQry += "  (  select IT_Id,sum(R_Amt) RcvdAmt  from invoice_transaction IT,reference R  " + Environment.NewLine;
+                strQry += "  (  select IT_Id,sum(R_Amt) RcvdAmt  from (select distinct IT_Id,IT_OrderId from invoice_transaction) IT,reference R  " + Environment.NewLine;
                 strQry += " where R.R_Type = 'RCPTO' and R.R_Flag = 'RECEIPT' and R.R_RefId = IT.IT_OrderId " + Environment.NewLine;
                 strQry += " Group by IT_Id) D on M.IM_Id = D.IT_Id " + Environment.NewLine;
                 strQry += "   Order by M.IM_date, M.IM_InvoiceNo  " + Environment.NewLine;
