@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
@@ -42,6 +43,7 @@ namespace ABM6_Invoice.DataLayer
                         Ids = rdr1["StrRefId"].ToString();
                     }
                 }
+                rdr1.Close();
                 // Skipping the update when there are no old references keeps an empty "in ( )"
                 // list out of the SQL.
                 if (Ids != "")
@@ -269,16 +271,16 @@ namespace ABM6_Invoice.DataLayer
                         String DateTime1 = "";
                         DateTime1 = Yr + "/" + Mth + "/" + dy + " " + Hr + ":" + Mn + ":" + Sc;
                         cn = this.objCmp.ConnectForReader(2);
-                        // The amounts are joined into the SQL with the current culture's double
-                        // formatting, so the text depends on the machine's locale.
+                        // The amounts are joined into the SQL with invariant double formatting,
+                        // so the text does not depend on the machine's locale.
                         Query = "update invoice_master " +
-                                " set IM_Chrg1Amt = " + Chrg1amtAmt + ", IM_Chrg2Amt = " + Chrg2amtAmt + "," +
-                                "IM_Chrg3Amt = " + Chrg3amtAmt + "," +
-                                "IM_Chrg4Amt = " + Chrg4amtAmt + ",IM_Chrg5Amt = " + Chrg5amtAmt + "," +
-                                "IM_Chrg6Amt = " + Chrg6amtAmt + "," +
-                                "IM_Chrg7Amt = " + Chrg7amtAmt + ",IM_Chrg8Amt = " + Chrg8amtAmt + "," +
-                                "IM_Chrg9Amt = " + Chrg9amtAmt + ",IM_RcvdDate = '" + DateTime1 + "'," +
-                                "IM_NetAmt = " + NetAmt +
+                                " set IM_Chrg1Amt = " + Chrg1amtAmt.ToString(CultureInfo.InvariantCulture) + ", IM_Chrg2Amt = " + Chrg2amtAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                "IM_Chrg3Amt = " + Chrg3amtAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                "IM_Chrg4Amt = " + Chrg4amtAmt.ToString(CultureInfo.InvariantCulture) + ",IM_Chrg5Amt = " + Chrg5amtAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                "IM_Chrg6Amt = " + Chrg6amtAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                "IM_Chrg7Amt = " + Chrg7amtAmt.ToString(CultureInfo.InvariantCulture) + ",IM_Chrg8Amt = " + Chrg8amtAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                "IM_Chrg9Amt = " + Chrg9amtAmt.ToString(CultureInfo.InvariantCulture) + ",IM_RcvdDate = '" + DateTime1 + "'," +
+                                "IM_NetAmt = " + NetAmt.ToString(CultureInfo.InvariantCulture) +
                                 " where IM_Id = " + Id1;
                         MySqlCommand cmd002 = new MySqlCommand(Query, cn);
                         cmd002.ExecuteNonQuery();
@@ -319,13 +321,14 @@ namespace ABM6_Invoice.DataLayer
                     {
                         OrderID = Convert.ToInt64(rdr11["IM_OrderId"].ToString());
                     }
+                    rdr11.Close();
                 }
                 if (OrderID > 0)
                 {
                     cn = this.objCmp.ConnectForReader(1);
-                    // With group by IT_ItemId, only one row per item is read, so its IT_Pcs is the
-                    // quantity of that one row, not a sum over repeated lines of the same item.
-                    Query = "Select * from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId ";
+                    // With group by IT_ItemId, one row per item is read, and its IT_Pcs is the
+                    // sum over all lines of the same item.
+                    Query = "Select IT_ItemId, sum(IT_Pcs) IT_Pcs from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId ";
                     MySqlCommand cmd = new MySqlCommand(Query, cn);
                     MySqlDataReader rdr = cmd.ExecuteReader();
                     double Qty = 0;
@@ -467,7 +470,7 @@ namespace ABM6_Invoice.DataLayer
                     if (OrderID > 0)
                     {
                         cn = this.objCmp.ConnectForReader(1);
-                        Query = "Select * from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId ";
+                        Query = "Select IT_ItemId, sum(IT_Pcs) IT_Pcs from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId ";
                         MySqlCommand cmd = new MySqlCommand(Query, cn);
                         MySqlDataReader rdr = cmd.ExecuteReader();
                         double Qty = 0;
