@@ -51,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
 
                 strSqlCmd += " select R.*,AM.AM_AccName CustName,A.AM_AccName AgentName " + System.Environment.NewLine;
                 strSqlCmd += " from reference  R,account_master AM,account_master A " + System.Environment.NewLine;
-                strSqlCmd +=     " And date(R.R_Date) BETWEEN ('" + strFromDate + "') and ('" + strToDate + "')" +System.Environment.NewLine; ;
+                strSqlCmd +=     " where R.R_AccId = AM.AM_AccId and R.R_AgentId = A.AM_AccId and date(R.R_Date) BETWEEN ('" + strFromDate + "') and ('" + strToDate + "')" +System.Environment.NewLine; ;
                                                                                                                                                                               
 
                 // A CustId of 0 means no customer filter.
@@ -431,6 +431,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                 }
+                dr.Close();
 
             }
             catch (Exception Exc)
@@ -457,11 +458,11 @@ namespace ABM6_Invoice.DataLayer
 
                     // A date that still shows the default DateTime value leaves its column
                     // unchanged.
-                    if (ObjInvoice.EntryDate__IM_EntryDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.EntryDate__IM_EntryDate.Date != DateTime.MinValue)
                     {
                         strSqlCmd = strSqlCmd + " ,IM_EntryDate = '" + ObjInvoice.EntryDate__IM_EntryDate.ToString("yyyy-MM-dd") + "' ";
                     }
-                    if (ObjInvoice.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue)
                     {
                         strSqlCmd = strSqlCmd + " ,IM_DeliverDate = '" + ObjInvoice.DeliverDate__IM_DeliverDate.ToString("yyyy-MM-dd ") + "' ";
                     }
