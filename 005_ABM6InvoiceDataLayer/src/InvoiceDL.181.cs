@@ -62,10 +62,10 @@ namespace ABM6_Invoice.DataLayer
 
 
                 int NewId = 0;
-                // The next free record number is the highest AM_AccId with MacId 99 in the target
+                // The next free record number is the highest AM_RecId with MacId 99 in the target
                 // database, plus one. An empty result gives DBNull, and numbering then starts at
                 // 1.
-                cmd = new MySqlCommand(@"select max(AM_AccId) from account_master  where  AM_MacId=99 ", cnNew);
+                cmd = new MySqlCommand(@"select max(AM_RecId) from account_master  where  AM_MacId=99 ", cnNew);
                 MySqlDataReader dr = cmd.ExecuteReader();
                 dr.Read();
                 if (dr.GetValue(0) is DBNull)
@@ -74,8 +74,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // int.Parse reads the full stored AM_AccId, base prefix included, and not just
-                    // its record part. The stored value must therefore fit in an int.
+                    // int.Parse reads the stored record number only, without the base prefix.
                     NewId = int.Parse(dr.GetValue(0).ToString());
                     NewId++;
                 }
@@ -172,8 +171,8 @@ namespace ABM6_Invoice.DataLayer
 
 
                 int NewId = 0;
-                // This uses the same numbering as accounts, but the highest id is read from items.
-                cmd = new MySqlCommand(@"select max(IM_ItemId) from items  where  IM_MacId =99 ", cnNew);
+                // This uses the same numbering as accounts, but the highest record number is read from items.
+                cmd = new MySqlCommand(@"select max(IM_RecId) from items  where  IM_MacId =99 ", cnNew);
                 MySqlDataReader dr = cmd.ExecuteReader();
                 dr.Read();
                 if (dr.GetValue(0) is DBNull)
