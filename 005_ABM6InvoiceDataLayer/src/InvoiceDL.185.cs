@@ -396,7 +396,7 @@ namespace ABM6_Invoice.DataLayer
 
                 // account_master is joined twice: AM for the customer name, S for the supplier
                 // name.
-                strSql += " from  invoice_master M, account_master AM,account_master S " + Environment.NewLine;
+                strSql += " from  invoice_master M left join account_detail AD on M.IM_CustId = AD.AD_AccId, account_master AM,account_master S " + Environment.NewLine;
 
                 strSql += " where M.IM_CustId = AM.AM_AccId and M.IM_SuppId = S.AM_AccId   " + Environment.NewLine;
 
@@ -475,7 +475,7 @@ namespace ABM6_Invoice.DataLayer
                     objInv.BillAmt__IM_BillAmt = Convert.ToDouble(dt.Rows[i]["IM_BillAmt"].ToString());
                     // NetAmt is copied from the bill's paid amount. The GR amount is not stored
                     // separately.
-                    objInv.NetAmt__IM_NetAmt = Convert.ToDouble(dt.Rows[i]["IM_NetAMT"].ToString());
+                    objInv.NetAmt__IM_NetAmt = dt.Rows[i]["IM_NetAMT"].ToString() != "" ? Convert.ToDouble(dt.Rows[i]["IM_NetAMT"].ToString()) : 0;
                     int Days = 0;
                     double PendingAmt = 0;
 
