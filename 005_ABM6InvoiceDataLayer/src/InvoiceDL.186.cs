@@ -418,12 +418,12 @@ namespace ABM6_Invoice.DataLayer
                             else
                             {
                                 objRptAgeing.PackinCharges__IM_PackingCharges = dblOpening1;
-                               dblOpening1 = 0;
+                               break;
                             }
                         }
                         
-                        // The loop only exits once the remainder is zero, so this always leaves
-                        // the packing amount at 0.
+                        // The loop exits with the remainder still held once every bucket is
+                        // cleared, so this leaves the packing amount at that remainder or 0.
                         objRptAgeing.PackinCharges__IM_PackingCharges = dblOpening1;
                     }
 
