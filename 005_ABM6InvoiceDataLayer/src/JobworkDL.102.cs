@@ -204,8 +204,8 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Jobwork oInvoice = (Jobwork)(object)ObjInvoice;
 
-                        // When Id is not positive, the header save failed and no lines or clear
-                        // flags are written. The stock step below still runs.
+                        // When Id is not positive, the header save failed and no lines, clear
+                        // flags or stock rows are written.
                         for (int iTran = 0; iTran < oInvoice.InvoiceItemDetail.Count; iTran++)
                         {
 
@@ -231,7 +231,7 @@ namespace ABM6_Invoice.DataLayer
                     // Stock rows are written unless the company INI sets StockSaveFlag to
                     // something other than "T". A missing key reads as "T".
                     string ChecksaveintoStockMaster = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (ChecksaveintoStockMaster.ToString() == "T")
+                    if (Id > 0 && ChecksaveintoStockMaster.ToString() == "T")
                     {
 
                         Save_JobOutToStockMaster_Stitch(ref ObjInvoice, "New");

@@ -352,7 +352,7 @@ namespace ABM6_Invoice.DataLayer
                           // The stock entries are written only when the company ini setting is
                           // "T". The setting defaults to "T" when it is absent.
                           string alwstock = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                        if (alwstock.ToString()=="T")
+                        if (iResult > 0 && alwstock.ToString()=="T")
                         {
                             Save_JobInToStockMaster_Stitch(ref ObjInvoice, "New");
                         }

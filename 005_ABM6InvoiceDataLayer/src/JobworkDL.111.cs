@@ -417,7 +417,7 @@ namespace ABM6_Invoice.DataLayer
                     // The stock update runs unless the company INI sets StockSaveFlag to something
                     // other than "T". A missing key counts as "T".
                     string IsCheckStockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (IsCheckStockSaveFlag.ToString() == "T")
+                    if (RetVal > 0 && IsCheckStockSaveFlag.ToString() == "T")
                     {
                         Save_JobInToStockMaster_Packing(ref ObjInvoice, "New");
                     }

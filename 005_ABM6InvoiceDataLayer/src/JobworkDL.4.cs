@@ -345,7 +345,7 @@ namespace ABM6_Invoice.DataLayer
                     // The setting defaults to "T", so a missing key still updates the stock
                     // master. Only an explicit other value skips it.
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (SavedId > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Save_JobInToStockMasterP3_DALLALIA(ref ObjInvoice, "New");
                     }
@@ -485,7 +485,7 @@ namespace ABM6_Invoice.DataLayer
                     // Stock update on new invoices follows the same company setting, which
                     // defaults to "T".
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (SavedId > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Save_JobInToStockMasterP3_DALLALIA(ref ObjInvoice, "New");
                     }

@@ -446,7 +446,7 @@ namespace ABM6_Invoice.DataLayer
                         // stock is written.
                         var StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
 
-                        if (StockSaveFlag.ToString() == "T")
+                        if (returnId > 0 && StockSaveFlag.ToString() == "T")
                         {
                             Save_JoboutUnstichedToStockMasterBELSAREX(ref ObjClsMaster, "New");
                         }

@@ -374,12 +374,15 @@ namespace ABM6_Invoice.DataLayer
                     // The stock ledger is written only while the StockSaveFlag ini setting is "T",
                     // which is also the default when the key is missing.
                     string OneItemAddInAllLocationStock = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (OneItemAddInAllLocationStock.ToString() == "T")
+                    if (Result > 0 && OneItemAddInAllLocationStock.ToString() == "T")
                     {
                         Save_JobInToStockMaster_Dyeing(ref ObjInvoice, "New");
                     }
 
-                    Save_stock_referenceMILEVIA(ref ObjInvoice, 0);
+                    if (Result > 0)
+                    {
+                        Save_stock_referenceMILEVIA(ref ObjInvoice, 0);
+                    }
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
