@@ -525,9 +525,13 @@ namespace ABM6_Invoice.DataLayer
                     {
                         OrderId = returnId;
                     }
-                    // References are saved for every voucher, using the last value of returnId,
-                    // which may be an item save result rather than the voucher id.
-                    Save_JobOutUnstiched_to_stockreferenceBELSAREX(ref ObjClsMaster, returnId);
+                    // References are saved for every voucher whose save gave a positive value,
+                    // using the last value of returnId, which may be an item save result rather
+                    // than the voucher id.
+                    if (returnId > 0)
+                    {
+                        Save_JobOutUnstiched_to_stockreferenceBELSAREX(ref ObjClsMaster, returnId);
+                    }
                 }
                 return OrderId;
             }

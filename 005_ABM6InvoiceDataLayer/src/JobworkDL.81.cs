@@ -30,8 +30,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Rebuilds the stock references saved under Id for this suffix. The old links are undone
-        /// first, then the rows are written again from StockSummory. Errors are shown and logged
-        /// but not rethrown, so the caller cannot tell a partial save from a full one.
+        /// first, then the rows are written again from StockSummory. Errors are logged and passed
+        /// on, so the caller shows them and knows the step failed.
         /// </summary>
         public void Save_JobOutUnstiched_to_stockreferenceBELSAREX(ref BaseInvoice ObjInvoice, long Id)
         {
@@ -110,8 +110,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion
