@@ -275,7 +275,7 @@ namespace ABM6_Invoice.DataLayer
         "  (select HM_HSNCode HSNCode ,HM_id from g_hsn_master ) G on IT.IT_HSNId = G.HM_id  " +
        " left join  " +
         "  (select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from invoice_transaction  " +
-          " where it_Orderid =  " + Id + "  and it_challanid != 0 group by it_srno,IT_ItemId ,it_challanid)IT1 " +
+          " where it_Orderid =  " + Id + "  and it_challanid != 0 and IT_FLAG = 0 group by it_srno,IT_ItemId ,it_challanid)IT1 " +
         " on CT.it_id = IT1.it_challanid and CT.IT_OrderID = IT1.It_OrderId " +
           "     and CT.IT_SRNO = IT1.IT_SRNO  AND  IT1.IT_ItemId = CT.IT_ItemId " +
          "  AND IT1.IT_FLAG = 0 ";
@@ -358,6 +358,10 @@ namespace ABM6_Invoice.DataLayer
                     if (Rdr["Totalchallanpcs"] != null && Rdr["Totalchallanpcs"].ToString() != "")
                     {
                         TotalChallanPcs = Convert.ToDouble(Rdr["Totalchallanpcs"].ToString());
+                    }
+                    else
+                    {
+                        TotalChallanPcs = InvPctPcs;
                     }
 
                     // Edit mode stores the gap between the pieces invoiced against this challan

@@ -416,7 +416,7 @@ namespace ABM6_Invoice.DataLayer
                 // matching challan line (its pieces and flag), the ordered quantity and the item
                 // name. It also adds the total billed per challan, serial number and item for this
                 // order, counting flag-0 lines only.
-                strSql = " select * from (select * from purchase_transaction where it_id =  @EditId group by it_srno,it_itemid )IT LEFT JOIN (select  it_srno,it_itemid,it_orderid,it_id ,IT_FLAG CTFLAG,IT_PCS ITPCS from purchasechallan_transaction  where it_Orderid = @Id  )CT on 		CT.IT_ID = IT.IT_ChallanID  	and CT.IT_SRNO = IT.IT_SRNO AND CT.IT_Itemid = IT.IT_ItemId  AND IT.IT_FLAG = 0 left join   (SELECT SUM(IT_PCS) OrderQty,IT_Id OTID ,IT_SRNO ITSRNO   FROM order_transaction where It_id = @Id  GROUP BY IT_SRNO )OT   ON CT.IT_OrderId = OT.OTID AND CT.IT_SRNO = OT.ITSRNO  AND CT.CTFLAG = 0   left join    (select IM_ITEMNAME ITNAME ,IM_ITEMID from items )I on IT.IT_ITEMID = I.IM_ITEMID   left join    (select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from purchase_transaction   where it_Orderid =  @Id  and it_challanid != 0 group by it_srno,it_itemid ,it_challanid)IT1  on CT.it_id = IT1.it_challanid and CT.IT_OrderID = IT1.It_OrderId      and CT.IT_SRNO = IT1.IT_SRNO  AND  IT1.IT_ItemId = CT.IT_Itemid   AND IT1.IT_FLAG = 0 ";
+                strSql = " select * from (select * from purchase_transaction where it_id =  @EditId group by it_srno,it_itemid )IT LEFT JOIN (select  it_srno,it_itemid,it_orderid,it_id ,IT_FLAG CTFLAG,IT_PCS ITPCS from purchasechallan_transaction  where it_Orderid = @Id  )CT on 		CT.IT_ID = IT.IT_ChallanID  	and CT.IT_SRNO = IT.IT_SRNO AND CT.IT_Itemid = IT.IT_ItemId  AND IT.IT_FLAG = 0 left join   (SELECT SUM(IT_PCS) OrderQty,IT_Id OTID ,IT_SRNO ITSRNO   FROM order_transaction where It_id = @Id  GROUP BY IT_SRNO )OT   ON CT.IT_OrderId = OT.OTID AND CT.IT_SRNO = OT.ITSRNO  AND CT.CTFLAG = 0   left join    (select IM_ITEMNAME ITNAME ,IM_ITEMID from items )I on IT.IT_ITEMID = I.IM_ITEMID   left join    (select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from purchase_transaction   where it_Orderid =  @Id  and it_challanid != 0 and IT_FLAG = 0 group by it_srno,it_itemid ,it_challanid)IT1  on CT.it_id = IT1.it_challanid and CT.IT_OrderID = IT1.It_OrderId      and CT.IT_SRNO = IT1.IT_SRNO  AND  IT1.IT_ItemId = CT.IT_Itemid   AND IT1.IT_FLAG = 0 ";
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 cmd.Parameters.AddWithValue("@EditId", EditId);
@@ -475,6 +475,8 @@ namespace ABM6_Invoice.DataLayer
                         billedpcs = Convert.ToDouble(rd["IT_Pcs"].ToString());
                     if (rd["Totalchallanpcs"] != null && rd["Totalchallanpcs"].ToString() != "")
                         challanpcs = Convert.ToDouble(rd["Totalchallanpcs"].ToString());
+                    else
+                        challanpcs = billedpcs;
                     // The balance is the absolute difference of total billed and this line's
                     // pieces, so 8 and 5 give 3 in either order.
                     if (challanpcs > billedpcs)

@@ -41,7 +41,7 @@ namespace ABM6_Invoice.DataLayer
                         "	and CT.IT_SRNO = IT.IT_SRNO AND CT.IT_Itemid = IT.IT_ItemId  AND IT.IT_FLAG = 0 left join   " +
                         "	(SELECT SUM(IT_PCS) OrderQty,IT_Id OTID ,IT_SRNO ITSRNO   FROM order_transaction where It_id = "+ Id +"  GROUP BY IT_SRNO )OT   ON CT.IT_OrderId = OT.OTID AND CT.IT_SRNO = OT.ITSRNO  AND CT.CTFLAG = 0   left join    " +
                         "	(select IM_ITEMNAME ITNAME ,IM_ITEMID from items )I on IT.IT_ITEMID = I.IM_ITEMID   left join   " +
-                        "	(select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from purchase_transaction   where it_Orderid =  "+ Id +"  and it_challanid != 0 group by it_srno,it_itemid ,it_challanid)IT1  on " +
+                        "	(select sum(it_pcs) Totalchallanpcs,IT_ChallanID ,IT_SRNO ,IT_OrderID ,IT_ItemId ,IT_FLAG from purchase_transaction   where it_Orderid =  "+ Id +"  and it_challanid != 0 and IT_FLAG = 0 group by it_srno,it_itemid ,it_challanid)IT1  on " +
                         "	CT.it_id = IT1.it_challanid and CT.IT_OrderID = IT1.It_OrderId      and CT.IT_SRNO = IT1.IT_SRNO  AND  IT1.IT_ItemId = CT.IT_Itemid   AND IT1.IT_FLAG = 0 " ;
                 
                 MySqlCommand cmd1 = new MySqlCommand(ssql, cn);
@@ -138,12 +138,16 @@ namespace ABM6_Invoice.DataLayer
                         dbltrn = Convert.ToDouble(readerItr["IT_Pcs"].ToString());
                     }
 
-                    // Totalchallanpcs sums pieces across every purchase line that points at this
-                    // challan, order, serial and item. When the challan join finds nothing it
-                    // stays 0, and the balance becomes just this line's pieces.
+                    // Totalchallanpcs sums pieces across every unflagged purchase line that points
+                    // at this challan, order, serial and item. When the challan join finds nothing
+                    // it is taken as this line's pieces, so the balance is 0.
                     if (readerItr["Totalchallanpcs"] != null && readerItr["Totalchallanpcs"].ToString() != "")
                     {
                         dblbal = Convert.ToDouble(readerItr["Totalchallanpcs"].ToString());
+                    }
+                    else
+                    {
+                        dblbal = dbltrn;
                     }
                      
                     // The balance is the absolute difference between this line's pieces and the
