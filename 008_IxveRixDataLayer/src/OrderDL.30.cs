@@ -299,8 +299,8 @@ namespace IxveRix.DataLayer
                     if (Flag == "New")
                     {
                         // Grouping by item gives one pass per item, so items appearing on several
-                        // lines are checked once against the invoice total for that item.
-                        strSQL = "" + "Select * from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId " + "";
+                        // lines are checked once, their pieces summed, against the invoice total.
+                        strSQL = "" + "Select IT_ItemId, sum(IT_Pcs) IT_Pcs from  order_transaction where IT_Id = " + OrderID + " group by IT_ItemId " + "";
 
                         MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                         MySqlDataReader rdr2 = cmd.ExecuteReader();
