@@ -425,6 +425,7 @@ namespace ABM6_Voucher.DataLayer
                         VchAmt1 = 0;
                         VchNo = "";
                         GRDate = DateTime.Now;
+                        bool DtFound = false;
 
                         cn = objCmp.ConnectForReader(1);
                         qrystr = "  select sum(RT.R_Amt) Amount,max(R.R_Date) R_Date,RT.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
@@ -451,8 +452,8 @@ namespace ABM6_Voucher.DataLayer
 
                             Amount = Convert.ToDouble(dr["Amount"].ToString());
                             AccId = Convert.ToInt64(dr["R_AccId"].ToString());
-                            if (dr["VchNo"] != null && dr["VchNo"].ToString() != "") VchNo = dr["VchNo"].ToString();
-                            if (dr["R_Date"] != null && dr["R_Date"].ToString() != "") GRDate = Convert.ToDateTime(dr["R_Date"].ToString());
+                            if (dr["VchNo"] != null && dr["VchNo"].ToString() != "") VchNo = VchNo + dr["VchNo"].ToString() + ",";
+                            if (dr["R_Date"] != null && dr["R_Date"].ToString() != "") { DateTime RDt = Convert.ToDateTime(dr["R_Date"].ToString()); if (!DtFound || RDt > GRDate) { GRDate = RDt; DtFound = true; } }
                             if (R_Type == "CN")
                                 VchAmt1 += Amount;
                             RefAmt1 += Amount;
@@ -546,6 +547,7 @@ namespace ABM6_Voucher.DataLayer
                         VchAmt1 = 0;
                         VchNo = "";
                         System.DateTime GRDate = DateTime.Now;
+                        bool DtFound = false;
                         long RAccId = ObjreferenceLst[i].RefId__R_RefId;
 
                         cn = objCmp.ConnectForReader(1);
@@ -567,8 +569,8 @@ namespace ABM6_Voucher.DataLayer
                             R_Type = dr["R_Type"].ToString();
 
                             Amount = Convert.ToDouble(dr["Amount"].ToString());
-                            if (dr["VchNo"] != null && dr["VchNo"].ToString() != "") VchNo = dr["VchNo"].ToString();
-                            if (dr["R_Date"] != null && dr["R_Date"].ToString() != "") GRDate = Convert.ToDateTime(dr["R_Date"].ToString());
+                            if (dr["VchNo"] != null && dr["VchNo"].ToString() != "") VchNo = VchNo + dr["VchNo"].ToString() + ",";
+                            if (dr["R_Date"] != null && dr["R_Date"].ToString() != "") { DateTime RDt = Convert.ToDateTime(dr["R_Date"].ToString()); if (!DtFound || RDt > GRDate) { GRDate = RDt; DtFound = true; } }
                             AccId = Convert.ToInt64(dr["R_AccId"].ToString());
                             if (R_Type == "CN")
                                 VchAmt1 += Amount;

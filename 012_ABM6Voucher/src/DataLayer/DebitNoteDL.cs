@@ -485,6 +485,7 @@ namespace ABM6_Voucher.DataLayer
                         // With no matching rows the totals are written as 0 and the date as the
                         // current day.
                         DateTime Dt = System.DateTime.Now;
+                        bool DtFound = false;
                         long Num = ObjreferenceLst[i].RefId__R_RefId;
 
                         cn = objCmp.ConnectForReader(1);
@@ -507,7 +508,8 @@ namespace ABM6_Voucher.DataLayer
                             LedId = Convert.ToInt64(dr["R_AccId"].ToString());
                             if ((dr["R_Date"] != null) && (dr["R_Date"].ToString() != ""))
                             {
-                                Dt = Convert.ToDateTime(dr["R_Date"].ToString());
+                                DateTime RDt = Convert.ToDateTime(dr["R_Date"].ToString());
+                                if (!DtFound || RDt > Dt) { Dt = RDt; DtFound = true; }
                             }
 
                             if ((dr["VchNo"] != null) && (dr["VchNo"].ToString() != ""))
@@ -588,6 +590,7 @@ namespace ABM6_Voucher.DataLayer
                         Amt = 0;
                         Str = "";
                         Dt = System.DateTime.Now;
+                        bool DtFound = false;
 
                         cn = objCmp.ConnectForReader(1);
 
@@ -617,7 +620,8 @@ namespace ABM6_Voucher.DataLayer
                             LedId = Convert.ToInt64(dr1["R_AccId"].ToString());
                             if ((dr1["R_Date"] != null) && (dr1["R_Date"].ToString() != ""))
                             {
-                                Dt = Convert.ToDateTime(dr1["R_Date"].ToString());
+                                DateTime RDt = Convert.ToDateTime(dr1["R_Date"].ToString());
+                                if (!DtFound || RDt > Dt) { Dt = RDt; DtFound = true; }
                             }
 
                             if ((dr1["VchNo"] != null) && (dr1["VchNo"].ToString() != ""))
