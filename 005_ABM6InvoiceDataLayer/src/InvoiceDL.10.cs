@@ -136,9 +136,9 @@ namespace ABM6_Invoice.DataLayer
 
                     if (StockSaveFlag.ToString() == "T")
                     {
-                        // Stock is posted from the invoice only when it has no challan ids, and
-                        // the string is compared to empty directly, not to null.
-                        if (ObjInvoice.ChallanId__IM_ChallanIds == "")
+                        // Stock is posted from the invoice only when it has no challan ids; a
+                        // null list counts as empty.
+                        if (ObjInvoice.ChallanId__IM_ChallanIds == null || ObjInvoice.ChallanId__IM_ChallanIds == "")
                         {
                             LogMessage = "Call Function Save_InvoiceToStockMaster_MILEVIA";
                             oGlobal.objLog.WriteLog(LogMessage);
@@ -316,7 +316,7 @@ namespace ABM6_Invoice.DataLayer
                             LogMessage = "      Success.... Delete_Fromstock_master";
                             oGlobal.objLog.WriteLog(LogMessage);
 
-                            if (ObjInvoice.ChallanId__IM_ChallanIds == "")
+                            if (ObjInvoice.ChallanId__IM_ChallanIds == null || ObjInvoice.ChallanId__IM_ChallanIds == "")
                             {
                                 LogMessage = "Call FunctionSave_InvoiceToStockMaster_MILEVIA";
                                 oGlobal.objLog.WriteLog(LogMessage);
