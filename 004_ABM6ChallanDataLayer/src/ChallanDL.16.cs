@@ -357,6 +357,7 @@ namespace ABM6_Challan.DataLayer
                ObjbaseChallan = (ABM6_Challan.Defination.Challan)ObjInvoice;
                for (int i = 0; i < ObjbaseChallan.ItemDetail.Count; i++)
                {
+                   objStockMaster = new ABM6_Voucher.Defination.StockMaster(objCmp, oGlobal);
                    objStockMaster.Id__S_Id = ObjbaseChallan.Id__IM_Id;
                    objStockMaster.MacId__S_MacId = ObjbaseChallan.MacId__IM_MacId;
                    objStockMaster.RecId__S_RecId = ObjbaseChallan.RecordId__IM_RecId;
@@ -390,7 +391,7 @@ namespace ABM6_Challan.DataLayer
                        objStockMaster.Category__S_Category = ObjbaseChallan.ItemDetail[i].Desc1__IT_Desc1.ToString();
                    }
                    // The line's own godown wins when it is present and not empty. Desc2 is the
-                   // fallback. If both are missing, the previous line's godown stays in place.
+                   // fallback. If both are missing, the line has no godown.
                    if ((ObjbaseChallan.ItemDetail[i].Godown__IT_Godown != null) && (ObjbaseChallan.ItemDetail[i].Godown__IT_Godown.ToString() != ""))
                    {
                        objStockMaster.Godown__S_Godown = ObjbaseChallan.ItemDetail[i].Godown__IT_Godown;

@@ -322,6 +322,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else
                     {
+                        ObjStockMaster = new ABM6_Voucher.Defination.StockMaster(objCmp, oGlobal);
                         ObjStockMaster.Id__S_Id = ObjInvoice.Id__IM_Id;
                         ObjStockMaster.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                         ObjStockMaster.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -360,9 +361,8 @@ namespace ABM6_Invoice.DataLayer
                                 ObjStockMaster.Qty__S_Qty = double.Parse(ObjInvoice.InvoiceItemDetail[i].Mtrs__IT_Mtrs.ToString());
                             }
                         }
-                        // Fields whose source value is null are not assigned. Because the
-                        // StockMaster object is reused across lines, such a field keeps the value
-                        // left over from an earlier line.
+                        // Fields whose source value is null are not assigned. A fresh
+                        // StockMaster is taken for every line, so such a field keeps its default.
                         if (ObjInvoice.InvoiceItemDetail[i].Desc1__IT_Desc1 != null)
                         {
                             ObjStockMaster.Category__S_Category = ObjInvoice.InvoiceItemDetail[i].Desc1__IT_Desc1.ToString();

@@ -228,14 +228,14 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                // A single StockMaster object is reused for every line. Optional fields such as
-                // Category are set only when non-null, so a null in a later line keeps the
-                // previous line's value.
+                // A fresh StockMaster is taken for every line. Optional fields such as Category
+                // are set only when non-null, so a null in a later line keeps the default.
                 ABM6_Voucher.Defination.StockMaster ObjStockMaster = new ABM6_Voucher.Defination.StockMaster(objCmp, oGlobal);
                 Defination.Purchase ObjSales = (Defination.Purchase)ObjInvoice;
 
                 for (int i = 0; i < ObjSales.InvoiceItemDetail.Count; i++)
                 {
+                    ObjStockMaster = new ABM6_Voucher.Defination.StockMaster(objCmp, oGlobal);
                     ObjStockMaster.Id__S_Id = ObjSales.Id__IM_Id;
                     ObjStockMaster.MacId__S_MacId = ObjSales.MacId__IM_MacId;
                     ObjStockMaster.RecId__S_RecId = ObjSales.RecordId__IM_RecId;
