@@ -259,7 +259,7 @@ namespace ABM6_Invoice.DataLayer
                     oRpt.Desc4__IT_Desc4 = dr["IT_Desc4"].ToString();
                     oRpt.Remark1__IT_Remark1 = dr["IT_Remark1"].ToString();
                     oRpt.Remark2__IT_Remark2 = dr["IT_Remark2"].ToString();
-                    oRpt.Remark3__IT_Remark3 = dr["IT_Extra4"].ToString();
+                    oRpt.Remark3__IT_Remark3 = dr["IT_Remark3"].ToString();
                     oRpt.Remark4__IT_Remark4 = dr["IT_Remark4"].ToString();
                     oRpt.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
                     oRpt.Extra2__IT_Extra2 = dr["IT_Extra2"].ToString();
