@@ -230,7 +230,8 @@ namespace ABM6_Invoice.DataLayer
                     strcData.RoundOff__IM_RndOff = double.Parse(objReader["IM_RndOff"].ToString());
                     strcData.BillAmt__IM_BillAmt = double.Parse(objReader["IM_BillAmt"].ToString());
                     strcData.NetAmt__IM_NetAmt = Convert.ToDouble(objReader["IM_NetAmt"].ToString());
-                    strcData.TotalQuntityBill = Convert.ToDouble(objReader["TotalQty"].ToString());
+                    if (objReader["TotalQty"] != null && objReader["TotalQty"].ToString() != "")
+                        strcData.TotalQuntityBill = Convert.ToDouble(objReader["TotalQty"].ToString());
                     strcData.AddInStock__IM_AddInStock = objReader["IM_AddInStock"].ToString();
                     // IM_VoucherId is read as a long, matching IM_Id and IM_OrderId. The remaining
                     // ids are read as ints, so a value above Int32.MaxValue throws an overflow

@@ -260,8 +260,10 @@ namespace ABM6_Invoice.DataLayer
                     Field.BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_BillAmt"].ToString());
                     Field.NetAmt__IM_NetAmt = Convert.ToDouble(dr["IM_NetAmt"].ToString());
                     // TotalQty is the sum of IT_PCs over the invoice lines, for example lines of
-                    // 10 and 5 pieces give 15. It arrives through the LEFT JOIN on IT_Id.
-                    Field.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
+                    // 10 and 5 pieces give 15. It arrives through the LEFT JOIN on IT_Id, and is
+                    // NULL for an invoice without lines, which keeps the default.
+                    if (dr["TotalQty"] != null && dr["TotalQty"].ToString() != "")
+                        Field.TotalQuntityBill = Convert.ToDouble(dr["TotalQty"].ToString());
                     Field.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
                     Field.VoucherId__IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
                     Field.PymtDays__IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());

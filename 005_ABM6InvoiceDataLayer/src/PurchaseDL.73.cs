@@ -259,9 +259,10 @@ namespace ABM6_Invoice.DataLayer
                     _objPurchaseInfo.BillAmt__IM_BillAmt = Convert.ToDouble(mReader["IM_BillAmt"].ToString());
                     _objPurchaseInfo.NetAmt__IM_NetAmt = Convert.ToDouble(mReader["IM_NetAmt"].ToString());
                     // TotalQty is the sum of IT_PCs across all line items of this invoice. For
-                    // example, three lines of 10, 5 and 2.5 pieces give 17.5. It throws when the
-                    // invoice has no lines, because the sum is then NULL.
-                    _objPurchaseInfo.TotalQuntityBill = Convert.ToDouble(mReader["TotalQty"].ToString());
+                    // example, three lines of 10, 5 and 2.5 pieces give 17.5. When the invoice
+                    // has no lines the sum is NULL, and the property keeps its default.
+                    if (mReader["TotalQty"] != null && mReader["TotalQty"].ToString() != "")
+                        _objPurchaseInfo.TotalQuntityBill = Convert.ToDouble(mReader["TotalQty"].ToString());
 
                     _objPurchaseInfo.AddInStock__IM_AddInStock = mReader["IM_AddInStock"].ToString();
                     _objPurchaseInfo.VoucherId__IM_VoucherId = Convert.ToInt64(mReader["IM_VoucherId"].ToString());
