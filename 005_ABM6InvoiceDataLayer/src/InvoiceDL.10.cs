@@ -263,10 +263,9 @@ namespace ABM6_Invoice.DataLayer
 
 
 
-                        // Unlike the New branch, which defaults to "T", this read defaults to an
-                        // empty string, so when the key is missing an edit leaves vouchers and
-                        // references untouched.
-                        string VoucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                        // As in the New branch, this read defaults to "T", so when the key is
+                        // missing an edit reposts vouchers and references.
+                        string VoucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
 
                         if (VoucherreferenceSaveFlag.ToString() == "T")
                         {

@@ -433,9 +433,9 @@ namespace ABM6_Invoice.DataLayer
 
 
 
-                    // Unlike the new-invoice branch, a missing INI key defaults to "" here, so
-                    // vouchers are rebuilt on edit only when the key is "T".
-                    var VoucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // As in the new-invoice branch, a missing INI key defaults to "T" here, so
+                    // vouchers are rebuilt on edit unless the key turns it off.
+                    var VoucherreferenceSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     //// Delete Reference Transaction & Voucher
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {

@@ -236,9 +236,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
-                    // This read has no default, so the edit path reposts references and vouchers
-                    // only when the key is present and set to "T".
-                    string Sales_status = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // As in the new path, a missing key defaults to "T", so the edit path reposts
+                    // references and vouchers.
+                    string Sales_status = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (Sales_status.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference";

@@ -117,10 +117,9 @@ namespace ABM6_Invoice.DataLayer
 
                     }
 
-                    // Unlike the New branch, this read falls back to "" rather than "T". When the
-                    // key is absent from the company ini, an edit does not repost vouchers or
-                    // references, while a new save does.
-                    String VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "InvoiceEntryNew", "VoucherreferenceSaveFlag", "");
+                    // As in the New branch, this read falls back to "T". When the key is absent
+                    // from the company ini, an edit reposts vouchers and references.
+                    String VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "InvoiceEntryNew", "VoucherreferenceSaveFlag", "T");
                     if (ObjInvoice.AddInStock__IM_AddInStock == null || ObjInvoice.AddInStock__IM_AddInStock == "")
                         ObjInvoice.AddInStock__IM_AddInStock = "T";
 

@@ -505,10 +505,10 @@ namespace ABM6_Invoice.DataLayer
                         Update_CustomerWise_Item_Rate(ref ItemList, ObjInvoice);
                     }
 
-                    // In the edit path this flag defaults to empty, so references and vouchers are
-                    // reposted only when the INI sets it to "T" explicitly.
+                    // As in the new path, a missing flag counts as "T", so references and vouchers
+                    // are reposted at the edited amounts.
                     string svocher = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni,
-                 "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                 "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
 
                     if (ObjInvoice.AddInStock__IM_AddInStock == null || ObjInvoice.AddInStock__IM_AddInStock == "")
                         ObjInvoice.AddInStock__IM_AddInStock = "T";

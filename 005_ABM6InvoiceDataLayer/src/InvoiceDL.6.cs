@@ -299,9 +299,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
-                    // Unlike the New branch, this read has no default. When the key is absent, an
-                    // edit leaves the existing references and vouchers untouched.
-                    string VoucherSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // As in the New branch, a missing key defaults to "T", so an edit reposts the
+                    // references and vouchers.
+                    string VoucherSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if ((ObjInvoice.AddInStock__IM_AddInStock ?? "") == "" || string.IsNullOrEmpty(ObjInvoice.AddInStock__IM_AddInStock))
                     {
                         ObjInvoice.AddInStock__IM_AddInStock = "T";
@@ -518,9 +518,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
-                    // As in the other edit path, an absent setting means vouchers and references
-                    // are left as they were.
-                    string VoucherSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // As in the other edit path, an absent setting defaults to "T", so vouchers and
+                    // references are reposted.
+                    string VoucherSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherSaveFlag.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference";

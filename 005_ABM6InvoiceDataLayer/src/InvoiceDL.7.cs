@@ -248,9 +248,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     Update_CustomerWise_Item_Rate(ref lstItem, ObjInvoice);
-                    // In Edit a missing VoucherreferenceSaveFlag key gives "", so the reference
-                    // and voucher step is skipped. The New path defaults the same key to "T".
-                    string VoucherRefSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // In Edit a missing VoucherreferenceSaveFlag key counts as "T", as in the New
+                    // path, so the reference and voucher are posted again.
+                    string VoucherRefSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherRefSaveFlag.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference";
@@ -585,9 +585,8 @@ namespace ABM6_Invoice.DataLayer
                         Update_Item_Rate_HSNCode(ref lstItem, UpdateHSNCodeMasterFlag, UpdateitemmasterFlag);
                     }
                     Update_CustomerWise_Item_Rate_Size(ObjInvoice);
-                    // As in Save_RSH, a missing key in Edit means the reference and voucher step
-                    // is skipped.
-                    string VoucherRefSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // As in Save_RSH, a missing key in Edit counts as "T".
+                    string VoucherRefSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherRefSaveFlag.ToString() == "T")
                     {
                         LogMessage = "Call Function Delete_FromReference";

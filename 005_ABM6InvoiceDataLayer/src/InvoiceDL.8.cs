@@ -536,10 +536,9 @@ namespace ABM6_Invoice.DataLayer
                     // never changes the item master rate or the HSN code.
                     Update_CustomerWise_Item_Rate(ref ObjItem, ObjInvoice);
 
-                    // In Edit the default is "", not "T" as in New. If the key is absent,
-                    // references and vouchers are therefore left untouched on Edit but would be
-                    // posted on New.
-                    String VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // In Edit the default is "T", as in New, so an absent key reposts references
+                    // and vouchers.
+                    String VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {
                         //татк Delete_FromReference татк//

@@ -281,9 +281,9 @@ namespace ABM6_Invoice.DataLayer
                     #endregion
 
                     #region Voucher
-                    // On edit this key defaults to empty, so the voucher and reference rebuild
-                    // only runs when the key is present and set to "T".
-                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, SectionName, "VoucherreferenceSaveFlag", "");
+                    // On edit this key defaults to "T", as on a new invoice, so the voucher and
+                    // reference rebuild runs unless the key turns it off.
+                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, SectionName, "VoucherreferenceSaveFlag", "T");
 
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {
@@ -627,9 +627,9 @@ namespace ABM6_Invoice.DataLayer
                     }
                     #endregion
                     #region Voucher
-                    // The empty default means edits leave vouchers and references untouched unless
-                    // the key is set to "T".
-                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // The "T" default means edits repost vouchers and references unless the key
+                    // turns it off.
+                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
 
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {

@@ -62,9 +62,8 @@ namespace ABM6_Invoice.DataLayer
                         rId = ObjAmiDL.Save(e);
                     }
 
-                    // The voucher and reference setting defaults to "T" for new invoices. The edit
-                    // path reads it with an empty default, so there it is off unless the ini sets
-                    // it.
+                    // The voucher and reference setting defaults to "T" for new and edited
+                    // invoices.
                     string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewLornelio", "VoucherreferenceSaveFlag", "T");
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {
@@ -224,7 +223,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         //============================================================================
 
-                        string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewLornelio", "VoucherreferenceSaveFlag", "");
+                        string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewLornelio", "VoucherreferenceSaveFlag", "T");
                         if (VoucherreferenceSaveFlag.ToString() == "T")
                         {
                             // The old reference and voucher rows are removed before posting again,
@@ -559,9 +558,9 @@ namespace ABM6_Invoice.DataLayer
                         string ItemRateType = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewZALDANO", "ItemRateType", "1");
                         Update_CustomerWise_Item_Rate(ref ListItems, ObjInvoice, ItemRateType);
 
-                        // As in SaveFor_Soltemex, the empty default means that on edit, vouchers
-                        // and references are only posted again when the ini sets "T".
-                        string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewZALDANO", "VoucherreferenceSaveFlag", "");
+                        // As in SaveFor_Soltemex, the "T" default means that on edit, vouchers and
+                        // references are posted again unless the ini turns it off.
+                        string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewZALDANO", "VoucherreferenceSaveFlag", "T");
                         if (VoucherreferenceSaveFlag.ToString() == "T")
                         {
                             Delete_FromReference(ObjInvoice.Id__IM_Id, "I");

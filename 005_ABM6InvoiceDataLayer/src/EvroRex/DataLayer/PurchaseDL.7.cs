@@ -267,8 +267,8 @@ namespace ABM6_Invoice.DataLayer
 
                     }
 
-                    // The posting flag defaults to "T" here when the key is missing. The edit path
-                    // below defaults to empty, so a missing key skips posting on edit.
+                    // The posting flag defaults to "T" here when the key is missing, as in the edit
+                    // path below.
                     string strVoucher = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (strVoucher.ToString() == "T")
                     {
@@ -339,7 +339,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
 
-                        string strVoucher = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                        string strVoucher = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
 
                         if (strVoucher.ToString() == "T")
                         {
