@@ -90,7 +90,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         if (DateType.ToString() == "EntryDate")
                         {
-                            SQL = SQL + " M.IM_EntryDate BETWEEN ('" + FromDate + "') and ('" + ToDate + "')" + Environment.NewLine;
+                            SQL = SQL + " date(M.IM_EntryDate) BETWEEN ('" + FromDate + "') and ('" + ToDate + "')" + Environment.NewLine;
                         }
                         else
                         {

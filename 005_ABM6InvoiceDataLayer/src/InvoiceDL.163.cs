@@ -95,7 +95,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else if (DateType.ToString() == "EntryDate")
                     {
-                        strSQL = strSQL + " M.IM_EntryDate BETWEEN ('" + FDate + "') and ('" + TDate + "')" + Environment.NewLine;
+                        strSQL = strSQL + " date(M.IM_EntryDate) BETWEEN ('" + FDate + "') and ('" + TDate + "')" + Environment.NewLine;
 
                     }
                     else if (DateType.ToString() == "DeliverDate")
