@@ -415,13 +415,13 @@ namespace ABM6_Invoice.DataLayer
                     strSql = strSql + " and M.IM_UserId = '" + ObjInvoiceFilter.UserId + "'";
                 }
 
-                // The inner ordering sorts the bills by date and then invoice number before the
-                // receipts are joined on.
+                // The server may drop this inner ordering, so the outer query orders the bills by
+                // date and then invoice number again after the receipts are joined on.
                 strSql += " Order by M.IM_date, M.IM_InvoiceNo ) A left join";
 
 
                 //Receipt - Payment
-                strSql += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
+                strSql += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'AC' group by R_RefId) b on A.IM_Id = b.R_REfId Order by A.IM_date, A.IM_InvoiceNo; ";
                 // Every parameter is added whether or not its clause was added; the unused ones
                 // are not referred to in the text.
                 MySqlDataAdapter da = new MySqlDataAdapter(strSql, cn);
@@ -584,6 +584,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     strSql += " where  (isnull(RcvdAmount1) or IM_BillAmt > RcvdAmount1  ) and IM_CashCredit != 'Cash'  ";
                 }
+                strSql += " Order by A.IM_date, A.IM_InvoiceNo ";
 
 
                 MySqlDataAdapter da = new MySqlDataAdapter(strSql, cn);

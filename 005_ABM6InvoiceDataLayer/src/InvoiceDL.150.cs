@@ -182,6 +182,7 @@ namespace ABM6_Invoice.DataLayer
                     // would drop credit bills that have no receipt at all.
                     sql = sql + " where  (isnull(RcvdAmount1) or IM_BillAmt > RcvdAmount1  ) and IM_CashCredit != 'Cash'  ";
                 }
+                sql = sql + " Order by A.IM_date, A.IM_InvoiceNo ";
 
 
                 // The connection is opened above and closed only after a successful fill. On an

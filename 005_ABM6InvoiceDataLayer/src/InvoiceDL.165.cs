@@ -22,8 +22,9 @@ namespace ABM6_Invoice.DataLayer
                 string Str_ToDate = ObjInvoiceFilter.ToDate.ToString("yyyy-MM-dd");
 
                 // The outer SELECT wraps the filtered invoice query as derived table A. This lets
-                // the commission join and its status filter apply after the inner ORDER BY. CommId
-                // and PaidComm fall back to 0 for invoices with no 'AC' transactions.
+                // the commission join and its status filter apply to it, and the outer query
+                // orders the rows again. CommId and PaidComm fall back to 0 for invoices with no
+                // 'AC' transactions.
                 string str = " select A.*,ifnull(D.IT_RefId,0) CommId,ifnull(D.PaidComm,0) PaidComm from ( " + Environment.NewLine;
 
                 str = str + " select M.IM_ID,M.IM_InvoiceNo,M.IM_EntryDate ,M.IM_Date,M.IM_CustRefNo,M.IM_CPartyId,M.IM_CustId, " + Environment.NewLine;
@@ -295,6 +296,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     str += "  where ifnull(D.IT_RefId,0) = 0 " + " and IM_Chrg2Amt != im_billamt";
                 }
+                str += ObjInvoiceFilter.OrderByFlag == "InvNo" ? " Order By A.IM_Date, A.IM_CustRefNo " : DateType.ToString() == "EntryDate" ? " Order By A.IM_EntryDate, A.IM_InvoiceNo " : " Order By A.IM_Date, A.IM_InvoiceNo ";
 
                 dt = new DataTable();
 

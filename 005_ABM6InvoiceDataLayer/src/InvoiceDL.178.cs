@@ -398,6 +398,7 @@ namespace ABM6_Invoice.DataLayer
                     SortField = SortField + "  ) B on A.IM_Id = B.R_Id  " + Environment.NewLine;
 
                 }
+                SortField = SortField + (ObjInvoiceFilter.OrderByFlag == "N" ? "   Order by A.IM_InvoiceNo,A.IM_date  " : "   Order by A.IM_date, A.IM_InvoiceNo  ") + Environment.NewLine;
 
                 MySqlDataAdapter da = new MySqlDataAdapter(SortField, cn);
                 da.SelectCommand.Parameters.AddWithValue("@Year", Convert.ToString(objCmp.CurrentYear));

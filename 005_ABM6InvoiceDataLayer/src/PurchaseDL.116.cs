@@ -356,6 +356,7 @@ namespace ABM6_Invoice.DataLayer
                     LSQL += " and SR.R_RefType = I.R_Type group by SR.R_Id ) " + System.Environment.NewLine;
                     LSQL += "   B on A.IM_Id = B.R_Id  " + System.Environment.NewLine;
                 }
+                LSQL += (ObjInvoiceFilter.OrderByFlag == "N" ? "   Order by A.IM_InvoiceNo,A.IM_date  " : "   Order by A.IM_date, A.IM_InvoiceNo  ") + System.Environment.NewLine;
 
 
                 MySqlDataAdapter aptca = new MySqlDataAdapter(LSQL, cn);
@@ -451,6 +452,7 @@ namespace ABM6_Invoice.DataLayer
                     LSQL += " and SR.R_RefType = I.R_Type group by SR.R_Id ) " + System.Environment.NewLine;
                     LSQL += "   B on A.IM_Id = B.R_Id  " + System.Environment.NewLine;
                 }
+                LSQL += (ObjInvoiceFilter.OrderByFlag == "N" ? "   Order by A.IM_InvoiceNo,A.IM_date  " : "   Order by A.IM_date, A.IM_InvoiceNo  ") + System.Environment.NewLine;
            
                 MySqlDataAdapter aptca = new MySqlDataAdapter(LSQL, cn);
                 if (ObjInvoiceFilter.GstInvoiceType != null && ObjInvoiceFilter.GstInvoiceType != "")

@@ -275,7 +275,7 @@ namespace ABM6_Invoice.DataLayer
                     sqltxt = sqltxt + " and M.IM_UserId = '" + ObjInvoiceFilter.UserId + "'";
 
                 sqltxt = sqltxt + " Order by M.IM_date, M.IM_InvoiceNo ) A left join";
-                sqltxt = sqltxt + " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'P' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
+                sqltxt = sqltxt + " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'P' group by R_RefId) b on A.IM_Id = b.R_REfId Order by A.IM_date, A.IM_InvoiceNo; ";
 
                 MySqlDataAdapter adapter = new MySqlDataAdapter(sqltxt, cn);
                 adapter.SelectCommand.Parameters.AddRange(parameters.ToArray());
