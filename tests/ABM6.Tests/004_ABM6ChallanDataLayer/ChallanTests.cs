@@ -9,6 +9,7 @@ using ABM6_Challan;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
 using LorraTor;
+using MySql.Data.MySqlClient;
 using Weldano;
 using Xunit;
 
@@ -19,7 +20,7 @@ namespace ABM6.Tests
     /// database, as the GST challan forms and lists drive them: machine 4, year 2024-2025, a company
     /// ini of its own beside the test dll.
     /// </summary>
-    public class ChallanTests
+    public class ChallanTests : IDisposable
     {
         const int Cust = 40401, Agent = 40402, Sales = 40403, Item = 40411, Group = 40412;
         readonly Company cmp;
@@ -71,6 +72,16 @@ namespace ABM6.Tests
                 TestDb.Exec("insert into account_master (AM_AccId, AM_AccName) values (@p0, @p1)", a, "Acc" + a);
             TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (@p0, 'Surat')", Cust);
             TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Year) values (@p0, 'Shirting', @p1, '2024-2025'), (@p1, 'Cloth', @p1, '2024-2025')", Item, Group);
+        }
+
+        /// <summary>
+        /// Gives the company's five connections back to the pool: a run opens one company a
+        /// case, and the pool's hundred connections would run out.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (MySqlConnection c in new[] { cmp.cn, cmp.cn1, cmp.cn2, cmp.cn3, cmp.cn4 })
+                if (c != null) c.Close();
         }
 
         static void Line(PChallanTransaction t, int srNo, string rateType, double pcs, double mtrs)

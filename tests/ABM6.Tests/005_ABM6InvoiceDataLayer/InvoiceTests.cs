@@ -6,6 +6,7 @@ using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using LorraTor;
+using MySql.Data.MySqlClient;
 using Weldano;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace ABM6.Tests
     /// machine 7, year 2024-2025, a company ini of its own beside the test dll. The invoice carries
     /// two lines, CGST and SGST and a freight charge.
     /// </summary>
-    public class InvoiceTests
+    public class InvoiceTests : IDisposable
     {
         const int Cust = 50701, Agent = 50702, Sales = 50703, Cgst = 50704, Sgst = 50705, Freight = 50706, Haste = 50707;
         const int Item = 50711, Group = 50712, Hsn = 50721, Unit = 50731;
@@ -62,6 +63,16 @@ namespace ABM6.Tests
             TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Year) values (@p0, 'Shirting', @p1, '2024-2025'), (@p1, 'Cloth', @p1, '2024-2025')", Item, Group);
             TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode, HM_GSTPerc) values (@p0, '5208', 5)", Hsn);
             TestDb.Exec("insert into unit_master (UM_Id, UM_Unit) values (@p0, 'Pcs')", Unit);
+        }
+
+        /// <summary>
+        /// Gives the company's five connections back to the pool: a run opens one company a
+        /// case, and the pool's hundred connections would run out.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (MySqlConnection c in new[] { cmp.cn, cmp.cn1, cmp.cn2, cmp.cn3, cmp.cn4 })
+                if (c != null) c.Close();
         }
 
         static InvoiceTransaction Line(int srNo, double pcs, double stockQty)
