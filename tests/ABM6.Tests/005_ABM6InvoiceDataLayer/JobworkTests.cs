@@ -233,6 +233,25 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void ProcessEntryWithNoLinesIsSavedAndReturnsItsId()
+        {
+            long id = dl.SaveProcessJobwork_KJT(Header("JK", 8, 0), 0);
+
+            Assert.True(id > 0);
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from jobwork_master where IM_Id = @p0", id)));
+        }
+
+        [Fact]
+        public void LineWithNoStockRowOfTheTypeIsReadWithNothingPending()
+        {
+            long outId = SendOut(9);
+
+            JobworkTransaction line = Assert.Single(dl.Read_Transaction_Item_Lump(outId, "P"));
+            Assert.Equal(Item, line.ItemId__IT_ItemId);
+            Assert.Equal(0, line.PendingQty);
+        }
+
+        [Fact]
         public void CostingSavedAgainReplacesTheJobsCostingLines()
         {
             long outId = SendOut(6);
