@@ -558,6 +558,38 @@ namespace ABM6.Tests
             Assert.Equal(100, row.Chrg1Amt__IM_Chrg1Amt);
         }
 
+        /// <summary>A new bill whose challan list was never set still takes its lines out of stock.</summary>
+        [Fact]
+        public void NewBillWithNoChallanList_TakesItsLinesOutOfStock()
+        {
+            Invoice inv = NewInvoice(17);
+            inv.ChallanId__IM_ChallanIds = null;
+            long id = dl.Save_TALMERA(inv, 0, "");
+            Assert.Equal(2, Stock(id).Count);
+        }
+
+        /// <summary>
+        /// In the outstanding report a bill with no LR date and no city does not take them from
+        /// the bill listed before it.
+        /// </summary>
+        [Fact]
+        public void OutstandingReport_BillWithNoLrDateOrCity_KeepsThemEmpty()
+        {
+            long a = dl.Save(NewInvoice(18));
+            Invoice other = NewInvoice(19);
+            other.CustomerId__IM_CustId = Agent;
+            long b = dl.Save(other);
+            TestDb.Exec("update invoice_master set IM_LRDate = '2024-07-12' where IM_Id = @p0", a);
+            TestDb.Exec("update invoice_master set IM_LRDate = NULL where IM_Id = @p0", b);
+            TestDb.Exec("delete from rpt_invoice where IM_Id in (@p0, @p1)", a, b);
+
+            dl.Insert_Data_In_RptInvoiceForLornelioCustOutStandingList(a + "," + b, DateTime.Today, DateTime.Today, "", "", 'T');
+
+            Assert.Equal("Surat", TestDb.Scalar("select IM_City from rpt_invoice where IM_Id = @p0", a));
+            Assert.Equal("", TestDb.Scalar("select ifnull(IM_City, '') from rpt_invoice where IM_Id = @p0", b));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id = @p0 and year(IM_LRDate) = 2024", b)));
+        }
+
         /// <summary>Print rows that fill two pages of 10 exactly get no page of blank rows.</summary>
         [Fact]
         public void PrintRows_FillingWholePages_GetNoPageOfBlankRows()
