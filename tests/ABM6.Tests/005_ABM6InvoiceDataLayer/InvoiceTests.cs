@@ -600,5 +600,32 @@ namespace ABM6.Tests
             dl.SaveTo_rpt_invoice(rows, "Challan");
             Assert.Equal(20L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id = 50799 and IM_MaxSrNo = 20")));
         }
+
+        /// <summary>Of two orders billed together, the one its bill lines fill is closed and the one left short stays open.</summary>
+        [Fact]
+        public void PendingOrders_TheFilledOneClosesAndTheShortOneStaysOpen()
+        {
+            TestDb.Exec("delete from order_master where IM_Id in (50791, 50792)");
+            TestDb.Exec("delete from order_transaction where IT_Id in (50791, 50792)");
+            TestDb.Exec("insert into order_master (IM_Id, IM_Cleared) values (50791, 'F'), (50792, 'F')");
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_ItemId1, IT_Pcs) values (50791, 1, @p0, @p0, 10), (50792, 1, @p0, @p0, 10)", Item);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_OrderId, IT_Flag, IT_ItemId, IT_ItemId1, IT_Pcs) values (50790, 50791, 1, @p0, @p0, 10), (50790, 50792, 1, @p0, @p0, 4)", Item);
+            dl.Clear_PendingOrder_ZENVATEC("50791,50792", "", 0);
+            Assert.Equal("T", TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50791").ToString());
+            Assert.Equal("F", TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50792").ToString());
+        }
+
+        /// <summary>An order with one item on two lines stays open while the bill covers only one of them.</summary>
+        [Fact]
+        public void OrderClear_ItemOnTwoLines_StaysOpenUntilBothAreBilled()
+        {
+            TestDb.Exec("delete from order_master where IM_Id = 50793");
+            TestDb.Exec("delete from order_transaction where IT_Id = 50793");
+            TestDb.Exec("insert into order_master (IM_Id, IM_Cleared) values (50793, 'F')");
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs) values (50793, 1, @p0, 6), (50793, 2, @p0, 4)", Item);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_OrderId, IT_ItemId, IT_Pcs) values (50790, 50793, @p0, 6)", Item);
+            dl.UpdateOrderClear_Dress(50793, 50790, "New");
+            Assert.Equal("F", TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50793").ToString());
+        }
     }
 }
