@@ -627,5 +627,62 @@ namespace ABM6.Tests
             dl.UpdateOrderClear_Dress(50793, 50790, "New");
             Assert.Equal("F", TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50793").ToString());
         }
+
+        /// <summary>A bill whose lines were all taken out still opens.</summary>
+        [Fact]
+        public void BillWithNoLines_IsStillRead()
+        {
+            long id = dl.Save(NewInvoice(1));
+            TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", id);
+            Invoice read = dl.Read_Invoice_ForLornelio(id);
+            Assert.NotNull(read);
+            Assert.Equal(238, read.BillAmt__IM_BillAmt);
+        }
+
+        /// <summary>Order line 1 of 5 pieces, wholly invoiced on flag 0 lines of a bill.</summary>
+        static void OrderOfFivePiecesInvoiced(long order)
+        {
+            TestDb.Exec("delete from order_transaction where IT_Id = @p0", order);
+            TestDb.Exec("delete from order_master where IM_Id = @p0", order);
+            TestDb.Exec("insert into order_master (IM_Id, IM_Cleared) values (@p0, 'F')", order);
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_ItemId, IT_SrNo, IT_Pcs, IT_Cleared, IT_ManualCleared) values (@p0, @p1, 1, 5, 'F', 'F')", order, Item);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_OrderId, IT_ItemId, IT_SrNo, IT_Pcs, IT_Flag) values (@p0, @p0, @p1, 1, 5, 0)", order, Item);
+        }
+
+        /// <summary>The order a job-work bill leaves is recounted from its invoiced pieces.</summary>
+        [Fact]
+        public void OrderLeftByAJobworkBill_IsRecounted()
+        {
+            OrderOfFivePiecesInvoiced(50741);
+            Assert.Equal(1, dl.UpdateOrderClearSalesOrderChange_MILEVIA(50741));
+            Assert.Equal("T", Convert.ToString(TestDb.Scalar("select IT_Cleared from order_transaction where IT_Id = 50741")));
+            Assert.Equal("T", Convert.ToString(TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50741")));
+        }
+
+        /// <summary>A job-work bill edited with the delete flag recounts every line of its order.</summary>
+        [Fact]
+        public void JobworkBillEditedWithDeleteFlag_RecountsItsOrder()
+        {
+            OrderOfFivePiecesInvoiced(50742);
+            var inv = new Invoice { SaveFlag = "Edit", OrderId__IM_OrderId = 50742 };
+            dl.UpdateOrderClearForMILEVIA(inv, "T");
+            Assert.Equal("T", Convert.ToString(TestDb.Scalar("select IT_Cleared from order_transaction where IT_Id = 50742")));
+            Assert.Equal("T", Convert.ToString(TestDb.Scalar("select IM_Cleared from order_master where IM_Id = 50742")));
+        }
+
+        /// <summary>A bill over two delivery notes, edited with the delete flag, closes both notes.</summary>
+        [Fact]
+        public void BillOverTwoNotesEditedWithDeleteFlag_ClosesBothNotes()
+        {
+            TestDb.Exec("delete from challan_transaction where IT_Id in (50751, 50752)");
+            TestDb.Exec("delete from challan_master where IM_Id in (50751, 50752)");
+            TestDb.Exec("insert into challan_master (IM_Id, IM_Cleared) values (50751, 'F'), (50752, 'F')");
+            TestDb.Exec("insert into challan_transaction (IT_Id, IT_OrderId, IT_ItemId, IT_SrNo, IT_Pcs, IT_Flag, IT_Cleared, IT_ManualCleared) values (50751, 50743, @p0, 1, 5, 0, 'F', 'F'), (50752, 50743, @p0, 2, 4, 0, 'F', 'F')", Item);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_OrderId, IT_ItemId, IT_SrNo, IT_Pcs, IT_Flag, IT_Extra2, IT_ChallanId) values (50743, 50743, @p0, 1, 5, 0, '0', 50751), (50743, 50743, @p0, 2, 4, 0, '0', 50752)", Item);
+            var inv = new Invoice { SaveFlag = "Edit", OrderId__IM_OrderId = 50743, ChallanId__IM_ChallanIds = "50751,50752" };
+            dl.updateChallanClearForLornelioold(inv, "T");
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from challan_transaction where IT_Id in (50751, 50752) and IT_Cleared = 'T'")));
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from challan_master where IM_Id in (50751, 50752) and IM_Cleared = 'T'")));
+        }
     }
 }
