@@ -264,6 +264,23 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference where R_Id = @p0", cash)));
         }
 
+        /// <summary>An edited bill, with no posting setting in the company ini, is posted again at its new amount.</summary>
+        [Fact]
+        public void EditedBill_IsPostedAgainAtItsNewAmount()
+        {
+            var refs = new List<ABM6_reference.referenceM>();
+            Invoice inv = NewInvoice(15);
+            long id = dl.Save_WithCreditNote(inv, refs);
+            inv.SaveFlag = "Edit";
+            inv.WhereCondition = "IM_Id = " + id;
+            inv.Charges01Amt__IM_Charges01Amt = 40;
+            inv.BillAmt__IM_BillAmt = 258;
+            dl.Save_WithCreditNote(inv, refs);
+
+            Assert.Equal(258, Posted(id, Cust, "D"));
+            Assert.Equal(40, Posted(id, Freight, "C"));
+        }
+
         /// <summary>
         /// Each line leaves stock as a minus entry of type I: its stock quantity when one is given,
         /// else its pieces.
