@@ -607,6 +607,47 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id = @p0 and year(IM_LRDate) = 2024", b)));
         }
 
+        /// <summary>
+        /// An edited bill with no VoucherreferenceSaveFlag in the ini posts again, as a new one
+        /// does: the customer is debited with the new bill amount.
+        /// </summary>
+        [Fact]
+        public void EditedBill_WithoutTheIniKey_PostsTheNewAmount()
+        {
+            Invoice inv = NewInvoice(15);
+            long id = dl.Save_KNY(inv);
+            inv.SaveFlag = "Edit";
+            inv.WhereCondition = "IM_Id = " + id;
+            inv.Charges01Amt__IM_Charges01Amt = 32;
+            inv.BillAmt__IM_BillAmt = 250;
+            dl.Save_KNY(inv);
+            Assert.Equal(250, Posted(id, Cust, "D"));
+            Assert.Equal(32, Posted(id, Freight, "C"));
+        }
+
+        /// <summary>
+        /// On an edit the WELNEFEN recompute sets each delivery-note line from the quantities
+        /// invoiced: a line of 10 that the bill now takes 4 of is open again.
+        /// </summary>
+        [Fact]
+        public void WelnefenEdit_ReopensADeliveryLineNoLongerInvoicedInFull()
+        {
+            const long Challan = 2410300001;
+            TestDb.Exec("delete from challan_transaction where IT_Id = @p0", Challan);
+            TestDb.Exec("insert into challan_transaction (IT_Id, IT_ItemId, IT_SrNo, IT_Mtrs, IT_Cleared, IT_ManualCleared) values (@p0, @p1, 1, 10, 'T', 'F')", Challan, Item);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_OrderId, IT_ItemId, IT_SrNo, IT_Mtrs, IT_Flag) values (50799, @p0, @p1, 1, 4, 0)", Challan, Item);
+            Invoice inv = NewInvoice(16);
+            inv.SaveFlag = "Edit";
+            inv.InvoiceItemDetail.RemoveAt(1);
+            inv.InvoiceItemDetail[0].OrderId__IT_OrderId = Challan;
+            inv.InvoiceItemDetail[0].Cleard = "T";
+            inv.InvoiceItemDetail[0].ManualCleared = "F";
+
+            dl.UpdateChallanClearForWELNEFEN(inv, "T");
+
+            Assert.Equal("F", TestDb.Scalar("select IT_Cleared from challan_transaction where IT_Id = @p0", Challan));
+        }
+
         /// <summary>Print rows that fill two pages of 10 exactly get no page of blank rows.</summary>
         [Fact]
         public void PrintRows_FillingWholePages_GetNoPageOfBlankRows()
