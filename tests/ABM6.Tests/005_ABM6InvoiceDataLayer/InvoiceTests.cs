@@ -742,5 +742,50 @@ namespace ABM6.Tests
             Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from challan_transaction where IT_Id in (50751, 50752) and IT_Cleared = 'T'")));
             Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from challan_master where IM_Id in (50751, 50752) and IM_Cleared = 'T'")));
         }
+
+        /// <summary>A receipt with two lines of one customer counts its amount and its journal part once.</summary>
+        [Fact]
+        public void Receipt_WithTwoLinesOfOneCustomer_CountsOnce()
+        {
+            TestDb.Exec("insert into vouchers (V_EntryType, V_Id, V_AccId, V_SrNo, V_Amt, V_Date, V_MacId) values ('RCPT', 50790, @p0, 1, 100, '2024-07-10', 7), ('RCPT', 50790, @p0, 2, 30, '2024-07-10', 7)", Cust);
+            Assert.Equal(100, dl.Get_RcvdAmt_VALRALIN(Cust, "2024-07-01", "2024-07-31"));
+            Assert.Equal(30, dl.Get_ReceiptJVAmt_VALRALIN(Cust, "2024-07-01", "2024-07-31"));
+        }
+
+        /// <summary>A return line with no category posts none, not the category of the line before it.</summary>
+        [Fact]
+        public void SalesReturnStock_LineWithNoCategory_TakesNoneFromTheLineBefore()
+        {
+            Invoice ret = NewInvoice(4);
+            ret.Id__IM_Id = 50798;
+            ret.InvoiceItemDetail[0].Desc1__IT_Desc1 = "Red";
+            dl.Save_SalesReturnToStockMaster(ref ret, "New");
+            Assert.Equal("", TestDb.Scalar("select ifnull(S_Category, '') from stock_master where S_Id = 50798 and S_SrNo = 2").ToString());
+        }
+
+        /// <summary>
+        /// On an edit over two challans of an order, a challan with no lines of the order is passed
+        /// over and the other challan's clear flag is still worked out.
+        /// </summary>
+        [Fact]
+        public void ChallanClear_SkipsAChallanWithNoLinesOfTheOrder()
+        {
+            TestDb.Exec("delete from challan_transaction where IT_Id in (50791, 50792)");
+            TestDb.Exec("delete from challan_master where IM_Id in (50791, 50792)");
+            TestDb.Exec("insert into challan_transaction (IT_Id, IT_ItemId, IT_Pcs, IT_SrNo, IT_Flag, IT_OrderId) values (50792, @p0, 5, 1, 0, 50790)", Item);
+            TestDb.Exec("insert into challan_master (IM_Id, IM_Cleared) values (50792, 'T')");
+            var inv = new Invoice { SaveFlag = "Edit", ChallanId__IM_ChallanIds = "50791,50792", OrderId__IM_OrderId = 50790 };
+            dl.updateChallanClear_ZALDANO(inv, "T");
+            Assert.Equal("F", TestDb.Scalar("select IM_Cleared from challan_master where IM_Id = 50792").ToString());
+        }
+
+        /// <summary>A bill whose lines are not saved yet still loads.</summary>
+        [Fact]
+        public void Bill_WithNoLines_Loads()
+        {
+            long id = dl.Save(NewInvoice(5));
+            TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", id);
+            Assert.NotNull(dl.Read_Invoice_ZALDANO(id));
+        }
     }
 }
