@@ -648,6 +648,62 @@ namespace ABM6.Tests
             Assert.Equal("F", TestDb.Scalar("select IT_Cleared from challan_transaction where IT_Id = @p0", Challan));
         }
 
+        /// <summary>The bill list comes in date order, whatever order the bills were entered in.</summary>
+        [Fact]
+        public void BillList_ComesInDateOrder()
+        {
+            Invoice later = NewInvoice(21);
+            later.Date__IM_Date = new DateTime(2024, 7, 20);
+            long laterId = dl.Save(later);
+            long earlierId = dl.Save(NewInvoice(22));
+            var filter = new InvoiceFilter
+            {
+                FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), FilterAccType = "Customer", CustId = Cust,
+                InvoiceNo = "", LRNo = "", City = "", TransportName = "", AmountFrom = -1, AmountTo = -1
+            };
+            var list = new List<Invoice>();
+            dl.ReadAll_InvoiceList_ForZALMEVEL(ref list, filter);
+            Assert.Equal(new[] { earlierId, laterId }, list.Select(i => i.Id__IM_Id));
+        }
+
+        /// <summary>A bill of 500 to customer custId, dated and entered on entryDate, with nothing received.</summary>
+        static void AgencyBill(long id, int custId, string entryDate, string challanDate)
+        {
+            TestDb.Exec("delete from rpt_invoice where IM_Id = @p0", id);
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_MacId, IM_RecId, IM_UserId, IM_InvNo, IM_InvoiceNo, IM_Type, IM_Date, IM_EntryDate, IM_ChallanDate, " +
+                "IM_CPartyId, IM_CustId, IM_SPartyId, IM_SuppId, IM_AgentId, IM_Cust2Id, IM_SalesAccId, IM_SalesDrAccId, IM_SubAgentId, IM_HasteId, " +
+                "IM_BillAmt, IM_VoucherId, IM_CommPer, IM_AgentCommPer) values (@p0, 7, 1, 1, 1, '1', 'IS', @p1, @p1, @p2, " +
+                "@p3, @p4, @p3, @p3, @p5, @p3, @p3, 0, 0, 0, 500, 0, 0, 0)", id, entryDate, challanDate, Cust, custId, Agent);
+        }
+
+        /// <summary>
+        /// A bill entered late on the last day of the period with nothing received is an unpaid
+        /// bill of the sales summary, not a paid one.
+        /// </summary>
+        [Fact]
+        public void SalesSummary_UnpaidBillOfTheLastDay_IsUnpaidNotPaid()
+        {
+            AgencyBill(50791, Cust, "2024-07-31 15:00:00", null);
+            var filter = new InvoiceFilter { FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), CustId = Cust, AgentIds = "" };
+            filter.BillType = "Paid Bills";
+            Assert.Equal(0, dl.InsertInTo_RptInvoice_RptSalesSummary(filter, "EntryDate", "IS"));
+            filter.BillType = "UnPaid Bills";
+            Assert.Equal(1, dl.InsertInTo_RptInvoice_RptSalesSummary(filter, "EntryDate", "IS"));
+            Assert.Equal(500.0, Convert.ToDouble(TestDb.Scalar("select IT_SubTotal from rpt_invoice where IM_Id = 50791")));
+        }
+
+        /// <summary>A customer's bill with no challan date keeps none in the customer list, whatever the row before had.</summary>
+        [Fact]
+        public void CustomerList_RowWithNoChallanDate_TakesNoneFromTheRowBefore()
+        {
+            AgencyBill(50791, Cust, "2024-07-10", "2024-07-05");
+            AgencyBill(50792, Agent, "2024-07-10", null);
+            var filter = new InvoiceFilter { FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), SuppId = Cust };
+            Assert.Equal(2, dl.InsertInto_RptInvoice_CustListSuppWise(filter));
+            Assert.Equal("2024-07-05", TestDb.Scalar("select ifnull(date_format(IM_ChallanDate, '%Y-%m-%d'), '') from rpt_invoice where IM_Id = 50791"));
+            Assert.Equal("", TestDb.Scalar("select ifnull(date_format(IM_ChallanDate, '%Y-%m-%d'), '') from rpt_invoice where IM_Id = 50792"));
+        }
+
         /// <summary>Print rows that fill two pages of 10 exactly get no page of blank rows.</summary>
         [Fact]
         public void PrintRows_FillingWholePages_GetNoPageOfBlankRows()
