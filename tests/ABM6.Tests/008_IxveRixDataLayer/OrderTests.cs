@@ -152,6 +152,20 @@ namespace ABM6.Tests
             Assert.Equal("F", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
         }
 
+        /// <summary>An item on two lines of an order stays open while its invoice covers only one line.</summary>
+        [Fact]
+        public void DressOrderClear_ItemOnTwoLines_StaysOpenUntilBothAreInvoiced()
+        {
+            Order o = NewOrder(4);
+            o.InvoiceItemDetail[1].ItemId__IT_ItemId = ItemA;
+            long id = dl.Save(o);
+
+            Invoice(80890004, id, ItemA, 10, 1);
+            dl.UpdateOrderClear_Dress(id, "New");
+
+            Assert.Equal("F", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
+        }
+
         [Fact]
         public void EditReplacesTheLinesOfTheOrder()
         {
