@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ABM6_reference;
 using ABM6_Voucher;
 using ABM6_Voucher.DataLayer;
@@ -132,6 +133,22 @@ namespace ABM6.Tests
             Assert.Equal(Tuple.Create(VoucherFixture.Cash, "C", 750.0), lines[1]);
             Assert.Equal("750.000 D", F.Closing(VoucherFixture.Supplier));
             Assert.Equal("750.000 C", F.Closing(VoucherFixture.Cash));
+        }
+
+        // Job: a credit note rewrites the return figures of the bill it is set against.
+        [Fact]
+        public void CreditNote_BillWithReturnAndCreditNote_KeepsBothNumbersAndTheLatestDate()
+        {
+            TestDb.Exec("delete from invoice_master where IM_Id = 120901");
+            TestDb.Exec("insert into invoice_master (IM_Id) values (120901)");
+            TestDb.Exec("insert into reference (R_Id, R_RefId, R_Type, R_No, R_Date, R_AccId) values (120911, 120901, 'SR', '5', '2023-07-05', @p0), (120912, 120901, 'CN', '7', '2023-07-10', @p0)", VoucherFixture.Customer);
+            TestDb.Exec("insert into reference_transaction (R_Id, R_RefId, R_Type, R_RefType, R_Amt, R_AccId) values (120911, 120901, 'SR', 'I', 300, @p0), (120912, 120901, 'CN', 'I', 200, @p0)", VoucherFixture.Customer);
+            var refs = new List<referenceM> { new referenceM(F.Cmp, F.Global) { RefId__R_RefId = 120901, RefType__R_RefType = "I", Amount__R_Amt = 200 } };
+
+            new CreditNoteDL(F.Cmp, F.Global).Update_NetAmountIn_invoice_master(ref refs, 120912);
+
+            Assert.Equal(new[] { "5", "7" }, TestDb.Scalar("select IM_GRNo from invoice_master where IM_Id = 120901").ToString().Split(',').OrderBy(n => n));
+            Assert.Equal(new DateTime(2023, 7, 10), Convert.ToDateTime(TestDb.Scalar("select IM_GRDate from invoice_master where IM_Id = 120901")));
         }
 
         // Job: a journal is saved as a debit line and a credit line for the same amount.
