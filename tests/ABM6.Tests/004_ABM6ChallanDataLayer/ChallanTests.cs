@@ -482,5 +482,16 @@ namespace ABM6.Tests
             foreach (var lines in new[] { dl.Read_Transaction_Data_ForInvoice(id.ToString()), dl.Read_Transaction_Data_ForInvoice_TALMERA(id.ToString()) })
                 Assert.Equal(new[] { "1 40491 5208", "2 40492 6205" }, lines.Select(t => t.SrNo__IT_SrNo + " " + t.HSNId__IT_HSNId + " " + t.HSNCode).OrderBy(x => x));
         }
+
+        [Fact]
+        public void AChallanLineWithoutCutOrRollTakesNoneFromTheLineBefore()
+        {
+            Challan c = NewChallan(20);
+            c.ItemDetail[0].Desc1__IT_Desc1 = "C1";
+            c.ItemDetail[0].Desc3__IT_Desc3 = "R1";
+            long id = dl.Save_VALRALIN(c);
+
+            Assert.Equal("|", TestDb.Scalar("select concat(ifnull(S_Category, ''), '|', ifnull(S_RollNo, '')) from stock_master where S_Id = @p0 and S_SrNo = 2", id));
+        }
     }
 }
