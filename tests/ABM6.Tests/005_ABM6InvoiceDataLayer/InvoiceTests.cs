@@ -625,6 +625,20 @@ namespace ABM6.Tests
             Assert.Equal(32, Posted(id, Freight, "C"));
         }
 
+        /// <summary>The main save posts an edited bill again at its new amount, with no VoucherreferenceSaveFlag in the ini.</summary>
+        [Fact]
+        public void MainSave_EditedBill_WithoutTheIniKey_PostsTheNewAmount()
+        {
+            Invoice inv = NewInvoice(15);
+            long id = dl.Save(inv);
+            inv.SaveFlag = "Edit";
+            inv.WhereCondition = "IM_Id = " + id;
+            inv.Charges01Amt__IM_Charges01Amt = 32;
+            inv.BillAmt__IM_BillAmt = 250;
+            dl.Save(inv);
+            Assert.Equal(250, Posted(id, Cust, "D"));
+        }
+
         /// <summary>
         /// On an edit the WELNEFEN recompute sets each delivery-note line from the quantities
         /// invoiced: a line of 10 that the bill now takes 4 of is open again.
