@@ -706,6 +706,24 @@ namespace ABM6.Tests
             Assert.Equal(500.0, Convert.ToDouble(TestDb.Scalar("select IT_SubTotal from rpt_invoice where IM_Id = 50791")));
         }
 
+        /// <summary>A bill entered late on the last day of the period is in the agency list by entry date.</summary>
+        [Fact]
+        public void AgencyList_BillEnteredLateOnTheLastDay_IsListedByEntryDate()
+        {
+            Invoice inv = NewInvoice(23);
+            inv.EntryDate__IM_EntryDate = new DateTime(2024, 7, 31, 15, 0, 0);
+            inv.SuppId__IM_SuppId = Cust;
+            long id = dl.Save(inv);
+            var filter = new InvoiceFilter
+            {
+                FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), CustId = Cust,
+                StationType = "--All--", LRNo = "", TransportName = "", AmountFrom = -1, AmountTo = -1
+            };
+            System.Data.DataTable dt = null;
+            dl.ReadAll_InvoiceList_Agency_Common(filter, "EntryDate", "IC", ref dt);
+            Assert.Equal(new[] { id }, dt.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt64(r["IM_ID"])));
+        }
+
         /// <summary>A customer's bill with no challan date keeps none in the customer list, whatever the row before had.</summary>
         [Fact]
         public void CustomerList_RowWithNoChallanDate_TakesNoneFromTheRowBefore()
