@@ -684,6 +684,7 @@ namespace ABM_6.Forms.GInvoice
                 // Double-clicking the last row does nothing, since that row carries no invoice.
                 if (dataGridView1.Rows.Count - 1 == inRow)
                 {
+                    FrmTranaction.Dispose();
                     return;
                 }
 
@@ -700,6 +701,7 @@ namespace ABM_6.Forms.GInvoice
 
                 FrmTranaction.StartPosition = FormStartPosition.CenterParent;
                 FrmTranaction.ShowDialog();
+                FrmTranaction.Dispose();
                 #endregion
             }
             catch (Exception Ex)
