@@ -393,9 +393,9 @@ namespace ABM_6.Forms.GInvoice
                     // The account read must return at least one row, or Rows[0] throws and the
                     // outer catch reports it.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(custid, ref objAccount);
-                    // MailId is only overwritten when the account has an address. Otherwise the
-                    // value from an earlier click stays, and the check below does not stop the
-                    // send.
+                    // MailId is cleared and then set only when the account has an address, so the
+                    // check below stops the send when there is none.
+                    MailId = "";
                     if (objAccount.Rows[0]["AD_Email"] != null && objAccount.Rows[0]["AD_Email"].ToString() != "")
                         MailId = objAccount.Rows[0]["AD_Email"].ToString();
                     if (MailId.ToString().Trim().Length == 0)
@@ -519,9 +519,8 @@ namespace ABM_6.Forms.GInvoice
                     
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            // ".xlsx" is always appended, so a name typed as "a.xlsx" becomes
-                            // "a.xlsx.xlsx".
-                            fname2 = SaveFileDialog1.FileName + ".xlsx";
+                            // ".xlsx" is appended unless the chosen name already ends with it.
+                            fname2 = SaveFileDialog1.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".xlsx";
                         }
                         else
                         {
@@ -544,6 +543,8 @@ namespace ABM_6.Forms.GInvoice
                  
                     Microsoft.Office.Interop.Excel.ApplicationClass xlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                     Microsoft.Office.Interop.Excel.Workbooks workbooks = xlApp.Workbooks;
+                    try
+                    {
                     Microsoft.Office.Interop.Excel.Workbook workbook;
                     object missing = System.Reflection.Missing.Value;
                     workbook = workbooks.Open(
@@ -586,9 +587,15 @@ namespace ABM_6.Forms.GInvoice
                         rowCount++;
                     }
                     workbook.Save();
-                    // Closing the workbooks does not quit xlApp or release the COM objects, so the
-                    // Excel process can stay running after the export.
+                    // Closing the workbooks leaves xlApp running; it is quit in the finally block
+                    // below.
                     workbooks.Close();
+                    }
+                    finally
+                    {
+                        xlApp.DisplayAlerts = false;
+                        xlApp.Quit();
+                    }
                     MessageBox.Show("Exported successfully");
                 }
               
