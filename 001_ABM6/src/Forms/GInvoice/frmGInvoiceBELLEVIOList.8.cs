@@ -209,10 +209,9 @@ namespace ABM_6.Forms.GInvoice
 
                 string sFileName; string sFullFileName;
                 FileStream fs; StreamWriter sw;
-                // Timestamp in the form yyyyMMdd_HHmmss, to the second. Two sends for the same
-                // invoice within one second map to the same file name, and FileMode.Create
-                // overwrites the earlier one.
-                sFileName = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                // Timestamp in the form yyyyMMdd_HHmmssfff, to the millisecond, so sends for the
+                // same invoice within one second map to separate file names.
+                sFileName = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + DateTime.Now.Millisecond.ToString("000");
                 // The file name joins company code, timestamp and invoice number so outbox files
                 // from different companies and invoices stay apart.
                 sFullFileName = sTempFolder + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + sFileName + "_" + InvNo + ".csv";
@@ -571,12 +570,12 @@ namespace ABM_6.Forms.GInvoice
                     {
                         sw.Write("T,");
                         sw.Write(",");
-                        sw.Write(Program.oGlobal.CmpName + ",");
+                        sw.Write(CsvField(Program.oGlobal.CmpName) + ",");
                         sw.Write(lstAllTransaction[j].ItemId__IT_ItemId + ",");
                         sw.Write(",");
-                        sw.Write(lstAllTransaction[j].ItemName + ",");
-                        sw.Write(lstAllTransaction[j].Desc2__IT_Desc2 + ",");
-                        sw.Write(lstAllTransaction[j].CompanyName + ",");
+                        sw.Write(CsvField(lstAllTransaction[j].ItemName) + ",");
+                        sw.Write(CsvField(lstAllTransaction[j].Desc2__IT_Desc2) + ",");
+                        sw.Write(CsvField(lstAllTransaction[j].CompanyName) + ",");
                         sw.Write(",");
                         sw.Write(",");
                         // Rate is written twice, filling two consecutive columns.
@@ -653,6 +652,16 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private static string CsvField(object value)
+        {
+            string s = Convert.ToString(value);
+            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                s = "\"" + s.Replace("\"", "\"\"") + "\"";
+            }
+            return s;
+        }
+
         /// <summary>
         /// Sends the file as an attachment through Gmail SMTP using the configured sender account.
         /// It returns false and shows the error text when anything fails.
@@ -672,8 +681,9 @@ namespace ABM_6.Forms.GInvoice
                 sMsg = sMsg + "Thanks & regards" + Environment.NewLine + Environment.NewLine;
                 sMsg = sMsg + Program.CmpName;
 
-                MailMessage mail = new MailMessage();
-                SmtpClient StmpClient = new SmtpClient("smtp.gmail.com");
+                using (MailMessage mail = new MailMessage())
+                using (SmtpClient StmpClient = new SmtpClient("smtp.gmail.com"))
+                {
 
                 mail.From = new MailAddress(Program.oGlobal.FromEmailId);
                 mail.To.Add(ToEmail);
@@ -694,6 +704,7 @@ namespace ABM_6.Forms.GInvoice
                 mail.Dispose();
 
                 return true;
+                }
             }
             catch (Exception exc)
             {
@@ -803,7 +814,7 @@ namespace ABM_6.Forms.GInvoice
                     string sFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     sFooter = "*" + sFooter + "*";
 
-                    if (sFooter != "F")
+                    if (sFooter != "*F*")
                     {
                         sHeader = sHeader + sFooter;
                     }
