@@ -558,7 +558,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // The amount range uses -1 to mean "no bound". A lone "." in either box disables
                 // that bound. When both are given and From is greater than To, a message is shown
-                // but AmountFrom keeps its earlier value and the refresh still runs.
+                // and the refresh stops.
                 if (txtAmountFrom.Text.Length >0 && txtAmountTo.Text.Length >0)
                 {
                     if (txtAmountFrom.Text  == "." || txtAmountTo.Text  == ".")
@@ -571,6 +571,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                       else{
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
@@ -745,6 +746,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     s = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
                     for (int i = 0; i < int.Parse(s.ToString()); i++)
                     {
