@@ -337,7 +337,7 @@ namespace ABM_6.Forms.GInvoice
                     cmbInvType.DisplayMember = "Z_InvType";
                     cmbInvType.ValueMember = "Z_ID"; ;
                     cmbInvType.DataSource = dt;
-                    cmbInvType.Text = cmbInvType.Items[dt.Rows.Count - 1].ToString();
+                    cmbInvType.Text = cmbInvType.GetItemText(cmbInvType.Items[dt.Rows.Count - 1]);
                 }
             }
             catch (Exception)
@@ -397,6 +397,7 @@ namespace ABM_6.Forms.GInvoice
                 // exception below is swallowed, so a non-numeric rate also ends with whatever was
                 // set before it failed.
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
 
