@@ -305,19 +305,17 @@ namespace ABM_6.Forms.GInvoice
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // The round trip through a "dd/MM/yyyy" string drops the time of day.
-                // DateTime.Parse uses the current culture, so this only gives the intended day
-                // when that culture reads dates day first. The order and challan dates below
-                // follow the same rule.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the time of day is dropped. The order and
+                // challan dates below follow the same rule.
+                ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(this.dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = this.dtpOrderDate.Value.Date;
                 ObjInvoice.OrderId__IM_OrderId = OrderId;
 
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
                 // A blank payment-days box leaves the previous value on the invoice. Non-numeric
@@ -394,6 +392,7 @@ namespace ABM_6.Forms.GInvoice
                         ObjTransaction.SrNo__IT_SrNo = System.Convert.ToInt32(this.dataGridView1[0, i].Value.ToString());
                         ColIndex = 1;
                         ObjTransaction.Id__IT_Id = System.Convert.ToInt64(this.dataGridView1[1, i].Value.ToString());
+                        ColIndex = 4;
                         ObjTransaction.ItemId__IT_ItemId = System.Convert.ToInt32(this.dataGridView1[4, i].Value.ToString());
                         ColIndex = 3;
                         if ((this.dataGridView1[3, i].Value != null) && (this.dataGridView1[3, i].Value.ToString().Trim() != ""))
