@@ -292,12 +292,12 @@ namespace ABM_6.Forms.GInvoice
             string strIDs = "";
             string strIDs1 = "";
 
-            // Unlike the other print methods, hidden rows count here too: rows filtered out of
-            // view but still ticked are printed.
+            // As in the other print methods, only ticked rows that are visible are printed;
+            // rows filtered out of view are skipped.
             for (int i = 0; i < SelRecs; i++)
             {
                 long Id = 0;
-                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true && dataGridView1.Rows[i].Visible)
                 {
                     Id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
                     intID[SeLTotRecs] = Id;
