@@ -804,7 +804,7 @@ namespace ABM_6.Forms.GInvoice
                 rptobj.ReportPath = Program.oGlobal.RptPath;
                 List<AmisysItem> lstParam = new List<AmisysItem>();
                 lstParam.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
-                lstParam.Add(new AmisysItem("strIds1", 0, invoiceIds, 0));
+                lstParam.Add(new AmisysItem("strIds1", 0, invoiceIds1, 0));
                 lstParam.Add(new AmisysItem("PymtDaysFlag", 0, "N", 0));
                 lstParam.Add(new AmisysItem("OrderBy", 0, "D", 0));
                 lstParam.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
