@@ -92,8 +92,8 @@ namespace ABM_6.Forms.GInvoice
                 frmList.W_Width = 300;
                 frmList.H_Height = 350;
                 frmList.ShowDialog();
-                // If the picker closes without a choice, SelItem may be null, and the error
-                // handler reports the failure.
+                // If the picker closes without a choice, SelItem holds no text and the city is
+                // cleared.
                 amisysItem = frmList.SelItem;
                 txtCity.Text = amisysItem.Text;
                 // Moves focus on after the city is filled in. Setting Text has already refreshed
@@ -375,10 +375,11 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // When multi-type selection is off, cmbInvoiceType must have a selected
                         // item; otherwise the cast fails and the error handler reports it. In this
-                        // branch, itemType and ReportNameInvoice keep whatever values they had
-                        // from an earlier run.
+                        // branch, itemType and ReportNameInvoice are set from that item.
                         this.Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
                         exportFlag = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.itemType = new string[] { this.Originaldup };
+                        this.ReportNameInvoice = new string[] { ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -704,7 +705,7 @@ namespace ABM_6.Forms.GInvoice
                         // ReadAll_SelectedCustomerNum.
                         sMsgTxnFinal = AList[intCnt].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool blnFlag = true;
+                        bool blnFlag = sMsgTxt1.Contains("@");
                         int kl = 0;
                         while (blnFlag)
                         {
@@ -712,7 +713,7 @@ namespace ABM_6.Forms.GInvoice
                             // The template is consumed left to right. Text up to the next '@' is
                             // copied through unchanged, then the token that starts at that '@' is
                             // matched. A token counts only when a space follows it, except
-                            // @Cmpname, which must be the last thing in the template.
+                            // @Cmpname, which may also be the last thing in the template.
                             int iEnd = sMsgTxt1.IndexOf("@");
                             sMsgTxt2 = sMsgTxt1.Substring(0, iEnd);
                             sMsgTxnFinal = sMsgTxnFinal + sMsgTxt2;
@@ -727,16 +728,26 @@ namespace ABM_6.Forms.GInvoice
                                 if (sMsgTxt2 == "@Invno")
                                 {
                                     sMsgTxnFinal = sMsgTxnFinal + BList[intCnt].InvoiceNumber__IM_InvoiceNo.ToString()+" ";
-                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1);
+                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1 + 1);
                                 }
                                 else if (sMsgTxt2 == "@Invdate")
                                 {
                                     sMsgTxnFinal = sMsgTxnFinal + BList[intCnt].Date__IM_Date.ToShortDateString() + " ";
-                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1);
+                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1 + 1);
                                 }
                                 else if (sMsgTxt2 == "@invamt")
                                 {
                                     sMsgTxnFinal = sMsgTxnFinal + BList[intCnt].BillAmt__IM_BillAmt.ToString() + " ";
+                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1 + 1);
+                                }
+                                else if (sMsgTxt2 == "@Cmpname")
+                                {
+                                    sMsgTxnFinal = sMsgTxnFinal + Program.CmpName + " ";
+                                    sMsgTxt1 = sMsgTxt1.Substring(iEnd1 + 1);
+                                }
+                                else
+                                {
+                                    sMsgTxnFinal = sMsgTxnFinal + sMsgTxt2;
                                     sMsgTxt1 = sMsgTxt1.Substring(iEnd1);
                                 }
                                 // This check also runs in the same pass right after another token
@@ -756,13 +767,18 @@ namespace ABM_6.Forms.GInvoice
                                     sMsgTxt1 = "";
                                     sMsgTxnFinal = sMsgTxnFinal + Program.CmpName;
                                 }
+                                else
+                                {
+                                    sMsgTxnFinal = sMsgTxnFinal + sMsgTxt1;
+                                    sMsgTxt1 = "";
+                                }
                             }
-                            // The loop repeats while any '@' remains. If a token matches none of
-                            // the known names, sMsgTxt1 is left unchanged and still contains '@',
-                            // so the same token is read again on every pass.
+                            // The loop repeats while any '@' remains. A token that matches none of
+                            // the known names is copied through as plain text.
                             blnFlag = sMsgTxt1.Contains("@");
                             kl++;
                         }
+                        sMsgTxnFinal = sMsgTxnFinal + sMsgTxt1;
 
                         //Write in the file for SMS Sending
                         string sDir = AppDomain.CurrentDomain.BaseDirectory;
