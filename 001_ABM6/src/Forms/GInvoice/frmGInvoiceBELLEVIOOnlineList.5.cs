@@ -265,7 +265,7 @@ namespace ABM_6.Forms.GInvoice
 
         /// <summary>
         /// Dispatches on the combo box text. The separator entry does nothing, and the e-way bill
-        /// and e-invoice actions return before the email customer check, so they skip it.
+        /// and e-invoice generate, cancel and PDF actions return before the email customer check.
         /// </summary>
         private void btnPrintNew_Click(object sender, EventArgs e)
         {
@@ -275,12 +275,12 @@ namespace ABM_6.Forms.GInvoice
                 {
                     return;
                 }
-                else if(cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                else if(cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
                 }
-                else if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                else if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel")
                 {
                     Generate_EInvoice();
                     return;
@@ -358,6 +358,14 @@ namespace ABM_6.Forms.GInvoice
                 {
                     Print_DelivaryChallan_Double();
                 }
+                else if (selectedText == "E-WayBill-Print" || selectedText == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                }
+                else if (selectedText == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                }
                 else if (selectedText == "InvoiceDetail")
                 {
                     Print_InvoiceListdetailNew();
@@ -386,6 +394,8 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void ExportInToExcel()
         {
+            Microsoft.Office.Interop.Excel.Application oExcelApp = null;
+            Workbooks wb = null;
             try
             {
                 int n = dataGridView1.Rows.Count - 1;
@@ -435,9 +445,8 @@ namespace ABM_6.Forms.GInvoice
                 SaveFileDialog sfd = new SaveFileDialog();
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    // ".xlsx" is always appended, so a name typed with that extension ends up as
-                    // "name.xlsx.xlsx".
-                    destinationFilepath = sfd.FileName + ".xlsx";
+                    // ".xlsx" is appended only when the chosen name does not already end with it.
+                    destinationFilepath = sfd.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".xlsx";
                 }
                 else
                 {
@@ -456,10 +465,9 @@ namespace ABM_6.Forms.GInvoice
                     System.IO.File.Copy(sourceFilepath, destinationFilepath);
                 }
 
-                // This starts a separate Excel process. Only the workbooks are closed, and the
-                // application object is never quit here.
-                Microsoft.Office.Interop.Excel.Application oExcelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                Workbooks wb = oExcelApp.Workbooks;
+                // This starts a separate Excel process, which is quit once the export ends.
+                oExcelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                wb = oExcelApp.Workbooks;
 
                 Microsoft.Office.Interop.Excel.Workbook oWorkBook;
                 object missing = System.Reflection.Missing.Value;
@@ -511,6 +519,18 @@ namespace ABM_6.Forms.GInvoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (wb != null)
+                {
+                    oExcelApp.DisplayAlerts = false;
+                    wb.Close();
+                }
+                if (oExcelApp != null)
+                {
+                    oExcelApp.Quit();
+                }
             }
         }
 
@@ -848,9 +868,7 @@ namespace ABM_6.Forms.GInvoice
                 pramlist.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
                 pramlist.Add(new AmisysItem("Place", 0, place, 0));
                 f.ParameterList = pramlist;
-                // Email here depends on MailId from an earlier lookup. The e-way bill and
-                // e-invoice paths skip that lookup in btnPrintNew_Click, so MailId may be stale or
-                // empty.
+                // Email here depends on MailId from the customer lookup in btnPrintNew_Click.
                 if (chkEmail.Checked)
                 {
                     f.blnmail = true;
