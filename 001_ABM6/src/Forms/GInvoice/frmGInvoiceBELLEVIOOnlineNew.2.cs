@@ -368,9 +368,9 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.WhereCondition = "";
                     Result = Program.ObjInvoiceDL.Save_BELLEVIO((BaseInvoice)ObjInvoice, "SalesInvoiceNew");
 
-                    // The order service is notified as soon as the save call returns, before
-                    // Result is inspected.
-                    if (((BaseInvoice)ObjInvoice).OrderId__IM_OrderId > 0)
+                    // The order service is notified as soon as the save call returns a saved
+                    // record id.
+                    if (((BaseInvoice)ObjInvoice).OrderId__IM_OrderId > 0 && Result > 0 && Result != 9)
                         {
                         UpdateToServer(Result);
                         }
@@ -434,7 +434,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.WhereCondition = "IM_Id=" + ((BaseInvoice)ObjInvoice).Id__IM_Id;
                     Result = Program.ObjInvoiceDL.Save_BELLEVIO((BaseInvoice)ObjInvoice, "SalesInvoiceNew");
 
-                    if (((BaseInvoice)ObjInvoice).OrderId__IM_OrderId > 0)
+                    if (((BaseInvoice)ObjInvoice).OrderId__IM_OrderId > 0 && Result > 1 && Result != 9)
                         {
                         UpdateToServer(Result);
                         }
@@ -490,7 +490,8 @@ namespace ABM_6.Forms.GInvoice
                 // than "F" brings up the prompt.
                 String PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                DialogFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (DialogFlag != "F")
+                    DialogFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (DialogFlag != "F")
                     {
                     DialogResult dlgres = MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
