@@ -328,8 +328,7 @@ namespace ABM_6.Forms.GInvoice
 
         /// <summary>
         /// Gets the prefix from the selected sales type, the next number for that prefix, and the
-        /// formatted invoice number. Any failure is silently ignored, leaving the fields as far as
-        /// they got.
+        /// formatted invoice number. Any failure is logged, leaving the fields as far as they got.
         /// </summary>
         public void Get_InvNo()
         {
@@ -345,9 +344,10 @@ namespace ABM_6.Forms.GInvoice
                 int invoinceno = Convert.ToInt32(txtInvNo.Text.ToString());
                 txtInvoiceNo.Text = Program.ObjInvoiceDL.GetInvoiceNumber(invoinceno);
             }
-            catch (System.Exception )
+            catch (System.Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -390,6 +390,7 @@ namespace ABM_6.Forms.GInvoice
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
         }
 
@@ -566,7 +567,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtPcs.Text == ".")
                         Qty = 0;
-                    if (txtPcs.Text == "-")
+                    else if (txtPcs.Text == "-")
                         Qty = 0;
                     else
                         Qty = Convert.ToDouble(txtPcs.Text.ToString());
@@ -657,7 +658,7 @@ namespace ABM_6.Forms.GInvoice
                 // the value as it was written to that box.
                 rate = 0;
                 Rate = 0;
-                if (txtPcs.Text.ToString().Trim() != "")
+                if (txtPcs.Text.ToString().Trim() != "" && txtPcs.Text != "." && txtPcs.Text != "-")
                 {
                     Pcs = double.Parse(txtPcs.Text.ToString());
                 }
@@ -671,7 +672,8 @@ namespace ABM_6.Forms.GInvoice
 
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
-                    discper = double.Parse(txtDiscper.Text.ToString());
+                    // "%" and "=" are taken off as the line's column 41 takes them off.
+                    double.TryParse(txtDiscper.Text.ToString().Replace("%", "").Replace("=", "").Trim(), out discper);
                 }
                 // The discount percent applies to the pre-tax total. For example, 10% of 1000
                 // gives discount 100 and taxable value 900.
