@@ -33,8 +33,8 @@ namespace ABM_6.Forms.GInvoice
         private void SetChargesAndTotal()
         {
             // Any exception stops filling at that statement. Fields already assigned keep their
-            // new values and later fields keep whatever they held before. The catch only shows and
-            // logs the message, so the caller gets no sign of failure.
+            // new values and later fields keep whatever they held before. The catch logs the
+            // message and rethrows the exception to the caller, Set_DataObject, which shows it.
             try
             {
                 ObjInvoice.RndFlag__IM_RndFlag = "T";
@@ -252,11 +252,11 @@ namespace ABM_6.Forms.GInvoice
 
             catch (Exception exc)
             {
-                // The same text, made of the form name, method name, exception message and source,
-                // is shown on screen and written to the exception log.
+                // The text, made of the form name, method name, exception message and source, is
+                // written to the exception log; the caller shows the exception.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()" + "  :   " + exc.Message + " Source : " + exc.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
