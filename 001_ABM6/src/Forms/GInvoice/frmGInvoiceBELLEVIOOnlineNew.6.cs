@@ -290,7 +290,7 @@ namespace ABM_6.Forms.GInvoice
                     cmbInvType.DisplayMember = "Z_InvType";
                     cmbInvType.ValueMember = "Z_ID";
                     cmbInvType.DataSource = dt_InvoiceType;
-                    cmbInvType.Text = cmbInvType.Items[dt_InvoiceType.Rows.Count - 1].ToString();
+                    cmbInvType.Text = cmbInvType.GetItemText(cmbInvType.Items[dt_InvoiceType.Rows.Count - 1]);
                 }
 
             } catch (Exception) {
@@ -337,6 +337,7 @@ namespace ABM_6.Forms.GInvoice
                 // up with 0 rather than the previous item's rates. A parse failure also leaves
                 // them at 0.
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
                 if (alstHSNCode.SelId > 0) {
@@ -440,6 +441,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) ALST.EnterKeyPressed = true; else ALST.EnterKeyPressed = false;
                 ALST.ShowDialog();
                 SelectedItem = ALST.SelItem;
+                ALST.Dispose();
                 txtColor.Text = SelectedItem.Text;
                 // Moves focus to the next control once a colour is taken.
                 SendKeys.Send("{TAB}");
