@@ -93,7 +93,7 @@ namespace ABM_6.Forms.GInvoice
                         // toward the ordered quantity.
                         var orderdetatails = orderdata.orderdetails.Where(x => x.ot_openingorder == "1" && x.ot_itemid == lstInvoiceTran[i].ItemId__IT_ItemId.ToString()).FirstOrDefault();
                         invQty = Program.ObjInvoiceDL.GetInvoiceQty(lstInvoiceTran[i].OrderId__IT_OrderId.ToString(), lstInvoiceTran[i].ItemId__IT_ItemId.ToString(),lstInvoiceTran[i].Id__IT_Id);
-                        orderQty = Convert.ToDouble(orderdetatails.ot_qty.ToString());
+                        orderQty = orderdetatails != null ? Convert.ToDouble(orderdetatails.ot_qty.ToString()) : 0;
                         // Balance is ordered minus already invoiced. For example, order 100 and
                         // invoiced 40 show 60 in column 27. Without an order, all three columns
                         // stay 0.
