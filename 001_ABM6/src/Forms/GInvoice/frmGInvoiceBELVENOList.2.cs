@@ -139,7 +139,7 @@ namespace ABM_6.Forms.GInvoice
                         // Cell 3 shows delivery progress from received metres against invoiced
                         // metres. Green text means fully received, black means partly received,
                         // and it is left unstyled when nothing has been received.
-                        if (Rcv >= Tot)
+                        if (Rcv >= Tot && Rcv > 0)
                         {
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.Green;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.LightSkyBlue;
@@ -216,14 +216,18 @@ namespace ABM_6.Forms.GInvoice
 
                 // This restores the selection after a refill. When an invoice id is known, the row
                 // is found again by IM_Id, because re-sorting can move it. Otherwise the saved
-                // index is used once and then cleared to -1.
-                if (intRow > 0)
+                // index is used once and then cleared to -1. A row the refill no longer holds is
+                // not restored.
+                if (intRow >= 0 && intRow < dataGridView1.Rows.Count)
                 {
                     if (GvId > 0)
                     {
                         DataRow[] dr = dt.Select("IM_Id = " + GvId.ToString());
-                        intRow = dt.Rows.IndexOf(dr[0]);
-                        this.dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        if (dr.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(dr[0]);
+                            this.dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -232,8 +236,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e11)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + e11.Message + " Source : " + e11.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
