@@ -826,6 +826,8 @@ namespace ABM_6.Forms.GInvoice
                         // the report file name comes from its Text2.
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         Reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
 
 
