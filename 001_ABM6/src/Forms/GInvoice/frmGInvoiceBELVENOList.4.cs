@@ -130,7 +130,7 @@ namespace ABM_6.Forms.GInvoice
                         WithAdd = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && InvTypeOption.ToString() == "T")
                     {
                         // Each invoice is inserted once per chosen copy type. For example, 3
                         // invoices with Original and Duplicate give 6 sets of rows.
@@ -168,10 +168,16 @@ namespace ABM_6.Forms.GInvoice
                     else
                     {
                         // Invoices use the first report name returned by the dialog. When
-                        // InvTypeOption is not "T", ReportNameInvoice keeps whatever an earlier
-                        // call stored, and the combo's report name set above is overwritten.
-                        rview.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                        // InvTypeOption is not "T", the combo's report name set above is used.
+                        if (InvTypeOption.ToString() == "T")
+                        {
+                            rview.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                            ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                        }
+                        else
+                        {
+                            rview.ReportName = ReportName;
+                        }
                     }
                     rview.ReportPath = Program.oGlobal.RptPath;
                     rview.ParameterFieldCount = 3;
@@ -632,7 +638,8 @@ namespace ABM_6.Forms.GInvoice
                         DataTable ds = new DataTable();
                         Program.ObjAccountDL.ReadAccountNew_DataTable(Custid, ref ds);
                         // This reads row 0 without checking that the account lookup returned a
-                        // row. If AD_Email is blank, MailId keeps its value from an earlier send.
+                        // row. If AD_Email is blank, MailId is left empty.
+                        MailId = "";
                         if (ds.Rows[0]["AD_Email"] != null && ds.Rows[0]["AD_Email"].ToString() != "")
                         {
                             MailId = ds.Rows[0]["AD_Email"].ToString();
