@@ -81,8 +81,9 @@ namespace ABM_6.Forms.GInvoice
 
                   oList.ShowDialog();
                   SelectedMatch = oList.SelItem;
-                  // If the list closes without a choice, SelItem is presumably null and the
-                  // exception is caught below.
+                  // If the list closes without a choice, SelItem is null and nothing is changed.
+                  if (SelectedMatch == null)
+                      return;
                   txtComplex.Text = SelectedMatch.Text;
                   // Moves focus on to the next control so the text box does not stay open for
                   // another key.
@@ -420,9 +421,8 @@ namespace ABM_6.Forms.GInvoice
                         if (Custidstr != dataGridView1["IM_CustId", i].Value.ToString())
                         {
                             MessageBox.Show("Please Select Same Custmoers Bill For Send To Whatsapp ", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            // isError is still false here, so a mixed-customer selection returns
-                            // false just like a successful send.
-                            return isError;
+                            // A mixed-customer selection returns true (error), as nothing is sent.
+                            return true;
                         }
                         SmsVariable clsVariable = new SmsVariable();
                         if (dataGridView1.Columns.Contains("IM_InvoiceNo"))
@@ -467,12 +467,10 @@ namespace ABM_6.Forms.GInvoice
                     TxtMsg = INVTyp + Environment.NewLine + Environment.NewLine + SMSDesc1;
                     string cmpftr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
 
-                    // The asterisks are added before the comparison, so cmpftr can never equal "F"
-                    // here and the footer is always appended, including "*F*" when the INI value
-                    // is F.
-                    cmpftr = "*" + cmpftr + "*";
+                    // The footer is appended in asterisks unless the INI value is F.
                     if (cmpftr != "F")
                     {
+                        cmpftr = "*" + cmpftr + "*";
                         TxtMsg += cmpftr;
                     }
                     // Turns CRLF line breaks into the URL-encoded newline "%0a" so the message
@@ -540,6 +538,7 @@ namespace ABM_6.Forms.GInvoice
             {
 
                 bool isError = false;
+                smsSendFailed = false;
                 int intRows = dataGridView1.Rows.Count;
 
                 string iDS = "";
@@ -659,6 +658,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
+                if (smsSendFailed)
+                {
+                    MessageBox.Show("SMS could not be sent to one or more numbers.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    isError = true;
+                }
                 return isError;
             }
             catch (Exception ex)
@@ -670,6 +674,8 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private bool smsSendFailed = false;
+
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
         {
 
@@ -677,8 +683,12 @@ namespace ABM_6.Forms.GInvoice
             string strReply = "";
 
             strReply = Weldano.sms.SendSMS_GateWay_New(Number, Message, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-            // A file is written only when the gateway reply is exactly "OK"; any other reply is
-            // dropped silently and nothing reports failure to the caller.
+            // A file is written only when the gateway reply is exactly "OK"; any other reply
+            // marks the send as failed for the caller.
+            if (strReply != "OK")
+            {
+                smsSendFailed = true;
+            }
             if (strReply == "OK")
             {
                 string path = System.AppDomain.CurrentDomain.BaseDirectory;
@@ -690,14 +700,14 @@ namespace ABM_6.Forms.GInvoice
                     System.IO.Directory.CreateDirectory(path + "\\SMS" + "\\" + "Outbox");
                 // Timestamp in yyyyMMdd_HHmmss form, e.g. 2024-03-05 09:07:02 gives
                 // "20240305_090702". Two messages to different numbers for the same invoice within
-                // one second produce the same file name, and FileMode.Create below overwrites the
-                // earlier log.
+                // one second produce the same file name, and FileMode.Append below adds to the
+                // earlier log rather than replacing it.
                 string str1 = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory ends with a path separator, so the bare "SMS\Outbox\" join lands
                 // in the folders created above; the two checks above build the same folders with
                 // an extra "\\" joiner.
                 string myfile = path + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + str1 + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(myfile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                FileStream fs = new FileStream(myfile, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 StreamWriter m_streamWriter = new StreamWriter(fs);
 
                 // The logged line holds the number and the raw template text, not the expanded
