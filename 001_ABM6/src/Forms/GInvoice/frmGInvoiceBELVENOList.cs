@@ -357,15 +357,15 @@ namespace ABM_6.Forms.GInvoice
                             if (SDay > period)
                             {
                                 // The start date is built as day/month/year text and then
-                                // converted. The conversion reads it using the current culture's
-                                // date order.
+                                // converted. The conversion reads it in day/month/year order
+                                // whatever the current culture.
                                 sFromdt = (SDay - period).ToString() + "/" + SMonth + "/" + SYear;
                             }
                             else
                             {
                                 sFromdt = "01/" + SMonth + "/" + SYear;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(sFromdt);
+                            amPeriod.FromDate = System.DateTime.ParseExact(sFromdt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -576,13 +576,13 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown and AmountFrom
-                        // keeps whatever value it held from the previous search. The grid is still
-                        // filled.
+                        // When From is greater than To, only a message is shown and the grid is
+                        // not refilled.
                         if (System.Convert.ToDouble(txtAmountFrom.Text.ToString()) > System.Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             System.Windows.Forms.MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -610,8 +610,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // The same check runs for the upper bound. AmountTo keeps its previous
-                        // value when To is below From.
+                        // The same check runs for the upper bound; a range with To below From has
+                        // already returned above.
                         if (System.Convert.ToDouble(txtAmountTo.Text.ToString()) < System.Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             System.Windows.Forms.MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");
@@ -671,8 +671,8 @@ namespace ABM_6.Forms.GInvoice
 
 
                 // One filter object is reused between searches, so every field is reassigned above
-                // to avoid carrying stale values. The amount fields after a rejected range are the
-                // exception.
+                // to avoid carrying stale values. A rejected amount range returns before this
+                // point.
                 FillGV(ObjInvoiceFilter);
             }
             catch (System.Exception ex)
