@@ -408,6 +408,10 @@ namespace ABM_6.Forms.GInvoice {
                     {
                         txtGStateCode.Text = dt.Rows[0]["AD_GStateCode"].ToString();
                     }
+                    else
+                    {
+                        txtGStateCode.Text = "";
+                    }
                     if ((dt.Rows[0]["AD_GSTType"] != null) && ((dt.Rows[0]["AD_GSTType"].ToString() != "")))
                     {
                         cmbRegisterd.Text = dt.Rows[0]["AD_GSTType"].ToString();
@@ -699,6 +703,7 @@ namespace ABM_6.Forms.GInvoice {
                     lstPendingInvoiceTran = Frm1.ObjlstInvoiceTran;
                     Fillgv_FromPendingRoll(lstPendingInvoiceTran);
                 }
+                Frm1.Dispose();
             }
             catch (Exception e1)
             {
