@@ -90,9 +90,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         objIT.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                     }
-                    // The label says MTR but the value logged is column 33, the same column logged
-                    // as Qty; Mtrs itself is read from column 29.
-                    TransactionLogString += " MTR : " + dataGridView1[33, i].Value.ToString() + " ,";
+                    // The value logged under MTR is column 29, the same column Mtrs is read from.
+                    TransactionLogString += " MTR : " + Convert.ToString(dataGridView1[29, i].Value) + " ,";
 
                     objIT.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                     TransactionLogString += " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
@@ -465,10 +464,9 @@ namespace ABM_6.Forms.GInvoice
                 // InvType and chkflag read the same INI key with different defaults. InvType is
                 // used only as text in the print prompt.
                 String InvType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "InvoiceD");
-                // This read overwrites the chkflag set by the save branches above, so "F" after a
-                // failed save has no effect on whether printing is offered. Only the PrintFlag
-                // setting decides that.
-                chkflag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                // The PrintFlag setting is read only when a record was saved; a failed save or a
+                // skipped save keeps chkflag at "F", so printing is not offered.
+                chkflag = (Id > 0 && chkflag != "F") ? ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F") : "F";
                 if (chkflag != "F")
                 {
                     DialogResult dig;
@@ -524,6 +522,7 @@ namespace ABM_6.Forms.GInvoice
             string[] ReportName;
             Ids = sItem.Ids;
             ReportName = sItem.ReportNameInvoice;
+            sItem.Dispose();
 
             // An empty selection in the type dialog means the user cancelled, so nothing is
             // printed.
