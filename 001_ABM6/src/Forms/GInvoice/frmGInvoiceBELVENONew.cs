@@ -226,10 +226,8 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the date as dd/MM/yyyy and parsing it back drops the time of day. The
-                // parse uses the current culture, so this round trip depends on that culture
-                // reading day before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.TransportId__IM_TransportId = alstTransport.SelId;
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -245,9 +243,9 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
