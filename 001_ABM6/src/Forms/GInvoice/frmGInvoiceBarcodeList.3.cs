@@ -972,10 +972,9 @@ namespace ABM_6.Forms.GInvoice
                 ABM_6.Reports.Master.rptViewer frm = new Reports.Master.rptViewer();
                 List<AmisysItem> lstFilter = new List<AmisysItem>();
 
-                // The test is "> 1" rather than "> 0", but a trimmed list of non-reference ids is
-                // never exactly one character long. The shortest is one digit, such as "7". Only
-                // the reference branch below uses "> 0".
-                if (strIds.Length > 1)
+                // The test is "> 0", so a trimmed list of non-reference ids that is one digit
+                // long, such as "7", still prints. The reference branch below uses "> 0" too.
+                if (strIds.Length > 0)
                 {
                     frm.ReportName = strReportName1;
                     frm.ReportPath = Program.oGlobal.RptPath;
