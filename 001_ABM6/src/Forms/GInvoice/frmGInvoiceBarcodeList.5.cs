@@ -151,10 +151,11 @@ namespace ABM_6.Forms.GInvoice
                         // comma, then the message text. accounts[i] is paired with invoices[i] by
                         // position, as returned by ReadAll_SelectedCustomerNum.
                         string item = string.Concat((accounts[i]).AccDetails.Mobile1__AD_Mobile1.ToString(), ",");
-                        bool flag = true;
+                        bool flag = str2.Contains("@");
                         // Fills the SMS template by walking it token by token. Each pass copies
                         // the literal text before the next "@", then swaps in one placeholder. The
-                        // loop ends once no "@" is left in the remaining template.
+                        // loop runs only while the remaining template holds an "@", and the text
+                        // after the last placeholder is added once it ends.
                         for (int j = 0; flag; j++)
                         {
                             string str3 = "";
@@ -170,13 +171,18 @@ namespace ABM_6.Forms.GInvoice
                             // token in the template.
                             int num3 = str2.IndexOf(" ");
                             // Only "@Cmpname" is recognised as the final token. Any other last
-                            // token with no space after it leaves the remaining text unchanged.
+                            // token with no space after it is copied as literal text.
                             if (num3 <= 0)
                             {
                                 if (str2 == "@Cmpname")
                                 {
                                     str2 = "";
                                     item = string.Concat(item, Program.CmpName.ToString());
+                                }
+                                else
+                                {
+                                    item = string.Concat(item, str2);
+                                    str2 = "";
                                 }
                             }
                             else
@@ -206,6 +212,11 @@ namespace ABM_6.Forms.GInvoice
                                     item = string.Concat(item, (invoices[i]).BillAmt__IM_BillAmt.ToString(), " ");
                                     str2 = str2.Substring(num3);
                                 }
+                                else
+                                {
+                                    item = string.Concat(item, str3);
+                                    str2 = str2.Substring(num3);
+                                }
                                 // This is checked after every substitution, so a template ending
                                 // in "... @invamt is Due @Cmpname" closes with the company name
                                 // even though no space follows it.
@@ -216,10 +227,11 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
                             // Placeholder names are matched case-sensitively: "@Invno",
-                            // "@Invdate", "@invamt", "@Cmpname". A token spelled differently gets
-                            // no matching branch.
+                            // "@Invdate", "@invamt", "@Cmpname". A token spelled differently is
+                            // copied as literal text.
                             flag = str2.Contains("@");
                         }
+                        item = string.Concat(item, str2);
                         string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only in the same step that creates the SMS
                         // folder. The reminder files themselves are written directly into the SMS
