@@ -895,6 +895,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                     DataTable dtAcc = new DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(Cust, ref dtAcc);
+                    MailId = "";
                     // The address is read from the first account row returned for the customer.
                     if (dtAcc.Rows[0]["AD_Email"] != null && dtAcc.Rows[0]["AD_Email"].ToString() != "")
                     {
