@@ -785,21 +785,21 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(m_Temp + @"\SMS"))
                 {
                     Directory.CreateDirectory(m_Temp + @"\SMS");
-                    if (!Directory.Exists(m_Temp + @"\SMS\Outbox"))
-                    {
-                        Directory.CreateDirectory(m_Temp + @"\SMS\Outbox");
-                    }
+                }
+                if (!Directory.Exists(m_Temp + @"\SMS\Outbox"))
+                {
+                    Directory.CreateDirectory(m_Temp + @"\SMS\Outbox");
                 }
                 // Timestamp in yyyyMMdd_HHmmss form. Two messages for the same invoice within one
-                // second produce the same file name, and FileMode.Create overwrites the earlier
-                // copy.
+                // second share the same file name, and FileMode.Append adds each as its own
+                // line.
                 string m_Filename = DateTime.Now.Date.Year + "" + DateTime.Now.Date.Month.ToString("00") + "" + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + "" + DateTime.Now.Minute.ToString("00") + "" + DateTime.Now.Second.ToString("00");
                 string outbox = m_Temp + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + m_Filename + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(outbox, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(outbox, FileMode.Append, FileAccess.Write);
                 StreamWriter cWrite = new StreamWriter(fs);
-                // The saved line is "number,template text". It stores the template as passed in,
-                // not the filled-in message.
-                Desc = Number + "," + Desc;
+                // The saved line is "number,message text". It stores the filled-in message that
+                // was sent.
+                Desc = Number + "," + sRet;
                 cWrite.WriteLine(Desc);
                 cWrite.Close();
             }
@@ -812,6 +812,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
         {
+            ABM_6.Forms.Invoice.frmsmsNew frm = null;
             try
             {
                 DataGridViewRow rw = new DataGridViewRow();
@@ -822,7 +823,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     return;
                 }
-                ABM_6.Forms.Invoice.frmsmsNew frm = new ABM_6.Forms.Invoice.frmsmsNew();
+                frm = new ABM_6.Forms.Invoice.frmsmsNew();
                 bool retFlag = false;
                 long CustId = 0;
                 for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
@@ -916,6 +917,13 @@ namespace ABM_6.Forms.GInvoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (frm != null)
+                {
+                    frm.Dispose();
+                }
             }
         }
         #endregion
