@@ -628,10 +628,10 @@ namespace ABM_6.Forms.GInvoice
                     {
                         WhatsApp_Message += strfootertext;
                     }
-                    // Replacing CRLF with %0a turns each line break into an encoded newline in the
+                    // Escaping the text turns each line break into an encoded newline in the
                     // URL query, so the chat text keeps its blank lines between invoice blocks.
-                    // Only CRLF pairs are converted; a lone "\n" inside a template stays as is.
-                    WhatsApp_Message = WhatsApp_Message.Replace("\r\n", "%0a");
+                    // CRLF pairs are first reduced to "\n", so every line break is sent as %0A.
+                    WhatsApp_Message = Uri.EscapeDataString(WhatsApp_Message.Replace("\r\n", "\n"));
                     string url1 = "";
                     int imsgcount = 0;
                     // Each of the three contact slots is used only when its check flag is 'T' and
