@@ -10,6 +10,7 @@ using ClassLibrary1;
 using System.Data.SqlClient;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Drawing.Imaging;
+using System.Globalization;
 
 namespace ABM_6.Forms.GInvoice
 {
@@ -389,8 +390,8 @@ namespace ABM_6.Forms.GInvoice
                             if (t > days)
                             {
                                 // Start date is Day minus PeriodDays in the current month, built
-                                // as a d/M/yyyy string, so parsing depends on the culture reading
-                                // day first. Example: on the 20th with 7 days, FD is
+                                // as a d/M/yyyy string and parsed with that exact format.
+                                // Example: on the 20th with 7 days, FD is
                                 // "13/<month>/<year>".
                                 FD = Convert.ToString(t - days) + "/" + m + "/" + y;
                             }
@@ -403,7 +404,7 @@ namespace ABM_6.Forms.GInvoice
                                 FD = "01/" + m + "/" + y;
                             }
 
-                            amPeriod.FromDate = System.Convert.ToDateTime(FD);
+                            amPeriod.FromDate = DateTime.ParseExact(FD, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
 
                         }
@@ -719,12 +720,13 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown and AmountFrom
-                        // keeps its value from the last call, so the grid is still filled.
+                        // When From is greater than To, a message is shown and the grid is
+                        // not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
