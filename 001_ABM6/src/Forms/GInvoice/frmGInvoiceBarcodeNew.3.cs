@@ -151,8 +151,10 @@ namespace ABM_6.Forms.GInvoice
                 int intRowIndex = SelectedCelss.RowIndex;
                 // Key filters are attached for the rate column (34), for the last row, and for any
                 // row not marked "I". Imported rows keep their other cells unfiltered. This reads
-                // column 10 on the current row, so a null there throws. Each call adds one more
-                // handler to the reused editing control, and none are removed.
+                // column 10 on the current row, so a null there throws. Each call first removes
+                // the handlers added earlier to the reused editing control.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (intColIndex == 34 || intRowIndex == RowCount - 1 || dataGridView1[10, intRowIndex].Value.ToString() != "I")
                 {
                     if (intColIndex == 3)
@@ -715,8 +717,8 @@ namespace ABM_6.Forms.GInvoice
                 txtTotal1.Text = amount.ToString();
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
-                    // A "%" suffix means a percentage of the amount. That branch leaves DiscAmt
-                    // unrounded, so "12.5%" on 33.33 gives 4.16625 as it stands.
+                    // A "%" suffix means a percentage of the amount. That branch rounds DiscAmt
+                    // to two places, like the plain branch.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         string disc = txtDiscper.Text.ToString();
@@ -725,6 +727,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             DiscPer = double.Parse(disc.ToString());
                             DiscAmt = amount * DiscPer / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
