@@ -24,11 +24,15 @@ namespace ABM_6.Forms.GInvoice
         /// 33 rows in this order. Inserting or removing a row anywhere in the block shifts every
         /// offset below.
         /// </summary>
+        private bool blnSetDataFailed = false;
+
         private void SetChargesAndTotal()
         {
             // Any exception stops the copy at that point. Fields already assigned keep their new
             // values, and the remaining fields keep whatever they held before. The error is shown
-            // and logged but not rethrown, so the caller cannot tell that the copy was partial.
+            // and logged, and blnSetDataFailed tells btnSave_Click to stop instead of saving a
+            // partial copy.
+            blnSetDataFailed = false;
             try
             {
                 #region..OTHER CHARGES & TAXES...
@@ -202,6 +206,7 @@ namespace ABM_6.Forms.GInvoice
             catch (Exception Ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source; MessageBox.Show(LogMessage); Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnSetDataFailed = true;
             }
         }
         #endregion / CALCULATIONS...
