@@ -97,8 +97,8 @@ namespace ABM_6.Forms.GInvoice
         private void alstColorNew_ShowList()
         {
             alstColorNew.X_Axis = gbWork.Left + alstColorNew.Location.X;
-            // The vertical position is offset by gbWork.Left, not gbWork.Top.
-            alstColorNew.Y_Axis = gbWork.Left + alstColorNew.Location.Y - 50;
+            // The vertical position is offset by gbWork.Top.
+            alstColorNew.Y_Axis = gbWork.Top + alstColorNew.Location.Y - 50;
             alstColorNew.W_Width = 180;
             alstColorNew.H_Height = 250;
 
