@@ -277,6 +277,7 @@ namespace ABM_6.Forms.GInvoice
                 #endregion
                 
                 Set_DataObject();
+                if (blnSetDataFailed) return;
 
                 // The item count is checked after Set_DataObject, because that call builds the
                 // detail list from the grid.
@@ -416,10 +417,13 @@ namespace ABM_6.Forms.GInvoice
                 var InvId = ret;
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // strSaveFlag is reassigned from the same INI key as PrintFlag, with "F" as the
-                // default. So whether the print prompt appears depends on that setting, not on the
-                // save outcome recorded above.
-                strSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                // After a successful save, strSaveFlag is reassigned from the same INI key as
+                // PrintFlag, with "F" as the default. So the print prompt appears only when the
+                // save succeeded and that setting allows it.
+                if (strSaveFlag != "F")
+                {
+                    strSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                }
 
                 if (strSaveFlag != "F")
                 {
