@@ -136,11 +136,10 @@ namespace ABM_6.Forms.GInvoice
                             // month only. Today 20 with 7 days gives 13/M/Y. When the day is not
                             // above the window, the start is day 1 of the month, so the window
                             // never crosses into the previous month. The string is built as
-                            // d/M/yyyy, so Convert.ToDateTime reads it correctly only under a
-                            // day-first culture.
+                            // d/M/yyyy and read back with that exact format.
                             if (t1 > days) D1 = (t1 - days).ToString() + "/" + M1 + "/" + Y1;
                             else D1 = "01/" + M1 + "/" + Y1;
-                            amPeriod.FromDate = System.Convert.ToDateTime(D1);
+                            amPeriod.FromDate = DateTime.ParseExact(D1, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.Convert.ToDateTime(DateTime.Now);
                         }
                         Fill_InviceGridView();
@@ -848,12 +847,13 @@ namespace ABM_6.Forms.GInvoice
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
                 // CurrentRow being null throws here and ends in the catch message. On the totals
-                // row GvId keeps whatever value it had, usually 0, which goes to the LR form.
+                // row the LR form is not opened.
                 intRow = dr.Index;
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = Int64.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
+                else return;
                 frmUpdateLRNo myfrm = new frmUpdateLRNo();
                 myfrm.SaveFlag = "Edit";
                 myfrm.Flag = "N";
@@ -1043,9 +1043,8 @@ namespace ABM_6.Forms.GInvoice
                 string strH = "From :  " + dtF.ToShortDateString() + "   To :  " + dtT.ToShortDateString();
                 rptViewer myfrm; myfrm = new rptViewer();
                 List<Weldano.AmisysItem> ParamList = new List<Weldano.AmisysItem>();
-                // Length > 1 runs the invoice report whenever at least one id is present, since
-                // one id has at least one digit.
-                if (strIDs.Length > 1)
+                // Length > 0 runs the invoice report whenever at least one id is present.
+                if (strIDs.Length > 0)
                 {
                     myfrm.ReportName = RptName;
                     myfrm.ReportPath = Program.oGlobal.RptPath;
@@ -1477,18 +1476,18 @@ namespace ABM_6.Forms.GInvoice
                     objInvoice = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref objAcc, strIDs);
                     for (int g = 0; g < objInvoice.Count; g++)
                     {
-                        // The template words start with @ and end at a space. @Cmpname is only
-                        // replaced when it is the whole remaining text, so it has to come last.
+                        // The template words start with @ and end at a space. @Cmpname may stand
+                        // anywhere in the text.
                         // Each pass copies the text before the next @, then fills one placeholder.
-                        // A template containing an @ word that matches none of the names keeps
-                        // looping with the same text.
+                        // An @ word that matches none of the names is copied as it is, and the
+                        // text after the last placeholder is added once the walk ends.
                         string msg = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname";
                         string msg1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", msg);
                         // The output line starts with the mobile number and a comma, then the
                         // filled message. objAcc and objInvoice are read by the same index g, so
                         // the data layer must return them in matching order.
                         string strnumber = objAcc[g].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool gcheck = true;
+                        bool gcheck = msg1.Contains("@");
                         int j = 0;
                         while (gcheck == true)
                         {
@@ -1516,6 +1515,16 @@ namespace ABM_6.Forms.GInvoice
                                     strnumber += objInvoice[g].BillAmt__IM_BillAmt.ToString() + " ";
                                     msg1 = msg1.Substring(bnum);
                                 }
+                                else if (strtext == "@Cmpname")
+                                {
+                                    strnumber += Program.CmpName.ToString() + " ";
+                                    msg1 = msg1.Substring(bnum);
+                                }
+                                else
+                                {
+                                    strnumber += strtext;
+                                    msg1 = msg1.Substring(bnum);
+                                }
                                 if (msg1 == "@Cmpname")
                                 {
                                     msg1 = "";
@@ -1529,10 +1538,16 @@ namespace ABM_6.Forms.GInvoice
                                     msg1 = "";
                                     strnumber += Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    strnumber += msg1;
+                                    msg1 = "";
+                                }
                             }
                             gcheck = msg1.Contains("@");
                             j++;
                         }
+                        strnumber += msg1;
                         string strMailFileName = "";
                         // Outbox is only created when SMS itself is missing; if SMS exists
                         // already, Outbox may still not exist. The file here goes into SMS, not
@@ -1749,10 +1764,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!(Directory.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS")))
                 {
                     System.IO.Directory.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS");
-                    if (!(Directory.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS\\Outbox")))
-                    {
-                        System.IO.Directory.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS\\Outbox");
-                    }
+                }
+                if (!(Directory.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS\\Outbox")))
+                {
+                    System.IO.Directory.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + "\\SMS\\Outbox");
                 }
                 string skey = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 strMailFileName = System.AppDomain.CurrentDomain.BaseDirectory + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + skey + "_" + InvNo + ".csv";
@@ -2877,6 +2892,7 @@ namespace ABM_6.Forms.GInvoice
         {
             if (dataGridView1.Rows.Count > 0)
             {
+                StreamWriter excelDoc = null;
                 try
                 {
                     SaveFileDialog savefile = new SaveFileDialog();
@@ -2886,7 +2902,6 @@ namespace ABM_6.Forms.GInvoice
                         filename = savefile.FileName;
                     }
                     else return;
-                    StreamWriter excelDoc;
                     // The file is tab-separated text named with ".xls" added, even if the chosen
                     // name already has an extension.
                     excelDoc = new StreamWriter(filename + ".xls");
@@ -2915,9 +2930,8 @@ namespace ABM_6.Forms.GInvoice
                                         {
                                             if (dataGridView1[j, i].Value.ToString() != "01/01/0001")
                                             {
-                                                // This overload treats the first string as a format,
-                                                // so a cell value containing { or } throws.
-                                                excelDoc.Write(Convert.ToString(dataGridView1[j, i].Value) + "\t", c);
+                                                // The cell value is written as plain text.
+                                                excelDoc.Write(Convert.ToString(dataGridView1[j, i].Value) + "\t");
                                                 c++;
                                             }
                                         }
@@ -2932,6 +2946,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 catch (Exception ex)
                 {
+                    if (excelDoc != null) excelDoc.Close();
                     MessageBox.Show(ex.Message);
                 }
             }
@@ -3088,6 +3103,11 @@ namespace ABM_6.Forms.GInvoice
                         
                         I2++;
                         string savePath = strMailFileName + "\\" +I2.ToString() + ".jpeg";
+                        while (System.IO.File.Exists(savePath))
+                        {
+                            I2++;
+                            savePath = strMailFileName + "\\" + I2.ToString() + ".jpeg";
+                        }
                         string sourcePath =listBox1.Items[I1].ToString();
                         if (System.IO.File.Exists(savePath))
                             System.IO.File.Delete(savePath);
