@@ -225,10 +225,9 @@ namespace ABM_6.Forms.GInvoice
                         {
                             myFromDate = "01/" + myMonth + "/" + myYear;
                         }
-                        // The start date is built as a day/month/year string, and
-                        // Convert.ToDateTime reads it with the current culture. Under a
-                        // month-first culture the same string parses differently or fails.
-                        amPeriod.FromDate = Convert.ToDateTime(myFromDate);
+                        // The start date is built as a day/month/year string and read with
+                        // that exact pattern, so the machine culture does not change it.
+                        amPeriod.FromDate = DateTime.ParseExact(myFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -1851,7 +1850,7 @@ namespace ABM_6.Forms.GInvoice
 
                 List<AmisysItem> paralist = new List<AmisysItem>();
                 // The main report runs only when at least one ordinary invoice is ticked.
-                if (strIDs.Length > 1)
+                if (strIDs.Length > 0)
                 {
                     objRpt.ReportName = strIds;
                     objRpt.ReportPath = Program.oGlobal.RptPath;
@@ -2093,13 +2092,13 @@ namespace ABM_6.Forms.GInvoice
                         string strDesc = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", strOldDesc);
                         string strSMS = lstLogo[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                         
-                        bool Cont = true;
+                        bool Cont = strDesc.Contains("@");
                         int kk = 0;
                         while (Cont)
                         {
                             string varvlu1 = "";
-                            // The template must contain '@' at this point, or IndexOf returns -1
-                            // and Substring throws. The loop only continues while one remains.
+                            // The walk runs only while the template holds an '@', and the text
+                            // after the last token is added once it ends.
                             int r = strDesc.IndexOf("@");
                             varvlu1 = strDesc.Substring(0, r);
                             strSMS += varvlu1;
@@ -2107,10 +2106,10 @@ namespace ABM_6.Forms.GInvoice
                             strDesc = strDesc.Substring(r);
 
                             int rr = strDesc.IndexOf(" ");
+                            if (rr < 0) rr = strDesc.Length;
 
-                            // A token followed by a space is replaced, along with its value.
-                            // @Cmpname is replaced only when it is the whole remaining text, so it
-                            // has to end the template.
+                            // A token runs up to the next space or the end of the text, and is
+                            // replaced along with its value. Unknown tokens are copied as they are.
                             if (rr > 0)
                             {
                                 varvlu1 = strDesc.Substring(0, rr);
@@ -2127,6 +2126,16 @@ namespace ABM_6.Forms.GInvoice
                                 else if (varvlu1 == "@invamt")
                                 {
                                     strSMS = strSMS + ListReference[i].BillAmt__IM_BillAmt.ToString() + " ";
+                                    strDesc = strDesc.Substring(rr);
+                                }
+                                else if (varvlu1 == "@Cmpname")
+                                {
+                                    strSMS = strSMS + Program.CmpName.ToString();
+                                    strDesc = strDesc.Substring(rr);
+                                }
+                                else
+                                {
+                                    strSMS = strSMS + varvlu1;
                                     strDesc = strDesc.Substring(rr);
                                 }
                                 if (strDesc == "@Cmpname")
@@ -2146,6 +2155,7 @@ namespace ABM_6.Forms.GInvoice
                             Cont = strDesc.Contains("@");
                             kk++;
                         }
+                        strSMS += strDesc;
 
                         string strnewpath = AppDomain.CurrentDomain.BaseDirectory;
                         if (!System.IO.Directory.Exists(strnewpath + @"\SMS"))
@@ -3983,19 +3993,18 @@ namespace ABM_6.Forms.GInvoice
                     string strPartyname = "*" + itemType[0] + "*";
                     finaltxt = strPartyname + Environment.NewLine + Environment.NewLine + strMsg;
                     string strfooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
-                    // The footer is wrapped in asterisks before the "F" test, so even "F" becomes
-                    // "*F*" and gets appended.
+                    // The footer is wrapped in asterisks, so the "F" setting is tested in its
+                    // wrapped form "*F*".
                     strfooter = "*" + strfooter + "*";
 
             
-                    if (strfooter != "F")
+                    if (strfooter != "*F*")
                     {
                         finaltxt = finaltxt + strfooter;
                     }
 
-                    // Line breaks are turned into "%0a" so they survive in the URL. Other
-                    // characters in the text are not encoded.
-                    finaltxt = finaltxt.Replace("\r\n", "%0a");
+                    // The text is percent-encoded for the URL, with line breaks sent as "%0A".
+                    finaltxt = Uri.EscapeDataString(finaltxt.Replace("\r\n", "\n"));
 
                     string url = "";
                     int strpno = 0;
