@@ -136,13 +136,15 @@ namespace ABM_6.Forms.GInvoice
                         chkIsIGST.Checked = Convert.ToBoolean(dp.Rows[0]["AD_IsExportIGST"].ToString());
 
 
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dp.Rows[0]["AD_Discount"] != null)
                         {
                             if (dp.Rows[0]["AD_Discount"].ToString() != "")
                             {
-                                // Discount and ClosingBal keep their previous values when the
-                                // customer's field is empty, so a value from the last customer
-                                // selected can carry over.
+                                // Discount, ClosingBal and the credit limit stay 0 when the
+                                // customer's field is empty.
                                 Discount = Convert.ToDouble(dp.Rows[0]["AD_Discount"].ToString());
                             }
                         }
@@ -662,9 +664,9 @@ namespace ABM_6.Forms.GInvoice
                 this.ObjInvoice = Program.ObjInvoiceDL.Read_Invoice_Complaint(Id, "I");
 
 
-                // long.Parse runs before the null check further down, so a null or empty challan
-                // id throws here and stops the reload.
-                Fill_DirectData_FromComplaint(long.Parse(this.ObjInvoice.ChallanId__IM_ChallanIds));
+                // Direct data is loaded only when a challan id is present.
+                if (!string.IsNullOrEmpty(this.ObjInvoice.ChallanId__IM_ChallanIds))
+                    Fill_DirectData_FromComplaint(long.Parse(this.ObjInvoice.ChallanId__IM_ChallanIds));
                
 
                 alstcustomerNew.SelId = int.Parse(this.ObjInvoice.CustomerId__IM_CustId.ToString());
