@@ -265,10 +265,8 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The date is formatted as dd/MM/yyyy text and then parsed again, which drops the
-                // time of day. The parse uses the current culture, so a machine whose short date
-                // order is not day-first may swap the day and month or throw.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -280,9 +278,8 @@ namespace ABM_6.Forms.GInvoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                // The challan date is stripped of its time the same way, and carries the same
-                // culture dependency.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // The challan date likewise keeps only its date part.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId =alstAgent.SelId;
                 if (txtAgentComPer.Text != null && txtAgentComPer.Text.ToString() != "")
