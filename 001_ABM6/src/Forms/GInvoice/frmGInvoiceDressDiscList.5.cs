@@ -824,7 +824,7 @@ namespace ABM_6.Forms.GInvoice
 
                         string Mobile1 = SelectedAccount[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                         bool Isflag = true;
+                         bool Isflag = strSMS.Contains("@");
                   
                         int j1 = 0;
                         // Each pass copies the literal text up to the next '@', then replaces one
@@ -840,7 +840,7 @@ namespace ABM_6.Forms.GInvoice
                              strSMS = strSMS.Substring(X);
                              int Y = strSMS.IndexOf(" ");
                             // A placeholder followed by a space is a middle token. The last token
-                            // has no space and must be exactly "@Cmpname".
+                            // has no space, and only "@Cmpname" is replaced there.
                             if (Y >0)
                             {
                                  Val = strSMS.Substring(0, Y);
@@ -858,6 +858,16 @@ namespace ABM_6.Forms.GInvoice
                                  else if (Val == "@invamt")
                                  {
                                      Mobile1 =Mobile1 + SelectedInvoice[j].BillAmt__IM_BillAmt.ToString() + " ";
+                                     strSMS = strSMS.Substring(Y);
+                                 }
+                                 else if (Val == "@Cmpname")
+                                 {
+                                     Mobile1 = Mobile1 + Program.CmpName.ToString();
+                                     strSMS = strSMS.Substring(Y);
+                                 }
+                                 else
+                                 {
+                                     Mobile1 = Mobile1 + Val;
                                      strSMS = strSMS.Substring(Y);
                                  }
                                   
@@ -879,13 +889,19 @@ namespace ABM_6.Forms.GInvoice
                                     strSMS = "";
                                     Mobile1 = Mobile1 + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    Mobile1 = Mobile1 + strSMS;
+                                    strSMS = "";
+                                }
                             }
-                            // An unknown token such as "@foo x" is never consumed, so the text
-                            // still holds "@" and this loop never ends.
+                            // An unknown token such as "@foo x" is copied as it stands, so the
+                            // loop always moves past it.
                             Isflag = strSMS.Contains("@");
                            
 
                         }
+                        Mobile1 += strSMS;
                         String Path1 = AppDomain.CurrentDomain.BaseDirectory;
 
 
