@@ -746,11 +746,11 @@ namespace ABM_6.Forms.GInvoice
                     DataTable dtCust = new DataTable();
                     // Reads row 0 of the account table, so the customer is expected to exist.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(CustId, ref dtCust);
+                    MailId = "";
                     if (dtCust.Rows[0]["AD_Email"] != null && dtCust.Rows[0]["AD_Email"].ToString() != "")
                     {
-                        // MailId is only overwritten when the account has an address. Otherwise
-                        // the value left from an earlier run stays and is what the check below
-                        // tests.
+                        // MailId is cleared first and only set when the account has an address.
+                        // Otherwise it stays empty, which the check below tests.
                         MailId = dtCust.Rows[0]["AD_Email"].ToString();
                     }
                     if(MailId.ToString().Trim().Length == 0)
