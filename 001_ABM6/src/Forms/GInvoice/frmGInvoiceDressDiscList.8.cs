@@ -556,12 +556,12 @@ namespace ABM_6.Forms.GInvoice
                     Directory.CreateDirectory(strPath + "\\SMS\\Outbox");
                 }
                 // Name stamp is yyyyMMdd_HHmmss, e.g. 20240105_093007; two sends for the same bill
-                // in the same second share a file name, and FileMode.Create overwrites the earlier
+                // in the same second share a file name, and FileMode.Append adds to the earlier
                 // one.
                 string FileNamex = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 string strPathx = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + FileNamex + "_" + InvNo + ".csv";
 
-                FileStream file = new FileStream(strPathx, FileMode.Create, System.IO.FileAccess.Write);
+                FileStream file = new FileStream(strPathx, FileMode.Append, System.IO.FileAccess.Write);
                 StreamWriter sw = new StreamWriter(file);
                 // The logged line holds the template text, not the expanded message, prefixed by
                 // the number, e.g. "98xxxxxxxx,<template>".
@@ -579,6 +579,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
         {
+            ABM_6.Forms.Invoice.frmsmsNew objFrm = null;
             try
             {
                 DataGridViewRow gvRow = new DataGridViewRow();
@@ -606,7 +607,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
 
-                ABM_6.Forms.Invoice.frmsmsNew objFrm = new Invoice.frmsmsNew();
+                objFrm = new Invoice.frmsmsNew();
                 objFrm.CustId = CustId;
                 objFrm.ShowDialog();
                 objAcc = objFrm.ObjAcc;
@@ -684,6 +685,13 @@ namespace ABM_6.Forms.GInvoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (objFrm != null)
+                {
+                    objFrm.Dispose();
+                }
             }
         }
         private void cmbLocalOutStation_SelectedIndexChanged(object sender, EventArgs e)
