@@ -37,6 +37,7 @@ namespace ABM_6.Forms.GInvoice
         public string[] itemType;
         public string[] ReportNameInvoice;
         string LogMessage;
+        private bool ScreenLoaded;
         public DateTime SDate;
         public DateTime EDate;
         public string strSDate;
@@ -325,11 +326,13 @@ namespace ABM_6.Forms.GInvoice
                 // setup is finished.
                 FilterFlag = "F";
 
-                // "T" means the whole screen is rebuilt: combos, period, grid and menu. Any other
+                // On the first activation, "T" means the whole screen is built: combos, period,
+                // grid and menu. Any other
                 // value only reloads the grid once and then switches back to "T", so a caller that
                 // sets it to something else gets exactly one lighter activation.
-                if (UpdateAFlag == "T")
+                if (UpdateAFlag == "T" && !ScreenLoaded)
                 {
+                    ScreenLoaded = true;
                     AmiTheme2016.ApplyTheme(this);
                     Program.oGlobal.UserStatus(this, Program.LstUserRights);
                     AddColumns();
@@ -447,7 +450,7 @@ namespace ABM_6.Forms.GInvoice
                     FilterFlag = "T";
 
                 }
-                else
+                else if (UpdateAFlag != "T")
                 {
 
                     UpdateAFlag = "T";
@@ -653,8 +656,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.CommFlag = "";
 
                 // -1 means no bound on that side, and a lone "." counts as no bound. When the
-                // start is above the end, a message is shown and AmountFrom is left at the
-                // filter's default. The grid still loads.
+                // start is above the end, a message is shown and the grid is not loaded.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if ((txtAmountFrom.Text == ".") || (txtAmountTo.Text == "."))
@@ -665,6 +667,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                             ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
