@@ -181,6 +181,7 @@ namespace ABM_6.Forms.GInvoice
                 // Whatever the list returns is written straight into the box. Tab then moves focus
                 // onward.
                 ozAmisysItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryBy.Text = ozAmisysItem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -397,9 +398,10 @@ namespace ABM_6.Forms.GInvoice
                         if (strChr.Trim().Length > 0)
                         {
                             dbdisper = Convert.ToDouble(strChr.ToString());
-                            // The '%' form is not rounded, unlike the plain-number form below.
-                            // Example: 10% of 100.05 gives 10.005 here, but 10.01 from plain "10".
+                            // The '%' form is rounded to two places, like the plain-number form below.
+                            // Example: 10% of 100.05 gives 10.01 here, the same as plain "10".
                             dispamt = dptotal1 * dbdisper / 100;
+                            dispamt = Math.Round(dispamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
@@ -448,6 +450,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dbdisper1 = Convert.ToDouble(strChr.ToString());
                             dispamt1 = discBasic * dbdisper1 / 100;
+                            dispamt1 = Math.Round(dispamt1, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper1.Text.Contains('='))
