@@ -378,7 +378,7 @@ namespace ABM_6.Forms.GInvoice
                         double dRate = 0;
 
                         // A blank rate is treated as 0. Text that is not a number throws, and the
-                        // error is swallowed, so every box stays at 0.
+                        // error is logged, so every box stays at 0.
                         if (txtRate.Text != "")
                         {
                             dRate = Convert.ToDouble(txtRate.Text.ToString());
@@ -386,7 +386,7 @@ namespace ABM_6.Forms.GInvoice
 
 
                         // A null or non-numeric slab bound throws the same way, ending the search
-                        // silently.
+                        // with the error logged.
                         dStartRate = double.Parse(dt.Rows[i]["HT_StartRate"].ToString());
                         dEndRate = double.Parse(dt.Rows[i]["HT_EndRate"].ToString());
 
@@ -462,8 +462,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
