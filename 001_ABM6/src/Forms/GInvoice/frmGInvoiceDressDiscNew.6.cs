@@ -449,7 +449,7 @@ namespace ABM_6.Forms.GInvoice
         }
 
         /// <summary>
-        /// The message is logged only when the gateway returns exactly "OK". Each log is a one-line
+        /// The message is logged only when the gateway returns exactly "OK". Each log line is a
         /// CSV of number and text, placed under SMS\Outbox in the application folder.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
@@ -478,7 +478,7 @@ namespace ABM_6.Forms.GInvoice
                 //Datetoformat
                 string fPath = outputPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + dataToFileName + "_" + InvNo + ".csv";
 
-                FileStream fs = new FileStream(fPath, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(fPath, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
                 // The raw template Desc is logged, not the message built from it.
                 Desc = Number + "," + Desc;
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 // The barcode is uppercased before lookup. When nothing is found, the item and
                 // rate are cleared and focus moves to the item list. Any exception here is
-                // swallowed without a message.
+                // shown and logged.
                 if (txtBarCode.Text.Trim().Length > 0)
                 {
                     string strBarCode = txtBarCode.Text.ToString().ToUpper();
@@ -621,15 +621,19 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
+                        int grpNo = int.Parse(dt.Rows[0]["IM_GrpNo"].ToString());
+                        int itemId = int.Parse(dt.Rows[0]["IM_ItemId"].ToString());
                         alstItem.SelText = dt.Rows[0]["IM_ItemName"].ToString();
-                        alstItem.SelGroupId = int.Parse(dt.Rows[0]["IM_GrpNo"].ToString());
-                        alstItem.SelId = int.Parse(dt.Rows[0]["IM_ItemId"].ToString());
+                        alstItem.SelGroupId = grpNo;
+                        alstItem.SelId = itemId;
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
