@@ -135,6 +135,7 @@ namespace ABM_6.Forms.GInvoice
                 CustOut.ItemId = alstItem.SelId;
                 CustOut.CustName = alstcustomerNew.SelText;
                 CustOut.ShowDialog();
+                CustOut.Dispose();
             }
         }
 
