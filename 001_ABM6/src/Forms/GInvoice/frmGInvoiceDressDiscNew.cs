@@ -257,11 +257,12 @@ namespace ABM_6.Forms.GInvoice
                         // down.
                         BlockCustomerMaster = dt.Rows[0]["AD_BlackCustFlag"].ToString();
 
-                        // Unlike the fields around it, this one is parsed without an empty check.
-                        // A customer with no transport makes int.Parse throw, and the rest of the
-                        // load is skipped.
-                        alstTransport.SelId = int.Parse(dt.Rows[0]["AD_TransportId"].ToString());
-                        alstTransport.SelText = dt.Rows[0]["TransportName"].ToString();
+                        // Like the agent, the transport is only set when the column has a value.
+                        if (dt.Rows[0]["AD_TransportId"] != null && dt.Rows[0]["AD_TransportId"].ToString() != "")
+                        {
+                            alstTransport.SelId = int.Parse(dt.Rows[0]["AD_TransportId"].ToString());
+                            alstTransport.SelText = dt.Rows[0]["TransportName"].ToString();
+                        }
                         txtTransport.Text = dt.Rows[0]["AD_Transport"].ToString();
                         
                         txtDeliveryAt.Text = "";
