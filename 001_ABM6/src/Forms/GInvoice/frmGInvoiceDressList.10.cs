@@ -104,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
 
                     string footer = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     footer = "*" + footer + "*";
-                    if (footer != "F")
+                    if (footer != "*F*")
                     {
                         Asample = Asample + footer;
                     }
