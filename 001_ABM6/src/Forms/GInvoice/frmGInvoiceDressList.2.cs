@@ -291,7 +291,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 strStartDate = "01/" + Month + "/" + Year;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(strStartDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
