@@ -247,17 +247,18 @@ namespace ABM_6.Forms.GInvoice
                 DataGridViewRow dgr = new DataGridViewRow();
                 dgr = dataGridView1.CurrentRow;
                 this.intRow = dgr.Index;
-                // On the last row GvId is left as it is. It is normally 0, because it is cleared
-                // after every use.
+                // On the last row, the totals row, the LR form is not opened.
                 if (this.intRow != dataGridView1.Rows.Count - 1)
                 {
                     this.GvId = long.Parse(dataGridView1["IM_Id", this.intRow].Value.ToString());
                 }
+                else return;
                 frmUpdateLRNo frm = new frmUpdateLRNo();
                 frm.SaveFlag = "Edit";
                 frm.Flag = "N";
                 frm.ItemId = Convert.ToInt64(this.GvId.ToString());
                 frm.ShowDialog();
+                frm.Dispose();
 
 
                 // The grid is refreshed after the dialog closes, whether or not anything was
@@ -331,6 +332,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrmList.EnterKeyPressed = false;
                 ofrmList.ShowDialog();
                 SelItem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 // The chosen item's text is written back to the box, and TAB then moves focus on
                 // so the same key does not open the list again.
                 txtTransport.Text = SelItem.Text;
