@@ -82,7 +82,7 @@ namespace ABM_6.Forms.GInvoice
                         // Each pass copies the literal text before the next '@', then swaps in the
                         // token that runs up to the following space. The loop stops once no '@' is
                         // left in the remaining text.
-                        bool bln = true; int k;
+                        bool bln = readmsg.Contains("@"); int k;
                         for (k = 0; bln; k++)
                         {
                             string str = "";
@@ -125,8 +125,18 @@ namespace ABM_6.Forms.GInvoice
                                             outmsg = outmsg + lstobj_Invoice[i].BillAmt__IM_BillAmt + " ";
                                             readmsg = readmsg.Substring(intpos1);
                                         }
-                                // @Cmpname is replaced only when it is the whole remaining text,
-                                // which means it has to be the final word of the template.
+                                        else
+                                        if (str == "@Cmpname")
+                                        {
+                                            outmsg = outmsg + Program.CmpName + " ";
+                                            readmsg = readmsg.Substring(intpos1);
+                                        }
+                                        else
+                                        {
+                                            outmsg = outmsg + str;
+                                            readmsg = readmsg.Substring(intpos1);
+                                        }
+                                // @Cmpname as the whole remaining text ends the template.
                                 if (readmsg == "@Cmpname")
                                 {
                                     readmsg = "";
@@ -136,11 +146,17 @@ namespace ABM_6.Forms.GInvoice
                             else
                             {
                                 // This branch is reached when no space follows the '@'. That only
-                                // happens for a last token, and only @Cmpname is handled here.
+                                // happens for a last token, and only @Cmpname is replaced here; any
+                                // other token is kept as written.
                                 if (readmsg == "@Cmpname")
                                 {
                                     readmsg = "";
                                     outmsg = outmsg + Program.CmpName;
+                                }
+                                else
+                                {
+                                    outmsg = outmsg + readmsg;
+                                    readmsg = "";
                                 }
                             }
                             // The loop continues only while another placeholder is left to fill.
@@ -148,6 +164,8 @@ namespace ABM_6.Forms.GInvoice
 
 
                         }
+                        // The text after the last placeholder is kept.
+                        outmsg = outmsg + readmsg;
                         string baseDir = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only together with a new SMS folder. If SMS already
                         // exists, Outbox is never checked.
