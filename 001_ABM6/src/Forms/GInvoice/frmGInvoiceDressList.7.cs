@@ -566,9 +566,9 @@ namespace ABM_6.Forms.GInvoice
                     withadd = "N";
                 }
                 rptViewer rviewer1 = new rptViewer();
-                // AgentSummary1.rpt is used only when the option text is exactly "Agent Summary".
-                // Any other option falls through to AgentCustSummary1.rpt.
-                if (printOption == "Agent Summary")
+                // AgentSummary1.rpt is used only when the option text is exactly "Agent Summary"
+                // or "Agent summaryNew". Any other option falls through to AgentCustSummary1.rpt.
+                if (printOption == "Agent Summary" || printOption == "Agent summaryNew")
                 {
                     rviewer1.ReportName = "AgentSummary1.rpt";
                 }
