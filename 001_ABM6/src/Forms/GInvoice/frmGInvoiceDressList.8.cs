@@ -450,8 +450,9 @@ namespace ABM_6.Forms.GInvoice
 
                     DataTable dt = new DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(Custid, ref dt);
-                    // Only the first account row is read. An empty AD_Email leaves MailId with its
-                    // earlier value, and that value is then checked.
+                    // Only the first account row is read. An empty AD_Email leaves MailId empty,
+                    // and that value is then checked.
+                    MailId = "";
                     if (dt.Rows[0]["AD_Email"] != null && dt.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dt.Rows[0]["AD_Email"].ToString();
