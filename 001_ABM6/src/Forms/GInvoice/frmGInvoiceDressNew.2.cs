@@ -69,7 +69,14 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         BlockCustomerMaster = dtAccount.Rows[0]["AD_BlackCustFlag"].ToString();
-                        alstTransport.SelId = int.Parse(dtAccount.Rows[0]["AD_TransportId"].ToString());
+                        if (dtAccount.Rows[0]["AD_TransportId"] != null && dtAccount.Rows[0]["AD_TransportId"].ToString() != "")
+                        {
+                            alstTransport.SelId = int.Parse(dtAccount.Rows[0]["AD_TransportId"].ToString());
+                        }
+                        else
+                        {
+                            alstTransport.SelId = 0;
+                        }
                         alstTransport.SelText = dtAccount.Rows[0]["TransportName"].ToString();
 
                         txtTransport.Text = dtAccount.Rows[0]["AD_Transport"].ToString();                                             
@@ -92,17 +99,29 @@ namespace ABM_6.Forms.GInvoice
                         }
                         if (dtAccount.Rows[0]["AD_Discount"] != null && dtAccount.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount keeps its previous value when the account has none. It is
+                            // Discount is 0 when the account has none. It is
                             // copied into the discount box below and on every clear.
                             Discount = Convert.ToDouble(dtAccount.Rows[0]["AD_Discount"].ToString());
+                        }
+                        else
+                        {
+                            Discount = 0;
                         }
                         if (dtAccount.Rows[0]["AB_Closing"] != null && dtAccount.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dtAccount.Rows[0]["AB_Closing"].ToString());
                         }
+                        else
+                        {
+                            ClosingBal = 0;
+                        }
                         if (dtAccount.Rows[0]["AD_CreditLimit"] != null && dtAccount.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dtAccount.Rows[0]["AD_CreditLimit"].ToString());
+                        }
+                        else
+                        {
+                            CreaditLimit = 0;
                         }
                         cmbRegisterd.Text = dtAccount.Rows[0]["AD_GSTType"].ToString(); 
                         txtDiscper.Text = Discount.ToString();
