@@ -38,10 +38,10 @@ namespace ABM_6.Forms.GInvoice
                 alstcustomerNew.SelText = ((ABM6_Invoice.BaseInvoice)ObjInvoice).CustName.ToString();
 
                 dtpDate.Value = ((ABM6_Invoice.BaseInvoice)ObjInvoice).Date__IM_Date;
-                // A time that was never stored comes back as DateTime.MinValue, whose short date
-                // is "01/01/0001". In that case the picker keeps its current time, because
+                // A time that was never stored comes back as DateTime.MinValue, whose date is
+                // 1 January 0001. In that case the picker keeps its current time, because
                 // DateTimePicker rejects values below its MinDate.
-                if (((ABM6_Invoice.BaseInvoice)ObjInvoice).Time__IM_Time.ToShortDateString() != "01/01/0001")
+                if (((ABM6_Invoice.BaseInvoice)ObjInvoice).Time__IM_Time.Date != DateTime.MinValue.Date)
                 {
                     dtpTime.Value = ((ABM6_Invoice.BaseInvoice)ObjInvoice).Time__IM_Time;
                 }
@@ -491,14 +491,14 @@ namespace ABM_6.Forms.GInvoice
                 // printing.
                 Int64 InvoiceId = reslt;
                 string SMSFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SMSFlag", "F");
-                if (SMSFlag == "T")
+                if (SMSFlag == "T" && f != "F")
                 {
                     switch (MessageBox.Show("You Want Send Message  ???", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         case System.Windows.Forms.DialogResult.No:
-                            // Answering No here returns before the print prompt and before
-                            // DirectFlag closes the form.
-                            return;
+                            // Answering No here skips only the message; printing and the
+                            // DirectFlag close still follow.
+                            break;
                         case System.Windows.Forms.DialogResult.Yes:
                             SMS_AfterSave(InvoiceId);
                             break;
@@ -509,7 +509,7 @@ namespace ABM_6.Forms.GInvoice
                 // defaults. If the key is missing, strPrintFlag is "InvoiceD" and f is "F", so
                 // nothing prints.
                 string strPrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni,"SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                f = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (f != "F") f = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (f != "F")
                 {
