@@ -25,11 +25,12 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressNew : Form
     {
+        private bool blnActivated = false;
 
         /// <summary>
-        /// Runs on every activation, not only the first. It reapplies theme and rights, clears the
-        /// controls and reloads the settings from the company INI, so anything typed before
-        /// switching away is cleared.
+        /// Runs on every activation, not only the first. It reapplies theme and rights and reloads
+        /// the settings from the company INI; the grid is built and the controls are cleared only
+        /// on the first activation, so anything typed before switching away is kept.
         /// </summary>
         private void frmGInvoiceDressNew_Activated(object sender, EventArgs e)
         {
@@ -40,12 +41,17 @@ namespace ABM_6.Forms.GInvoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                bool blnFirstActivation = !blnActivated;
+                blnActivated = true;
+                if (blnFirstActivation)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                }
 
                 // An empty cmbSales means no sales account exists, and Get_InvNo cannot number an
-                // invoice; the user is warned but the form stays open.
-                if (cmbSales.Items.Count == 0)
+                // invoice; the user is warned on the first activation but the form stays open.
+                if (cmbSales.Items.Count == 0 && blnFirstActivation)
                 {
                     MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
                 }
@@ -123,10 +129,11 @@ namespace ABM_6.Forms.GInvoice
                 TimeInterval = int.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "TimeInterval", "1"));
                 TimeFormate = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "TimeFormate", "24H");
 
-                // The Tick handler is attached inside Activated, so it is added again each time
-                // the form is activated with auto update on.
+                // The Tick handler is detached before it is attached, so it is held only once
+                // however often the form is activated with auto update on.
                 if (TimeAutoUpdate == "T")
                 {
+                    timer.Tick -= new EventHandler(timer_Tick);
                     timer.Tick += new EventHandler(timer_Tick);
                     timer.Interval = 1000 * TimeInterval;
                     timer.Enabled = true;
@@ -983,6 +990,8 @@ namespace ABM_6.Forms.GInvoice
                 int rowCount = dataGridView1.Rows.Count;
                 int columnIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // Column 34 and the placeholder row always get a filter; other columns get one
                 // only when the row is not of kind "I".
