@@ -241,7 +241,7 @@ namespace ABM_6.Forms.GInvoice
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && e.KeyChar != 61 && e.KeyChar != 37))
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && ((e.KeyChar != 61 && e.KeyChar != 37) || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%'))))
                 {
                     e.Handled = true;
                 }
@@ -359,6 +359,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             DiscountPer = Double.Parse(txt.ToString());
                             DiscountAmt = TotalA * DiscountPer / 100;
+                            DiscountAmt = Math.Round(DiscountAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
 
