@@ -461,7 +461,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataTable dtb = new DataTable();
 
-                // This throws when no tax type is selected. The empty catch then leaves the
+                // This throws when no tax type is selected. The catch then logs it and leaves the
                 // invoice types unchanged.
                 int TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
 
@@ -480,7 +480,8 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -521,6 +522,8 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
