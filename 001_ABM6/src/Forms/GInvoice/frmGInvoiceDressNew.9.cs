@@ -459,20 +459,20 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(strPath + @"\SMS"))
                 {
                     Directory.CreateDirectory(strPath + @"\SMS");
-                    if (!Directory.Exists(strPath + @"\SMS\Outbox"))
-                    {
-                        Directory.CreateDirectory(strPath + @"\SMS\Outbox");
-                    }
+                }
+                if (!Directory.Exists(strPath + @"\SMS\Outbox"))
+                {
+                    Directory.CreateDirectory(strPath + @"\SMS\Outbox");
                 }
                 string OutFile = "", sFile = "";
                 // The file name stamp is yyyyMMdd_HHmmss. Two sends for the same company and
-                // invoice in the same second reuse the name, and FileMode.Create overwrites the
-                // earlier file.
+                // invoice in the same second reuse the name, and FileMode.Append adds each send's
+                // line to that file.
                 OutFile = DateTime.Now.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory already ends in a separator, so "SMS\Outbox\" is appended
                 // directly.
                 sFile = strPath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + OutFile + "_" + InvNo + ".csv";
-                FileStream aFile = new FileStream(sFile, FileMode.Create, FileAccess.Write);
+                FileStream aFile = new FileStream(sFile, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(aFile);
                 Desc = Number + "," + Desc;
                 sw.WriteLine(Desc);
@@ -610,8 +610,8 @@ namespace ABM_6.Forms.GInvoice
         #region txtBarCode_Leave
         /// <summary>
         /// The barcode is upper-cased before lookup, and the first matching item is used. With no
-        /// match, the item and rate are cleared and focus returns to the barcode box. Any exception
-        /// while reading the item is ignored.
+        /// match, the item and rate are cleared and focus returns to the barcode box. An exception
+        /// while reading the item clears the item and is reported.
         /// </summary>
         private void txtBarCode_Leave(object sender, EventArgs e)
         {
@@ -628,9 +628,12 @@ namespace ABM_6.Forms.GInvoice
                     alstItem.SelId = int.Parse(ItemTable.Rows[0]["IM_ItemId"].ToString());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                alstItem.SelText = ""; alstItem.SelId = 0;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -767,14 +770,14 @@ namespace ABM_6.Forms.GInvoice
                 }
                 frm.ShowDialog();
 
-                // A positive SelectedOrderId means an order was picked. Disabling the box
-                // afterwards is what lets txtOrderNo_TextChanged refill the grid on later changes.
+                // A positive SelectedOrderId means an order was picked. Disabling the box before
+                // the number is set is what lets txtOrderNo_TextChanged refill the grid.
                 if (frm.SelectedOrderId > 0)
                 {
                     txtOrderNo.Text = "";
                     SelectedOrderId = frm.SelectedOrderId;
-                    txtOrderNo.Text = frm.SelectedOrderNo;
                     txtOrderNo.Enabled = false;
+                    txtOrderNo.Text = frm.SelectedOrderNo;
                 }
             }
             else
