@@ -161,10 +161,8 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The round trip through a "dd/MM/yyyy" string drops the time of day.
-                // Convert.ToDateTime parses with the current culture, so this relies on that
-                // culture reading the day first.
-                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -180,13 +178,13 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                // Same time-stripping round trip as the invoice date. It applies to the challan,
+                // Same time-stripping as the invoice date. It applies to the challan,
                 // LR and order dates below as well.
-                ObjInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = Convert.ToDateTime(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = Convert.ToDateTime(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
                 // Agent commission and payment days are set only when their boxes are non-empty.
