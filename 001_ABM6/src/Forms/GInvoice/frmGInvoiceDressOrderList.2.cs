@@ -294,15 +294,15 @@ namespace ABM_6.Forms.GInvoice
                             // On day 5 it starts on day 01 of the same month.
                             if (strD > PeriodDays)
                             {
-                                // The string is built as day/month/year. Convert.ToDateTime reads
-                                // it with the current culture's date order.
+                                // The string is built as day/month/year and is read back with
+                                // that fixed order.
                                 strDate = (strD - PeriodDays) + "/" + strM + "/" + strY;
                             }
                             else
                             {
                                 strDate = "01" + "/" + strM + "/" + strY;
                             }
-                           amPeriod.FromDate = Convert.ToDateTime(strDate);
+                           amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                            amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -649,6 +649,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -878,6 +879,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     stropt1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
                     // A missing or non-numeric count makes int.Parse throw, and the catch shows
                     // the error.
