@@ -182,7 +182,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Address = 'N';
                     }
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && strInvoiceType.ToString() == "T")
                     {
                         // For invoices, one staging row set is inserted per selected copy type. So
                         // 3 invoices with 2 types give 6 inserts.
@@ -252,6 +252,21 @@ namespace ABM_6.Forms.GInvoice
                             else if (chkPrintPreview.Checked == true)
                             {
                                 popup.item[0] = Program.oGlobal.MacId.ToString();
+                                popup.Show();
+                            }
+                        }
+                        else if (strInvoiceType.ToString() != "T")
+                        {
+                            popup.ReportName = reportname;
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                objItem[1] = Originaldup;
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(reportname, Program.oGlobal.RptPath, 3, objItem);
+                            }
+                            else if (chkPrintPreview.Checked == true)
+                            {
+                                popup.item[0] = Program.oGlobal.MacId.ToString();
+                                popup.item[1] = Originaldup;
                                 popup.Show();
                             }
                         }
@@ -378,7 +393,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Address = 'N';
                     }
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && strInvoiceType.ToString() == "T")
                     {
                         // Each selected copy type adds its own set of rows for the same invoice,
                         // so one report run prints every copy.
@@ -416,8 +431,11 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // Only the first report name from the multi-type dialog is used here, and
                         // all copy types print through that single report.
-                        popup.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        reportname = ReportNameInvoice[0].ToString() + ".rpt";
+                        if (strInvoiceType.ToString() == "T")
+                        {
+                            reportname = ReportNameInvoice[0].ToString() + ".rpt";
+                        }
+                        popup.ReportName = reportname;
                     }
                     popup.ReportPath = Program.oGlobal.RptPath;
                     popup.ParameterFieldCount = 3;
@@ -690,7 +708,7 @@ namespace ABM_6.Forms.GInvoice
                         string SMSMessage = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", text_message);
                         string mobile_list = "";
                         mobile_list = ListAcc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool loop = true;
+                        bool loop = SMSMessage.Contains("@");
                         int Count = 0;
                         // Each pass copies the text up to the next '@' and then replaces the token
                         // that runs to the next space. @Invno, @Invdate and @invamt are matched
@@ -726,6 +744,11 @@ namespace ABM_6.Forms.GInvoice
                                     mobile_list = mobile_list + BaseDemo[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMSMessage = SMSMessage.Substring(cnt);
                                 }
+                                else
+                                {
+                                    mobile_list = mobile_list + Chk_Str;
+                                    SMSMessage = SMSMessage.Substring(cnt);
+                                }
                                 if (SMSMessage == "@Cmpname")
                                 {
                                     SMSMessage = "";
@@ -739,10 +762,16 @@ namespace ABM_6.Forms.GInvoice
                                     SMSMessage = "";
                                     mobile_list = mobile_list + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    mobile_list = mobile_list + SMSMessage;
+                                    SMSMessage = "";
+                                }
                             }
                             // The loop ends once no '@' is left in the remaining template.
                             loop = SMSMessage.Contains("@");
                         }
+                        mobile_list = mobile_list + SMSMessage;
                         string destination = AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only when the SMS folder itself is first
                         // created, and files are written to the SMS folder.
