@@ -172,6 +172,7 @@ namespace ABM_6.Forms.GInvoice
                     // Builds a comma-separated ID list for the report's strIds1 parameter. With
                     // IDs 12 and 15 checked, it becomes "12,15," and then "12,15".
                     strIds = strIds + intItemId.ToString() + ",";
+                    strtt = Convert.ToString(this.dataGridView1["IM_CustId", intLoopCounter].Value);
                     intSelRecs++;
                 }
             }
@@ -186,8 +187,7 @@ namespace ABM_6.Forms.GInvoice
             if (strIds.Length > 1)
                 strIds = strIds.Substring(0, strIds.Length - 1);
 
-            // strtt is always empty at this point, so this lookup never uses a customer from the
-            // selection.
+            // strtt holds the customer of the last selected row at this point.
             strWhatsappNo = Program.ObjAccountDL.Get_WhatsAppNumber(strtt);
 
             string strSaveInv = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
@@ -271,16 +271,17 @@ namespace ABM_6.Forms.GInvoice
 
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
-                        // If the dialog is cancelled, strPDFName stays empty and the export still
-                        // runs with an empty file name. The ".pdf" extension is appended even when
-                        // the chosen name already ends in it.
-                        strPDFName = sfd.FileName + ".pdf";
+                        // The ".pdf" extension is appended only when the chosen name does not
+                        // already end in it.
+                        strPDFName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     frm.FileName = strPDFName;
 
                     frm.blnwhatapp = true;
-                    // strWhatsappNo comes from the empty-key lookup above, not from the WhatsAppNo
+                    // strWhatsappNo comes from the customer lookup above, not from the WhatsAppNo
                     // field that btnPrintNew_Click resolves per customer.
                     frm.ToNumber = strWhatsappNo;
                     frm.Load_Function();
@@ -345,8 +346,10 @@ namespace ABM_6.Forms.GInvoice
 
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
-                        strPDFName = sfd.FileName + ".pdf";
+                        strPDFName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     frm.FileName = strPDFName;
 
@@ -412,8 +415,10 @@ namespace ABM_6.Forms.GInvoice
 
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
-                        strPDFName = sfd.FileName + ".pdf";
+                        strPDFName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     frm.FileName = strPDFName;
                     frm.blnwhatapp = true;
@@ -738,6 +743,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             intId = long.Parse(this.dataGridView1["IM_Id", row].Value.ToString());
                             strIds = strIds + intId.ToString() + ",";
+                            strtt = Convert.ToString(this.dataGridView1["IM_CustId", row].Value);
                             intSelRecs++;
                         }
                     }
@@ -819,8 +825,10 @@ namespace ABM_6.Forms.GInvoice
 
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
-                        strPDFName = sfd.FileName + ".pdf";
+                        strPDFName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     frm.FileName = strPDFName;
 
