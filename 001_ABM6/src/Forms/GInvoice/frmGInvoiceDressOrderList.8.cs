@@ -108,10 +108,11 @@ namespace ABM_6.Forms.GInvoice
 
                 if (savefile.ShowDialog() == DialogResult.OK)
                 {
-                    // ".pdf" is always appended to the chosen name. If the dialog is cancelled,
-                    // FileName stays empty and the report is still loaded.
-                    filenm = savefile.FileName + ".pdf";
+                    // ".pdf" is appended only when the chosen name does not already end in it.
+                    filenm = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
                 }
+                else
+                    return;
                 objRpt.FileName = filenm;
                 objRpt.blnwhatapp = true;
                 objRpt.ToNumber = strMobile;
@@ -436,8 +437,10 @@ namespace ABM_6.Forms.GInvoice
 
                 if (savefile.ShowDialog() == DialogResult.OK)
                 {
-                    filenm = savefile.FileName + ".pdf";
+                    filenm = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
                 }
+                else
+                    return;
                 objRpt.FileName = filenm;
                 objRpt.blnwhatapp = true;
                 objRpt.ToNumber = strMobile;
@@ -616,10 +619,10 @@ namespace ABM_6.Forms.GInvoice
                     + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 // Two sends for the same invoice within the same second share this name;
-                // FileMode.Create then overwrites the earlier file.
+                // FileMode.Append then adds each send's line to the same file.
                 string strFileName = Time2 + "SMS\\Outbox\\" + Program.CmpCode + "_" + Date1 + "_" + InvNo + ".csv";
 
-                var fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write);
+                var fs = new FileStream(strFileName, FileMode.Append, FileAccess.Write);
 
                 var sWriter = new StreamWriter(fs);
 
