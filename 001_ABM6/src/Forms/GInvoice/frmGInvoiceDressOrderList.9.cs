@@ -246,10 +246,11 @@ namespace ABM_6.Forms.GInvoice
                     string str_Footer = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     str_Footer = "*" + str_Footer + "*";
                     // The INI default is "T", so the footer is added unless the stored value is
-                    // exactly "F". After wrapping, "F" becomes "*F*".
+                    // exactly "F". After wrapping, "F" becomes "*F*". "T" gives the company name;
+                    // any other stored text is the footer itself.
                     if (str_Footer != "*F*")
                     {
-                        LinkMessage = LinkMessage + str_Footer;
+                        LinkMessage = LinkMessage + (str_Footer == "*T*" ? "*" + Program.CmpName + "*" : str_Footer);
                     }
 
                     // EscapeDataString turns each CRLF into "%0D%0A". That pair is replaced by a
