@@ -292,15 +292,15 @@ namespace ABM_6.Forms.GInvoice
                             // in the current month.
                             if (DayNo > strPeriodDays)
                             {
-                                // The date is built as day/month/year text, so Convert.ToDateTime
-                                // reads it correctly only under a culture that expects day first.
+                                // The date is built as day/month/year text and is parsed below
+                                // with that exact format.
                                 PeriodDate = (DayNo - strPeriodDays).ToString() + "/" + CurrMonth + "/" + CurrYear;
                             }
                             else
                             {
                                 PeriodDate = "01" + "/" + CurrMonth + "/" + CurrYear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(PeriodDate);
+                            amPeriod.FromDate = DateTime.ParseExact(PeriodDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = Convert.ToDateTime(System.DateTime.Now);
 
 
@@ -638,12 +638,13 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom is not
-                        // assigned for this load.
+                        // When From is greater than To, a message is shown and the list is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -878,6 +879,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
 
                     string strcoutn = "";
 
