@@ -44,7 +44,7 @@ namespace ABM_6.Forms.GInvoice
                 for (int i = 0; i < count; i++)
                 {
                     //Check for the Checkbox
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible)
                     {
                         // A checked row whose sixth column is null or reads "reference" aborts the
                         // whole print, even when other checked rows are valid, and nothing has
