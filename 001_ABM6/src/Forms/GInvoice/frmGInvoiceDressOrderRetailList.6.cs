@@ -427,13 +427,15 @@ namespace ABM_6.Forms.GInvoice
                     string FileName = "";
                     SaveFileDialog saveDialog = new SaveFileDialog();
                     saveDialog.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, FileName stays "" and is still passed to
-                    // the viewer along with the WhatsApp send.
+                    // If the save dialog is cancelled, nothing is exported or sent.
                     if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always appended, so a name typed as "a.pdf" becomes
-                        // "a.pdf.pdf".
-                        FileName = saveDialog.FileName + ".pdf";
+                        // ".pdf" is appended unless the name already ends with it.
+                        FileName = saveDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveDialog.FileName : saveDialog.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = FileName;
                     frm.blnwhatapp = true;
