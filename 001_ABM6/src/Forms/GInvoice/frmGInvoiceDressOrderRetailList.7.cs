@@ -170,7 +170,7 @@ namespace ABM_6.Forms.GInvoice
                 // "5,9". It only runs when selectedCount is at least 1, so the string is never
                 // empty here.
                 invoiceIds = invoiceIds.Substring(0, invoiceIds.Length - 1);
-                whatsAppNumber = Program.ObjAccountDL.Get_WhatsAppNumber(accountId);
+                whatsAppNumber = WhatsAppNo;
                 ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew typeForm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                 typeForm.SectionName = "DBSalesGInvoiceList";
                 // Plain "Invoice" maps to flag "0". The numbered variants pass their last
@@ -499,8 +499,9 @@ namespace ABM_6.Forms.GInvoice
 
                     DataTable dataTable = new DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(customerId, ref dataTable);
-                    // This reads only the first account row. If AD_Email is blank, MailId keeps
-                    // whatever value it already held, and the next check then tests that value.
+                    // This reads only the first account row. If AD_Email is blank, MailId is left
+                    // empty, and the next check then blocks the send.
+                    MailId = "";
                     if (dataTable.Rows[0]["AD_Email"] != null && dataTable.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dataTable.Rows[0]["AD_Email"].ToString();
@@ -654,7 +655,7 @@ namespace ABM_6.Forms.GInvoice
                     text = text.Substring(0, text.Length - 1);
                 }
 
-                whatsAppNumber = Program.ObjAccountDL.Get_WhatsAppNumber(accountId);
+                whatsAppNumber = WhatsAppNo;
                 string value = "Y";
                 if (ChkWithAddress.Checked)
                 {
