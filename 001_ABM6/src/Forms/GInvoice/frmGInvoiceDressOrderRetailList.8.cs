@@ -112,12 +112,15 @@ namespace ABM_6.Forms.GInvoice
 
                 SaveFileDialog saveFile = new SaveFileDialog();
                 saveFile.Title = "Save PDF Files";
-                // If the dialog is cancelled, PdfFileName stays empty and is still passed to the
-                // viewer.
+                // If the dialog is cancelled, nothing is exported or sent.
                 if (saveFile.ShowDialog() == DialogResult.OK)
                 {
                     // ".pdf" is added to whatever name was entered, so "bill" becomes "bill.pdf".
                     PdfFileName = saveFile.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 a.FileName = PdfFileName;
 
@@ -465,6 +468,10 @@ namespace ABM_6.Forms.GInvoice
                     {
                         PdfFileName = saveFile.FileName + ".pdf";
                     }
+                    else
+                    {
+                        return;
+                    }
                     a.FileName = PdfFileName;
 
                     a.blnwhatapp = true;
@@ -637,11 +644,11 @@ namespace ABM_6.Forms.GInvoice
                     Directory.CreateDirectory(strPath + "\\SMS\\Outbox");
                 }
                 // The stamp uses the format yyyyMMdd_HHmmss. Two sends for the same invoice within
-                // one second produce the same name, and FileMode.Create overwrites the earlier
+                // one second produce the same name, and FileMode.Append adds a line to that
                 // file.
                 string strValue = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 string strFilePath = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strValue + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(strFilePath, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(strFilePath, FileMode.Append, FileAccess.Write);
                 StreamWriter strmWriter = new StreamWriter(fs);
                 // The line saved is "number,template". The template is stored, not the message
                 // text built from it.
