@@ -307,9 +307,9 @@ namespace ABM_6.Forms.GInvoice
                     {
                         MobileString += "*" + Footer + "*";
                     }
-                    // Line breaks become %0a so they survive in the URL. Other characters, such as
-                    // & or #, are not escaped and can cut the text short.
-                    MobileString = MobileString.Replace("\r\n", "%0a");
+                    // The whole text is escaped so line breaks and characters such as & or #
+                    // survive in the URL.
+                    MobileString = Uri.EscapeDataString(MobileString.Replace("\r\n", "\n"));
                     string url = "";
 
                     if (WhatsAppNo == "")
@@ -408,18 +408,17 @@ namespace ABM_6.Forms.GInvoice
 
                     if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
                     {
-                        // Ids are joined with no separator, so ticked ids 12 and 15 give 1215.
+                        // Ids are joined with commas, so ticked ids 12 and 15 give 12,15.
                         // Read_ItemId gets this joined string.
-                        SelItemId += dataGridView1["IM_Id", i].Value.ToString();
+                        SelItemId += (SelItemId == "" ? "" : ",") + dataGridView1["IM_Id", i].Value.ToString();
 
                         if (waFlag)
                         {
                             if (dataGridView1["IM_CustId", i].Value != null && dataGridView1["IM_CustId", i].Value.ToString() != "")
                             {
-                                // cnt also counts earlier rows that had a blank customer. If the
-                                // first ticked row is blank, custId stays 0 and the next row with
-                                // a customer then fails the match.
-                                if (cnt == 0)
+                                // The first ticked row that has a customer fixes custId; rows with
+                                // a blank customer are skipped.
+                                if (custId == 0)
                                 {
                                     custId = Convert.ToInt64(dataGridView1["IM_CustId", i].Value.ToString());
                                 }
