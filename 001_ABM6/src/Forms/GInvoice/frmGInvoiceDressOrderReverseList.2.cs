@@ -287,6 +287,8 @@ namespace ABM_6.Forms.GInvoice
                         }
                     }
 
+                    try
+                    {
                     // DueDays is filled only for rows with something pending. Rows with nothing
                     // pending keep whatever the query returned.
                     if (Convert.ToDouble(dataGridView1["PendingAmt", RowCount].Value.ToString()) != 0)
@@ -375,6 +377,12 @@ namespace ABM_6.Forms.GInvoice
                     if (Convert.ToInt64(dataGridView1["AgentCommId", RowCount].Value.ToString()) > 0)//Agent Comm
                     {
                         dataGridView1["AgentName", RowCount].Style.BackColor = Color.YellowGreen;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :  Row " + RowCount + " : " + ex.Message + " Source : " + ex.Source;
+                        Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                     }
 
                     
@@ -546,7 +554,7 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId > 0)
                     {
                         // This expects the kept id to still be in dt. Rows[0] throws when it is
-                        // not, and the empty catch below hides that.
+                        // not, and the catch below logs that.
                         DataRow[] Rows = dt.Select("IM_Id = " + GvId.ToString());
                         intRow = dt.Rows.IndexOf(Rows[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
@@ -560,7 +568,8 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
-                
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
             #endregion Set_Color_CalculateTotal
             
