@@ -398,9 +398,9 @@ namespace ABM_6.Forms.GInvoice
 
                 ABM_6.Reports.Master.rptViewer frmPopup = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> ParameterList = new List<AmisysItem>();
-                // The test is Length > 1, not > 0. A single-digit id such as "7" has length 1, so
-                // a lone ordinary invoice with a one-digit id is skipped and never printed here.
-                if (strRefIds.Length > 1)
+                // The test is Length > 0, so a lone ordinary invoice with a single-digit id such
+                // as "7" is still printed here.
+                if (strRefIds.Length > 0)
                 {
                     frmPopup.ReportName = ReportName;
 
@@ -443,15 +443,14 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog_New.Title = "Save PDF Files";
                         if (SaveFileDialog_New.ShowDialog() == DialogResult.OK)
                         {
-                            // If the dialog is cancelled the file name stays empty, yet the
-                            // WhatsApp send still runs. Otherwise ".pdf" is appended to whatever
-                            // name the user entered.
+                            // If the dialog is cancelled nothing is sent. Otherwise ".pdf" is
+                            // appended to whatever name the user entered.
                             String_FileName = SaveFileDialog_New.FileName + ".pdf";
+                            frmPopup.FileName = String_FileName;
+                            frmPopup.blnwhatapp = true;
+                            frmPopup.ToNumber = WhatsAppNo;
+                            frmPopup.Load_Function();
                         }
-                        frmPopup.FileName = String_FileName;
-                        frmPopup.blnwhatapp = true;
-                        frmPopup.ToNumber = WhatsAppNo;
-                        frmPopup.Load_Function();
                     }
                     else
                     {
@@ -486,11 +485,11 @@ namespace ABM_6.Forms.GInvoice
                         if (SaveFileDialog_New.ShowDialog() == DialogResult.OK)
                         {
                             String_FileName = SaveFileDialog_New.FileName + ".pdf";
+                            frmPopup.FileName = String_FileName;
+                            frmPopup.blnwhatapp = true;
+                            frmPopup.ToNumber = WhatsAppNo;
+                            frmPopup.Load_Function();
                         }
-                        frmPopup.FileName = String_FileName;
-                        frmPopup.blnwhatapp = true;
-                        frmPopup.ToNumber = WhatsAppNo;
-                        frmPopup.Load_Function();
                     }
                     else
                     {
