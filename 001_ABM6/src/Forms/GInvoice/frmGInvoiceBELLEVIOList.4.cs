@@ -395,8 +395,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Only the first chosen report is opened, even when the dialog returned
-                        // several.
+                        // The first chosen report is set here. With the multi-type option every
+                        // chosen report is printed or opened in turn below.
                         rptForm.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";                       
                     }
@@ -415,7 +415,35 @@ namespace ABM_6.Forms.GInvoice
                     // different machines are kept apart. Only slot 0 of the ten-slot array is
                     // filled.
                     parArray[0] = Program.oGlobal.MacId.ToString();
-                    if (chkPrintPreview.Checked == false)
+                    if (PrintFlag == "Invoice" && iniDoc.ToString() == "T")
+                    {
+                        // Each chosen report is printed or opened in turn, with the matching copy
+                        // type passed as the second parameter.
+                        for (int o = 0; o < ReportNameInvoice.Length; o++)
+                        {
+                            ReportName = ReportNameInvoice[o].ToString() + ".rpt";
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                parArray[1] = itemType[o].ToString();
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, parArray);
+                            }
+                            else
+                            {
+                                if (o > 0)
+                                {
+                                    rptForm = new Reports.Master.rptViewerCustomer();
+                                    rptForm.ReportPath = Program.oGlobal.RptPath;
+                                    rptForm.ParameterFieldCount = 3;
+                                    rptForm.ExportFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "ExportFlag", "F");
+                                }
+                                rptForm.ReportName = ReportName;
+                                rptForm.item[0] = Program.oGlobal.MacId.ToString();
+                                rptForm.item[1] = itemType[o].ToString();
+                                rptForm.Show();
+                            }
+                        }
+                    }
+                    else if (chkPrintPreview.Checked == false)
                     {
                         // With preview off, the report goes straight to the printer. With preview
                         // on, it opens in the viewer instead.
