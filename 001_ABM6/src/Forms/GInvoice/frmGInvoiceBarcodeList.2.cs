@@ -461,7 +461,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a rebind, the cursor is put back on the edited invoice, located by GvId.
                 // When GvId is 0, it goes back to the remembered row index and intRow is reset to
                 // -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
