@@ -342,14 +342,21 @@ namespace ABM_6.Forms.GInvoice
 
         #region frmSalesGInvoiceNewF1 Properties
 
+        private bool blnFormActivatedOnce = false;
+
         /// <summary>
-        /// Runs every time the form is activated, not only once, so columns are added and the
-        /// controls cleared each time focus comes back.
+        /// Runs its setup only on the first activation, so columns are added and the controls
+        /// cleared once, not each time focus comes back.
         /// </summary>
         private void frmGInvoiceBarcodeNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnFormActivatedOnce)
+                {
+                    return;
+                }
+                blnFormActivatedOnce = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 
                 
