@@ -76,7 +76,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     DialogResult dlgRes = MessageBox.Show("Do You want to  allow Save Zero BillAmt ?", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                    if (dlgRes == DialogResult.No)
+                    if (dlgRes == DialogResult.Yes)
                     { }
                     else
                         return;
@@ -235,9 +235,9 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // The same PrintFlag key is read twice with different defaults. The first value
                 // picks challan or invoice printing; the second, stored in strSave, decides
-                // whether to ask about printing at all. Only "F" suppresses the prompt.
+                // whether to ask about printing at all. "F", or a failed save, suppresses the prompt.
                 string strPrintflag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                strSave = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                strSave = strSave == "F" ? "F" : INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strSave != "F")
                 {
                     DialogResult dlgRes = MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -488,8 +488,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     DialogResult dlgRes = MessageBox.Show("Do You want to Close the Invoice ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                    // Here No proceeds to close and Yes keeps the form open.
-                    if (dlgRes == DialogResult.No)
+                    // Here Yes proceeds to close and No keeps the form open.
+                    if (dlgRes == DialogResult.Yes)
                     { }
                     else
                         return;
@@ -648,8 +648,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // Keeps the flag false while this method writes cells, so
                     // dataGridView1_CellValueChanged does not rerun the whole-grid GST calculation
-                    // on every write. The flag is set back to true only when the row finishes. If
-                    // an exception is swallowed below, it stays false.
+                    // on every write. The flag is set back to true when the row finishes, or when
+                    // an exception is caught below.
                     blnGridChanged = false;
                     double D1 = 0, Val1 = 0, GST1 = 0, GST2 = 0, GST3 = 0, GstPer1 = 0, GstPer2 = 0, GstPer3 = 0, NetAmount = 0;
 
@@ -657,10 +657,11 @@ namespace ABM_6.Forms.GInvoice
                     {
 
                         // Column 28 holds the quantity. If it reads 0, the cell is rewritten to
-                        // "1", but D1 keeps the value that was read here.
+                        // "1", and D1 is set to 1 as well.
                         D1 = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
                         if (D1 == 0)
                         {
+                            D1 = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
                     }
@@ -728,7 +729,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                     GST3 = (Val1 * GstPer3) / 100;
                     GST3 = Math.Round(GST3, 2, MidpointRounding.AwayFromZero);
-                    dataGridView1[50, rowindex].Value = GST3.ToString();
+                    dataGridView1[51, rowindex].Value = GST3.ToString();
 
                     // The total GST and the net amount are each rounded again. This keeps the sum
                     // of rounded parts at 2 decimals: 27.00 + 27.00 = 54.00, and net = 354.00.
@@ -744,9 +745,12 @@ namespace ABM_6.Forms.GInvoice
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
