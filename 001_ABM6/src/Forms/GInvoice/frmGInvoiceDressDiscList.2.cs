@@ -522,7 +522,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // Returns focus to the invoice that was being worked on. GvId is looked up again
                 // because the row may have moved after re-sorting.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
