@@ -448,11 +448,12 @@ namespace ABM_6.Forms.GInvoice
                             if (dataGridView1[28, rowindex].Value.ToString() != "")
                             {
                                 dblQty = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());//l cloth pcs
-                                // A zero quantity is replaced by "1" in the cell only. dblQty
-                                // itself is not updated in this pass.
+                                // A zero quantity is replaced by "1" in the cell, and dblQty
+                                // follows it in this pass.
                                 if (dblQty == 0)
                                 {
                                     dataGridView1[28, rowindex].Value = "1";
+                                    dblQty = 1;
                                 }
                             }
                         }
@@ -543,8 +544,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
