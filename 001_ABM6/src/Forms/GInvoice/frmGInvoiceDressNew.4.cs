@@ -409,12 +409,13 @@ namespace ABM_6.Forms.GInvoice
                         //Pcs/Qty
                         if (this.dataGridView1[28, rowindex].Value != null && this.dataGridView1[28, rowindex].Value.ToString() != "")
                         {
-                            // A quantity of zero puts "1" into the cell, but the local qty used
-                            // below stays 0 for this pass.
+                            // A quantity of zero puts "1" into the cell, and the local qty used
+                            // below becomes 1 as well.
                             qty = System.Convert.ToDouble(this.dataGridView1[28, rowindex].Value.ToString());
                             if (qty == 0)
                             {
                                 this.dataGridView1[28, rowindex].Value = "1";
+                                qty = 1;
                             }
                         }
 
@@ -498,16 +499,19 @@ namespace ABM_6.Forms.GInvoice
 
                         this.dataGridView1[52, rowindex].Value = TaxAmt.ToString();
                         this.dataGridView1[55, rowindex].Value = Amount.ToString();
-                        // This is reached only when no exception occurred above. The empty catch
-                        // below swallows any parse failure without a message.
+                        // This is reached only when no exception occurred above. The catch
+                        // below reports any parse failure and sets it back to true.
                         blnGridChanged = true;
 
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
