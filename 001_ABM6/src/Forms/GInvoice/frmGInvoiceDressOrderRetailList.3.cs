@@ -452,9 +452,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // After a refresh the previously worked-on invoice is found again by id, because
                 // sorting may have moved it to a new index. The id must still be in dt, or
-                // drFindRecord[0] throws and the catch logs it. A row index of 0 is never
-                // restored.
-                if (intRow > 0)
+                // drFindRecord[0] throws and the catch logs it.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
