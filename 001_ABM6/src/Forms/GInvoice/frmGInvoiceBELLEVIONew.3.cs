@@ -230,7 +230,7 @@ namespace ABM_6.Forms.GInvoice {
                 if( ObjInvoice.BillAmt__IM_BillAmt == 0 ) {
                     DialogResult dr = MessageBox.Show( "Do You want to  allow Save Zero BillAmt ?", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question );
                     // Yes falls through and saves a zero bill amount. No returns.
-                    if( !( dr != DialogResult.No ) ) { }
+                    if( !( dr != DialogResult.Yes ) ) { }
                     else return;
                 }
 
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.GInvoice {
                 // without asking.
                 if( INIAccess.INIRead( Program.oGlobal.CompanyIni, "Common", "CloseWindowProbing", "T" ) == "T" ) {
                     DialogResult dr = MessageBox.Show( "Do You want to Close the Invoice ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question );
-                    if( !( dr != DialogResult.No ) ) { }
+                    if( !( dr != DialogResult.Yes ) ) { }
                     else return;
                 }
                 Close();
