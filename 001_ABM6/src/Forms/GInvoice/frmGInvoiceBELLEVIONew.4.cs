@@ -271,12 +271,15 @@ namespace ABM_6.Forms.GInvoice
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any failure, such as non-numeric text in a cell or the MRP box, leaves column 34
-                // unchanged. The flag must be restored here, or every later edit would skip
-                // recalculation.
+                // unchanged and is shown and logged. The flag must be restored here, or every
+                // later edit would skip recalculation.
                 blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
