@@ -619,7 +619,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Qty = 0;
                     }
-                    if (txtPcs.Text == "-")
+                    else if (txtPcs.Text == "-")
                     {
                         Qty = 0;
                     }
@@ -743,7 +743,7 @@ namespace ABM_6.Forms.GInvoice
                 NETAMT = 0;
                 Rate = 0;  
 
-                if (txtPcs.Text.ToString().Trim() != "")
+                if (txtPcs.Text.ToString().Trim() != "" && txtPcs.Text != "." && txtPcs.Text != "-")
                 {
                     Pcss = Double.Parse(txtPcs.Text.ToString());
                 }
@@ -755,7 +755,8 @@ namespace ABM_6.Forms.GInvoice
                 txtTotal1.Text = TaxableAmt.ToString();
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
-                    DiscPer = Double.Parse(txtDiscper.Text.ToString());
+                    // "%" and "=" are taken off as the line's column 41 takes them off.
+                    Double.TryParse(txtDiscper.Text.ToString().Replace("%", "").Replace("=", "").Trim(), out DiscPer);
                 }
                 // Discount is applied to the taxable total after tax has been worked out of the
                 // rate. A nonzero discount therefore brings the net amount below quantity times
