@@ -18,6 +18,7 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIOOnlineNew : Form
     {
+        private bool blnActivatedSetupDone;
 
         void FillSetChargesAndTotalNew()
         {
@@ -341,9 +342,11 @@ namespace ABM_6.Forms.GInvoice
 
 
                 // This turns recalculation back on after a parse failure, so that one bad cell
-                // does not leave the grid without recalculation. The error is not shown or logged
-                // here.
+                // does not leave the grid without recalculation. The error is shown and logged.
                 blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -487,8 +490,8 @@ namespace ABM_6.Forms.GInvoice
 
 
         /// <summary>
-        /// Activated fires every time the form gains focus, so everything below, including
-        /// AddColumns and Clear_Controls, runs again then.
+        /// Activated fires every time the form gains focus, so everything below runs again then,
+        /// except AddColumns and Clear_Controls, which run only on the first activation.
         /// </summary>
         private void frmGInvoiceTLRNOnlineNew_Activated(object sender, EventArgs e)
         {
@@ -503,9 +506,13 @@ namespace ABM_6.Forms.GInvoice
 
                 this.CancelButton = btnCancel;
 
-                AddColumns();
-               
-                Clear_Controls();
+                if (!blnActivatedSetupDone)
+                {
+                    blnActivatedSetupDone = true;
+                    AddColumns();
+
+                    Clear_Controls();
+                }
 
                 Fill_PrintPreview_CheckBox();
 
