@@ -254,7 +254,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> oParaItem = new List<AmisysItem>();
                 // The invoice report runs only when this length test passes. The reference report
                 // below is handled separately and is not affected by it.
-                if (StrInvoiceIds.Length > 1)
+                if (StrInvoiceIds.Length > 0)
                 {
                     oView.ReportName = shrtReportName;
                     oView.ReportPath = Program.oGlobal.RptPath;
