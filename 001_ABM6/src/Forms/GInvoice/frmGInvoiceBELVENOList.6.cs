@@ -505,10 +505,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(path + @"\SMS"))
                 {
                     Directory.CreateDirectory(path + @"\SMS");
-                    if (!Directory.Exists(path + @"\SMS\Outbox"))
-                    {
-                        Directory.CreateDirectory(path + @"\SMS\Outbox");
-                    }
+                }
+                if (!Directory.Exists(path + @"\SMS\Outbox"))
+                {
+                    Directory.CreateDirectory(path + @"\SMS\Outbox");
                 }
                 string DateDesc = "";
                 string strCSVFile;
