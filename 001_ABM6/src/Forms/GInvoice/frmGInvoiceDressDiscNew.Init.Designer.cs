@@ -453,6 +453,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Text = "Invoice";
             this.cmbCashCredit.SelectedIndexChanged += this.cmbCashCredit_SelectedIndexChanged;
             this.btnAdd.Click += this.btnAdd_Click;
+            this.btnSave.Click += this.btnSave_Click;
             this.btnCancel.Click += this.btnCancel_Click;
             this.txtInvNo.TextChanged += this.txtInvNo_TextChanged;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
