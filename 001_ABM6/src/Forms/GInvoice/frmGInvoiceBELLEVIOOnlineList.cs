@@ -359,11 +359,10 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
-                // Reselection only runs when intRow > 0, so a selection on the first row is not
-                // restored. With GvId set, the row is found again by IM_Id, because its index may
+                // With GvId set, the row is found again by IM_Id, because its index may
                 // change after a reload or re-sort. If the id is gone, row[0] throws and the empty
                 // catch ends the method silently.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -886,9 +886,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // Both branches reselect a row after a refresh. If GvId is set, the row is found
-                // again by id, because sorting or re-importing can move it. intRow 0 is excluded
-                // by the > 0 test, so the first row is never reselected here.
-                if (intRow > 0)
+                // again by id, because sorting or re-importing can move it.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

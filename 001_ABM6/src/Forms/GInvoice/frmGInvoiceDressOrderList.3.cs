@@ -522,8 +522,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
                 // The user's place is kept after a refresh. The row is found again by IM_Id
-                // because sorting or deleting moves it. Row 0 is never restored this way.
-                if (intRow > 0)
+                // because sorting or deleting moves it.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -549,7 +549,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a reload, this returns the cursor to the row worked on last. It finds the
                 // row by its id, because sorting or deleting may have moved it. When no id is
                 // kept, the saved index is used once and then cleared to -1.
-                if (intRow > 0)//After Bill Settlement
+                if (intRow >= 0)//After Bill Settlement
                 {
                     if (GvId > 0)
                     {

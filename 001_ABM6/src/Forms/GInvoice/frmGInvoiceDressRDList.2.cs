@@ -492,8 +492,8 @@ namespace ABM_6.Forms.GInvoice
 
             #region
             // After a reload or re-sort, the row of the invoice just worked on is found again by
-            // its IM_Id, because its position may have moved. Row 0 is never restored this way.
-            if (intRow > 0)
+            // its IM_Id, because its position may have moved.
+            if (intRow >= 0)
             {
                if (GvId > 0)
                {

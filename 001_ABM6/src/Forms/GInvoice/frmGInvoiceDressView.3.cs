@@ -309,10 +309,10 @@ namespace ABM_6.Forms.GInvoice
                 //Last Row back color 
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                // intRow > 0 means a row was chosen before the refresh. With GvId set, the cursor
+                // intRow >= 0 means a row was chosen before the refresh. With GvId set, the cursor
                 // follows that invoice's new position after re-sorting. Otherwise it goes back to
                 // the old row index and intRow resets to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -440,7 +440,7 @@ namespace ABM_6.Forms.GInvoice
                 // IM_Id since its index may have moved. If no row in dt has that IM_Id,
                 // foundRows[0] throws and the catch below logs it, leaving the cursor
                 // where it is.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -303,7 +303,7 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
                 //To move the Focus to the row which is Updated or Inserted
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     // Rows move after re-sorting, so an edited invoice is found again by its
                     // IM_Id. The id must still be in dt, or dr[0] throws and the rest of this

@@ -436,7 +436,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a refresh this returns the cursor to the edited invoice by finding its
                 // IM_Id, because re-sorting may have moved its row. With no id it goes back to the
                 // old row index and clears intRow.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -323,7 +323,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // intRow here is a field, not the loop variable. It restores the current cell to
                 // the invoice just edited, found by GvId, or else to the last remembered row.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId>0)
                     {

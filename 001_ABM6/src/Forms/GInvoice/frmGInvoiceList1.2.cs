@@ -410,7 +410,7 @@ namespace ABM_6.Forms.GInvoice
                 // This puts the cursor back on the invoice just edited, when one was chosen. GvId
                 // is looked up again because re-sorting may have moved its row. The lookup expects
                 // the id to still be in dt.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

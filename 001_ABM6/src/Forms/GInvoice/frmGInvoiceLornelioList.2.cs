@@ -556,7 +556,7 @@ namespace ABM_6.Forms.GInvoice
                 // After an edit, the cursor goes back to the edited invoice. The invoice's id is
                 // looked up again because its position can change after a refill. If no row
                 // matches, dtrow[0] throws, and the catch below logs the error.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

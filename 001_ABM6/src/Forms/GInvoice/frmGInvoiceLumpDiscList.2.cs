@@ -448,9 +448,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // This restores the selection after a refresh. When GvId is set, the edited row is
-                // found again by its id, because sorting may have moved it. Row 0 is never
-                // restored.
-                if (intRow > 0)
+                // found again by its id, because sorting may have moved it.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

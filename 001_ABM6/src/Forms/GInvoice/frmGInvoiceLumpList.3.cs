@@ -466,7 +466,7 @@ namespace ABM_6.Forms.GInvoice
                 //
                 // Set Current Row in Grid View
                 //
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0) // for Delete Record
                     {

@@ -351,7 +351,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a refresh the cursor goes back to the invoice last worked on: found by
                 // GvId if one is still held, otherwise by the old row index, which is then reset
                 // to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId>0)
                     {

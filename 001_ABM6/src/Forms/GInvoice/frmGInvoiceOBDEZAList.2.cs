@@ -280,7 +280,7 @@ namespace ABM_6.Forms.GInvoice
                 // Restores the selection after a refresh. With an edited invoice id (GvId > 0),
                 // the row is found again by IM_Id, because re-sorting may have moved it. Otherwise
                 // the previous index is reused once, then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

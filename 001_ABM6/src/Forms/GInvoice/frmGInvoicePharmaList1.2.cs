@@ -202,7 +202,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a refresh the cursor goes back to the invoice being worked on. With an id
                 // the row is found again by IM_Id, because the table was re-sorted and the old
                 // index may point at another invoice.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -407,7 +407,7 @@ namespace ABM_6.Forms.GInvoice
                 // Puts the cursor back after a rebind. A nonzero GvId is found by IM_Id because
                 // sorting may have moved its row. Otherwise the saved index is used once and then
                 // reset to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

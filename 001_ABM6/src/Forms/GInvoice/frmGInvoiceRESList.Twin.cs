@@ -350,7 +350,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a reload the cursor goes back to the invoice last worked on. Its index is
                 // looked up again by IM_Id because sorting may have moved it. Select must find the
                 // row, or FindRow[0] throws, and that exception is logged by the catch below.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -337,7 +337,7 @@ namespace ABM_6.Forms.GInvoice
                 // known, the row is found again by IM_Id, because its index can shift after a
                 // refresh or a delete. If GvId is not known, the old index is reused once and
                 // intRow is then reset to -1.
-                if(intRow > 0)
+                if(intRow >= 0)
                 {
                     if(GvId > 0)
                     {

@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GInvoice
                 // Reselects a row after a refill. With a known GvId the row is found again by
                 // IM_Id, because deletes and resorting can move it to another index. Without one,
                 // the saved index is reused once and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

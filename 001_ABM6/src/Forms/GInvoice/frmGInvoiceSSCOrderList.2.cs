@@ -300,7 +300,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // This restores the cursor to the invoice last worked on. Because DataTable row
                 // order matches the grid, the table index can be used as the grid row.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

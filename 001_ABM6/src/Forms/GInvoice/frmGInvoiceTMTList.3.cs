@@ -333,7 +333,7 @@ namespace ABM_6.Forms.GInvoice
                 // Puts the cursor back after a refill. When an invoice id is remembered, its new
                 // index is found by id, because sorting may have moved it. Otherwise the old row
                 // index is reused once and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -354,7 +354,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a reload, the cursor goes back to the last edited invoice by looking up
                 // its Id. The row index can change after sorting, so the stored index is not
                 // reused. r[0] requires that Id to still be in the table.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

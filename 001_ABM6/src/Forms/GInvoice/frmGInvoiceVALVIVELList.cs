@@ -387,7 +387,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // This restores the cursor after a refresh. When GvId is set, the row is found
                 // again by invoice id, because re-sorting may have moved it.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -247,7 +247,7 @@ namespace ABM_6.Forms.GInvoice
                 this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // This restores the cursor after a refresh. Sorting can move the edited invoice to
                 // a new index, so when GvId is set its row is found again by IM_Id.
-                if (this.intRow > 0)
+                if (this.intRow >= 0)
                 {
                     if (this.GvId > 0L)
                     {

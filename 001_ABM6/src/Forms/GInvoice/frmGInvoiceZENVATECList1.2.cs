@@ -375,7 +375,7 @@ namespace ABM_6.Forms.GInvoice
                 // After a rebind the current cell is restored. With GvId set, the row is found
                 // again by IM_Id, because re-sorting may have moved it. With GvId zero, the old
                 // index is reused once and then reset to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
 

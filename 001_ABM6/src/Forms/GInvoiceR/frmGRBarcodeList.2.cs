@@ -127,7 +127,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // A positive GvId means the cursor goes back to that invoice by id, because
                 // re-sorting may have moved its row. Otherwise the saved row index is reused once
                 // and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

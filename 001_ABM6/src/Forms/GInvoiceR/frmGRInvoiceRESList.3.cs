@@ -128,10 +128,9 @@ namespace ABM_6.Forms.GInvoiceR
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
-                // Only a row index above zero is restored, so a saved position on the first row is
-                // not reselected. When an id is known, the row is found again by IM_Id, because
+                // When an id is known, the row is found again by IM_Id, because
                 // re-sorting dt can move it.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

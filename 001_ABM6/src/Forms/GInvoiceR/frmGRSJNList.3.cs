@@ -96,7 +96,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // Puts the cursor back on the row the user worked on. When GvId is set, the row is
                 // found again by its id, because re-sorting after an update can move it to a new
                 // index. For example, a return edited at index 3 may now sit at index 5.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -124,7 +124,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // Restores the cursor after a refill. When GvId is set, the row is found again by
                 // IM_Id because a delete or re-sort may have moved it; otherwise the old index is
                 // reused once and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -81,9 +81,7 @@ namespace ABM_6.Forms.GInvoiceR
                  dataGridView1.Focus();
                  dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                  dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                 // The cursor is put back only when intRow is above zero, so a saved position of
-                 // row 0 is not restored.
-                 if (intRow > 0)
+                 if (intRow >= 0)
                  {
                      // When a record id is known, its row is looked up again, because the sort
                      // before this call may have moved it. This expects the id to be present in

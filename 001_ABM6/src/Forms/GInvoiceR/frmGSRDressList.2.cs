@@ -171,7 +171,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // Restores the selection after a rebind. With a GvId set, the row is found by Id,
                 // because sorting may have moved it. Otherwise the previous index is reused once
                 // and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                     {
                         if (GvId > 0)
                         {

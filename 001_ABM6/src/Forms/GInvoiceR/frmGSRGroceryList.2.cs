@@ -145,7 +145,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // When a row position was remembered, focus goes back to it. With an id it is
                 // found again by IM_Id, since sorting or deleting may have moved it; without one
                 // the stored index is used once and then reset to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

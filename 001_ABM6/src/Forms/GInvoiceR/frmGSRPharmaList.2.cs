@@ -107,7 +107,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // intRow keeps the row the user was on before a refresh so the cursor can be put
                 // back there afterwards.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (this.GvId > 0)
                     {

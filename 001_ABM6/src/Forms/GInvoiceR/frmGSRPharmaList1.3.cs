@@ -77,9 +77,7 @@ namespace ABM_6.Forms.GInvoiceR
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
-                // Row 0 is never restored this way, because the test is strictly greater than
-                // zero.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     // After a delete or refresh the table has been re-sorted, so the old index may
                     // point to another invoice. The row is looked up again by IM_Id to find where

@@ -566,9 +566,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
-                // intRow > 0 means a row position should be restored; row 0 is skipped, which
-                // leaves the grid's default current cell.
-                if (intRow > 0)
+                // intRow >= 0 means a row position should be restored.
+                if (intRow >= 0)
                 {
                     // After an edit, the row is found again by IM_Id, because Update_FillGV
                     // re-sorts the table and the old index may now point to a different invoice.

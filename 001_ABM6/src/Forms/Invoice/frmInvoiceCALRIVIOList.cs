@@ -649,9 +649,7 @@ namespace ABM_6.Forms.Invoice
                 // list forms.
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                // The check is intRow > 0 and not >= 0, so an invoice in row 0 is never reselected
-                // by this code.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

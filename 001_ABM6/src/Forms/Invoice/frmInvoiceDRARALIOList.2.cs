@@ -336,7 +336,7 @@ namespace ABM_6.Forms.Invoice
                 // Restores the cursor to the record last worked on; when GvId is set, the row is
                 // looked up by IM_Id because a re-sort can move it. A GvId absent from dt makes dr
                 // empty and the lookup throws, which the empty catch hides.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

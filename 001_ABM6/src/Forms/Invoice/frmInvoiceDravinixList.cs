@@ -894,8 +894,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
                 // Restores the cursor to the edited invoice by id, because a reload may have moved
-                // it to another index. Row 0 is never restored by this path.
-                if (intRow > 0)
+                // it to another index.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

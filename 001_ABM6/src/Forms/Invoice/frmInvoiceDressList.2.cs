@@ -236,7 +236,7 @@ namespace ABM_6.Forms.Invoice
                 // Restores the selection after a reload. With a saved invoice id, the row is found
                 // again by IM_Id, because a re-sort can move it. Otherwise the old row index is
                 // reused and then cleared to -1, so the restore happens only once.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

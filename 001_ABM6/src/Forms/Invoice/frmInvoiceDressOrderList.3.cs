@@ -210,7 +210,7 @@ namespace ABM_6.Forms.Invoice
                 // Puts the cursor back after a refill. When GvId is set, the row is found again by
                 // IM_Id, because sorting or deleting may have moved it. Otherwise the stored index
                 // is used once and then cleared to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                         {

@@ -194,7 +194,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
                 //If User Came From Search Then Current Cell Move To Searched Record Row
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)    //Current Cell Will Be On Edited Row     
                     {

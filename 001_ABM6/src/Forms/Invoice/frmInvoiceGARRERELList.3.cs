@@ -330,7 +330,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // Reselects the invoice last worked on: when GvId is set the row is found again by
                 // its id, because a re-sort or delete may have moved it to another index.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

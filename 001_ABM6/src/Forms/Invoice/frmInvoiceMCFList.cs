@@ -365,7 +365,7 @@ namespace ABM_6.Forms.Invoice
 
                 // After a reload, the cursor goes back to the invoice with id GvId if one is set.
                 // Otherwise it goes back to the stored row index, and intRow is then reset to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

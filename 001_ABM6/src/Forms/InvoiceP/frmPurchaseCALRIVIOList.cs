@@ -608,8 +608,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // After an edit or delete, this puts the cursor back on the invoice that was being
                 // worked on. The row is found by IM_Id in dt because re-sorting may have moved it.
-                // intRow 0 is never restored here.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {

@@ -339,9 +339,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
                 // This puts the cursor back on the row that was last edited or deleted. The row is
-                // looked up by IM_Id because a re-sort may have moved it. Row 0 is never restored
-                // because of the greater-than-zero check.
-                if (intRow > 0)
+                // looked up by IM_Id because a re-sort may have moved it.
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
