@@ -222,7 +222,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // The main report runs only when at least one non-reference row was selected. The
                 // reference report below runs on its own, so one click can open two reports.
-                if (strIds.Length > 1)
+                if (strIds.Length > 0)
                 {
                     rptViewer.ReportName = strReport;
                     rptViewer.ReportPath = Program.oGlobal.RptPath;

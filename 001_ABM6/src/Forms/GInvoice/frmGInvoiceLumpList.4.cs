@@ -766,8 +766,8 @@ namespace ABM_6.Forms.GInvoice
 
                 rptViewer Rpt = new rptViewer();
                 List<AmisysItem> lstItems = new List<AmisysItem>();
-                // The main report runs only when the id string is longer than one character.
-                if (strIds.Length > 1)
+                // The main report runs only when the id string is not empty.
+                if (strIds.Length > 0)
                 {
                     Rpt.ReportName = RepName;
                     Rpt.ReportPath = Program.oGlobal.RptPath;

@@ -629,7 +629,7 @@ namespace ABM_6.Forms.GInvoice
                 ABM_6.Reports.Master.rptViewer objViewer = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> Myitems = new List<AmisysItem>();
 
-                if (InvIds.Length > 1)
+                if (InvIds.Length > 0)
                 {
 
 

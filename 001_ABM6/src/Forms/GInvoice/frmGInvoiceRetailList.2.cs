@@ -626,8 +626,8 @@ namespace ABM_6.Forms.GInvoice
                 Reports.Master.rptViewer ir = new Reports.Master.rptViewer();
                 List<Weldano.AmisysItem> al = new List<Weldano.AmisysItem>();
 
-                // The main report opens only when the main id string is longer than one character.
-                if (strInvIds.Length > 1)
+                // The main report opens only when the main id string is not empty.
+                if (strInvIds.Length > 0)
                 {
                     ir.ReportName = reportname;
                     ir.ReportPath = Program.oGlobal.RptPath;

@@ -505,7 +505,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // A single id is at least one digit long, so this test passes whenever any main
                 // invoice was ticked.
-                if (strIds.Length > 1)
+                if (strIds.Length > 0)
                 {
                     oform.ReportName = rptName;
                     oform.ReportPath = Program.oGlobal.RptPath;

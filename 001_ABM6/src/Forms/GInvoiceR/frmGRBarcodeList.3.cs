@@ -179,7 +179,7 @@ namespace ABM_6.Forms.GInvoiceR
                       
                 // By this point at least one id has been added, so this test holds whenever the
                 // method reaches it.
-                if (strIDs.Length > 1)
+                if (strIDs.Length > 0)
                 {
                     UDF.ReportName = strReportName;
                     UDF.ReportPath = Program.oGlobal.RptPath;

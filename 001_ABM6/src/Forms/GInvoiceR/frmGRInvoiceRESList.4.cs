@@ -158,7 +158,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // A single selected id still gives a string of at least one character; this guard
                 // is false only when InvoiceIds is empty, which the check above has already ruled
                 // out.
-                if (InvoiceIds.Length > 1)
+                if (InvoiceIds.Length > 0)
                 {
                     rptView.ReportName = Reportname;
                     rptView.ReportPath = Program.oGlobal.RptPath;

@@ -152,7 +152,7 @@ namespace ABM_6.Forms.GInvoiceR
                 List<AmisysItem> Items = new List<AmisysItem>();
                 // A single id still yields a string of at least one digit, so after the empty
                 // check above this branch is taken whenever any row was collected.
-                if (strIds.Length > 1)
+                if (strIds.Length > 0)
                 {
                     frmReport.ReportName = strReportFirst;
                     frmReport.ReportPath = Program.oGlobal.RptPath;

@@ -154,8 +154,8 @@ namespace ABM_6.Forms.GInvoiceR
                     string strPeriod = "From :  " + objFromdate.ToShortDateString() + "   To :  " + objTodate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer objPymt = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> item = new List<AmisysItem>();
-                // The report only opens when the id string is longer than one character.
-                if (strInvIds.Length > 1)
+                // The report only opens when the id string is not empty.
+                if (strInvIds.Length > 0)
                 {
                     objPymt.ReportName = strReportName;
                     objPymt.ReportPath = Program.oGlobal.RptPath;

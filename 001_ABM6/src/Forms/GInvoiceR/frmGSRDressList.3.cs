@@ -266,7 +266,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 ABM_6.Reports.Master.rptViewer FrmCustromRpt = new rptViewer();
                 List<Weldano.AmisysItem> paramList = new List<Weldano.AmisysItem>();
-                if (istrId.Length > 1)
+                if (istrId.Length > 0)
                 {
                     FrmCustromRpt.ReportName = sSql;
                     FrmCustromRpt.ReportPath = Program.oGlobal.RptPath;

@@ -202,8 +202,8 @@ namespace ABM_6.Forms.GInvoiceR
                 Reports.Master.rptViewer rptobj1 = new Reports.Master.rptViewer();
                 List<Weldano.AmisysItem> objFillddl = new List<Weldano.AmisysItem>();
 
-                // The report opens only when the id text is longer than one character.
-                if (Ids.Length > 1)
+                // The report opens only when the id text is not empty.
+                if (Ids.Length > 0)
                 {
                     rptobj1.ReportName = rptname;
                     rptobj1.ReportPath = Program.oGlobal.RptPath;

@@ -891,9 +891,9 @@ namespace ABM_6.Forms.Invoice
                 ABM_6.Reports.Master.rptViewer rptViewer = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> Parameter = new List<AmisysItem>();
 
-                    // Length > 1 rather than > 0, so a selection whose only id string is one
-                    // character long opens no main report; the reference report below checks > 0.
-                    if (strIds.Length > 1)
+                    // The main report opens when any id was collected; the reference report below
+                    // checks its own list.
+                    if (strIds.Length > 0)
                     {
                         rptViewer.ReportName = ReportName;
                         rptViewer.ReportPath = Program.oGlobal.RptPath;

@@ -1222,10 +1222,8 @@ namespace ABM_6.Forms.Invoice
 
                 String HeaderName = "From :  " + SDate.ToShortDateString() + "   To :  " + EDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer rptViewer = new ABM_6.Reports.Master.rptViewer(); List<AmisysItem> ParameterList = new List<AmisysItem>();
-                // The ordinary report runs when at least one ordinary id is selected. Length > 1
-                // holds for any id of two or more digits, so a single one-digit id skips the
-                // report.
-                if (InvoiceIds.Length > 1)
+                // The ordinary report runs when at least one ordinary id is selected.
+                if (InvoiceIds.Length > 0)
                 {
 
                     rptViewer.ReportName = reportpath;

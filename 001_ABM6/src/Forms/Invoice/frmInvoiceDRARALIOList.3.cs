@@ -660,9 +660,8 @@ namespace ABM_6.Forms.Invoice
                 ABM_6.Reports.Master.rptViewer obj = new ABM_6.Reports.Master.rptViewer();
 
                 List<AmisysItem> parameterList = new List<AmisysItem>();
-                // The main report runs only when strIds holds at least one id. One id is at least
-                // one character, so "> 1" is still met by a single multi-digit id.
-                if (strIds.Length > 1)
+                // The main report runs only when strIds holds at least one id.
+                if (strIds.Length > 0)
                 {
                     obj.ReportName = rep;
                     obj.ReportPath = Program.oGlobal.RptPath;

@@ -1839,9 +1839,7 @@ namespace ABM_6.Forms.Invoice
                 string strHeader = "From :  " + fromdate.ToShortDateString() + "   To :  " + Todate.ToShortDateString();
                 rptViewer rep = new rptViewer();
                 List<AmisysItem> rptParameter = new List<AmisysItem>();
-                // Length > 1 rather than > 0: after the trailing comma is removed, even one id is
-                // at least one character, so this check passes for any group.
-                if (GourpIds.Length > 1)
+                if (GourpIds.Length > 0)
                 {
                     rep.ReportName = mstrFilename;
                     rep.ReportPath = Program.oGlobal.RptPath;

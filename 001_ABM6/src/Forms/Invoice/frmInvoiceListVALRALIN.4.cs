@@ -385,10 +385,8 @@ namespace ABM_6.Forms.Invoice
                 Reports.Master.rptViewer row1 = new Reports.Master.rptViewer();
                 List<Weldano.AmisysItem> oLstParams = new List<Weldano.AmisysItem>();
                 
-                // A length greater than 1 means at least one Id is present, since any single Id is
-                // at least one character. "0" alone would not pass this test, but strIds is never
-                // "0" in this method.
-                if (strIds.Length > 1)
+                // A non-empty strIds means at least one Id is present.
+                if (strIds.Length > 0)
                 {
                     row1.ReportName = SrptFile;
                     row1.ReportPath = Program.oGlobal.RptPath;

@@ -439,10 +439,8 @@ namespace ABM_6.Forms.Invoice
 
                 List<Weldano.AmisysItem> p = new List<Weldano.AmisysItem>();
 
-                // The normal-invoice report opens only when the id list is longer than one
-                // character, so a single one-digit id would not open it. Reference rows use a
-                // Length > 0 test instead.
-                if (resultId.Length > 1)
+                // The normal-invoice report opens only when the id list is not empty.
+                if (resultId.Length > 0)
                 {
                     p.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
                     p.Add(new Weldano.AmisysItem("strIds1", 0, resultId, 0));

@@ -694,9 +694,7 @@ namespace ABM_6.Forms.Invoice
 
                 string strHeadr = "From :  " + dtFrom.ToShortDateString() + "   To :  " + dtTo.ToShortDateString();
 
-                // This tests Length > 1 rather than > 0, but any non-empty trimmed list has at
-                // least one digit, so the effect is the same.
-                if (strIds1.Length > 1)
+                if (strIds1.Length > 0)
                 {
                     Reports.Master.rptViewer rptView = new Reports.Master.rptViewer();
                     rptView.ReportName = strReportName;

@@ -414,7 +414,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> PL = new List<AmisysItem>();
                 // The main report opens only when there are non-reference ids. A selection of only
                 // reference rows skips straight to the second report.
-                if (strId.Length > 1)
+                if (strId.Length > 0)
                 {
                     objReport.ReportName = strReportName;
                     objReport.ReportPath = Program.oGlobal.RptPath;

@@ -419,7 +419,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> ParameterList = new List<AmisysItem>();
 
                 // The invoice report opens only when invoice ids were collected.
-                if (strInvoiceIds.Length > 1)
+                if (strInvoiceIds.Length > 0)
                 {
                     objReport.ReportName = rptName;
                     objReport.ReportPath = Program.oGlobal.RptPath;

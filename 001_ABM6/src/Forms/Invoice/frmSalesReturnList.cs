@@ -2968,7 +2968,7 @@ namespace ABM_6.Forms.Invoice
                 List<Weldano.AmisysItem> plistFunderAccounts = new List<AmisysItem>();
                 // A non-empty id list always has at least one character after the trailing comma
                 // is removed.
-                if (InvIds.Length > 1)
+                if (InvIds.Length > 0)
                 {
                     frmrpt.ReportName = strReportName;
                     frmrpt.ReportPath = Program.oGlobal.RptPath;
