@@ -524,14 +524,14 @@ namespace ABM_6.Forms.GInvoice
                         string FilePath = "";
                         System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
                         sfd.Title = "Save PDF Files";
-                        // If the save dialog is cancelled FilePath stays empty and is still handed
-                        // to the viewer.
+                        // If the save dialog is cancelled, nothing is exported or sent.
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is added to whatever name the user typed, so typing "a.pdf"
-                            // gives "a.pdf.pdf".
-                            FilePath = sfd.FileName + ".pdf";
+                            // ".pdf" is appended unless the name typed already ends with it.
+                            FilePath = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                         }
+                        else
+                            return;
                         objPrint.FileName = FilePath;
                         objPrint.blnwhatapp = true;
                         objPrint.ToNumber = this.WhatsAppNo;
@@ -586,8 +586,10 @@ namespace ABM_6.Forms.GInvoice
                         sfd.Title = "Save PDF Files";
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
-                            FilePath = sfd.FileName + ".pdf";
+                            FilePath = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                         }
+                        else
+                            return;
                         objPrint.FileName = FilePath;
                         objPrint.blnwhatapp = true;
                         objPrint.ToNumber = this.WhatsAppNo;

@@ -271,10 +271,12 @@ namespace ABM_6.Forms.GInvoice
 
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        // ".pdf" is appended to the chosen name, so "list" becomes "list.pdf". If
-                        // the dialog is cancelled, filename stays empty.
-                        filename = saveFileDialog1.FileName + ".pdf";
+                        // ".pdf" is appended unless the chosen name already ends with it. If the
+                        // dialog is cancelled, nothing is exported or sent.
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     DMC1.FileName = filename;
                     DMC1.blnwhatapp = true;
@@ -444,8 +446,10 @@ namespace ABM_6.Forms.GInvoice
 
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        filename = saveFileDialog1.FileName + ".pdf";
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
                     }
+                    else
+                        return;
                     DMC1.FileName = filename;
                     DMC1.blnwhatapp = true;
                     DMC1.ToNumber = WhatsAppNo;

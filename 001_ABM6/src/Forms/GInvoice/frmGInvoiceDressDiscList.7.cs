@@ -419,10 +419,12 @@ namespace ABM_6.Forms.GInvoice
                     DialogResult result = sfd.ShowDialog();
                     if (result == DialogResult.OK)
                     {
-                        // ".pdf" is appended only when the dialog is confirmed. On cancel the file
-                        // name stays an empty string.
-                        filename = sfd.FileName + ".pdf";
+                        // ".pdf" is appended unless the chosen name already ends with it. On cancel
+                        // nothing is exported or sent.
+                        filename = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
                     Print_Inv.FileName = filename;
                     Print_Inv.blnwhatapp = true;
                     Print_Inv.ToNumber = WhatsAppNo;
@@ -490,8 +492,10 @@ namespace ABM_6.Forms.GInvoice
                     DialogResult result = sfd.ShowDialog();
                     if (result == DialogResult.OK)
                     {
-                        filename = sfd.FileName + ".pdf";
+                        filename = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
                     Print_Inv.FileName = filename;
                     Print_Inv.blnwhatapp = true;
                     Print_Inv.ToNumber = WhatsAppNo;
@@ -556,8 +560,10 @@ namespace ABM_6.Forms.GInvoice
                     DialogResult result = sfd.ShowDialog();
                     if (result == DialogResult.OK)
                     {
-                        filename = sfd.FileName + ".pdf";
+                        filename = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                     }
+                    else
+                        return;
                     Print_Inv.FileName = filename;
                     Print_Inv.blnwhatapp = true;
                     Print_Inv.ToNumber = WhatsAppNo;
@@ -1082,8 +1088,10 @@ namespace ABM_6.Forms.GInvoice
                 DialogResult result = sfd.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    filename = sfd.FileName + ".pdf";
+                    filename = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
                 }
+                else
+                    return;
                 Print_Inv.FileName = filename;
                 Print_Inv.blnwhatapp = true;
                 Print_Inv.ToNumber = WhatsAppNo;

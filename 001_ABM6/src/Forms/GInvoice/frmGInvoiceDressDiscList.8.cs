@@ -342,15 +342,15 @@ namespace ABM_6.Forms.GInvoice
                     string savefile = "";
                     SaveFileDialog theDialog = new SaveFileDialog();
                     theDialog.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, FileName stays empty and the WhatsApp send
-                    // still runs.
+                    // If the save dialog is cancelled, nothing is exported or sent.
                     if (theDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is appended to whatever name was typed, so a name already ending
-                        // in .pdf gets it twice.
-                        savefile = theDialog.FileName + ".pdf";
+                        // ".pdf" is appended unless the name typed already ends with it.
+                        savefile = theDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? theDialog.FileName : theDialog.FileName + ".pdf";
 
                     }
+                    else
+                        return;
                     objView.FileName = savefile;
 
                     objView.blnwhatapp = true;

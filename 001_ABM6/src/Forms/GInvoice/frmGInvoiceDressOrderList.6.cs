@@ -266,7 +266,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 string strInvId = "";
                 int intRec = dataGridView1.Rows.Count - 1;
-                string strWhatsAppNo = "";
+                string strCustId = "";
                 string MailId1 = "";
 
 
@@ -302,6 +302,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             ltInvid = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
                             strInvId = strInvId + ltInvid.ToString() + ",";
+                            strCustId = System.Convert.ToString(dataGridView1["IM_CustId", i].Value);
                             lstInvid[intMarked] = ltInvid;
                             intMarked = intMarked + 1;
                         }
@@ -318,7 +319,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     strInvId = strInvId.Substring(0, strInvId.Length - 1);
                 }
-                MailId1 = Program.ObjAccountDL.Get_WhatsAppNumber(strWhatsAppNo);
+                MailId1 = Program.ObjAccountDL.Get_WhatsAppNumber(strCustId);
 
                 // Despite its name, this carries ChkWithAddress into the HeaderVisible parameter:
                 // "Y" when ticked, "N" otherwise.
@@ -374,10 +375,12 @@ namespace ABM_6.Forms.GInvoice
                     SaveFileDialog.Title = "Save PDF Files";
                     if (SaveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is appended to the chosen name, e.g. "dues" becomes "dues.pdf".
-                        // If the dialog is cancelled, the name stays empty and is still passed on.
-                        strPdfName = SaveFileDialog.FileName + ".pdf";
+                        // ".pdf" is appended unless the chosen name already ends with it, e.g.
+                        // "dues" becomes "dues.pdf". If the dialog is cancelled, nothing is sent.
+                        strPdfName = SaveFileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog.FileName : SaveFileDialog.FileName + ".pdf";
                     }
+                    else
+                        return;
                     ifrmrptViewerCustomer.FileName = strPdfName;
                     ifrmrptViewerCustomer.blnwhatapp = true;
                     ifrmrptViewerCustomer.ToNumber = MailId1;

@@ -245,13 +245,14 @@ namespace ABM_6.Forms.GInvoice
                         fileName = "";
                         saveDialog = new SaveFileDialog();
                         saveDialog.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, FileName stays "" and Load_Function
-                        // still runs with the messaging flag set. ".pdf" is appended even when the
-                        // chosen name already ends with it.
+                        // If the save dialog is cancelled, nothing is exported or sent; ".pdf" is
+                        // appended unless the chosen name already ends with it.
                         if (saveDialog.ShowDialog() == DialogResult.OK)
                         {
-                            fileName = saveDialog.FileName + ".pdf";
+                            fileName = saveDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveDialog.FileName : saveDialog.FileName + ".pdf";
                         }
+                        else
+                            return;
                         viewer.FileName = fileName;
                         viewer.blnwhatapp = true;
                         viewer.ToNumber = whatsAppNumber;
@@ -294,8 +295,10 @@ namespace ABM_6.Forms.GInvoice
                         saveDialog.Title = "Save PDF Files";
                         if (saveDialog.ShowDialog() == DialogResult.OK)
                         {
-                            fileName = saveDialog.FileName + ".pdf";
+                            fileName = saveDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveDialog.FileName : saveDialog.FileName + ".pdf";
                         }
+                        else
+                            return;
                         viewer.FileName = fileName;
                         viewer.blnwhatapp = true;
                         viewer.ToNumber = whatsAppNumber;
@@ -339,8 +342,10 @@ namespace ABM_6.Forms.GInvoice
                         saveDialog.Title = "Save PDF Files";
                         if (saveDialog.ShowDialog() == DialogResult.OK)
                         {
-                            fileName = saveDialog.FileName + ".pdf";
+                            fileName = saveDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveDialog.FileName : saveDialog.FileName + ".pdf";
                         }
+                        else
+                            return;
                         viewer.FileName = fileName;
                         viewer.blnwhatapp = true;
                         viewer.ToNumber = whatsAppNumber;
@@ -735,8 +740,10 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog.Title = "Save PDF Files";
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        fileName = saveFileDialog.FileName + ".pdf";
+                        fileName = saveFileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog.FileName : saveFileDialog.FileName + ".pdf";
                     }
+                    else
+                        return;
 
                     rptViewer.FileName = fileName;
                     rptViewer.blnwhatapp = true;

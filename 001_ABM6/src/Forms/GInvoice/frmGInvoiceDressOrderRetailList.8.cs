@@ -115,8 +115,8 @@ namespace ABM_6.Forms.GInvoice
                 // If the dialog is cancelled, nothing is exported or sent.
                 if (saveFile.ShowDialog() == DialogResult.OK)
                 {
-                    // ".pdf" is added to whatever name was entered, so "bill" becomes "bill.pdf".
-                    PdfFileName = saveFile.FileName + ".pdf";
+                    // ".pdf" is appended unless the name already ends with it.
+                    PdfFileName = saveFile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFile.FileName : saveFile.FileName + ".pdf";
                 }
                 else
                 {
@@ -466,7 +466,7 @@ namespace ABM_6.Forms.GInvoice
                     saveFile.Title = "Save PDF Files";
                     if (saveFile.ShowDialog() == DialogResult.OK)
                     {
-                        PdfFileName = saveFile.FileName + ".pdf";
+                        PdfFileName = saveFile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFile.FileName : saveFile.FileName + ".pdf";
                     }
                     else
                     {

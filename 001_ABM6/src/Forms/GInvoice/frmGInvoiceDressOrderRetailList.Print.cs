@@ -228,8 +228,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         string filename = "";
 
-                        // If the dialog is cancelled, filename stays empty and the viewer is still
-                        // loaded with that empty name.
+                        // If the dialog is cancelled, nothing is exported or sent.
                         SaveFileDialog savePDFDialog = new SaveFileDialog();
                         savePDFDialog.Title = "Save PDF Files";
 
@@ -237,8 +236,10 @@ namespace ABM_6.Forms.GInvoice
                         if (savePDFDialog.ShowDialog() == DialogResult.OK)
                         {
                             // Get the full path name including the extension.
-                            filename = savePDFDialog.FileName + ".pdf";
+                            filename = savePDFDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savePDFDialog.FileName : savePDFDialog.FileName + ".pdf";
                         }
+                        else
+                            return;
                         ViewrptInvoiceList.FileName = filename;
                         ViewrptInvoiceList.blnwhatapp = true;
                         ViewrptInvoiceList.ToNumber = WhatsAppNo;
@@ -285,8 +286,10 @@ namespace ABM_6.Forms.GInvoice
                         if (savePDFDialog.ShowDialog() == DialogResult.OK)
                         {
                             // Get the full path name including the extension.
-                            filename = savePDFDialog.FileName + ".pdf";
+                            filename = savePDFDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savePDFDialog.FileName : savePDFDialog.FileName + ".pdf";
                         }
+                        else
+                            return;
                         ViewrptInvoiceList.FileName = filename;
                         ViewrptInvoiceList.blnwhatapp = true;
                         ViewrptInvoiceList.ToNumber = WhatsAppNo;

@@ -169,13 +169,14 @@ namespace ABM_6.Forms.GInvoice
                     string strFile = "";
                     SaveFileDialog FileDialog = new SaveFileDialog();
                     FileDialog.Title = "Save PDF Files";
-                    // ".pdf" is always appended to the name chosen in the dialog. If the dialog is
-                    // cancelled, the viewer still runs with the file name left at its initial
-                    // value.
+                    // ".pdf" is appended unless the chosen name already ends with it. If the
+                    // dialog is cancelled, nothing is exported or sent.
                     if (FileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        strFile = FileDialog.FileName + ".pdf";
+                        strFile = FileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? FileDialog.FileName : FileDialog.FileName + ".pdf";
                     }
+                    else
+                        return;
                     ObjrptViewer.FileName = strFile;
                     ObjrptViewer.blnwhatapp = true;
                     ObjrptViewer.ToNumber = WhatsAppNo;
@@ -593,12 +594,11 @@ namespace ABM_6.Forms.GInvoice
                         {
                             custCode = dataGridView1["IM_CustId", rowno].Value.ToString();
                         }
-                        // When a second customer is met, the method shows a message and returns
-                        // false. The caller treats false as success and does not stop.
                         if (custCode != dataGridView1["IM_CustId", rowno].Value.ToString())
                         {
                             MessageBox.Show("Please Select Same Custmoers Bill For Send To Whatsapp ", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                            return isError;
+                            // A mixed-customer selection returns true (error), as nothing is sent.
+                            return true;
                         }
 
                         Weldano.SmsVariable clsVariable = new Weldano.SmsVariable();
