@@ -587,7 +587,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // -1 means no amount limit. A lone "." in either box counts as no value for that
                 // side. When both bounds are given and From is greater than To, a message is shown
-                // and the bound is left as it was before this call.
+                // and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -601,6 +601,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

@@ -655,8 +655,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // An empty box or a lone "." means no bound, and -1 stands for that. When the
-                // start is above the end, a message is shown and AmountFrom keeps the value the
-                // new filter starts with.
+                // start is above the end, a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -669,6 +668,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

@@ -666,12 +666,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When the range is reversed, the user is warned but AmountFrom keeps its
-                        // earlier value and the query still runs.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -700,8 +700,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // This check is the same reversed-range test as above, so a reversed range
-                        // shows a second message and AmountTo also keeps its earlier value.
+                        // This check is the same reversed-range test as above, which has already
+                        // returned for a reversed range.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -758,13 +758,13 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is greater than To, the warning is shown but AmountFrom keeps
-                        // its previous value and the load still continues.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) >
                             Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -784,8 +784,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
-                // Same rules as above, applied to AmountTo; a reversed range shows a second
-                // warning.
+                // Same rules as above, applied to AmountTo; a reversed range has already
+                // returned above.
                 if ((txtAmountFrom.Text.Length > 0) && (txtAmountTo.Text.Length > 0))
                 {
                     if ((txtAmountFrom.Text == ".") || (txtAmountTo.Text == "."))

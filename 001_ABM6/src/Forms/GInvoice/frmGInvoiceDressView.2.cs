@@ -272,14 +272,14 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is above To, only a message is shown; AmountFrom keeps its
-                        // default and the search still runs.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString())
                             > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
 
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -301,8 +301,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
-                // This repeats the From check for AmountTo, so a reversed range shows a second
-                // message and sets neither bound.
+                // This repeats the From check for AmountTo; a reversed range has already
+                // returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

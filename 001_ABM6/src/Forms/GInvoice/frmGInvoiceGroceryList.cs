@@ -646,13 +646,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown and AmountFrom is
-                        // not assigned. ObjInvoiceFilter lives as long as the form, so AmountFrom
-                        // keeps whatever the previous fill set, and the grid is still filled.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -681,8 +680,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // This is the same check as above seen from the To side. AmountTo is
-                        // likewise left from the previous fill when the range is reversed.
+                        // This is the same check as above seen from the To side; a reversed
+                        // range has already returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -565,13 +565,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When from exceeds to, a message is shown but AmountFrom is not assigned,
-                        // so it keeps its value from the previous search and the list is still
-                        // filled.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -596,8 +595,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // The same reversed-range case as above leaves AmountTo unassigned as
-                        // well, so the grid is filled with the earlier bounds.
+                        // The same reversed-range case as above, which has already returned.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

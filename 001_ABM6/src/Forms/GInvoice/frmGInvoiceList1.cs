@@ -634,6 +634,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
@@ -649,7 +650,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // The upper bound follows the same rules as the lower one. -1 means no upper
-                // bound, and when the numbers are out of order AmountTo is left unassigned.
+                // bound; numbers out of order have already returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

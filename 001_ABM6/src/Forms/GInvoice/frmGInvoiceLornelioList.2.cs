@@ -742,9 +742,8 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.SalesId = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value;
                 }
 
-                // When both amounts are given but the start is larger, only a message appears. The
-                // bound that fails keeps the value from the last search, and the grid still
-                // reloads.
+                // When both amounts are given but the start is larger, a message appears and the
+                // grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     // A lone "." cannot be converted to a number, so it clears the bound instead
@@ -759,6 +758,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

@@ -678,8 +678,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // A lone "." in either amount box counts as no bound (-1). If the bounds are
-                // reversed, a message is shown and the matching bound keeps its value from the
-                // previous run, while the grid still loads.
+                // reversed, a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -692,6 +691,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -719,8 +719,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Both amount blocks compare the same pair, so reversed bounds show two
-                        // messages in a row.
+                        // Both amount blocks compare the same pair; reversed bounds have already
+                        // returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

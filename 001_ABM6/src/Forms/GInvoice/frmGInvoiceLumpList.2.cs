@@ -529,7 +529,7 @@ namespace ABM_6.Forms.GInvoice
                 #region Amount Search
 
                 // A lone "." in either box means no lower bound (-1). When From is greater than To
-                // a message is shown and AmountFrom keeps its value from the previous search.
+                // a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -542,6 +542,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

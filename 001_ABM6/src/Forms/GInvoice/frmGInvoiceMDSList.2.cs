@@ -592,12 +592,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When from is greater than to a message is shown and AmountFrom keeps its
-                        // previous value, yet the search still runs.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

@@ -598,12 +598,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // If From is greater than To, a message is shown, AmountFrom keeps its
-                        // earlier value, and the load still goes ahead.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

@@ -694,13 +694,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When the lower bound exceeds the upper, only a message is shown.
-                        // AmountFrom keeps whatever value it held before, and the grid is still
-                        // filled below.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -719,8 +718,7 @@ namespace ABM_6.Forms.GInvoice
                         ObjInvoiceFilter.AmountFrom = -1;
                     }
                 }
-                // Same rules for the upper bound. Each bound is checked separately, so the message
-                // can show twice for the same pair.
+                // Same rules for the upper bound; a reversed pair has already returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

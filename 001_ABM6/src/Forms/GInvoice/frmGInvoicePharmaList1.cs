@@ -438,8 +438,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.GstInvoiceType = cmbRegisterd.Text.ToString();
 
                 // An amount of -1 means no bound. A lone "." in either box clears that side. When
-                // From is greater than To, a message is shown, the field keeps its previous value,
-                // and the query still runs.
+                // From is greater than To, a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -452,6 +451,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

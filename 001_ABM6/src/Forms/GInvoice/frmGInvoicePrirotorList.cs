@@ -660,9 +660,8 @@ namespace ABM_6.Forms.GInvoice
 
 
                 // -1 marks an amount bound as unset. A lone "." in either box sets the bound to -1
-                // instead of failing to parse. When From is greater than To, only a message is
-                // shown and AmountFrom is not assigned, so it keeps whatever this shared filter
-                // object already held.
+                // instead of failing to parse. When From is greater than To, a message is shown
+                // and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -673,6 +672,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {

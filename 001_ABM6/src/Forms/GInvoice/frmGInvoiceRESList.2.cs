@@ -531,12 +531,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // If from is greater than to, a message is shown but AmountFrom keeps its
-                        // earlier value and the grid is still filled.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -556,8 +556,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
-                // The same rules apply to AmountTo. When the order is wrong, AmountTo likewise
-                // keeps its earlier value.
+                // The same rules apply to AmountTo; a wrong order has already returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
 

@@ -507,8 +507,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.LocalOutStation = "";
                 }
                 // -1 means no amount bound. A lone "." in either box counts as no bound. When From
-                // exceeds To, a message is shown and the bound is left at the fresh filter's
-                // default, while the grid still reloads.
+                // exceeds To, a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -521,6 +520,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

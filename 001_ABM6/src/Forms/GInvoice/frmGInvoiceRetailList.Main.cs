@@ -581,8 +581,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // Both amounts given: a lone "." in either box turns off the lower bound (-1). A
-                // reversed pair only shows a message, and AmountFrom keeps its value from the
-                // previous search.
+                // reversed pair shows a message and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -595,6 +594,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -615,8 +615,8 @@ namespace ABM_6.Forms.GInvoice
                         ObjInvoiceFilter.AmountFrom = -1;
                 }
 
-                // The upper bound follows the same rules as the lower bound above. With a reversed
-                // pair the message appears a second time, and AmountTo keeps its earlier value.
+                // The upper bound follows the same rules as the lower bound above. A reversed
+                // pair has already returned there.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

@@ -664,6 +664,7 @@ namespace ABM_6.Forms.GInvoice
 					{
 						MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
 						txtAmountFrom.Focus();
+						return;
 					}
 					else
 					{

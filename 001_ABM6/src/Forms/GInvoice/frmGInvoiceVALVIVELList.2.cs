@@ -193,13 +193,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // When From is larger than To, a message is shown and AmountFrom keeps
-                        // whatever value it held from the last fill. Filling still continues with
-                        // that value.
+                        // When From is greater than To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             System.Windows.Forms.MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -226,8 +225,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Same check from the To side. AmountTo keeps its previous value when the
-                        // range is reversed.
+                        // Same check from the To side; a reversed range has already returned
+                        // above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             System.Windows.Forms.MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -515,7 +515,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.GSTApproved = "";
                 }
                 // Both bounds are filled: a lone "." sends -1, meaning no lower bound. If From is
-                // greater than To, a message is shown and AmountFrom keeps whatever it had before.
+                // greater than To, a message is shown and the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -528,6 +528,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -548,8 +549,8 @@ namespace ABM_6.Forms.GInvoice
                         ObjInvoiceFilter.AmountFrom = -1;
                     }
                 }
-                // AmountTo follows the same rules as AmountFrom. If the bounds are reversed, the
-                // user is warned a second time and AmountTo keeps whatever it had before.
+                // AmountTo follows the same rules as AmountFrom. Reversed bounds have already
+                // returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

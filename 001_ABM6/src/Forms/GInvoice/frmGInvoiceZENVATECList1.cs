@@ -600,7 +600,7 @@ namespace ABM_6.Forms.GInvoice
                 // AmountFrom and AmountTo are set separately. A lone "." in either box means no
                 // bound (-1), and an empty box also leaves that side at -1. When both are filled
                 // and From is greater than To, a message is shown, focus moves to the box, and
-                // that bound is not assigned, so it keeps its value from the previous fill.
+                // the grid is not filled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (this.txtAmountFrom.Text == "." || this.txtAmountTo.Text == ".")
@@ -613,6 +613,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             this.txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
