@@ -207,9 +207,12 @@ namespace ABM_6.Forms.GInvoice
                     this.blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 this.blnGridChanged = true;
+                this.LogMessage = ("Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source);
+                MessageBox.Show(this.LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
             }
         }
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)

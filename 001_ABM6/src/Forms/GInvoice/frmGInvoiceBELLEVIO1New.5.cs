@@ -662,7 +662,8 @@ namespace ABM_6.Forms.GInvoice
 
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
-                    discper = double.Parse(txtDiscper.Text.ToString());
+                    // "%" and "=" are taken off as the line's column 41 takes them off.
+                    double.TryParse(txtDiscper.Text.ToString().Replace("%", "").Replace("=", "").Trim(), out discper);
 
                 }
                 // The discount is taken from the pre-tax line total, not from the inclusive price.

@@ -385,9 +385,8 @@ namespace ABM_6.Forms.GInvoice
         #region SelectedIndexChanged
 
         /// <summary>
-        /// Works out GST percentages from the HSN rate slabs for the current item rate. CGST, SGST
-        /// and IGST are zeroed first, so a missing HSN code or no matching slab leaves them at 0.
-        /// Cess is not reset and keeps its previous value in those cases.
+        /// Works out GST percentages from the HSN rate slabs for the current item rate. CGST, SGST,
+        /// cess and IGST are zeroed first, so a missing HSN code or no matching slab leaves them at 0.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
         {
@@ -395,6 +394,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
                 if (alstHSNCode.SelId > 0)

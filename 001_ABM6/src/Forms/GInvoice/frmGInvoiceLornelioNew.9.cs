@@ -311,7 +311,7 @@ namespace ABM_6.Forms.GInvoice
                     cmbInvType.DataSource = dtb;
 
                     // Selects the last invoice type loaded as the default.
-                    cmbInvType.Text = cmbInvType.Items[dtb.Rows.Count - 1].ToString();
+                    cmbInvType.Text = cmbInvType.GetItemText(cmbInvType.Items[dtb.Rows.Count - 1]);
                 }
             }
             catch (Exception)

@@ -297,7 +297,7 @@ namespace ABM_6.Forms.GInvoice
                     cmbInvType.DataSource = objDlAcc;
                     // The last row of the result is preselected, so the default depends on the
                     // order the rows come back in.
-                    cmbInvType.Text = cmbInvType.Items[objDlAcc.Rows.Count - 1].ToString();
+                    cmbInvType.Text = cmbInvType.GetItemText(cmbInvType.Items[objDlAcc.Rows.Count - 1]);
                 }
 
             }
