@@ -540,8 +540,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Only the first chosen report layout is used here, even when several copy
-                        // types were staged.
+                        // The first chosen report layout is set here. With the multi-type option
+                        // every chosen report is printed or opened in turn below.
                         rpt.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -557,7 +557,35 @@ namespace ABM_6.Forms.GInvoice
                     // The report receives the machine id as its first parameter. Both direct
                     // printing and preview pass it in the same position.
                     item[0] = Program.oGlobal.MacId.ToString();
-                    if (chkPrintPreview.Checked == false)
+                    if (PrintFlag == "Invoice" && option.ToString() == "T")
+                    {
+                        // Each chosen report is printed or opened in turn, with the matching copy
+                        // type passed as the second parameter.
+                        for (int o = 0; o < ReportNameInvoice.Length; o++)
+                        {
+                            ReportName = ReportNameInvoice[o].ToString() + ".rpt";
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                item[1] = itemType[o].ToString();
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, item);
+                            }
+                            else
+                            {
+                                if (o > 0)
+                                {
+                                    rpt = new ABM_6.Reports.Master.rptViewerCustomer();
+                                    rpt.ReportPath = Program.oGlobal.RptPath;
+                                    rpt.ParameterFieldCount = 3;
+                                    rpt.ExportFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "ExportFlag", "F");
+                                }
+                                rpt.ReportName = ReportName;
+                                rpt.item[0] = Program.oGlobal.MacId.ToString();
+                                rpt.item[1] = itemType[o].ToString();
+                                rpt.Show();
+                            }
+                        }
+                    }
+                    else if (chkPrintPreview.Checked == false)
                     {
                         ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, item);
 

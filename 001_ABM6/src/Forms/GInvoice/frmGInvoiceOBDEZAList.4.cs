@@ -383,9 +383,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Only the first chosen invoice template is used here, even when several
-                        // copy types were picked. Read_InvoiceData_ToPrintNew1 loops over every
-                        // template.
+                        // The first chosen invoice template is set here. With the multi-type
+                        // option every chosen template is printed or opened in turn below.
                         crview.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -399,7 +398,35 @@ namespace ABM_6.Forms.GInvoice
                     // The machine id is passed as the first report parameter, so the report picks
                     // up only the rows inserted from this machine.
                     pCompanyName[0] = Program.oGlobal.MacId.ToString();
-                    if (chkPrintPreview.Checked == false)
+                    if (PrintFlag == "Invoice" && InviceTypeOption.ToString() == "T")
+                    {
+                        // Each chosen report is printed or opened in turn, with the matching copy
+                        // type passed as the second parameter.
+                        for (int o = 0; o < ReportNameInvoice.Length; o++)
+                        {
+                            ReportName = ReportNameInvoice[o].ToString() + ".rpt";
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                pCompanyName[1] = itemType[o].ToString();
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, pCompanyName);
+                            }
+                            else
+                            {
+                                if (o > 0)
+                                {
+                                    crview = new ABM_6.Reports.Master.rptViewerCustomer();
+                                    crview.ReportPath = Program.oGlobal.RptPath;
+                                    crview.ParameterFieldCount = 3;
+                                    crview.ExportFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "ExportFlag", "F");
+                                }
+                                crview.ReportName = ReportName;
+                                crview.item[0] = Program.oGlobal.MacId.ToString();
+                                crview.item[1] = itemType[o].ToString();
+                                crview.Show();
+                            }
+                        }
+                    }
+                    else if (chkPrintPreview.Checked == false)
                     {
                         
                         ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, pCompanyName);

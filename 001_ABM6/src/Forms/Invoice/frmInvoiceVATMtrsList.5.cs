@@ -506,8 +506,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // Only the first name from the dialog is used.
-                        // Read_InvoiceData_ToPrintNew1 prints one report for each chosen type.
+                        // The first name from the dialog is set here. With the multi-type option
+                        // every chosen report is printed or opened in turn below.
                         customer.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         fileName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -529,7 +529,35 @@ namespace ABM_6.Forms.Invoice
                     strparamVal[0] =Program.oGlobal.MacId.ToString();
 
 
-                    if (chkPrintPreview.Checked == false)
+                    if (PrintFlag == "Invoice" && ExportFlag.ToString() == "T")
+                    {
+                        // Each chosen report is printed or opened in turn, with the matching copy
+                        // type passed as the second parameter.
+                        for (int o = 0; o < ReportNameInvoice.Length; o++)
+                        {
+                            fileName = ReportNameInvoice[o].ToString() + ".rpt";
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                strparamVal[1] = itemType[o].ToString();
+                                Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(fileName, Program.oGlobal.RptPath, 3, strparamVal);
+                            }
+                            else
+                            {
+                                if (o > 0)
+                                {
+                                    customer = new Reports.Master.rptViewerCustomer();
+                                    customer.ReportPath = Program.oGlobal.RptPath;
+                                    customer.ParameterFieldCount = 3;
+                                    customer.ExportFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "ExportFlag", "F");
+                                }
+                                customer.ReportName = fileName;
+                                customer.item[0] = Program.oGlobal.MacId.ToString();
+                                customer.item[1] = itemType[o].ToString();
+                                customer.Show();
+                            }
+                        }
+                    }
+                    else if (chkPrintPreview.Checked == false)
                     {
                         Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(fileName, Program.oGlobal.RptPath, 3, strparamVal);
                     }

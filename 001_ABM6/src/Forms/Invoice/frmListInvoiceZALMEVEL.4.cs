@@ -613,8 +613,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // Only the first report name from the dialog is used. This differs from
-                        // Read_InvoiceData_ToPrintNew1, which opens one report per copy type.
+                        // The first report name from the dialog is set here. With the multi-type
+                        // option every chosen report is printed or opened in turn below.
                         r.ReportName = ReportNameInvoice[0].ToString()+ ".rpt";
                         s = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -629,7 +629,35 @@ namespace ABM_6.Forms.Invoice
                     itemNew[0] = Program.oGlobal.MacId.ToString();
                     // Direct printing and preview both pass MacId as the first parameter, which is
                     // the key that separates this machine's rows in the report table.
-                    if (chkPrintPreview.Checked == false)
+                    if (PrintFlag == "Invoice" && Withrate.ToString() == "T")
+                    {
+                        // Each chosen report is printed or opened in turn, with the matching copy
+                        // type passed as the second parameter.
+                        for (int o = 0; o < ReportNameInvoice.Length; o++)
+                        {
+                            s = ReportNameInvoice[o].ToString() + ".rpt";
+                            if (chkPrintPreview.Checked == false)
+                            {
+                                itemNew[1] = itemType[o].ToString();
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(s, Program.oGlobal.RptPath, 3, itemNew);
+                            }
+                            else
+                            {
+                                if (o > 0)
+                                {
+                                    r = new ABM_6.Reports.Master.rptViewerCustomer();
+                                    r.ReportPath = Program.oGlobal.RptPath;
+                                    r.ParameterFieldCount = 3;
+                                    r.ExportFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "ExportFlag", "F");
+                                }
+                                r.ReportName = s;
+                                r.item[0] = Program.oGlobal.MacId.ToString();
+                                r.item[1] = itemType[o].ToString();
+                                r.Show();
+                            }
+                        }
+                    }
+                    else if (chkPrintPreview.Checked == false)
                     {
                         ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(s, Program.oGlobal.RptPath, 3, itemNew);
                     }
