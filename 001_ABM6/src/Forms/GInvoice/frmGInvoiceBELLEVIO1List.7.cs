@@ -614,12 +614,12 @@ namespace ABM_6.Forms.GInvoice
                     System.IO.Directory.CreateDirectory(appPath + "\\SMS\\Outbox");
 
                 // The timestamp has the form yyyyMMdd_HHmmss. Two sends for the same invoice
-                // within one second share a file name, and FileMode.Create overwrites the first.
+                // within one second share a file name, and FileMode.Append adds to the first.
                 string FileName = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 string strCsv = appPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + FileName + "_" + InvNo + ".csv";
 
-                FileStream objFileStream = new FileStream(strCsv, System.IO.FileMode.Create, FileAccess.Write);
+                FileStream objFileStream = new FileStream(strCsv, System.IO.FileMode.Append, FileAccess.Write);
                 StreamWriter objWriter = new StreamWriter(objFileStream);
 
                 // The file line holds the number followed by the template description, not the

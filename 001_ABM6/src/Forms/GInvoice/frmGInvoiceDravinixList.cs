@@ -3753,10 +3753,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!System.IO.Directory.Exists(strnewpath + @"\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(strnewpath + @"\SMS");
-                    if (!System.IO.Directory.Exists(strnewpath + @"\SMS\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(strnewpath + @"\SMS\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(strnewpath + @"\SMS\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(strnewpath + @"\SMS\Outbox");
                 }
                 string strname = (DateTime.Now.Year).ToString() + (DateTime.Now.Date.Month).ToString("00")
                                + (DateTime.Now.Date.Day).ToString("00") + "_" + (DateTime.Now.Hour).ToString("00")

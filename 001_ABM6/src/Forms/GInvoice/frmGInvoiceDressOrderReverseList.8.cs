@@ -624,15 +624,13 @@ namespace ABM_6.Forms.GInvoice
             if (API_Msg == "OK")
             {
                 string CurrentDir = System.AppDomain.CurrentDomain.BaseDirectory;
-                // Outbox is created only when SMS itself is missing. If SMS already exists without
-                // Outbox, the file create below throws.
                 if (!System.IO.Directory.Exists(CurrentDir + @"\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(CurrentDir + @"\SMS");
-                    if (!System.IO.Directory.Exists(CurrentDir + @"\SMS\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(CurrentDir + @"\SMS\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(CurrentDir + @"\SMS\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(CurrentDir + @"\SMS\Outbox");
                 }
                 // Builds a time stamp to the second. For example, 5 Mar at 09:04:07 gives
                 // "yyyy0305_090407". Two sends for the same invoice within one second overwrite

@@ -396,11 +396,10 @@ namespace ABM_6.Forms.GInvoice
 
                 //If Folder Not found then create new
                 if (!System.IO.Directory.Exists(SMSPath + "\\SMS")) {
-                    // Outbox is created only when the SMS folder itself is missing.
                     System.IO.Directory.CreateDirectory(SMSPath + "\\SMS");
-                    if (!System.IO.Directory.Exists(SMSPath + "\\SMS\\Outbox")) {
-                        System.IO.Directory.CreateDirectory(SMSPath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(SMSPath + "\\SMS\\Outbox")) {
+                    System.IO.Directory.CreateDirectory(SMSPath + "\\SMS\\Outbox");
                 }
 
                 string newDateTime, newFileName;

@@ -636,10 +636,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(strDir + "\\SMS"))
                 {
                     Directory.CreateDirectory(strDir + "\\SMS");
-                    if (!Directory.Exists(strDir + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(strDir + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(strDir + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(strDir + "\\SMS\\Outbox");
                 }
 
                 string strCsvDate;

@@ -506,15 +506,13 @@ namespace ABM_6.Forms.GInvoice
             {
                 string strCurrentDir = System.AppDomain.CurrentDomain.BaseDirectory;
                 String sFolder = "";
-                // The Outbox folder is created only when the SMS folder is also missing; an
-                // existing SMS folder without Outbox makes the file create fail.
                 if (!System.IO.Directory.Exists(strCurrentDir + "\\" + @"SMS"))
                 {
                     System.IO.Directory.CreateDirectory(strCurrentDir + "\\" + @"SMS");
-                    if (!System.IO.Directory.Exists(strCurrentDir + "\\" + @"SMS\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(strCurrentDir + "\\" + @"SMS\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(strCurrentDir + "\\" + @"SMS\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(strCurrentDir + "\\" + @"SMS\Outbox");
                 }
                 // Timestamp to the second, e.g. 20240105_093007; two sends for the same invoice
                 // within one second share a file name and the later overwrites the earlier.

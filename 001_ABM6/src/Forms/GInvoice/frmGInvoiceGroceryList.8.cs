@@ -201,10 +201,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(SMSDir + "\\SMS"))
                 {
                     Directory.CreateDirectory(SMSDir + "\\SMS");
-                    if (!Directory.Exists(SMSDir + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(SMSDir + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(SMSDir + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(SMSDir + "\\SMS\\Outbox");
                 }
 
                 // The name follows yyyyMMdd_HHmmss. With company code 3 and invoice 105 the file

@@ -908,10 +908,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!System.IO.Directory.Exists(path + "\\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(path + "\\SMS");
-                    if (!System.IO.Directory.Exists(path + "\\SMS\\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(path + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(path + "\\SMS\\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(path + "\\SMS\\Outbox");
                 }
                 fname = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // Copies go under SMS\Outbox, named company code, stamp and invoice number. Two

@@ -829,11 +829,11 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(dir1 + @"\SMS"))
                 {
                     Directory.CreateDirectory(dir1 + @"\SMS");
+                }
 
-                    if (!Directory.Exists(dir1 + @"\SMS\Outbox"))
-                    {
-                        Directory.CreateDirectory(dir1 + @"\SMS\Outbox");
-                    }
+                if (!Directory.Exists(dir1 + @"\SMS\Outbox"))
+                {
+                    Directory.CreateDirectory(dir1 + @"\SMS\Outbox");
                 }
                 string dt = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // File name pattern: company code, then yyyyMMdd_HHmmss, then invoice number, then

@@ -451,10 +451,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(strPath + "\\SMS"))
                 {
                     Directory.CreateDirectory(strPath + "\\SMS");
-                    if (!Directory.Exists(strPath + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(strPath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(strPath + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(strPath + "\\SMS\\Outbox");
                 }
 
                 var dt1 = DateTime.Now.Date;

@@ -463,10 +463,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(strPath + "\\SMS"))
                 {
                     Directory.CreateDirectory(strPath + "\\SMS");
-                    if (!Directory.Exists(strPath + "\\SMS" + "\\Outbox"))
-                    {
-                        Directory.CreateDirectory(strPath + "\\SMS" + "\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(strPath + "\\SMS" + "\\Outbox"))
+                {
+                    Directory.CreateDirectory(strPath + "\\SMS" + "\\Outbox");
                 }
                 else if (!Directory.Exists(strPath + "\\SMS" + "\\Outbox"))
                 {

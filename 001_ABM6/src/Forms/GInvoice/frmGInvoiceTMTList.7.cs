@@ -329,15 +329,13 @@ namespace ABM_6.Forms.GInvoice
             {
                 string StartupPath = AppDomain.CurrentDomain.BaseDirectory;
 
-                // The Outbox folder is only created together with SMS; if SMS already exists
-                // without Outbox, the FileStream below throws.
                 if (!System.IO.Directory.Exists(StartupPath + "\\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(StartupPath + "\\SMS");
-                    if (!System.IO.Directory.Exists(StartupPath + "\\SMS\\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(StartupPath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(StartupPath + "\\SMS\\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(StartupPath + "\\SMS\\Outbox");
                 }
                 // Stamp is yyyyMMdd_HHmmss, e.g. 20240105_093007 (year, month, day, hour, minute,
                 // second); two sends for the same invoice in one second reuse the name and

@@ -28,10 +28,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!System.IO.Directory.Exists(p + "\\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(p + "\\SMS");
-                    if (!System.IO.Directory.Exists(p + "\\SMS\\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(p + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(p + "\\SMS\\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(p + "\\SMS\\Outbox");
                 }
 
                 string fileName = "";

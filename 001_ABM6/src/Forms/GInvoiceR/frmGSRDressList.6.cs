@@ -593,13 +593,11 @@ namespace ABM_6.Forms.GInvoiceR {
             str3 = Weldano.sms.SendSMS_GateWay_New(Number, mMsgContent, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
             if (str3 == "OK") {
                 string str4 = AppDomain.CurrentDomain.BaseDirectory;
-                // Outbox is created only in the same step that creates SMS. If SMS already exists
-                // without Outbox, it is not created here.
                 if (!System.IO.Directory.Exists(str4 + @"\SMS")) {
                     System.IO.Directory.CreateDirectory(str4 + @"\SMS");
-                    if (!System.IO.Directory.Exists(str4 + @"\SMS\Outbox")) {
-                        System.IO.Directory.CreateDirectory(str4 + @"\SMS\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(str4 + @"\SMS\Outbox")) {
+                    System.IO.Directory.CreateDirectory(str4 + @"\SMS\Outbox");
                 }
                 // The stamp is yyyyMMdd_HHmmss from the local clock. With company code 3 and
                 // invoice CN10, the file is named "3_<stamp>_CN10.csv".

@@ -945,10 +945,10 @@ namespace ABM_6.Forms.InquiryNew
                         if (!System.IO.Directory.Exists(SmsPath + "\\SMS"))
                         {
                             System.IO.Directory.CreateDirectory(SmsPath + "\\SMS");
-                            if (!System.IO.Directory.Exists(SmsPath + "\\SMS\\Outbox"))
-                            {
-                                System.IO.Directory.CreateDirectory(SmsPath + "\\SMS\\Outbox");
-                            }
+                        }
+                        if (!System.IO.Directory.Exists(SmsPath + "\\SMS\\Outbox"))
+                        {
+                            System.IO.Directory.CreateDirectory(SmsPath + "\\SMS\\Outbox");
                         }
 
                         // The time stamp reads as yyyyMMdd_HHmmss. With the company code and
@@ -1506,10 +1506,10 @@ namespace ABM_6.Forms.InquiryNew
                 if (!System.IO.Directory.Exists(SmsPath + "\\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(SmsPath + "\\SMS");
-                    if (!System.IO.Directory.Exists(SmsPath + "\\SMS\\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(SmsPath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(SmsPath + "\\SMS\\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(SmsPath + "\\SMS\\Outbox");
                 }
 
                 string strTimeDATE = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");

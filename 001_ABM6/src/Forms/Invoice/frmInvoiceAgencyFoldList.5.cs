@@ -739,9 +739,9 @@ namespace ABM_6.Forms.Invoice
                 if (System.IO.Directory.Exists(CurrDir + "\\SMS") == false)
                 {
                     System.IO.Directory.CreateDirectory(CurrDir + "\\SMS");
-                    if (System.IO.Directory.Exists(CurrDir + "\\SMS\\Outbox") == false)
-                        System.IO.Directory.CreateDirectory(CurrDir + "\\SMS\\Outbox");
                 } 
+                if (System.IO.Directory.Exists(CurrDir + "\\SMS\\Outbox") == false)
+                    System.IO.Directory.CreateDirectory(CurrDir + "\\SMS\\Outbox");
 
                 String Str;
                 // The timestamp has the form yyyyMMdd_HHmmss with zero-padded parts. It has

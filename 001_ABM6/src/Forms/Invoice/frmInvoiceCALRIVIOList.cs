@@ -2056,10 +2056,10 @@ namespace ABM_6.Forms.Invoice
                 if (!System.IO.Directory.Exists(SD + "\\SMS"))
                 {
                     System.IO.Directory.CreateDirectory(SD + "\\SMS");
-                    if (!System.IO.Directory.Exists(SD + "\\SMS\\Outbox"))
-                    {
-                        System.IO.Directory.CreateDirectory(SD + "\\SMS\\Outbox");
-                    }
+                }
+                if (!System.IO.Directory.Exists(SD + "\\SMS\\Outbox"))
+                {
+                    System.IO.Directory.CreateDirectory(SD + "\\SMS\\Outbox");
                 }
                 String Datstr = String.Concat(DateTime.Now.Year, DateTime.Now.Month.ToString("00"), DateTime.Now.Day.ToString("00"), "_",
                                     DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00"));

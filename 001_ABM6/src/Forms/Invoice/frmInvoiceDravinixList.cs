@@ -3643,10 +3643,10 @@ namespace ABM_6.Forms.Invoice
                 if (!Directory.Exists(spath + "\\SMS"))
                 {
                     Directory.CreateDirectory(spath + "\\SMS");
-                    if (!Directory.Exists(spath + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(spath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(spath + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(spath + "\\SMS\\Outbox");
                 }
 
                 string d1, dates;

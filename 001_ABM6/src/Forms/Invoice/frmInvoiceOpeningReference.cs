@@ -3180,10 +3180,10 @@ namespace ABM_6.Forms.Invoice
                 if (!Directory.Exists(strStartupPath + "\\SMS"))
                 {
                     Directory.CreateDirectory(strStartupPath + "\\SMS");
-                    if (!Directory.Exists(strStartupPath + "\\SMS" + "\\Outbox"))
-                    {
-                        Directory.CreateDirectory(strStartupPath + "\\SMS" + "\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(strStartupPath + "\\SMS" + "\\Outbox"))
+                {
+                    Directory.CreateDirectory(strStartupPath + "\\SMS" + "\\Outbox");
                 }
                 string strstartime = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // The file name repeats for sends to several numbers of one invoice within the

@@ -175,10 +175,10 @@ namespace ABM_6.Forms.Invoice
                 if (!Directory.Exists(path + "\\SMS"))
                 {
                     Directory.CreateDirectory(path + "\\SMS");
-                    if (!Directory.Exists(path + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(path + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(path + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(path + "\\SMS\\Outbox");
                 }
                 string strsFileName = string.Concat(new object[7] { DateTime.Now.Date.Year, DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00") });
                 string strFile = path + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strsFileName + "_" + InvNo + ".csv";

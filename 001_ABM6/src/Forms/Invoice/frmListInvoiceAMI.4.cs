@@ -622,16 +622,16 @@ namespace ABM_6.Forms.Invoice
 
                 ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
 
-                // Outbox is created only when SMS itself is also missing. If SMS already exists
-                // without Outbox, creating the FileStream below throws.
+                // SMS and its Outbox are each created when missing, as the file below opens in
+                // Outbox.
                 if (Directory.Exists(ApplicationPath + "\\SMS") == false)
                 {
                     Directory.CreateDirectory(ApplicationPath + "\\SMS");
 
-                    if (Directory.Exists(ApplicationPath + "\\SMS\\Outbox") == false)
-                    {
-                        Directory.CreateDirectory(ApplicationPath + "\\SMS\\Outbox");
-                    }
+                }
+                if (Directory.Exists(ApplicationPath + "\\SMS\\Outbox") == false)
+                {
+                    Directory.CreateDirectory(ApplicationPath + "\\SMS\\Outbox");
                 }
 
                 string str;

@@ -341,10 +341,10 @@ namespace ABM_6.Forms.Invoice
                 if (!Directory.Exists(path + "\\SMS\\Outbox"))
                 {
                     Directory.CreateDirectory(path + "\\SMS");
-                    if (!Directory.Exists(path + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(path + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(path + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(path + "\\SMS\\Outbox");
                 }
                 string strsFileName; string strFile;
                 // The name is built as yyyyMMdd_HHmmss from the current time. Together with the
