@@ -902,9 +902,9 @@ namespace ABM_6.Forms.GInvoice
                     switch (MessageBox.Show("You Want Send Message  ???", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         case System.Windows.Forms.DialogResult.No:
-                            // Answering No here returns before the print prompt and before
-                            // DirectFlag closes the form.
-                            return;
+                            // Answering No here skips only the message; printing and the
+                            // DirectFlag close still follow.
+                            break;
                         case System.Windows.Forms.DialogResult.Yes:
                             SMS_AfterSave(InvoiceId);
                             break;

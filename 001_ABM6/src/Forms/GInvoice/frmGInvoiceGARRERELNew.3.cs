@@ -578,15 +578,15 @@ namespace ABM_6.Forms.GInvoice
                 string SMSFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SMSFlag", "F");
 
 
-                // When the user declines to send a message, the method returns here. The print
-                // prompt and the DirectFlag close are then skipped as well.
+                // When the user declines to send a message, only the message is skipped; the
+                // print prompt and the DirectFlag close still follow.
                 if (SMSFlag == "T")
                 {
                     DialogResult Result1 = MessageBox.Show("You Want Send Message  ???", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     switch (Result1)
                     {
                         case DialogResult.No:
-                            return;
+                            break;
                         case DialogResult.Yes:
                             SMS_AfterSave(inv2);
                             break;

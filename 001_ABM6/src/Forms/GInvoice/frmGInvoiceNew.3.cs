@@ -257,9 +257,9 @@ namespace ABM_6.Forms.GInvoice
                     DialogResult dr = MessageBox.Show("You Want Send Message  ???", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     switch (dr)
                     {
-                        // Declining the SMS returns at once, which skips the print prompt and the
-                        // DirectFlag close below.
-                        case DialogResult.No: return;
+                        // Declining the SMS skips only the message; the print prompt and the
+                        // DirectFlag close below still follow.
+                        case DialogResult.No: break;
                         case DialogResult.Yes:
                             SMS_AfterSave(iId);
                             break;

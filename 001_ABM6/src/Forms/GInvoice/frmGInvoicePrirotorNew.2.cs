@@ -432,8 +432,8 @@ namespace ABM_6.Forms.GInvoice
                 // The save result is kept as the invoice id for the message step.
                 long tmpInvId = result;
 
-                // The message prompt only appears when SMSFlag is "T". Answering No returns at
-                // once, which also skips printing and the DirectFlag close.
+                // The message prompt only appears when SMSFlag is "T". Answering No skips only
+                // the message; printing and the DirectFlag close still follow.
                 string UsePrefix = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SMSFlag", "F");
 
                 if (UsePrefix == "T")
@@ -442,7 +442,7 @@ namespace ABM_6.Forms.GInvoice
                     switch (dlgresult)
                     {
                         case DialogResult.No:
-                            return;
+                            break;
                         case System.Windows.Forms.DialogResult.Yes:
                             SMS_AfterSave(tmpInvId);
                             break;
