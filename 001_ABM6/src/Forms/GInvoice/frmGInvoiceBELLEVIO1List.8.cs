@@ -107,7 +107,7 @@ namespace ABM_6.Forms.GInvoice
                     strsmscompanyfooter = "*" + strsmscompanyfooter + "*";
                     if (strsmscompanyfooter != "*F*")
                     {
-                        SMSHeader += strsmscompanyfooter;
+                        SMSHeader += (strsmscompanyfooter == "*T*" ? "*" + Program.CmpName + "*" : strsmscompanyfooter);
                     }
 
                     // Line breaks become %0a so the text keeps its lines in the URL query. Other

@@ -816,7 +816,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (sFooter != "*F*")
                     {
-                        sHeader = sHeader + sFooter;
+                        sHeader = sHeader + (sFooter == "*T*" ? "*" + Program.CmpName + "*" : sFooter);
                     }
                     // Line breaks and other reserved characters are percent-encoded so the whole
                     // text stays in the text parameter of the URL.

@@ -467,10 +467,10 @@ namespace ABM_6.Forms.GInvoice
                     TxtMsg = INVTyp + Environment.NewLine + Environment.NewLine + SMSDesc1;
                     string cmpftr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
 
-                    // The footer is appended in asterisks unless the INI value is F.
+                    // The footer is appended in asterisks unless the INI value is F; "T" gives the company name.
                     if (cmpftr != "F")
                     {
-                        cmpftr = "*" + cmpftr + "*";
+                        cmpftr = cmpftr == "T" ? "*" + Program.CmpName + "*" : "*" + cmpftr + "*";
                         TxtMsg += cmpftr;
                     }
                     // Turns CRLF line breaks into the URL-encoded newline "%0a" so the message

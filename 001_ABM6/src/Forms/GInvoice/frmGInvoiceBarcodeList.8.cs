@@ -623,10 +623,10 @@ namespace ABM_6.Forms.GInvoice
                     strfootertext = "*" + strfootertext + "*";
                     // The footer setting is read with default "T" and wrapped in asterisks. A
                     // stored value of "F" becomes "*F*", which turns the footer off; any other
-                    // value, including the default, is appended in bold.
+                    // value is appended in bold, the default "T" as the company name.
                     if (strfootertext != "*F*")
                     {
-                        WhatsApp_Message += strfootertext;
+                        WhatsApp_Message += strfootertext == "*T*" ? "*" + Program.CmpName + "*" : strfootertext;
                     }
                     // Escaping the text turns each line break into an encoded newline in the
                     // URL query, so the chat text keeps its blank lines between invoice blocks.

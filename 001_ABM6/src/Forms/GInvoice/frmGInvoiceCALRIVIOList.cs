@@ -3282,7 +3282,7 @@ namespace ABM_6.Forms.GInvoice
                     string footer = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (footer != "F")
                     {
-                        footer = "*" + footer + "*";
+                        footer = footer == "T" ? "*" + Program.CmpName + "*" : "*" + footer + "*";
                         x += footer;
                     }
 

@@ -3999,7 +3999,7 @@ namespace ABM_6.Forms.GInvoice
             
                     if (strfooter != "*F*")
                     {
-                        finaltxt = finaltxt + strfooter;
+                        finaltxt = finaltxt + (strfooter == "*T*" ? "*" + Program.CmpName + "*" : strfooter);
                     }
 
                     // The text is percent-encoded for the URL, with line breaks sent as "%0A".

@@ -116,7 +116,7 @@ namespace ABM_6.Forms.GInvoice
                     string AMIfooter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");                   
                     if (AMIfooter != "F")
                     {
-                        allmsg += "*" + AMIfooter + "*";
+                        allmsg += "*" + (AMIfooter == "T" ? Program.CmpName : AMIfooter) + "*";
                     }
                     // The message goes into the URL query, so CRLF is reduced to LF and then
                     // percent-encoded. Without the escaping, characters such as '&', '#' or '*'

@@ -106,7 +106,7 @@ namespace ABM_6.Forms.GInvoice
                     footer = "*" + footer + "*";
                     if (footer != "*F*")
                     {
-                        Asample = Asample + footer;
+                        Asample = Asample + (footer == "*T*" ? "*" + Program.CmpName + "*" : footer);
                     }
 
                     // Line breaks are turned into "%0a" so they stay line breaks once the text is

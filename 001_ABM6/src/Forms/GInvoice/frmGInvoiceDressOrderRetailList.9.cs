@@ -305,7 +305,7 @@ namespace ABM_6.Forms.GInvoice
                     string Footer = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (Footer != "F")
                     {
-                        MobileString += "*" + Footer + "*";
+                        MobileString += Footer == "T" ? "*" + Program.CmpName + "*" : "*" + Footer + "*";
                     }
                     // The whole text is escaped so line breaks and characters such as & or #
                     // survive in the URL.

@@ -289,7 +289,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (FooterFlag != "F")
                     {
-                        FooterFlag = "*" + FooterFlag + "*";
+                        FooterFlag = "*" + (FooterFlag == "T" ? Program.CmpName : FooterFlag) + "*";
                         MessageText = MessageText + FooterFlag;
                     }
 

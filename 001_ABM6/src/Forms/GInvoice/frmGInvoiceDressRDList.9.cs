@@ -336,7 +336,7 @@ namespace ABM_6.Forms.GInvoice
                     string outSourceFooter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (outSourceFooter != "F")
                     {
-                        outSourceFooter = "*" + outSourceFooter + "*";
+                        outSourceFooter = "*" + (outSourceFooter == "T" ? Program.CmpName : outSourceFooter) + "*";
                         WhatsAppHeader = WhatsAppHeader + outSourceFooter;
                     }
 

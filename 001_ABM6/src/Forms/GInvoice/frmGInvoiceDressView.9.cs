@@ -227,7 +227,7 @@ namespace ABM_6.Forms.GInvoice
                     string str = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (str != "F")
                     {
-                        str = "*" + str + "*";
+                        str = "*" + (str == "T" ? Program.CmpName : str) + "*";
                         MsgBegin += str;
                     }
 

@@ -837,7 +837,7 @@ namespace ABM_6.Forms.GInvoice
                     WhatsappFooter = "*" + WhatsappFooter + "*";
                     if (WhatsappFooter != "*F*")
                     {
-                        MessageText1 = MessageText1 + WhatsappFooter;
+                        MessageText1 = MessageText1 + (WhatsappFooter == "*T*" ? "*" + Program.CmpName + "*" : WhatsappFooter);
                     }
                     // Line breaks become %0a so they survive in the URL text. No other characters
                     // are encoded.

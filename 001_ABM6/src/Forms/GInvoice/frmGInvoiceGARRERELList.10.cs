@@ -115,12 +115,12 @@ namespace ABM_6.Forms.GInvoice
 
 
                     string SmsFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
-                    // The asterisks are added before the "F" test, so the footer can never equal
-                    // "F" and is always appended, even when the setting reads "F".
+                    // After wrapping, "F" becomes "*F*", which turns the footer off; "T" gives the
+                    // company name; any other stored text is the footer itself.
                     SmsFooter = "*" + SmsFooter + "*"; 
-                    if (SmsFooter != "F")
+                    if (SmsFooter != "*F*")
                     {
-                        email_body = email_body + SmsFooter;
+                        email_body = email_body + (SmsFooter == "*T*" ? "*" + Program.CmpName + "*" : SmsFooter);
                     }
 
 

@@ -607,7 +607,7 @@ namespace ABM_6.Forms.GInvoice
                     string CompName = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T"); 
                     CompName = "*" + CompName + "*";
                     if(CompName != "*F*")
-                    FnName += CompName; 
+                    FnName += (CompName == "*T*" ? "*" + Program.CmpName + "*" : CompName); 
 
                     // Line breaks become %0a so they survive inside the URL query. Other
                     // characters are not encoded here.

@@ -171,7 +171,7 @@ namespace ABM_6.Forms.GInvoice
                     string Color = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (Color != "F")
                     {
-                        mesg += "*" + Color + "*";
+                        mesg += "*" + (Color == "T" ? Program.CmpName : Color) + "*";
                     }
 
                     // The message goes into a URL query, so line breaks become %0a; no other

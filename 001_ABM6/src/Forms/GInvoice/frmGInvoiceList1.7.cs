@@ -621,7 +621,7 @@ namespace ABM_6.Forms.GInvoice
                     strfooterchk = "*" + strfooterchk + "*";
                     if (strfooterchk != "*F*")
                     {
-                        sms_msgheader += strfooterchk;
+                        sms_msgheader += (strfooterchk == "*T*" ? "*" + Program.CmpName + "*" : strfooterchk);
                     }
 
 

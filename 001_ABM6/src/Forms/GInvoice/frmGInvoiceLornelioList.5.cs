@@ -414,7 +414,7 @@ namespace ABM_6.Forms.GInvoice
                     s_footer = "*" + s_footer + "*";
                     if (s_footer != "*F*")
                     {
-                        msg_Value = msg_Value + s_footer;
+                        msg_Value = msg_Value + (s_footer == "*T*" ? "*" + Program.CmpName + "*" : s_footer);
                     }
 
                     // The message travels in the URL query, where line breaks must be %0a. Any

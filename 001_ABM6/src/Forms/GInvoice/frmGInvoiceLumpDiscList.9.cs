@@ -108,14 +108,12 @@ namespace ABM_6.Forms.GInvoice
                     SendString = SendString + strTmpMsg;
 
                     string footer = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
-                    // The asterisks are added before the check against "F", so the footer is
-                    // always appended, even when the INI value is "F".
+                    // After wrapping, "F" becomes "*F*", which turns the footer off; "T" gives the
+                    // company name; any other stored text is the footer itself.
                     footer = "*" + footer + "*";
-                    // Because footer is wrapped in asterisks above, this test never fails; a
-                    // footer read as "F" is sent as "*F*".
-                    if (footer != "F")
+                    if (footer != "*F*")
                     {
-                        SendString += footer;
+                        SendString += (footer == "*T*" ? "*" + Program.CmpName + "*" : footer);
                     }
                     // WhatsApp web reads the text from the URL query, so each CRLF pair is turned
                     // into the encoded line feed %0a; a lone \n or \r is left as it is, and other

@@ -115,7 +115,7 @@ namespace ABM_6.Forms.GInvoice
                     string CompanyFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (CompanyFooter != "F")
                     {
-                        CompanyFooter = "*" + CompanyFooter + "*";
+                        CompanyFooter = "*" + (CompanyFooter == "T" ? Program.CmpName : CompanyFooter) + "*";
                         Msg += CompanyFooter;
                     }
                     // Line breaks are sent to the URL as %0a so that they show as new lines in the

@@ -760,8 +760,8 @@ namespace ABM_6.Forms.GInvoice
                     // The footer setting defaults to "T" when the INI key is missing.
                     string WeldanoCompanyFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     WeldanoCompanyFooter = "*" + WeldanoCompanyFooter + "*";
-                    if (WeldanoCompanyFooter != "F")
-                        Messages += WeldanoCompanyFooter;
+                    if (WeldanoCompanyFooter != "*F*")
+                        Messages += (WeldanoCompanyFooter == "*T*" ? "*" + Program.CmpName + "*" : WeldanoCompanyFooter);
 
                     // Line breaks are turned into URL-encoded newlines so the text survives in the
                     // query string. No other characters are encoded.

@@ -767,10 +767,10 @@ namespace ABM_6.Forms.GInvoice
                     // SMS/amicompanyfooter, and it is "T" when absent.
                     string CmpFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     CmpFooter = "*" + CmpFooter + "*";
-                    if (CmpFooter != "F")
+                    if (CmpFooter != "*F*")
                     {
 
-                        dispMessage += CmpFooter;
+                        dispMessage += (CmpFooter == "*T*" ? "*" + Program.CmpName + "*" : CmpFooter);
                     }
 
                     // Line breaks are turned into %0a so they survive as newlines in the URL's

@@ -747,7 +747,7 @@ namespace ABM_6.Forms.GInvoice
                     CompanyFooter = "*" + CompanyFooter + "*";
                     if (CompanyFooter != "*F*")
                     {
-                        Itemt = Itemt + CompanyFooter;
+                        Itemt = Itemt + (CompanyFooter == "*T*" ? "*" + Program.CmpName + "*" : CompanyFooter);
                     }
 
                     // Windows line endings become "\n" before escaping, so each break is sent as

@@ -529,7 +529,7 @@ namespace ABM_6.Forms.GInvoice
                     AmiCompanyFooter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (AmiCompanyFooter != "F")
                     {
-                        AmiCompanyFooter = "*" + AmiCompanyFooter + "*";
+                        AmiCompanyFooter = "*" + (AmiCompanyFooter == "T" ? Program.CmpName : AmiCompanyFooter) + "*";
                         WhatsappText = WhatsappText + AmiCompanyFooter;
                     }
 

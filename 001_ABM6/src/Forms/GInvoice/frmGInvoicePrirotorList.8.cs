@@ -658,12 +658,12 @@ namespace ABM_6.Forms.GInvoice
                     tmpDesc = NewSMSDesc + Environment.NewLine + Environment.NewLine + Desc;
 
                     // The footer is read from the SMS section, key amicompanyfooter, with "T" as
-                    // the default. Only the exact value "F" turns the footer off; any other value
-                    // is itself printed in bold.
+                    // the default. Only the exact value "F" turns the footer off; "T" prints the
+                    // company name in bold, any other value is itself printed in bold.
                     string linetxt = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (linetxt != "F")
                     {
-                        linetxt = "*" + linetxt + "*";
+                        linetxt = "*" + (linetxt == "T" ? Program.CmpName : linetxt) + "*";
                         tmpDesc = tmpDesc + linetxt;
                     }
 

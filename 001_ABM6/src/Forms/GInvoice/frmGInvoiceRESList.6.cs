@@ -465,11 +465,11 @@ namespace ABM_6.Forms.GInvoice
 
                     String CompanyFooter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
 
-                    // A footer value of "F" turns the footer off. Any other value is appended in
-                    // bold directly after the last blank line.
+                    // A footer value of "F" turns the footer off; "T" gives the company name. The
+                    // footer is appended in bold directly after the last blank line.
                     if (CompanyFooter != "F")
                     {
-                        CompanyFooter = "*" + CompanyFooter + "*";
+                        CompanyFooter = "*" + (CompanyFooter == "T" ? Program.CmpName : CompanyFooter) + "*";
                         strMsg += CompanyFooter;
                     }
 

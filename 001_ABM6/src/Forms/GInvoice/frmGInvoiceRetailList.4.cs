@@ -718,7 +718,7 @@ namespace ABM_6.Forms.GInvoice
                     strTxtFooter = "*" + strTxtFooter + "*";
                     if (strTxtFooter != "*F*")
                     {
-                        sAllData += strTxtFooter;
+                        sAllData += (strTxtFooter == "*T*" ? "*" + Program.CmpName + "*" : strTxtFooter);
 
                     }
 

@@ -765,7 +765,7 @@ namespace ABM_6.Forms.GInvoice
                     amicompanyfooter = "*" + amicompanyfooter + "*";
                     if (amicompanyfooter != "*F*")
                     {
-                        strMsg2 += amicompanyfooter;
+                        strMsg2 += (amicompanyfooter == "*T*" ? "*" + Program.CmpName + "*" : amicompanyfooter);
                     }
                     // CRLF becomes %0a so the line breaks survive inside the URL. No other
                     // characters are encoded, so text with & or # would cut the message short.

@@ -695,13 +695,13 @@ namespace ABM_6.Forms.GInvoice
                     //for checking amicompanyfooter from Ini
                     string strCompanyFooter = "";
 
-                    // When the key is missing the result is "T", which is then appended as "*T*".
+                    // When the key is missing the result is "T", which appends the company name.
                     // Only the value "F" turns the footer off.
                     strCompanyFooter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
 
                     if (strCompanyFooter != "F")
                     {
-                        str = str + "*" + strCompanyFooter + "*";
+                        str = str + "*" + (strCompanyFooter == "T" ? Program.CmpName : strCompanyFooter) + "*";
                     }
                     // Replaces CR/LF line breaks with %0a so the line breaks survive inside the
                     // URL's text parameter. The rest of the text is not encoded.

@@ -750,7 +750,7 @@ namespace ABM_6.Forms.GInvoice
                     strdisplayFooter = "*" + strdisplayFooter + "*";
                     if (strdisplayFooter != "*F*")
                     {
-                        SMSTEXT += strdisplayFooter;
+                        SMSTEXT += (strdisplayFooter == "*T*" ? "*" + Program.CmpName + "*" : strdisplayFooter);
                     }
 
                     // Line breaks become %0a so they survive in the URL; no other character is

@@ -82,7 +82,7 @@ namespace ABM_6.Forms.GInvoice
                     // appended as footer text; only "F" turns the footer off.
                     string IncFooterData = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (IncFooterData != "F")
-                        sendWHatsappMsg = sendWHatsappMsg + "*" + IncFooterData + "*";
+                        sendWHatsappMsg = sendWHatsappMsg + "*" + (IncFooterData == "T" ? Program.CmpName : IncFooterData) + "*";
 
                    // Line endings become LF before escaping, so each break is encoded once as %0A
                    // in the query string.

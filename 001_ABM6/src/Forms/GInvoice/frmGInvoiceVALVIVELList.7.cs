@@ -677,9 +677,9 @@ namespace ABM_6.Forms.GInvoice
                     // the default.
                     strsms_final = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     strsms_final = "*" + strsms_final + "*";
-                    if (strsms_final != "F")
+                    if (strsms_final != "*F*")
                     {
-                        sms_final = sms_final + strsms_final;
+                        sms_final = sms_final + (strsms_final == "*T*" ? "*" + Program.CmpName + "*" : strsms_final);
                     }
 
                     // CRLF pairs become the URL-encoded newline %0a so the line breaks survive in

@@ -609,7 +609,7 @@ namespace ABM_6.Forms.GInvoice
                     
                     if (MessageFooter != "*F*")
                     {
-                        strInvoiceDescription = strInvoiceDescription + MessageFooter;
+                        strInvoiceDescription = strInvoiceDescription + (MessageFooter == "*T*" ? "*" + Program.CmpName + "*" : MessageFooter);
                     }
 
                     // Line breaks become %0a so they live through being passed in the URL text

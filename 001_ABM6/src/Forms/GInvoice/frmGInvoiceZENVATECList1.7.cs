@@ -457,7 +457,7 @@ namespace ABM_6.Forms.GInvoice
                     string foot = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (foot != "F")
                     {
-                        foot = "*" + foot + "*";
+                        foot = "*" + (foot == "T" ? Program.CmpName : foot) + "*";
                         textMessage = textMessage + foot;
                     }
                     // Line breaks are written as %0a so they survive in the URL's text parameter.
