@@ -317,9 +317,8 @@ namespace ABM_6.Forms.GInvoiceR
         private void alstColorNew_ShowList()
         {
             alstColorNew.X_Axis = gbWork.Left + alstColorNew.Location.X;
-            // The Y position is worked out from gbWork.Left, not gbWork.Top, so it moves with the
-            // group box's horizontal offset.
-            alstColorNew.Y_Axis = gbWork.Left + alstColorNew.Location.Y - 50;
+            // The vertical position is offset by gbWork.Top.
+            alstColorNew.Y_Axis = gbWork.Top + alstColorNew.Location.Y - 50;
             alstColorNew.W_Width = 180;
             alstColorNew.H_Height = 250;
             DataTable dt = new DataTable();

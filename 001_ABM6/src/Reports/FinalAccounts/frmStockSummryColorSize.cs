@@ -728,8 +728,8 @@ namespace ABM_6.Reports.FinalAccounts
         private void alstColorNew_ShowList()
         {
             alstColorNew.X_Axis = this.gbWork.Left + alstColorNew.Location.X;
-            // The Y position is based on gbWork.Left, not Top.
-            alstColorNew.Y_Axis = this.gbWork.Left + alstColorNew.Location.Y - 50;
+            // The Y position is based on gbWork.Top.
+            alstColorNew.Y_Axis = this.gbWork.Top + alstColorNew.Location.Y - 50;
             alstColorNew.W_Width = 180;
             alstColorNew.H_Height = 250;
             DataTable dt = new DataTable();
