@@ -261,6 +261,8 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private bool blnFormInitDone = false;
+
         private void frmGInvoiceBELVENONew_Activated(object sender, EventArgs e)
         {
             try
@@ -271,10 +273,14 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
+                // The set-up below runs on the first activation only. Returning to this form from
+                // another window or a dialog keeps the entry state.
+                if (blnFormInitDone)
+                {
+                    return;
+                }
                 //Call the function to Add the Columns to the GridView
                 AddColumns();
-                // On every activation the columns are added and the controls cleared. Returning to
-                // this form from another window therefore resets the entry state.
                 Clear_Controls();
                 Fill_CmbTaxType1();
                 Fill_ComboItemGrp();
@@ -330,6 +336,7 @@ namespace ABM_6.Forms.GInvoice
                 // This focus call comes last, so it replaces the focus set above for customer or
                 // LR number.
                 cmbSales.Focus();
+                blnFormInitDone = true;
                 Program.oGlobal.objLog.WriteLog(((Form)(this)).Name + " ~  " +
                     System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -970,14 +977,16 @@ namespace ABM_6.Forms.GInvoice
                 int rows = dataGridView1.Rows.Count;
                 int j = cell.ColumnIndex;
                 int i = cell.RowIndex;
+                e.Control.KeyPress -= Weldano.AmiGridView.AllowAll;
+                e.Control.KeyPress -= Weldano.AmiGridView.CheckKeyDigitForInvoice;
                 // Key filters are attached only for column 34, the total row, or non-item rows.
                 // Item-row columns get no filter here.
                 if (j == 34 || i == rows - 1 || dataGridView1[10, i].Value.ToString() != "I")
                 {
                     if (j == 3)
                     {
-                        // Handlers are added with += each time an editor is shown. Because the
-                        // grid reuses editing controls, the same handler can pile up across edits.
+                        // Earlier handlers are removed above, so the reused editing control
+                        // carries only the filter for this cell.
                         e.Control.KeyPress += Weldano.AmiGridView.AllowAll;
                     }
                     else if (j == 34)
