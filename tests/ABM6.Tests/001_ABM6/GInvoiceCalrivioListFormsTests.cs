@@ -32,6 +32,7 @@ namespace ABM6.Tests
         {
             TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", InvId);
             TestDb.Exec("delete from invoice_master where IM_Id = @p0", InvId);
+            TestDb.Exec("delete from account_detail where AD_AccId = @p0", Customer);
             TestDb.Exec("delete from account_master where AM_AccId = @p0", Customer);
         }
 
@@ -91,6 +92,38 @@ namespace ABM6.Tests
                 Assert.Equal(-1, Row_Of(FormsDriver.Get<DataGridView>(list, "dataGridView1"), InvId));
             }
             finally { if (!list.IsDisposed) list.Close(); }
+        }
+
+        [Fact]
+        public void Calrivio_gst_list_sms_copies_an_unknown_placeholder_and_keeps_the_text_after_it()
+        {
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_Mobile1) values (@p0, '9800000521')", Customer);
+            // The SMS read takes the customer's account numbers as numbers.
+            TestDb.Exec("update account_master set AM_MacId = 0, AM_RecId = 0, AM_UserId = 0 where AM_AccId = @p0", Customer);
+            TestDb.Exec("update invoice_master set IM_InvNo = 98752, IM_TransportId = 0 where IM_Id = @p0", InvId);
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SMS", "SMS1", "Bill @Invno from @Shop thanks");
+            string folder = AppDomain.CurrentDomain.BaseDirectory + "SMS";
+            string pattern = Program.CmpCode + "_*_98752.csv";
+            if (System.IO.Directory.Exists(folder))
+                foreach (string f in System.IO.Directory.GetFiles(folder, pattern)) System.IO.File.Delete(f);
+            var list = Open_List();
+            try
+            {
+                var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                int row = Row_Of(grid, InvId);
+                Assert.True(row >= 0, FormsDriver.Said());
+                grid[0, row].Value = true;
+                FormsDriver.Click(list, "btnSendSMS_Click");
+                string said = FormsDriver.Said();
+                string[] files = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, pattern) : new string[0];
+                Assert.True(files.Length == 1, said);
+                Assert.Equal("9800000521,Bill 98752  from @Shop thanks", System.IO.File.ReadAllText(files[0]).Trim());
+            }
+            finally
+            {
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SMS", "SMS1");
+                if (!list.IsDisposed) list.Close();
+            }
         }
 
         [Fact]
