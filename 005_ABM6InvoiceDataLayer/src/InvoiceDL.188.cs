@@ -163,7 +163,7 @@ namespace ABM6_Invoice.DataLayer
                     oBaseInv.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dt.Rows[j]["IM_Charges15Amt"].ToString());
 
                     oBaseInv.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dt.Rows[j]["IM_TotalAmt06"].ToString());
-                    oBaseInv.RoundOff__IM_RndOff = Convert.ToDouble(dt.Rows[j]["IM_RndOff"].ToString());
+                    oBaseInv.RoundOff__IM_RndOff = dt.Rows[j]["IM_RndOff"].ToString() != "" ? Convert.ToDouble(dt.Rows[j]["IM_RndOff"].ToString()) : oBaseInv.RoundOff__IM_RndOff;
                     oBaseInv.RndOffAccId__IM_RndOffAccId = Convert.ToInt64(dt.Rows[j]["IM_RndOffAccId"].ToString());
                     oBaseInv.BillAmt__IM_BillAmt = Convert.ToDouble(dt.Rows[j]["IM_BillAmt"].ToString());
 
