@@ -133,7 +133,7 @@ namespace ABM6_Invoice.DataLayer
         }
 
         /// <summary>
-        /// Fills dt with large interstate B2C rows: IM_Remarks3 'Registered', taxable value above
+        /// Fills dt with large interstate B2C rows: IM_Remarks3 'UnRegistered', taxable value above
         /// 250000, and a customer state code that differs from oGlobal.StateCode.
         /// </summary>
         public void ReadAll_InvoiceList_GSTReport_b2cl_Agency(ref DataTable dt, InvoiceFilter ObjInvoiceFilter)
@@ -159,7 +159,7 @@ namespace ABM6_Invoice.DataLayer
                 strSql += " and date(M.IM_Date) BETWEEN ('" + fdt + "') and ('" + tdt + "')" + System.Environment.NewLine;
                 // The 250000 limit is a strict greater-than, so an invoice of exactly 250000 is
                 // left out.
-                strSql += " and IM_Remarks3 = 'Registered' and IM_GTaxable > 250000 and C.AD_GStateCode != @StateCode " + System.Environment.NewLine;
+                strSql += " and IM_Remarks3 = 'UnRegistered' and IM_GTaxable > 250000 and C.AD_GStateCode != @StateCode " + System.Environment.NewLine;
 
                 if (ObjInvoiceFilter.InvType == "I")
                 {
@@ -236,8 +236,8 @@ namespace ABM6_Invoice.DataLayer
 
                 strSql += "  " + System.Environment.NewLine;
                 strSql += "  select M.*,C.*, A.Am_AccName CustName ,  " + System.Environment.NewLine;
-                strSql += " IM_GSGST SGSTAmt,IM_GCGST CGSTAmt,IM_GIGST IGSTAmt,IM_CessAmt CessAmt, " + System.Environment.NewLine;
-                strSql += " IM_GTaxable TaxablAmt,IM_GTotalAmt01 Total1,IT_GSTPer GSTPer " + System.Environment.NewLine;
+                strSql += " sum(IT_SGSTAmt) SGSTAmt,sum(IT_CGSTAmt) CGSTAmt,sum(IT_IGSTAmt) IGSTAmt,sum(IT_CessAmt) CessAmt, " + System.Environment.NewLine;
+                strSql += " sum(IT_TaxablAmt) TaxablAmt,sum(IT_Total1) Total1,IT_GSTPer GSTPer " + System.Environment.NewLine;
                 strSql += "   from invoice_master M,invoice_transaction IT , account_master A, account_detail C" + System.Environment.NewLine;
                 strSql += "  where M.IM_Id = IT.IT_Id " + System.Environment.NewLine;
                 strSql += "  and M.IM_CustId=A.AM_AccId   " + System.Environment.NewLine;
@@ -271,7 +271,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // The columns that are not aggregated come from one row of each state and rate
-                // group, so M.* and the amount columns in this result are not totals.
+                // group, so M.* in this result is not a total; the amount columns are sums.
                 strSql += "   Group by C.AD_GStateCode,IT.IT_GSTPer  " + System.Environment.NewLine;
 
                 MySqlDataAdapter MyAdp = new MySqlDataAdapter(strSql, cn);
@@ -447,6 +447,8 @@ namespace ABM6_Invoice.DataLayer
                 Microsoft.Office.Interop.Excel.Workbooks oExcelWorkBooks;
                 Microsoft.Office.Interop.Excel.Workbook oExcelWorkBook;
                 oExcelWorkBooks = oExcel.Workbooks;
+                try
+                {
                 object oMissing = System.Reflection.Missing.Value;
                 NewFileName = ExcelPath + NewFileName;
                 // Every optional Open argument is passed as Missing, so Excel's defaults apply.
@@ -489,10 +491,15 @@ namespace ABM6_Invoice.DataLayer
                     j = j + 1;
                 }
                 oExcelWorkBook.Save();
-                // Excel is closed only on success; if an exception is thrown after the Excel
-                // objects are created, the workbook stays open in the Excel process.
+                }
+                finally
+                {
+                // Excel is closed whether or not filling succeeded; unsaved changes are
+                // discarded without a prompt.
+                oExcel.DisplayAlerts = false;
                 oExcelWorkBooks.Close();
                 ((Microsoft.Office.Interop.Excel._Application)oExcel).Quit();
+                }
             }
             catch (Exception err)
             {
