@@ -67,7 +67,7 @@ namespace ABM6_Invoice.DataLayer
                 string sql = "select * from invoice_transaction where IT_Id = " + Id;
 
                 MySqlCommand Cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
+                using (MySqlDataReader dr = Cmd.ExecuteReader())
 
                 while (dr.Read())
                 {
@@ -136,6 +136,7 @@ namespace ABM6_Invoice.DataLayer
                         sqc1 = "update stock_master set S_Cleared = 'T',S_RcvdStock = " + oinv.InvoiceItemDetail[i].StockQty__IT_StockQty + " where";
                         sqc1 = sqc1 + " S_Id = " + oinv.InvoiceItemDetail[i].RefId__IT_refId + " and ";
                         sqc1 = sqc1 + "S_ItemId = " + oinv.InvoiceItemDetail[i].ItemId__IT_ItemId + " and ";
+                        sqc1 = sqc1 + "S_SrNo = " + oinv.InvoiceItemDetail[i].Flag__IT_Flag + " and ";
                         sqc1 = sqc1 + "S_RollNo = @RollNo and ";
                         sqc1 = sqc1 + "S_QtySign = '+' and S_vouchertype = 'P' ";
                     }
@@ -173,7 +174,7 @@ namespace ABM6_Invoice.DataLayer
                 string sql = "select * from invoice_transaction where IT_Id = " + Id;
 
                 MySqlCommand Cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
+                using (MySqlDataReader dr = Cmd.ExecuteReader())
 
                 while (dr.Read())
                 {
