@@ -71,6 +71,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void Generate_EwayBill_New(string StrIds)
         {
+            Excel.Application XL = null;
             try
             {
                 DataTable dt = new DataTable();
@@ -129,7 +130,7 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                Excel.Application XL = new Excel.ApplicationClass(); ;
+                XL = new Excel.ApplicationClass(); ;
                 Excel.Workbooks workbooks = XL.Workbooks;
 
                 object objectMissing = System.Reflection.Missing.Value;
@@ -231,6 +232,14 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (XL != null)
+                {
+                    XL.DisplayAlerts = false;
+                    XL.Quit();
+                }
             }
         }
 
