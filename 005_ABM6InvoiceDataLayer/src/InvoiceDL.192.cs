@@ -46,7 +46,9 @@ namespace ABM6_Invoice.DataLayer
                 double GrAmt = 0;
                 string GrNo = "";
                 DateTime Rdate = DateTime.Now;
+                bool RdateSet = false;
                 DateTime GrDAte = DateTime.Now;
+                bool GrDAteSet = false;
                 DataTable dtch = new DataTable();
                 DataTable dtgr = new DataTable();
                 MySqlCommand cmd = new MySqlCommand();
@@ -124,12 +126,16 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
 
-                        // Rows are grouped by account and type, so Rdate ends up as the latest
-                        // date of whichever group is read last, not the latest date across all
-                        // groups.
+                        // Rows are grouped by account and type, so Rdate keeps the latest date
+                        // across all groups.
                         if (dtch.Rows[i]["R_Date"] != null && dtch.Rows[i]["R_Date"].ToString() != "")
                         {
-                            Rdate = Convert.ToDateTime(dtch.Rows[i]["R_Date"].ToString());
+                            DateTime RowDate = Convert.ToDateTime(dtch.Rows[i]["R_Date"].ToString());
+                            if (!RdateSet || RowDate > Rdate)
+                            {
+                                Rdate = RowDate;
+                                RdateSet = true;
+                            }
                         }
 
 
@@ -194,14 +200,13 @@ namespace ABM6_Invoice.DataLayer
                     myQuery += Environment.NewLine;
                 }
 
-                // Grouped by account only, so SR and CN rows for the same account are merged into
-                // one group. The R_Type read from such a group is then whichever value MySQL
-                // returns for it, and that decides whether the amount also counts as a credit
-                // note.
+                // Grouped by account and type, so SR and CN rows for the same account stay in
+                // separate groups. The R_Type read from each group decides whether the amount
+                // also counts as a credit note.
                 qry = "  select sum(RT.R_Amt) Amount,max(R.R_Date) R_Date,R.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
                 qry += " where  RT.R_Id = R.R_Id and RT.R_RefId = R.R_RefId and RT.R_Type = R.R_Type";
                 qry += " and RT.R_RefId = @InvId  and RT.R_Type  in ('SR','CN') and RT.R_RefType = 'I' ";
-                qry += " Group By RT.R_AccId ";
+                qry += " Group By RT.R_AccId,RT.R_Type ";
                 MySqlDataAdapter dagr = new MySqlDataAdapter(qry, cn);
                 dagr.SelectCommand.Parameters.AddWithValue("@InvId", InvId);
                 dagr.Fill(dtgr);
@@ -218,16 +223,21 @@ namespace ABM6_Invoice.DataLayer
                         AccId = Convert.ToInt64(dtgr.Rows[i]["R_AccId"].ToString());
                         string Type = dtgr.Rows[i]["R_Type"].ToString();
 
+                        // GrDAte keeps the latest date across all groups.
                         if (dtgr.Rows[i]["R_Date"] != null && dtgr.Rows[i]["R_Date"].ToString() != "")
                         {
-                            GrDAte = Convert.ToDateTime(dtgr.Rows[i]["R_Date"].ToString());
+                            DateTime RowDate = Convert.ToDateTime(dtgr.Rows[i]["R_Date"].ToString());
+                            if (!GrDAteSet || RowDate > GrDAte)
+                            {
+                                GrDAte = RowDate;
+                                GrDAteSet = true;
+                            }
                         }
 
                         if (dtgr.Rows[i]["VchNo"] != null && dtgr.Rows[i]["VchNo"].ToString() != "")
                         {
-                            // Each row replaces GrNo rather than appending to it, so only the last
-                            // group's voucher numbers are kept.
-                            GrNo = dtgr.Rows[i]["VchNo"].ToString();
+                            // Each group's voucher numbers are appended with a trailing comma.
+                            GrNo = GrNo + dtgr.Rows[i]["VchNo"].ToString() + ",";
                         }
 
                         // Chrg11Amt holds only the credit-note part of the goods-return total,
@@ -327,22 +337,22 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
 
-                    }
-                    // Cash invoices get no outstanding reference, because there is nothing left to
-                    // be received for them.
-                    if (ObjInvoice.CashCredit__IM_CashCredit != "Cash")
-                    {
-                        Save_InvoiceToreference(ref ObjInvoice, "New");
-                    }
-                    // Both branches make the same call, so the reverse-charge flag has no effect
-                    // on the voucher that is posted.
-                    if (ObjInvoice.ReverseCharge__IM_ReverseCharge == "T")
-                    {
-                        Save_InvoiceToVoucher_2019(ref ObjInvoice, "New", true, "GIncome");
-                    }
-                    else
-                    {
-                        Save_InvoiceToVoucher_2019(ref ObjInvoice, "New", true, "GIncome");
+                        // Cash invoices get no outstanding reference, because there is nothing left to
+                        // be received for them.
+                        if (ObjInvoice.CashCredit__IM_CashCredit != "Cash")
+                        {
+                            Save_InvoiceToreference(ref ObjInvoice, "New");
+                        }
+                        // Both branches make the same call, so the reverse-charge flag has no effect
+                        // on the voucher that is posted.
+                        if (ObjInvoice.ReverseCharge__IM_ReverseCharge == "T")
+                        {
+                            Save_InvoiceToVoucher_2019(ref ObjInvoice, "New", true, "GIncome");
+                        }
+                        else
+                        {
+                            Save_InvoiceToVoucher_2019(ref ObjInvoice, "New", true, "GIncome");
+                        }
                     }
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
