@@ -186,7 +186,10 @@ namespace ABM6_Invoice.DataLayer
                             // This compares month numbers only, so any year up to EndDate matches.
                             // A range of April to June keeps invoices from months 4 to 6 of every
                             // year before EndDate.
-                            Excute = Excute + "  And ( month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + EndDate + "')  ) " + Environment.NewLine;
+                            if (ObjInvoiceFilter.FromDate.Month <= ObjInvoiceFilter.ToDate.Month)
+                                Excute = Excute + "  And ( month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + EndDate + "')  ) " + Environment.NewLine;
+                            else
+                                Excute = Excute + "  And ( (month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "')) and  M.IM_Date <= ('" + EndDate + "')  ) " + Environment.NewLine;
                         }
                     }
                     else
@@ -305,6 +308,7 @@ namespace ABM6_Invoice.DataLayer
         public int Insert_Data_In_RptInvoice_NewSalesReport(InvoiceFilter ObjInvoiceFilter)
         {
             bool blSaveFlag;
+            MySqlDataReader readerinvno = null;
             try
             {
 
@@ -426,7 +430,7 @@ namespace ABM6_Invoice.DataLayer
                     // dates.
                     string strInvNoselect = " select V_accid,v_date from vouchers where V_AccId = " + objinvCrmt.CustomerId__IM_CustId + " order by V_date  limit 1 ";
                     MySqlCommand cmdinvselect = new MySqlCommand(strInvNoselect, cn);
-                    MySqlDataReader readerinvno = cmdinvselect.ExecuteReader();
+                    readerinvno = cmdinvselect.ExecuteReader();
                     while (readerinvno.Read())
                     {
                         dtPartyBillReceivableBefore = Convert.ToDateTime(readerinvno["v_date"].ToString());
@@ -477,6 +481,11 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return -1;
+            }
+            finally
+            {
+                if (readerinvno != null)
+                    readerinvno.Close();
             }
         }
 
