@@ -148,9 +148,9 @@ namespace ABM6_Invoice.DataLayer
 
 
         /// <summary>
-        /// Builds the header of the generate request as JSON text by plain concatenation. Values
-        /// are inserted unescaped, so a quote or backslash inside a name or address ends up in the
-        /// output as is.
+        /// Builds the header of the generate request as JSON text by plain concatenation. Customer
+        /// names and addresses have quotes and backslashes escaped; other values are inserted as
+        /// is.
         /// </summary>
         public string get_data_master(Filter objfilter)
         {
@@ -174,10 +174,10 @@ namespace ABM6_Invoice.DataLayer
             data = data + "\"actFromStateCode\":" + oGlobal.FormStateCode + "," + Environment.NewLine;
             data = data + "\"fromStateCode\":" + oGlobal.FormStateCode + "," + Environment.NewLine;
             data = data + "\"toGstin\":\"" + objfilter.CustGstNo + "\"," + Environment.NewLine;
-            data = data + "\"toTrdName\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
-            data = data + "\"toAddr1\":\"" + objfilter.CustAdd1 + "\"," + Environment.NewLine;
-            data = data + "\"toAddr2\":\"" + objfilter.CustAdd2 + "\"," + Environment.NewLine;
-            data = data + "\"toPlace\":\"" + objfilter.CustCity + "\"," + Environment.NewLine;
+            data = data + "\"toTrdName\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
+            data = data + "\"toAddr1\":\"" + JsonText(objfilter.CustAdd1) + "\"," + Environment.NewLine;
+            data = data + "\"toAddr2\":\"" + JsonText(objfilter.CustAdd2) + "\"," + Environment.NewLine;
+            data = data + "\"toPlace\":\"" + JsonText(objfilter.CustCity) + "\"," + Environment.NewLine;
             // The customer pincode is quoted here but written unquoted in the print payload.
             data = data + "\"toPincode\":\"" + objfilter.CustPincode + "\"," + Environment.NewLine;
             data = data + "\"actToStateCode\":" + objfilter.CustStateCode + "," + Environment.NewLine;
@@ -186,7 +186,7 @@ namespace ABM6_Invoice.DataLayer
             data = data + "\"dispatchFromGSTIN\":\"" + oGlobal.GSTNo + "\"," + Environment.NewLine;
             data = data + "\"dispatchFromTradeName\":\"" + oGlobal.FormName + "\"," + Environment.NewLine;
             data = data + "\"shipToGSTIN\":\"" + objfilter.HasteGstNo + "\"," + Environment.NewLine;
-            data = data + "\"shipToTradeName\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
+            data = data + "\"shipToTradeName\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
             // Doubles and decimals are turned into text with the current culture, so a locale that
             // uses a comma as decimal separator changes the number text.
             data = data + "\"otherValue\":" + objfilter.RndAmt + "," + Environment.NewLine;
@@ -221,8 +221,8 @@ namespace ABM6_Invoice.DataLayer
         public string get_data_Transaction(Filter objfilter, string json)
         {
             json = json + "{" + Environment.NewLine;
-            json = json + "\"productName\":\"" + objfilter.ItemName + "\"," + Environment.NewLine;
-            json = json + "\"productDesc\":\"" + objfilter.ItemsDesc + "\"," + Environment.NewLine;
+            json = json + "\"productName\":\"" + JsonText(objfilter.ItemName) + "\"," + Environment.NewLine;
+            json = json + "\"productDesc\":\"" + JsonText(objfilter.ItemsDesc) + "\"," + Environment.NewLine;
             json = json + "\"hsnCode\":" + objfilter.HsnName + "," + Environment.NewLine;
             json = json + "\"quantity\":" + objfilter.Qty + "," + Environment.NewLine;
             json = json + "\"qtyUnit\":\"PCS\"," + Environment.NewLine;
@@ -264,10 +264,10 @@ namespace ABM6_Invoice.DataLayer
             data = data + "\"fromPincode\":" + oGlobal.FormPincode + "," + Environment.NewLine;
             data = data + "\"fromStateCode\":" + oGlobal.FormStateCode + "," + Environment.NewLine;
             data = data + "\"toGstin\":\"" + objfilter.CustGstNo + "\"," + Environment.NewLine;
-            data = data + "\"toTrdName\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
-            data = data + "\"toAddr1\":\"" + objfilter.CustAdd1 + "\"," + Environment.NewLine;
-            data = data + "\"toAddr2\":\"" + objfilter.CustAdd2 + "\"," + Environment.NewLine;
-            data = data + "\"toPlace\":\"" + objfilter.CustCity + "\"," + Environment.NewLine;
+            data = data + "\"toTrdName\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
+            data = data + "\"toAddr1\":\"" + JsonText(objfilter.CustAdd1) + "\"," + Environment.NewLine;
+            data = data + "\"toAddr2\":\"" + JsonText(objfilter.CustAdd2) + "\"," + Environment.NewLine;
+            data = data + "\"toPlace\":\"" + JsonText(objfilter.CustCity) + "\"," + Environment.NewLine;
             data = data + "\"toPincode\":" + objfilter.CustPincode + "," + Environment.NewLine;
             data = data + "\"toStateCode\":" + objfilter.CustStateCode + "," + Environment.NewLine;
             data = data + "\"totalValue\":" + objfilter.TaxableValue + "," + Environment.NewLine;
@@ -305,8 +305,8 @@ namespace ABM6_Invoice.DataLayer
             json = json + "{" + Environment.NewLine;
             json = json + "\"itemNo\":" + objfilter.No1 + "," + Environment.NewLine;
             json = json + "\"productId\":0," + Environment.NewLine;
-            json = json + "\"productName\":\"" + objfilter.ItemName + "\"," + Environment.NewLine;
-            json = json + "\"productDesc\":\"" + objfilter.ItemsDesc + "\"," + Environment.NewLine;
+            json = json + "\"productName\":\"" + JsonText(objfilter.ItemName) + "\"," + Environment.NewLine;
+            json = json + "\"productDesc\":\"" + JsonText(objfilter.ItemsDesc) + "\"," + Environment.NewLine;
             json = json + "\"hsnCode\":" + objfilter.HsnName + "," + Environment.NewLine;
             json = json + "\"quantity\":" + objfilter.Qty + "," + Environment.NewLine;
             // The unit text includes a trailing space, and is "PCS" in the generate payload.
@@ -319,6 +319,12 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"taxableAmount\":" + objfilter.TaxableTraValue + Environment.NewLine;
             json = json + "}" + ",";
             return json;
+        }
+
+        private static string JsonText(string value)
+        {
+            if (value == null) return value;
+            return value.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
     }
