@@ -77,7 +77,7 @@ namespace ABM6_Invoice.DataLayer
                         // and taking everything up to the next double quote. For example, if the
                         // text from position 27 onward is abc123"..., the token is abc123. A
                         // response shorter than 27 characters throws here, and the catch returns
-                        // the exception message.
+                        // the failure sentinel "0".
                         string FirstSplit = Response.Substring(27);
                         Token = FirstSplit.Substring(0, FirstSplit.IndexOf('"'));
                         
@@ -142,9 +142,9 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                // Any exception comes back as the token text. The caller only tests for "N" and
-                // "0".
-                return ex.Message;
+                // Any exception comes back as the failure sentinel "0". The caller only tests for
+                // "N" and "0".
+                return "0";
             }
         }
 
@@ -648,7 +648,7 @@ namespace ABM6_Invoice.DataLayer
                                     success = double.TryParse(respo, out DistanceInDouble);
                                     if (DistanceInDouble > 0)
                                     {
-                                        Str = " Update account_detail set AD_Distance ='" + DistanceInDouble + "' where ad_Accid = " + ObjFilter.CustId + ";";
+                                        Str = " Update account_detail set AD_Distance ='" + DistanceInDouble + "' where ad_Accid = " + (ObjFilter.TransactionType == "2" ? ObjFilter.HasteId : ObjFilter.CustId) + ";";
                                         cmd2 = new MySqlCommand(Str, cn);
                                         cmd2.ExecuteNonQuery();
                                     }
