@@ -52,9 +52,11 @@ namespace ABM6_Invoice.DataLayer
 
                 cn = objCmp.ConnectForReader(0);
 
-                // A null or empty input gives no ids. In that case the IN list is empty, no rows
-                // load, and the method returns 1 with nothing logged.
+                // A null or empty input gives no ids. In that case no query runs, and the method
+                // returns 1 with nothing logged.
                 string[] ids = (StrIds ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                if (ids.Length == 0)
+                    return 1;
                 List<string> idParams = new List<string>();
                 for (int p = 0; p < ids.Length; p++)
                     idParams.Add("@id" + p);
@@ -126,9 +128,10 @@ namespace ABM6_Invoice.DataLayer
                     String GetResponsemodify = "";
 
                     GetResponse = webPostMethod(url5, p5, "GetEwayBill", "");
-                    // The raw GetEwayBill response is kept unchanged and passed as json1 to the
-                    // print call. The print request depends on the fetched bill data.
-                    GetResponsemodify = GetResponse;
+                    // The GetEwayBill response is passed as json1 to the print call. The form body
+                    // is joined with "&", so a literal "&" in it is replaced with "and", as the
+                    // generate call does.
+                    GetResponsemodify = GetResponse.Replace("&", "and");
                     // A status_cd of 0 marks an API failure. The error is shown and queued, but
                     // the row is not skipped, so the print call is still attempted.
                     if (GetResponse.Contains("\"status_cd\":\"0\""))
