@@ -263,9 +263,10 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ToCSV(ref DataTable dtDataTable, string strFilePath)
         {
+            StreamWriter sw = null;
             try
             {
-                StreamWriter sw = new StreamWriter(strFilePath, false);
+                sw = new StreamWriter(strFilePath, false);
                 //headers  
                 for (int i = 0; i < dtDataTable.Columns.Count; i++)
                 {
@@ -283,11 +284,12 @@ namespace ABM6_Invoice.DataLayer
                         if (!Convert.IsDBNull(dr[i]))
                         {
                             string value = dr[i].ToString();
-                            // Only values containing a comma are wrapped in double quotes, so the
-                            // field count per line matches the header.
-                            if (value.Contains(','))
+                            // Values containing a comma, double quote or line break are wrapped in
+                            // double quotes, with embedded quotes doubled, so the field count per
+                            // line matches the header.
+                            if (value.Contains(',') || value.Contains('"') || value.Contains('\r') || value.Contains('\n'))
                             {
-                                value = String.Format("\"{0}\"", value);
+                                value = String.Format("\"{0}\"", value.Replace("\"", "\"\""));
                                 sw.Write(value);
                             }
                             else
@@ -302,8 +304,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     sw.Write(sw.NewLine);
                 }
-                // The file is closed only on success. After an exception the writer is left to the
-                // garbage collector.
+                // The file is closed here on success, and by the finally block after an exception.
                 sw.Close();
             }
             catch (Exception ex)
@@ -311,6 +312,13 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (sw != null)
+                {
+                    sw.Close();
+                }
             }
         }
         /// <summary>
@@ -412,19 +420,22 @@ namespace ABM6_Invoice.DataLayer
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(oGlobal.ftpServerIP);
                 request.Credentials = new NetworkCredential(oGlobal.ftpUserID, oGlobal.ftpPassword);
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
-                StreamReader sr = new StreamReader(request.GetResponse().GetResponseStream());
-                //Display all the subdirectories
-                string str = sr.ReadLine();
                 bool FolderFlag = false;
-                while (str != null)
+                using (WebResponse listResponse = request.GetResponse())
+                using (StreamReader sr = new StreamReader(listResponse.GetResponseStream()))
                 {
-                    if (str == CurrDate)
+                    //Display all the subdirectories
+                    string str = sr.ReadLine();
+                    while (str != null)
                     {
-                        FolderFlag = true;
-                        break;
+                        if (str == CurrDate)
+                        {
+                            FolderFlag = true;
+                            break;
+                        }
+                        Console.WriteLine(str);
+                        str = sr.ReadLine();
                     }
-                    Console.WriteLine(str);
-                    str = sr.ReadLine();
                 }
                 if (FolderFlag == false)
                 {
@@ -472,26 +483,27 @@ namespace ABM6_Invoice.DataLayer
                 strFooter += "Thanks & regards" + Environment.NewLine + Environment.NewLine;
                 strFooter += oGlobal.CmpName;
                 strBody += strFooter;
-                MailMessage mail = new MailMessage();
-                SmtpClient SmtpServer = new SmtpClient("smtp.gmail.com");
+                using (MailMessage mail = new MailMessage())
+                using (SmtpClient SmtpServer = new SmtpClient("smtp.gmail.com"))
+                {
+                    mail.From = new MailAddress(oGlobal.FromEmailId);
+                    mail.To.Add(ToEmail);
+                    mail.Subject = strSubject;
+                    mail.Body = strBody;
+                    mail.Attachments.Add(new Attachment(FileName));
 
-                mail.From = new MailAddress(oGlobal.FromEmailId);
-                mail.To.Add(ToEmail);
-                mail.Subject = strSubject;
-                mail.Body = strBody;
-                mail.Attachments.Add(new Attachment(FileName));
-
-                // Port 587 with EnableSsl is the SMTP submission setup, which upgrades the
-                // connection to TLS after connecting.
-                SmtpServer.Port = 587;
-                SmtpServer.Credentials = new System.Net.NetworkCredential(oGlobal.FromEmailId, oGlobal.FromEmailPassword);
-                SmtpServer.EnableSsl = true;
-                SmtpServer.Send(mail);
-                // These run only after a successful send. On failure, the message and its open
-                // attachment are not disposed here.
-                mail.Attachments.Clear();
-                mail.Dispose();
-                return true;
+                    // Port 587 with EnableSsl is the SMTP submission setup, which upgrades the
+                    // connection to TLS after connecting.
+                    SmtpServer.Port = 587;
+                    SmtpServer.Credentials = new System.Net.NetworkCredential(oGlobal.FromEmailId, oGlobal.FromEmailPassword);
+                    SmtpServer.EnableSsl = true;
+                    SmtpServer.Send(mail);
+                    // These run only after a successful send. On failure, the using blocks
+                    // dispose the message and its open attachment.
+                    mail.Attachments.Clear();
+                    mail.Dispose();
+                    return true;
+                }
             }
             catch (Exception ex)
             {
