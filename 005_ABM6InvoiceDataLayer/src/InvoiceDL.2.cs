@@ -89,7 +89,8 @@ namespace ABM6_Invoice.DataLayer
                }
                var cmd = new MySqlCommand(Query, cn);
                cmd.Parameters.AddWithValue("@SalesType", SalesType);
-               MySqlDataReader dr = cmd.ExecuteReader();
+               using (MySqlDataReader dr = cmd.ExecuteReader())
+               {
 
                // Each row is built field by field with Convert on the string form. An empty string
                // (which is what a DBNull value gives) in any column converted without a guard
@@ -306,9 +307,10 @@ namespace ABM6_Invoice.DataLayer
 
                    rc.Add(i);
                }
+               }
 
-               // The reader and connection are not closed on this path or in the catch, so they
-               // stay open until cn is reused or closed somewhere else.
+               // The reader is disposed when the using block is left, on this path or when a row
+               // throws.
                return rc;
 
            }
