@@ -117,10 +117,11 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand sqlCmd = new MySqlCommand(sqlComm, cn);
                 sqlCmd.Parameters.AddRange(sqlParams.ToArray());
-                // The reader is closed after the loop but not on the exception path. The
+                // The reader is closed after the loop and disposed on the exception path too. The
                 // connection comes from ConnectForReader(0); the received-amount method below uses
                 // slot 1.
-                MySqlDataReader objSQLReader = sqlCmd.ExecuteReader();
+                using (MySqlDataReader objSQLReader = sqlCmd.ExecuteReader())
+                {
 
                 while (objSQLReader.Read())
                 {
@@ -401,6 +402,7 @@ namespace ABM6_Invoice.DataLayer
                     InvoiceList.Add(objInvoice);
                 }
                 objSQLReader.Close();
+                }
 
                 return InvoiceList;
             }
@@ -441,7 +443,8 @@ namespace ABM6_Invoice.DataLayer
                 // A null Type is sent as an empty string. Only rows whose R_RefType is empty then
                 // match.
                 sqlCmd.Parameters.AddWithValue("@Type", Type ?? "");
-                MySqlDataReader objSQLReader = sqlCmd.ExecuteReader();
+                using (MySqlDataReader objSQLReader = sqlCmd.ExecuteReader())
+                {
                 // Every row overwrites the same object, so the date and clear flag end up from the
                 // last row read. The amount is the same total on every row. The rows carry no
                 // ORDER BY, so which row is last is not fixed by the query.
@@ -470,6 +473,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 objSQLReader.Close();
+                }
 
                 return oreferenceM;
             }
