@@ -190,7 +190,7 @@ namespace ABM6_Invoice.DataLayer
                    }
                    // ExpenseAcc2 is the account name of IM_SPartyId, taken from the join alias H.
                    Inst.PartyNameSupplier = Reader["ExpenseAcc2"].ToString();
-                   Inst.TransportId__IM_TransportId = Convert.ToInt32(Reader["IM_TransportId"].ToString());
+                   Inst.TransportId__IM_TransportId = Reader["IM_TransportId"].ToString() != "" ? Convert.ToInt32(Reader["IM_TransportId"].ToString()) : 0;
                    Inst.TransportName__IM_Transport = Reader["IM_Transport"].ToString();
                    // TransportName is always cleared here. The stored transport text lives in
                    // TransportName__IM_Transport.
@@ -398,21 +398,6 @@ namespace ABM6_Invoice.DataLayer
                    Inst.CommId__IM_CommId = Convert.ToInt64(Reader["IM_CommId"].ToString());
                    Inst.PackedBy__IM_PackedBy = Reader["IM_PackedBy"].ToString();
 
-                   // The test uses ReceivedAmount exactly as it stands on Inst at this point, with
-                   // exact double equality. A bill of 1000.00 against 999.999 received counts as
-                   // not clear.
-                   if (Inst.BillAmt__IM_BillAmt == Inst.ReceivedAmount)
-                   {
-                       Inst.ReceivedClear = "T";
-                   }
-                   else
-                   {
-                       Inst.ReceivedClear = "F";
-                   }
-
-                   // For example, a bill of 1500 with 1000 received leaves a PendingAmount of 500.
-                   // It is negative when more was received than billed.
-                   Inst.PendingAmount = Inst.BillAmt__IM_BillAmt - Inst.ReceivedAmount;
                    Inst.AddInStock__IM_AddInStock = Reader["IM_AddInStock"].ToString();
                    Inst.VoucherId__IM_VoucherId = Convert.ToInt64(Reader["IM_VoucherId"].ToString());
                    Inst.PymtDays__IM_PymtDays = Convert.ToInt32(Reader["IM_PymtDays"].ToString());
@@ -482,6 +467,22 @@ namespace ABM6_Invoice.DataLayer
                              Inst.RcvdDate__IM_RcvdDate = Convert.ToDateTime(Reader["R_date"].ToString());
                        }
                    }
+
+                   // The test uses ReceivedAmount exactly as it stands on Inst at this point, with
+                   // exact double equality. A bill of 1000.00 against 999.999 received counts as
+                   // not clear.
+                   if (Inst.BillAmt__IM_BillAmt == Inst.ReceivedAmount)
+                   {
+                       Inst.ReceivedClear = "T";
+                   }
+                   else
+                   {
+                       Inst.ReceivedClear = "F";
+                   }
+
+                   // For example, a bill of 1500 with 1000 received leaves a PendingAmount of 500.
+                   // It is negative when more was received than billed.
+                   Inst.PendingAmount = Inst.BillAmt__IM_BillAmt - Inst.ReceivedAmount;
 
 
                    // R_Clear is NULL when no 'I' reference row matched. "F" is then the default,
