@@ -29,6 +29,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<InvoiceTransaction> Read_TransactionNew_LR(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -46,7 +47,7 @@ namespace ABM6_Invoice.DataLayer
                 strSql += "    order by IT.IT_OrderId,IT.IT_SRNo";
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read() == true)
                 {
@@ -299,6 +300,11 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
                 return null;
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
             }
         }
         /// <summary>
