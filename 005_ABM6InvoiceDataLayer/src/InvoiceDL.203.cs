@@ -28,6 +28,8 @@ namespace ABM6_Invoice.DataLayer
         {
             ABM6_Voucher.Defination.Filter obj = new ABM6_Voucher.Defination.Filter();
             string fileName1 = "";
+            List<ABM6_Account.Defination.server_error> slist = new List<ABM6_Account.Defination.server_error>();
+            List<ABM6_Account.Defination.server_manager> managerlist = new List<ABM6_Account.Defination.server_manager>();
             try
             {
                 int Errcount = 0;
@@ -51,8 +53,6 @@ namespace ABM6_Invoice.DataLayer
                 DateTime dt = DateTime.Now;
                 string token = "";
                 DataTable dt1 = new DataTable();
-                List<ABM6_Account.Defination.server_error> slist = new List<ABM6_Account.Defination.server_error>();
-                List<ABM6_Account.Defination.server_manager> managerlist = new List<ABM6_Account.Defination.server_manager>();
 
                 cn = objCmp.ConnectForReader(0);
 
@@ -552,10 +552,9 @@ namespace ABM6_Invoice.DataLayer
                     objMn.apiresponse__e_apiresponse = responses;
                     objMn.fromgstno__e_fromgstno = oGlobal.GSTNo;
                     objMn.fromname__e_fromname = oGlobal.FormName;
-                    // The usage record marks status "0" for a lowercase status_cd or a "Status" of
-                    // "0". Any other response, including a capitalised Status_cd, is recorded as
-                    // "1".
-                    if (responses.Contains("\"status_cd\":\"0\""))
+                    // The usage record marks status "0" for either spelling of status_cd or a
+                    // "Status" of "0". Any other response is recorded as "1".
+                    if (responses.Contains("\"status_cd\":\"0\"") || responses.Contains("\"Status_cd\":\"0\""))
                     {
                         objMn.status__e_status = "0";
                     }
@@ -605,8 +604,8 @@ namespace ABM6_Invoice.DataLayer
                     oGlobal.objLog.WriteEinvoiceLog(fileName1, LogMessage);
                 }
 
-                // Usage and error records are written only once, at the end of the batch. An
-                // exception thrown mid-batch loses all records gathered so far.
+                // Usage and error records are written once, at the end of the batch. An
+                // exception thrown mid-batch saves the records gathered so far in the catch below.
                 if (managerlist.Count > 0)
                 {
                     save_manager_new(managerlist);
@@ -624,6 +623,14 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteEinvoiceLog(fileName1, "Err  : " + LogMessage);
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (managerlist.Count > 0)
+                {
+                    save_manager_new(managerlist);
+                }
+                if (slist.Count > 0)
+                {
+                    save_error_new(slist);
+                }
                 return 0;
             }
         }
