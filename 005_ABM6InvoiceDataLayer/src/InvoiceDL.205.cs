@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ABM6_Item.DataLayer;
 using MySql.Data.MySqlClient;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 
 
@@ -23,8 +24,8 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Builds the opening of the e-invoice JSON by string concatenation up to the open ItemList
         /// array; get_data_Invoice_Transaction appends the items, and the caller must close the
-        /// array and the object. Values are not JSON-escaped, so only the cleanup below keeps
-        /// quotes and line breaks in check.
+        /// array and the object. Buyer and ship-to names and addresses are JSON-escaped; other
+        /// values are not, so only the cleanup below keeps quotes and line breaks in check.
         /// </summary>
         public string get_data_master_einvoice(ABM6_Voucher.Defination.Filter objfilter)
         {
@@ -44,7 +45,7 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"DocDtls\":{" + Environment.NewLine;
             json = json + "\"Typ\":\"INV\"," + Environment.NewLine;
             json = json + "\"No\":\"" + objfilter.InvoiceNo + "\"," + Environment.NewLine;
-            json = json + "\"Dt\":\"" + objfilter.FromDate.ToShortDateString()+ "\"" + Environment.NewLine;
+            json = json + "\"Dt\":\"" + objfilter.FromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)+ "\"" + Environment.NewLine;
             json = json + "}," + Environment.NewLine;
 
             #region Seller
@@ -94,20 +95,20 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"Gstin\":\"" + objfilter.CustGstNo.ToUpper() + "\"," + Environment.NewLine;
 
             objfilter.CustomerName = Regex.Replace(objfilter.CustomerName.Trim(), @"&", "and");
-            json = json + "\"LglNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
-            json = json + "\"TrdNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
+            json = json + "\"LglNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
+            json = json + "\"TrdNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
             json = json + "\"Pos\":\"" + objfilter.CustStateCode + "\"," + Environment.NewLine;
             if (objfilter.CustAdd1.Trim() != "")
             {
                 if (objfilter.CustAdd1.Contains("\n")) { objfilter.CustAdd1 = Regex.Replace(objfilter.CustAdd1.Trim(), @"\t|\n|\r", ""); }
                 objfilter.CustAdd1 = Regex.Replace(objfilter.CustAdd1.Trim(), @"&", "and");
-                json = json + "\"Addr1\":\"" + objfilter.CustAdd1.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr1\":\"" + JsonText(objfilter.CustAdd1.Trim()) + "\"," + Environment.NewLine;
             }
             if (objfilter.CustAdd2.Trim() != "")
             {
                 if (objfilter.CustAdd2.Contains("\n")) { objfilter.CustAdd2 = Regex.Replace(objfilter.CustAdd2.Trim(), @"\t|\n|\r", ""); }
                 objfilter.CustAdd2 = Regex.Replace(objfilter.CustAdd2.Trim(), @"&", "and");
-                json = json + "\"Addr2\":\"" + objfilter.CustAdd2.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr2\":\"" + JsonText(objfilter.CustAdd2.Trim()) + "\"," + Environment.NewLine;
             }
 
             // Loc is left out when the city is empty; Stcd follows, so dropping Loc keeps the
@@ -165,19 +166,19 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"Gstin\":\"" + objfilter.HasteGstNo.ToUpper() + "\"," + Environment.NewLine;
 
             objfilter.HasteName = Regex.Replace(objfilter.HasteName.Trim(), @"&", "and");
-            json = json + "\"LglNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
-            json = json + "\"TrdNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
+            json = json + "\"LglNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
+            json = json + "\"TrdNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
             if (objfilter.HasteAdd1.Trim() != "")
             {
                 if (objfilter.HasteAdd1.Contains("\n")) { objfilter.HasteAdd1 = Regex.Replace(objfilter.HasteAdd1.Trim(), @"\t|\n|\r", ""); }
                 objfilter.HasteAdd1 = Regex.Replace(objfilter.HasteAdd1.Trim(), @"&", "and");
-                json = json + "\"Addr1\":\"" + objfilter.HasteAdd1.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr1\":\"" + JsonText(objfilter.HasteAdd1.Trim()) + "\"," + Environment.NewLine;
             }
             if (objfilter.HasteAdd2.Trim() != "")
             {
                 if (objfilter.HasteAdd2.Contains("\n")) { objfilter.HasteAdd2 = Regex.Replace(objfilter.HasteAdd2.Trim(), @"\t|\n|\r", ""); }
                 objfilter.HasteAdd2 = Regex.Replace(objfilter.HasteAdd2.Trim(), @"&", "and");
-                json = json + "\"Addr2\":\"" + objfilter.HasteAdd2.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr2\":\"" + JsonText(objfilter.HasteAdd2.Trim()) + "\"," + Environment.NewLine;
             }
             json = json + "\"Loc\":\"" + objfilter.HasteCity + "\"," + Environment.NewLine;
             json = json + "\"Pin\":" + objfilter.HastePincode + "," + Environment.NewLine;
@@ -249,7 +250,7 @@ namespace ABM6_Invoice.DataLayer
             }
 
             json = json + "\"SlNo\":\"" + objfilter.srno + "\"," + Environment.NewLine;
-            json = json + "\"productName\":\"" + objfilter.ItemName + "\"," + Environment.NewLine;
+            json = json + "\"productName\":\"" + JsonText(objfilter.ItemName) + "\"," + Environment.NewLine;
             //for Service Item
             if (isservice == true)
             {
@@ -293,8 +294,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Returns a portal access token, reusing a cached one while it is valid. On a new fetch it
-        /// saves the token, logs the call through the server manager and returns the token, "0" on
-        /// portal failure, or the exception message on any error.
+        /// saves the token, logs the call through the server manager and returns the token, or "0" on
+        /// portal failure or any error.
         /// </summary>
         public string Get_Token_Einvoice(ref DateTime Validaty)
         {
@@ -309,8 +310,8 @@ namespace ABM6_Invoice.DataLayer
                 string mquery = " select * from z_einvoice_token where e_validity > '" + currentdate + "' order by e_id desc limit 1" + Environment.NewLine;
                 MySqlCommand cmdmquery = new MySqlCommand(mquery, cn);
                 MySqlDataReader mdr = cmdmquery.ExecuteReader();
-                // The query is limited to one row, so the loop runs at most once; Validaty is
-                // changed only when a cached token is found.
+                // The query is limited to one row, so the loop runs at most once; here Validaty is
+                // changed only when a cached token is found, and a new fetch sets it below.
                 while (mdr.Read())
                 {
                     Token = mdr["e_token"].ToString();
@@ -341,8 +342,8 @@ namespace ABM6_Invoice.DataLayer
                         int index = requestString.IndexOf("\"AuthToken\"");
                         // Finds the closing quote of the token value; it assumes another field
                         // follows AuthToken, so a response where AuthToken is the last field makes
-                        // IndexOf return -1 and Substring throws, which the catch turns into the
-                        // returned message.
+                        // IndexOf return -1 and Substring throws, which the catch turns into a
+                        // returned "0".
                         int lastcoma = requestString.IndexOf("\",\"", index);
                         // 13 is the length of "AuthToken":" (the quoted key plus colon and opening
                         // quote), so the substring starts right at the token's first character and
@@ -370,6 +371,7 @@ namespace ABM6_Invoice.DataLayer
                         // checked later.
                         cmdmquery.Parameters.AddWithValue("@Remarks", requestString);
                         cmdmquery.ExecuteNonQuery();
+                        Validaty = Convert.ToDateTime(currentdate, CultureInfo.InvariantCulture);
                     }
                     //Server Manager
 
@@ -414,7 +416,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception xx)
             {
-                return xx.Message;
+                return "0";
             }
         }
         #endregion  
