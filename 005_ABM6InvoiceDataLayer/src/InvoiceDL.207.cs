@@ -548,9 +548,8 @@ namespace ABM6_Invoice.DataLayer
                     objserver_manager.fromgstno__e_fromgstno = oGlobal.GSTNo;
                     objserver_manager.fromname__e_fromname = oGlobal.FormName;
 
-                    // Only the lowercase "status_cd" and "Status" keys mark status 0 here.
-                    // "Status_cd":"0" is recorded as 1.
-                    if (response_data.Contains("\"status_cd\":\"0\""))
+                    // The "status_cd", "Status_cd" and "Status" keys mark status 0 here.
+                    if (response_data.Contains("\"status_cd\":\"0\"") || response_data.Contains("\"Status_cd\":\"0\""))
                     {
                         objserver_manager.status__e_status = "0";
                     }
