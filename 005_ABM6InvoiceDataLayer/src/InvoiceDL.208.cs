@@ -3,6 +3,7 @@ using ABM6_Voucher.Defination;
 using System;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -33,7 +34,7 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"DocDtls\":{" + Environment.NewLine;
             json = json + "\"Typ\":\"" + "CRN" + "\"," + Environment.NewLine;
             json = json + "\"No\":\"" + objfilter.InvoiceNo + "\"," + Environment.NewLine;
-            json = json + "\"Dt\":\"" + objfilter.FromDate.ToShortDateString() + "\"" + Environment.NewLine;
+            json = json + "\"Dt\":\"" + objfilter.FromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"" + Environment.NewLine;
             json = json + "}," + Environment.NewLine;
             json = json + "\"SellerDtls\":{" + Environment.NewLine;
             json = json + "\"Gstin\":\"" + oGlobal.GSTNo.ToUpper() + "\"," + Environment.NewLine;
@@ -86,8 +87,8 @@ namespace ABM6_Invoice.DataLayer
             // The customer name is trimmed before "&" is replaced. The trimmed, replaced value is
             // stored back on objfilter, so later users of the filter see "and".
             objfilter.CustomerName = Regex.Replace(objfilter.CustomerName.Trim(), "&", "and");
-            json = json + "\"LglNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
-            json = json + "\"TrdNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
+            json = json + "\"LglNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
+            json = json + "\"TrdNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
             json = json + "\"Pos\":\"" + objfilter.CustStateCode + "\"," + Environment.NewLine;
             if (objfilter.CustAdd1.Trim() != "")
             {
@@ -96,7 +97,7 @@ namespace ABM6_Invoice.DataLayer
                     objfilter.CustAdd1 = System.Text.RegularExpressions.Regex.Replace(objfilter.CustAdd1.Trim(), @"\t|\n|\r", "");
                 }
                 objfilter.CustAdd1 = (Regex.Replace(objfilter.CustAdd1.Trim(), "&", "and"));
-                json = json + "\"Addr1\":\"" + objfilter.CustAdd1.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr1\":\"" + JsonText(objfilter.CustAdd1.Trim()) + "\"," + Environment.NewLine;
             }
 
             if (objfilter.CustAdd2.Trim() != "")
@@ -106,7 +107,7 @@ namespace ABM6_Invoice.DataLayer
                     objfilter.CustAdd2 = System.Text.RegularExpressions.Regex.Replace(objfilter.CustAdd2.Trim(), @"\t|\n|\r", "");
                 }
                 objfilter.CustAdd2 = (Regex.Replace(objfilter.CustAdd2.Trim(), "&", "and"));
-                json = json + "\"Addr2\":\"" + objfilter.CustAdd2.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr2\":\"" + JsonText(objfilter.CustAdd2.Trim()) + "\"," + Environment.NewLine;
             }
             // Buyer city is optional here, while the seller, dispatch and ship blocks always write
             // Loc, even when it is empty.
@@ -157,8 +158,8 @@ namespace ABM6_Invoice.DataLayer
             json = json + "\"ShipDtls\":{" + Environment.NewLine;
             json = json + "\"Gstin\":\"" + objfilter.HasteGstNo.ToUpper() + "\"," + Environment.NewLine;
             objfilter.HasteName = Regex.Replace(objfilter.HasteName.Trim(), "&", "and");
-            json = json + "\"LglNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
-            json = json + "\"TrdNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
+            json = json + "\"LglNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
+            json = json + "\"TrdNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
             if (objfilter.HasteAdd1.Trim() != "")
             {
                 if (objfilter.HasteAdd1.Contains("\n"))
@@ -166,7 +167,7 @@ namespace ABM6_Invoice.DataLayer
                     objfilter.HasteAdd1 = System.Text.RegularExpressions.Regex.Replace(objfilter.HasteAdd1.Trim(), @"\t|\n|\r", "");
                 }
                 objfilter.HasteAdd1 = (Regex.Replace(objfilter.HasteAdd1.Trim(), "&", "and"));
-                json = json + "\"Addr1\":\"" + objfilter.HasteAdd1.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr1\":\"" + JsonText(objfilter.HasteAdd1.Trim()) + "\"," + Environment.NewLine;
             }
 
             if (objfilter.HasteAdd2.Trim() != "")
@@ -176,7 +177,7 @@ namespace ABM6_Invoice.DataLayer
                     objfilter.HasteAdd2 = System.Text.RegularExpressions.Regex.Replace(objfilter.HasteAdd2.Trim(), @"\t|\n|\r", "");
                 }
                 objfilter.HasteAdd2 = (Regex.Replace(objfilter.HasteAdd2.Trim(), "&", "and"));
-                json = json + "\"Addr2\":\"" + objfilter.HasteAdd2.Trim() + "\"," + Environment.NewLine;
+                json = json + "\"Addr2\":\"" + JsonText(objfilter.HasteAdd2.Trim()) + "\"," + Environment.NewLine;
             }
             json = json + "\"Loc\":\"" + objfilter.HasteCity + "\"," + Environment.NewLine;
             json = json + "\"Pin\":" + objfilter.HastePincode + "," + Environment.NewLine;
@@ -226,7 +227,7 @@ namespace ABM6_Invoice.DataLayer
             }
             // The serial number is written as a quoted string, unlike the numeric fields below.
             json = json + "\"SlNo\":\"" + srno + "\"," + Environment.NewLine;
-            json = json + "\"productName\":\"" + objfilter.ItemName + "\"," + Environment.NewLine;
+            json = json + "\"productName\":\"" + JsonText(objfilter.ItemName) + "\"," + Environment.NewLine;
             // Every line is marked as goods, never as a service.
             json = json + "\"IsServc\":\"" + "N" + "\"," + Environment.NewLine;
             json = json + "\"HsnCd\":\"" + objfilter.HsnName + "\"," + Environment.NewLine;
