@@ -253,14 +253,14 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string strQry = Environment.NewLine;
                 // Pending amount is bill minus net minus returned amount. For example, a bill of
-                // 1000 with 600 net and 100 returned leaves 300. Rows are grouped by month name
-                // only, so the same month in different years falls into one group, and IM_Date is
-                // taken from an arbitrary row of the group.
+                // 1000 with 600 net and 100 returned leaves 300. Rows are grouped by year and
+                // month name, so the same month in different years forms separate groups, and
+                // IM_Date is taken from an arbitrary row of the group.
                 strQry += "   select   AMS.AM_AccName SuppName,Monthname(IM_Date) Monthname,IM_Date ,sum(IM_BillAmt) BillAmt,sum(IM_BillAmt- IM_NetAmt - IM_GrAmt) PendingAmt " + Environment.NewLine;
                 strQry += "  from  Invoice_Master IM , account_master AM, account_master AMS   " + Environment.NewLine;
                 strQry += "     where  IM.IM_CustId = AM.AM_AccId and IM.IM_SuppId  = AMS.AM_AccId  " + Environment.NewLine;
                 strQry += " and IM.IM_id in (" + SafeIdList(StrIds) + ")";
-                strQry += "  group by AMS.AM_AccName ,Monthname(IM_Date) order by AMS.AM_AccName,IM_Date ";
+                strQry += "  group by AMS.AM_AccName ,Year(IM_Date),Monthname(IM_Date) order by AMS.AM_AccName,IM_Date ";
                 MySqlDataAdapter da = new MySqlDataAdapter(strQry, cn);
                 da.Fill(dt);
             }
@@ -413,7 +413,8 @@ namespace ABM6_Invoice.DataLayer
                 request.Credentials = new NetworkCredential(oGlobal.ftpUserID, oGlobal.ftpPassword);
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
 
-                StreamReader sr = new StreamReader(request.GetResponse().GetResponseStream());
+                WebResponse listResp = request.GetResponse();
+                StreamReader sr = new StreamReader(listResp.GetResponseStream());
                 string line = sr.ReadLine();
                 bool dirStatus = false;
                 while (line != null)
@@ -428,6 +429,8 @@ namespace ABM6_Invoice.DataLayer
                     Console.WriteLine(line);
                     line = sr.ReadLine();
                 }
+                sr.Close();
+                listResp.Close();
                 if (!dirStatus)
                 {
                     request = (FtpWebRequest)WebRequest.Create(oGlobal.ftpServerIP + dt);
@@ -443,8 +446,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 // LocalFile is still the empty string at this point, so FileInfo throws here. The
-                // empty catch block below swallows this and every other FTP error without any
-                // message.
+                // catch block below reports this and every other FTP error.
                 FileInfo originalFileInfo = new FileInfo(LocalFile);
                 using (WebClient ftpClient = new WebClient())
                 {
@@ -454,10 +456,11 @@ namespace ABM6_Invoice.DataLayer
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
 
