@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAll_InvoiceListForFactory(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader drRead = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -180,7 +181,7 @@ namespace ABM6_Invoice.DataLayer
                 // Parameter names must stay unique across all the filters above, since they share
                 // one command.
                 cmdRead.Parameters.AddRange(sqlParams.ToArray());
-                MySqlDataReader drRead = cmdRead.ExecuteReader();
+                drRead = cmdRead.ExecuteReader();
 
                 while (drRead.Read())
                 {
@@ -400,14 +401,15 @@ namespace ABM6_Invoice.DataLayer
                     theList.Add(ObjInvoice);
                 }
 
-                // The reader is closed before returning. The exception path does not reach this
-                // line.
+                // The reader is closed before returning, and in the catch block on failure.
                 drRead.Close();
                 return theList;
             }
 
             catch (Exception Ex)
             {
+                if (drRead != null && !drRead.IsClosed)
+                    drRead.Close();
                 // The message names the class and method, followed by the exception text and
                 // source. The same text is shown to the user and written to the exception log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " +
