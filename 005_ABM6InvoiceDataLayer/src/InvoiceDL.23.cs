@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
 		/// </summary>
 		public List<Defination.Invoice> ReadAll_OfferInvoiceListForFactory(Weldano.InvoiceFilter ObjInvoiceFilter)
 		{
+			MySqlDataReader objRs = null;
 			try {
              
 				cn = objCmp.ConnectForReader(0);
@@ -129,7 +130,7 @@ namespace ABM6_Invoice.DataLayer
 				// Only the filters added as parameters appear in SqlParams. The other values are
 				// already written into SelectSql.
 				ObjCmd.Parameters.AddRange(SqlParams.ToArray());
-				MySqlDataReader objRs = ObjCmd.ExecuteReader();
+				objRs = ObjCmd.ExecuteReader();
 				while (objRs.Read()) {
 					Defination.Invoice Invoice = new Defination.Invoice();
 					Invoice.Id__IM_Id = Convert.ToInt64(objRs["IM_Id"].ToString());
@@ -327,10 +328,13 @@ namespace ABM6_Invoice.DataLayer
 					Invoice.Cleared__IM_Cleared = objRs["IM_Cleared"].ToString();
 					ArrList.Add(Invoice);
 				}
-				// The reader is closed only on the success path.
+				// The reader is closed here on success, and in the catch block on failure.
 				objRs.Close();
 				return ArrList;
 			} catch (Exception ex) {
+				if (objRs != null) {
+					objRs.Close();
+				}
 				// The message names the class and the method, followed by the exception message
 				// and its source. It is shown to the user first and then written to the exception
 				// log.
