@@ -34,6 +34,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Invoice> ReadAll_ExportInvoiceListForFactory(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader objDr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -182,7 +183,7 @@ namespace ABM6_Invoice.DataLayer
                 // appears at most once, because each filter adds its clause only once.
                 objCmd.Parameters.AddRange(objParams.ToArray());
 
-                MySqlDataReader objDr = objCmd.ExecuteReader();
+                objDr = objCmd.ExecuteReader();
 
                 // If any conversion fails on a row, the whole call goes to the catch. No partial
                 // list is returned.
@@ -458,6 +459,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (objDr != null && !objDr.IsClosed)
+                {
+                    objDr.Close();
+                }
                 // The message names the class and method, for example "Err ~ InvoiceDL ~
                 // ReadAll_ExportInvoiceListForFactory() : ...". It stays in LogMessage for the
                 // caller to read.
