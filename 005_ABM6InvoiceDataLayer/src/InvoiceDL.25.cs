@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_InvoiceList_Inventory(ref List<Invoice> LstInvoice, InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader oRs = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -250,7 +251,6 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand sqlComd = new MySqlCommand(StrCmd, cn);
                 sqlComd.Parameters.AddRange(lstParam.ToArray());
-                MySqlDataReader oRs;
                 oRs = sqlComd.ExecuteReader();
 
                 while (oRs.Read())
@@ -459,7 +459,7 @@ namespace ABM6_Invoice.DataLayer
                         objDetailOfInvoice.RoundOff__IM_RndOff = System.Convert.ToDouble(oRs["IM_RndOff"].ToString());
                         objDetailOfInvoice.BillAmt__IM_BillAmt = System.Convert.ToDouble(oRs["IM_BillAmt"].ToString());
 
-                        if (objDetailOfInvoice.ReceivedAmount > 0)
+                        if (oRs["IM_NetAmt"] != null && oRs["IM_NetAmt"].ToString() != "")
                         {
                             objDetailOfInvoice.Chrg1Amt__IM_Chrg1Amt = System.Convert.ToDouble(oRs["IM_Chrg1Amt"].ToString());
                             objDetailOfInvoice.Chrg2Amt__IM_Chrg2Amt = System.Convert.ToDouble(oRs["IM_Chrg2Amt"].ToString());
@@ -519,6 +519,13 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (oRs != null && !oRs.IsClosed)
+                {
+                    oRs.Close();
+                }
             }
         }
     }
