@@ -23,6 +23,8 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_InvoiceList(ref List<Defination.Invoice> LstInvoice, Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlCommand dt = null;
+            MySqlDataReader dr = null;
             try
             {
                cn = objCmp.ConnectForReader(0);
@@ -214,7 +216,7 @@ namespace ABM6_Invoice.DataLayer
                 // have a NULL R_Date, so they drop out when the flag is "T".
                 if (ObjInvoiceFilter.LastYearFlagRcvdDate == "T")
                 {
-                    strSQL = strSQL + "  WHERE  B.R_Date BETWEEN  ('" + FromRDt + "') and ('" + ToRDt + "') ";
+                    strSQL = strSQL + "  WHERE  b.R_Date BETWEEN  ('" + FromRDt + "') and ('" + ToRDt + "') ";
                 }
                 // The sort order comes from the company INI file. A missing key defaults to
                 // "Date", which sorts by date and then invoice number.
@@ -227,9 +229,9 @@ namespace ABM6_Invoice.DataLayer
                     strSQL += "   Order by  A.IM_InvNo,A.IM_date";
                 }
 
-                MySqlCommand dt = new MySqlCommand(strSQL, cn);
+                dt = new MySqlCommand(strSQL, cn);
                 dt.Parameters.AddRange(sqlParams.ToArray());
-                MySqlDataReader dr = dt.ExecuteReader();
+                dr = dt.ExecuteReader();
 
                 // Columns read without an empty check are converted directly. A NULL or empty
                 // value there throws, and the catch below ends the whole read.
@@ -521,6 +523,17 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source + "";
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
+                if (dt != null)
+                {
+                    dt.Dispose();
+                }
             }
 
         }
