@@ -15,6 +15,8 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_ReturnInvoiceList_Inventory(ref List<Invoice> LstInvoice, InvoiceFilter ObjInvoiceFilter)
         {
+            MySql.Data.MySqlClient.MySqlCommand cmd = null;
+            MySql.Data.MySqlClient.MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -252,9 +254,8 @@ namespace ABM6_Invoice.DataLayer
                 // the list in that order.
                 stmt = stmt + "   Order by A.IM_date, A.IM_InvoiceNo  ";
 
-                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(stmt, this.cn);
+                cmd = new MySql.Data.MySqlClient.MySqlCommand(stmt, this.cn);
                 cmd.Parameters.AddRange(sqlParams.ToArray());
-                MySql.Data.MySqlClient.MySqlDataReader dr;
 
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
@@ -493,8 +494,8 @@ namespace ABM6_Invoice.DataLayer
                     LstInvoice.Add(ObjInvoice);
                 }
                 
-                // The reader is closed only when the read succeeds. On an exception the catch
-                // returns without closing the reader or the connection.
+                // The reader is closed here when the read succeeds. On every path the finally
+                // block closes the reader and disposes the command.
                 dr.Close();
             }
             catch (Exception ex)
@@ -506,6 +507,11 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return;
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+                if (cmd != null) cmd.Dispose();
             }
         }
 
