@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAll_InvoiceReturnListWithSalesAcc(InvoiceFilter ObjInvoiceFilter, int SalesId)
         {
+            MySqlDataReader mySqlDataReader = null;
             try
             {
                 this.cn = objCmp.ConnectForReader(0L);
@@ -102,7 +103,7 @@ namespace ABM6_Invoice.DataLayer
                 text += " Order by  IM.IM_Date , IM.IM_InvoiceNO ";
                 MySqlCommand mySqlCommand = new MySqlCommand(text, (MySqlConnection)cn);
                 mySqlCommand.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
+                mySqlDataReader = mySqlCommand.ExecuteReader();
                 while (mySqlDataReader.Read())
                 {
                     // These conversions run on ToString() text. A NULL numeric column becomes an
@@ -291,13 +292,17 @@ namespace ABM6_Invoice.DataLayer
                     item.Cleared__IM_Cleared = mySqlDataReader["IM_Cleared"].ToString();
                     list.Add(item);
                 }
-                // The reader is closed only on the success path. If an exception is thrown it is
-                // left for the connection to handle.
+                // The reader is closed here on the success path. If an exception is thrown it is
+                // closed in the catch block.
                 mySqlDataReader.Close();
                 return list;
             }
             catch (Exception ex)
             {
+                if (mySqlDataReader != null && !mySqlDataReader.IsClosed)
+                {
+                    mySqlDataReader.Close();
+                }
                 // The message records the class name, the method name, the exception message and
                 // its source, so the log entry shows where the failure happened.
                 this.LogMessage = string.Concat(new string[]
