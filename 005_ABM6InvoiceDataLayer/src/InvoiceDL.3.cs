@@ -300,12 +300,13 @@ namespace ABM6_Invoice.DataLayer
             {
                 string Id1 = "";
                 // A reference with no R_RefId leaves Id1 empty, so SafeIdList yields an empty list
-                // for that row.
+                // and that row is skipped.
                 if (dr["R_RefId"].ToString() != "" && dr["R_RefId"] != null)
                 {
                     Id1 = dr["R_RefId"].ToString();
                 }
 
+                if (SafeIdList(Id1) == "") continue;
                 sqlSelect = "update invoice_master  set IM_CommPer = @CommPer where IM_Id in (" + SafeIdList(Id1) + ") ; ";
 
                 // A MySQL connection cannot run another command while a reader is open on it. The
