@@ -42,6 +42,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAll_InvoiceVatListWithSalesAcc(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader myData = null;
             try
             {
                 // The reader opened on this connection stays in use until the loop below ends.
@@ -155,7 +156,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand selectCommand = new MySqlCommand(selectCmd, cn);
                 selectCommand.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader myData = selectCommand.ExecuteReader();
+                myData = selectCommand.ExecuteReader();
                 while (myData.Read())
                 {
                     Invoice oInvoice = new Invoice();
@@ -370,6 +371,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (myData != null && !myData.IsClosed)
+                {
+                    myData.Close();
+                }
                 // The message names the class, the method, the error text and its source, in that
                 // order.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
