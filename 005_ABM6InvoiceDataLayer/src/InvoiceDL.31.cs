@@ -19,6 +19,7 @@ using ABM6_Reference.Defination;
 
         public List<Invoice> ReadAll_InvoiceVatList_ForPharma(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 // The connection is kept in a field and replaced on every call, so one InvoiceDL
@@ -152,7 +153,7 @@ using ABM6_Reference.Defination;
                     // Every column below is read by name from IM.*. Renaming or dropping a column
                     // in invoice_master makes the indexer throw, and the whole call then returns
                     // null.
-                    MySqlDataReader dt = cmd.ExecuteReader();
+                    dt = cmd.ExecuteReader();
 
                     while (dt.Read())
                     {
@@ -364,6 +365,10 @@ using ABM6_Reference.Defination;
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // The text holds the class and method names, the exception message and its source.
                 // It goes both to the message box and to the log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name
