@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Invoice> ReadAllInvoiceDateWise(string SDate, string EDate)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // Get Data From Comapny
@@ -46,7 +47,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(SQL, cn);
                 cmd.Parameters.AddWithValue("@SDate", SDate);
                 cmd.Parameters.AddWithValue("@EDate", EDate);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                         {
@@ -246,6 +247,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The error is shown to the user and also written to the exception log. The method
                 // name in the text tells which call failed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
