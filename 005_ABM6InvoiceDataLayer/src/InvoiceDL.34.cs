@@ -281,10 +281,10 @@ namespace ABM6_Invoice.DataLayer
             {
                 cn = objCmp.ConnectForReader(0);
 
-                // The numeric values are concatenated into the SQL text using their default string
-                // form rather than being bound as parameters.
-                string sQry = "update invoice_master  Set IM_CommPer=" + ObjInvoice.CommPer__IM_CommPer + " ,";
-                sQry = sQry + " IM_AgentCommPer=" + ObjInvoice.AgentCommPer__IM_AgentCommPer + " , ";
+                // The agent and invoice Ids are concatenated into the SQL text using their default
+                // string form; the rates are bound as parameters.
+                string sQry = "update invoice_master  Set IM_CommPer=@CommPer ,";
+                sQry = sQry + " IM_AgentCommPer=@AgentCommPer , ";
                 sQry = sQry + " IM_AgentId=" + ObjInvoice.AgentId__IM_AgentId + " , ";
 
                 sQry = sQry + " IM_LRNo= @LRNo , ";
@@ -293,6 +293,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand oCMD = new MySqlCommand(sQry, cn);
                 oCMD.Parameters.AddWithValue("@LRNo", SqlText(ObjInvoice.LRNo__IM_LRNo));
+                oCMD.Parameters.AddWithValue("@CommPer", ObjInvoice.CommPer__IM_CommPer);
+                oCMD.Parameters.AddWithValue("@AgentCommPer", ObjInvoice.AgentCommPer__IM_AgentCommPer);
                 // Only the date part is kept here, formatted as "yyyy-MM-dd", so 5 Mar 2024 09:07
                 // is stored as "2024-03-05". This differs from the other LR updates, which also
                 // keep the time.
