@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Invoice Read_Invoice(Int64 Id, string RefType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -55,7 +56,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(query, cn);
                 // RefType is sent as a bound parameter and is not spliced into the SQL text.
                 cmd.Parameters.AddWithValue("@RefType", RefType);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // Every row overwrites the same object, so when the joins give more than one row,
                 // the last row read wins.
@@ -231,7 +232,10 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.SubAgentId__IM_SubAgentId = Convert.ToInt32(dr["IM_SubAgentId"].ToString());
                     oInvoice.HasteId__IM_HasteId = Convert.ToInt32(dr["IM_HasteId"].ToString());
                     oInvoice.HasteName = dr["HasteName"].ToString();
-                    oInvoice.TransportId__IM_TransportId = Convert.ToInt32(dr["IM_TransportId"].ToString());
+                    if (!(dr["IM_TransportId"] == null || dr["IM_TransportId"].ToString() == ""))
+                    {
+                        oInvoice.TransportId__IM_TransportId = Convert.ToInt32(dr["IM_TransportId"].ToString());
+                    }
                     oInvoice.TransportName__IM_Transport = dr["IM_Transport"].ToString();
                     // Preset so TransportName is never left null.
                     oInvoice.TransportName = "";
@@ -674,14 +678,18 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                // The reader is closed only on this path. The connection obtained above is not
-                // closed in this method.
+                // The reader is closed here, and in the catch block on failure. The connection
+                // obtained above is not closed in this method.
                 dr.Close();
                 return oInvoice;
                    
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
 
                 // Log format: "Err ~ <class> ~ <method>() : <message> Source : <source>".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
