@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Invoice Read_Invoice_InvoiceTransaction(long Id, string RefType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -49,7 +50,7 @@ namespace ABM6_Invoice.DataLayer
                 // RefType is sent as an empty string, which matches only reference rows whose
                 // R_RefType is empty.
                 cm.Parameters.AddWithValue("@RefType", RefType ?? "");
-                MySqlDataReader dr = cm.ExecuteReader();
+                dr = cm.ExecuteReader();
 
                 // Loops over every row, so if the joins return more than one row, the last row's
                 // values are the ones kept. If the id matches no row, the loop never runs and a
@@ -132,7 +133,7 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.SubAgentId__IM_SubAgentId = Convert.ToInt32(dr["IM_SubAgentId"].ToString());
                     oInvoice.HasteId__IM_HasteId = Convert.ToInt32(dr["IM_HasteId"].ToString());
                     oInvoice.HasteName = dr["HasteName"].ToString();
-                    oInvoice.TransportId__IM_TransportId = Convert.ToInt32(dr["IM_TransportId"].ToString());
+                    if (dr["IM_TransportId"] != null && dr["IM_TransportId"].ToString() != "") { oInvoice.TransportId__IM_TransportId = Convert.ToInt32(dr["IM_TransportId"].ToString()); }
                     oInvoice.TransportName__IM_Transport = dr["IM_Transport"].ToString();
                     oInvoice.TransportName = "";
                     // A NULL TransportName from the left join turns into "" through ToString().
@@ -470,6 +471,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message records the class and method name, so the log shows where the
                 // failure happened. The same text is both shown in a dialog and written to the
                 // exception log.
