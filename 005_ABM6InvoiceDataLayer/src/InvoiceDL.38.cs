@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
                 // Created before the query runs so that a query returning no rows still gives back
                 // an object with default values.
                 Defination.Invoice oInvMaster = new Defination.Invoice();
+                MySqlDataReader oDataReader = null;
                 try
                 {
                     cn = objCmp.ConnectForReader(0);
@@ -56,7 +57,6 @@ namespace ABM6_Invoice.DataLayer
                     // A null RefType is sent as an empty string, so the filter compares against ''
                     // and not against NULL.
                     oCmd.Parameters.AddWithValue("@RefType", RefType ?? "");
-                    MySqlDataReader oDataReader;
                     oDataReader = oCmd.ExecuteReader();
 
                     // More than one row can come back, for example when the customer has several
@@ -141,7 +141,8 @@ namespace ABM6_Invoice.DataLayer
                         oInvMaster.SubAgentId__IM_SubAgentId = Convert.ToInt32(oDataReader["IM_SubAgentId"].ToString());
                         oInvMaster.HasteId__IM_HasteId = Convert.ToInt32(oDataReader["IM_HasteId"].ToString());
                         oInvMaster.HasteName = oDataReader["HasteName"].ToString();
-                        oInvMaster.TransportId__IM_TransportId = Convert.ToInt32(oDataReader["IM_TransportId"].ToString());
+                        if (oDataReader["IM_TransportId"] != null && oDataReader["IM_TransportId"].ToString() != "")
+                        { oInvMaster.TransportId__IM_TransportId = Convert.ToInt32(oDataReader["IM_TransportId"].ToString()); }
                         oInvMaster.TransportName__IM_Transport = oDataReader["IM_Transport"].ToString();
                         // The property is set to "" first, so it never stays null. A NULL
                         // TransportName from the left join also ends up as "", because
@@ -413,6 +414,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 catch (Exception ex)
                 {
+                    if (oDataReader != null && !oDataReader.IsClosed) oDataReader.Close();
                     // The log line takes the form "Err ~ InvoiceDL ~  Read_Invoice_BELVENO()  :
                     // <message> Source : <source>".
                     LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
