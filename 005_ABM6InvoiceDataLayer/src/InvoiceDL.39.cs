@@ -14,12 +14,12 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Invoice Read_Invoice_Complaint(long Id ,string RefType)
         {
+            MySql.Data.MySqlClient.MySqlDataReader DataReader = null;
             try
             {
 
 
                 MySql.Data.MySqlClient.MySqlCommand oMySqlCommand;
-                MySql.Data.MySqlClient.MySqlDataReader DataReader;
                 ABM6_Invoice.Defination.Invoice oInvoice = new ABM6_Invoice.Defination.Invoice();
 
                 cn = objCmp.ConnectForReader(0);
@@ -128,8 +128,8 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.CustomerAdd__IM_CustAdd = DataReader["IM_CustAdd"].ToString();
                     oInvoice.SuppId__IM_SuppId = System.Convert.ToInt32(DataReader["IM_SuppId"].ToString());
 
-                    // The guard here has no lasting effect. Line 129 assigns TransportId again
-                    // without a guard, so a NULL IM_TransportId still throws there.
+                    // TransportId is assigned again further down under the same guard, so a NULL
+                    // IM_TransportId leaves it at its default.
                     if (DataReader["IM_TransportId"] != null && (DataReader["IM_TransportId"].ToString()) != "")
                     {
                         oInvoice.TransportId__IM_TransportId = System.Convert.ToInt32(DataReader["IM_TransportId"].ToString());
@@ -155,7 +155,8 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.AgentName = DataReader["AgentName"].ToString();
                     oInvoice.SubAgentId__IM_SubAgentId = System.Convert.ToInt32(DataReader["IM_SubAgentId"].ToString());
                     oInvoice.HasteId__IM_HasteId = System.Convert.ToInt32(DataReader["IM_HasteId"].ToString());
-                    oInvoice.TransportId__IM_TransportId = System.Convert.ToInt32(DataReader["IM_TransportId"].ToString());
+                    if (DataReader["IM_TransportId"] != null && (DataReader["IM_TransportId"].ToString()) != "")
+                        oInvoice.TransportId__IM_TransportId = System.Convert.ToInt32(DataReader["IM_TransportId"].ToString());
                     oInvoice.TransportName__IM_Transport = DataReader["IM_Transport"].ToString();
                     oInvoice.TransportName = "";
                     // The reader never returns C# null for a column, so this test always passes. A
@@ -438,8 +439,8 @@ namespace ABM6_Invoice.DataLayer
                     else
                         oInvoice.RndFlag__IM_RndFlag = "F";
                 }
-                // This runs only on the success path. If an exception occurs, the reader is left
-                // open and the caller's connection stays busy.
+                // This runs on the success path. If an exception occurs, the catch below closes
+                // the reader.
                 DataReader.Close();
                 return oInvoice;
             }
@@ -451,6 +452,8 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (DataReader != null && !DataReader.IsClosed)
+                    DataReader.Close();
                 return null;
             }
 
