@@ -449,7 +449,7 @@ namespace ABM6_Invoice.DataLayer
                         // The inner query gives one row per return document: its reference amount,
                         // its pieces and its date. The outer query sums them. Example: two returns
                         // of 300 and 200, with 4 and 2 pieces, give SrAmt 500 and Qty 6.
-                        strTransaction += "   select sum(R_Amt) SrAmt,IM_Date ,group_concat(IM_InvNo) InvNo ,sum(Pcs) Qty from ( " + System.Environment.NewLine;
+                        strTransaction += "   select sum(R_Amt) SrAmt,max(IM_Date) IM_Date ,group_concat(IM_InvNo) InvNo ,sum(Pcs) Qty from ( " + System.Environment.NewLine;
                         strTransaction += "  SELECT R.R_Amt R_Amt,max(IM.IM_Date) IM_Date ,IM_InvNo,sum(IT_Pcs) Pcs " + System.Environment.NewLine;
                         strTransaction += "  from reference R ,invoice_master IM, invoice_transaction IT " + System.Environment.NewLine;
                         strTransaction += "  where   R.R_Id = IM.IM_Id and IT.IT_Id = IM.IM_Id " + System.Environment.NewLine;
@@ -464,7 +464,7 @@ namespace ABM6_Invoice.DataLayer
                         // number and today's date.
                         while (msqldr.Read())
                         {
-                            GRamt = Convert.ToDouble(msqldr["SrAmt"].ToString());
+                            GRamt = msqldr["SrAmt"].ToString() != "" ? Convert.ToDouble(msqldr["SrAmt"].ToString()) : 0;
                             if (msqldr["InvNo"] != null && msqldr["InvNo"].ToString() != "")
                             {
                                 GRno = msqldr["InvNo"].ToString();
@@ -572,7 +572,7 @@ namespace ABM6_Invoice.DataLayer
                     if (refType != "IO")
                     {
                         cn = objCmp.ConnectForReader(1);
-                        strTransaction = "  select sum(RT.R_Amt) Amount,max(R.R_Date) R_Date,RT.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
+                        strTransaction = "  select sum(RT.R_Amt) Amount,sum(case when RT.R_Type = 'CN' then RT.R_Amt else 0 end) CNAmount,max(R.R_Date) R_Date,RT.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
                         strTransaction += " where  RT.R_Id = R.R_Id and RT.R_RefId = R.R_RefId and RT.R_Type = R.R_Type";
                         // Only returns and credit notes that reference an invoice (RefType 'I')
                         // count towards the totals.
@@ -610,10 +610,7 @@ namespace ABM6_Invoice.DataLayer
                                    // row read. Duplicate numbers are removed below.
                                    vchnoInv = msqldr1["VchNo"].ToString();
                                 }
-                                if (type_vch == "CN")
-                                {
-                                    CNAmt += amountForType;
-                                }
+                                CNAmt += Convert.ToDouble(msqldr1["CNAmount"].ToString());
                                 // IM_GRAmt gets SR and CN together, and IM_Chrg11Amt gets CN
                                 // alone. Example: SR 300 and CN 200 give IM_GRAmt 500 and
                                 // IM_Chrg11Amt 200.
@@ -642,6 +639,7 @@ namespace ABM6_Invoice.DataLayer
                         msqldr1.Close();
                     }
                 }
+                msqldr.Close();
             }
             catch (Exception ex)
             {
