@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         //Get Invoice Master
         public Invoice Read_Invoice_CALRIVIO(long Id, string RefType)
         {
+            MySqlDataReader mysqlRdr = null;
 
             try
             {
@@ -45,7 +46,7 @@ namespace ABM6_Invoice.DataLayer
                 strSQL = strSQL + "   and  IM.IM_Id=" + Id;
                 
                 MySqlCommand mySqlCmd = new MySqlCommand(strSQL, cn);
-                MySqlDataReader mysqlRdr = mySqlCmd.ExecuteReader();
+                mysqlRdr = mySqlCmd.ExecuteReader();
 
                 // The join on IM_Id should match at most one row. If several rows come back, each
                 // one overwrites the same object and the last row wins. If no row matches, the
@@ -385,6 +386,11 @@ namespace ABM6_Invoice.DataLayer
                 System.Windows.Forms.MessageBox.Show(LogMessage);
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+
+                if (mysqlRdr != null && !mysqlRdr.IsClosed)
+                {
+                    mysqlRdr.Close();
+                }
 
                 // A null return means an exception happened: a connection failure, a missing
                 // column, or a value that could not be converted. An invoice that does not exist
