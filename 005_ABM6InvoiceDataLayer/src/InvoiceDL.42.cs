@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Invoice Read_Invoice_BELLEVIO(long Id, string RefType)
         {
+            MySqlDataReader SQLReader = null;
             try
             {
                 // The connection comes from the company object. This method opens its own reader
@@ -62,7 +63,6 @@ namespace ABM6_Invoice.DataLayer
                 cmd = new MySqlCommand(SQL, cn);
                 // RefType travels as a parameter, so its text is never spliced into the SQL.
                 cmd.Parameters.AddWithValue("@RefType", RefType);
-                MySqlDataReader SQLReader = null;
                 SQLReader = cmd.ExecuteReader();
 
                 // Normally zero or one row arrives. Any extra rows, such as those from multiple
@@ -633,6 +633,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (SQLReader != null && !SQLReader.IsClosed)
+                {
+                    SQLReader.Close();
+                }
                 // The message records the class name, the method name, the exception text and its
                 // source, so the log shows where the failure happened.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
