@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
 
 
 
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -60,7 +61,7 @@ namespace ABM6_Invoice.DataLayer
                 // A null RefType is sent as an empty string, so the subquery then matches only
                 // references stored with an empty R_RefType.
                 Cmd.Parameters.AddWithValue("@RefType", RefType ?? "");
-                MySqlDataReader dr = Cmd.ExecuteReader();
+                dr = Cmd.ExecuteReader();
 
                 // The loop overwrites the same object on each row. If the customer has several
                 // account_detail rows, the query returns duplicates and the last row read wins.
@@ -362,6 +363,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Every failure is shown to the user in a message box and written to the exception
                 // log. The method then returns null, so callers must check for null before using
                 // the result.
