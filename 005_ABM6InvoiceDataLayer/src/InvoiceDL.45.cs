@@ -32,8 +32,8 @@ namespace ABM6_Invoice.DataLayer
                 SS1 = SS1 + " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and";
                 SS1 = SS1 + "  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=" + Id + "" +
                 "  ) A left join" +
-                "  (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + "" +
-                " ) B on B.R_RefId = A.IM_Id ";
+                "  (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + "" +
+                " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
 
                 // to add query for bale number is taken as e.g 1,2\4
                 SS1 = SS1 + "  left join (SELECT group_Concat(IT_Desc4) BaleNo,IT_ID FROM " +
@@ -44,7 +44,8 @@ namespace ABM6_Invoice.DataLayer
                 // Only RefType is bound as a parameter. Id is an Int64, so the concatenation above
                 // always inserts plain digits.
                 cmd.Parameters.AddWithValue("@RefType", RefType);
-                MySql.Data.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
+                using (MySql.Data.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader())
+                {
 
                 // If the customer has more than one account_detail row, the join produces several
                 // rows for the same invoice. Each pass overwrites objInv, so the last row read
@@ -314,9 +315,10 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                 }// end of while reader.read
-                // The reader is closed here only on the normal path. The connection object cn is
-                // kept as it is.
+                // The reader is closed here, and the using block also closes it if the loop
+                // throws. The connection object cn is kept as it is.
                 reader.Close();
+                }
 
                 return objInv;
             }
