@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// <returns>Invoice</returns>
         public Defination.Invoice Read_InvoiceForTrainTicket(long Id, string flag)
         {
+            MySqlDataReader mydaterader = null;
             // Any failure in the query, the field conversions or the line-item load ends in the
             // catch below, so callers get null rather than an exception and must check for it.
             try
@@ -34,7 +35,6 @@ namespace ABM6_Invoice.DataLayer
                 // A null suffix is sent as an empty string, so a missing flag matches only rows
                 // whose IM_Suffix is empty; a SQL NULL parameter would match no row with "=".
                 cmd.Parameters.AddWithValue("@flag", flag ?? "");
-                MySqlDataReader mydaterader;
                 mydaterader = cmd.ExecuteReader();
                 // The loop assigns fields without a break, so if Id and suffix ever matched more
                 // than one row, the last row read wins. With no rows, the loop body never runs and
@@ -303,6 +303,11 @@ namespace ABM6_Invoice.DataLayer
                 // The message is shown in a dialog before it is logged. On a UI thread this blocks
                 // until the user dismisses it, and only then is it written to the exception log.
                 MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage);
+
+                if (mydaterader != null && !mydaterader.IsClosed)
+                {
+                    mydaterader.Close();
+                }
 
                 return null;
             }
