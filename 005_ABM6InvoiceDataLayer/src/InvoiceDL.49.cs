@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Invoice Read_InvoiceVatType(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // cn is a class field, so the reader and the line load that follows both use this
@@ -47,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
                 sSql = sSql + " and  IM.IM_Id = @Id";
                 MySqlCommand cmd = new MySqlCommand(sSql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // This is a loop rather than one Read(), so duplicate rows from the joins are
                 // handled. Each pass overwrites the same obj, so the last row wins.
@@ -300,6 +301,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message records the class name, the method name, the exception text and its
                 // source.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + ex.Message + " Source : " + ex.Source;
