@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> Read_InvoiceVatType_ForCreditNote(long CustId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -42,9 +43,9 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
                 cmd.Parameters.AddWithValue("@CustId", CustId);
-                // The reader is closed only on the normal path. If an exception is thrown while
-                // reading, dr stays open, and so does cn, which this method never closes.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // The reader is closed on the normal path and in the catch block below. cn is
+                // never closed by this method.
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Invoice outobj = new Invoice();
@@ -308,6 +309,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // The message is built from the class name, the method name found through
                 // reflection, and the exception's message and source; the stack trace is not
                 // included. The same text is shown to the user and then written to the log.
