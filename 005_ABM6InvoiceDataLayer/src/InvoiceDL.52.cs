@@ -47,8 +47,9 @@ namespace ABM6_Invoice.DataLayer
                 }
                 MySqlCommand cmd = new MySqlCommand(aaStr, cn);
 
-                // The reader is closed only after the loop completes.
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                // The reader is closed when this block exits, including on an error.
+                using (MySqlDataReader Reader = cmd.ExecuteReader())
+                {
                 while (Reader.Read())
                 {
                     InvoiceTransaction objInvoiceTransaction = new InvoiceTransaction();
@@ -121,6 +122,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.InvoiceItemDetail.Add(objInvoiceTransaction);
                 }
                 Reader.Close();
+                }
             }
             catch (Exception Ex)
             {
@@ -215,7 +217,8 @@ namespace ABM6_Invoice.DataLayer
                 }
                 MySqlCommand cmd = new MySqlCommand(aaStr, cn);
 
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                using (MySqlDataReader Reader = cmd.ExecuteReader())
+                {
                 while (Reader.Read())
                 {
                     InvoiceTransaction objInvoiceTransaction = new InvoiceTransaction();
@@ -277,6 +280,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.InvoiceItemDetail.Add(objInvoiceTransaction);
                 }
                 Reader.Close();
+                }
             }
             catch (Exception Ex)
             {
