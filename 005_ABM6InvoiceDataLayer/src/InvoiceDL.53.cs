@@ -35,6 +35,8 @@ namespace ABM6_Invoice.DataLayer
                     // run several times. Each pass writes the same header fields again, so the
                     // invoice ends up with the values from the last row read. When no row matches,
                     // the caller gets a new Invoice whose fields are all defaults, not null.
+                    try
+                    {
                     while (rd.Read())
                     {
                         // A DB NULL turns into an empty string here, and Convert.ToInt64("")
@@ -213,7 +215,11 @@ namespace ABM6_Invoice.DataLayer
                         invoice.Paid__IM_Paid = rd["IM_Paid"].ToString();
                         invoice.Cleared__IM_Cleared = rd["IM_Cleared"].ToString();
                     }
-                    rd.Close();
+                    }
+                    finally
+                    {
+                        rd.Close();
+                    }
 
                 }
                 else
@@ -232,6 +238,8 @@ namespace ABM6_Invoice.DataLayer
                     cmd.Parameters.AddWithValue("@Id", Id);
                     MySqlDataReader rd = cmd.ExecuteReader();
 
+                    try
+                    {
                     while (rd.Read())
                     {
                         // A new transaction object is created for each row and appended in the
@@ -248,9 +256,9 @@ namespace ABM6_Invoice.DataLayer
                         InvTransaction.SrNo__IT_SrNo = Convert.ToInt32(rd["IT_SrNo"].ToString());
                         InvTransaction.ItemId__IT_ItemId = Convert.ToInt32(rd["IT_ItemId"].ToString());
                         int AcId = InvTransaction.ItemId__IT_ItemId;
-                        string g = GetAgentName(AcId);
+                        string g = GetItemName(AcId);
                         InvTransaction.ItemName = g.ToString();
-                        InvTransaction.ItemName = GetAgentName(InvTransaction.ItemId__IT_ItemId);
+                        InvTransaction.ItemName = GetItemName(InvTransaction.ItemId__IT_ItemId);
                         InvTransaction.Pcs__IT_Pcs = Convert.ToDouble(rd["IT_Pcs"].ToString());
                         InvTransaction.Cut__IT_Cut = Convert.ToDouble(rd["IT_Cut"].ToString());
                         InvTransaction.Mtrs__IT_Mtrs = Convert.ToDouble(rd["IT_Mtrs"].ToString());
@@ -275,7 +283,11 @@ namespace ABM6_Invoice.DataLayer
                         InvTransaction.ManualClear__IT_ManualCLeared = rd["IT_ManualCLeared"].ToString();
                         invoice.InvoiceItemDetail.Add(InvTransaction);
                     }
-                    rd.Close();
+                    }
+                    finally
+                    {
+                        rd.Close();
+                    }
 
 
 
