@@ -148,16 +148,16 @@ namespace ABM6_Invoice.DataLayer
                 int XRow = 0;
 
                 // Padding works out how many blank rows are needed to fill the last page. Example:
-                // with 10 rows per page and 13 items, the loop leaves i at 13, XRow becomes 14 %
-                // 10 = 4, and MaxCounter becomes 10 - 4 = 6, so six blank rows follow and i ends
-                // at 19.
+                // with 10 rows per page and 13 items, the loop leaves i at 13, XRow becomes 13 %
+                // 10 = 3, and MaxCounter becomes 10 - 3 = 7, so seven blank rows follow and i ends
+                // at 20.
                 if (i == MaxCounter || (i > 0 && i % CompanyId == 0))
                 {
                     MaxCounter -= i + 1;
                 }
                 else
                 {
-                    XRow = (i + 1) % CompanyId;
+                    XRow = i % CompanyId;
                     if (XRow > 0)
                         MaxCounter -= XRow;
                 }
@@ -280,10 +280,11 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                // Logged here and passed on; Print shows the one message box and stops.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message +
                     " Source : " + e.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion
