@@ -241,6 +241,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void TransferInvoiceVoucher(long SalesAcId)
         {
+            MySqlDataReader DR = null;
             try
             {
                 this.cn = this.objCmp.ConnectForReader(2L);
@@ -258,7 +259,7 @@ namespace ABM6_Invoice.DataLayer
                 // scope of the delete above.
                 cmd = new MySqlCommand("select * from invoice_master where IM_MacId = @MacId", this.cn);
                 cmd.Parameters.AddWithValue("@MacId", this.oGlobal.MacId);
-                MySqlDataReader DR = cmd.ExecuteReader();
+                DR = cmd.ExecuteReader();
                 int i = 0;
                 while (DR.Read())
                 {
@@ -305,6 +306,13 @@ namespace ABM6_Invoice.DataLayer
                 this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+            }
+            finally
+            {
+                if (DR != null)
+                {
+                    DR.Close();
+                }
             }
         }
     }
