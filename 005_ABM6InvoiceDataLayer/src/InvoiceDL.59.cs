@@ -179,7 +179,10 @@ namespace ABM6_Invoice.DataLayer
                     objInv.Charges15Perc__IM_Charges15Perc = dtbl.Rows[i]["IM_Charges15Perc"].ToString();
                     objInv.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dtbl.Rows[i]["IM_Charges15Amt"].ToString());
                     objInv.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dtbl.Rows[i]["IM_TotalAmt06"].ToString());
-                    objInv.RoundOff__IM_RndOff = Convert.ToDouble(dtbl.Rows[i]["IM_RndOff"].ToString());
+                    if ((dtbl.Rows[i]["IM_RndOff"] != null) && (dtbl.Rows[i]["IM_RndOff"].ToString() != ""))
+                    {
+                        objInv.RoundOff__IM_RndOff = Convert.ToDouble(dtbl.Rows[i]["IM_RndOff"].ToString());
+                    }
                     objInv.RndOffAccId__IM_RndOffAccId = Convert.ToInt64(dtbl.Rows[i]["IM_RndOffAccId"].ToString());
                     objInv.BillAmt__IM_BillAmt = Convert.ToDouble(dtbl.Rows[i]["IM_BillAmt"].ToString());
                     // Each of the fifteen charge slots and ten tax slots carries its own account
