@@ -421,6 +421,14 @@ namespace ABM6_Invoice.DataLayer
                     I = ObjAmiDL.Save(oAmiData);
                     LogMessage = "      Success..... Save in Master(a)";
                     oGlobal.objLog.WriteLog(LogMessage);
+                    if (I <= 0)
+                    {
+                        return I;
+                    }
+                    if (I == 1)
+                    {
+                        I = Convert.ToInt64(InvoiceId);
+                    }
 
                     if (I > 0)
                     {
@@ -483,6 +491,14 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     oAmiData = ObjInvoice;
                     I = ObjAmiDL.Save(oAmiData);
+                    if (I <= 0)
+                    {
+                        return I;
+                    }
+                    if (I == 1)
+                    {
+                        I = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                    }
                     // Reader connection 0 is reused for the line delete in this version.
                     cn = objCmp.ConnectForReader(0);
 
