@@ -26,10 +26,10 @@ namespace ABM6_Invoice.DataLayer
                 // invoice of tax type 10 outside the 'AC' and 'SR' series.
                 String q = " Delete  from vouchers where   V_EntryType = 'I' and V_Year = @Year and  V_Id in (select IM_Id from invoice_master where IM_Prefix not in ('AC','SR')  and IM_TaxTypeId = 10 and IM_Year = @Year );" + Environment.NewLine;
                 // The update sits in the same command text right after the delete, so both run in
-                // one ExecuteNonQuery call. Its WHERE clause tests IM_TaxTypeId only, so it
-                // applies to every tax type 10 invoice whatever its year or prefix. The five
+                // one ExecuteNonQuery call. Its WHERE clause repeats the filter of the delete
+                // subquery, so it applies only to the invoices re-posted below. The five
                 // account columns take the current defaults from oGlobal.
-                q += " update invoice_master set IM_RndOffAccId  = @RndOffAcc ,IM_Tax07AccId  = @CessAcc ,IM_Tax08AccId  = @CgstAcc ,IM_Tax09AccId  = @SgstAcc ,IM_Tax10AccId  = @IgstAcc where IM_TaxTypeId = 10;";
+                q += " update invoice_master set IM_RndOffAccId  = @RndOffAcc ,IM_Tax07AccId  = @CessAcc ,IM_Tax08AccId  = @CgstAcc ,IM_Tax09AccId  = @SgstAcc ,IM_Tax10AccId  = @IgstAcc where IM_Prefix not in ('AC','SR') and IM_TaxTypeId = 10 and IM_Year = @Year;";
                 MySqlCommand MyCmd1 = new MySqlCommand(q, cn);
                 // @Year is used in both statements and in the subquery. A single value therefore
                 // ties the delete to the same year's invoices.
