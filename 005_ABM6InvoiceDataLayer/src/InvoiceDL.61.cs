@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Data;
 using Weldano;
 using MySql.Data.MySqlClient;
@@ -94,8 +95,15 @@ namespace ABM6_Invoice.DataLayer
 
 
                 int Cnt = 0;
+                HashSet<long> postedIds = new HashSet<long>();
                 for (int i = 0; i < dtb.Rows.Count; i++)
                 {
+                    // An invoice missing vouchers on more than one tax account appears once per
+                    // query, so it is posted only the first time it is met.
+                    if (!postedIds.Add(Convert.ToInt64(dtb.Rows[i]["IM_Id"].ToString())))
+                    {
+                        continue;
+                    }
                     BaseInvoice oInvoice = new BaseInvoice();
                     // Each column is read as text and then converted. A DBNull or empty value in a
                     // column without a guard throws here, and that stops the whole run.
@@ -211,10 +219,8 @@ namespace ABM6_Invoice.DataLayer
                     oInvoice.Charges15Perc__IM_Charges15Perc = dtb.Rows[i]["IM_Charges15Perc"].ToString();
                     oInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dtb.Rows[i]["IM_Charges15Amt"].ToString());
                     oInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dtb.Rows[i]["IM_TotalAmt06"].ToString());
-                    // The round-off amount is converted here and again further down under a guard.
-                    // The second read gives the same value, but this first unguarded conversion
-                    // throws on an empty value.
-                    oInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dtb.Rows[i]["IM_RndOff"].ToString());
+                    // An empty IM_RndOff is skipped here, as in the guarded read further down.
+                    if (dtb.Rows[i]["IM_RndOff"].ToString() != "") oInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dtb.Rows[i]["IM_RndOff"].ToString());
                     oInvoice.RndOffAccId__IM_RndOffAccId = Convert.ToInt64(dtb.Rows[i]["IM_RndOffAccId"].ToString());
                     oInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dtb.Rows[i]["IM_BillAmt"].ToString());
                     oInvoice.Charges01AccId__IM_Charges01AccId = Convert.ToInt64(dtb.Rows[i]["IM_Charges01AccId"].ToString());
