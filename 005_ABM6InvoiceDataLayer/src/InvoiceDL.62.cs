@@ -31,7 +31,7 @@ namespace ABM6_Invoice.DataLayer
                 // twice. The delete and the posting below are not wrapped in one transaction. If a
                 // later step throws, the deleted vouchers stay deleted and the error goes to the
                 // catch.
-                string SQL = " delete from vouchers where V_EntryType = 'I' and V_Id in (" + SafeIds + ");" + Environment.NewLine;
+                string SQL = " delete from vouchers where V_EntryType = 'I' and V_Id in (select IM_Id from invoice_master where IM_Prefix NOT IN ('AC','SR') and IM_Id in (" + SafeIds + "));" + Environment.NewLine;
                 MySqlCommand cmd = new MySqlCommand(SQL, cn);
                 cmd.ExecuteNonQuery();
             
@@ -40,7 +40,7 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(3);
 
                 // The same ids are matched against IM_Id here and V_Id in the delete. Invoices
-                // with prefix AC or SR are skipped, but their vouchers were still deleted above.
+                // with prefix AC or SR are skipped, and the delete above leaves their vouchers.
                 // Rows come back ordered by date, then invoice number, so vouchers are posted in
                 // that order.
                 SQL = "SELECT * FROM invoice_master WHERE IM_Prefix NOT IN ('AC','SR') AND IM_Id IN (" + SafeIds + ") ORDER BY IM_Date,IM_InvNo";
@@ -204,9 +204,9 @@ namespace ABM6_Invoice.DataLayer
 
                      objCust.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dt.Rows[i]["IM_TotalAmt06"].ToString());
 
-                     // This read is unguarded, so a null IM_RndOff throws here before the guarded
-                     // read further down is reached.
-                     objCust.RoundOff__IM_RndOff = Convert.ToDouble(dt.Rows[i]["IM_RndOff"].ToString());
+                     // An empty IM_RndOff is skipped here; the guarded read further down repeats
+                     // the same check.
+                     if (dt.Rows[i]["IM_RndOff"].ToString() != "") objCust.RoundOff__IM_RndOff = Convert.ToDouble(dt.Rows[i]["IM_RndOff"].ToString());
 
                      objCust.RndOffAccId__IM_RndOffAccId = Convert.ToInt64(dt.Rows[i]["IM_RndOffAccId"].ToString());
 
@@ -283,8 +283,7 @@ namespace ABM6_Invoice.DataLayer
                          objCust.GNetAmt__IM_GNetAmt = Convert.ToDouble(dt.Rows[i]["IM_GNetAmt"].ToString());
                      }
 
-                     // This repeats the round-off read with an empty check. It only takes effect
-                     // when the unguarded read above did not throw.
+                     // This repeats the round-off read with an empty check.
                      if (dt.Rows[i]["IM_RndOff"] != null && dt.Rows[i]["IM_RndOff"].ToString() != "")
                      {
                          objCust.RoundOff__IM_RndOff = Convert.ToDouble(dt.Rows[i]["IM_RndOff"].ToString());
