@@ -176,9 +176,9 @@ namespace ABM6_Invoice.DataLayer
                     oItem.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dtbl.Rows[i]["IM_Charges15Amt"].ToString());
                     oItem.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dtbl.Rows[i]["IM_TotalAmt06"].ToString());
 
-                    // This parse has no guard, so a NULL IM_RndOff throws here before the guarded
-                    // read further down is reached.
-                    oItem.RoundOff__IM_RndOff = Convert.ToDouble(dtbl.Rows[i]["IM_RndOff"].ToString());
+                    // A NULL IM_RndOff is skipped here, as in the guarded read further down.
+                    if (dtbl.Rows[i]["IM_RndOff"] != null && dtbl.Rows[i]["IM_RndOff"].ToString() != "")
+                        oItem.RoundOff__IM_RndOff = Convert.ToDouble(dtbl.Rows[i]["IM_RndOff"].ToString());
                     // This is the id the update at the top just set to oGlobal.RoundOffSales, so
                     // every row reads the configured round-off account.
                     oItem.RndOffAccId__IM_RndOffAccId = Convert.ToInt64(dtbl.Rows[i]["IM_RndOffAccId"].ToString());
@@ -339,10 +339,9 @@ namespace ABM6_Invoice.DataLayer
                 oAmiData = objV;
                 this.ObjAmiDL.Save(oAmiData);
 
-                // The refresh is for SalesAcId, not for the voucher's account. With SalesAcId at 0
-                // or below, it refreshes that id, not the account the voucher was saved under.
+                // The refresh is for the account the voucher was saved under.
                 if (blnUpdateClosing == true)
-                    UpdateOP.UpdateopeningClosing_Transaction(SalesAcId, objCmp, oGlobal, ObjAmiDL);
+                    UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
                 }
             catch (Exception ex)
                 {
@@ -386,7 +385,7 @@ namespace ABM6_Invoice.DataLayer
                 // This refresh uses UpdateopeningClosing, which is given DBName, not the
                 // _Transaction variant used in the other overload.
                 if (blnUpdateClosing == true)
-                    UpdateOP.UpdateopeningClosing(SalesAcId, objCmp, oGlobal, DBName, ObjAmiDL);
+                    UpdateOP.UpdateopeningClosing(objV.AccountId__V_AccId, objCmp, oGlobal, DBName, ObjAmiDL);
                 }
             catch (Exception ex)
                 {
