@@ -107,6 +107,7 @@ namespace ABM6_Invoice.DataLayer
                         // reported and the loop moves on. A parse failure in this loop instead
                         // ends the whole transfer, and the rows already saved stay saved.
                         Save_InvoiceToreference(ref objInvoice, "New");
+                        iSrNo = iSrNo + 1;
                     }
 
 
@@ -140,15 +141,15 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand Cmd = new MySqlCommand("select * from invoice_master IM ,invoice_transaction IT "
                 + " where IT.It_Id =  IM.Im_Id and "
                 + " IM_Prefix != 'SR' and IM_MacId = " + oGlobal.MacId, cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
                 int iSrNo = 0;
-
-                // One StockMaster object is reused for every line. Any field not assigned in a
-                // pass, such as Qty when both quantity columns are blank, keeps the previous
-                // line's value.
-                StockMaster obj = new StockMaster(objCmp, oGlobal);
+                using (MySqlDataReader dr = Cmd.ExecuteReader())
+                {
+                // A new StockMaster object is made for every line. Any field not assigned in a
+                // pass, such as Qty when both quantity columns are blank, keeps its starting
+                // value.
                 while (dr.Read())
                 {
+                    StockMaster obj = new StockMaster(objCmp, oGlobal);
                     obj.Id__S_Id = long.Parse(dr["IM_Id"].ToString());
                     obj.MacId__S_MacId = int.Parse(dr["IM_MacId"].ToString());
                     obj.RecId__S_RecId = int.Parse(dr["IM_RecId"].ToString());
@@ -196,6 +197,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjAmiDL.Save(objData);
                     iSrNo = iSrNo + 1;
                 }
+                }
 
                 MessageBox.Show("Record is Transfered Succesfully." + iSrNo);
             }
@@ -226,12 +228,12 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand Cmd = new MySqlCommand("select * from invoice_master IM ,invoice_transaction IT "
                 + " where IT.It_Id =  IM.Im_Id and "
                 + " IM_Prefix = 'SR'", cn);
-                MySqlDataReader dr = Cmd.ExecuteReader();
                 int iSrNo = 0;
-
-                StockMaster obj = new StockMaster(objCmp, oGlobal);
+                using (MySqlDataReader dr = Cmd.ExecuteReader())
+                {
                 while (dr.Read())
                 {
+                    StockMaster obj = new StockMaster(objCmp, oGlobal);
                     obj.Id__S_Id = long.Parse(dr["IM_Id"].ToString());
                     obj.MacId__S_MacId = int.Parse(dr["IM_MacId"].ToString());
                     obj.RecId__S_RecId = int.Parse(dr["IM_RecId"].ToString());
@@ -269,6 +271,7 @@ namespace ABM6_Invoice.DataLayer
                     // line. An item that appears on several lines is recalculated once per line.
                     ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock_Transaction(obj.ItemId__S_ItemId, objCmp, oGlobal, ObjAmiDL);
                     iSrNo = iSrNo + 1;
+                }
                 }
 
                 MessageBox.Show("Record is Transfered Succesfully." + iSrNo);
