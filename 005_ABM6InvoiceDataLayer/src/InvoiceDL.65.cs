@@ -55,8 +55,8 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // The cast throws if AgentId has no value, and the exception is shown and
-                    // logged instead of being raised to the caller.
+                    // The cast throws if AgentId has no value, and the exception is logged and
+                    // raised to the caller, which shows it.
                     ObjVou.AccountId__V_AccId = (long)ObjInvoice.AgentId__IM_AgentId;
                 }
                 //-----Update Cash type in Voucher
@@ -91,7 +91,7 @@ namespace ABM6_Invoice.DataLayer
                 objData = ObjVou;
 
                 // The party line is saved before any tax line, so if a later step throws, this
-                // line stays saved and the catch only reports the error.
+                // line stays saved and the catch logs the error and raises it again.
                 ObjAmiDL.Save(objData);
 
                 if (blnUpdateClosing == true)
@@ -297,8 +297,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception Ex)
             {
 
-                MessageBox.Show("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
                 oGlobal.objLog.WriteExceptionLog("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
+                throw;
 
             }
 
@@ -422,9 +422,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjVou, ObjInvoice.Tax07AccId__IM_Tax07AccId, 88, blnUpdateClosing);
                     }
                     cess = 0;
-                    // Only a positive round-off is posted here, and the account id is not checked.
+                    // Only a positive round-off with an account set is posted here.
                     // A negative round-off stays inside the sales remainder.
-                    if (ObjInvoice.RoundOff__IM_RndOff != 0 && ObjInvoice.RoundOff__IM_RndOff > 0)
+                    if (ObjInvoice.RoundOff__IM_RndOff != 0 && ObjInvoice.RoundOff__IM_RndOff > 0 && ObjInvoice.RndOffAccId__IM_RndOffAccId > 0)
                     {
                         cess = ObjInvoice.RoundOff__IM_RndOff;
                         sales = sales - cess;
@@ -446,8 +446,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception Ex)
             {
 
-                MessageBox.Show("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
                 oGlobal.objLog.WriteExceptionLog("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
+                throw;
 
             }
 
@@ -620,8 +620,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception Ex)
             {
 
-                MessageBox.Show("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
                 oGlobal.objLog.WriteExceptionLog("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
+                throw;
 
             }
 

@@ -53,6 +53,7 @@ namespace ABM6.Tests
             inv.InvNo__IM_InvNo = int.Parse(no);
             inv.InvoiceNumber__IM_InvoiceNo = no;
             inv.CustomerId__IM_CustId = (int)Cust;
+            inv.CashCredit__IM_CashCredit = "Credit";
             inv.SalesAccId__IM_SalesAccId = (int)SalesAcc;
             inv.AgentId__IM_AgentId = (int)SalesAcc;
             inv.HasteId__IM_HasteId = (int)SalesAcc;
