@@ -72,7 +72,7 @@ namespace ABM6_Invoice.DataLayer
 
                 // The header line is saved first, with serial number 1 and sign "D" for the full
                 // bill amount. All later lines reuse this object and overwrite only the amount,
-                // the sign and, in the GST branch, the amount in words.
+                // the sign and the amount in words.
                 ObjAmiDL.Save(abminv);
 
                 if (blnUpdateClosing == true)
@@ -128,8 +128,9 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     // This overwrites the amount left by the previous line. The amount in words is
-                    // not recomputed here, so it keeps whatever was last set on the object.
+                    // recomputed for this line's own amount.
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
 
                     // The entry is posted only when its amount is non-zero and its account id is
                     // positive. Otherwise it is skipped, and it neither touches the sales
@@ -167,6 +168,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges02AccId__IM_Charges02AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -196,6 +198,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges03AccId__IM_Charges03AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -225,6 +228,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges04AccId__IM_Charges04AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -254,6 +258,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges05AccId__IM_Charges05AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -285,6 +290,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax01AccId__IM_Tax01AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -314,6 +320,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax02AccId__IM_Tax02AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -344,6 +351,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
 
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax03AccId__IM_Tax03AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -374,6 +382,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
 
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax04AccId__IM_Tax04AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -404,6 +413,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax05AccId__IM_Tax05AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -435,6 +445,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
 
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges06AccId__IM_Charges06AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -465,6 +476,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges07AccId__IM_Charges07AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -495,6 +507,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges08AccId__IM_Charges08AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -526,6 +539,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
 
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges09AccId__IM_Charges09AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -556,6 +570,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges10AccId__IM_Charges10AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -588,6 +603,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Tax06AccId__IM_Tax06AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -617,8 +633,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
-                        // Only the GST-branch lines refresh the amount in words. Later lines
-                        // outside this branch inherit the words of the last GST line written.
+                        // Each line refreshes the amount in words for its own amount.
                         objABMVchInv.AmtInWords__V_AmtInWords =
                             Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         // Fixed serial numbers are used for GST parts: 5 for CGST, 6 for SGST, 7
@@ -741,6 +756,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                        objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         Insert_salesData(objABMVchInv, ObjInvoice.Tax07AccId__IM_Tax07AccId, intSerialnoHelp, blnUpdateClosing);
                         intSerialnoHelp = intSerialnoHelp - 1;
                     }
@@ -769,6 +785,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                        objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         Insert_salesData(objABMVchInv, ObjInvoice.Tax08AccId__IM_Tax08AccId, intSerialnoHelp, blnUpdateClosing);
                         intSerialnoHelp = intSerialnoHelp - 1;
                     }
@@ -798,6 +815,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                        objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         Insert_salesData(objABMVchInv, ObjInvoice.Tax09AccId__IM_Tax09AccId, intSerialnoHelp, blnUpdateClosing);
                         intSerialnoHelp = intSerialnoHelp - 1;
                     }
@@ -826,6 +844,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                        objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         Insert_salesData(objABMVchInv, ObjInvoice.Tax10AccId__IM_Tax10AccId, intSerialnoHelp, blnUpdateClosing);
                         intSerialnoHelp = intSerialnoHelp - 1;
                     }
@@ -859,6 +878,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
 
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges11AccId__IM_Charges11AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -888,6 +908,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges12AccId__IM_Charges12AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -917,6 +938,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges13AccId__IM_Charges13AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -946,6 +968,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges14AccId__IM_Charges14AccId, intSerialnoHelp, blnUpdateClosing);
 
                     intSerialnoHelp = intSerialnoHelp - 1;
@@ -975,6 +998,7 @@ namespace ABM6_Invoice.DataLayer
                         objABMVchInv.AmountSign__V_Sign = "D";
                     }
                     objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                    objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                     Insert_salesData(objABMVchInv, ObjInvoice.Charges15AccId__IM_Charges15AccId, intSerialnoHelp, blnUpdateClosing);
                     intSerialnoHelp = intSerialnoHelp - 1;
                 }
@@ -1000,6 +1024,7 @@ namespace ABM6_Invoice.DataLayer
                             objABMVchInv.AmountSign__V_Sign = "D";
                         }
                         objABMVchInv.Amount__V_Amt = dblTransactionAmt;
+                        objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
                         Insert_salesData(objABMVchInv, ObjInvoice.RndOffAccId__IM_RndOffAccId, 2, blnUpdateClosing);
                     }
                 }
@@ -1011,6 +1036,7 @@ namespace ABM6_Invoice.DataLayer
                     dblSalesAmt = (-1) * (dblSalesAmt);
                 }
                 objABMVchInv.Amount__V_Amt = dblSalesAmt;
+                objABMVchInv.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objABMVchInv.Amount__V_Amt, "");
 
                 // The sales line always uses serial 9 and is always written last. It therefore
                 // runs after every other line has reduced the remainder.
