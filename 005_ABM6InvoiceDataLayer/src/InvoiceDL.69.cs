@@ -99,14 +99,14 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                // Errors are shown and logged but not rethrown. Entries saved before the failure
-                // stay in place, and the caller cannot tell the posting is incomplete.
+                // Errors are logged, then rethrown for the caller to show. Entries saved before
+                // the failure stay in place, and the caller is told the posting is incomplete.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
                             System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " +
                             ex.Message + " Source : " + ex.Source;
 
-                MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -148,8 +148,8 @@ namespace ABM6_Invoice.DataLayer
                             System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " +
                             ex.Message + " Source : " + ex.Source;
 
-                MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -182,8 +182,8 @@ namespace ABM6_Invoice.DataLayer
                             System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " +
                             ex.Message + " Source : " + ex.Source;
 
-                MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -339,6 +339,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
 
         }
