@@ -46,9 +46,8 @@ namespace ABM6_Invoice.DataLayer
                     ObjVoucher.AccountId__V_AccId = oGlobal.cashAcc;
 
                 ObjVoucher.Amount__V_Amt = ObjInvoice.BillAmt__IM_BillAmt;
-                // The words are built from the full bill amount. Later rows change only the amount
-                // and sign, so they keep these words unless they set the words again, as the GST
-                // rows do.
+                // The words are built from the full bill amount. Every later row sets the words
+                // again from its own amount.
                 ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                 ObjVoucher.AmountSign__V_Sign = "C";
 
@@ -141,6 +140,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges01AccId__IM_Charges01AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -171,6 +171,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges02AccId__IM_Charges02AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -200,6 +201,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges03AccId__IM_Charges03AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -228,6 +230,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges04AccId__IM_Charges04AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -257,6 +260,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges05AccId__IM_Charges05AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -285,6 +289,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax01AccId__IM_Tax01AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -314,6 +319,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax02AccId__IM_Tax02AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -343,6 +349,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax03AccId__IM_Tax03AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -372,6 +379,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax04AccId__IM_Tax04AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -401,6 +409,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax05AccId__IM_Tax05AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -430,6 +439,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges06AccId__IM_Charges06AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -459,6 +469,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges07AccId__IM_Charges07AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -488,6 +499,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges08AccId__IM_Charges08AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -517,6 +529,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges09AccId__IM_Charges09AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -546,6 +559,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges10AccId__IM_Charges10AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -577,6 +591,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax06AccId__IM_Tax06AccId, intSrNo, blnUpdateClosing);
 
                     intSrNo--;
@@ -740,6 +755,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         ObjVoucher.Amount__V_Amt = withsign;
 
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax07AccId__IM_Tax07AccId, intSrNo, blnUpdateClosing);
 
                         intSrNo--;
@@ -769,6 +785,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         ObjVoucher.Amount__V_Amt = withsign;
 
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax08AccId__IM_Tax08AccId, intSrNo, blnUpdateClosing);
 
                         intSrNo--;
@@ -798,6 +815,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         ObjVoucher.Amount__V_Amt = withsign;
 
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax09AccId__IM_Tax09AccId, intSrNo, blnUpdateClosing);
 
                         intSrNo--;
@@ -827,6 +845,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         ObjVoucher.Amount__V_Amt = withsign;
 
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax10AccId__IM_Tax10AccId, intSrNo, blnUpdateClosing);
 
                         intSrNo--;
@@ -859,6 +878,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges11AccId__IM_Charges11AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -887,6 +907,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges12AccId__IM_Charges12AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -915,6 +936,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges13AccId__IM_Charges13AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -943,6 +965,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjVoucher.Amount__V_Amt = withsign;
 
+                    ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges14AccId__IM_Charges14AccId, intSrNo, blnUpdateClosing);
                     intSrNo--;
                 }
@@ -975,6 +998,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         ObjVoucher.Amount__V_Amt = withsign;
 
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges15AccId__IM_Charges15AccId, intSrNo, blnUpdateClosing);
                         intSrNo--;
                     }
@@ -1008,6 +1032,7 @@ namespace ABM6_Invoice.DataLayer
 
                         // Under these tax types the round-off row uses serial 2, while the GST
                         // path uses 8.
+                        ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.RndOffAccId__IM_RndOffAccId, 2, blnUpdateClosing);
                     }
                 }
@@ -1024,6 +1049,7 @@ namespace ABM6_Invoice.DataLayer
                     depAmt *= -1;
                 }
                 ObjVoucher.Amount__V_Amt = depAmt;
+                ObjVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
 
                 // The sales row always uses serial 9 and is written last, because it depends on
                 // every subtraction above.
