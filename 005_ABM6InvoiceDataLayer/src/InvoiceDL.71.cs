@@ -102,10 +102,9 @@ namespace ABM6_Invoice.DataLayer
             catch(Exception ex)
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                // Errors are shown to the user as well as logged, and the method returns normally,
-                // so the caller continues as if the delete had succeeded.
-                System.Windows.Forms.MessageBox.Show(LogMessage);
+                // Errors are logged and then passed on to the caller, which shows them.
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
            
         }
@@ -123,14 +122,15 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(_strSQL, cn);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
                 // Account ids are read before the delete because the rows that name them no longer
-                // exist afterwards. Room is fixed at 100 entries; a 101st matching voucher line
-                // makes the write to Arr throw, which is caught below, and nothing is deleted.
+                // exist afterwards. Room starts at 100 entries and grows as more voucher lines
+                // are read.
                 string[] Arr = new string[100];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int j = 0;
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (j == Arr.Length) Array.Resize(ref Arr, Arr.Length * 2);
                     Arr[j] = vAccId.ToString();
                     j = j + 1;
                 }
@@ -189,6 +189,7 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (j == Arr.Length) Array.Resize(ref Arr, Arr.Length * 2);
                     Arr[j] = vAccId.ToString();
                     j = j + 1;
                 }
@@ -235,6 +236,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
 
         }
@@ -252,6 +254,7 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (j == Arr.Length) Array.Resize(ref Arr, Arr.Length * 2);
                     Arr[j] = vAccId.ToString();
                     j = j + 1;
                 }
@@ -288,24 +291,23 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader();
-                string _strSQL = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (@Flag)";
+                string _strSQL = "select *  from vouchers where V_Id=" + Id + " and V_Type in (@Flag)";
                 MySqlCommand cmd = new MySqlCommand(_strSQL, cn);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
-                // Room here is only 10 accounts. An 11th matching voucher line throws before the
-                // delete runs.
+                // Room here starts at 10 accounts and grows as more voucher lines are read.
                 string[] Arr = new string[10];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int j = 0;
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (j == Arr.Length) Array.Resize(ref Arr, Arr.Length * 2);
                     Arr[j] = vAccId.ToString();
                     j = j + 1;
                 }
                 cn = objCmp.ConnectForReader();
-                // The read filters on V_EntryType but the delete filters on V_Type, each against
-                // the same Flag. The accounts recalculated are therefore the ones returned by the
-                // read, which need not be the same rows that were deleted.
+                // The read and the delete both filter on V_Type against the same Flag, so the
+                // accounts recalculated are those whose vouchers were deleted.
                 _strSQL = "delete from vouchers where V_Id=" + Id + " and V_Type=@Flag";
                 MySqlCommand cmd1 = new MySqlCommand(_strSQL, cn);
                 cmd1.Parameters.AddWithValue("@Flag", Flag);
@@ -457,9 +459,8 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader();
-                // Items are read by S_Id, but the delete below matches S_ItemId against the same
-                // Id value.
-                string _sTSQL = " select * from stock_master where S_Id=" + Id + " and S_VoucherType = @Flag  group by S_ItemId  ";
+                // Items are read and deleted by matching S_ItemId against the same Id value.
+                string _sTSQL = " select * from stock_master where S_ItemId=" + Id + " and S_VoucherType = @Flag  group by S_ItemId  ";
                 MySqlDataAdapter DA = new MySqlDataAdapter(_sTSQL, cn);
                 DA.SelectCommand.Parameters.AddWithValue("@Flag", Flag);
                 DataTable dt = new DataTable();
