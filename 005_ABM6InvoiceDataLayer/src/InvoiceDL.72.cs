@@ -213,9 +213,9 @@ namespace ABM6_Invoice.DataLayer
                     if (i == strAC.Length) Array.Resize(ref strAC, strAC.Length * 2);
                     strAC[i] = (Convert.ToInt64(drItems["V_AccId"].ToString()).ToString());
                 }
+                drItems.Close();
 
-                // A fresh connection is taken because the reader on the first one is still open.
-                // MySql allows only one open reader per connection.
+                // The reader is closed above, and a fresh connection is taken for the delete.
                 cn = objCmp.ConnectForReader(0);
                 string strSql = ("delete from vouchers where V_Id=" + Id + " and V_EntryType='I'");
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
@@ -252,6 +252,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoice(string strInvList)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -283,7 +284,7 @@ namespace ABM6_Invoice.DataLayer
                     // '15'" binds 12 and 15.
                     cmd.Parameters.AddWithValue("@InvId" + i, strInvIds[i].Trim().Trim('\''));
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -422,6 +423,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
