@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_CurrentYearDueListReport(string strInvList ,  string Year)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // Only entries that parse as whole numbers survive, after spaces and single quotes
@@ -41,7 +42,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strQ, cn);
                 // The same @Year value filters both the invoices and the receipts.
                 cmd.Parameters.AddWithValue("@Year", Year);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     // Save Data in Defination
@@ -199,6 +200,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 // Any failure stops the loop, so rows saved before it stay in place. The message
                 // is shown to the user and also written to the exception log.
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -219,6 +221,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoice_Agency(string strInvList   )
         {
+            MySqlDataReader dr = null;
             try
             {
                 // Keeps only numeric ids, the same way as the due list, before the list is placed
@@ -236,7 +239,7 @@ namespace ABM6_Invoice.DataLayer
                 // is used.
                 strQ += " left join (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId  from reference where  R_RefType = 'I' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
                 MySqlCommand cmd = new MySqlCommand(strQ, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                    
@@ -372,6 +375,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
