@@ -21,9 +21,8 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                // One report object is reused for every row. Each field is overwritten per row,
-                // but fields set only inside a null/empty check keep the previous row's value when
-                // the current row has none.
+                // A fresh report object is made for every row, so fields set only inside a
+                // null/empty check keep their defaults when the current row has none.
                 ABM6_Quote.Defination.rpt_invoice objM_InvAgencyRpt = new rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
 
@@ -47,7 +46,7 @@ namespace ABM6_Invoice.DataLayer
                 // sort key so the bill-amount-once rule below still holds.
                 if (ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "OrderFlag", "F") == "T")
                 {
-                    strSQL += "    order by  OT.IT_Id, I.IM_ItemName";
+                    strSQL += "    order by  OT.IT_Id, I.AM_AccName";
                 }
                 else
                 {
@@ -55,9 +54,11 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
-                MySqlDataReader rd = cmd.ExecuteReader();
+                using (MySqlDataReader rd = cmd.ExecuteReader())
+                {
                 while (rd.Read())
                 {
+                    objM_InvAgencyRpt = new rpt_invoice();
                     objM_InvAgencyRpt.Id__IM_Id = System.Convert.ToInt64(rd["IM_Id"].ToString());
                     objM_InvAgencyRpt.MacId__IM_MacId = oGlobal.MacId;
                     objM_InvAgencyRpt.RecordId__IM_RecId = System.Convert.ToInt32(rd["IM_RecId"].ToString());
@@ -218,6 +219,7 @@ namespace ABM6_Invoice.DataLayer
                     lgId = System.Convert.ToInt64(ObjAmiDL.Save(d));
                 }
                 rd.Close();
+                }
 
                 // Returns 0 on success and -1 after the error is shown and logged.
                 return 0;
@@ -281,7 +283,8 @@ namespace ABM6_Invoice.DataLayer
                 cmd2.ExecuteNonQuery();
 
                 MySqlCommand cmd = new MySqlCommand("select * from invoice_master  where IM_BillAmt != 0 ", cn);
-                MySqlDataReader rd = cmd.ExecuteReader();
+                using (MySqlDataReader rd = cmd.ExecuteReader())
+                {
                 int i = 0;
                 while (rd.Read())
                 {
@@ -338,6 +341,7 @@ namespace ABM6_Invoice.DataLayer
 
                 }
                 MessageBox.Show("Record is Transfered Succesfully." + i.ToString());
+                }
             }
             catch (Exception Ex)
             {
@@ -366,9 +370,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                // The error is logged and passed on; the transfer that called this shows it.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -393,14 +398,16 @@ namespace ABM6_Invoice.DataLayer
                 // delete.
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand("select * from invoice_master   where IM_BillAmt != 0 ", cn);
-                MySqlDataReader rd = cmd.ExecuteReader();
+                using (MySqlDataReader rd = cmd.ExecuteReader())
+                {
                 int i = 0;
-                // One reference object is reused for all invoices and both entries, so every field
-                // needed for the supplier entry has to be reassigned before its save.
+                // A fresh reference object is made per invoice and reused for both entries, so
+                // every field needed for the supplier entry has to be reassigned before its save.
                 referenceM objR = new referenceM(objCmp, oGlobal);
 
                 while (rd.Read())
                 {
+                    objR = new referenceM(objCmp, oGlobal);
                     objR.Id__R_Id = System.Convert.ToInt64(rd["IM_Id"].ToString());
                     objR.MacId__R_MacId = System.Int32.Parse(rd["IM_MacId"].ToString());
                     objR.RecId__R_RecId = System.Int32.Parse(rd["IM_RecId"].ToString());
@@ -444,6 +451,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 // The count is of invoices, not saved rows; each invoice writes two references.
                 MessageBox.Show("Record is Transfered Succesfully." + i.ToString());
+                }
             }
             catch (Exception Ex)
             {
