@@ -44,9 +44,15 @@ namespace ABM6_Invoice.DataLayer
                         objrptinvoice.Date__IM_Date = Convert.ToDateTime(dr["R_Date"].ToString());
                     }
                     objrptinvoice.CustomerId__IM_CustId = Convert.ToInt32(dr["R_AccId"].ToString());
-                    // Here R_AgentId is converted without an empty check, so a null agent throws
-                    // and ends the whole fill through the catch.
-                    objrptinvoice.AgentId__IM_AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
+                    // An empty agent id becomes 0 instead of failing.
+                    if (!(dr["R_AgentId"] == null || dr["R_AgentId"].ToString() == ""))
+                    {
+                        objrptinvoice.AgentId__IM_AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
+                    }
+                    else
+                    {
+                        objrptinvoice.AgentId__IM_AgentId = 0;
+                    }
                     objrptinvoice.CustomerName__IM_CustName = dr["CustName"].ToString();
                     objrptinvoice.AgentName__IM_AgentName = GetAgentName(objrptinvoice.AgentId__IM_AgentId);
                     objrptinvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dr["R_Amt"].ToString());
@@ -203,7 +209,7 @@ namespace ABM6_Invoice.DataLayer
                         objrptinvoice.Date__IM_Date = Convert.ToDateTime(dr["R_Date"].ToString());
                     }
                     objrptinvoice.CustomerId__IM_CustId = Convert.ToInt32(dr["R_AccId"].ToString());
-                    // An empty agent id becomes 0 instead of failing, unlike the unfiltered method
+                    // An empty agent id becomes 0 instead of failing, as in the unfiltered method
                     // above.
                     if (!(dr["R_AgentId"] == null || dr["R_AgentId"].ToString() == ""))
                     {
@@ -329,9 +335,9 @@ namespace ABM6_Invoice.DataLayer
                 strsql += " (Select R_Date RDate,R_RefId,R_AccId,R_RefType,R_Id Id ,sum(R_AMt)  RcdAmt ";
                 // Received totals come from reference rows of the opposite side: for Type "IS" the
                 // bill is matched against "D" rows, for every other Type against "C" rows. Each
-                // group is one R_RefId and R_RefType, so RDate and Id come from an arbitrary row
-                // of that group.
-                strsql = strsql + " from reference where  R_Sign = '" + strSign + "' and R_RefType = @Type  group by R_RefId,R_RefType) B ";
+                // group is one R_RefId, R_RefType and R_AccId, so RDate and Id come from an
+                // arbitrary row of that group.
+                strsql = strsql + " from reference where  R_Sign = '" + strSign + "' and R_RefType = @Type  group by R_RefId,R_RefType,R_AccId) B ";
                 // The join matches on account as well as reference id and type, so a payment
                 // booked against another account is not counted for this bill.
                 strsql += " on B.R_RefId =  A.R_Id and B.R_AccId = A.R_AccId and B.R_RefType = A.R_Type  ";
@@ -395,11 +401,15 @@ namespace ABM6_Invoice.DataLayer
                         objrptinvoice.ReceivedAmount = 0;
                         objrptinvoice.Rate__IT_Rate = 0;
                     }
-                    // ChallanDate is left untouched when no payment exists, so it keeps whatever
-                    // value the shared row object held from the previous bill.
+                    // ChallanDate is reset to its default when no payment exists, so it does not
+                    // keep the value the shared row object held from the previous bill.
                     if (!(dr["RDate"] == null || dr["RDate"].ToString() == ""))
                     {
                         objrptinvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["RDate"].ToString());
+                    }
+                    else
+                    {
+                        objrptinvoice.ChallanDate__IM_ChallanDate = new rpt_invoice().ChallanDate__IM_ChallanDate;
                     }
 
                     objrptinvoice.PendingAmount = objrptinvoice.BillAmt__IM_BillAmt - objrptinvoice.ReceivedAmount;
