@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Defination.Invoice Read_Invoice_AgencyNew(Int64 Id, string RFlag)
         {
+            MySqlDataReader MyReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -41,7 +42,7 @@ namespace ABM6_Invoice.DataLayer
                 strSelect = strSelect + " and IM.IM_Id = " + Id + " ";
 
                 MySqlCommand cmd = new MySqlCommand(strSelect, cn);
-                MySqlDataReader MyReader = cmd.ExecuteReader();
+                MyReader = cmd.ExecuteReader();
                 // Each matching row overwrites every field set so far, so if the joins yield
                 // several rows (for example, more than one account_detail row for the customer),
                 // the values from the last row read are the ones returned.
@@ -349,6 +350,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (MyReader != null && !MyReader.IsClosed)
+                {
+                    MyReader.Close();
+                }
                 // The log line has the form "Err ~ InvoiceDL ~  Read_Invoice_AgencyNew()  :
                 // <message> Source : <source>", and the same text is shown to the user before it
                 // is logged.
