@@ -220,6 +220,8 @@ namespace ABM6_Invoice.DataLayer
                 // were concatenated into cmdText above.
                 command.Parameters.AddRange(parameters.ToArray());
                 MySqlDataReader reader = command.ExecuteReader();
+                try
+                {
                 while (reader.Read())
                 {
                     Invoice item = new Invoice();
@@ -451,9 +453,12 @@ namespace ABM6_Invoice.DataLayer
                     item.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(reader["IM_AgentCommPer"].ToString());
                     list.Add(item);
                 }
-                // The reader is closed only on the normal path. An exception thrown while reading
-                // leaves the reader open and goes straight to the catch.
-                reader.Close();
+                }
+                finally
+                {
+                    // The reader is closed whether reading ends normally or throws.
+                    reader.Close();
+                }
                 return list;
             }
             catch (Exception exception)
