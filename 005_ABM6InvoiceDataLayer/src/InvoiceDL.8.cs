@@ -343,17 +343,17 @@ namespace ABM6_Invoice.DataLayer
                             LogMessage = "Call Function Save in Transaction(a)";
                             oGlobal.objLog.WriteLog(LogMessage);
 
-                            Result = ObjAmiDL.Save(ObjAmiData);
+                            long LineResult = ObjAmiDL.Save(ObjAmiData);
 
                             LogMessage = "      Success....... Save in Transaction(a)";
                             oGlobal.objLog.WriteLog(LogMessage);
 
-                            // Result is reset to the invoice id after each line that saves with 1.
-                            // A line that fails leaves its raw return value in Result until a
-                            // later line succeeds.
-                            if (Result == 1)
+                            // Result keeps the invoice id while the lines save with 1. A line that
+                            // fails puts its raw return value in Result, and later lines that save
+                            // do not overwrite it.
+                            if (LineResult != 1)
                             {
-                                Result = Convert.ToInt64(InvoiceId);
+                                Result = LineResult;
                             }
                         }
                     }
@@ -471,27 +471,27 @@ namespace ABM6_Invoice.DataLayer
                                 // Index 1 is used here so that cn, which the open reader is using,
                                 // is not asked to run a second command while the reader is still
                                 // being read.
-                                cn = objCmp.ConnectForReader(1);
+                                MySqlConnection cnOrder = objCmp.ConnectForReader(1);
                                 string query = "update order_transaction set it_cleared = 'F'  where IT_Id = @OrdId and IT_ItemId = @ItemId and IT_SrNo = @SrNo;";
                                 // Both statements run in one command. The order line and the whole
                                 // order header are set back to 'F', so an order that was fully
                                 // cleared by this bill opens again even if only one of its lines
                                 // was on the bill.
                                 query = query + " update order_master set im_cleared = 'F' where IM_Id = @OrdId  ";
-                                MySqlCommand cmd11 = new MySqlCommand(query, cn);
+                                MySqlCommand cmd11 = new MySqlCommand(query, cnOrder);
                                 cmd11.Parameters.AddWithValue("@OrdId", vOrdId);
                                 cmd11.Parameters.AddWithValue("@ItemId", vItemId);
                                 cmd11.Parameters.AddWithValue("@SrNo", vSrNo);
                                 cmd11.ExecuteNonQuery();
                             }
                         }
+                        rs.Close();
 
                         // Every existing line of this bill is deleted and the current lines are
                         // then inserted as "New". On Edit, this means removed lines disappear and
                         // changed lines are not updated in place.
                         String query2 = "Delete from invoice_transaction where IT_Id=@Id";
-                        // cn at this point is whichever connection was assigned last. That is
-                        // index 1 if any order line was reopened, otherwise index 0.
+                        // cn at this point is the index 0 connection, whose reader is closed above.
                         MySqlCommand cmd = new MySqlCommand(query2, cn);
                         cmd.Parameters.AddWithValue("@Id", ObjInvoice.Id__IM_Id);
                         cmd.ExecuteNonQuery();
@@ -516,18 +516,18 @@ namespace ABM6_Invoice.DataLayer
                             LogMessage = "Call Function Save() in Trasnsaction";
                             oGlobal.objLog.WriteLog(LogMessage);
 
-                            Result = ObjAmiDL.Save(ObjAmiData);
+                            long LineResult = ObjAmiDL.Save(ObjAmiData);
 
                             LogMessage = "      Success....... Save() in Trasnsaction";
                             oGlobal.objLog.WriteLog(LogMessage);
 
-                            // Result is set back to the invoice id after each line that saves with
-                            // 1. If a line returns something else, Result keeps that value, so the
-                            // last line decides what is passed to UpdateOrderClear_MAT and what is
+                            // Result keeps the invoice id while the lines save with 1. If a line
+                            // returns something else, Result takes that value and keeps it, so a
+                            // failed line decides whether UpdateOrderClear_MAT runs and what is
                             // returned.
-                            if (Result == 1)
+                            if (LineResult != 1)
                             {
-                                Result = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                                Result = LineResult;
                             }
                         }
                     }
