@@ -203,9 +203,8 @@ namespace ABM6_Invoice.DataLayer
                 // without dropping invoices that have no references.
                 sqlquery = sqlquery + "  ) A ";
                 // Receipts exclude sales returns, with a NULL flag counted as a receipt. R_Clear,
-                // R_Date and R_No are not grouped, so with several receipts MySQL returns one of
-                // them per invoice.
-                sqlquery = sqlquery + " left join (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId,R_No  from reference where  R_RefType = 'IS' and (R_Flag not in ('SR') or R_Flag is null) group by R_RefId) B On B.R_RefId = A.IM_Id ";
+                // R_Date and R_No take the highest value among an invoice's receipts.
+                sqlquery = sqlquery + " left join (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId,max(R_No) R_No  from reference where  R_RefType = 'IS' and (R_Flag not in ('SR') or R_Flag is null) group by R_RefId) B On B.R_RefId = A.IM_Id ";
                 sqlquery = sqlquery + " left join (Select sum(R_Amt) SRAmt,R_Clear,R_Date,R_REfId,R_No SrNo from reference  where  R_RefType = 'IS'  and R_Flag = 'SR' group by R_RefId) ";
                 sqlquery = sqlquery + " C on A.IM_Id = C.R_RefId ";
                 // This joins on R_Id, not R_RefId, and is not grouped, so several matching COMR
@@ -310,10 +309,9 @@ namespace ABM6_Invoice.DataLayer
                     if (dr["R_Clear"] != null && dr["R_Clear"].ToString() != "")
                         objInv.ReceivedClear = dr["R_Clear"].ToString();
 
-                    // PendingAmount is set only when something was received, e.g. bill 1000 and
-                    // received 400 gives 600; with nothing received it keeps its default.
-                    if (objInv.ReceivedAmount != 0)
-                        objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.ReceivedAmount;
+                    // PendingAmount is the bill less the amount received, e.g. bill 1000 and
+                    // received 400 gives 600; with nothing received it is the whole bill.
+                    objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.ReceivedAmount;
 
                     if (dr["R_No"] != null && dr["R_No"].ToString() != "")
                         objInv.VoucherNo = dr["R_No"].ToString();
