@@ -442,7 +442,8 @@ namespace ABM6_Invoice.DataLayer
                                 string PCs = dr["SrId"].ToString();
                                 // Returned pieces are read through a separate connection, because
                                 // dr is still open on the first one. The connection is reassigned
-                                // on every returned invoice and is not closed here.
+                                // on every returned invoice; its reader is closed once the pieces
+                                // have been read.
                                 cn = objCmp.ConnectForReader(2);
                                 MySqlCommand cmdSr = new MySqlCommand("select Sum(IT_Pcs) SrQty from invoice_transaction IT where IT_Id = @SrId", cn); cmdSr.Parameters.AddWithValue("@SrId", PCs); MySqlDataReader drSR = cmdSr.ExecuteReader();
                                 while (drSR.Read())
@@ -456,6 +457,7 @@ namespace ABM6_Invoice.DataLayer
                                         Obj.SortedQty = Convert.ToDouble(drSR["SrQty"].ToString());
                                     }
                                 }
+                                drSR.Close();
                             }
                         }
                     }
