@@ -375,9 +375,10 @@ namespace ABM6_Invoice.DataLayer
                         parameters.Add(new MySqlParameter("@Cleared", ObjInvoiceFilter.Cleared.ToString()));
                     }
                     // The exact-date branch is taken only when both ends fall in the same calendar
-                    // month number and LastYearFlag is not "T". Otherwise every pass filters by
-                    // the month of FromDate only, and the day parts of the range are ignored.
-                    if (FM == TM && ObjInvoiceFilter.LastYearFlag != "T")
+                    // month and year and LastYearFlag is not "T". Otherwise every pass filters by
+                    // the month of FromDate; unless LastYearFlag is "T", the pass also keeps the
+                    // year of FromDate and the day bounds of the range.
+                    if (FM == TM && FY == TY && ObjInvoiceFilter.LastYearFlag != "T")
                     {
                         if (Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= Company.ToDate)
                         {
@@ -400,20 +401,27 @@ namespace ABM6_Invoice.DataLayer
                     {
                         if (DateType.ToString() == "InvoiceDate")
                         {
-                            // Matches on the month number alone, with no year, so a range running
-                            // from one year into the next pulls invoices of the same month from
-                            // every year in the table. The single-month branch above narrows the
+                            // With LastYearFlag "T" this matches on the month number alone, with no
+                            // year, so invoices of the same month from every year in the table are
+                            // pulled. Otherwise the pass is held to the year of FromDate and the day
+                            // bounds of the range. The single-month branch above narrows the
                             // rows by full date, and by IM_Year when the range lies within the
                             // company year.
                             strSQL += " and month(M.IM_Date) BETWEEN ('" + MonthIs + "') and ('" + MonthIs + "')";
+                            if (ObjInvoiceFilter.LastYearFlag != "T")
+                                strSQL += " and year(M.IM_Date) = " + ObjInvoiceFilter.FromDate.Year + " and date(M.IM_Date) BETWEEN ('" + FromDate + "') and ('" + ToDate + "')";
                         }
                         if (DateType.ToString() == "EntryDate")
                         {
                             strSQL += " and month(M.IM_EntryDate) BETWEEN ('" + MonthIs + "') and ('" + MonthIs + "')";
+                            if (ObjInvoiceFilter.LastYearFlag != "T")
+                                strSQL += " and year(M.IM_EntryDate) = " + ObjInvoiceFilter.FromDate.Year + " and M.IM_EntryDate BETWEEN ('" + FromDate + "') and ('" + ToDate + "')";
                         }
                         if (DateType.ToString() == "DeliverDate")
                         {
                             strSQL += " and  month(M.IM_DeliverDate) BETWEEN ('" + MonthIs + "') and ('" + MonthIs + "')";
+                            if (ObjInvoiceFilter.LastYearFlag != "T")
+                                strSQL += " and year(M.IM_DeliverDate) = " + ObjInvoiceFilter.FromDate.Year + " and M.IM_DeliverDate BETWEEN ('" + FromDate + "') and ('" + ToDate + "')";
                         }
                     }
 
