@@ -541,11 +541,12 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                // Errors here are only logged and no message is shown. The invoice keeps whatever
-                // sums were added before the failure, and loading continues.
+                // Errors here are logged and no message is shown. The error is then passed on to
+                // the caller, so the invoice is not used with partial sums.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
     }
