@@ -25,11 +25,12 @@ namespace ABM6_Invoice.DataLayer
                 this.cn = this.objCmp.ConnectForReader(0L);
                 string str = "";
                 str = "select  IM.*,Tb.*, C.AM_AccName CustName ,A.AM_AccName AgentName , H.AM_AccName HasteName , AD.AD_City City, AH.AD_City HasteCity, AH.AD_TinNo HasteTinNo,T.AM_AccName TransportName ";
-                // Only invoices that have at least one invoice_transaction row are returned,
-                // because the summed Pcs subquery is joined on IT_Id. When nothing matches, the
-                // loop never runs and the default Invoice is still returned with its line items
-                // attached.
-                string str1 = string.Concat(new object[] { str, " from invoice_master IM , account_master C, account_master A, account_master H , account_master T ,  account_detail AD, account_detail AH, (select sum(IT_Pcs) Pcs ,It_Id from invoice_transaction group by IT_Id ) Tb  where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and  IM.IM_TransportId = T.AM_AccId  and Tb.IT_Id = IM.IM_Id and  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=", (object)Id });
+                // The summed Pcs subquery and the haste's account_detail row are left joined, so
+                // an invoice without invoice_transaction rows, or whose haste has no address row,
+                // is still returned with an empty Pcs, HasteCity or HasteTinNo. When nothing
+                // matches, the loop never runs and the default Invoice is still returned with its
+                // line items attached.
+                string str1 = string.Concat(new object[] { str, " from invoice_master IM LEFT JOIN (select sum(IT_Pcs) Pcs ,It_Id from invoice_transaction group by IT_Id ) Tb ON Tb.IT_Id = IM.IM_Id LEFT JOIN account_detail AH ON AH.AD_AccId = IM.IM_HasteId , account_master C, account_master A, account_master H , account_master T ,  account_detail AD  where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and  IM.IM_TransportId = T.AM_AccId  and  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id=", (object)Id });
                 DbDataReader reader = new MySqlCommand(str1, (MySqlConnection)this.cn).ExecuteReader();
                 // Each row overwrites the same invoice, so if several rows match, the last one
                 // read wins.
