@@ -448,7 +448,7 @@ namespace ABM6_Invoice.DataLayer
                 double OrderQty = 0;
                 int count = 0;
                 long Item = 0;
-                // Reads a line's item, piece quantity and serial number; the sub-queries are then
+                // Reads a line's item, metre quantity and serial number; the sub-queries are then
                 // matched on (order, item, serial).
                 while (rd.Read())
                 {
@@ -456,9 +456,9 @@ namespace ABM6_Invoice.DataLayer
                     string Cleared = "";
                     string chalcleared = "F";
                     Item = Convert.ToInt64(rd["IT_ItemId"].ToString());
-                    // The comparison further down uses IT_Pcs, while the cross-join sums it_Mtrs;
-                    // this loop never reads the OrderQty column from rd1.
-                    OrderQty = Convert.ToDouble(rd["IT_Pcs"].ToString());
+                    // Read in metres, matching the it_Mtrs sums in the cross-join below; this
+                    // loop never reads the OrderQty column from rd1.
+                    OrderQty = Convert.ToDouble(rd["IT_Mtrs"].ToString());
                     // Convert.ToInt16 throws for a serial number above 32767.
                     count = Convert.ToInt16(rd["IT_SrNo"].ToString());
                     Cleared = rd["IT_ManualCleared"].ToString();
