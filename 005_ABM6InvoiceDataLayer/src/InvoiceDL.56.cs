@@ -17,8 +17,7 @@ namespace ABM6_Invoice.DataLayer
 			try {
 				// Deletes a sales return and everything hanging off it, then recalculates balances
 				// for the items and accounts it touched. Each step runs on its own, so a failure
-				// part way leaves the earlier deletes in place and returns 0, the same value as
-				// success.
+				// part way leaves the earlier deletes in place and returns -1; success returns 0.
 				cn = objCmp.ConnectForReader(0);
 				MySqlCommand cmd = new MySqlCommand(
 					 "delete from invoice_master  where IM_Id=" + Id + "", cn);
@@ -110,7 +109,7 @@ namespace ABM6_Invoice.DataLayer
 				   + "  :   " + ex.Message + " Source : " + ex.Source;
 				MessageBox.Show(LogMessage);
 				oGlobal.objLog.WriteExceptionLog(LogMessage);
-				return 0;
+				return -1;
 			}
 		}
 
@@ -378,7 +377,7 @@ namespace ABM6_Invoice.DataLayer
 				   + "  :   " + ex.Message + " Source : " + ex.Source;
 				MessageBox.Show(LogMessage);
 				oGlobal.objLog.WriteExceptionLog(LogMessage);
-				return 0;
+				return -1;
 			}
 		}
 		#endregion
