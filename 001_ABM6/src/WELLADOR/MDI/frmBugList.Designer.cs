@@ -192,7 +192,7 @@ namespace ABM_6.MDI
                         cn = Program.MyCmp2.ConnectForReader(1L);
 
                         #region Old
-                        strSqlInvoice = "   select sum(R_Amt) SrAmt,IM_Date ,group_concat(IM_InvNo) InvNo ,sum(Pcs) Qty from ( " + Environment.NewLine;
+                        strSqlInvoice = "   select sum(R_Amt) SrAmt,max(IM_Date) IM_Date ,group_concat(IM_InvNo) InvNo ,sum(Pcs) Qty from ( " + Environment.NewLine;
                         strSqlInvoice = strSqlInvoice + "  SELECT R.R_Amt R_Amt,max(IM.IM_Date) IM_Date ,IM_InvNo,sum(IT_Pcs) Pcs " + Environment.NewLine;
                         strSqlInvoice = strSqlInvoice + "  from reference R ,invoice_master IM, invoice_transaction IT " + Environment.NewLine;
                         strSqlInvoice = strSqlInvoice + "  where   R.R_Id = IM.IM_Id and IT.IT_Id = IM.IM_Id " + Environment.NewLine;
