@@ -42,12 +42,10 @@ namespace ABM6_Invoice.DataLayer
                 // row.
                 qry += " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and";
                 qry += "  IM.IM_HasteId = H.IM_ItemId   and  IM.IM_Id=" + Id + "";
-                // The right side aggregates without GROUP BY, so it always yields exactly one row.
-                // When no reference rows match, that row holds NULL in RcvdAmt, R_date and
-                // R_RefId, the join condition fails, and those three columns come back NULL on the
-                // invoice row. R_date is not aggregated, so the query does not fix which matched
-                // row's date it carries.
-                qry += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                // The right side is grouped by R_RefId, so it yields one row when reference rows
+                // match and none otherwise; then RcvdAmt, R_date and R_RefId come back NULL on the
+                // invoice row. R_date is the latest matched receipt date.
+                qry += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
                 // A null RefType becomes an empty string, so it matches only reference rows whose

@@ -53,10 +53,10 @@ namespace ABM6_Invoice.DataLayer
 
                 // The received amounts are summed in a derived table filtered to this invoice and
                 // reference type, then left joined, so an invoice with no payments still returns
-                // its row with a null RcvdAmt. The sum has no grouping, so that derived table
-                // always yields exactly one row. With no matching payments its R_RefId is null,
-                // the join condition fails and no received amount is attached.
-                sSql += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                // its row with a null RcvdAmt. The sum is grouped by R_RefId, so with no matching
+                // payments that derived table has no row and no received amount is attached.
+                // R_date is the latest payment date.
+                sSql += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
                 var cmd = new MySqlCommand(sSql, this.cn);
                 cmd.Parameters.AddWithValue("@RefType", RefType);
 

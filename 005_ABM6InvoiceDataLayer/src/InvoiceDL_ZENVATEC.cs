@@ -45,11 +45,10 @@ namespace ABM6_Invoice.DataLayer
                 // account_detail rows, the query returns one row per detail row.
                 selqry += " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and M.AM_AccId = IM.IM_CPartyId  and IM.IM_SubAgentId = SA.AM_AccId and IM.IM_SubSalesManId = SS.AM_AccId" + System.Environment.NewLine;
                 selqry += " and IM.IM_HasteId = H.AM_AccId  and IM.IM_TransportId = T.AM_AccId  and IM.IM_SalesManId = SM.AM_AccId   and  IM.IM_Id=" + Id + " " + System.Environment.NewLine;
-                // Without GROUP BY, the sum always yields exactly one row. When no reference rows
-                // match, RcvdAmt and R_RefId are NULL, so the left join still keeps the invoice
-                // and the received columns read as DBNull. R_date is taken from an arbitrary
-                // matching reference row, not the latest one.
-                selqry += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id;  " + System.Environment.NewLine;
+                // The sum is grouped by R_RefId. When no reference rows match, the left join
+                // still keeps the invoice and the received columns read as DBNull. R_date is the
+                // latest matching reference date.
+                selqry += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id;  " + System.Environment.NewLine;
 
 
 

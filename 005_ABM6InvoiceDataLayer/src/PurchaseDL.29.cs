@@ -42,9 +42,9 @@ namespace ABM6_Invoice.DataLayer
                 // The outer select is left joined to the summed receipts, so an invoice with no
                 // matching reference rows still comes back, with RcvdAmt and R_date as NULL.
                 // Receipts only match when the reference type equals the invoice's IM_Type, so
-                // only types 'P' and 'PO' can pick up a received amount. R_date is not grouped or
-                // summed, so it comes from one of the grouped reference rows, not a chosen one.
-                strwhere +=" ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId,R_RefType from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
+                // only types 'P' and 'PO' can pick up a received amount. R_date is the latest date
+                // of the grouped reference rows.
+                strwhere +=" ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId,R_RefType from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefId,R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
 
 
 

@@ -51,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
                 // summed row each for 'P' and 'PO'. Only the one whose type equals IM_Type is
                 // joined. For example, receipts of 400 and 600 of type 'P' give RcvdAmt 1000 for a
                 // 'P' invoice.
-                Lang_Sql += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId,R_RefType from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
+                Lang_Sql += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId,R_RefType from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefId,R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
 
                 MySqlCommand mySqlCommand = new MySqlCommand(Lang_Sql, cn);
                 MySqlDataReader myReader;

@@ -59,10 +59,9 @@ namespace ABM6_Invoice.DataLayer
                 // sign can appear in the query.
                 strSQl += " and M.IM_Id = " + Id + " ";
                 // The derived table B sums R_Amt across every reference row of type 'P' or 'PO'
-                // for this invoice. R_date is not aggregated, so with several rows MySQL returns
-                // the date of one of them, and which one is not fixed. The left join keeps the
+                // for this invoice. R_date is the latest of their dates. The left join keeps the
                 // invoice when it has no references at all.
-                strSQl += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                strSQl += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = new MySqlCommand(strSQl, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();

@@ -43,8 +43,8 @@ namespace ABM6_Invoice.DataLayer
                 // entries still returns. In that case RcvdAmt and R_date come back as DBNull. The
                 // inner query only sums reference rows whose type is 'P' or 'PO' and whose R_RefId
                 // is this same Id.
-                strSql += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where     R_RefType in ('P','PO') ";
-                strSql += " and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                strSql += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where     R_RefType in ('P','PO') ";
+                strSql += " and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();

@@ -58,9 +58,8 @@ namespace ABM6_Invoice.DataLayer
                 sSQL += " and M.IM_Id = " + Id + " ";
                 // The left join keeps the bill row even when no receipts exist, and RcvdAmt then
                 // comes back as DBNull. Only reference rows of type 'P' or 'PO' for this bill
-                // count toward the received amount. R_date is selected beside an aggregate without
-                // grouping, so it is one date from the matched rows, not a specific one.
-                sSQL += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                // count toward the received amount. R_date is the latest date of the matched rows.
+                sSQL += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where     R_RefType in ('P','PO')  and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = new MySqlCommand(sSQL, cn);
                 MySqlDataReader DR = cmd.ExecuteReader();

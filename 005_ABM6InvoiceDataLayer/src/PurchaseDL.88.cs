@@ -58,9 +58,9 @@ namespace ABM6_Invoice.DataLayer
                 // This is a left join so the header row still comes back when no reference rows
                 // exist; RcvdAmt and R_date are then NULL. A reference row only matches when its
                 // R_RefType equals the header's IM_Type, and only types 'P' and 'PO' are summed.
-                sqlstr = sqlstr + " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId,R_RefType " +
+                sqlstr = sqlstr + " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId,R_RefType " +
                     "from reference where     R_RefType in ('P','PO') " +
-                    " and R_RefId=" + Id + " group by R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
+                    " and R_RefId=" + Id + " group by R_RefId,R_RefType) B on B.R_RefId = A.IM_Id and A.IM_Type = B.R_RefType; ";
 
 
 

@@ -54,12 +54,11 @@ using System.Diagnostics.CodeAnalysis;
 	                // and R_ManualClear. With no such reference, both come back as NULL and
 	                // default to "F" further down.
 	                strSql = strSql + "  left join (select R_ManualClear,R_Clear,R_Id from reference where   R_Type = 'I'  ) R on R.R_Id = A.IM_Id ";
-                    // SUM without GROUP BY always yields exactly one row. With no matching
-                    // reference, RcvdAmt and R_RefId are NULL, so the left join attaches NULLs,
-                    // and the received amount below is left as the Invoice starts with it. For
-                    // example, references of 300 and 200 give RcvdAmt 500. R_date comes from one
-                    // of the summed rows and is not guaranteed to be the latest.
-                    strSql = strSql + "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id ";
+                    // The sum is grouped by R_RefId. With no matching reference the left join
+                    // attaches NULLs, and the received amount below is left as the Invoice starts
+                    // with it. For example, references of 300 and 200 give RcvdAmt 500. R_date is
+                    // the latest of the summed rows' dates.
+                    strSql = strSql + "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
 	                // Transport is left-joined so that an invoice with no matching transport
 	                // account still loads. In that case TransportName comes back NULL.
 	                strSql = strSql + "  left join (select AM_AccName TransportName,AM_AccId TransportId from account_master ) T on T.TransportId = A.IM_TransportId; ";
