@@ -324,19 +324,19 @@ namespace ABM6_Invoice.DataLayer
 
                 //Lets map if any remainig blank entries to print
                 lnRemainPageData = 0;
-                // i equals the item count here, so i + 1 is one more than the rows written; e.g. 3
-                // items with MaxCounter 10 gives pageCount 10 - 4 = 6 blank rows to add.
-                if ((i + 1) < pageCount)
+                // i equals the item count here, the rows written; e.g. 3 items with MaxCounter 10
+                // gives pageCount 10 - 3 = 7 blank rows to add.
+                if (i < pageCount)
                 {
-                    pageCount = pageCount - (i + 1);
+                    pageCount = pageCount - i;
                 }
                 else if (i % MaxCounter != 0)
                 {
                     // When the rows pass MaxCounter without filling whole pages, the remainder of
-                    // (i + 1) by MaxCounter is the fill of the last page; e.g. 13 items, MaxCounter
-                    // 10: 14 % 10 = 4, so pageCount becomes 6. MaxCounter of 0 reaches here and
-                    // throws DivideByZeroException, which the catch turns into a return of 0.
-                    lnRemainPageData = (i + 1) % MaxCounter;
+                    // i by MaxCounter is the fill of the last page; e.g. 13 items, MaxCounter 10:
+                    // 13 % 10 = 3, so pageCount becomes 7. MaxCounter of 0 reaches here and throws
+                    // DivideByZeroException, which the catch turns into a return of 0.
+                    lnRemainPageData = i % MaxCounter;
                     if (lnRemainPageData > 0)
                         pageCount = pageCount - lnRemainPageData;
                 }
@@ -365,7 +365,7 @@ namespace ABM6_Invoice.DataLayer
                         res = ObjAmiDL.Save(objAmiD);
                     }
                 }
-                else if (lnRemainPageData == 0 && i + 1 < MaxCounter)
+                else if (lnRemainPageData == 0 && i < MaxCounter)
                 {
                     for (int j = 1; j <= pageCount; j = j + 1)
                     {
