@@ -43,8 +43,8 @@ namespace ABM6_Invoice.DataLayer
                 // number is 1.
                 objVch.AccountId__V_AccId = (long)ObjInvoice.CustomerId__IM_CustId;
                 objVch.Amount__V_Amt = ObjInvoice.BillAmt__IM_BillAmt;
-                // The amount in words is built once from the bill amount. Later entries change the
-                // amount but keep this text.
+                // The amount in words is built from the bill amount. Each later entry rebuilds it
+                // from its own amount.
                 objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                 // The customer entry is posted as a credit. Each later entry sets its own sign
                 // explicitly, so this value does not leak into them.
@@ -127,10 +127,11 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
-                    // The same voucher object is reused for every entry. Only the sign and amount
-                    // are changed here, and the account and serial number are passed in, so date,
-                    // reference, numbering, remarks and type all carry over from the header set
-                    // above.
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
+                    // The same voucher object is reused for every entry. Only the sign, amount and
+                    // words are changed here, and the account and serial number are passed in, so
+                    // date, reference, numbering, remarks and type all carry over from the header
+                    // set above.
                     Insert_salesData(objVch, ObjInvoice.Charges01AccId__IM_Charges01AccId, SrNo, blnUpdateClosing);
 
                     // Serial numbers count down from 99 in posting order: charges 1-5, taxes 1-5,
@@ -167,6 +168,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges02AccId__IM_Charges02AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -196,6 +198,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges03AccId__IM_Charges03AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -225,6 +228,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges04AccId__IM_Charges04AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -254,6 +258,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges05AccId__IM_Charges05AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -286,6 +291,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax01AccId__IM_Tax01AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -315,6 +321,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax02AccId__IM_Tax02AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -344,6 +351,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax03AccId__IM_Tax03AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -373,6 +381,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax04AccId__IM_Tax04AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -402,6 +411,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax05AccId__IM_Tax05AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -434,6 +444,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges06AccId__IM_Charges06AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -463,6 +474,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges07AccId__IM_Charges07AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -492,6 +504,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges08AccId__IM_Charges08AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -521,6 +534,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges09AccId__IM_Charges09AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -550,6 +564,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges10AccId__IM_Charges10AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -582,6 +597,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax06AccId__IM_Tax06AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -611,6 +627,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax07AccId__IM_Tax07AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -640,6 +657,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax08AccId__IM_Tax08AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -669,6 +687,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax09AccId__IM_Tax09AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -698,6 +717,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Tax10AccId__IM_Tax10AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -730,6 +750,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges11AccId__IM_Charges11AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -759,6 +780,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges12AccId__IM_Charges12AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -788,6 +810,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges13AccId__IM_Charges13AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -817,6 +840,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges14AccId__IM_Charges14AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -846,6 +870,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     Insert_salesData(objVch, ObjInvoice.Charges15AccId__IM_Charges15AccId, SrNo, blnUpdateClosing);
 
                     SrNo -= 1;
@@ -872,6 +897,7 @@ namespace ABM6_Invoice.DataLayer
                         objVch.AmountSign__V_Sign = "C";
                     }
                     objVch.Amount__V_Amt = AmtB;
+                    objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                     // The round-off always takes serial number 2, whatever numbered lines were
                     // posted before it. It does not consume the descending counter.
                     Insert_salesData(objVch, ObjInvoice.RndOffAccId__IM_RndOffAccId, 2, blnUpdateClosing);
@@ -894,6 +920,7 @@ namespace ABM6_Invoice.DataLayer
                 // the sales account id is zero or less, unlike the numbered lines, which are
                 // skipped without an account.
                 objVch.Amount__V_Amt = AmtD;
+                objVch.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(objVch.Amount__V_Amt, "");
                 // The sales entry uses the fixed serial number 9 and is written last, after all
                 // the numbered and round-off entries.
                 Insert_salesData(objVch, (long)ObjInvoice.SalesAccId__IM_SalesAccId, 9, blnUpdateClosing);
