@@ -129,6 +129,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     // The same objVoucher is reused for every line, with only the sign and amount
                     // changed here. The header fields set above are shared by all the detail
                     // lines.
@@ -161,6 +162,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges02AccId__IM_Charges02AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -188,6 +190,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges03AccId__IM_Charges03AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -215,6 +218,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges04AccId__IM_Charges04AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -241,6 +245,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges05AccId__IM_Charges05AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -267,6 +272,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax01AccId__IM_Tax01AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -293,6 +299,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax02AccId__IM_Tax02AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -319,6 +326,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax03AccId__IM_Tax03AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -345,6 +353,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax04AccId__IM_Tax04AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -371,6 +380,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax05AccId__IM_Tax05AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -397,6 +407,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges06AccId__IM_Charges06AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -423,6 +434,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges07AccId__IM_Charges07AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -449,6 +461,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges08AccId__IM_Charges08AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -475,6 +488,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges09AccId__IM_Charges09AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -501,6 +515,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges10AccId__IM_Charges10AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -527,6 +542,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax06AccId__IM_Tax06AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -553,6 +569,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax07AccId__IM_Tax07AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -579,6 +596,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax08AccId__IM_Tax08AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -605,6 +623,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax09AccId__IM_Tax09AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -631,6 +650,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Tax10AccId__IM_Tax10AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -657,6 +677,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges11AccId__IM_Charges11AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -683,6 +704,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges12AccId__IM_Charges12AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -709,6 +731,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges13AccId__IM_Charges13AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -735,6 +758,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges14AccId__IM_Charges14AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -761,6 +785,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     Insert_salesData(objVoucher, ObjInvoice.Charges15AccId__IM_Charges15AccId, srNo);
                     srNo = srNo - 1;
                 }
@@ -785,6 +810,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "C";
                     }
                     objVoucher.Amount__V_Amt = posnegMuliplier;
+                    objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                     // The round-off line always takes serial number 2 and does not move the srNo
                     // counter. Its serial number stays fixed however many charge lines come before
                     // it.
@@ -804,6 +830,7 @@ namespace ABM6_Invoice.DataLayer
                     salesPartyBillAmt *= -1;
                 }
                 objVoucher.Amount__V_Amt = salesPartyBillAmt;
+                objVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objVoucher.Amount__V_Amt, "");
                 // Sales is always posted with serial number 9, even when its remainder is zero. It
                 // is the balancing line that makes the credits match the customer's bill amount.
                 Insert_salesData(objVoucher, ObjInvoice.SalesAccId__IM_SalesAccId, 9);
