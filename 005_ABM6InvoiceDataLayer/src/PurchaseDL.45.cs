@@ -107,6 +107,7 @@ namespace ABM6_Invoice.DataLayer
                     if (dblChargesAmt < 0) { objAmiData.AmountSign__V_Sign = "D"; dblChargesAmt = dblChargesAmt * -1; } else { objAmiData.AmountSign__V_Sign = "C"; }
 
                     objAmiData.Amount__V_Amt = dblChargesAmt;
+                    objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                     // The same voucher object is reused for every line. Each line must therefore
                     // set its own sign and amount first, because any field it leaves alone keeps
@@ -149,6 +150,7 @@ namespace ABM6_Invoice.DataLayer
                     dblTotalVoucherAmt = dblTotalVoucherAmt * -1;
                 }
                 objAmiData.Amount__V_Amt = dblTotalVoucherAmt;
+                objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                 //----------------------- SAVE SALES DATA --------------------------------------
                 Insert_salesData(objAmiData, (Int64)ObjInvoice.SalesAccId__IM_SalesAccId, 9, blnUpdateClosing);
                 //------------------ SAVE TAX DATA -------------------------
@@ -185,6 +187,7 @@ namespace ABM6_Invoice.DataLayer
                             dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                         Insert_salesData(objAmiData, Convert.ToInt64(oGlobal.CGSTAccRC_P), 15, blnUpdateClosing);
                     }
 
@@ -219,6 +222,7 @@ namespace ABM6_Invoice.DataLayer
                             dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                         Insert_salesData(objAmiData, Convert.ToInt64(oGlobal.SGSTAccRC_P), 16, blnUpdateClosing);
 
                     }
@@ -250,6 +254,7 @@ namespace ABM6_Invoice.DataLayer
                             dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                         Insert_salesData(objAmiData, Convert.ToInt64(oGlobal.IGSTAccRC_P), 17, blnUpdateClosing);
 
                     }
@@ -281,6 +286,7 @@ namespace ABM6_Invoice.DataLayer
                             dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                         Insert_salesData(objAmiData, Convert.ToInt64(oGlobal.CESSAccRC_P), 18, blnUpdateClosing);
                     }
                 }
