@@ -55,8 +55,8 @@ namespace ABM6_Invoice.DataLayer
                 // subtracted from this same figure, so the sales line at the end absorbs whatever
                 // is left and the voucher set balances.
                 ObjVoucher.Amount__V_Amt = ObjInvoice.BillAmt__IM_BillAmt;
-                // The amount in words is worked out here for the bill amount only. The charge and
-                // tax lines below keep this text unless they set it again, as the GST block does.
+                // The amount in words is worked out here for the bill amount. Each charge and tax
+                // line below works it out again for its own amount.
                 ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                 ObjVoucher.AmountSign__V_Sign = "C";
                 // Serial 1 marks the party line. Charge and tax lines count down from 99, the GST
@@ -138,6 +138,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     // intSrNo-- passes the current number and then lowers it, so each posted
                     // charge gets a distinct, falling serial number.
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges01AccId__IM_Charges01AccId, intSrNo--, blnUpdateClosing);
@@ -173,6 +174,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges02AccId__IM_Charges02AccId, intSrNo--, blnUpdateClosing);
 
                 }
@@ -204,6 +206,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges03AccId__IM_Charges03AccId, intSrNo--, blnUpdateClosing);
 
                 }
@@ -235,6 +238,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges04AccId__IM_Charges04AccId, intSrNo--, blnUpdateClosing);
 
                 }
@@ -266,6 +270,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges05AccId__IM_Charges05AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -300,6 +305,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmountSign__V_Sign = "C";
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax01AccId__IM_Tax01AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -332,6 +338,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax02AccId__IM_Tax02AccId, intSrNo--, blnUpdateClosing);
                 }
 
@@ -363,6 +370,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax03AccId__IM_Tax03AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -396,6 +404,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax04AccId__IM_Tax04AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -429,6 +438,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax05AccId__IM_Tax05AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -460,6 +470,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges06AccId__IM_Charges06AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -491,6 +502,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges07AccId__IM_Charges07AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -523,6 +535,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges08AccId__IM_Charges08AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -555,6 +568,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges09AccId__IM_Charges09AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -587,6 +601,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Charges10AccId__IM_Charges10AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -623,6 +638,7 @@ namespace ABM6_Invoice.DataLayer
 
                     }
                     ObjVoucher.Amount__V_Amt = nCharges;
+                    ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                     Insert_salesData(ObjVoucher, ObjInvoice.Tax06AccId__IM_Tax06AccId, intSrNo--, blnUpdateClosing);
                 }
 
@@ -789,6 +805,7 @@ namespace ABM6_Invoice.DataLayer
 
                             }
                             ObjVoucher.Amount__V_Amt = nCharges;
+                            ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                             Insert_salesData(ObjVoucher, ObjInvoice.Tax07AccId__IM_Tax07AccId, intSrNo--, blnUpdateClosing);
                         }
 
@@ -819,6 +836,7 @@ namespace ABM6_Invoice.DataLayer
 
                             }
                             ObjVoucher.Amount__V_Amt = nCharges;
+                            ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                             Insert_salesData(ObjVoucher, ObjInvoice.Tax08AccId__IM_Tax08AccId, intSrNo--, blnUpdateClosing);
                         }
 
@@ -849,6 +867,7 @@ namespace ABM6_Invoice.DataLayer
 
                             }
                             ObjVoucher.Amount__V_Amt = nCharges;
+                            ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                             Insert_salesData(ObjVoucher, ObjInvoice.Tax09AccId__IM_Tax09AccId, intSrNo--, blnUpdateClosing);
                         }
 
@@ -879,6 +898,7 @@ namespace ABM6_Invoice.DataLayer
 
                             }
                             ObjVoucher.Amount__V_Amt = nCharges;
+                            ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                             Insert_salesData(ObjVoucher, ObjInvoice.Tax10AccId__IM_Tax10AccId, intSrNo--, blnUpdateClosing);
                         }
 
@@ -921,6 +941,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges11AccId__IM_Charges11AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -955,6 +976,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges12AccId__IM_Charges12AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -989,6 +1011,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges13AccId__IM_Charges13AccId, intSrNo--, blnUpdateClosing);
 
 
@@ -1021,6 +1044,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges14AccId__IM_Charges14AccId, intSrNo--, blnUpdateClosing);
                     }
 
@@ -1057,6 +1081,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Charges15AccId__IM_Charges15AccId, intSrNo--, blnUpdateClosing);
                     }
 
@@ -1088,6 +1113,7 @@ namespace ABM6_Invoice.DataLayer
                             ObjVoucher.AmountSign__V_Sign = "C";
                         }
                         ObjVoucher.Amount__V_Amt = nCharges;
+                        ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         // The round-off for these tax types uses serial 2, unlike serial 8 on the
                         // type-10 path.
                         Insert_salesData(ObjVoucher, ObjInvoice.RndOffAccId__IM_RndOffAccId, 2, blnUpdateClosing);
@@ -1110,6 +1136,7 @@ namespace ABM6_Invoice.DataLayer
                 // The sales line is whatever remains after every posted line was subtracted from
                 // the bill amount, so the sum of all lines always matches the bill amount.
                 ObjVoucher.Amount__V_Amt = ntotalAmt;
+                ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                 // The sales balance always uses serial 9 and is always posted, even when the
                 // remainder is zero.
                 Insert_salesData(ObjVoucher, (long)ObjInvoice.SalesAccId__IM_SalesAccId, 9, blnUpdateClosing);
