@@ -73,11 +73,11 @@ namespace ABM6_Invoice.DataLayer
                 // left joins keep invoices that have no receipt at all.
                 sqltxt += " order by AM.AM_AccName,RM.R_Date,RM.R_No ) A left join";
 
-                // Receipts are summed per referenced invoice and type. The join below also matches
-                // on account, so a receipt counts only against an invoice of the same customer.
+                // Receipts are summed per referenced invoice, type and account. The join below also
+                // matches on account, so a receipt counts only against an invoice of the same customer.
                 sqltxt += " (Select R_Date RDate,R_RefId,R_AccId,R_RefType,R_Id Id ,sum(R_AMt)  RcdAmt ";
                 sqltxt += " from reference where  R_Sign = '" + Sign + "' and R_RefType = @Type ";
-                sqltxt += " group by R_RefId,R_RefType) B ";
+                sqltxt += " group by R_RefId,R_RefType,R_AccId) B ";
                 sqltxt += " on B.R_RefId =  A.R_Id and B.R_AccId = A.R_AccId and B.R_RefType = A.R_Type  ";
                 // Only the first line (V_Srno=1) of a payment voucher supplies the remark. That
                 // keeps one remark per receipt group instead of one per voucher line.

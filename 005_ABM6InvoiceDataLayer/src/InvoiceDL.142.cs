@@ -87,7 +87,7 @@ namespace ABM6_Invoice.DataLayer
                 // receipts outside the range still count. The left join keeps bills with no
                 // receipt, and those rows come back with RcdAmt and RDate as NULL.
                 query += ") A left join (Select R_Date RDate,R_RefId,R_AccId CustId,R_RefType,R_Id Id ,sum(R_AMt)  RcdAmt ";
-                query += " from reference where  R_Sign = '" + dt + "' and R_RefType = @Type  group by R_RefId,R_RefType) B ";
+                query += " from reference where  R_Sign = '" + dt + "' and R_RefType = @Type  group by R_RefId,R_RefType,R_AccId) B ";
                 // A receipt is matched to a bill only when the bill id, the customer and the type
                 // all agree.
                 query += " on B.R_RefId =  A.R_Id and B.CustId = A.R_AccId and B.R_RefType = A.R_Type  ";
