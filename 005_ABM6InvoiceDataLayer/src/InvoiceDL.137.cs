@@ -32,9 +32,9 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 // One object is built before the loop and reused for every row, so each row
-                // overwrites it before saving. Fields set only under a condition (Date,
-                // ChallanDate) keep the previous row's value when the current row leaves them
-                // empty.
+                // overwrites it before saving. A field set only under a condition (Date) keeps
+                // the previous row's value when the current row leaves it empty; ChallanDate is
+                // reset to its default when the bill has no payment.
                 rpt_invoice objInv = new rpt_invoice();
 
                 cn = objCmp.ConnectForReader();
@@ -140,6 +140,10 @@ namespace ABM6_Invoice.DataLayer
                     if (dt_Rdr["RDate"] != null && dt_Rdr["RDate"].ToString() != "")
                     {
                         objInv.ChallanDate__IM_ChallanDate = (Convert.ToDateTime(dt_Rdr["RDate"].ToString()));
+                    }
+                    else
+                    {
+                        objInv.ChallanDate__IM_ChallanDate = new rpt_invoice().ChallanDate__IM_ChallanDate;
                     }
 
                     // The pending amount is the bill minus the receipts. For example, a bill of

@@ -141,6 +141,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         objInv.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["RDate"].ToString());
                     }
+                    else
+                    {
+                        objInv.ChallanDate__IM_ChallanDate = new rpt_invoice().ChallanDate__IM_ChallanDate;
+                    }
                     // For example, a bill of 1000 with 400 received gives a pending amount of 600,
                     // which is also stored as SubTotal.
                     objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.ReceivedAmount;
