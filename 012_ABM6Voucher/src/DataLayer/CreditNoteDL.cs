@@ -439,7 +439,7 @@ namespace ABM6_Voucher.DataLayer
                         }
 
 
-                        qrystr += " Group By RT.R_AccId ";
+                        qrystr += " Group By RT.R_AccId,RT.R_Type ";
 
                         MySqlCommand cmd = new MySqlCommand(qrystr, cn);
                         MySqlDataReader dr = cmd.ExecuteReader();
