@@ -87,9 +87,9 @@ namespace ABM6_Invoice.DataLayer
                         DateTime varGRDate = DateTime.Now;
                         long Id1 = ObjreferenceLst[i].RefId__R_RefId;
                         cn = objCmp.ConnectForReader(EnumConAccess.InventoryOpenRead);
-                        // Results are grouped per account, so one invoice can yield several rows.
-                        // The amounts add up across the rows, but the voucher numbers and the date
-                        // come from the last row read.
+                        // Results are grouped per account and type, so one invoice can yield several
+                        // rows. The amounts add up across the rows, but the voucher numbers and the
+                        // date come from the last row read.
                         sql = @" SELECT sum(RT.R_Amt) R_Amt,max(R.R_Date) R_Date,RT.R_Type , Group_concat(R.R_No) VchNo,RT.R_AccId from reference_transaction RT ,reference R " +
                               @" where  RT.R_RefId = R.R_RefId " +
                               @"   and R.R_Id = RT.R_Id " +
@@ -97,7 +97,7 @@ namespace ABM6_Invoice.DataLayer
                               @" and RT.R_RefType = 'I' " +
                               @"   and    R.R_Type in ('SR','CN') " +
                               @"  and RT.R_Type in ('SR','CN') " +
-                              @"  Group by RT.R_AccId";
+                              @"  Group by RT.R_AccId,RT.R_Type";
                         MySqlCommand SCommand = new MySqlCommand(sql, cn);
                         SCommand.Parameters.AddWithValue("@RefId", ObjreferenceLst[i].RefId__R_RefId);
                         MySqlDataReader SReader = SCommand.ExecuteReader();
