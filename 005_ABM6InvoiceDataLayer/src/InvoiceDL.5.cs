@@ -88,8 +88,8 @@ namespace ABM6_Invoice.DataLayer
                         long Id1 = ObjreferenceLst[i].RefId__R_RefId;
                         cn = objCmp.ConnectForReader(EnumConAccess.InventoryOpenRead);
                         // Results are grouped per account and type, so one invoice can yield several
-                        // rows. The amounts add up across the rows, but the voucher numbers and the
-                        // date come from the last row read.
+                        // rows. The amounts and the voucher numbers add up across the rows, but the
+                        // date comes from the last row read.
                         sql = @" SELECT sum(RT.R_Amt) R_Amt,max(R.R_Date) R_Date,RT.R_Type , Group_concat(R.R_No) VchNo,RT.R_AccId from reference_transaction RT ,reference R " +
                               @" where  RT.R_RefId = R.R_RefId " +
                               @"   and R.R_Id = RT.R_Id " +
@@ -108,7 +108,7 @@ namespace ABM6_Invoice.DataLayer
                             string varType = SReader["R_Type"].ToString();
                             if (SReader["VchNo"] != null && SReader["VchNo"].ToString() != "")
                             {
-                                strVCHNo = SReader["VchNo"].ToString();
+                                strVCHNo = strVCHNo + SReader["VchNo"].ToString() + ",";
                             }
                             if (SReader["R_Date"] != null && SReader["R_Date"].ToString() != "")
                             {
