@@ -85,11 +85,12 @@ namespace ABM6_Invoice.DataLayer
                         string strVCHNo = "";
                         double Charges11 = 0;
                         DateTime varGRDate = DateTime.Now;
+                        bool GRDateSet = false;
                         long Id1 = ObjreferenceLst[i].RefId__R_RefId;
                         cn = objCmp.ConnectForReader(EnumConAccess.InventoryOpenRead);
                         // Results are grouped per account and type, so one invoice can yield several
-                        // rows. The amounts and the voucher numbers add up across the rows, but the
-                        // date comes from the last row read.
+                        // rows. The amounts and the voucher numbers add up across the rows, and the
+                        // date is the latest of them.
                         sql = @" SELECT sum(RT.R_Amt) R_Amt,max(R.R_Date) R_Date,RT.R_Type , Group_concat(R.R_No) VchNo,RT.R_AccId from reference_transaction RT ,reference R " +
                               @" where  RT.R_RefId = R.R_RefId " +
                               @"   and R.R_Id = RT.R_Id " +
@@ -112,7 +113,12 @@ namespace ABM6_Invoice.DataLayer
                             }
                             if (SReader["R_Date"] != null && SReader["R_Date"].ToString() != "")
                             {
-                                varGRDate = Convert.ToDateTime(SReader["R_Date"].ToString());
+                                DateTime RowDate = Convert.ToDateTime(SReader["R_Date"].ToString());
+                                if (!GRDateSet || RowDate > varGRDate)
+                                {
+                                    varGRDate = RowDate;
+                                    GRDateSet = true;
+                                }
                             }
                             // Credit-note amounts count toward both the charge total and the
                             // overall return total. For example, SR 100 plus CN 20 gives GRAmt 120
