@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -40,9 +41,7 @@ namespace ABM6_Invoice.DataLayer
             strJson = strJson + "\"DocDtls\":{" + Environment.NewLine;
             strJson = strJson + "\"Typ\":\"CRN\"," + Environment.NewLine;
             strJson = strJson + "\"No\":\"" + objfilter.InvoiceNo + "\"," + Environment.NewLine;
-            // ToShortDateString follows the current culture, so the date format depends on the
-            // machine's regional settings.
-            strJson = strJson + "\"Dt\":\"" + objfilter.FromDate.ToShortDateString() + "\"" + Environment.NewLine;
+            strJson = strJson + "\"Dt\":\"" + objfilter.FromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"" + Environment.NewLine;
             strJson = strJson + "}," + Environment.NewLine;
 
             strJson = strJson + "\"SellerDtls\":{" + Environment.NewLine;
