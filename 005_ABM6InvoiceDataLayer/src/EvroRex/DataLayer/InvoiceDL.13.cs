@@ -89,22 +89,22 @@ namespace ABM6_Invoice.DataLayer
             // The buyer name and addresses are rewritten on objfilter itself. The caller's filter
             // keeps the "and" substitution and the stripped line breaks.
             objfilter.CustomerName = Regex.Replace(objfilter.CustomerName.Trim(), "&", "and");
-            strJson = strJson + "\"LglNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
-            strJson = strJson + "\"TrdNm\":\"" + objfilter.CustomerName + "\"," + Environment.NewLine;
+            strJson = strJson + "\"LglNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
+            strJson = strJson + "\"TrdNm\":\"" + JsonText(objfilter.CustomerName) + "\"," + Environment.NewLine;
             strJson = strJson + "\"Pos\":\"" + objfilter.CustStateCode + "\"," + Environment.NewLine;
             if (objfilter.CustAdd1.Trim() != "")
             {
                 if (objfilter.CustAdd1.Contains("\n"))
                 { objfilter.CustAdd1 = Regex.Replace(objfilter.CustAdd1.Trim(), @"\t|\n|\r", ""); }
                 objfilter.CustAdd1 = Regex.Replace(objfilter.CustAdd1.Trim(), "&", "and");
-                strJson = strJson + "\"Addr1\":\"" + objfilter.CustAdd1.Trim() + "\"," + Environment.NewLine;
+                strJson = strJson + "\"Addr1\":\"" + JsonText(objfilter.CustAdd1.Trim()) + "\"," + Environment.NewLine;
             }
             if (objfilter.CustAdd2.Trim() != "")
             {
                 if (objfilter.CustAdd2.Contains("\n"))
                 { objfilter.CustAdd2 = Regex.Replace(objfilter.CustAdd2.Trim(), @"\t|\n|\r", ""); }
                 objfilter.CustAdd2 = Regex.Replace(objfilter.CustAdd2.Trim(), "&", "and");
-                strJson = strJson + "\"Addr2\":\"" + objfilter.CustAdd2.Trim() + "\"," + Environment.NewLine;
+                strJson = strJson + "\"Addr2\":\"" + JsonText(objfilter.CustAdd2.Trim()) + "\"," + Environment.NewLine;
             }
             if (objfilter.CustCity != "")
             {
@@ -151,21 +151,21 @@ namespace ABM6_Invoice.DataLayer
             strJson = strJson + "\"Gstin\":\"" + objfilter.HasteGstNo.ToUpper() + "\"," + Environment.NewLine;
        
             objfilter.HasteName = Regex.Replace(objfilter.HasteName.Trim(), "&", "and");
-            strJson = strJson + "\"LglNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
-            strJson = strJson + "\"TrdNm\":\"" + objfilter.HasteName + "\"," + Environment.NewLine;
+            strJson = strJson + "\"LglNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
+            strJson = strJson + "\"TrdNm\":\"" + JsonText(objfilter.HasteName) + "\"," + Environment.NewLine;
             if (objfilter.HasteAdd1.Trim() != "")
             {
                 if (objfilter.HasteAdd1.Contains("\n"))
                 { objfilter.HasteAdd1 = Regex.Replace(objfilter.HasteAdd1.Trim(), @"\t|\n|\r", ""); }
                 objfilter.HasteAdd1 = Regex.Replace(objfilter.HasteAdd1.Trim(), "&", "and");
-                strJson = strJson + "\"Addr1\":\"" + objfilter.HasteAdd1.Trim() + "\"," + Environment.NewLine;
+                strJson = strJson + "\"Addr1\":\"" + JsonText(objfilter.HasteAdd1.Trim()) + "\"," + Environment.NewLine;
             }
             if (objfilter.HasteAdd2.Trim() != "")
             {
                 if (objfilter.HasteAdd2.Contains("\n"))
                 { objfilter.HasteAdd2 = Regex.Replace(objfilter.HasteAdd2.Trim(), @"\t|\n|\r", ""); }
                 objfilter.HasteAdd2 = Regex.Replace(objfilter.HasteAdd2.Trim(), "&", "and");
-                strJson = strJson + "\"Addr2\":\"" + objfilter.HasteAdd2.Trim() + "\"," + Environment.NewLine;
+                strJson = strJson + "\"Addr2\":\"" + JsonText(objfilter.HasteAdd2.Trim()) + "\"," + Environment.NewLine;
             }
             strJson = strJson + "\"Loc\":\"" + objfilter.HasteCity + "\"," + Environment.NewLine;
             strJson = strJson + "\"Pin\":" + objfilter.HastePincode + "," + Environment.NewLine;
@@ -228,7 +228,7 @@ namespace ABM6_Invoice.DataLayer
             }
 
             json = json + "\"SlNo\":\"" + srno + "\"," + Environment.NewLine;
-            json = json + "\"productName\":\"" + objfilter.ItemName + "\"," + Environment.NewLine;
+            json = json + "\"productName\":\"" + JsonText(objfilter.ItemName) + "\"," + Environment.NewLine;
             json = json + "\"IsServc\":\"N\"," + Environment.NewLine;
             json = json + "\"HsnCd\":\"" + objfilter.HsnName + "\"," + Environment.NewLine;
 
