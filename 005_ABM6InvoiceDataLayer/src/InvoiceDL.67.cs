@@ -16,8 +16,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Posts a commission invoice as one credit voucher, then a sales entry, then a
-        /// tax-deducted entry only when Charges05 is positive. Errors are caught here, shown and
-        /// logged, never rethrown, so entries already saved stay saved.
+        /// tax-deducted entry only when Charges05 is positive. Errors are logged here and rethrown
+        /// for the caller to show; entries already saved stay saved.
         /// </summary>
         public void Save_InvoiceToVoucher_ForAgentComm(ref BaseInvoice ObjInvoice, string SaveFlag, bool blnUpdateClosing)
         {
@@ -85,8 +85,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + ex.Message);
                 oGlobal.objLog.WriteExceptionLog("Err ~ InvoiceDL_Save_InvoiceToVoucher:" + ex.Message);
+                throw;
             }
         }
         #endregion
