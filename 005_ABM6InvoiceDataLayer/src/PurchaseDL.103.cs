@@ -320,8 +320,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
-                MessageBox.Show("Err ~ " + "InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
                 oGlobal.objLog.WriteExceptionLog("Err ~ " + "InvoiceDL_Save_InvoiceToVoucher:" + Ex.Message);
+                throw;
             }
         }
         #endregion
