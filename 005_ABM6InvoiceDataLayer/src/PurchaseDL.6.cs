@@ -54,9 +54,8 @@ namespace ABM6_Invoice.DataLayer
                 // Every later line reuses this same voucher object and overwrites its sign, amount
                 // and account before saving.
                 objVoucher.Amount__V_Amt = ObjInvoice.BillAmt__IM_BillAmt;
-                // Converts the bill amount into words for the header line. Of the lines that
-                // follow, only the GST, cess and GST round-off lines convert their own amount
-                // again.
+                // Converts the bill amount into words for the header line. Every line that
+                // follows converts its own amount again.
                 objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord( (objVoucher.Amount__V_Amt),""); 
                 objVoucher.AmountSign__V_Sign = "D";
 
@@ -148,6 +147,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges01AccId__IM_Charges01AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -180,6 +180,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges02AccId__IM_Charges02AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -208,6 +209,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges03AccId__IM_Charges03AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -236,6 +238,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges04AccId__IM_Charges04AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -264,6 +267,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges05AccId__IM_Charges05AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -292,6 +296,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax01AccId__IM_Tax01AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -320,6 +325,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax02AccId__IM_Tax02AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -348,6 +354,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax03AccId__IM_Tax03AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -376,6 +383,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax04AccId__IM_Tax04AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -404,6 +412,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax05AccId__IM_Tax05AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }                
@@ -433,6 +442,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges06AccId__IM_Charges06AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -461,6 +471,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges07AccId__IM_Charges07AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -489,6 +500,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges08AccId__IM_Charges08AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -517,6 +529,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges09AccId__IM_Charges09AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -545,6 +558,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges10AccId__IM_Charges10AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -576,6 +590,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Tax06AccId__IM_Tax06AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -737,6 +752,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         Insert_salesData(objVoucher, ObjInvoice.Tax07AccId__IM_Tax07AccId, n, blnUpdateClosing);
                         n = n - 1;
                     }
@@ -765,6 +781,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         Insert_salesData(objVoucher, ObjInvoice.Tax08AccId__IM_Tax08AccId, n, blnUpdateClosing);
                         n = n - 1;
                     }
@@ -793,6 +810,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         Insert_salesData(objVoucher, ObjInvoice.Tax09AccId__IM_Tax09AccId, n, blnUpdateClosing);
                         n = n - 1;
                     }
@@ -821,6 +839,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         Insert_salesData(objVoucher, ObjInvoice.Tax10AccId__IM_Tax10AccId, n, blnUpdateClosing);
                         n = n - 1;
                     }
@@ -854,6 +873,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges11AccId__IM_Charges11AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -884,6 +904,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges12AccId__IM_Charges12AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -913,6 +934,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges13AccId__IM_Charges13AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -942,6 +964,7 @@ namespace ABM6_Invoice.DataLayer
                         objVoucher.AmountSign__V_Sign = "D";
                     }
                     objVoucher.Amount__V_Amt = signAmt;
+                    objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                     Insert_salesData(objVoucher, ObjInvoice.Charges14AccId__IM_Charges14AccId, n, blnUpdateClosing);
                     n = n - 1;
                 }
@@ -976,6 +999,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         Insert_salesData(objVoucher, ObjInvoice.Charges15AccId__IM_Charges15AccId, n, blnUpdateClosing);
                         n = n - 1;
                     }
@@ -1007,6 +1031,7 @@ namespace ABM6_Invoice.DataLayer
                             objVoucher.AmountSign__V_Sign = "D";
                         }
                         objVoucher.Amount__V_Amt = signAmt;
+                        objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
                         // The non-GST round-off always uses serial number 2, no matter how many
                         // lines came before it.
                         Insert_salesData(objVoucher, ObjInvoice.RndOffAccId__IM_RndOffAccId, 2, blnUpdateClosing);
@@ -1027,6 +1052,7 @@ namespace ABM6_Invoice.DataLayer
                     AmtRem = AmtRem * -1;
                 }
                 objVoucher.Amount__V_Amt = AmtRem;
+                objVoucher.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord((objVoucher.Amount__V_Amt),"");
 
 
                 // The purchase account always receives the balancing line under serial number 9,
