@@ -567,9 +567,8 @@ namespace ABM6_Invoice.DataLayer
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source + "";
 
-                MessageBox.Show(LogMessage);
-
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
