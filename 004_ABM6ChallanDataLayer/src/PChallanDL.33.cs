@@ -502,8 +502,8 @@ namespace ABM6_Challan.DataLayer
             catch (Exception ErrorObject)
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ErrorObject.Message + " Source : " + ErrorObject.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
     }
