@@ -255,7 +255,7 @@ namespace ABM6_Invoice.DataLayer
                 // Receipts keep rows whose R_Flag is NULL. NOT IN alone would drop them, because
                 // comparing NULL gives NULL. Returns flagged 'SR' are summed in a separate join so
                 // they are not counted as received money.
-                sql+= " and (R_Flag not in ('SR') or R_Flag is null) group by R_RefId) b on IM.IM_Id = b.R_REfId   " + Environment.NewLine +" left join (Select sum(R_Amt) SRAmt,R_RefId,R_Year SRYear from reference where  R_RefType = 'I' and R_Flag= 'SR' group by R_RefId) C on IM.IM_Id = C.R_REfId" + Environment.NewLine;
+                sql+= " and (R_Flag not in ('SR') or R_Flag is null) group by R_RefId) B on IM.IM_Id = B.R_REfId   " + Environment.NewLine +" left join (Select sum(R_Amt) SRAmt,R_RefId,R_Year SRYear from reference where  R_RefType = 'I' and R_Flag= 'SR' group by R_RefId) C on IM.IM_Id = C.R_REfId" + Environment.NewLine;
 
                 // WHERE always gets a first condition, so later clauses can start with AND. When
                 // CommFlag is neither "T" nor "F", the ">= 0" test matches every row.
