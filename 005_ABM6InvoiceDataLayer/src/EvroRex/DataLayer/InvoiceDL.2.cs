@@ -228,7 +228,10 @@ using System.Diagnostics.CodeAnalysis;
                         objInvoice.HasteId__IM_HasteId = System.Convert.ToInt32(objdataReader["IM_HasteId"].ToString());
                         objInvoice.HasteName = objdataReader["HasteName"].ToString();
 
-                        objInvoice.TransportId__IM_TransportId = System.Convert.ToInt32(objdataReader["IM_TransportId"].ToString());
+                        if (objdataReader["IM_TransportId"] != null && objdataReader["IM_TransportId"].ToString() != "")
+                        {
+                            objInvoice.TransportId__IM_TransportId = System.Convert.ToInt32(objdataReader["IM_TransportId"].ToString());
+                        }
                         objInvoice.TransportName__IM_Transport = objdataReader["IM_Transport"].ToString();
 
                         objInvoice.TransportName = "";
