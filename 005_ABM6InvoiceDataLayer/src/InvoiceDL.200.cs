@@ -272,6 +272,7 @@ namespace ABM6_Invoice.DataLayer
                     long accid = Convert.ToInt64(MysqlDataReader["V_AccId"].ToString());
                     strArr.Add(accid.ToString());
                 }
+                MysqlDataReader.Close();
                 
 
 
