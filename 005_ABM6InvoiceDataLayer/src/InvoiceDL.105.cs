@@ -212,6 +212,7 @@ namespace ABM6_Invoice.DataLayer
                     Acc[i1] = Value1.ToString();
                     i1++;
                 }
+                Mdr.Close();
 
                 cn = objCmp.ConnectForReader(0L);
                 MySqlCommand oCmd11 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType='I'", cn);

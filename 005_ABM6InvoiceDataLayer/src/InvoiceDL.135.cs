@@ -609,6 +609,7 @@ namespace ABM6_Invoice.DataLayer
                     AccountId[i] = V_acc.ToString();
                     i = i + 1;
                 }
+                dr.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmddel = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType='I'", cn);
@@ -710,6 +711,7 @@ namespace ABM6_Invoice.DataLayer
                     AccountId[i] = V_acc.ToString();
                     i = i + 1;
                 }
+                dr.Close();
 
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmddel = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType='I'", cn);

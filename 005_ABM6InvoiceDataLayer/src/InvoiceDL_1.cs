@@ -318,6 +318,7 @@ namespace ABM6_Invoice.DataLayer
                     Accountid[k] = over.ToString();
                     k = k + 1;
                 }
+                drd.Close();
 
 
                 cn = objCmp.ConnectForReader(0);
