@@ -160,9 +160,8 @@ namespace ABM6_Invoice.DataLayer
             data = data + "\"subSupplyDesc\":\" \"," + Environment.NewLine;
             data = data + "\"docType\":\"INV\"," + Environment.NewLine;
             data = data + "\"docNo\":\"" + objfilter.InvoiceNo + "\"," + Environment.NewLine;
-            // The date text follows the current culture's short date pattern, so the output format
-            // depends on the machine's regional settings.
-            data = data + "\"docDate\":\"" + objfilter.FromDate.ToShortDateString() + "\"," + Environment.NewLine;
+            // The date is written as day/month/year whatever the machine's regional settings.
+            data = data + "\"docDate\":\"" + objfilter.FromDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\"," + Environment.NewLine;
             data = data + "\"fromGstin\":\"" + oGlobal.GSTNo + "\"," + Environment.NewLine;
             data = data + "\"fromTrdName\":\"" + oGlobal.FormName + "\"," + Environment.NewLine;
             data = data + "\"fromAddr1\":\"" + oGlobal.FormAdd1 + "\"," + Environment.NewLine; ;
