@@ -44,11 +44,10 @@ namespace ABM6_Invoice.DataLayer
                // This is a left join, so an invoice with no matching HSN row still loads, with
                // HM_HSNCode as NULL.
                Query += "  left join (select HM_HSNCode,HM_Id from g_hsn_master  ) G on A.IM_HasteId = G.HM_Id ";
-               // Because SUM has no GROUP BY, this subquery always gives exactly one row. When no
-               // references match, RcvdAmt is NULL and R_RefId is NULL too, so the join finds
-               // nothing. R_date comes from one of the summed rows. For example, receipts of 400
-               // and 600 give RcvdAmt 1000.
-               Query += "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId="+Id+" ) B on B.R_RefId = A.IM_Id ";
+               // The sum is grouped by R_RefId. When no references match, the join finds nothing.
+               // R_date is the latest of the summed rows' dates. For example, receipts of 400 and 600
+               // give RcvdAmt 1000.
+               Query += "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId="+Id+" group by R_RefId ) B on B.R_RefId = A.IM_Id ";
 
                MySqlCommand cmd = new MySqlCommand(Query, cn);
                // A null RefType is sent as an empty string, so it matches references whose

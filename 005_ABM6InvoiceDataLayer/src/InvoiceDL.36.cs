@@ -43,11 +43,10 @@ namespace ABM6_Invoice.DataLayer
                 // R_ManualClear are then NULL, and they default to "F" further down.
                 query = query + "  left join (select R_ManualClear,R_Clear,R_Id from reference where   R_Type = 'I'  ) R on R.R_Id = A.IM_Id ";
 
-                // SUM without GROUP BY always gives one row. When no reference row matches RefType
-                // and this Id, both RcvdAmt and R_RefId are NULL, so the join finds nothing and
-                // the received amount stays at its default. R_date is taken from one of the summed
-                // rows, and which one is not fixed.
-                query = query + "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id ";
+                // The sum is grouped by R_RefId. When no reference row matches RefType and this Id,
+                // the join finds nothing and the received amount stays at its default. R_date is the
+                // latest of the summed rows' dates.
+                query = query + "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
 
                 // Left join, so an invoice with no matching transport account still loads, with
                 // TransportName as NULL.

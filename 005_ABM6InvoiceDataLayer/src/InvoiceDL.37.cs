@@ -36,10 +36,10 @@ namespace ABM6_Invoice.DataLayer
                 // Only reference rows of type 'I' are joined, and they match on R_Id equal to the
                 // invoice id. This supplies the clearing flags read further down.
                 cmdtext += "  left join (select R_ManualClear,R_Clear,R_Id from reference where   R_Type = 'I'  ) R on R.R_Id = A.IM_Id ";
-                // Because there is no GROUP BY, this subquery always returns exactly one row. When
-                // no payments match, the sum is NULL and so is R_RefId, so the left join matches
-                // nothing and RcvdAmt reads as empty below.
-                cmdtext += "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id ";
+                // The sum is grouped by R_RefId. When no payments match, the subquery has no row, so
+                // the left join matches nothing and RcvdAmt reads as empty below. R_date is the latest
+                // payment's date.
+                cmdtext += "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
                 // This is a left join, so an invoice with no transport account still loads, with
                 // TransportName empty.
                 cmdtext += "  left join (select AM_AccName TransportName,AM_AccId TransportId from account_master ) T on T.TransportId = A.IM_TransportId; ";

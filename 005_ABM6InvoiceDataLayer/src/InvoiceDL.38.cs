@@ -48,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
                     // points at this invoice. Two receipts of 300 and 200 give a RcvdAmt of 500.
                     // With no matching rows the sum is NULL, and the received fields are left
                     // untouched.
-                    strSQL += "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id ";
+                    strSQL += "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
                     // This is a left join, so an invoice with no transport account still returns
                     // its row, with TransportName NULL.
                     strSQL += "  left join (select AM_AccName TransportName,AM_AccId TransportId from account_master ) T on T.TransportId = A.IM_TransportId; ";

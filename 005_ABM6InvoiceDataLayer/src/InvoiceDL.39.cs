@@ -42,12 +42,10 @@ namespace ABM6_Invoice.DataLayer
                 // exists. Several such references would repeat the row, and the loop below would
                 // keep the values of the last one.
                 strQry+="  left join (select R_ManualClear,R_Clear,R_Id from reference where   R_Type = 'I'  ) R on R.R_Id = A.IM_Id ";
-                // RcvdAmt is a plain SUM with no GROUP BY, so this subquery always yields exactly
-                // one row. When no reference row matches, RcvdAmt and R_date are NULL and R_RefId
-                // is NULL too, so the left join finds nothing and ReceivedAmount keeps its
-                // default. R_date comes from an arbitrary matching row, not necessarily the latest
-                // one.
-                strQry += "  left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id ";
+                // RcvdAmt is summed per R_RefId. When no reference row matches, the left join finds
+                // nothing, RcvdAmt and R_date are NULL and ReceivedAmount keeps its default. R_date is
+                // the latest matching row's date.
+                strQry += "  left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id ";
 
                 // This is a left join, so the invoice still loads when IM_TransportId is null or
                 // has no matching account. In that case TransportName comes back as DBNull.

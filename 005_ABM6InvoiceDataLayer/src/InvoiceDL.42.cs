@@ -54,10 +54,10 @@ namespace ABM6_Invoice.DataLayer
                 SQL += " where  IM.IM_CustId = C.AM_AccId and  IM.IM_CustId = AD.AD_AccId and  IM.IM_AgentId = A.AM_AccId and IM.IM_RateListId = RL.AM_AccId and";
                 // Id is a long, so only digits reach the SQL text here.
                 SQL += "  IM.IM_HasteId = H.AM_AccId   and  IM.IM_Id="+ Id;
-                // SUM without GROUP BY always produces exactly one row in B. When no reference
-                // rows match, RcvdAmt and R_RefId are NULL. The join then pairs nothing, and the
-                // received columns come back NULL rather than 0.
-                SQL += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId="+Id+" ) B on B.R_RefId = A.IM_Id; ";
+                // B sums the reference rows grouped by R_RefId. When none match, the join pairs nothing
+                // and the received columns come back NULL rather than 0. R_date is the latest receipt's
+                // date.
+                SQL += " ) A left join (select sum(R_Amt) RcvdAmt,max(R_date) R_date,R_RefId from reference where   R_RefType = @RefType and R_RefId="+Id+" group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = null;
                 cmd = new MySqlCommand(SQL, cn);
