@@ -178,6 +178,19 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0", id)));
         }
 
+        /// <summary>An invoice's voucher rows are all deleted, even past a hundred of them.</summary>
+        [Fact]
+        public void VoucherDelete_OfMoreThanAHundredRows_RemovesThemAll()
+        {
+            const long id = 7000101;
+            TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_AccId, V_SrNo, V_Amt, V_Sign, V_MacId) values "
+                + string.Join(", ", Enumerable.Range(1, 101).Select(n => "(@p0, 'I', @p1, " + n + ", 1, 'C', 7)")), id, Freight);
+            Assert.Equal(101L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+
+            dl.Delete_FromVoucher(id, "I");
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+        }
+
         [Fact]
         public void SalesInvoice_WithNoThirdTax_IsReadWhole()
         {
@@ -187,6 +200,21 @@ namespace ABM6.Tests
 
             Invoice read = dl.Read_InvoiceNew(id);
             Assert.NotNull(read);
+            Assert.Equal(238, read.BillAmt__IM_BillAmt);
+        }
+
+        /// <summary>A bill whose lines are not saved (or were removed) is still read with its header.</summary>
+        [Fact]
+        public void SalesInvoice_WithoutLines_IsReadWithItsHeader()
+        {
+            Invoice inv = NewInvoice(3);
+            inv.TransportId__IM_TransportId = Freight;
+            long id = dl.Save(inv);
+            TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", id);
+
+            Invoice read = dl.Read_InvoiceNew(id);
+            Assert.NotNull(read);
+            Assert.Equal(id, read.Id__IM_Id);
             Assert.Equal(238, read.BillAmt__IM_BillAmt);
         }
 
@@ -414,6 +442,27 @@ namespace ABM6.Tests
             Assert.DoesNotContain(posted, p => p.StartsWith("/ewaybillapi1.php?"));
             Assert.Contains(MessageBoxes.Texts, t => t.Contains("Add Transport GSTNumber  for bill no G0014"));
         }
+
+        /// <summary>
+        /// A bill-to ship-to e-way bill whose ship-to account has no distance: the distance the
+        /// portal reports is kept on the ship-to account, and the customer's own distance stays.
+        /// </summary>
+        [Fact]
+        public void EwayBill_ShipTo_KeepsThePortalsDistanceOnTheShipToAccount()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(24, "{\"status_cd\":\"1\",\"data\":{\"ewayBillNo\":391001234568,\"ewayBillDate\":\"2026-12-14 17:30:00\",\"validUpto\":\"2026-12-15 23:59:00\"},\"alert\":\"Distance between these two pincodes is 245, \"}", posted);
+            TestDb.Exec("update invoice_master set IM_HasteId = @p1 where IM_Id = @p0", id, Haste);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_CGSTNo, AD_Pin, AD_GStateCode, AD_Distance) values (@p0, '24DDDDD4444D1Z4', '395010', '24', 0)", Haste);
+
+            MessageBoxes.Answer = System.Windows.Forms.DialogResult.Yes;
+            try { Assert.Equal(1, dl.Generate_EwayBill_Http(id.ToString())); }
+            finally { MessageBoxes.Answer = System.Windows.Forms.DialogResult.None; }
+
+            Assert.Single(posted, p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Equal(245, Convert.ToInt32(TestDb.Scalar("select AD_Distance from account_detail where AD_AccId = @p0", Haste)));
+            Assert.Equal(12, Convert.ToInt32(TestDb.Scalar("select AD_Distance from account_detail where AD_AccId = @p0", Cust)));
+        }
         /// <summary>
         /// A raw-material bill (Note1 "T") takes its lines out of purchase rolls: each line is kept
         /// as an "I" stock reference to its roll, and a roll issued in full is cleared; deleting the
@@ -511,6 +560,32 @@ namespace ABM6.Tests
             Assert.Contains("24BBBCB2222B1Z2", post);
             Assert.Equal("6b4f0c7e1d", TestDb.Scalar("select IM_EInvoiceIRN from invoice_master where IM_Id = @p0", id).ToString());
             Assert.Equal("112010036563310", TestDb.Scalar("select IM_EInvoiceAckNo from invoice_master where IM_Id = @p0", id).ToString());
+        }
+        /// <summary>
+        /// The e-invoice gives the bill date as day/month/year on a machine whose short date is
+        /// month/day/year, and a quote in the buyer's address goes into the JSON escaped.
+        /// </summary>
+        [Fact]
+        public void EInvoice_DateIsDayMonthYearAndAddressQuotesAreEscaped()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(17, "{\"Status\":\"1\",\"Data\":\"{\\\"AckNo\\\":\\\"112010036563317\\\",\\\"AckDt\\\":\\\"2026-12-14 17:30:00\\\",\\\"Irn\\\":\\\"6b4f0c7e17\\\",\\\"SignedInvoice\\\":\\\"x\\\"}\"}", posted);
+            TestDb.Exec("update account_detail set AD_Address1 = 'Shop 4, \"Silk\" Market' where AD_AccId = @p0", Cust);
+            TestDb.Exec("insert into z_einvoice_token (e_token, e_validity) values ('tok17', @p0)", DateTime.Now.AddDays(1));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                dl.Generate_EInvoice_Http(id.ToString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            string post = posted.Single(p => p.StartsWith("/einvbillapi1.php?"));
+            Assert.Contains("\"Dt\":\"10/07/2024\"", post);
+            Assert.Contains("\"Addr1\":\"Shop 4, \\\"Silk\\\" Market\"", post);
         }
         /// <summary>
         /// The e-invoice of a bill no entry refers to is cancelled: its IRN goes to the server, and
@@ -867,6 +942,23 @@ namespace ABM6.Tests
             Assert.Equal("F", TestDb.Scalar("select IM_Cleared from challan_master where IM_Id = 50792").ToString());
         }
 
+        /// <summary>
+        /// A sales return of 300 and a credit note of 200 on one account against one bill: the
+        /// bill's return total is 500, its credit-note part 200, and both numbers are kept.
+        /// </summary>
+        [Fact]
+        public void ReturnAndCreditNote_OnOneAccount_KeepTheCreditNotePartApart()
+        {
+            TestDb.Exec("delete from reference_transaction where R_RefId = 50795");
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_MacId) values (50795, 7)");
+            TestDb.Exec("insert into reference (R_Id, R_RefId, R_Type, R_No, R_Date, R_MacId) values (50796, 50795, 'SR', 'S1', '2024-07-12', 7), (50797, 50795, 'CN', 'C1', '2024-07-15', 7)");
+            TestDb.Exec("insert into reference_transaction (R_Id, R_RefId, R_Type, R_RefType, R_AccId, R_Amt) values (50796, 50795, 'SR', 'I', @p0, 300), (50797, 50795, 'CN', 'I', @p0, 200)", Cust);
+            dl.Update_NetAmountIn_invoice_master(50795);
+            Assert.Equal(500, Convert.ToDouble(TestDb.Scalar("select IM_GRAmt from invoice_master where IM_Id = 50795")));
+            Assert.Equal(200, Convert.ToDouble(TestDb.Scalar("select IM_Chrg11Amt from invoice_master where IM_Id = 50795")));
+            Assert.Equal(new[] { "C1", "S1" }, TestDb.Scalar("select IM_GrNo from invoice_master where IM_Id = 50795").ToString().Split(',').OrderBy(n => n));
+        }
+
         /// <summary>A bill whose lines are not saved yet still loads.</summary>
         [Fact]
         public void Bill_WithNoLines_Loads()
@@ -874,6 +966,80 @@ namespace ABM6.Tests
             long id = dl.Save(NewInvoice(5));
             TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", id);
             Assert.NotNull(dl.Read_Invoice_ZALDANO(id));
+        }
+
+        /// <summary>
+        /// A sales return and a credit note of one account against one bill: the bill's return
+        /// total takes both, its charge eleven the credit note alone.
+        /// </summary>
+        [Fact]
+        public void SalesReturnAndCreditNote_OfOneAccount_PutTheNoteAloneInChargeEleven()
+        {
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_MacId, IM_Type) values (50795, 7, 'I')");
+            TestDb.Exec("insert into reference (R_Id, R_Type, R_RefId, R_RefType, R_AccId, R_Amt, R_No, R_Date, R_MacId) values (50796, 'SR', 50795, 'I', @p0, 300, 'SR1', '2024-07-05', 7), (50797, 'CN', 50795, 'I', @p0, 200, 'CN1', '2024-07-06', 7)", Cust);
+            TestDb.Exec("insert into reference_transaction (R_Id, R_Type, R_RefId, R_RefType, R_AccId, R_Amt) values (50796, 'SR', 50795, 'I', @p0, 300), (50797, 'CN', 50795, 'I', @p0, 200)", Cust);
+            dl.Update_NetAmountIn_invoice_master_Edit(50796, "New");
+            Assert.Equal("500.000|200.000", TestDb.Scalar("select concat(IM_GRAmt, '|', IM_Chrg11Amt) from invoice_master where IM_Id = 50795").ToString());
+        }
+
+        /// <summary>The voucher rebuild for chosen ids leaves the vouchers of an AC invoice, which it does not repost.</summary>
+        [Fact]
+        public void VoucherRebuild_KeepsTheVouchersOfAnAcInvoice()
+        {
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_Prefix, IM_MacId, IM_Year, IM_TaxTypeId) values (50781, 'AC', 7, '2024-2025', 10)");
+            TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_AccId, V_SrNo, V_Amt, V_Sign, V_MacId) values (50781, 'I', @p0, 1, 100, 'D', 7)", Cust);
+
+            dl.TransferGST_Invoice_Voucher_Temp("50781");
+
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = 50781")));
+        }
+
+        /// <summary>A bill with CGST and SGST and no voucher yet is posted once by the GST transfer.</summary>
+        [Fact]
+        public void GstTransfer_PostsABillWithBothTaxesOnce()
+        {
+            long id = dl.Save(NewInvoice(6));
+            TestDb.Exec("update invoice_master set IM_Year = '2033-2034' where IM_Id = @p0", id);
+            TestDb.Exec("delete from vouchers where V_Id = @p0", id);
+            cmp.CurrentYear = "2033-2034";
+            oGlobal.CGSTAcc = Cgst;
+            oGlobal.SGSTAcc = Sgst;
+
+            dl.TransferGST_Invoice_Voucher_GST();
+
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0 and V_SrNo = 1", id)));
+            Assert.Equal(238, Posted(id, Cust, "D"));
+        }
+
+        /// <summary>The inventory bill list carries the charge amounts stored on the bill.</summary>
+        [Fact]
+        public void InventoryBillList_CarriesTheBillsChargeAmounts()
+        {
+            Invoice inv = NewInvoice(13);
+            inv.Type__IM_Type = "I";
+            long id = dl.Save_Inventory(inv);
+            TestDb.Exec("update invoice_master set IM_Chrg3Amt = 15, IM_NetAmt = 100 where IM_Id = @p0", id);
+            var filter = new InvoiceFilter
+            {
+                FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), FilterAccType = "", Complex = "",
+                InvoiceNo = "", LRNo = "", City = "", TransportName = "", AmountFrom = -1, AmountTo = -1
+            };
+            var list = new List<Invoice>();
+            dl.ReadAll_InvoiceList_Inventory(ref list, filter);
+            Invoice read = list.Single(i => i.Id__IM_Id == id);
+            Assert.Equal(15, read.Chrg3Amt__IM_Chrg3Amt);
+            Assert.Equal(100, read.NetAmt__IM_NetAmt);
+        }
+
+        /// <summary>A bill saved with no transport account is read with transport id 0.</summary>
+        [Fact]
+        public void Bill_WithNoTransport_IsReadWithTransportZero()
+        {
+            long id = dl.Save(NewInvoice(14));
+            TestDb.Exec("update invoice_master set IM_TransportId = NULL where IM_Id = @p0", id);
+            Invoice read = dl.Read_Invoice(id, "I");
+            Assert.NotNull(read);
+            Assert.Equal(0, read.TransportId__IM_TransportId);
         }
     }
 }
