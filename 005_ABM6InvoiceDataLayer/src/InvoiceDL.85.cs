@@ -64,7 +64,7 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return false;
+                return true;
             }
         }
 
@@ -566,7 +566,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On any error this returns true, unlike the other checks here, which return
+                // On any error this returns true, unlike most other checks here, which return
                 // false. A failed lookup is therefore reported the same as a found reference.
                 return true;
             }
@@ -687,7 +687,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
         
@@ -823,7 +823,7 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return false;
+                return true;
             }
         }
         
