@@ -26,11 +26,12 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromInvoice_ToRptInvoiceForFactory(long Id,string Originaldup, string Flag, string PrintFlag, char withaddress, string AmountFlag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 List<rpt_invoice> rpt_invoice = new List<rpt_invoice>();
-                // The reader opened on this connection is closed after the loop, but an exception
-                // inside the loop skips dr.Close and leaves the reader open.
+                // The reader opened on this connection is closed after the loop, and is also
+                // closed if an exception inside the loop skips that close.
                 cn = objCmp.ConnectForReader(0);
                 string sqlStr = "";
                 sqlStr = sqlStr + " select   OM.*,OT.*,A.AM_AccName AgentName,C.AM_AccName CustName, I.IM_ItemName  ItemName,";
@@ -52,7 +53,7 @@ namespace ABM6_Invoice.DataLayer
                 sqlStr = sqlStr + " and   OM.IM_Id = " + Id + "    order BY I.IM_ItemName";
 
                 var cmd = new MySqlCommand(sqlStr, cn);
-                var dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // Each result row is one line item joined to the same invoice header, so all
                 // header fields repeat on every report row.
                 while (dr.Read())
@@ -381,6 +382,13 @@ namespace ABM6_Invoice.DataLayer
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
             }
         }
     }
