@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /* Inser Data From  invoice_master  to rpt_invoice */
         public void InsertData_FromInvoice_ToRptInvoice(long Id,string Originaldup,string Flag,string PrintFlag, char withaddress)
         {
+            MySqlDataReader rd = null;
             try
             {
                 // Every row of the result adds one entry here, one per invoice line. Header fields
@@ -58,7 +59,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand command = new MySqlCommand(sSql, cn);
                 // The invoice id is passed as a parameter, not concatenated into the SQL text.
                 command.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader rd = command.ExecuteReader();
+                rd = command.ExecuteReader();
                 while (rd.Read())
                 {
 
@@ -445,6 +446,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (rd != null && !rd.IsClosed)
+                {
+                    rd.Close();
+                }
                 // Errors are shown to the user and written to the exception log. They are not
                 // rethrown, so the caller gets no sign that the save failed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
