@@ -129,9 +129,9 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // With 10 per page and 3 lines, Flag is 4 and Counter becomes 6. That adds
-                    // blanks numbered 4 to 9.
-                    Flag = (i + 1) % NoOfRecRequir;
+                    // With 10 per page and 3 lines, Flag is 3 and Counter becomes 7. That adds
+                    // blanks numbered 4 to 10.
+                    Flag = i % NoOfRecRequir;
                     if (Flag > 0)
                     {
                         Counter = Counter - Flag;
@@ -158,9 +158,9 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // Flag is 0 only when the count plus one is a multiple of the page size. In
-                    // that case the (i + 1) < NoOfRecRequir test is false, so this branch adds
-                    // nothing.
+                    // Flag is 0 when the count is a multiple of the page size. In that case the
+                    // (i + 1) < NoOfRecRequir test is false unless no lines were saved, so this
+                    // branch adds nothing.
                     if (Flag == 0)
                     {
                         if (((i + 1) < NoOfRecRequir))
