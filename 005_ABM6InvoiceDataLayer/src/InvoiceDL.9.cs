@@ -20,9 +20,9 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Saves a sales invoice of the first kind and everything hung off it; SectionName picks
         /// the company configuration section for most flags. Returns the invoice id on success, the
-        /// raw save result if the master row did not save, and 0 after any exception. Each step
-        /// writes through its own call and nothing here undoes earlier steps, so a failure part-way
-        /// leaves whatever was already written.
+        /// raw save result if the master row or a line did not save, and 0 after any exception.
+        /// Each step writes through its own call and nothing here undoes earlier steps, so a
+        /// failure part-way leaves whatever was already written.
         /// </summary>
         public long Save_BELLEVIO(BaseInvoice ObjInvoice, string SectionName)
         {
@@ -99,14 +99,15 @@ namespace ABM6_Invoice.DataLayer
 
                             LogMessage = "Call Function Save in Transaction(a)";
                             oGlobal.objLog.WriteLog(LogMessage);
-                            // res is overwritten by each line save. If a line does not return 1,
-                            // res keeps that line's raw result, and that value gates the challan
-                            // clearing and becomes the return value. The last line decides.
-                            res = ObjAmiDL.Save(obj);
+                            // res keeps the invoice id while the lines save with 1. A line that
+                            // does not puts its raw result in res, and later lines that save do
+                            // not overwrite it, so that value gates the challan clearing and
+                            // becomes the return value.
+                            long LineResult = ObjAmiDL.Save(obj);
                             LogMessage = "      Success....... Save in Transaction(a)";
                             oGlobal.objLog.WriteLog(LogMessage);
-                            if (res == 1)
-                                res = Convert.ToInt64(InvoiceId);
+                            if (LineResult != 1)
+                                res = LineResult;
                         }
                     }
 
@@ -245,11 +246,13 @@ namespace ABM6_Invoice.DataLayer
                            
                             LogMessage = "Call Function Save() in Trasnsaction";
                             oGlobal.objLog.WriteLog(LogMessage);
-                            res = ObjAmiDL.Save(obj);
+                            // As on a new invoice, a line that does not save with 1 keeps its raw
+                            // result in res, and later lines do not overwrite it.
+                            long LineResult = ObjAmiDL.Save(obj);
                             LogMessage = "      Success....... Save() in Trasnsaction";
                             oGlobal.objLog.WriteLog(LogMessage);
-                            if (res == 1)
-                                res = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            if (LineResult != 1)
+                                res = LineResult;
 
                             
                         }
