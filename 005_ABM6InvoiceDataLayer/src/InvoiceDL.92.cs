@@ -26,6 +26,7 @@ namespace ABM6_Invoice.DataLayer
         public void InsertData_FromInvoice_Torpt_invoiceAgency(Int64 Id, char Flag)
         {
 
+            MySqlDataReader dr = null;
             try
             {
                 List<rpt_invoice> objList = new List<rpt_invoice>();
@@ -42,7 +43,7 @@ namespace ABM6_Invoice.DataLayer
                 // sign.
                 sqlStr += " and   OM.IM_Id = " + Id + "  ";
                 MySqlCommand cmd = new MySqlCommand(sqlStr, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice objData = new rpt_invoice();
@@ -333,6 +334,13 @@ SaveTo_rpt_invoiceAgency(objList, "Invoice");
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
             }
         }
 }
