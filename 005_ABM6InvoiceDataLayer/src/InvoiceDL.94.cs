@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAllInvoiceListforRsm(InvoiceFilter ObjInvoiceFilter, string flag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -92,9 +93,9 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(s, cn);
                 cmd.Parameters.AddWithValue("@flag", flag ?? "");
                 cmd.Parameters.AddWithValue("@InvoiceNo", ObjInvoiceFilter.InvoiceNo.ToString());
-                // The reader uses the connection opened above and is closed only after every row
-                // has been read.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // The reader uses the connection opened above and is closed after every row
+                // has been read, or when an error ends the read.
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Invoice aInvoice = new Invoice();
@@ -278,6 +279,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // On any error the caller gets null, not an empty list. An empty list only means
                 // no invoice matched the filter.
                 return null;
