@@ -189,6 +189,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Invoice> ReadAll_SelectedCustomerNum(ref List<ABM6_Account.Account> LstAcc, string SelectedId)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -233,7 +234,6 @@ namespace ABM6_Invoice.DataLayer
                     // "'5', '7'" still matches.
                     cmd.Parameters.AddWithValue(IdParams[k], SelectedIds[k].Trim(' ', '\''));
                 }
-                MySqlDataReader rdr;
                 rdr = cmd.ExecuteReader();
 
                 while (rdr.Read())
@@ -265,10 +265,9 @@ namespace ABM6_Invoice.DataLayer
                     objruc.TransportId__IM_TransportId = Convert.ToInt64(rdr["IM_TransportId"].ToString());
 
                     // A transport account name is used only when IM_TransportId is positive.
-                    // Otherwise the free-text IM_Transport column is used. A DB null reads as
-                    // DBNull rather than null, so a positive id with no matching account gives an
-                    // empty name.
-                    if (objruc.TransportId__IM_TransportId > 0 && rdr["TransportName"] != null)
+                    // Otherwise the free-text IM_Transport column is used. A positive id with no
+                    // matching account reads as DBNull and also falls back to IM_Transport.
+                    if (objruc.TransportId__IM_TransportId > 0 && !(rdr["TransportName"] is DBNull))
                     {
                         objruc.TransportName__IM_Transport = rdr["TransportName"].ToString();
                     }
@@ -378,8 +377,8 @@ namespace ABM6_Invoice.DataLayer
                     LstRuc.Add(objruc);
                     LstAcc.Add(objAcc);
                 }
-                // The reader is closed only on the success path. The connection from
-                // ConnectForReader is never closed here.
+                // The reader is also closed in the finally block if a row fails. The connection
+                // from ConnectForReader is never closed here.
                 rdr.Close();
 
 
@@ -394,6 +393,11 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
                 return null;
+            }
+            finally
+            {
+                if (rdr != null && !rdr.IsClosed)
+                    rdr.Close();
             }
 
         }
