@@ -162,7 +162,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // The ORDER BY sits inside the derived table, so MySQL does not guarantee that the
-                // outer rows keep this order.
+                // outer rows keep this order; the outer query orders them again below.
                 sql += " Order By M.IM_Date, M.IM_InvNo";
 
                 sql += ") leftTable on comm.R_REfId = leftTable.IM_Id";
@@ -171,6 +171,7 @@ namespace ABM6_Invoice.DataLayer
                 sql +=" left join (select R_Id from reference where R_Type = 'COMR') ref ";
                 
                 sql += " on leftTable.IM_Id = ref.R_Id ";
+                sql += " Order By leftTable.IM_Date, leftTable.IM_InvNo";
                 
 
                 MySqlCommand objMySqlCommand = new MySqlCommand(sql, cn);
