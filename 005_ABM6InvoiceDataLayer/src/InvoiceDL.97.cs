@@ -80,7 +80,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand mcmd = new MySqlCommand(sqlRdr, cn);
                 mcmd.Parameters.AddWithValue("@Type", Type);
-                MySqlDataReader mdr = mcmd.ExecuteReader();
+                using (MySqlDataReader mdr = mcmd.ExecuteReader())
                 while (mdr.Read())
                 {
                     rpt_invoice r_inv = new rpt_invoice();
