@@ -46,7 +46,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@CustId", CustId);
                 cmd.Parameters.AddWithValue("@Prefix", Prefix);
                 cmd.Parameters.AddWithValue("@OrderId", OrderId);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
 
                 while (dr.Read())
                 {
@@ -109,11 +109,11 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@CustId", CustId);
                 cmd.Parameters.AddWithValue("@Id", id);
-                MySqlDataReader dr = cmd.ExecuteReader();
                 // The object is created before reading, so a missing row yields an empty Invoice
                 // rather than null. Null comes back only on a database or parse error. If several
                 // rows matched, the last one read would win.
                 ABM6_Invoice.Defination.Invoice objinvoice = new ABM6_Invoice.Defination.Invoice();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
 
                 while (dr.Read())
                 {
@@ -178,7 +178,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@Id", Id);
                 cmd.Parameters.AddWithValue("@CustId", CustId);
                 cmd.Parameters.AddWithValue("@ChallanId", challanid);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     ABM6_Invoice.Defination.Invoice oinvoice = new ABM6_Invoice.Defination.Invoice();
@@ -241,7 +241,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@CustId", CustId);
                 cmd.Parameters.AddWithValue("@EditChallanId", Editchallanid);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     ABM6_Invoice.Defination.Invoice oinvoice = new ABM6_Invoice.Defination.Invoice();
@@ -291,7 +291,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@TaxId", TaxId);
                 cmd.Parameters.AddWithValue("@InvId", InvId);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                using (MySqlDataReader dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     ABM6_Account.Account objAccount = new ABM6_Account.Account();
