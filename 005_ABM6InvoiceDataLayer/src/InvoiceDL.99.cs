@@ -104,7 +104,7 @@ namespace ABM6_Invoice.DataLayer
                         // below, because the delete removes the rows this loop depends on.
                         string EditQuery = "select * from invoice_transaction where IT_Id =  " + ObjInvoice.Id__IM_Id + "  and it_flag =0";
                         MySqlCommand EditCmd = new MySqlCommand(EditQuery, cn);
-                        MySqlDataReader EditReader = EditCmd.ExecuteReader();
+                        using (MySqlDataReader EditReader = EditCmd.ExecuteReader())
                         // Each old line re-opens the source row it had cleared. If OrderId is 0
                         // and the challan is "0", no branch matches and nothing is reset.
                         while (EditReader.Read())
@@ -204,6 +204,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         //============= Over =========================
 
+                        cn = objCmp.ConnectForReader(1L);
                         string DeleteQuery = "Delete from invoice_transaction where IT_Id=" + ObjInvoice.Id__IM_Id + "";
                         // All lines of the invoice are removed, whatever their it_flag. This is
                         // what lets the loop below insert every line with SaveFlag "New".
@@ -446,7 +447,7 @@ namespace ABM6_Invoice.DataLayer
                         string oIT_Manualcleared = "";
                         string EditQuery = "select * from invoice_transaction where IT_Id =  " + ObjInvoice.Id__IM_Id + "  and it_flag =0";
                         MySqlCommand EditCmd = new MySqlCommand(EditQuery, cn);
-                        MySqlDataReader EditReader = EditCmd.ExecuteReader();
+                        using (MySqlDataReader EditReader = EditCmd.ExecuteReader())
                         while (EditReader.Read())
                         {
                             oOrderId = Convert.ToInt64(EditReader["IT_orderId"].ToString());
@@ -532,6 +533,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         //============= Over =========================
 
+                        cn = objCmp.ConnectForReader(1L);
                         string DeleteQuery = "Delete from invoice_transaction where IT_Id=" + ObjInvoice.Id__IM_Id + "";
                         MySqlCommand cmd = new MySqlCommand(DeleteQuery, cn);
                         cmd.ExecuteNonQuery();
