@@ -35,6 +35,7 @@ namespace ABM6_Invoice.DataLayer
                             continue;
                     }
 
+                    Stock = new StockMaster(objCmp, oGlobal);
                     Stock.Id__S_Id = ObjInvoice.Id__IM_Id;
                     Stock.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                     Stock.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -131,8 +132,8 @@ namespace ABM6_Invoice.DataLayer
                         // empty ledger entries.
                         if (Stock.Qty__S_Qty != 0)
                         {
-                            // The same StockMaster instance is saved once per line, so each save
-                            // takes whatever values its fields hold at that moment.
+                            // Each line gets its own StockMaster instance, so each save takes only
+                            // the values set for that line.
                             objAmiData = Stock;
                             ObjAmiDL.Save(objAmiData);
                         }
@@ -179,6 +180,7 @@ namespace ABM6_Invoice.DataLayer
                 StockMaster Stock = new StockMaster(objCmp, oGlobal);
                 for (int i = 0; i < ObjInvoice.InvoiceItemDetail.Count; i++)
                 {
+                    Stock = new StockMaster(objCmp, oGlobal);
                     Stock.Id__S_Id = ObjInvoice.Id__IM_Id;
                     Stock.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                     Stock.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -304,6 +306,7 @@ namespace ABM6_Invoice.DataLayer
                 Defination.Invoice objInvoice = (Defination.Invoice)ObjInvoice;
                 for (int i = 0; i < objInvoice.InvoiceItemDetail.Count; i++)
                 {
+                    Stock = new StockMaster(objCmp, oGlobal);
                     Stock.Id__S_Id = objInvoice.Id__IM_Id;
                     Stock.MacId__S_MacId = objInvoice.MacId__IM_MacId;
                     Stock.RecId__S_RecId = objInvoice.RecordId__IM_RecId;
@@ -371,6 +374,7 @@ namespace ABM6_Invoice.DataLayer
                 Defination.Invoice objInvoice = (Defination.Invoice)ObjInvoice;
                 for (int i = 0; i < objInvoice.InvoiceItemDetail.Count; i++)
                 {
+                    Stock = new StockMaster(objCmp, oGlobal);
                     Stock.Id__S_Id = objInvoice.Id__IM_Id;
                     Stock.MacId__S_MacId = objInvoice.MacId__IM_MacId;
                     Stock.RecId__S_RecId = objInvoice.RecordId__IM_RecId;
