@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Invoice Read_Invoice_ZENVATEC(Int64 Id, string RefType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The connection is taken from objCmp for reading. This method closes the reader
@@ -56,7 +57,7 @@ namespace ABM6_Invoice.DataLayer
                 // RefType is bound as a parameter, so only reference rows of this type count
                 // toward the received total.
                 cmd.Parameters.AddWithValue("@RefType", RefType);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // Each row overwrites every field. With several rows, for example from multiple
                 // account_detail entries, the values of the last row win.
@@ -556,6 +557,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message records the class name, the method name, the exception text and its
                 // source.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
