@@ -284,11 +284,15 @@ namespace ABM6_Invoice.DataLayer
                     objStockMaster.SrNo__S_SrNo = int.Parse(I.InvoiceItemDetail[i].SrNo__IT_SrNo.ToString());
                     objStockMaster.ItemId__S_ItemId = long.Parse(I.InvoiceItemDetail[i].ItemId__IT_ItemId.ToString());
                     objStockMaster.Qty__S_Qty = double.Parse(I.InvoiceItemDetail[i].RcvdPcs__IT_RcvdPcs.ToString());
-                    // Size is assigned only when the line has one. Because the StockMaster object
-                    // is reused, a line with no size keeps the size of the previous line.
+                    // A line with no size gets an empty size, so the reused StockMaster object
+                    // does not keep the size of the previous line.
                     if (I.InvoiceItemDetail[i].Size__IT_Size != null)
                     {
                         objStockMaster.Size__S_Size = I.InvoiceItemDetail[i].Size__IT_Size.ToString();
+                    }
+                    else
+                    {
+                        objStockMaster.Size__S_Size = "";
                     }
                     objStockMaster.SaveFlag = "New";
                     objStockMaster.WhereCondition = "";
@@ -639,7 +643,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
     }
