@@ -273,7 +273,7 @@ namespace ABM6_Invoice.DataLayer
                 strstrsql = strstrsql + "  from jobwork_master  IM ,items I,account_master AM ,items H";
                 strstrsql = strstrsql + " where   IM.IM_SuppId = AM.AM_AccId and IM.IM_HasteId = H.IM_ItemId";
                 strstrsql = strstrsql + "  and IM.IM_SPartyId = I.IM_ItemId and IM.IM_Prefix  = 'JO' and IM_SuppId > 0   ";
-                strstrsql = strstrsql + " and IM.IM_Haste in (" + ItemId + ") group by IM.IM_Id ";
+                strstrsql = strstrsql + " and IM.IM_HasteId in (" + ItemId + ") group by IM.IM_Id ";
                 MySqlDataAdapter _da = new MySqlDataAdapter(strstrsql, cn);
                 _da.Fill(dt);
                 return dt;
@@ -461,11 +461,11 @@ namespace ABM6_Invoice.DataLayer
                 strSql += "  from  jobwork_transaction IT,items I,jobwork_master IM,account_master AM ";
                 strSql += " where  IT.IT_Id = IM.IM_Id and   IM.IM_CustId = AM.AM_AccId  and IT.IT_ItemId = I.IM_ItemId and IT_Color !='T' ";
 
-                // Only an exact "" skips the filter, so a null Id reaches AddInParameters, which
-                // treats it as empty.
-                if (Id != "")
+                // An Id that is null or holds no usable values skips the filter, the same as "".
+                string inList = AddInParameters(_cmd, "Id", Id);
+                if (inList != "")
                 {
-                    strSql = strSql + "and  IT.IT_Id in (select IM_id from jobwork_master where IM_RefId in (" + AddInParameters(_cmd, "Id", Id) + "))  ";
+                    strSql = strSql + "and  IT.IT_Id in (select IM_id from jobwork_master where IM_RefId in (" + inList + "))  ";
                 }
                 strSql += " group by   IT.IT_Id,IT.IT_ItemId order by IT.IT_Id; ";
                
