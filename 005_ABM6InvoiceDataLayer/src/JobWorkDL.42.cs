@@ -23,8 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// Deletes one inward job-work entry by id. It reads the outward reference first, then
         /// removes the master, its lines, the stock postings and the stock links, recalculates
         /// stock for each affected item, and finally releases the outward entry and its raw
-        /// material. It returns 0 whether or not an error occurred, so callers cannot use the
-        /// result to tell the two apart.
+        /// material. It returns 0 on success and -1 if an error occurred.
         /// </summary>
         public int DeleteJobworkIn_SOLMEREX(Int64 Id, string Prifix)
         {
@@ -91,12 +90,12 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
-                // Errors are shown to the user and logged, then swallowed. Nothing deleted before
+                // Errors are shown to the user and logged, then reported by returning -1. Nothing deleted before
                 // the failure is restored, because the steps do not share a transaction.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         /// <summary>
