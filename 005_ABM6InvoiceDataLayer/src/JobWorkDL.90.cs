@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkTransaction(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dtrd = null;
             try
             {
 
@@ -202,7 +203,14 @@ namespace ABM6_Invoice.DataLayer
                         {
                             // Only the month numbers of FromDate and ToDate are used here, so the
                             // year is ignored. April to June matches those months in any year.
-                            strSQLComm += "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            if (ObjInvoiceFilter.FromDate.Month <= ObjInvoiceFilter.ToDate.Month)
+                            {
+                                strSQLComm += "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
+                            else
+                            {
+                                strSQLComm += "  or month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
                         }
                     }
                     else
@@ -238,12 +246,13 @@ namespace ABM6_Invoice.DataLayer
                 strSQLComm += " left join (select SR.SR_Id SRId,Group_Concat(SR1.SR_InvNo) PChallanNo from stock_reference SR,stock_reference SR1 ";
                 strSQLComm += " where SR.SR_RefId = SR1.SR_Id and SR.SR_RefType= SR1.SR_Type and SR.SR_Type = 'JO'  ";
                 strSQLComm += " and SR1.SR_Type ='P' Group by SR.SR_Id ) D on A.IM_Id = D.SRId  ";
+                strSQLComm += " Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo, A.IT_SrNo ";
 
                 // The parameters gathered above must match the @names placed in the SQL text, or
                 // MySQL reports an undefined parameter.
                 MySqlCommand cmdSQL = new MySqlCommand(strSQLComm, cn);
                 cmdSQL.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader dtrd = cmdSQL.ExecuteReader();
+                dtrd = cmdSQL.ExecuteReader();
                 while (dtrd.Read())
                 {
                     Jobwork ObjAssortment = new Jobwork();
@@ -459,12 +468,16 @@ namespace ABM6_Invoice.DataLayer
                     ObjAssortment.Item.ItemName = dtrd["ItemName"].ToString();
                     TheRecords.Add(ObjAssortment);
                 }
-                // The reader is closed only on success. On failure it is left to the connection.
+                // The reader is closed here on success. On failure it is closed in the catch block.
                 dtrd.Close();
                 return TheRecords;
             }
             catch (Exception ex)
             {
+                if (dtrd != null && !dtrd.IsClosed)
+                {
+                    dtrd.Close();
+                }
 
                 // The message holds the class name, the method name, the exception text and its
                 // source. It is shown to the user and written to the exception log before null is
