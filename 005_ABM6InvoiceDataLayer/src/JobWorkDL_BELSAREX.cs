@@ -232,25 +232,33 @@ namespace ABM6_Invoice.DataLayer
                             lstItem.Add(itm);
 
                             oAmiData = invdoubleData.InvoiceItemDetail[cnt];
-                            // lngId is overwritten by each line save, so the value returned is the
-                            // result of the last line rather than of the header.
+                            // lngId is overwritten by each line save. A failed line stops the loop,
+                            // so that failure is the value returned.
                             lngId = ObjAmiDL.Save(oAmiData);
                             if (lngId == 1)
                             {
                                 lngId = System.Convert.ToInt64(InvoiceId);
+                            }
+                            if (lngId <= 0)
+                            {
+                                break;
                             }
 
                         }
                     }
 
                     // A missing setting reads as "T", so stock is posted to Stock_Master unless
-                    // the company file turns it off. The temp stock save below runs either way.
+                    // the company file turns it off. The temp stock save below runs either way
+                    // once the entry is saved.
                     string StkSaveFlage = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StkSaveFlage.ToString() == "T")
+                    if (lngId > 0 && StkSaveFlage.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref  ObjInvoice, "New");     //Save to Stock_Master  --Use in Offline  to set Amount
                     }
-                    Save_JonInToStockMaste_Temp(ref ObjInvoice, "New");
+                    if (lngId > 0)
+                    {
+                        Save_JonInToStockMaste_Temp(ref ObjInvoice, "New");
+                    }
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
