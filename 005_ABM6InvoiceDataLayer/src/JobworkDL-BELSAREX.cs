@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Stockreference> Read_Transaction_Item_BELSAREX(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 // The connection goes into the shared cn field, which each read method here
@@ -54,7 +55,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Stockreference obj = new Stockreference();
@@ -115,6 +116,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -130,6 +132,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_JobIn_Item_BELSAREX(long RefId, long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -147,7 +150,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += "  and ( IT.IT_OrderId = " + RefId + " or IT.IT_Id = " + RefId + " )";
                 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     JobworkTransaction obj = new JobworkTransaction();
@@ -189,6 +192,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -204,6 +208,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkInNew_BELSAREX( long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -224,7 +229,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += "  on  A.IM_Id = B.RefId ";  
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 // IM_Id selects one header, so the loop fills obj at most once. If account_detail
                 // held several rows for the worker, the last row read would win.
                 while (dt.Read())
@@ -350,6 +355,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
