@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
         #region For Direct To JobIn
         public List<JobworkTransaction> Read_Transaction_Item_ForDirectToJonIn_Dying(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -27,7 +28,7 @@ namespace ABM6_Invoice.DataLayer
                 // The issue row must have a matching items row for both IT_ItemId and IT_RMItemId;
                 // if either item is missing the row is silently dropped by the inner join.
                 MySqlCommand cmd = new MySqlCommand(qry + "   And IT.IT_Id=" + Id + " and IT.IT_Cleared not in ('T')  " + "  order by I1.IM_ItemName,IT.IT_SrNo", cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     JobworkTransaction pObjItem = new JobworkTransaction();
@@ -136,6 +137,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // On any failure the user sees the message, it is logged, and null is returned, so
                 // callers must handle a null list as well as an empty one.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -148,6 +153,7 @@ namespace ABM6_Invoice.DataLayer
         #region For Direct To Jonout
         public List<JobworkTransaction> Read_Transaction_Item_ForDirectToJonOut_Cutting(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -160,7 +166,7 @@ namespace ABM6_Invoice.DataLayer
                 qry += " where IM.IM_Prefix = 'JI-P' and IT.IT_Id  = IM.IM_Id  ";
                 qry += " and I.IM_ItemId = IT.IT_ItemId ";
                 MySqlCommand cmd = new MySqlCommand(qry + "   And IT.IT_Id=" + Id + " and IT.IT_Cleared not in ('T')  " + "  order by IT.IT_SrNo", cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     JobworkTransaction pObjItem = new JobworkTransaction();
@@ -259,6 +265,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
