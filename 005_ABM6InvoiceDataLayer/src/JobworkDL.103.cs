@@ -17,10 +17,11 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkOut_Stitch(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
-                // The reader is opened on this connection and closed only on the success path, so
-                // an exception leaves it open.
+                // The reader is opened on this connection and closed on both the success and the
+                // error path.
                 cn = objCmp.ConnectForReader(0);
                 string sql = "";
 
@@ -50,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += " group by IT.IT_RefId,IT.IT_ItemId,IT.IT_SrNo) B on A.IM_RefId= B.refId and A.IM_hasteId = B.ItemId and A.IM_NoOfBale = B.SrNo ";
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 // Each row overwrites the same object, so when several rows come back the last one
                 // read wins. With no row, the method returns a Jobwork left at its defaults, not
                 // null.
@@ -164,6 +165,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 // Any failure is shown to the user, written to the exception log and reported to
                 // the caller as null, so callers must handle a null result.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -179,6 +181,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_Jobwork_Stitch_Out(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -263,7 +266,7 @@ namespace ABM6_Invoice.DataLayer
                     sql = sql + " and M.IM_UserId =" + ObjInvoiceFilter.UserId + "";
                 }
 
-                if (strStartDate != "1-1-1")
+                if (strStartDate != "0001-01-01")
                 {
                     // The year filter is added only when the whole requested range lies inside the
                     // company's current year. A range that crosses it searches all years by date
@@ -301,7 +304,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@OtherRefNo", ObjInvoiceFilter.OtherRefNo);
                 cmd.Parameters.AddWithValue("@Suffix", ObjInvoiceFilter.Suffix);
                 cmd.Parameters.AddWithValue("@InvType", ObjInvoiceFilter.InvType);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork _Jobwork = new Jobwork();
@@ -420,6 +423,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 // On failure the caller gets null rather than a partial list.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
