@@ -158,10 +158,9 @@ namespace ABM6_Invoice.DataLayer
                     sql += " and M.IM_UserId =" + ObjInvoiceFilter.UserId ;
                 }
 
-                // strstartDate was formatted as "yyyy-MM-dd", so it can never equal "1-1-1" and
-                // the date clause is always added. An unset DateTime.MinValue becomes
-                // "0001-01-01".
-                if (strstartDate != "1-1-1")
+                // strstartDate is formatted as "yyyy-MM-dd", so an unset DateTime.MinValue
+                // appears as "0001-01-01" and the date clause is then skipped.
+                if (strstartDate != "0001-01-01")
                 {
                     // The year restriction is added only when the whole requested range falls
                     // inside the company's current period. A range reaching outside that period
@@ -196,9 +195,11 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd.Parameters.Add(objParam);
                 }
-                // The reader is closed only on the success path. If an exception is thrown inside
-                // the loop, it stays open on the shared connection.
+                // The reader is closed in the finally block, so it does not stay open on the
+                // shared connection when an exception is thrown inside the loop.
                 MySqlDataReader  dt =cmd.ExecuteReader ();
+                try
+                {
 
 
                 while (dt.Read())
@@ -359,7 +360,11 @@ namespace ABM6_Invoice.DataLayer
                     lstrecord.Add(objRecord);
                     
                 }
-                dt.Close ();
+                }
+                finally
+                {
+                    dt.Close ();
+                }
 
                 return lstrecord;
             }
