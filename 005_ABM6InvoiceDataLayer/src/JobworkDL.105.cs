@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_Jobwork_Packing_In(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -138,7 +139,6 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmdEmp = new MySqlCommand(strSelectQur, cn);
                 cmdEmp.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader dt;
                 dt = cmdEmp.ExecuteReader();
                 while (dt.Read())
                 {
@@ -249,6 +249,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -351,6 +355,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         RefId = Convert.ToInt64(dtSel["IM_RefId"].ToString());
                     }
+                    dtSel.Close();
                 }
                
 
