@@ -423,6 +423,7 @@ namespace ABM6_Invoice.DataLayer
                             ItmLst.RcvdQty3 = Convert.ToDouble(dr1["RCVDPcs3"].ToString());
                         }
                     }
+                    dr1.Close();
                     itemlist.Add(ItmLst);
                 }
                 dr.Close();
