@@ -78,7 +78,7 @@ namespace ABM6_Invoice.DataLayer
                     // Stock posting is switched by the company INI file. It defaults to "T", so a
                     // missing key still posts stock.
                     string strStockSave = INIAccess.INIRead(this.oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (strStockSave.ToString() == "T")
+                    if ((strStockSave.ToString() == "T") && (Status > 0L))
                     {
                         this.Save_JoboutToStockMaster_PackingOut(ref ObjInvoice, "New");
                     }
