@@ -296,15 +296,15 @@ namespace ABM6_Invoice.DataLayer
                     long cmbItem = long.Parse(dt.Rows[j]["S_ItemId"].ToString());
                     ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock(cmbItem, objCmp, oGlobal, ObjAmiDL);
                 }
-                // Both success and failure return 0, so the result cannot show whether the delete
-                // happened.
+                // Success returns 0 and failure returns -1, so the result shows whether the delete
+                // completed.
                 return 0;
             }
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
-                oGlobal.objLog.WriteExceptionLog(LogMessage); return 0;
+                oGlobal.objLog.WriteExceptionLog(LogMessage); return -1;
             }
         }
 
