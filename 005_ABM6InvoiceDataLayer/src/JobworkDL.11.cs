@@ -259,19 +259,25 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@Type", Type);
                 cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
                 MySqlDataReader rd = cmd.ExecuteReader();
-                rd.Read();
-                if (rd.GetValue(0) is DBNull)
+                try
                 {
-                    Num = 1;
+                    rd.Read();
+                    if (rd.GetValue(0) is DBNull)
+                    {
+                        Num = 1;
+                    }
+                    else
+                    {
+                        // The maximum is parsed as int, so a value that is not numeric or is out of
+                        // range goes to the catch and returns 0.
+                        Num = int.Parse(rd.GetValue(0).ToString());
+                        Num++;
+                    }
                 }
-                else
+                finally
                 {
-                    // The maximum is parsed as int, so a value that is not numeric or is out of
-                    // range goes to the catch and returns 0.
-                    Num = int.Parse(rd.GetValue(0).ToString());
-                    Num++;
+                    rd.Close();
                 }
-                rd.Close();
                 return Num;
 
             }
@@ -307,17 +313,23 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@Suffix", Suffix);
                 cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
                 MySqlDataReader rd = cmd.ExecuteReader();
-                rd.Read();
-                if (rd.GetValue(0) is DBNull)
+                try
                 {
-                    Num = 1;
+                    rd.Read();
+                    if (rd.GetValue(0) is DBNull)
+                    {
+                        Num = 1;
+                    }
+                    else
+                    {
+                        Num = int.Parse(rd.GetValue(0).ToString());
+                        Num++;
+                    }
                 }
-                else
+                finally
                 {
-                    Num = int.Parse(rd.GetValue(0).ToString());
-                    Num++;
+                    rd.Close();
                 }
-                rd.Close();
                 return Num;
 
             }
@@ -376,17 +388,23 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@ChallanNo", ChallanNo);
                 cmd.Parameters.AddWithValue("@InvSuffix", InvSuffix);
                 MySqlDataReader rd = cmd.ExecuteReader();
-                rd.Read();
-                if (rd.GetValue(0) is DBNull)
+                try
                 {
-                    Num = 1;
+                    rd.Read();
+                    if (rd.GetValue(0) is DBNull)
+                    {
+                        Num = 1;
+                    }
+                    else
+                    {
+                        Num = int.Parse(rd.GetValue(0).ToString());
+                        Num++;
+                    }
                 }
-                else
+                finally
                 {
-                    Num = int.Parse(rd.GetValue(0).ToString());
-                    Num++;
+                    rd.Close();
                 }
-                rd.Close();
                 return Num;
 
             }
@@ -432,17 +450,23 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@Prefix", Prefix);
                 cmd.Parameters.AddWithValue("@Suffix", Suffix);
                 MySqlDataReader rd = cmd.ExecuteReader();
-                rd.Read();
-                if (rd.GetValue(0) is DBNull)
+                try
                 {
-                    Num = 1;
+                    rd.Read();
+                    if (rd.GetValue(0) is DBNull)
+                    {
+                        Num = 1;
+                    }
+                    else
+                    {
+                        Num = int.Parse(rd.GetValue(0).ToString());
+                        Num++;
+                    }
                 }
-                else
+                finally
                 {
-                    Num = int.Parse(rd.GetValue(0).ToString());
-                    Num++;
+                    rd.Close();
                 }
-                rd.Close();
                 return Num;
 
             }
