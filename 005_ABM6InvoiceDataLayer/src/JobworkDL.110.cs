@@ -141,6 +141,8 @@ namespace ABM6_Invoice.DataLayer
 
         public List<JobworkTransaction> Read_Transaction_Item_PackingIn(long Id)
         {
+            MySqlDataReader dr = null;
+            MySqlDataReader dr2 = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -159,7 +161,7 @@ namespace ABM6_Invoice.DataLayer
                 m_query += "   And IT.IT_Id=" + Id + " and IT_Extra3 != 'T' order by IT.IT_SrNo";
 
                 MySqlCommand cmd = new MySqlCommand(m_query, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -251,7 +253,7 @@ namespace ABM6_Invoice.DataLayer
                     // reading from.
                     cn = objCmp.ConnectForReader(1);
                     MySqlCommand cmd2 = new MySqlCommand(m_query2, cn);
-                    MySqlDataReader dr2 = cmd2.ExecuteReader();
+                    dr2 = cmd2.ExecuteReader();
                     if (dr2.HasRows)
                     {
                         dr2.Read();
@@ -271,6 +273,7 @@ namespace ABM6_Invoice.DataLayer
                             Trans.RcvdQty3 = Convert.ToDouble(dr2["RCVDPcs3"].ToString());
                         }
                     }
+                    dr2.Close();
 
                     // Each line is added after its receipt totals are filled in. A line with no
                     // JI-P receipts is still added, with its Rcvd fields at their defaults.
@@ -278,7 +281,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // Reached only if every row converts. If an exception is thrown, dr and any open
-                // dr2 are not closed on this path.
+                // dr2 are closed in the catch instead.
                 dr.Close();
                 return tarns;
             }
@@ -289,6 +292,8 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 // A conversion error on any one line discards the whole list, including lines
                 // already read, and returns null.
+                if (dr2 != null && !dr2.IsClosed) dr2.Close();
+                if (dr != null && !dr.IsClosed) dr.Close();
                 return null;
             }
         }
