@@ -338,14 +338,14 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                // Errors are shown and logged but not rethrown, so the document may be saved with
-                // only part of its references.
+                // Errors are logged, then rethrown so the caller can report that the references
+                // were not fully saved.
                 LogMessage = "Err ~ " + GetType().Name + " ~  "
                           + System.Reflection.MethodBase.GetCurrentMethod().Name
                           + "()  :   " + ex.Message
                           + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
