@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkOutNew_VELLAVAN(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -51,7 +52,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(sSql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // Normally at most one row comes back. If the customer has several account_detail
                 // rows, each one produces a row, and the fields from the last row are the ones
@@ -284,12 +285,16 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                // The reader is closed only on the success path.
+                // The reader is closed here on the success path and in the catch block on failure.
                 dr.Close();
                 return Purchase;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The log text has the form "Err ~ JobworkDL ~ Read_JobworkOutNew_VELLAVAN() : message
                 // Source : source".
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
