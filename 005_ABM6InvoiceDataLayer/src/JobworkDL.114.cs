@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.JobworkTransaction> Read_JobworkOutNew_Transaction_VELLAVAN(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -33,7 +34,7 @@ namespace ABM6_Invoice.DataLayer
                 collection += " where IT.IT_ItemId = I.IM_ItemId and I.IM_grpno = G.IM_ItemId and IT.IT_RMItemId = I1.IM_ItemId ";
                 collection += "   And IT.IT_Id=" + Id + " order by I1.IM_ItemName,IT.IT_SrNo";
                 MySqlCommand cmd = new MySqlCommand(collection, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                
                 while (dr.Read())
                 {
@@ -126,6 +127,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message+ " Source : "+ ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -136,8 +138,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Returns the number of stock_reference rows of type 'JI-R' that point to this receipt. A
-        /// value above 0 means other records still refer to it. After an error it returns 0, the
-        /// same as "no references".
+        /// value above 0 means other records still refer to it. After an error it returns 1, so
+        /// the receipt is treated as still referenced.
         /// </summary>
         public Int64 Validate_Delete_JobIn(Int64 Id)
         {
@@ -161,6 +163,7 @@ namespace ABM6_Invoice.DataLayer
 
                     
                 }
+                dr.Close();
                 return count;
                
             }
@@ -169,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message+ " Source : "+ ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return 1;
             }
         }
 
