@@ -86,6 +86,7 @@ namespace ABM6_Invoice.DataLayer
                         MySqlCommand cmd1 = new MySqlCommand(strsql, cn);
                         cmd1.ExecuteNonQuery();
                     }
+                    dr.Close();
                 }
             }
             catch (Exception ex)
@@ -152,7 +153,10 @@ namespace ABM6_Invoice.DataLayer
 
                     // Stock rows are written after the lines and use the header's id, record id
                     // and date.
-                    Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    if (ChkValue > 0)
+                    {
+                        Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    }
 
 
                 }
