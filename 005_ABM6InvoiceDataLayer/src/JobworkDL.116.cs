@@ -109,8 +109,8 @@ namespace ABM6_Invoice.DataLayer
                 else if (ObjInvoiceFilter.FromDate != null)
                 {
                     // An unset FromDate is DateTime.MinValue. The date filter is skipped only when
-                    // that value's short date text equals this literal.
-                    if (ObjInvoiceFilter.FromDate.ToShortDateString() != "01/01/0001")
+                    // FromDate falls on that value's day.
+                    if (ObjInvoiceFilter.FromDate.Date != DateTime.MinValue)
                     {
                         // The year restriction is added only when the whole requested range falls
                         // inside the company's period. Otherwise only the dates limit the rows.
