@@ -502,8 +502,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Every entry this one referenced has its matching reference row set back to SR_Clear='F',
-        /// and then this entry's own reference rows of type strType are deleted. Errors are shown
-        /// and logged, not thrown, so callers still return 1.
+        /// and then this entry's own reference rows of type strType are deleted. Errors are
+        /// logged, then rethrown so callers report failure.
         /// </summary>
         public void Delete_From_reference_Stock_Quavalia(Int64 Id, String strType)
         {
@@ -553,8 +553,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception Ex)
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source + "";
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
