@@ -32,6 +32,7 @@ namespace ABM6_Invoice.DataLayer
         public List<Jobwork> ReadAll_JobworkOrderNew(InvoiceFilter ObjInvoiceFilter)
         {
             List<Jobwork> lstTemp = new List<Jobwork>();
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -171,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
               
                 MySqlCommand dCmd = new MySqlCommand(mSql, cn);
                 dCmd.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader dt = dCmd.ExecuteReader();
+                dt = dCmd.ExecuteReader();
 
                 // Numeric columns go through ToString() and then Convert or Parse. A NULL in any
                 // of them gives an empty string, which throws and sends the whole call into the
@@ -358,13 +359,17 @@ namespace ABM6_Invoice.DataLayer
                     
                     lstTemp.Add(dTemp);
                 }
-                // The reader is only closed on the success path. If an exception is thrown while
-                // reading, it is not closed here.
+                // The reader is closed here on the success path. If an exception is thrown while
+                // reading, the catch closes it.
                 dt.Close();
                 return lstTemp;
             }
             catch (Exception Ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // The message records the class name, the method name, the exception message and
                 // its source, so the log line identifies where the read failed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
