@@ -147,7 +147,7 @@ namespace ABM6_Invoice.DataLayer
                 sqlSelect = sqlSelect + " left join  " + Environment.NewLine;
                 // Produces one closing balance row per item, so joining it does not multiply the
                 // master rows.
-                sqlSelect = sqlSelect + "  (select * from( select  IB_AccId,IB_Closing StockQty,IB_Year  from items_balance   order by IB_Year desc ) A group by IB_AccId    " + Environment.NewLine;
+                sqlSelect = sqlSelect + "  (select  B1.IB_AccId,B1.IB_Closing StockQty,B1.IB_Year  from items_balance B1 where B1.IB_Year = (select max(B2.IB_Year) from items_balance B2 where B2.IB_AccId = B1.IB_AccId)    " + Environment.NewLine;
                 sqlSelect = sqlSelect + "   ) I on A.IM_HasteId = IB_AccId  " + Environment.NewLine;
                 
                 // HAVING is used instead of WHERE because the quantity filters below refer to the
