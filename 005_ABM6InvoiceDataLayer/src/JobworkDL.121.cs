@@ -74,8 +74,8 @@ namespace ABM6_Invoice.DataLayer
                          AmiData ObjamiData = new AmiData();
                          ObjamiData = ObjStockMaster;
                          ObjAmiDL.Save(ObjamiData);
-                         // Stock is recalculated only for the inserted row's item; the edit branch
-                         // changes quantities without this call.
+                         // Stock is recalculated for the inserted row's item; the edit branch
+                         // recalculates it for Itemid.
                          ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock(ObjStockMaster.ItemId__S_ItemId, objCmp, oGlobal, ObjAmiDL);
                     }
 
@@ -90,8 +90,8 @@ namespace ABM6_Invoice.DataLayer
                          // requires passing the previous number in OldGpNo. If nothing matches, no
                          // row changes and the totals below are still recomputed.
                          string Qry = " update stock_master set S_Qty = " +
-                         Mtrs + ",S_RollNo =" +
-                         Pcs + ",S_Extra1 = @GpNo,S_Extra2 =@Date" +
+                         Mtrs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",S_RollNo =" +
+                         Pcs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",S_Extra1 = @GpNo,S_Extra2 =@Date" +
                          " where S_Id = " + 
                          Id +
                          " AND S_Extra1 = @OldGpNo ";
@@ -101,6 +101,7 @@ namespace ABM6_Invoice.DataLayer
                          cledeit.Parameters.AddWithValue("@Date", Date.ToShortDateString());
                          cledeit.Parameters.AddWithValue("@OldGpNo", OldGpNo);
                          cledeit.ExecuteNonQuery();
+                         ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock(Itemid, objCmp, oGlobal, ObjAmiDL);
                     }
 
 
@@ -122,8 +123,8 @@ namespace ABM6_Invoice.DataLayer
                     // Returned metres go into IT_FreeQty and pieces into IT_PTR, overwriting the
                     // previous values rather than adding to them.
                     string Qry1 = " update jobwork_transaction set IT_FreeQty = " +
-                                                   dt2.Rows[0]["Mtrs"].ToString() + ",IT_PTR =" +
-                                                   dt2.Rows[0]["Pcs"].ToString() + "  where IT_Id = " +
+                                                   Convert.ToString(dt2.Rows[0]["Mtrs"], System.Globalization.CultureInfo.InvariantCulture) + ",IT_PTR =" +
+                                                   Convert.ToString(dt2.Rows[0]["Pcs"], System.Globalization.CultureInfo.InvariantCulture) + "  where IT_Id = " +
                                                    Id + " ";
                     MySqlCommand cledeit1 = new MySqlCommand(Qry1, cn);
                     cledeit1.ExecuteNonQuery();
@@ -483,6 +484,7 @@ namespace ABM6_Invoice.DataLayer
                          Acc[i] = Acc_Id.ToString();
                          i = i + 1;
                     }
+                    dr.Close();
                     cn = objCmp.ConnectForReader(0);
                     cledeit = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type=@Flag", cn);
                     cledeit.Parameters.AddWithValue("@Flag", Flag);
