@@ -208,6 +208,8 @@ namespace ABM6_Invoice.DataLayer
                     i++;
                 }
 
+                vdr.Close();
+
                 cn = objCmp.ConnectForReader();
                 MySqlCommand cmd5 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type='DIESEL'", cn);
                 cmd5.ExecuteNonQuery();
@@ -270,6 +272,8 @@ namespace ABM6_Invoice.DataLayer
                     StrArray[i] = Id1.ToString();
                     i++;
                 }
+
+                vdr.Close();
 
                 cn = objCmp.ConnectForReader();
                 MySqlCommand cmd5 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_Type='REPAIR'", cn);
@@ -364,6 +368,7 @@ namespace ABM6_Invoice.DataLayer
                         Challans = dr["IM_ChallanIds"].ToString();
                     }
                 }
+                dr.Close();
                 if (SaveFlag == "New")
                 {
                     // With no challan list nothing is updated.
@@ -451,11 +456,11 @@ namespace ABM6_Invoice.DataLayer
                     strsql = strsql + " and M.IM_UserId = '" + ObjInvoiceFilter.UserId + "'";
                 }
 
-                strsql += " Order by M.IM_date, M.IM_InvoiceNo ) A left join";
+                strsql += " ) A left join";
 
                 // Receipts are references of type 'D' grouped per bill through R_RefId. The LEFT
                 // JOIN keeps bills with no receipt, and ifnull then counts them as 0 received.
-                strsql += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'D' group by R_RefId) b on A.IM_Id = b.R_REfId; ";
+                strsql += " (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date RcvdDate,group_concat(R_No) VchNo,R_REfId from reference where  R_RefType = 'D' group by R_RefId) b on A.IM_Id = b.R_REfId Order by A.IM_date, A.IM_InvoiceNo; ";
 
                 cmdSelect.CommandText = strsql;
                 cmdSelect.Connection = cn;
