@@ -216,7 +216,7 @@ namespace ABM6_Invoice.DataLayer
                     strSQL = strSQL + " and SR_SrNo = @SrNo  " + Environment.NewLine;
                     strSQL = strSQL + " and SR_ITemId = @ItemId  " + Environment.NewLine;
                     strSQL = strSQL + " and SR_Level = @Level  " + Environment.NewLine;
-                    strSQL = strSQL + " group by SR_RefType,SR_RefId,SR_ItemId,SR_RefNo,Sr_Level ) B on " + Environment.NewLine;
+                    strSQL = strSQL + " group by SR_RefType,SR_RefId,SR_ItemId,SR_SrNo,Sr_Level ) B on " + Environment.NewLine;
                     strSQL = strSQL + " A.SR_Type = B.RefType and A.SR_Id = B.RefId and A.SR_ITemId = B.ItemId and " + Environment.NewLine;
                     strSQL = strSQL + " A.SR_SrNo = B.RefNo and A.SR_Level = B.SrLevel  " + Environment.NewLine;
                     cn = objCmp.ConnectForReader(2);
@@ -472,7 +472,7 @@ namespace ABM6_Invoice.DataLayer
                 // other value lists all jobs.
                 if (ObjInvoiceFilter.Cleared == 'T')
                 {
-                    strSQL += " where   A.Pending  = 0 or IM_ManualCLeared = 'T'";
+                    strSQL += " where   A.Pending  <= 0 or IM_ManualCLeared = 'T'";
                 }
                 if (ObjInvoiceFilter.Cleared == 'P')
                 {
