@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
     {
         public Jobwork Read_JobworkProcess1_Manufacturing(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -48,7 +49,6 @@ namespace ABM6_Invoice.DataLayer
                 strSqlText = strSqlText + " on A.IM_Id = C.SR_RefId and A.IM_Prefix = C.SR_RefType " + Environment.NewLine;
 
                 MySqlCommand cmd = new MySqlCommand(strSqlText, cn);
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
 
                 // Filtering on one IM_Id should give at most one row. If there is none, obj keeps
@@ -158,6 +158,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 return null;
             }
         }
