@@ -80,6 +80,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd1.Parameters.AddWithValue("@ItemId", strItemId);
                 cmd1.ExecuteNonQuery();
             }
+            dr.Close();
         }
 
         /// <summary>
