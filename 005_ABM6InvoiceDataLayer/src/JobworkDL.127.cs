@@ -133,6 +133,8 @@ namespace ABM6_Invoice.DataLayer
                MySqlDataReader dr;
                cmd = new MySqlCommand(SqlText, cn);
                dr = cmd.ExecuteReader();
+               try
+               {
                // IM_Id identifies one document, so this loop is expected to run at most once; if
                // account_detail holds several rows for the customer, the last row read wins.
                while (dr.Read())
@@ -312,9 +314,13 @@ namespace ABM6_Invoice.DataLayer
             Df_Inv.Cleared__IM_Cleared = dr["IM_Cleared"].ToString();
 
                }
-               // The reader is only closed on the success path; an exception while reading leaves
-               // it open on the shared connection.
+               }
+               finally
+               {
+               // The reader is closed whether or not reading throws, so the shared connection is
+               // left free for later commands.
                dr.Close();
+               }
                return Df_Inv;
 
 
