@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         public List<Jobwork> ReadAll_DupttaReport_Quavalia(DateTime Sdate, DateTime Edate, long WorkerId)
         {
             List<Jobwork> JobworkList = new List<Jobwork>();
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -34,11 +35,10 @@ namespace ABM6_Invoice.DataLayer
                 strSQL += " from jobwork_master JM, jobwork_transaction JT ,items I,items I1  ";
                 strSQL += " WHERE JM.IM_Id = JT.IT_Id AND JT.It_ItemId = I.IM_ItemId AND JM.IM_HasteId = I1.IM_ItemId and JM.im_prefix in('JO-D','JIO-D') AND JM.IM_Suffix = 'P2'  and JM.IM_Date Between ('" + Sdate.ToString("yyyy-MM-dd") + "') and ('" + Edate.ToString("yyyy-MM-dd") + "') ";
 
-                // The year filter is added only when the requested range starts after the
-                // company's FromDate and ends after its ToDate. In every other case, including a
-                // range exactly equal to the company period, entries from any year that fall
-                // within the dates are returned.
-                if (LorraTor.Company.FromDate < Sdate && LorraTor.Company.ToDate < Edate)
+                // The year filter is added only when the requested range lies within the
+                // company period, including a range exactly equal to it. In every other case,
+                // entries from any year that fall within the dates are returned.
+                if (LorraTor.Company.FromDate <= Sdate && LorraTor.Company.ToDate >= Edate)
                 {
                     strSQL = strSQL + " And JM.IM_Year = '" + objCmp.CurrentYear + "' ";
                 }
@@ -61,7 +61,7 @@ namespace ABM6_Invoice.DataLayer
                 strSQL = strSQL + "  on A.IT_RefId = B.SR_Id  and A.IT_RefType = B.SR_Type ";
                 strSQL = strSQL + " Order By A.IM_Date ";
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
 
@@ -303,13 +303,17 @@ namespace ABM6_Invoice.DataLayer
 
                     JobworkList.Add(objJobwork);
                 }
-                // The reader is closed only on the success path. The connection in cn is not
-                // closed in this method.
+                // The reader is closed on both the success and the error path. The connection in
+                // cn is not closed in this method.
                 dr.Close();
                 return JobworkList;
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message holds the class name, the method name, the exception text and its
                 // source, so one log line is enough to trace which report query failed.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + Ex.Message + " Source : " + Ex.Source;
