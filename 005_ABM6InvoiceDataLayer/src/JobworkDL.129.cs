@@ -78,7 +78,8 @@ namespace ABM6_Invoice.DataLayer
                         FaintIn = Convert.ToDouble(drClosing["FAINT"].ToString());
                     }
                 }//WHILE CLOSE.
-                // The second reader is left open on return.
+                // The second reader is closed before return.
+                drClosing.Close();
                 return OpeningBal;
             }//TRY CLOSE.
             catch (Exception err)
