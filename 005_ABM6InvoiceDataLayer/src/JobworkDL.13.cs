@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// <returns></returns>
         public List<ABM6_Invoice.Defination.Jobwork> ReadAll_JobworkInNew(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader Dr = null;
             try
             {
                 // The connection comes from objCmp, which this class only declares; it must be
@@ -43,7 +44,7 @@ namespace ABM6_Invoice.DataLayer
                 // order-by columns must be addressed as A.IM_Date and so on, not through M.
                 Query = @" select A.* ,B.RcvdPcsPacking  from ( ";
                 Query += @"  select M.*, A.Am_AccName WorkerName ,B.AM_AccName SuppName, C.AD_City City,D.AM_AccName SalesAcc,  ";
-                Query += @" IT_pcs totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, Sum(IT_PTS) TotalFaint, IT_Id ";
+                Query += @" sum(IT_pcs) totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, Sum(IT_PTS) TotalFaint, IT_Id ";
                 Query += @"  from jobwork_master M, account_master A, account_master B,account_detail C,account_master D , jobwork_transaction TB";
 
                 Query += @" where  M.IM_CustId=A.AM_AccId  and M.IM_SuppId= B.Am_AccId and TB.IT_Id = M.IM_Id     ";
@@ -162,7 +163,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Connection = cn;
                 // Rows are read forward only; the reader must be closed before the same connection
                 // can run another command.
-                MySqlDataReader Dr = cmd.ExecuteReader();
+                Dr = cmd.ExecuteReader();
                 while (Dr.Read())
                 {
                     ABM6_Invoice.Defination.Jobwork SalesChallan = new ABM6_Invoice.Defination.Jobwork();
@@ -348,7 +349,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     // These quantities come from the grouped inner query: InvQty, RcvdPcs,
                     // DamagedPcs, SortedPcs and TotalPcs are sums over the transaction group, and
-                    // totalQty is the IT_pcs of the group as MySQL returns it.
+                    // totalQty is the sum of IT_pcs over the group.
                     SalesChallan.InvQty = Convert.ToDouble(Dr["InvQty"].ToString());
                     SalesChallan.TotalQty = Convert.ToDouble(Dr["totalQty"].ToString());
                     SalesChallan.RcvdQty = Convert.ToDouble(Dr["RcvdPcs"].ToString());
@@ -368,6 +369,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (Dr != null) Dr.Close();
                 // The message names the class and method so the log line can be traced; it is
                 // shown to the user and then written to the exception log, and the caller must be
                 // ready for a null result.
