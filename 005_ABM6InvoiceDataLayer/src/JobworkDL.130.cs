@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkOrderList(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -70,8 +71,7 @@ namespace ABM6_Invoice.DataLayer
                         if (ObjInvoiceFilter.CustId != 0)
                         {
                             // For a supplier the id is matched against IM_SuppId. The later CustId
-                            // check still adds an IM_CustId condition for any positive id, so both
-                            // columns must then equal it.
+                            // check skips suppliers, so only this column must equal it.
                             Query = Query + " and M.IM_SuppId=" + ObjInvoiceFilter.CustId;
                         }
                     }
@@ -142,9 +142,9 @@ namespace ABM6_Invoice.DataLayer
                 {
                     Query = Query + " and M.IM_UserId =" + ObjInvoiceFilter.UserId;
                 }
-                // This runs whatever the account type is. A positive CustId always restricts the
-                // worker column, even after the supplier condition above.
-                if (ObjInvoiceFilter.CustId > 0)
+                // This runs for every account type except Supplier. A positive CustId then
+                // restricts the worker column.
+                if (ObjInvoiceFilter.CustId > 0 && (ObjInvoiceFilter.FilterAccType == null || ObjInvoiceFilter.FilterAccType.ToString() != "Supplier"))
                 {
                     Query = Query + " and M.IM_CustId =" + ObjInvoiceFilter.CustId;
                 }
@@ -177,9 +177,9 @@ namespace ABM6_Invoice.DataLayer
                 // Only the filters that used @ names added parameters. The other values are
                 // already written into the query text.
                 cmd.Parameters.AddRange(QueryParams.ToArray());
-                // The reader is closed after the loop only on success. An exception skips the
-                // Close call.
-                MySqlDataReader dt = cmd.ExecuteReader();
+                // The reader is closed after the loop on success, and in the catch block when an
+                // exception is thrown.
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork ObjAs = new Jobwork();
@@ -400,6 +400,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
 
                 // The message holds the class name, method name, error text and source, so the log
                 // entry can be traced to this query.
