@@ -50,6 +50,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Retval = Convert.ToInt64(InvoiceId);
                     }
+                    if (Retval <= 0)
+                    {
+                        return 0;
+                    }
                     if (Retval > 0)
                     {
                         // The cast goes through object because the parameter is typed as the base
@@ -153,7 +157,7 @@ namespace ABM6_Invoice.DataLayer
                 // pointed at are reset. Save_stock_reference_P2_Manufacturing then rebuilds them
                 // and works out the clear flags again.
                 Delete_From_reference_Stock_P2_Manufacturing(ObjInvoice.Id__IM_Id, "JO");
-                Save_stock_reference_P2_Manufacturing(ref ObjInvoice, Retval);
+                Save_stock_reference_P2_Manufacturing(ref ObjInvoice, ObjInvoice.Id__IM_Id);
 
                 return Retval;
             }
@@ -296,7 +300,7 @@ namespace ABM6_Invoice.DataLayer
                     strsql = strsql + " select * from stock_reference where SR_JobType = 'I' " + System.Environment.NewLine;
                     strsql = strsql + " and  SR_Type = @RefType " + System.Environment.NewLine;
                     strsql = strsql + " and SR_Id = @RefId  " + System.Environment.NewLine;
-                    strsql = strsql + " and SR_SrNo =@SrNo  " + System.Environment.NewLine;
+                    strsql = strsql + " and SR_SrNo =@SerialNo  " + System.Environment.NewLine;
                     strsql = strsql + " and SR_ITemId = @ItemId  " + System.Environment.NewLine;
                     strsql = strsql + " and SR_Level = @Level)  " + System.Environment.NewLine;
                     strsql = strsql + " A left join " + System.Environment.NewLine;
@@ -307,7 +311,7 @@ namespace ABM6_Invoice.DataLayer
                     strsql = strsql + " and SR_SerialNo =@SerialNo  " + System.Environment.NewLine;
                     strsql = strsql + " and SR_ITemId = @ItemId  " + System.Environment.NewLine;
                     strsql = strsql + " and SR_Level = @Level  " + System.Environment.NewLine;
-                    strsql = strsql + " group by SR_RefType,SR_RefId,SR_ItemId,SR_RefNo,Sr_Level ) B on " + System.Environment.NewLine;
+                    strsql = strsql + " group by SR_RefType,SR_RefId,SR_ItemId,SR_SerialNo,Sr_Level ) B on " + System.Environment.NewLine;
                     strsql = strsql + " A.SR_Type = B.RefType and A.SR_Id = B.RefId and A.SR_ITemId = B.ItemId and " + System.Environment.NewLine;
                     strsql = strsql + " A.SR_SrNo = B.RefNo and A.SR_Level = B.SrLevel  " + System.Environment.NewLine;
 
@@ -358,7 +362,7 @@ namespace ABM6_Invoice.DataLayer
                     MySqlCommand cmdupdate = new MySqlCommand(sqlstring, cn);
                     cmdupdate.Parameters.AddWithValue("@Clear", _Jobwork.StockSummory[icnt].Clear__SR_Clear);
                     cmdupdate.Parameters.AddWithValue("@RefId", _Jobwork.StockSummory[icnt].RefId__SR_RefId);
-                    cmdupdate.Parameters.AddWithValue("@SrNo", _Jobwork.StockSummory[icnt].SrNo__SR_SRNo);
+                    cmdupdate.Parameters.AddWithValue("@SrNo", _Jobwork.StockSummory[icnt].SerialNo__SR_SerialNo);
                     cmdupdate.Parameters.AddWithValue("@ItemId", _Jobwork.StockSummory[icnt].ItemId__SR_ItemId);
                     cmdupdate.Parameters.AddWithValue("@RefType", _Jobwork.StockSummory[icnt].RefType__SR_RefType);
                     cmdupdate.Parameters.AddWithValue("@Level", _Jobwork.StockSummory[icnt].Level__SR_Level);
