@@ -27,7 +27,8 @@ namespace ABM6_Invoice.DataLayer
                 // RefId is a long, so concatenating it cannot inject text into the query.
                 queryString += "   And IM.IM_RefId=" + RefId + " order by IM.IM_Date,IM.IM_Id,IT.IT_SrNo";
                 MySqlCommand cmdHost = new MySqlCommand(queryString, cn);
-                MySqlDataReader myReader = cmdHost.ExecuteReader();
+                using (MySqlDataReader myReader = cmdHost.ExecuteReader())
+                {
                 while (myReader.Read())
                 {
                     Defination.JobworkTransaction objInvoiceItem = new Defination.JobworkTransaction();
@@ -106,9 +107,9 @@ namespace ABM6_Invoice.DataLayer
                     objInvoiceItem.RefSrNo__IT_RefSrNo = Convert.ToInt32(myReader["IT_RefSrNo"].ToString());
                     lstInvoice.Add(objInvoiceItem);
                 }
-                // The reader is closed only on the normal path. If a conversion throws, the reader
-                // stays open on the connection.
+                // The reader is closed when this block ends, whether or not a conversion throws.
                 myReader.Close();
+                }
                 return lstInvoice;
             }
             catch (Exception Ex)
@@ -239,19 +240,24 @@ namespace ABM6_Invoice.DataLayer
                 query = query + " on A.IT_Id = B.S_Id " + Environment.NewLine;
                 // This filter keeps only rows with no matching stock_master entry. Transaction
                 // rows that already have a 'JI' stock entry with the same S_Id are not rebuilt.
-                query = query + " where isnull(S_Id) " + Environment.NewLine;
+                query = query + " where isnull(S_Id) order by A.IT_Id " + Environment.NewLine;
 
                 MySqlDataAdapter da = new MySqlDataAdapter(query, cn);
                 da.SelectCommand.Parameters.AddRange(idParameters.ToArray());
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 int I = 0;
-                // One Jobwork object is shared by all rows. The header fields are overwritten on
-                // each row and the items accumulate, so the single save below uses the header of
-                // the last row for every item.
+                // Rows are ordered by master id. When the master id changes, the items gathered so
+                // far are saved under their own header and a new Jobwork object is started.
                 Defination.Jobwork objInvoice = new Defination.Jobwork();
                 for (I = 0; I <= dt.Rows.Count - 1; I++)
                 {
+                    long rowMasterId = Convert.ToInt64(dt.Rows[I]["IM_Id"].ToString());
+                    if (I > 0 && objInvoice.Id__IM_Id != rowMasterId)
+                    {
+                        Save_JonInToStockMaster_Manufacuring(ref objInvoice, "New");
+                        objInvoice = new Defination.Jobwork();
+                    }
                     Defination.JobworkTransaction objInvoiceItem = new Defination.JobworkTransaction();
                     objInvoice.Id__IM_Id = Convert.ToInt64(  dt.Rows[I]["IM_Id"].ToString());
                     objInvoice.MacId__IM_MacId = Convert.ToInt32( dt.Rows[I]["IM_MacId"].ToString());
@@ -279,7 +285,7 @@ namespace ABM6_Invoice.DataLayer
                 // This is called once, after the loop, even when no rows were found. In that case
                 // it gets an object with no items.
                 Save_JonInToStockMaster_Manufacuring(ref objInvoice, "New");
-                System.Windows.Forms.MessageBox.Show("Refresh Record " + (I + 1));
+                System.Windows.Forms.MessageBox.Show("Refresh Record " + I);
             }
             catch (Exception Ex)
             {
