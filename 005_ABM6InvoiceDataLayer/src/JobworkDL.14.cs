@@ -9,6 +9,7 @@ namespace ABM6_Invoice.DataLayer
         /// <summary> Reads all jobwork entries from the jobwork_master and jobwork_transaction tables. </summary>
         public List<Defination.Jobwork> ReadAll_JobworkInNewAMI2(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -56,13 +57,13 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // When an invoice number filter is set, the range uses strStartNum and strEndNum,
-                // with an empty string in place of a null end; IM_InvoiceNo is compared with
+                // with the start number in place of a missing end; IM_InvoiceNo is compared with
                 // BETWEEN using these string values.
                 if (ObjInvoiceFilter.InvoiceNo.ToString() != "")
                 {
                     strSql = strSql + " and M.IM_InvoiceNo between  (@StartNum) and (@EndNum)";
                     sqlParams.Add(new MySql.Data.MySqlClient.MySqlParameter("@StartNum", ObjInvoiceFilter.strStartNum ?? ""));
-                    sqlParams.Add(new MySql.Data.MySqlClient.MySqlParameter("@EndNum", ObjInvoiceFilter.strEndNum ?? ""));
+                    sqlParams.Add(new MySql.Data.MySqlClient.MySqlParameter("@EndNum", string.IsNullOrEmpty(ObjInvoiceFilter.strEndNum) ? (ObjInvoiceFilter.strStartNum ?? "") : ObjInvoiceFilter.strEndNum));
                 }
 
                 if (ObjInvoiceFilter.ChallanNo.ToString() != "")
@@ -176,9 +177,9 @@ namespace ABM6_Invoice.DataLayer
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(strSql, cn);
                 cmd.Parameters.AddRange(sqlParams.ToArray());
 
-                // The reader runs on the connection from ConnectForReader; it is closed only after
-                // all rows are read, so an exception while mapping a row leaves it open.
-                MySql.Data.MySqlClient.MySqlDataReader dt = cmd.ExecuteReader();
+                // The reader runs on the connection from ConnectForReader; it is closed after
+                // all rows are read, or in the catch block if mapping a row fails.
+                dt = cmd.ExecuteReader();
 
                 ABM6_Invoice.Defination.Jobwork  objpstMst;
 
@@ -370,6 +371,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // Any failure is shown to the user, written to the exception log, and reported to
                 // the caller as null rather than an empty list, so callers must check for null.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
