@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkInNewProcess(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -155,7 +156,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 cmd.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork objMast = new Jobwork();
@@ -251,6 +252,8 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e1.Message + " Source : " + e1.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dt != null && !dt.IsClosed)
+                    dt.Close();
                 return null;
             }
         }
