@@ -20,7 +20,7 @@ public partial class JobworkDL
         List<Jobwork> Jws;
         string strQuery = "", strFrmDate, strToDate;
         MySqlCommand cmd;
-        MySqlDataReader dr;
+        MySqlDataReader dr = null;
         Jobwork objJw;
         List<MySqlParameter> parameters = new List<MySqlParameter>();
 
@@ -38,9 +38,9 @@ public partial class JobworkDL
             strQuery = "select * from (  select M.*,TB.*, A.Am_AccName WorkerName ,B.AM_AccName SuppName, C.AD_City City,D.AM_AccName SalesAcc  ";
             strQuery += "  from jobwork_master M, account_master A, account_master B,account_detail C,account_master D , ";
             // The derived table is grouped by IT_ID, so each invoice joins to exactly one row of
-            // summed transaction quantities; IT_Mtrs is not aggregated, so totalQty takes the
-            // value of one transaction row in the group, not a total.
-            strQuery += "  (select IT_Mtrs totalQty,sum(IT_RMmtrs) working,sum(IT_RMcut) InvQty,sum(IT_Cut) Shrinkage,  sum(IT_Packing) ShinPer, Sum(IT_InvQty) Fold, IT_Id  from jobwork_transaction group by IT_ID) TB   ";
+            // summed transaction quantities; totalQty is the sum of IT_Mtrs over the invoice's
+            // transaction rows.
+            strQuery += "  (select sum(IT_Mtrs) totalQty,sum(IT_RMmtrs) working,sum(IT_RMcut) InvQty,sum(IT_Cut) Shrinkage,  sum(IT_Packing) ShinPer, Sum(IT_InvQty) Fold, IT_Id  from jobwork_transaction group by IT_ID) TB   ";
             // These joins are inner joins, so an invoice missing a worker, supplier, worker
             // address detail, sales account or any transaction rows is left out of the result.
             strQuery += " where  M.IM_CustId=A.AM_AccId  and M.IM_SuppId= B.Am_AccId and TB.IT_Id = M.IM_Id     ";
@@ -288,8 +288,7 @@ public partial class JobworkDL
                 }
                 Jws.Add(objJw);
             }
-            // The reader is closed only on success; on an exception it and the connection are left
-            // to the catch path.
+            // The reader is closed here on success; if a row throws, the finally block closes it.
             dr.Close();
             return Jws;
         }
@@ -301,6 +300,13 @@ public partial class JobworkDL
             MessageBox.Show(LogMessage);
             oGlobal.objLog.WriteExceptionLog(LogMessage);
             return null;
+        }
+        finally
+        {
+            if (dr != null && !dr.IsClosed)
+            {
+                dr.Close();
+            }
         }
 
     }
