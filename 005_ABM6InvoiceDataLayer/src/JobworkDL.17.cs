@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkInNewForDupta(InvoiceFilter ObjInvoiceFilter)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -49,9 +50,8 @@ namespace ABM6_Invoice.DataLayer
                 strSQL += "  from jobwork_master M, account_master A, account_master B,account_detail C,account_master D ,jobwork_master JM, ";
                 // TB collapses jobwork_transaction to one row per IT_Id, so each entry appears
                 // once with summed received, damaged, sorted, total and invoiced pieces. totalQty
-                // is IT_pcs taken without SUM, so under grouping it holds one row's value, not a
-                // total.
-                strSQL += "   (select IT_pcs totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, IT_Id  from jobwork_transaction group by IT_ID) TB ";
+                // is the sum of IT_pcs across the entry's rows.
+                strSQL += "   (select sum(IT_pcs) totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, IT_Id  from jobwork_transaction group by IT_ID) TB ";
                 strSQL += " where  M.IM_CustId=A.AM_AccId  and M.IM_SuppId= B.Am_AccId and TB.IT_Id = M.IM_Id     ";
                 // If account_detail holds more than one row for a worker, the entry is returned
                 // once per row.
@@ -153,8 +153,8 @@ namespace ABM6_Invoice.DataLayer
                 cmd.CommandText = strSQL;
                 cmd.Connection = cn;
                 // Rows are read one by one while the reader is open; an exception in the loop
-                // leaves the reader and connection open, and no partial list is returned.
-                MySql.Data.MySqlClient.MySqlDataReader dt = cmd.ExecuteReader();
+                // leaves the connection open, and no partial list is returned.
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork ObjIant = new Jobwork();
@@ -349,7 +349,7 @@ namespace ABM6_Invoice.DataLayer
 
                     ListInvoiceAllDetails.Add(ObjIant);
                 }
-                // The reader is closed only on success; the connection in cn is never closed here.
+                // The reader is closed here or in the catch; the connection in cn is never closed here.
                 dt.Close();
 
                 return ListInvoiceAllDetails;
@@ -357,6 +357,7 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 // The message names the class and method so the log shows where it failed; the
                 // doubled semicolon is an empty statement.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source; ;
