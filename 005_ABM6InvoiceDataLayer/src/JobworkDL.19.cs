@@ -116,7 +116,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand myCmd;
                 myCmd = new MySqlCommand(strSQL, cn);
                 MySqlDataReader reader;
-                reader = myCmd.ExecuteReader();
+                using (reader = myCmd.ExecuteReader())
                 // At most one row is expected because IM_Id is matched exactly. If more rows did
                 // come back, each would overwrite the fields set by the row before it.
                 while (reader.Read())
@@ -279,7 +279,7 @@ namespace ABM6_Invoice.DataLayer
 
                 }
                 // The reader must be closed before this connection can run another command. On the
-                // error path it is never closed.
+                // error path the using block closes it.
                 reader.Close();
                 return objJob;
 
