@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Jobwork Read_JobworkInNew_MST(Int64 Id)
         {
+            MySql.Data.MySqlClient.MySqlDataReader rdr = null;
             try
             {
                 // The connection comes from the company object; this method does not close or
@@ -49,7 +50,7 @@ namespace ABM6_Invoice.DataLayer
                 // The id is passed as a parameter rather than spliced into the SQL text.
                 cmd.Parameters.AddWithValue("@Id", Id);
 
-                MySql.Data.MySqlClient.MySqlDataReader rdr = cmd.ExecuteReader();
+                rdr = cmd.ExecuteReader();
                 // Every returned row overwrites the same object, so with several matching rows the
                 // fields of the last row win.
                 while (rdr.Read())
@@ -231,13 +232,14 @@ namespace ABM6_Invoice.DataLayer
                     // header IM_RndOff read above.
                     recData.TotalRoundOff = Convert.ToDouble(rdr["TotalRoundOff"].ToString());
                 }
-                // The reader is closed only on success; when a conversion throws, control skips
-                // this line and the reader stays open on the connection.
+                // The reader is closed here on success; when a conversion throws, control skips
+                // this line and the catch block closes the reader instead.
                 rdr.Close();
                 return recData;
             }
             catch (Exception exp)
             {
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
                 // The message names the class and this method so the log entry can be traced back
                 // to where it was raised.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " +
