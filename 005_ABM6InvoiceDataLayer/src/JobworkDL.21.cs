@@ -52,7 +52,8 @@ namespace ABM6_Invoice.DataLayer
          " ON  TB.IT_Id = A.IM_Id";
 
         MySqlCommand _Command = new MySqlCommand(strSql, cn);
-        MySqlDataReader _Reader = _Command.ExecuteReader();
+        using (MySqlDataReader _Reader = _Command.ExecuteReader())
+        {
         // Normally one row is returned. If the joins produce several, each pass overwrites every
         // field, so the last row's values are kept.
         while (_Reader.Read())
@@ -230,6 +231,7 @@ namespace ABM6_Invoice.DataLayer
         // The reader is closed here, before the return. The connection in cn is a class field and
         // is not closed by this method.
         _Reader.Close();
+        }
 
         return objImsgp2;
       }
