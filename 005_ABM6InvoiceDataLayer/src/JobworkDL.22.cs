@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkInNew_QuavaliaOrder(long Id)
         {
+            MySqlDataReader sdr = null;
             try
             {
 
@@ -65,7 +66,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd1 = new MySqlCommand(sql, cn);
                 cmd1.Parameters.AddWithValue("@Id", Id);
 
-                MySqlDataReader sdr = cmd1.ExecuteReader();
+                sdr = cmd1.ExecuteReader();
                 // The loop overwrites the same object for every row, so if the detail join returns
                 // duplicates, the last row read wins.
                 while (sdr.Read())
@@ -253,14 +254,18 @@ namespace ABM6_Invoice.DataLayer
                     // TotalRoundOff is the sum of IT_PTS across the order's transaction lines.
                     Jobwork.TotalRoundOff = Convert.ToDouble(sdr["TotalRoundOff"].ToString());
                 }
-                // The reader is closed only on the success path. The connection itself is not
-                // closed in this method.
+                // The reader is closed here, or in the catch if a read throws. The connection
+                // itself is not closed in this method.
                 sdr.Close();
 
                 return Jobwork;
             }
             catch (Exception Ex)
             {
+                if (sdr != null && !sdr.IsClosed)
+                {
+                    sdr.Close();
+                }
                 // The message carries the class and method name, so a log entry can be traced back
                 // to this read.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
