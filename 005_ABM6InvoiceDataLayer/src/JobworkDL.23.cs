@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkInNew(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -48,7 +49,6 @@ namespace ABM6_Invoice.DataLayer
                 // The id is bound as a parameter rather than concatenated into the SQL text. Any
                 // change to the filter should keep it that way.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
                 // If several rows were ever returned, each pass overwrites the same object, and
                 // the last row's values are the ones kept.
@@ -237,6 +237,8 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // Null here means the read failed, while an object with default fields means no
                 // row matched.
                 return null;
