@@ -12,6 +12,7 @@ namespace ABM6_Invoice.DataLayer
 
 		public Jobwork Read_Jobwork_FromOutInNew(long Id)
 		{
+			MySqlDataReader reader = null;
 			try
 			{
 				cn = objCmp.ConnectForReader(0L);				
@@ -34,7 +35,7 @@ namespace ABM6_Invoice.DataLayer
 				// Results come back as text and are parsed field by field. A NULL numeric column
 				// reads as an empty string, which makes Convert or int.Parse throw, so the whole
 				// call ends in the catch and returns null.
-				MySqlDataReader reader = cmd.ExecuteReader();
+				reader = cmd.ExecuteReader();
 
 				// With no matching row the loop never runs, and the caller gets an empty Jobwork
 				// rather than null. If more than one row came back, the values from the last row
@@ -115,13 +116,15 @@ namespace ABM6_Invoice.DataLayer
 
 				}
 
-				// This line is reached only when every row parsed, so a thrown exception skips it
-				// and leaves the reader open.
+				// This line is reached only when every row parsed; a thrown exception skips it and
+				// the catch closes the reader.
 				reader.Close();
 				return oJobwork;
 			}
 			catch (Exception ex)
 			{
+				if (reader != null && !reader.IsClosed)
+					reader.Close();
 				// This builds a message such as "Err ~ JobworkDL ~  Read_Jobwork_FromOutInNew()  :
 				// <message> Source : <source>".
 				LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
