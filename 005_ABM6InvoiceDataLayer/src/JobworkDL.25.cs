@@ -26,7 +26,7 @@ namespace ABM6_Invoice.DataLayer
 
             Jobwork ObjJobwork;
             MySqlCommand cmd;
-            MySqlDataReader dr;
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -265,7 +265,7 @@ namespace ABM6_Invoice.DataLayer
                 // Grouping by the transaction key is what makes the sums above add up per record.
                 // Removing it would collapse every record into a single row.
                 strShipmentADC += "  group By IT_Id ";
-                strShipmentADC += "  Order By M.IM_Date, M.IM_InvNo,M.IM_InvoiceNo ) A left join";
+                strShipmentADC += "  ) A left join";
                 // B counts the records marked cleared that point back to this record through
                 // IM_RefId. A record with no such children gets a null ctr from the left join.
                 strShipmentADC += " (select count(*) ctr ,IM_RefId from jobwork_master where  IM_Cleared = 'T' group by IM_RefId)  B on A.IM_Id = B.IM_RefId ";
@@ -275,6 +275,7 @@ namespace ABM6_Invoice.DataLayer
                 strShipmentADC += " left join (select SR.SR_Id SRId,Group_Concat(SR1.SR_InvNo) PChallanNo from stock_reference SR,stock_reference SR1 ";
                 strShipmentADC += " where SR.SR_RefId = SR1.SR_Id and SR.SR_RefType= SR1.SR_Type and SR.SR_Type = 'JO'  ";
                 strShipmentADC += " and SR1.SR_Type ='P' Group by SR.SR_Id ) D on A.IM_Id = D.SRId  ";
+                strShipmentADC += "  Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
                
 
@@ -560,6 +561,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 return null;
             }
         }
