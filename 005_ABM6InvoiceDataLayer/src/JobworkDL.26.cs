@@ -20,7 +20,7 @@ namespace ABM6_Invoice.DataLayer
 
         public List<Jobwork> ReadAll_JobworkProcess(InvoiceFilter ObjInvoiceFilter)
         {
-
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -150,7 +150,7 @@ namespace ABM6_Invoice.DataLayer
                 // back to, so each listed entry gets the quantity already brought in against it. A
                 // left join keeps entries with nothing brought in; their Processing and CYear come
                 // back NULL.
-                str += "   )  JO left join (select sum(JT.IT_RMMtrs) Processing,JT.IT_RefId ,JM.IM_Year CYear from jobwork_transaction JT,jobwork_master JM  ";
+                str += "   )  JO left join (select sum(JT.IT_RMMtrs) Processing,JT.IT_RefId ,max(JM.IM_Year) CYear from jobwork_transaction JT,jobwork_master JM  ";
                 str += "  Where JM.IM_Prefix = 'JI' and JT.IT_ID = JM.IM_Id  ";
                 str += " group by JT.IT_RefId) JI on JO.IM_Id = JI.IT_RefId  ";
                 str += "  Order By JO.IM_Date, JO.IM_InvNo,JO.IM_InvoiceNo )A";
@@ -172,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@InvType", Convert.ToString(ObjInvoiceFilter.InvType));
                 cmd.Parameters.AddWithValue("@Suffix", Convert.ToString(ObjInvoiceFilter.Suffix));
                 cmd.Parameters.AddWithValue("@CustRefNo", Convert.ToString(ObjInvoiceFilter.CustRefNo));
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 while (dt.Read())
                 {
@@ -274,6 +274,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // Every failure is shown to the user, logged, and returned as null. Callers must
                 // check for null, which is different from an empty list meaning nothing matched.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
