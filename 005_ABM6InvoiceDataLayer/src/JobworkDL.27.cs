@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkProcess1_MST(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The reader holds this connection. Nothing else may run a reader on cn until
@@ -39,7 +40,7 @@ namespace ABM6_Invoice.DataLayer
                 qry += " left join  ( SELECT IM_ItemId,IM_ItemName FROM Items )I  ON I.IM_ItemId = A.IM_AgentId  ";
                 MySqlCommand mcom = new MySqlCommand(qry, cn);
                 mcom.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = mcom.ExecuteReader();
+                dr = mcom.ExecuteReader();
                 // Each row overwrites the same object, so the last row wins. For example, two
                 // account_detail rows for one customer give two rows here, and only the second is
                 // kept.
@@ -133,6 +134,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e1)
             {
+                if (dr != null) dr.Close();
                 // Every failure is caught, shown in a message box, written to the exception log,
                 // and turned into a null return. Callers must check for null.
                 this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " +
@@ -149,6 +151,7 @@ namespace ABM6_Invoice.DataLayer
          /// </summary>
          public Jobwork Read_JobworkProcess2_SOLMEREX(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -169,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
                 // before this line.
                 MySqlCommand mcom = new MySqlCommand(qry + " and M.IM_Id  = @Id  ", cn);
                 mcom.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = mcom.ExecuteReader();
+                dr = mcom.ExecuteReader();
                 // The last matching row wins, as in the process-1 reader.
                 while (dr.Read())
                 {
@@ -248,7 +251,7 @@ namespace ABM6_Invoice.DataLayer
                     
                 }
                 // Closing frees the connection for the next reader. An exception before this line
-                // leaves it open.
+                // skips it, and the catch closes the reader instead.
                 dr.Close();
 
                 return ol;
@@ -256,6 +259,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e1)
             {
+                if (dr != null) dr.Close();
                 // Same handling as process 1. The message names the class and the method, and the
                 // method returns null.
                 this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " +
