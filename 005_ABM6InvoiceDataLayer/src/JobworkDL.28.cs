@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
             // Any failure in the query or in a conversion below ends in the catch block, which
             // returns null. A missing record instead returns an empty Jobwork with default values,
             // so callers must handle both cases.
+            MySqlDataReader Reader = null;
             try
             {
                 // The reader opened on this connection is closed at the end of the method, but the
@@ -61,7 +62,7 @@ namespace ABM6_Invoice.DataLayer
                 Qry += " and SR1.SR_Type ='P' Group by SR.SR_Id ) D on A.IM_Id = D.SRId  ";
              
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                Reader = cmd.ExecuteReader();
 
                 // The query returns at most one row, because the header is filtered by a single
                 // IM_Id and grouped by IT_Id. The loop therefore fills the object once, or not at
@@ -116,7 +117,6 @@ namespace ABM6_Invoice.DataLayer
                         objJobwork.CustRefNo__IM_CustRefNo = Reader["IM_CustRefNo"].ToString();
                     }
                     objJobwork.OtherRef__IM_OtherRef = Reader["IM_OtherRef"].ToString();
-                    objJobwork.CustRefNo__IM_CustRefNo = Reader["IM_CustRefNo"].ToString();
                     objJobwork.BaleNo__IM_BaleNo = Reader["IM_BaleNo"].ToString();
                     // int.Parse also throws on an empty string, so a NULL bale count ends in the
                     // catch block just like the Convert calls.
@@ -301,14 +301,18 @@ namespace ABM6_Invoice.DataLayer
                     objJobwork.Mtrs = Convert.ToDouble(Reader["totalMtrs"].ToString());
                     objJobwork.RMMtrs = Convert.ToDouble(Reader["totalRMMtrs"].ToString());
                 }
-                // The reader is closed only on the success path. If an exception is thrown, it is
-                // left for the connection to deal with.
+                // The reader is closed here on the success path. If an exception is thrown, the
+                // catch block closes it.
                 Reader.Close();
                 return objJobwork;
 
             }
             catch (Exception ex)
             {
+                if (Reader != null && !Reader.IsClosed)
+                {
+                    Reader.Close();
+                }
                 // The message holds the class name, the method name, the exception text and its
                 // source. It is shown to the user and also written to the exception log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
