@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkProcess(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -52,7 +53,7 @@ namespace ABM6_Invoice.DataLayer
                 
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // The loop overwrites the same object on each row. Only the last row's values
                 // survive.
                 while (dr.Read())
@@ -255,13 +256,14 @@ namespace ABM6_Invoice.DataLayer
                     // Mtrs is the billed quantity: the IT_Mtrs total from TB, aliased BillingQty.
                     aJobworkDef.Mtrs = Convert.ToDouble(dr["BillingQty"].ToString());
                 }
-                // The reader is closed only on the success path. On an exception, control jumps
-                // straight to the catch block.
+                // The reader is closed here on the success path. On an exception, control jumps
+                // straight to the catch block, which closes it.
                 dr.Close();
                 return aJobworkDef;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 // The log line holds the class name, this method's name, the exception message and
                 // its source, separated by "~".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
