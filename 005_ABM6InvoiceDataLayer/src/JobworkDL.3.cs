@@ -88,13 +88,17 @@ namespace ABM6_Invoice.DataLayer
                             ObjItem.SaleRate1__IM_SRate1 = ObjBase.InvoiceItemDetail[i].Rate__IT_Rate;
                             ObjItemList.Add(ObjItem);
                             ObjD = ObjBase.InvoiceItemDetail[i];
-                            // Ret is overwritten on each pass, so after the loop it reflects the
-                            // last item's save. An empty item list leaves the header result in
+                            // The loop stops at the first item that fails to save, so Ret then
+                            // holds that failure. An empty item list leaves the header result in
                             // place.
                             Ret = ObjAmiDL.Save(ObjD);
                             if (Ret == 1)
                             {
                                 Ret = Convert.ToInt64(InvoiceId);
+                            }
+                            if (Ret <= 0)
+                            {
+                                break;
                             }
                         }
                     }
@@ -103,7 +107,7 @@ namespace ABM6_Invoice.DataLayer
                     // The setting defaults to "T" when the entry is missing, so stock is posted
                     // unless the company file turns it off.
                     RcvdItem_YN = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (RcvdItem_YN.ToString() == "T")
+                    if (Ret > 0 && RcvdItem_YN.ToString() == "T")
                     {
                         Save_JoboutToStockMasterP1(ref ObjBase, "New");
                     }
@@ -153,7 +157,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     RcvdItem_YN = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (RcvdItem_YN.ToString() == "T")
+                    if (Ret > 0 && RcvdItem_YN.ToString() == "T")
                     {
                         // Stock rows posted under the current prefix are removed before reposting,
                         // so a saved edit never leaves duplicate stock entries.
@@ -173,9 +177,12 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                 }
-                // This runs for both New and Edit. It receives Ret, which is the invoice id on
-                // success or 0 or a failure code otherwise.
-                Save_stock_referenceP1_VELLAVAN(ref ObjInvoice, Ret);
+                // This runs for both New and Edit, only when Ret holds the invoice id after a
+                // successful save.
+                if (Ret > 0)
+                {
+                    Save_stock_referenceP1_VELLAVAN(ref ObjInvoice, Ret);
+                }
 
                 return Ret;
 
@@ -192,8 +199,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Works like SaveProcess1_VELLAVAN, but posts stock through the P2 routine and does not touch
-        /// stock references. On edit it clears stock only under the current prefix, not the old
-        /// one.
+        /// stock references. On edit it clears stock under the current prefix and, when the prefix
+        /// changed, under the old one too.
         /// </summary>
         public long SaveProcess2(BaseInvoice ObjInvoice)
         {
@@ -294,6 +301,13 @@ namespace ABM6_Invoice.DataLayer
                     if (RcvdItem_YN.ToString() == "T")
                     {
                         Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
+                        if (ObjInvoice.OldPrefix != null && ObjInvoice.OldPrefix.ToString() != "")
+                        {
+                            if (ObjInvoice.OldPrefix != ObjInvoice.Prefix__IM_Prefix)
+                            {
+                                Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.OldPrefix);
+                            }
+                        }
                         Save_JoboutToStockMasterP2(ref ObjInvoice, "New");
                     }
 
@@ -502,8 +516,12 @@ namespace ABM6_Invoice.DataLayer
                     adp.Fill(dt);
 
                     double RMtrs = 0.0; double PMtrs = 0.0;
-                    // Rows[0] assumes the source row exists. If no row matches, this throws, the
-                    // catch logs it, and the remaining lines are skipped.
+                    // A line whose source row no longer matches is skipped, and the loop moves on
+                    // to the next line.
+                    if (dt.Rows.Count == 0)
+                    {
+                        continue;
+                    }
                     if (dt.Rows[0]["RcvdMtrs"] != null && dt.Rows[0]["RcvdMtrs"].ToString() != "")
                     {
                         // A NULL total (nothing received) leaves PMtrs at 0, so the source stays
