@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
             // Returns null only when an exception is caught. If the query yields no row, it
             // returns a new Jobwork with every field at its default, so callers must tell those
             // two cases apart.
+            MySql.Data.MySqlClient.MySqlDataReader dr = null;
             try
             {
                 // Connect to the DataBase
@@ -50,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(SQL, cn);
                 // The reader runs on the shared connection field cn opened above.
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // With the filter on IM_Id this normally runs once, or more only in the duplicate
                 // case noted above.
                 while (dr.Read())
@@ -256,6 +257,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The text has the form "Err ~ JobworkDL ~  Read_JobworkInProcess()  :   <message>
                 // Source : <source>". MethodBase supplies the method name at run time, so renaming
                 // the method keeps the log accurate.
