@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
 
         public List<Jobwork> Read_JobworkNewFOrDirect(string Id)
         {
+            MySqlDataReader sdr = null;
             try
             {
 
@@ -64,7 +65,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 for (int idx = 0; idx < idParts.Length; idx++)
                     cmd.Parameters.AddWithValue(idParams[idx], idParts[idx].Trim(' ', '\''));
-                MySqlDataReader sdr = cmd.ExecuteReader();
+                sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     Jobwork oJobwork = new Jobwork();
@@ -236,13 +237,15 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
-                // The reader is closed only on success; when a row fails to convert, control jumps
-                // to the catch block with the reader still open.
+                // The reader is closed here on success; when a row fails to convert, control jumps
+                // to the catch block, which closes it there.
                 sdr.Close();
                 return Jobwork_List;
             }
             catch (Exception err)
             {
+                if (sdr != null && !sdr.IsClosed)
+                    sdr.Close();
                 // The message names the class and method that failed, then the exception text and
                 // source, so the user sees the same line that is logged.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
