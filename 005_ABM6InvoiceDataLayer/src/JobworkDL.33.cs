@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Item_dalrador(Int64 Id)
         {
+            MySqlDataReader rs = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -37,7 +38,7 @@ namespace ABM6_Invoice.DataLayer
                 // IT_SrNo keeps the list in the document's line sequence.
                 MySqlCommand cmd = new MySqlCommand(sqlstmt, cn);
 
-                MySqlDataReader rs = cmd.ExecuteReader();
+                rs = cmd.ExecuteReader();
                 while (rs.Read())
                 {
                     JobworkTransaction _struct = new JobworkTransaction();
@@ -139,6 +140,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (rs != null) rs.Close();
                 // The message names this class and method so that the dialog and the log both show
                 // where the failure came from.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -159,6 +161,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Item_Process2(Int64 Id)
         {
+            MySqlDataReader rs = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -174,7 +177,7 @@ namespace ABM6_Invoice.DataLayer
                 sqlstmt += "   And IT.IT_Id=" + Id + " order by IT.IT_SrNo";
                 MySqlCommand cmd = new MySqlCommand(sqlstmt, cn);
 
-                MySqlDataReader rs = cmd.ExecuteReader();
+                rs = cmd.ExecuteReader();
                 while (rs.Read())
                 {
                     JobworkTransaction _struct = new JobworkTransaction();
@@ -270,6 +273,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (rs != null) rs.Close();
                 // The message names this class and method so that the dialog and the log show
                 // where the failure came from.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
