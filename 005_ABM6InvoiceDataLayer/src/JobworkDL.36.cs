@@ -30,6 +30,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_ItemForEdit(Int64 Id)
         {
+            MySqlDataReader Reader = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -38,7 +39,6 @@ namespace ABM6_Invoice.DataLayer
                 List<JobworkTransaction> lst = new List<JobworkTransaction>();
                 
                 MySqlCommand Cmd;
-                MySqlDataReader Reader;
 
                 Sql = "select IT.*,I.IM_ItemName ItemName,I1.IM_ItemName RMItemName ";
                 Sql += " from jobwork_transaction  IT ,items I,items I1 ";
@@ -157,6 +157,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     
+                    Reader0.Close();
                     // These four piece columns are read after the inner query, still from the
                     // outer row. The outer Reader stays positioned on its current row while the
                     // inner query runs.
@@ -176,6 +177,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 // The message combines class name, method name, exception text and source, so the
                 // shown and logged entries identify where the read failed.
+                if (Reader != null && !Reader.IsClosed) Reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -195,6 +197,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_ItemForEdit_AMI(Int64 Id)
         {
+            MySqlDataReader Reader = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -203,7 +206,6 @@ namespace ABM6_Invoice.DataLayer
                 List<JobworkTransaction> lst = new List<JobworkTransaction>();
                 
                 MySqlCommand Cmd;
-                MySqlDataReader Reader;
 
                 Sql = "select IT.*,I.IM_ItemName ItemName  ";
                 // Only the finished item is joined, so a line is dropped only when IT_ItemId has
@@ -290,6 +292,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 // Failure handling matches the other read: the message is shown, written to the
                 // exception log, and null is returned.
+                if (Reader != null && !Reader.IsClosed) Reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
