@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_ItemOrderForEdit(long Id)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -30,7 +31,7 @@ namespace ABM6_Invoice.DataLayer
                 sSql += "   And IT.IT_Id=" + Id + " order by IT.IT_SrNo";
                
                 MySqlCommand command = new MySqlCommand(sSql, cn);
-                MySqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
               
                 while (reader.Read())
                 {
@@ -144,6 +145,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                    
+                    reader1.Close();
                     // The piece counts are read after the lookup of other bookings, and they come
                     // from the outer reader, which is still on the same row.
                     oJW.TotalPCS__IT_TotalPCS = Convert.ToDouble(reader["IT_TotalPCS"].ToString());
@@ -154,8 +156,8 @@ namespace ABM6_Invoice.DataLayer
                     oListT.Add(oJW);
                    
                    }
-                // Only the outer reader is closed here; the per-line readers on the second
-                // connection are left open.
+                // The outer reader is closed here; each per-line reader on the second
+                // connection was closed after its lookup.
                 reader.Close();
                 
                 return oListT;
@@ -164,6 +166,7 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception Err)
             {
+                if (reader != null && !reader.IsClosed) reader.Close();
                 // On any failure the user sees the message, it is written to the exception log,
                 // and the caller gets null instead of a list, so callers must check for null.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
@@ -216,6 +219,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_Transaction_JobworkInProcess1InEdit(long Id)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -230,7 +234,7 @@ namespace ABM6_Invoice.DataLayer
                 sSql += "   And IT.IT_Id=" + Id + " order by IT.IT_SrNo";
 
                 MySqlCommand command = new MySqlCommand(sSql, cn);
-                MySqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -329,6 +333,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
+                    reader1.Close();
                     oJW.Item.TotalPCS__IT_TotalPCS = Convert.ToDouble(reader["IT_TotalPCS"].ToString());
                     oJW.Item.DamagedPCS__IT_DamagedPCS = Convert.ToDouble(reader["IT_DamagedPCS"].ToString());
                     oJW.Item.SortedPcs__IT_SortedPcs = Convert.ToDouble(reader["IT_SortedPcs"].ToString());
@@ -343,6 +348,7 @@ namespace ABM6_Invoice.DataLayer
               }
             catch (Exception Err)
             {
+                if (reader != null && !reader.IsClosed) reader.Close();
                 // Errors are shown to the user and logged, and null is returned in place of the
                 // list.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
