@@ -26,6 +26,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.JobworkTransaction> Read_Transaction_ItemForDirectToInvocie_ZENVOBEX(string Id, string JID)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -46,7 +47,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += @"  order by IT.IT_Id; ";
 
                 cmd.CommandText = sql;
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {
                     ABM6_Invoice.Defination.JobworkTransaction oJobworkTransaction = new ABM6_Invoice.Defination.JobworkTransaction();
@@ -125,6 +126,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
                 // The error is shown to the user before it is logged, so the log entry is written
                 // only after the message box is closed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -139,6 +141,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.JobworkTransaction> Read_Transaction_ItemForDirectToInvocie_BELSAREX(string Id, string JID)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -172,7 +175,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += " group by IT.IT_ItemId order by IT.IT_Id; ";
                 
                 cmd.CommandText = sql;
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {
                     ABM6_Invoice.Defination.JobworkTransaction oJobworkTransaction = new ABM6_Invoice.Defination.JobworkTransaction();
@@ -252,6 +255,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
