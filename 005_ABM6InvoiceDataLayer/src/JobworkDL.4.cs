@@ -22,6 +22,29 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 AmiData oData = new AmiData();
+                ABM6_Invoice.Defination.Jobwork ObjCheck = (ABM6_Invoice.Defination.Jobwork)ObjInvoice;
+                for (int c = 0; c < ObjCheck.InvoiceItemDetail.Count; c++)
+                {
+                    string remark = ObjCheck.InvoiceItemDetail[c].Remark4__IT_Remark4.ToString();
+                    if (remark == "")
+                    {
+                        continue;
+                    }
+                    long chkId;
+                    if (!long.TryParse(ObjInvoice.ChallanId__IM_ChallanIds.ToString(), out chkId))
+                    {
+                        throw new FormatException("Invalid challan id: " + ObjInvoice.ChallanId__IM_ChallanIds.ToString());
+                    }
+                    foreach (string part in remark.Split(','))
+                    {
+                        string entry = part.Trim();
+                        int chkSr;
+                        if (entry.Length < 2 || !Int32.TryParse(entry.Substring(entry.Length - 2), out chkSr))
+                        {
+                            throw new FormatException("Invalid remark entry: " + entry);
+                        }
+                    }
+                }
                 cn = objCmp.ConnectForReader();
                 MySqlCommand Mysql = new MySqlCommand("delete from stock_reference where SR_Id = @SR_Id and Sr_Type = 'JO'", cn);
                 Mysql.Parameters.AddWithValue("@SR_Id", ObjInvoice.Id__IM_Id);
@@ -63,8 +86,8 @@ namespace ABM6_Invoice.DataLayer
                             // For the remark "AB12, CD07", the first pass stores "AB12" with SrNo
                             // 12 and leaves " CD07" for the next pass. An entry shorter than two
                             // characters makes Substring throw. Non-digit endings make Int32.Parse
-                            // throw. Either error ends the whole method in the catch, and rows
-                            // already saved stay in place.
+                            // throw. Entries are checked before the delete, so such remarks stop
+                            // the method before any row changes.
                             NOA2 = NOA1.Substring(NOA1.Length - 2);
 
 
@@ -80,8 +103,8 @@ namespace ABM6_Invoice.DataLayer
 
                             _ref.SrNo__SR_SRNo = Int32.Parse(NOA2);
 
-                            // ChallanIds must hold a single whole number. Any other text makes
-                            // long.Parse throw and stops the remaining rows.
+                            // ChallanIds must hold a single whole number; other text is refused
+                            // by the check before the delete.
                             _ref.RefId__SR_RefId = long.Parse(ObjInvoice.ChallanId__IM_ChallanIds.ToString());
 
                             _ref.AccId__SR_AccId = ObjInvoice.RefId__IM_RefId;
@@ -101,8 +124,8 @@ namespace ABM6_Invoice.DataLayer
                 
                         // Loop control: while a comma remains, the loop takes the next leading
                         // entry. Otherwise the remainder is saved as the final entry and the loop
-                        // stops. A trailing comma leaves an empty remainder, so the Substring on
-                        // the next pass throws.
+                        // stops. A trailing comma leaves an empty entry, which the check before
+                        // the delete refuses.
                         if (NOA.Contains(","))
                         {
                             continue;
@@ -149,11 +172,11 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception Ex)
             {
 
-                // Errors are shown and logged but not rethrown, so the caller cannot tell a
-                // partial save from a complete one.
+                // Errors are logged and rethrown, so the caller (SaveToJobInDyeing) shows them and
+                // knows the save failed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
