@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromJobwork_Torpt_invoice_ForProcess(long Id, string PrintFlag, char withaddress, string Prefix)
         {
+            MySqlDataReader dr = null;
             try
             {
                 List<rpt_invoice> b = new List<rpt_invoice>();
@@ -45,8 +46,8 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@Prefix", Prefix);
                 // The reader is the only source of rows. If an exception is thrown before
-                // dr.Close, control goes straight to the catch block and the reader stays open.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // dr.Close, control goes to the catch block, which closes the reader.
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice data = new rpt_invoice();
@@ -232,9 +233,8 @@ namespace ABM6_Invoice.DataLayer
                     data.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
                     data.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
                     data.Cut__IT_Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    // Mtrs is read from IT_Cut, the same column used for Cut, so both properties
-                    // hold the same number.
-                    data.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Cut"].ToString());
+                    // Mtrs is read from its own IT_Mtrs column.
+                    data.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
                     data.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     data.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
                     data.InvQty__IT_InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
@@ -311,6 +311,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The log text combines the class name, the method name, the exception message and
                 // its source. The same text is shown to the user and written to the exception log,
                 // and the exception is not rethrown.
