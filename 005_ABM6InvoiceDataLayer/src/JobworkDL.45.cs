@@ -110,7 +110,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // After the loop i equals lstRptInv.Count. The blank-row count below is worked out
-                // from i + 1, not i.
+                // from i.
                 int CntrLine = 0;
 
                 // When the count is an exact multiple of the page size, MaxReportItem goes
@@ -122,18 +122,18 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // Worked numbers with page size 20. 5 rows: CntrLine = 6 % 20 = 6, and 14
-                    // blank rows follow with SrNo 6 to 19. 25 rows: CntrLine = 26 % 20 = 6, and 14
-                    // blank rows follow with SrNo 26 to 39. 19 rows: CntrLine = 20 % 20 = 0, and
-                    // no blank rows are added.
-                    CntrLine = (i + 1) % ItemCntr;
+                    // Worked numbers with page size 20. 5 rows: CntrLine = 5 % 20 = 5, and 15
+                    // blank rows follow with SrNo 6 to 20. 25 rows: CntrLine = 25 % 20 = 5, and 15
+                    // blank rows follow with SrNo 26 to 40. 19 rows: CntrLine = 19 % 20 = 19, and
+                    // one blank row follows with SrNo 20. 40 rows: CntrLine = 0, no blank rows.
+                    CntrLine = i % ItemCntr;
                     if (CntrLine > 0)
                     {
                         MaxReportItem = MaxReportItem - CntrLine;
                     }
                 }
 
-                // With an empty list i is 0, so CntrLine = 1 and 19 blank rows are written. objIP
+                // With an empty list i is 0, so CntrLine = 0 and 20 blank rows are written. objIP
                 // is then the fresh rpt_invoice created above, with no header values copied from a
                 // real row.
                 if (CntrLine > 0)
