@@ -61,8 +61,9 @@ namespace ABM6_Invoice.DataLayer
 
             List<rpt_invoice> lstRptInvoice = null;
             string strQry = null;
+            string strOuterOrder = null;
             MySqlCommand comIssInv;
-            MySqlDataReader rdrIssInv;
+            MySqlDataReader rdrIssInv = null;
             rpt_invoice objrpt = null;
             string strSuffix = null;
             int iDotPosition = 0;
@@ -102,14 +103,15 @@ namespace ABM6_Invoice.DataLayer
                 // keeps the order in which the lines were entered.
                 if (ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNewLornelio", "OrderFlag", "T") == "T")
                 {
-                    // The ORDER BY sits inside the derived table IT, and the outer query does not
-                    // sort again. Do not move it outside without checking how the two left joins
-                    // affect row order.
+                    // The server may ignore an ORDER BY inside the derived table IT, so the outer
+                    // query sorts again by the same key after the two left joins.
                     strQry = strQry + "    order by I.IM_ItemName) IT";
+                    strOuterOrder = "  order by IT.ItemName ";
                 }
                 else
                 {
                     strQry = strQry + "    order by OT.IT_SrNo ) IT";
+                    strOuterOrder = "  order by IT.IT_SrNo ";
                 }
 
                 // This is a left join so that invoices without a challan still print, with GPNO
@@ -119,6 +121,7 @@ namespace ABM6_Invoice.DataLayer
                 // This is also a left join, so that an invoice not raised from an order keeps its
                 // rows, with ORDERNO, OADATE, ORDERPREFIX and ORDERSUFFIX null.
                 strQry = strQry + "  LEFT JOIN (SELECT IM_ID,IM_DATE OADATE, IM_invoiceno ORDERNO,IM_Prefix ORDERPREFIX, IM_Suffix ORDERSUFFIX FROM order_master )IT2 on IT2.IM_ID = IT.IM_ORDERID ";
+                strQry = strQry + strOuterOrder;
                 comIssInv = new MySqlCommand(strQry, cn);
                 rdrIssInv = comIssInv.ExecuteReader();
 
@@ -610,8 +613,8 @@ namespace ABM6_Invoice.DataLayer
                         }
                 }
 
-                // The reader is closed only on success. If an exception occurs, the catch does not
-                // close the reader or the connection.
+                // The reader is closed here on success, and in the catch if an exception occurs.
+                // The connection is not closed.
                 rdrIssInv.Close();
 
 
@@ -622,6 +625,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                if (rdrIssInv != null && !rdrIssInv.IsClosed)
+                {
+                    rdrIssInv.Close();
+                }
                 // The message carries the class name, the method name, the exception text and its
                 // source. It is shown to the user and also written to the exception log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
