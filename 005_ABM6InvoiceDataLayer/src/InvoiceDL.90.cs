@@ -26,6 +26,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromOrder_Torpt_invoice_BRIBERIO(long Id)
         {
+            MySqlDataReader reader = null;
             try{
 
                 List<rpt_invoice> oListrptInvoice = new List<rpt_invoice>();
@@ -43,9 +44,9 @@ namespace ABM6_Invoice.DataLayer
                 strSQL += " and   OM.IM_Id = @Id  ";
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                // The reader is closed only on the success path, so an exception in the loop
-                // leaves it open on this connection.
-                MySqlDataReader reader = cmd.ExecuteReader();
+                // The reader is closed on the success path here, and in the catch if an
+                // exception is raised in the loop.
+                reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
                     rpt_invoice row = new rpt_invoice();
@@ -334,6 +335,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The message names this class and method so the log entry shows where the load
                 // failed. It is shown to the user before it is written to the exception log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
