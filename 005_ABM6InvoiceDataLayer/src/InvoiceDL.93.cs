@@ -110,11 +110,9 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // This uses i+1, not i. With a page size of 8 and 5 items, (5+1)%8 = 6 and 8-6
-                    // = 2, so the loop below adds 2 blank rows (SrNo 6 and 7). The blank count is
-                    // the page size minus the item count minus 1, not the full remainder of the
-                    // page.
-                    intCounter = (i + 1) % intPageLoop;
+                    // With a page size of 8 and 5 items, 5%8 = 5 and 8-5 = 3, so the loop below
+                    // adds 3 blank rows (SrNo 6 to 8), filling the rest of the page.
+                    intCounter = i % intPageLoop;
 
                     if (intCounter > 0)
                     {
@@ -144,10 +142,10 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else
                 {
-                    // This is reached when (i+1) is a multiple of the page size. It pads only when
-                    // i+1 is still below the page size, which holds only when the list is empty (i
-                    // = 0). In that case intMaxCounter is the full page size, and rows SrNo 1 to
-                    // page size are written.
+                    // This is reached when the list is empty or fills whole pages. It pads only
+                    // when i+1 is still below the page size, which holds only when the list is
+                    // empty (i = 0). In that case intMaxCounter is the full page size, and rows
+                    // SrNo 1 to page size are written.
                     if (intCounter == 0 && i + 1 < intPageLoop)
                     {
                         intCounter = 1;
@@ -288,15 +286,15 @@ namespace ABM6_Invoice.DataLayer
 
                     // The same padding arithmetic as the agency method. A list that exactly fills
                     // one or more pages gets no padding, and otherwise the count is page size
-                    // minus (i+1) % page size. With a page size of 20 and 5 items, 20-6 = 14
-                    // blank rows are added.
+                    // minus i % page size. With a page size of 20 and 5 items, 20-5 = 15 blank
+                    // rows are added.
                     if (i == intMaxCounter || (i > 0 && i % intPageLoop == 0))
                     {
                         intMaxCounter = intMaxCounter - (i + 1);
                     }
                     else
                     {
-                        intCounter = (i + 1) % intPageLoop;
+                        intCounter = i % intPageLoop;
 
                         if (intCounter > 0)
                         {
@@ -321,7 +319,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else
                     {
-                        // This is reached when (i+1) is a multiple of the page size. It pads only
+                        // This is reached when the list is empty or fills whole pages. It pads only
                         // while i+1 < intPageLoop, which in practice means an empty list.
                         if (intCounter == 0 && i + 1 < intPageLoop)
                         {
@@ -369,6 +367,7 @@ namespace ABM6_Invoice.DataLayer
 
         public int InsertInto_RPTInvoiceForBookTicket(long InvoiceId, string Flag)
         {
+            MySqlDataReader cReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(Convert.ToInt32(0));
@@ -384,7 +383,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd_SI_Ient = new MySqlCommand(query, cn);
                 cmd_SI_Ient.Parameters.AddWithValue("@Flag", Flag ?? "");
-                MySqlDataReader cReader = cmd_SI_Ient.ExecuteReader();
+                cReader = cmd_SI_Ient.ExecuteReader();
 
                 int intRowCount = 0;
                 int intAdult = 0;
@@ -475,10 +474,10 @@ namespace ABM6_Invoice.DataLayer
                     objRpt_Inv.Rate__IT_Rate = Convert.ToDouble(cReader["IT_Rate"].ToString());
                     objRpt_Inv.ChallanIdT__IT_ChallanId = Convert.ToInt64(cReader["IT_ChallanId"].ToString());
 
-                    // NoOfBale is text, and int.Parse throws on an empty or non-numeric value. The
-                    // whole booking print then stops at the catch and returns 0. For example, 3
-                    // bales with Tax01Amt 150 gives a SubTotal of 450.
-                    objRpt_Inv.SubTotal__IT_SubTotal = int.Parse(objRpt_Inv.NoOfBale__IM_NoOfBale.ToString()) * objRpt_Inv.Tax01Amt__IM_Tax01Amt;
+                    // NoOfBale is text. An empty value counts as 0 bales, and int.Parse throws on a
+                    // non-numeric value; the whole booking print then stops at the catch and
+                    // returns 0. For example, 3 bales with Tax01Amt 150 gives a SubTotal of 450.
+                    objRpt_Inv.SubTotal__IT_SubTotal = (objRpt_Inv.NoOfBale__IM_NoOfBale.ToString().Trim() == "" ? 0 : int.Parse(objRpt_Inv.NoOfBale__IM_NoOfBale.ToString())) * objRpt_Inv.Tax01Amt__IM_Tax01Amt;
 
                     if (cReader["IM_EntryDate"] != null && cReader["IM_EntryDate"].ToString() != "")
                     {
@@ -576,6 +575,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (cReader != null && !cReader.IsClosed)
+                {
+                    cReader.Close();
+                }
                 return 0;
             }
         }
