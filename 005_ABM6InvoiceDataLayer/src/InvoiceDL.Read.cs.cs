@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Defination.Invoice Read_Invoice_ForVat(long Id, string RefType)
         {
+            MySqlDataReader RdInv = null;
             try
             {
 
@@ -60,7 +61,7 @@ namespace ABM6_Invoice.DataLayer
                 var cmd = new MySqlCommand(sSql, this.cn);
                 cmd.Parameters.AddWithValue("@RefType", RefType);
 
-                var RdInv = cmd.ExecuteReader();
+                RdInv = cmd.ExecuteReader();
 
                 // At most one row is expected here. When several rows come back, each later row
                 // overwrites the fields set by the one before.
@@ -320,6 +321,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (RdInv != null && !RdInv.IsClosed) { RdInv.Close(); }
                 this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +" Source : "+ex.Source;
                 MessageBox.Show(LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
