@@ -359,6 +359,7 @@ namespace ABM6_Invoice.DataLayer
                     item.PackQty__PH_PackQty = double.Parse(reader["PH_PackQty"].ToString());
                     list1.Add(item);
                 }
+                reader.Close();
                 // No matching rows gives an empty list. null means the query failed, so callers
                 // must handle both.
                 return list1;
@@ -454,6 +455,7 @@ namespace ABM6_Invoice.DataLayer
                     // their defaults.
                     list1.Add(item);
                 }
+                reader.Close();
                 return list1;
             }
             catch (Exception exception)
@@ -504,6 +506,7 @@ namespace ABM6_Invoice.DataLayer
                     item.Color__PH_Color = reader["PH_Color"].ToString();
                     list1.Add(item);
                 }
+                reader.Close();
                 return list1;
             }
             catch (Exception exception)
@@ -608,6 +611,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     hosiary.Weight__PH_Weight = double.Parse(reader["PH_Weight"].ToString());
                 }
+                reader.Close();
                 return hosiary;
             }
             catch (Exception exception)
