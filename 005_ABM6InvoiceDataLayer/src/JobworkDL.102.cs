@@ -152,6 +152,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                    
                 }
+                dr.Close();
                 return SrNo;
             }
             catch (Exception ex)
@@ -492,6 +493,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
