@@ -414,8 +414,8 @@ namespace ABM6_Invoice.DataLayer
                                 RetVal = System.Convert.ToInt64(this.InvoiceId);
                         }
                     }
-                    // The stock update runs unless the company INI sets StockSaveFlag to something
-                    // other than "T". A missing key counts as "T".
+                    // The stock update runs after a successful save unless the company INI sets
+                    // StockSaveFlag to something other than "T". A missing key counts as "T".
                     string IsCheckStockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
                     if (RetVal > 0 && IsCheckStockSaveFlag.ToString() == "T")
                     {
@@ -461,7 +461,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     string IsCheckStockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (IsCheckStockSaveFlag.ToString() == "T")
+                    if (RetVal > 0 && IsCheckStockSaveFlag.ToString() == "T")
                     {
                         // Stock rows are removed under the current prefix. If the prefix changed,
                         // rows under the old prefix are removed too, so no stale stock remains
