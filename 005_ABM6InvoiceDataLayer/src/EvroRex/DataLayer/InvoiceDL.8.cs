@@ -396,8 +396,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On an error the invoice number is reported as free.
-                return false;
+                // On an error the invoice number is reported as taken.
+                return true;
             }
             #endregion
         }
@@ -458,8 +458,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On an error the invoice number is reported as free.
-                return false;
+                // On an error the invoice number is reported as taken.
+                return true;
             }
             #endregion
         }
