@@ -212,8 +212,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Returns true when any 'AC' reference points at this invoice through R_RefId, meaning it
-        /// is still in use. It also returns false after an error, which looks the same as "not
-        /// referenced".
+        /// is still in use. It also returns true after an error, so the caller keeps the invoice
+        /// as referenced.
         /// </summary>
         public bool Validate_InvoiceDeleteEdit_ForComm(long Id)
         {
@@ -239,7 +239,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -270,7 +270,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 

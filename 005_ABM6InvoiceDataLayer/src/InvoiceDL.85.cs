@@ -436,7 +436,7 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return false;
+                return true;
             }
         }
 
