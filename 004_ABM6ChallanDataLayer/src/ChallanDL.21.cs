@@ -111,18 +111,17 @@ namespace ABM6_Challan.DataLayer
                 }
                 else
                 {
-                    // This uses i + 1, not i, so the filler count is one short of a full page.
-                    // With 5 rows and dt = 20, k = 6 and x = 14, so rows 6 to 19 are blank and
-                    // MaxSr is 19. With 25 rows, k = 6, x = 14, and i ends at 39.
-                    k = ((i + 1) % dt);
+                    // The filler count makes up the rest of the last page. With 5 rows and dt =
+                    // 20, k = 5 and x = 15, so rows 6 to 20 are blank and MaxSr is 20. With 25
+                    // rows, k = 5, x = 15, and i ends at 40.
+                    k = (i % dt);
                     if (k > 0)
                     {
                         x = x - k;
                     }
                 }
 
-                // An empty list still pads: i = 0 gives k = 1 and x = 19, so 19 blank rows are
-                // written.
+                // An empty list gives k = 0 and is padded by the branch below.
                 if (k > 0)
                 {
                
@@ -144,9 +143,9 @@ namespace ABM6_Challan.DataLayer
                 }
                 else
                 {
-                    // This branch only runs when k is 0 and i + 1 is below dt. After the modulo
-                    // above, k can be 0 only on the i == x path, where i + 1 is already larger
-                    // than dt, so this pad loop does not run there.
+                    // This branch only runs when k is 0 and i + 1 is below dt. k is 0 only for a
+                    // list that fills whole pages, where i + 1 is already larger than dt, or for
+                    // an empty list, which gets a full page of dt blank rows.
                     if (k == 0 && i + 1 < dt)
                     {
                        

@@ -117,11 +117,11 @@ namespace ABM6_Challan.DataLayer
                 }
                 else
                 {
-                    // LoopCounter already equals the list count after the loop, and the +1 pads
-                    // the last page to one row short of a full page. With 13 lines and a page size
-                    // of 10, remainder is 14 % 10 = 4, and 10 - 4 = 6 blank rows are written,
-                    // numbered 14 to 19.
-                    remainder = (LoopCounter + 1) % Pagecounter;
+                    // LoopCounter already equals the list count after the loop, and the blank rows
+                    // fill the rest of the last page. With 13 lines and a page size of 10,
+                    // remainder is 13 % 10 = 3, and 10 - 3 = 7 blank rows are written, numbered
+                    // 14 to 20.
+                    remainder = LoopCounter % Pagecounter;
                     if (remainder > 0)
                         MaxCounter = MaxCounter - remainder;
                 }
@@ -143,9 +143,8 @@ namespace ABM6_Challan.DataLayer
                 }
                 else
                 {
-                    // A remainder of zero here means LoopCounter + 1 is a whole number of pages,
-                    // so it is never below Pagecounter and no blank rows are written. With 9 lines
-                    // and a page size of 10, (9+1) % 10 is 0 and the 9 lines stand alone.
+                    // A remainder of zero here means the lines fill whole pages, so no blank rows
+                    // are written, or the list is empty, which gets a full page of blank rows.
                     if (remainder == 0 && (LoopCounter + 1) < Pagecounter)
                     {
                         for (remainder = 1; remainder <= MaxCounter; remainder++)

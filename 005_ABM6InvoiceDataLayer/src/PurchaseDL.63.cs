@@ -91,15 +91,15 @@ namespace ABM6_Invoice.DataLayer
             }
             else
             {
-                // The padding count is measured from count + 1. With a page size of 20 and 5 rows,
-                // iDeff = 6 and iLakh = 14, so 14 blank rows follow with serials 6 to 19. With 19
-                // rows, iDeff = 0 and no padding is added.
-                iDeff = (iCounter + 1) % lintRecord;
+                // The padding fills the rest of the last page. With a page size of 20 and 5 rows,
+                // iDeff = 5 and iLakh = 15, so 15 blank rows follow with serials 6 to 20. With 19
+                // rows, iDeff = 19 and one blank row follows.
+                iDeff = iCounter % lintRecord;
                 if (iDeff > 0) iLakh = iLakh - iDeff;
             }
 
-            // With an empty list, iDeff = 1 and 19 blank rows are written for a page size of 20.
-            // They come from the new rpt_invoice created at the top.
+            // With an empty list, iDeff = 0 and the else branch writes 20 blank rows for a page
+            // size of 20. They come from the new rpt_invoice created at the top.
             if (iDeff > 0)
             {
                 // Each padding row reuses the last saved object after Clear_Print_Transaction, and

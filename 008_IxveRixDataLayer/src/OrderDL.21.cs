@@ -419,9 +419,10 @@ namespace IxveRix.DataLayer
                 }
                 else
                 {
-                    // The remainder uses the count plus one. With j = 20 and 7 items, RemainderRow
-                    // = 8 and MaxCounter = 12, so 12 blank rows numbered 8 to 19 follow the items.
-                    RemainderRow = (i + 1) % j;
+                    // The remainder is the count on the last page. With j = 20 and 7 items,
+                    // RemainderRow = 7 and MaxCounter = 13, so 13 blank rows numbered 8 to 20
+                    // follow the items.
+                    RemainderRow = i % j;
                     if (RemainderRow > 0)
                     {
                         MaxCounter = MaxCounter - RemainderRow;

@@ -91,11 +91,11 @@ namespace IxveRix.DataLayer
                 }
                 else
                 {
-                    // The remainder counts the rows already on the last page plus one. With 5
-                    // items and a page of 20, mod = 6 and MaxSrNo becomes 14, so 14 blank rows
-                    // follow with serials 6 to 19. With 25 items, mod = 6 again, and the blank
-                    // rows take serials 26 to 39.
-                    mod = (initialsrno + 1) % ModSrNo;
+                    // The remainder counts the rows already on the last page. With 5 items and a
+                    // page of 20, mod = 5 and MaxSrNo becomes 15, so 15 blank rows follow with
+                    // serials 6 to 20. With 25 items, mod = 5 again, and the blank rows take
+                    // serials 26 to 40.
+                    mod = initialsrno % ModSrNo;
                     if (mod > 0)
                     {
                         MaxSrNo = MaxSrNo - mod;
@@ -104,9 +104,9 @@ namespace IxveRix.DataLayer
 
                 }
 
-                // When mod is 0, (count + 1) is a whole multiple of the page size, as with 19
-                // items and a page of 20. The else branch can then pad only when (count + 1) is
-                // below the page size.
+                // When mod is 0, the items fill whole pages or there are none. The else branch
+                // can then pad only when (count + 1) is below the page size, that is for an empty
+                // list.
                 if (mod > 0)
                 {
 
