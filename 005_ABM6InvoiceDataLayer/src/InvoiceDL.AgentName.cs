@@ -81,7 +81,9 @@ namespace ABM6_Invoice.DataLayer
 
                     objruc.TransportId__IM_TransportId = Convert.ToInt64(rdr["IM_TransportId"].ToString());
 
-                    if (objruc.TransportId__IM_TransportId > 0 && rdr["TransportName"] != null)
+                    // A positive id with no matching account reads as DBNull and falls back to
+                    // IM_Transport, like an id of 0.
+                    if (objruc.TransportId__IM_TransportId > 0 && !(rdr["TransportName"] is DBNull))
                     {
                         objruc.TransportName__IM_Transport = rdr["TransportName"].ToString();
                     }
