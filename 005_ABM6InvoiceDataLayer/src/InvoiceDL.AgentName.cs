@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Invoice> ReadAll_SelectedAgentName(ref List<ABM6_Account.Account> LstAcc, string SelectedId)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -53,7 +54,6 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd.Parameters.AddWithValue(IdParams[k], SelectedIds[k].Trim(' ', '\''));
                 }
-                MySqlDataReader rdr;
                 rdr = cmd.ExecuteReader();
 
                 while (rdr.Read())
@@ -187,6 +187,7 @@ namespace ABM6_Invoice.DataLayer
                     LstRuc.Add(objruc);
                     LstAcc.Add(objAcc);
                 }
+                // The reader is also closed in the finally block if a row fails.
                 rdr.Close();
 
 
@@ -201,6 +202,11 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
                 return null;
+            }
+            finally
+            {
+                if (rdr != null && !rdr.IsClosed)
+                    rdr.Close();
             }
 
         }
