@@ -56,9 +56,9 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // A failed check answers false, which callers read as "not a duplicate", after the
-                // error is shown and logged.
-                return false;
+                // A failed check answers true, so the caller does not save a number it could not
+                // check, after the error is shown and logged.
+                return true;
             }
             finally
             {
@@ -94,7 +94,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
             finally
             {
