@@ -182,6 +182,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                     }
+                    dr.Close();
 
                     // All old item lines are deleted and the current ones inserted again as new
                     // rows. This only happens after the loop above has read them, since it needs
