@@ -36,8 +36,9 @@ namespace ABM6_Invoice.DataLayer
                 int i = 0;
                 while (i < ObjInvoice.InvoiceItemDetail.Count)
                 {
-                    // The header fields are reassigned on every pass because the same object is
-                    // saved once per line.
+                    // Each line gets its own StockMaster object, so no value carries over from
+                    // the line before.
+                    objStockMaster = new StockMaster(objCmp, oGlobal);
                     objStockMaster.Id__S_Id = ObjInvoice.Id__IM_Id;
                     objStockMaster.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                     objStockMaster.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -73,9 +74,8 @@ namespace ABM6_Invoice.DataLayer
                             objStockMaster.Qty__S_Qty = double.Parse(ObjInvoice.InvoiceItemDetail[i].Mtrs__IT_Mtrs.ToString());
                         }
                     }
-                   // The same StockMaster object is reused for every line. Size, colour and colour
-                   // ids are assigned only when non-null, so a null leaves the previous line's
-                   // value in place.
+                   // Size, colour and colour ids are assigned only when non-null, so a null leaves
+                   // them empty.
                    if( ObjInvoice.InvoiceItemDetail[i].Size__IT_Size!=null)
                    {
                        objStockMaster.Size__S_Size = ObjInvoice.InvoiceItemDetail[i].Size__IT_Size.ToString();
@@ -219,6 +219,7 @@ namespace ABM6_Invoice.DataLayer
                 int i = 0;
                 while (i < ObjInvoice.InvoiceItemDetail.Count)
                 {
+                    objStockMaster = new StockMaster(objCmp, oGlobal);
                     objStockMaster.Id__S_Id = ObjInvoice.Id__IM_Id;
                     objStockMaster.MacId__S_MacId = ObjInvoice.MacId__IM_MacId;
                     objStockMaster.RecId__S_RecId = ObjInvoice.RecordId__IM_RecId;
@@ -237,8 +238,8 @@ namespace ABM6_Invoice.DataLayer
                     objStockMaster.ItemId__S_ItemId = long.Parse(ObjInvoice.InvoiceItemDetail[i].ItemId__IT_ItemId.ToString());
                     objStockMaster.ItemId2__S_ItemId2 = long.Parse(ObjInvoice.InvoiceItemDetail[i].ItemId1__IT_ItemId1.ToString());
 
-                    // As in the purchase path, the reused object keeps earlier values for any of
-                    // these fields that are null on this line. That includes godown and rack.
+                    // As in the purchase path, a field that is null on this line is left empty.
+                    // That includes godown and rack.
                     if (ObjInvoice.InvoiceItemDetail[i].Size__IT_Size != null)
                     {
                         objStockMaster.Size__S_Size = ObjInvoice.InvoiceItemDetail[i].Size__IT_Size.ToString();
