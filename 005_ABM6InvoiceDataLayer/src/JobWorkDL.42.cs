@@ -165,7 +165,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         /// <summary>
@@ -225,7 +225,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         /// <summary>
@@ -336,7 +336,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         /// <summary>
@@ -389,7 +389,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
@@ -444,7 +444,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
