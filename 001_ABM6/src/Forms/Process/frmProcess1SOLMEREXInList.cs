@@ -627,7 +627,8 @@ namespace ABM_6.Forms.Process
 
 
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                ObjJobworkDL.DeleteJobworkIn_SOLMEREX(GvId, InvoiceNo);
+                if (ObjJobworkDL.DeleteJobworkIn_SOLMEREX(GvId, InvoiceNo) < 0)
+                    return;
 
 
                 LogMessage = "Record Deleted Successfully.";

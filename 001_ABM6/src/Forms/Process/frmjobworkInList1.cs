@@ -656,7 +656,8 @@ namespace ABM_6.Forms.Process
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 // Deletion goes through the data layer first; the grid row is removed only after
                 // it returns.
-                ObjJobworkDL.DeleteJobworkInForPacking(GvId, strType);
+                if (ObjJobworkDL.DeleteJobworkInForPacking(GvId, strType) < 0)
+                    return;
 
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -817,7 +817,8 @@ namespace ABM_6.Forms.Process
                 cellvalue = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
 
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                ObjJobworkDL.DeleteJobworkInForPacking(GvId, cellvalue);
+                if (ObjJobworkDL.DeleteJobworkInForPacking(GvId, cellvalue) < 0)
+                    return;
 
 
                 LogMessage = "Record Deleted Successfully.";
