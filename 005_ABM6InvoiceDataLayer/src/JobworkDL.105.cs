@@ -264,8 +264,7 @@ namespace ABM6_Invoice.DataLayer
         
         /// <summary>
         /// Deletes an outgoing stitching entry with its lines and its stock rows, then recomputes
-        /// stock for each affected item. It always returns 0, even when an error is caught, so the
-        /// result cannot tell success from failure.
+        /// stock for each affected item. It returns 0 on success and -1 when an error is caught.
         /// </summary>
         public int DeleteJobworkOut_Stitch(long Id, string Prefix)
         {
@@ -323,7 +322,7 @@ namespace ABM6_Invoice.DataLayer
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return 0;
+                return -1;
             }
         }
 
@@ -331,7 +330,7 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Deletes an incoming stitching entry the same way as the outgoing one, then updates the
-        /// clear status of the outgoing entry it refers to. It always returns 0.
+        /// clear status of the outgoing entry it refers to. It returns 0 on success and -1 on error.
         /// </summary>
         public int DeleteJobworkIN_Stitch(long Id, string Prefix)
         {
@@ -405,7 +404,7 @@ namespace ABM6_Invoice.DataLayer
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-                return 0;
+                return -1;
             }
         }
     }

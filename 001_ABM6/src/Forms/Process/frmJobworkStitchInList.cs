@@ -105,7 +105,8 @@ namespace ABM_6.Forms.Process
                 GvId = Convert.ToInt64(dataGridView1.CurrentRow.Cells["Id__IM_Id"].Value.ToString());
                 if (MessageBox.Show("Are you sure to delete this record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
-                ObjJobworkDL.DeleteJobworkIN_Stitch(GvId, dataGridView1.CurrentRow.Cells["Prefix__IM_Prefix"].Value.ToString());
+                if (ObjJobworkDL.DeleteJobworkIN_Stitch(GvId, dataGridView1.CurrentRow.Cells["Prefix__IM_Prefix"].Value.ToString()) < 0)
+                    return;
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
