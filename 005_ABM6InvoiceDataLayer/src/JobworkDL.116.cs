@@ -298,7 +298,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else if (ObjInvoiceFilter.FromDate != null)
                 {
-                    if (ObjInvoiceFilter.FromDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoiceFilter.FromDate.Date != DateTime.MinValue)
                     {
                         if (Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= Company.ToDate)
                         {
