@@ -20,8 +20,8 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Rebuilds this invoice's stock_reference rows: releases the source lines it drew from,
         /// deletes its own rows, saves the current lines with quantity, then sets each source
-        /// line's cleared flag. Errors are shown and logged rather than rethrown, so a failure part
-        /// way leaves the earlier steps applied.
+        /// line's cleared flag. Errors are logged and rethrown, so the caller reports the failed
+        /// save; a failure part way still leaves the earlier steps applied.
         /// </summary>
         public void Save_stock_reference_Master_BELSAREX(ref BaseInvoice ObjInvoice, long Id, int RecId)
         {
@@ -106,8 +106,8 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }    
 
