@@ -101,8 +101,8 @@ namespace ABM6_Invoice.DataLayer
                 // IT_FreeQty and IT_PTR are overwritten with the remaining returned metres and
                 // pieces, not reduced. For example, if 40 m were returned on two passes and one
                 // pass of 15 m is removed, the field becomes 25.
-                strSql = " update jobwork_transaction set IT_Cleared = 'F' ,IT_FreeQty = " + dt.Rows[0]["Mtrs"].ToString() +
-                         @",IT_PTR =" + dt.Rows[0]["Pcs"].ToString() + "  where IT_Id = " + Id + " ;";
+                strSql = " update jobwork_transaction set IT_Cleared = 'F' ,IT_FreeQty = " + Convert.ToString(dt.Rows[0]["Mtrs"], System.Globalization.CultureInfo.InvariantCulture) +
+                         @",IT_PTR =" + Convert.ToString(dt.Rows[0]["Pcs"], System.Globalization.CultureInfo.InvariantCulture) + "  where IT_Id = " + Id + " ;";
                 // The job is set back to not cleared whatever remains returned, since removing any
                 // return reopens quantity on it.
                 strSql += " update jobwork_master set IM_Cleared  = 'F'   where IM_Prefix ='P1' AND IM_Id = " + Id + " ;";
