@@ -68,10 +68,10 @@ namespace ABM6_Invoice.DataLayer
                 query += " and JM.im_prefix in('DP','DO') and JM.IM_Date Between ('" + Sdate.ToString("yyyy-MM-dd") + "') and";
                 query += " ('" + Edate.ToString("yyyy-MM-dd") + "') ";
 
-                // The current-year filter applies only when both bounds lie after the company's
-                // FromDate and ToDate. For example, with FromDate of 1 April, Sdate of 2 April and
-                // Edate before ToDate, no IM_Year filter is added.
-                if (Sdate > Company.FromDate && Edate > Company.ToDate)
+                // The current-year filter applies only when the requested range lies within the
+                // company period, including a range exactly equal to it. Otherwise entries from
+                // any year that fall within the dates are returned.
+                if (Company.FromDate <= Sdate && Edate <= Company.ToDate)
                 {
                     query += " And JM.IM_Year = '" + objCmp.CurrentYear + "' ";
                 }
