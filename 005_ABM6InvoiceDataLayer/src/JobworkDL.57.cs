@@ -232,6 +232,7 @@ namespace ABM6_Invoice.DataLayer
                         Closingbal = Convert.ToDouble(odr["Closing"].ToString());
                     }
                 }
+                odr.Close();
 
                 return Openingbal;
 
