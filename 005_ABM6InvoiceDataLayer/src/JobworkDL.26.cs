@@ -153,7 +153,7 @@ namespace ABM6_Invoice.DataLayer
                 str += "   )  JO left join (select sum(JT.IT_RMMtrs) Processing,JT.IT_RefId ,max(JM.IM_Year) CYear from jobwork_transaction JT,jobwork_master JM  ";
                 str += "  Where JM.IM_Prefix = 'JI' and JT.IT_ID = JM.IM_Id  ";
                 str += " group by JT.IT_RefId) JI on JO.IM_Id = JI.IT_RefId  ";
-                str += "  Order By JO.IM_Date, JO.IM_InvNo,JO.IM_InvoiceNo )A";
+                str += "  )A";
 
 
                 if (ObjInvoiceFilter.Flag == "C")
@@ -163,6 +163,7 @@ namespace ABM6_Invoice.DataLayer
                     // x is not true in SQL, so such an entry is dropped by this filter.
                     str += " Where  A.IM_Year = '" + objCmp.CurrentYear + "' and A.CYear != '" + objCmp.CurrentYear + "' ";
                 }
+                str += "  Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 // All five parameters are always bound, including ones whose condition was not
