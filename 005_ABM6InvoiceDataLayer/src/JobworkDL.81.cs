@@ -239,8 +239,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     strSqlCmd = strSqlCmd + "  and  date(M.IM_Date) BETWEEN  ('" + FrmDate + "') and ('" + ToDate + "')";
                 }
-                // The ordering sits inside subquery A. The joins after it are not ordered again.
-                strSqlCmd += "  Order By M.IM_Date, M.IM_InvNo,M.IM_InvoiceNo ) A ";
+                strSqlCmd += "  ) A ";
                 // TB sums every transaction line of an entry, keyed by IT_Id, into metres sent
                 // (totalMtrs) and the other two totals.
                 strSqlCmd += " left join (select sum(IT_Mtrs) totalMtrs,sum(IT_Ptr) TotalDiff,sum(IT_Cut) TotalReQ, IT_Id from jobwork_transaction group by IT_ID) TB  on A.IM_Id = TB.IT_Id ";
@@ -252,6 +251,7 @@ namespace ABM6_Invoice.DataLayer
                 strSqlCmd += " from jobwork_transaction IT,jobwork_master IM  ";
                 strSqlCmd += " where IM.IM_Id = IT.IT_Id and IM_Prefix = 'JI' ";
                 strSqlCmd += " group by IT_RefID) B  on A.IM_Id = B.IT_RefId  ";
+                strSqlCmd += "  Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
 
                 MySqlCommand cmd = new MySqlCommand(strSqlCmd, cn);
