@@ -106,9 +106,7 @@ namespace ABM6_Invoice.DataLayer
                     cmdText += "  and  date(M.IM_Date) BETWEEN  ('" + FromDate + "') and ('" + ToDate + "') ";
                 }
 
-                // The sort sits inside the derived table A, and the outer left join with D is not
-                // guaranteed to keep it, so row order is unspecified.
-                cmdText += "  Order By M.IM_Date, M.IM_InvNo,M.IM_InvoiceNo ) A ";
+                cmdText += "  ) A ";
 
                 cmdText += " left join (select IM_RefId,Group_Concat(distinct(J.IM_InvNo)) PChallanNo, ";
                 cmdText += " sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPcs) DamagePcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs ";
@@ -117,6 +115,7 @@ namespace ABM6_Invoice.DataLayer
                 // record, and are left-joined so a record with no inward challan still appears
                 // with null totals.
                 cmdText += " and  J.IM_Prefix = 'JI'  Group by IT.IT_RefId ) D on A.IM_Id = D.IM_RefId  ";
+                cmdText += "  Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
                 MySqlCommand dcmd = new MySqlCommand(cmdText, cn);
                 dcmd.Parameters.AddRange(Params.ToArray());
