@@ -486,7 +486,7 @@ namespace ABM6_Invoice.DataLayer
                 // included.
                 strSql += "  and  date(M.IM_Date) BETWEEN  ('" + FromDate + "') and ('" + ToDate + "')  ";
                 strSql += " ) A Left join (select Sum(IT_Pcs) RcvdPcsPacking,IT_ChallanId from jobwork_transaction group by IT_ChallanId)   B on B.IT_ChallanId = A.IM_Id ";
-                strSql += "  Left join (select IT_pcs totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, IT_Id  from jobwork_transaction group by IT_ID) TB ";
+                strSql += "  Left join (select sum(IT_pcs) totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, IT_Id  from jobwork_transaction group by IT_ID) TB ";
                 strSql += " ON TB.IT_Id = A.IM_Id     ";
 
                 strSql += " left join ";
