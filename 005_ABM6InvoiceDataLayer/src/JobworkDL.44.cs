@@ -238,7 +238,7 @@ namespace ABM6_Invoice.DataLayer
                         RInv_M.ItemId__IT_ItemId =  Convert.ToInt32(dr["IT_ItemId"].ToString());
                         RInv_M.Pcs__IT_Pcs =  Convert.ToDouble(dr["IT_Pcs"].ToString());
                         RInv_M.Cut__IT_Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                        RInv_M.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Cut"].ToString());
+                        RInv_M.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
                         RInv_M.RateType__IT_RateType = dr["IT_RateType"].ToString();
                         RInv_M.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
                         RInv_M.InvQty__IT_InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
