@@ -290,9 +290,11 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                    
-                    // Stock rows are written even when the header save did not return a positive
-                    // value.
-                    Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    // Stock rows are written only when the save returned a positive value.
+                    if (iValue > 0)
+                    {
+                        Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    }
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
@@ -436,7 +438,10 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
-                    Save_JoboutToStockMaster_RTTP2(ref ObjInvoice, "New");
+                    if (iValue > 0)
+                    {
+                        Save_JoboutToStockMaster_RTTP2(ref ObjInvoice, "New");
+                    }
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {

@@ -469,6 +469,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Retval = Convert.ToInt64(InvoiceId);
                     }
+                    if (Retval <= 0)
+                    {
+                        return 0;
+                    }
                     if (Retval > 0)
                     {
                         ABM6_Invoice.Defination.Jobwork _Jobwork = (Jobwork)(object)ObjInvoice;

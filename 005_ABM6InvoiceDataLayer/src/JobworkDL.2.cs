@@ -468,7 +468,7 @@ namespace ABM6_Invoice.DataLayer
                     // The INI section name decides whether this challan type posts to stock; the
                     // default is "T".
                     var StrGrid = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (StrGrid.ToString() == "T")
+                    if (LastNo > 0 && StrGrid.ToString() == "T")
                     {
                         Save_JoboutToStockMasterP1(ref aobjBase, "New");
                     }

@@ -257,7 +257,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                     RcvdItem_YN = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (RcvdItem_YN.ToString() == "T")
+                    if (Ret > 0 && RcvdItem_YN.ToString() == "T")
                     {
                         // The P2 variant takes the base invoice, while P1 is given the cast
                         // Jobwork object.

@@ -119,7 +119,8 @@ namespace ABM6_Invoice.DataLayer
 
                     cn = objCmp.ConnectForReader(0);
                     // Lines are written only when the header saved. If it did not, no lines, rate
-                    // or cleared update for them follows, although the later steps still run.
+                    // or cleared update for them follows, and no stock is posted, although the
+                    // rate and clearing steps still run.
                     if (Invoice > 0)
                     {
                         Jobwork objjob = (Jobwork)ObjInvoice;
@@ -150,7 +151,7 @@ namespace ABM6_Invoice.DataLayer
                     // The INI setting defaults to "T", so stock is posted unless the company file
                     // turns it off.
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkInProcss1GSMNew", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                     }
@@ -316,7 +317,7 @@ namespace ABM6_Invoice.DataLayer
                         @IN = ObjInvoice.Note3__IM_Note3 + "StockSaveFlag";
                     }
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", @IN, "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                     }
@@ -450,7 +451,7 @@ namespace ABM6_Invoice.DataLayer
                     // The INI flag defaults to "T" when the key is missing, so stock is posted by
                     // default.
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                     }

@@ -82,11 +82,11 @@ namespace ABM6_Invoice.DataLayer
 
                         }
 
-                        // The stock master is written unless the company INI sets StockSaveFlag to
-                        // something other than "T". A missing key reads as "T", so stock is saved
-                        // by default.
+                        // The stock master is written after a successful save unless the company
+                        // INI sets StockSaveFlag to something other than "T". A missing key reads
+                        // as "T", so stock is saved by default.
                         string DbltSrate = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                        if (DbltSrate.ToString() == "T")
+                        if (Id > 0 && DbltSrate.ToString() == "T")
                         {
                             Save_JoboutToStockMasterP1(ref ObjInv, "New");
                         }

@@ -79,9 +79,9 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     // If the key is missing, the INI read falls back to "T", so stock is posted
-                    // unless a company explicitly turns it off.
+                    // for a saved entry unless a company explicitly turns it off.
                     string StockSave = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSave.ToString() == "T")
+                    if (res > 0 && StockSave.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                     }
@@ -209,13 +209,16 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSave = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSave.ToString() == "T")
+                    if (res > 0 && StockSave.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                     }
                     // This variant also posts the lump stock reference for the challan, after the
                     // stock master.
-                    Save_JobworkToStockRefernce_lump(ref ObjInvoice, "New");
+                    if (res > 0)
+                    {
+                        Save_JobworkToStockRefernce_lump(ref ObjInvoice, "New");
+                    }
 
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")

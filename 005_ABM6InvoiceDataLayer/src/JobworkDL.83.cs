@@ -288,10 +288,10 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     // StockSaveFlag and SrockReferenceFlag in the company ini default to "T", so
-                    // posting happens unless the ini turns it off. The key names must match the
+                    // saved entries post unless the ini turns it off. The key names must match the
                     // ini as spelled.
                     string s = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (s.ToString() == "T")
+                    if (Id > 0 && s.ToString() == "T")
                     {
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");
                         Save_JonInToStockMaster_Return(ref ObjInvoice, "New");
@@ -299,7 +299,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                     string s2 = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "SrockReferenceFlag", "T");
-                    if (s2.ToString() == "T")
+                    if (Id > 0 && s2.ToString() == "T")
                     {
                         //call reference save stock pcs out/in jobwork
                         Save_JonInToStockRefernce_Return(ref ObjInvoice, "New");

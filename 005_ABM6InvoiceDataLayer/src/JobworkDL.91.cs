@@ -146,7 +146,7 @@ namespace ABM6_Invoice.DataLayer
                     // Stock posting can be switched off per company through the INI key
                     // StockSaveFlag. It is on by default ("T") when the key is missing.
                     string StockSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Result > 0 && StockSaveFlag.ToString() == "T")
                         Save_JoboutToStockMaster_Dueing(ref ObjInvoice, "New");
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
@@ -338,7 +338,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Result > 0 && StockSaveFlag.ToString() == "T")
                         Save_JoboutToStockMaster_Cutting(ref ObjInvoice, "New");
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
