@@ -283,7 +283,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                     string ChecksaveintoStockMaster = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (ChecksaveintoStockMaster.ToString() == "T")
+                    if (Id > 0 && ChecksaveintoStockMaster.ToString() == "T")
                     {
                         // Stock rows for this id are removed under the current prefix. Rows under
                         // a different old prefix are removed too, so a prefix change leaves no

@@ -118,7 +118,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string strStockSave = INIAccess.INIRead(this.oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (strStockSave.ToString() == "T")
+                    if ((strStockSave.ToString() == "T") && (Status > 0L))
                     {
                         // Stock rows were written under the prefix in use when the document was
                         // saved. If the prefix changed, the rows under the old prefix are removed

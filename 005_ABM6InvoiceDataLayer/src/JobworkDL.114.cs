@@ -329,6 +329,10 @@ namespace ABM6_Invoice.DataLayer
 
                 
 
+                    if (iValue <= 0)
+                    {
+                        return 0;
+                    }
                     cn = objCmp.ConnectForReader(0);
                     cn = objCmp.ConnectForReader(0);
                     // Reads the distinct items on this voucher's stock rows before they are
@@ -478,8 +482,11 @@ namespace ABM6_Invoice.DataLayer
                     // The old stock rows for this Id and prefix are removed before
                     // Save_JoboutToStockMaster_RTTP2 writes the new ones. Otherwise each edit
                     // would add a second set of rows.
-                    Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
-                    Save_JoboutToStockMaster_RTTP2(ref ObjInvoice, "New");
+                    if (iValue > 0)
+                    {
+                        Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
+                        Save_JoboutToStockMaster_RTTP2(ref ObjInvoice, "New");
+                    }
                 }
 
                 // Runs for both "New" and "Edit". For any other SaveFlag, nothing is saved, but

@@ -200,8 +200,11 @@ namespace ABM6_Invoice.DataLayer
 
                     // Old stock rows for this id and prefix are deleted before the stock rows are
                     // rewritten, so the stock for an edited entry is not doubled.
-                    Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
-                    Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    if (ChkValue > 0)
+                    {
+                        Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
+                        Save_JoboutToStockMaster_RTT(ref ObjInvoice, "New");
+                    }
 
 
                 }

@@ -101,6 +101,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Retval = Convert.ToInt64(ObjInvoice.Id__IM_Id);
                     }
+                    if (Retval <= 0)
+                    {
+                        return 0;
+                    }
                     if (Retval > 0)
                     {
                         // When Note1 is "T", the existing lines are not deleted before the lines
@@ -502,6 +506,10 @@ namespace ABM6_Invoice.DataLayer
                     if (Retval == 1)
                     {
                         Retval = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                    }
+                    if (Retval <= 0)
+                    {
+                        return 0;
                     }
                     cn = objCmp.ConnectForReader(0);
 

@@ -503,7 +503,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     var StrGrid = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (StrGrid.ToString() == "T")
+                    if (LastNo > 0 && StrGrid.ToString() == "T")
                     {
                         Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
                         if (ObjInvoice.OldPrefix != null && ObjInvoice.OldPrefix.ToString() != "")

@@ -298,7 +298,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     RcvdItem_YN = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                    if (RcvdItem_YN.ToString() == "T")
+                    if (Ret > 0 && RcvdItem_YN.ToString() == "T")
                     {
                         Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
                         if (ObjInvoice.OldPrefix != null && ObjInvoice.OldPrefix.ToString() != "")

@@ -410,7 +410,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (SavedId > 0 && StockSaveFlag.ToString() == "T")
                     {
                         // Before re-saving stock, this removes the entries under the current
                         // prefix. When the prefix was changed, it also removes the entries under

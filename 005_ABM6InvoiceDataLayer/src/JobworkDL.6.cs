@@ -196,7 +196,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     Update_Item_JobWorkRate(ref ObjInvoice);
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkInProcss1GSMNew", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         // The stock rows for this id and prefix are removed before posting again,
                         // so an edit does not double the stock entries.
@@ -367,7 +367,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", @IN, "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         // The old stock entries are deleted before reposting, so an edit replaces
                         // them rather than adding to them.
@@ -490,7 +490,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Invoice > 0 && StockSaveFlag.ToString() == "T")
                     {
                         // The stock rows are deleted, then the stock is posted again, so the stock
                         // matches the edited lines.

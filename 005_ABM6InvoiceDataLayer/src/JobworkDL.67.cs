@@ -147,7 +147,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         string DbltSrate = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                        if (DbltSrate.ToString() == "T")
+                        if (Id > 0 && DbltSrate.ToString() == "T")
                         {
                             // Old stock rows for this Id and prefix are removed before they are
                             // written again. Without this, an edited document would post its stock

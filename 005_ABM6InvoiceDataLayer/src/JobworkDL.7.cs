@@ -124,7 +124,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSave = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSave.ToString() == "T")
+                    if (res > 0 && StockSave.ToString() == "T")
                     {
                         // Stock rows from the previous save are removed before posting again.
                         // Without this step, each edit would add the challan's quantities to stock
@@ -252,7 +252,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSave = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                    if (StockSave.ToString() == "T")
+                    if (res > 0 && StockSave.ToString() == "T")
                     {
                         Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
                         Save_JonInToStockMasterP1(ref ObjInvoice, "New");

@@ -507,7 +507,7 @@ namespace ABM6_Invoice.DataLayer
 
                         var StockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
 
-                        if (StockSaveFlag.ToString() == "T")
+                        if (returnId > 0 && StockSaveFlag.ToString() == "T")
                         {
                             // Stock entries are removed using the suffix as the voucher type and
                             // then written again from the edited voucher.

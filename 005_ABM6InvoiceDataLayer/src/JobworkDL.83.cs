@@ -343,7 +343,7 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                         string s = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "StockSaveFlag", "T");
-                        if (s.ToString() == "T")
+                        if (Id > 0 && s.ToString() == "T")
                         {
                             // Old stock postings under both the voucher prefix and "JI-R" are
                             // removed before reposting. Otherwise an edit would double the

@@ -185,7 +185,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Result > 0 && StockSaveFlag.ToString() == "T")
                     {
                         // The stock rows are removed under the current prefix, and also under the
                         // old prefix when the prefix changed. This keeps stock from holding
@@ -374,7 +374,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
                     string StockSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNewProcess2", "StockSaveFlag", "T");
-                    if (StockSaveFlag.ToString() == "T")
+                    if (Result > 0 && StockSaveFlag.ToString() == "T")
                     {
                         Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Prefix__IM_Prefix);
                         if (ObjInvoice.OldPrefix != null && ObjInvoice.OldPrefix.ToString() != "")

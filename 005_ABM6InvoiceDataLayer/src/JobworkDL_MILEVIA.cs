@@ -421,7 +421,7 @@ namespace ABM6_Invoice.DataLayer
                     }
 
                     string OneItemAddInAllLocationStock = INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNewProcess2", "StockSaveFlag", "T");
-                    if (OneItemAddInAllLocationStock.ToString() == "T")
+                    if (Result > 0 && OneItemAddInAllLocationStock.ToString() == "T")
                     {
                         // Old stock rows are removed under both the current and any earlier prefix
                         // before new rows are written, so a changed prefix leaves no rows behind.
