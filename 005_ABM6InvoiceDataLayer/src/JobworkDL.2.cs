@@ -463,6 +463,10 @@ namespace ABM6_Invoice.DataLayer
                             {
                                 LastNo = Convert.ToInt64(InvoiceId);
                             }
+                            if (LastNo <= 0)
+                            {
+                                break;
+                            }
                         }
                     }
                     // The INI section name decides whether this challan type posts to stock; the
@@ -499,6 +503,10 @@ namespace ABM6_Invoice.DataLayer
                             if (LastNo == 1)
                             {
                                 LastNo = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            }
+                            if (LastNo <= 0)
+                            {
+                                break;
                             }
                         }
                     }

@@ -252,6 +252,10 @@ namespace ABM6_Invoice.DataLayer
                             {
                                 Ret = Convert.ToInt64(InvoiceId);
                             }
+                            if (Ret <= 0)
+                            {
+                                break;
+                            }
                         }
                     }
 
@@ -293,6 +297,10 @@ namespace ABM6_Invoice.DataLayer
                             if (Ret == 1)
                             {
                                 Ret = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            }
+                            if (Ret <= 0)
+                            {
+                                break;
                             }
                         }
                     }
