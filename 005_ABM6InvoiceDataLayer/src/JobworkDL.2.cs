@@ -525,7 +525,10 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 #endregion
-                Save_stock_referenceP1(ref ObjInvoice, LastNo);
+                if (LastNo > 0)
+                {
+                    Save_stock_referenceP1(ref ObjInvoice, LastNo);
+                }
                 return LastNo;
             }
             catch (Exception ex)

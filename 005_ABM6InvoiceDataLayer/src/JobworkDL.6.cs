@@ -377,9 +377,12 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
 
-                // This runs for both New and Edit. For a new receipt, no earlier references exist
-                // to delete.
-                Save_JobInToStockRefernce(lststockReference, ObjInvoice);
+                // This runs for New and Edit once the receipt is saved. For a new receipt, no
+                // earlier references exist to delete.
+                if (Invoice > 0)
+                {
+                    Save_JobInToStockRefernce(lststockReference, ObjInvoice);
+                }
                 // Clearing is checked after the references are saved, so the new receipt is
                 // included.
                 Set_RawMaterial_Clear_MST(ObjInvoice.RefId__IM_RefId);

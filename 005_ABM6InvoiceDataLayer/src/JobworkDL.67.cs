@@ -168,10 +168,13 @@ namespace ABM6_Invoice.DataLayer
 
                     }
 
-                    // Runs for every document, whatever its SaveFlag, and receives the same Id as
+                    // Runs for each document whose save gave a positive value, with the same Id as
                     // above. A save result that is not a real document Id would make the stock
                     // references look up and delete the wrong rows.
-                    Save_stock_referenceP1_BELSAREX(ref ObjInvoice, Id);
+                    if (Id > 0)
+                    {
+                        Save_stock_referenceP1_BELSAREX(ref ObjInvoice, Id);
+                    }
 
                 }
 

@@ -259,8 +259,11 @@ namespace ABM6_Invoice.DataLayer
                     }
                     // Old reference rows are removed under type "JI" before saving them again, so
                     // an edit replaces the references instead of duplicating them.
-                    Delete_Fromstock_Reference_Lumb(ObjInvoice.Id__IM_Id,"JI");
-                    Save_JobworkToStockRefernce_lump(ref ObjInvoice, "New");
+                    if (res > 0)
+                    {
+                        Delete_Fromstock_Reference_Lumb(ObjInvoice.Id__IM_Id,"JI");
+                        Save_JobworkToStockRefernce_lump(ref ObjInvoice, "New");
+                    }
                 }
                 // Clearing here always uses the process rule, regardless of Note3.
                 update_JobOut_ClearProcess(ObjInvoice.RefId__IM_RefId);

@@ -355,7 +355,7 @@ namespace ABM6_Invoice.DataLayer
                         }
 
                         string s2 = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkINNew", "SrockReferenceFlag", "T");
-                        if (s2.ToString() == "T")
+                        if (Id > 0 && s2.ToString() == "T")
                         {
                             //Old trans. delete for in/out
                             Delete_Fromstock_reference(ObjInvoice.Id__IM_Id, "JI-R");

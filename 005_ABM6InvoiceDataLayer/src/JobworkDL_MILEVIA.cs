@@ -439,7 +439,10 @@ namespace ABM6_Invoice.DataLayer
                         Save_JobInToStockMaster_Dyeing(ref ObjInvoice, "New");
                     }
 
-                    Save_stock_referenceMILEVIA(ref ObjInvoice, 0);
+                    if (Result > 0)
+                    {
+                        Save_stock_referenceMILEVIA(ref ObjInvoice, 0);
+                    }
                 }
 
                 // Result reflects the last save in the method, so the job-out clearing depends on
