@@ -1041,5 +1041,53 @@ namespace ABM6.Tests
             Assert.NotNull(read);
             Assert.Equal(0, read.TransportId__IM_TransportId);
         }
+
+        /// <summary>Three print rows at ten a page are padded with blank rows to a full page of ten.</summary>
+        [Fact]
+        public void PrintRows_ShortOfAPage_ArePaddedToAFullPage()
+        {
+            ClassLibrary1.INIAccess.INIWrite(oGlobal.CompanyIni, "ChallanList", "MaxCounter", "10");
+            TestDb.Exec("delete from rpt_invoice where IM_Id = 50788");
+            var rows = Enumerable.Range(0, 3).Select(i => new ABM6_Quote.Defination.rpt_invoice { Id__IM_Id = 50788 }).ToList();
+            dl.SaveTo_rpt_invoice(rows, "Challan");
+            Assert.Equal(10L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id = 50788 and IM_MaxSrNo = 10")));
+        }
+
+        /// <summary>A chosen bill whose transport account is gone keeps the transport typed on it.</summary>
+        [Fact]
+        public void ChosenBill_WithItsTransportAccountGone_KeepsTheTypedTransport()
+        {
+            TestDb.Exec("update account_master set AM_GrpNo = 1, AM_MacId = 7, AM_RecId = 1, AM_UserId = 1 where AM_AccId = @p0", Cust);
+            TestDb.Exec("delete from account_master where AM_AccId = 50709");
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_InvNo, IM_CustId, IM_TransportId, IM_Transport, IM_BillAmt, IM_MacId) values (50787, 1, @p0, 50709, 'Road Lines', 100, 7)", Cust);
+            var accs = new List<ABM6_Account.Account>();
+            List<Invoice> read = dl.ReadAll_SelectedCustomerNum(ref accs, "50787");
+            Assert.Equal("Road Lines", read.Single().TransportName__IM_Transport);
+        }
+
+        /// <summary>A bill whose stored lines were all taken out gets its lines back on a Lornelio edit.</summary>
+        [Fact]
+        public void LornelioEdit_OfABillWithNoLines_SavesItsLines()
+        {
+            File.AppendAllText(oGlobal.CompanyIni, "[SalesInvoiceNewLornelio]\r\nVoucherreferenceSaveFlag=F\r\nStockSaveFlag=F\r\n");
+            Invoice inv = NewInvoice(18);
+            long id = dl.Save(inv);
+            TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", id);
+            inv.SaveFlag = "Edit";
+            inv.WhereCondition = "IM_Id = " + id;
+            inv.Id__IM_Id = id;
+            Assert.Equal(id, dl.SaveFor_Soltemex(inv, id, 0, 0, 0, "F", ""));
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from invoice_transaction where IT_Id = @p0", id)));
+        }
+
+        /// <summary>A sale line with no size posts none to stock, not the size of the line before it.</summary>
+        [Fact]
+        public void SalesStock_LineWithNoSize_TakesNoneFromTheLineBefore()
+        {
+            Invoice inv = NewInvoice(4);
+            inv.InvoiceItemDetail[0].Size__IT_Size = "XL";
+            long id = dl.Save(inv);
+            Assert.Equal("", TestDb.Scalar("select ifnull(S_Size, '') from stock_master where S_Id = @p0 and S_SrNo = 2", id).ToString());
+        }
     }
 }

@@ -279,5 +279,105 @@ namespace ABM6.Tests
             Assert.Equal("Acc" + Worker, row["WorkerName"]);
             Assert.Equal("Grey cloth", row["ItemName"]);
         }
+
+        /// <summary>
+        /// A job list asked for with no dates chosen lists the worker's orders on a machine whose
+        /// short date is month/day/year without leading zeros.
+        /// </summary>
+        [Fact]
+        public void JobListWithNoDatesListsTheOrdersOnAMonthFirstMachine()
+        {
+            long outId = SendOut(10);
+            TestDb.Exec("update jobwork_master set IM_HasteId = @p1, IM_SPartyId = @p1, IM_Supp2Id = @p2, IM_SubAgentId = @p2,"
+                + " IM_SalesManId = @p2, IM_SubSalesManId = @p2, IM_CommAmt = 100 where IM_Id = @p0", outId, Item, Worker);
+            var filter = new InvoiceFilter();
+            filter.CustId = Worker;
+            var dt = new DataTable();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                dl.ReadAll_JobList_Process1_Quavalia(ref dt, filter);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            DataRow row = Assert.Single(dt.Rows.Cast<DataRow>());
+            Assert.Equal(outId, Convert.ToInt64(row["IM_Id"]));
+        }
+
+        [Fact]
+        public void JobListTotalsThePiecesOfEveryLine()
+        {
+            Jobwork o = Header("JO", 11, 0);
+            foreach (double pcs in new[] { 60.0, 40.0 })
+            {
+                var t = new JobworkTransaction();
+                t.SrNo__IT_SrNo = o.InvoiceItemDetail.Count + 1;
+                t.ItemId__IT_ItemId = Item;
+                t.Pcs__IT_Pcs = pcs;
+                o.InvoiceItemDetail.Add(t);
+            }
+            long outId = dl.SaveProcess1(o);
+
+            var filter = new InvoiceFilter { FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 1), CustId = Worker, InvType = "JO", InvoiceNo = "", ChallanNo = "", AmountFrom = -1, AmountTo = -1 };
+            Jobwork job = Assert.Single(dl.ReadAll_JobworkInNew(filter), j => j.Id__IM_Id == outId);
+            Assert.Equal(100, job.TotalQty);
+        }
+
+        [Fact]
+        public void JobOutReceivedBeyondItsPiecesIsListedAsCleared()
+        {
+            Jobwork o = Header("JO", 12, 0);
+            o.AgentId__IM_AgentId = Item;
+            o.PackinCharges__IM_PackingCharges = 100;
+            long outId = dl.SaveProcess1(o);
+            // 120 pieces came back against the 100 sent.
+            TestDb.Exec("insert into stock_reference (SR_Id, SR_Type, SR_RefId, SR_RefType, SR_ItemId, SR_Mtrs, SR_Level, SR_JobType) values (@p0, 'JI', @p0, 'JO', @p1, 120, 0, '')", outId, Item);
+
+            var dt = new DataTable();
+            dl.ReadAll_JobList_Process1_Manufacturing(ref dt, new InvoiceFilter { EditId = outId, Note3 = "", Cleared = 'T' });
+            Assert.Equal(outId, Convert.ToInt64(Assert.Single(dt.Rows.Cast<DataRow>())["IM_Id"]));
+        }
+
+        [Fact]
+        public void JobInListTotalsThePiecesOfAllItsLines()
+        {
+            long outId = SendOut(10);
+            Jobwork i = Header("JI", 10, outId);
+            double[] pcs = { 60, 40 };
+            for (int n = 0; n < pcs.Length; n++)
+            {
+                var t = new JobworkTransaction();
+                t.SrNo__IT_SrNo = n + 1;
+                t.ItemId__IT_ItemId = Item;
+                t.RefId__IT_refId = outId;
+                t.Pcs__IT_Pcs = pcs[n];
+                i.InvoiceItemDetail.Add(t);
+            }
+            long inId = dl.SaveToJobInP1(i);
+
+            var dt = new DataTable();
+            var filter = new InvoiceFilter { FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 1), InvoiceNo = "", ChallanNo = "", InvType = "JI", Suffix = "P1", AmountFrom = -1, AmountTo = -1 };
+            dl.ReadAll_JobworkInProcess1(filter, ref dt);
+            DataRow row = Assert.Single(dt.Rows.Cast<DataRow>().Where(r => Convert.ToInt64(r["IM_Id"]) == inId));
+            Assert.Equal(100.0, Convert.ToDouble(row["totalQty"]));
+        }
+
+        [Fact]
+        public void JobOutPrintCarriesTheLineMetresNotTheCut()
+        {
+            long outId = SendOut(10);
+            // The print joins the raw material item, so the line names the cloth itself.
+            TestDb.Exec("update jobwork_transaction set IT_RMItemId = @p0 where IT_Id = @p1", Item, outId);
+            TestDb.Exec("delete from rpt_invoice where IM_Id = @p0", outId);
+
+            dl.InsertData_FromJobwork_Torpt_invoice(outId, "Jobwork Out", 'Y', "JO");
+
+            // 250 metres sent out with no cut length entered.
+            Assert.Equal(250.0, Convert.ToDouble(TestDb.Scalar("select sum(IT_Mtrs) from rpt_invoice where IM_Id = @p0 and IM_MacId = 5", outId)));
+        }
     }
 }
