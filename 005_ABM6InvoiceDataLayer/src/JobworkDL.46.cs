@@ -119,6 +119,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         objNew.CurrentMtrs = Double.Parse(dr2.GetValue(0).ToString());
                     }
+                    dr2.Close();
                     // Pending subtracts only what other entries have received, not this bill's own
                     // metres. Those metres stay pickable while the bill is edited. For example,
                     // with 100 metres issued, 30 on other bills and 20 on this bill, RcvdMtrs is
@@ -244,6 +245,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         objNew.CurrentMtrs = Double.Parse(dr2.GetValue(0).ToString());
                     }
+                    dr2.Close();
                     objNew.PendingMtrs = objNew.Mtrs__SR_Mtrs - objNew.RcvdMtrs;
 
                     cn = objCmp.ConnectForReader(1);
@@ -329,6 +331,7 @@ namespace ABM6_Invoice.DataLayer
 
                     objList.Add(objNew);
                 }
+                dr.Close();
 
                 return objList;
             }
@@ -395,6 +398,7 @@ namespace ABM6_Invoice.DataLayer
 
                     objList.Add(objNew);
                 }
+                dr.Close();
 
                 return objList;
             }
