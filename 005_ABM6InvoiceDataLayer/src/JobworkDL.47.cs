@@ -26,6 +26,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Voucher.Defination.Stockreference> Read_Pending_Stockreferences_ForProcess(string Id,string strFlag,long EditId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(Global.ConnectMAIN);
@@ -53,7 +54,6 @@ namespace ABM6_Invoice.DataLayer
 
                 cmd.CommandText = strGetVouchers;
                 cmd.Parameters.AddWithValue("@GSTChargesGroup", oGlobal.GSTChargesGroup.ToString());
-                MySqlDataReader reader;
                 reader = cmd.ExecuteReader();
 
                 while (reader.Read())
@@ -130,6 +130,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (System.Exception Ex)
             {
+                if (reader != null && !reader.IsClosed) reader.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
 
@@ -163,16 +164,16 @@ namespace ABM6_Invoice.DataLayer
                 cmdDel.Parameters.AddWithValue("@Prefix", ObjInvoice.Prefix__IM_Prefix);
                 cmdDel.ExecuteNonQuery();
 
+                // Reset Clear flag but only for edit case
+                if (EditRefId > 0)
+                {
+                    sql = "update stock_reference  set SR_Clear = 'F', SR_REfId = 0 where SR_Type = 'JI' and SR_Id = " + EditRefId + " and SR_RefId = " + Id + "";
+                    MySqlCommand cmd1 = new MySqlCommand(sql, cn);
+                    cmd1.ExecuteNonQuery();
+                }
+
                 for (int i = 0; i <= ObjJobwork.StockSummory.Count - 1; i++)
                 {
-
-                    // Reset Clear flag but only for edit case
-                    if (EditRefId > 0)
-                    {
-                        sql = "update stock_reference  set SR_Clear = 'F', SR_REfId = 0 where SR_Type = 'JI' and SR_Id = " + EditRefId + " and SR_RefId = " + Id + "";
-                        MySqlCommand cmd1 = new MySqlCommand(sql, cn);
-                        cmd1.ExecuteNonQuery();
-                    }
 
                     // This resets the matching 'P' source row, not a 'JI' row, before the line is
                     // saved again.
@@ -230,18 +231,18 @@ namespace ABM6_Invoice.DataLayer
                 cmdDel.Parameters.AddWithValue("@Prefix", ObjInvoice.Prefix__IM_Prefix);
                 cmdDel.ExecuteNonQuery();
 
+                // Reset Clear flag but only for edit case
+                if (EditRefId > 0)
+                {
+                    // Releases the 'P' entry linked in the last save; it runs once, before the
+                    // lines are saved.
+                    sql = "update stock_reference  set SR_Clear = 'F', SR_REfId = 0 where SR_Type = 'P' and SR_Id = " + EditRefId + " and SR_RefId = " + Id + "";
+                    MySqlCommand cmd1 = new MySqlCommand(sql, cn);
+                    cmd1.ExecuteNonQuery();
+                }
+
                 for (int i = 0; i <= ObjJobwork.StockSummory.Count - 1; i++)
                 {
-
-                    // Reset Clear flag but only for edit case
-                    if (EditRefId > 0)
-                    {
-                        // Releases the 'P' entry linked in the last save; it runs once per line,
-                        // with the same effect each time.
-                        sql = "update stock_reference  set SR_Clear = 'F', SR_REfId = 0 where SR_Type = 'P' and SR_Id = " + EditRefId + " and SR_RefId = " + Id + "";
-                        MySqlCommand cmd1 = new MySqlCommand(sql, cn);
-                        cmd1.ExecuteNonQuery();
-                    }
 
                     sql = "update stock_reference Set SR_Clear='F' where SR_Id=" + ObjJobwork.StockSummory[i].RefId__SR_RefId + " and SR_Type='P' and SR_SrNo='" + ObjJobwork.StockSummory[i].SrNo__SR_SRNo + "' and SR_ItemId=" + ObjJobwork.StockSummory[i].ItemId__SR_ItemId;
                     cn = objCmp.ConnectForReader(Global.ConnectMAIN);
