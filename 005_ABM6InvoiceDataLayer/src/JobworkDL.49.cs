@@ -224,6 +224,7 @@ namespace ABM6_Invoice.DataLayer
 
                while (objDR.Read())
                {
+                   objRptInv = new rpt_invoice();
                    objRptInv.Id__IM_Id                         = Convert.ToInt64(objDR["IM_Id"].ToString());
                    // Each row is tagged with this machine's MacId. This lets Delete_rpt_invoice
                    // clear only this machine's rows, so several workstations can print at once.
@@ -231,10 +232,10 @@ namespace ABM6_Invoice.DataLayer
                    objRptInv.RecordId__IM_RecId                = Convert.ToInt32(objDR["IM_RecId"].ToString());
                    objRptInv.UserId__IM_UserId                 = Convert.ToInt32(objDR["IM_UserId"].ToString());
                    objRptInv.Type__IM_Type                     = objDR["IM_Type"].ToString();
-                   objRptInv.Id__IT_Id                         =  objRptInv.Id__IT_Id;
+                   objRptInv.Id__IT_Id                         = Convert.ToInt64(objDR["IT_Id"].ToString());
                    objRptInv.InvNo__IM_InvNo                   = Convert.ToInt32(objDR["IM_InvNo"].ToString());
-                   // Dates can be NULL in the table. In that case the report field keeps whatever
-                   // value it already had.
+                   // Dates can be NULL in the table. In that case the report field keeps the new
+                   // row's default.
                    if (objDR["IM_Date"] != null && objDR["IM_Date"].ToString() != "")
                    {
                        objRptInv.Date__IM_Date = Convert.ToDateTime(objDR["IM_Date"].ToString());
