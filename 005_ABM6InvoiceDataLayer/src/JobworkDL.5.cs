@@ -151,9 +151,10 @@ namespace ABM6_Invoice.DataLayer
                     System.IO.Directory.CreateDirectory(strDirectory);
                 }
                 string strfilename = strDirectory + Id + ".Jpeg";
-                System.IO.FileStream fs = new System.IO.FileStream(strfilename, System.IO.FileMode.Create);
-                ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(strfilename, System.IO.FileMode.Create))
+                {
+                    ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
             }
 
             catch (Exception)
@@ -172,9 +173,10 @@ namespace ABM6_Invoice.DataLayer
                     System.IO.Directory.CreateDirectory(strDirectory);
                 }
                 string strfilename = strDirectory + Id + ".Jpeg";
-                System.IO.FileStream fs = new System.IO.FileStream(strfilename, System.IO.FileMode.Create);
-                ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(strfilename, System.IO.FileMode.Create))
+                {
+                    ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
             }
 
             catch (Exception Ex)
@@ -424,6 +426,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand Command1 = new MySqlCommand(strQuery, cn);
                 Command1.ExecuteNonQuery();
             }
+            objReader.Close();
 
 
             #endregion
@@ -490,6 +493,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand Command1 = new MySqlCommand(strQuery, cn);
                 Command1.ExecuteNonQuery();
             }
+            objReader.Close();
 
 
             #endregion
