@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceNew(string strInvList, char WithAdd, string AccName)
         {
+            MySql.Data.MySqlClient.MySqlDataReader oReader = null;
             try
             {
                 //Save Data in RptInvoice
@@ -57,11 +58,11 @@ namespace ABM6_Invoice.DataLayer
                     // Each id is trimmed, so "1, 2" binds as "1" and "2".
                     ocmd.Parameters.AddWithValue(InvParamNames[n], InvIdList[n].Trim());
                 }
-                MySql.Data.MySqlClient.MySqlDataReader oReader;
                 oReader = ocmd.ExecuteReader();
-                // The same rpt_invoice object is filled and saved again for every row.
+                // A fresh rpt_invoice object is filled and saved for every row.
                 while (oReader.Read())
                 {
+                    c = new rpt_invoice();
                     // The numeric columns go through ToString before conversion. A NULL column
                     // becomes "", Convert then throws, and the catch block returns -1.
                     c.Id__IM_Id = Convert.ToInt64(oReader["IM_Id"].ToString());
@@ -308,7 +309,7 @@ namespace ABM6_Invoice.DataLayer
                     RetId = Convert.ToInt64(ObjAmiDL.Save(oAmiData));
 
                 }
-                // The reader is closed only on the success path.
+                // The reader is closed here on the success path and in the catch block on failure.
                 oReader.Close();
                 ////End of Savig Data in RptInvoice
 
@@ -316,6 +317,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (oReader != null && !oReader.IsClosed)
+                {
+                    oReader.Close();
+                }
                 // The message holds the class name, the method name, the exception text and its
                 // source, so the same line can be shown and logged.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
