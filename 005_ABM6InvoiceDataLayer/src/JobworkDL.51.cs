@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromJobworkIn_Torpt_invoiceProcess3(long Id, string PrintFlag, char withaddress, string Prefix)
         {
+            MySqlDataReader dr = null;
             try
             {
                 List<ABM6_Quote.Defination.rpt_invoice> dt = new List<ABM6_Quote.Defination.rpt_invoice>();
@@ -31,7 +32,7 @@ namespace ABM6_Invoice.DataLayer
                 // Id is a long, so concatenating it cannot inject text into the query.
                 strQry += " and   OM.IM_Id = " + Id + "   ";
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     ABM6_Quote.Defination.rpt_invoice row = new ABM6_Quote.Defination.rpt_invoice();
@@ -195,8 +196,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 // The reader is closed before saving so the connection is free for the save step;
-                // if an exception is thrown earlier, this line is skipped and the reader stays
-                // open.
+                // if an exception is thrown earlier, the finally block closes the reader.
                 dr.Close();
                 SaveTo_rpt_invoice(dt, PrintFlag);
             }
@@ -207,6 +207,13 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
             }
         }
     }
