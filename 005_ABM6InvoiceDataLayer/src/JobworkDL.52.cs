@@ -30,6 +30,7 @@ namespace ABM6_Invoice.DataLayer
             #region DataMembers
 
             List<rpt_invoice> lst = new List<rpt_invoice>();
+            MySqlDataReader dtrr = null;
 
             #endregion
             try
@@ -50,7 +51,7 @@ namespace ABM6_Invoice.DataLayer
                 sql += " and   OM.IM_Id = " + Id + "   ";
 
                 MySqlCommand cmm = new MySqlCommand(sql, cn);
-                MySqlDataReader dtrr = cmm.ExecuteReader();
+                dtrr = cmm.ExecuteReader();
 
 
                 while (dtrr.Read())
@@ -232,6 +233,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception excep)
             {
+                if (dtrr != null) dtrr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + excep.Message + " Source : " + excep.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -246,6 +248,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_JobworkAgainJonIn(long Id, long JonInEditId)
         {
+            MySqlDataReader dtrr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -271,7 +274,7 @@ namespace ABM6_Invoice.DataLayer
                     sql += " and M.IM_Id  != " + JonInEditId + "";
                 }
                 MySqlCommand cmm = new MySqlCommand(sql, cn);
-                MySqlDataReader dtrr = cmm.ExecuteReader();
+                dtrr = cmm.ExecuteReader();
 
                 while (dtrr.Read())
                 {
@@ -347,6 +350,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception excep)
             {
+                if (dtrr != null) dtrr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + excep.Message + " Source : " + excep.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
