@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
          /// </summary>
          public List<Jobwork> Read_JobworkNewFOrDirectNew(string Id,string JID)
          {
+             MySqlDataReader dr = null;
              try
              {
                  cn = objCmp.ConnectForReader(0);
@@ -51,11 +52,13 @@ namespace ABM6_Invoice.DataLayer
                      sqlCmd = sqlCmd + " and M.IM_Id  in (" + BuildInParameters(JID, "jobId", parameters) + ")";
                  }
 
+                 if (parameters.Count == 0)
+                     return list;
                  MySqlCommand cmd = new MySqlCommand(sqlCmd, cn);
                  // Each name BuildInParameters put into the IN list was added to this same list,
                  // so every placeholder in sqlCmd has its value attached here.
                  cmd.Parameters.AddRange(parameters.ToArray());
-                 MySqlDataReader dr = cmd.ExecuteReader();
+                 dr = cmd.ExecuteReader();
                  while (dr.Read())
                  {
                      Jobwork Entity = new Jobwork();
@@ -224,12 +227,14 @@ namespace ABM6_Invoice.DataLayer
 
                      list.Add(Entity);
                  }
-                 // The reader is closed only on this path.
+                 // The reader is closed here, or in the catch below on error.
                  dr.Close();
                  return list;
              }
              catch (Exception err)
              {
+                 if (dr != null && !dr.IsClosed)
+                     dr.Close();
                  // The text has the form "Err ~ JobworkDL ~  Read_JobworkNewFOrDirectNew()  :
                  // <message> Source : <source>". The same text is both shown and logged.
                  this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name
