@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_JobworkNewFOrDirectGSM(string Id, string JID,ref System.Data.DataTable dt)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -60,7 +61,7 @@ namespace ABM6_Invoice.DataLayer
                     strSelect = strSelect + " and M.IM_Id  in (" + AddInParameters(cmd, "jobId", JID) + ")";
                 }
                 cmd.CommandText = strSelect;
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Jobwork obj = new Jobwork();
@@ -234,7 +235,7 @@ namespace ABM6_Invoice.DataLayer
                     obj.RMMtrs = Convert.ToDouble(dr["totalRMMtrs"].ToString());
                     Grid_data.Add(obj);    
                 }
-                // The reader is closed only on the success path. The connection comes from
+                // The reader is closed here and also in the catch block. The connection comes from
                 // objCmp.ConnectForReader and is neither closed nor disposed in this method.
                 dr.Close();
                 return Grid_data;
@@ -247,6 +248,7 @@ namespace ABM6_Invoice.DataLayer
                 // message box before it is written to the log, so the log entry is made only after
                 // the user closes the box.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                if (dr != null && !dr.IsClosed) dr.Close();
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
