@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_JobworkNewForDirectNew_BELSAREX(string Id, string JID)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -41,7 +42,6 @@ namespace ABM6_Invoice.DataLayer
                 Query += " and M.IM_SalesAccId = D.AM_AccID  AND  B.IM_GrpNo = G.IM_ItemId ";
 
                 MySqlCommand cmd;
-                MySqlDataReader dr;
                 Jobwork oJobwork;
                 List<MySqlParameter> idParams = new List<MySqlParameter>();
 
@@ -251,13 +251,15 @@ namespace ABM6_Invoice.DataLayer
                     oJobwork.Cleared__IM_Cleared = dr["IM_Cleared"].ToString();
                     oJobworkList.Add(oJobwork);
                 }
-                // The reader is closed only on the success path before the list is returned.
+                // The reader is closed here before the list is returned, and in the catch on failure.
                 dr.Close();
                 return oJobworkList;
 
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // This builds a message such as "Err ~ JobworkDL ~
                 // Read_JobworkNewForDirectNew_BELSAREX()  :   <message> Source : <source>". The
                 // same text is shown to the user and written to the exception log.
