@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_ForDupttaReport(DateTime Sdate, DateTime Edate, long WorkerId, long DuptaId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -39,12 +40,12 @@ namespace ABM6_Invoice.DataLayer
                     cmdStr += " WHERE JM.IM_Id = JT.IT_Id AND JT.It_ItemId = I.IM_ItemId AND JM.IM_SPartyId = I1.IM_ItemId and JM.im_prefix in('JO-D','JIO-D') AND JM.IM_Suffix = 'P2'" +
                                "  and JM.IM_Date Between (@Sdate) and (@Edate) ";
 
-                    // The year filter is added only when both company period bounds fall before
-                    // the requested bounds; otherwise entries are matched on the date range alone,
+                    // The year filter is added only when the requested range lies within the
+                    // company period; otherwise entries are matched on the date range alone,
                     // across every year. For example, a period of 1 April to 31 March with a
-                    // request of 5 April to 10 April adds it, while a request starting on or
+                    // request of 5 April to 10 April adds it, while a request starting
                     // before the period start does not.
-                    if (Company.FromDate < Sdate && Company.ToDate < Edate)
+                    if (Company.FromDate <= Sdate && Company.ToDate >= Edate)
                     {
                         cmdStr += " And JM.IM_Year = @CurrentYear ";
                     }
@@ -74,8 +75,8 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@WorkerId", WorkerId);
                 cmd.Parameters.AddWithValue("@DuptaId", DuptaId);
                 // The reader holds the connection from ConnectForReader, and it is closed below
-                // only on the normal path.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // on the normal path and in the catch block on failure.
+                dr = cmd.ExecuteReader();
                 Jobwork dt = null;
 
                 while (dr.Read())
@@ -329,6 +330,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // The message names the class and method so the log line shows where it came from.
                 // Only the message and source are kept, not the stack trace.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
