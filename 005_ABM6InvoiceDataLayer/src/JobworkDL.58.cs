@@ -28,6 +28,7 @@ namespace ABM6_Invoice.DataLayer
 		/// </summary>
 		public List<Jobwork> Read_JobworkNewFOrDirectNewP3(string Id)
 		{
+			MySqlDataReader dr_FO = null;
 			try
 			{
 				cn = objCmp.ConnectForReader(0);
@@ -69,7 +70,7 @@ namespace ABM6_Invoice.DataLayer
                     // null RCVDPcs. Pieces are summed per challan id, item and serial number of
                     // the 'jo-p'/'p3' entries. They are matched back to the issue line by its
                     // IT_ID, IT_ItemId and IT_Srno.
-                    WAC = WAC + " " + "    left join (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_challanID,JM.IM_ID AND JT.IT_ID , JT.it_itemid,JT.it_refsrno FROM  " +
+                    WAC = WAC + " " + "    left join (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_challanID,MAX(JM.IM_ID AND JT.IT_ID) , JT.it_itemid,JT.it_refsrno FROM  " +
 
                           "  jobwork_transaction JT, jobwork_master JM WHERE JM.IM_ID = JT.IT_ID AND  JM.IM_SUFFIX = 'p3'  " +
 
@@ -82,7 +83,7 @@ namespace ABM6_Invoice.DataLayer
 					// 15. Parameter names must stay in step with the IN list built above.
 					cmd_FO.Parameters.AddWithValue("@CustId" + p, CustIds[p].Trim().Trim('\''));
 				}
-				MySqlDataReader dr_FO = cmd_FO.ExecuteReader();
+				dr_FO = cmd_FO.ExecuteReader();
 
 				while (dr_FO.Read())
 				{
@@ -281,6 +282,8 @@ namespace ABM6_Invoice.DataLayer
 			}
 			catch (Exception Ex)
 			{
+				if (dr_FO != null && !dr_FO.IsClosed)
+					dr_FO.Close();
                 // Any failure is shown to the user and logged, and the method returns null.
                 // Callers get an empty list only when no rows matched, so they must check for null
                 // separately.
