@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void Read_Transaction_Item_PackingNew(ref ABM6_Invoice.Defination.Jobwork ObjJobWork,string Id)
         {
+            MySqlDataReader DrRead = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -54,14 +55,14 @@ namespace ABM6_Invoice.DataLayer
                 // The received-pieces subquery is left joined, so a line with no match still comes
                 // back with RCVDPcs as NULL. It filters on the master's suffix and prefix, groups
                 // by master id and exposes IT_ID for the join.
-                StrSql = StrSql + " (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_ID FROM jobwork_transaction JT, jobwork_master JM WHERE JM.IM_SUFFIX = 'p3' and jm.im_prefix = 'jo-p'  GROUP BY jm.Im_ID)B ON A.IT_ID = B.IT_ID";
+                StrSql = StrSql + " (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_ID FROM jobwork_transaction JT, jobwork_master JM WHERE JT.IT_ID = JM.IM_ID and JM.IM_SUFFIX = 'p3' and jm.im_prefix = 'jo-p'  GROUP BY jm.Im_ID)B ON A.IT_ID = B.IT_ID";
 
                 MySqlCommand cmd = new MySqlCommand(StrSql, cn);
                 for (int i = 0; i < IdValues.Count; i++)
                 {
                     cmd.Parameters.AddWithValue(IdParams[i], IdValues[i]);
                 }
-                MySqlDataReader DrRead = cmd.ExecuteReader();
+                DrRead = cmd.ExecuteReader();
                 while (DrRead.Read())
                 {
                     ABM6_Invoice.Defination.JobworkTransaction objInv = new ABM6_Invoice.Defination.JobworkTransaction();
@@ -155,6 +156,8 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception Ex)
             {
+                if (DrRead != null && !DrRead.IsClosed)
+                    DrRead.Close();
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
@@ -172,6 +175,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void update_JobOutProcess3(long Id)
         {
+            MySqlDataReader DrRead = null, DrReadP = null, DrReadR = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -181,7 +185,7 @@ namespace ABM6_Invoice.DataLayer
                 int RefSrNo = 0;
                 StrSql = "select * from jobwork_transaction where IT_Id =  " + Id + "  ";
                 MySqlCommand cmd = new MySqlCommand(StrSql, cn);
-                MySqlDataReader DrRead = cmd.ExecuteReader();
+                DrRead = cmd.ExecuteReader();
                 while (DrRead.Read())
                 {
                     // JoId, ItemId and RefSrNo keep the values from the last row read. If no row
@@ -203,7 +207,7 @@ namespace ABM6_Invoice.DataLayer
                     string StrJobIn = "select sum(IT_PCS) TotalPcs,It_ItemId,It_SrNo  from jobwork_transaction where IT_CHALLANId =  " + JoId + " ";
                     StrJobIn = StrJobIn + " and It_ItemId = " + ItemId + " and It_RefSrNo = " + RefSrNo + "";
                     MySqlCommand cmdP = new MySqlCommand(StrJobIn, cn);
-                    MySqlDataReader DrReadP = cmdP.ExecuteReader();
+                    DrReadP = cmdP.ExecuteReader();
 
 
                     while (DrReadP.Read())
@@ -221,7 +225,7 @@ namespace ABM6_Invoice.DataLayer
                     string StrRcvd = "select sum(IT_StockQty) TotalPcs from jobwork_transaction where IT_Id =  " + JoId + " ";
                     StrRcvd = StrRcvd + " and It_ItemId = " + ItemId + " and It_SrNo = " + RefSrNo + "";
                     MySqlCommand cmdR = new MySqlCommand(StrRcvd, cn);
-                    MySqlDataReader DrReadR = cmdR.ExecuteReader();
+                    DrReadR = cmdR.ExecuteReader();
 
                     while (DrReadR.Read())
                     {
@@ -280,6 +284,12 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (DrRead != null && !DrRead.IsClosed)
+                    DrRead.Close();
+                if (DrReadP != null && !DrReadP.IsClosed)
+                    DrReadP.Close();
+                if (DrReadR != null && !DrReadR.IsClosed)
+                    DrReadR.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
