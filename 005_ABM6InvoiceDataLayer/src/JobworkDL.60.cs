@@ -16,7 +16,7 @@ namespace ABM6_Invoice.DataLayer
         {
             ABM6_Invoice.Defination.Jobwork _def;
             MySqlCommand command;
-            MySqlDataReader reader;
+            MySqlDataReader reader = null;
 
             try
             {
@@ -79,7 +79,7 @@ namespace ABM6_Invoice.DataLayer
                 // linked challans. Issues already tied to the record therefore still show after
                 // they are cleared. Prefix 'JI' with suffix 'P1' limits A to that one kind of
                 // issue record.
-                sqltext = sqltext + " and (IT.IT_CLEARED != 'T' or it.it_id in("+ challanId +")) AND M.IM_Prefix = 'JI' AND M.IM_Suffix = 'P1'  ) A     ";
+                sqltext = sqltext + " and (IT.IT_CLEARED != 'T' or it.it_id in("+ (challanId == "" ? "NULL" : challanId) +")) AND M.IM_Prefix = 'JI' AND M.IM_Suffix = 'P1'  ) A     ";
                 // B totals IT_PCS across every 'jo-p'/'p3' receipt, grouped by item, serial number
                 // and challan. That gives the pieces received so far against each issue. For
                 // example, receipts of 40 and 25 against one issue line give 65.
@@ -90,17 +90,17 @@ namespace ABM6_Invoice.DataLayer
                 sqltext = sqltext + " GROUP BY JT.it_itemid,JT.it_srno,JT.it_CHALLANID)B ON   ";
                 // The LEFT JOIN keeps issues that have no receipt yet. For those issues,
                 // TotalRcvdPcs comes back NULL.
-                sqltext = sqltext + " B.IT_challanID = A.IT_ID left join  ";
+                sqltext = sqltext + " B.IT_challanID = A.IT_ID and B.it_itemid = A.IT_ItemId and B.it_srno = A.IT_SrNo left join  ";
                 // C computes the same sum, restricted to receipts inside this record (Id). It
                 // gives the pieces received on the current packing alone, so C's figure never
                 // exceeds B's for the same issue.
-                sqltext = sqltext + " (SELECT SUM(JT.IT_PCS) RcvdPcs,JT.IT_challanID,JM.IM_ID  FROM  ";
+                sqltext = sqltext + " (SELECT SUM(JT.IT_PCS) RcvdPcs,JT.IT_challanID,JM.IM_ID,JT.it_itemid,JT.it_srno  FROM  ";
                 sqltext = sqltext + " jobwork_transaction JT, jobwork_master JM WHERE JM.IM_ID = JT.IT_ID AND  ";
                 sqltext = sqltext + " JM.IM_SUFFIX = 'p3'    and jm.im_prefix = 'jo-p' and JT.IT_ID IN(" + Id + ") ";
                 sqltext = sqltext + " GROUP BY JT.it_itemid,JT.it_srno,JT.it_CHALLANID)C ON  ";
                 // This is also a LEFT JOIN, so RcvdPcs is NULL for issues that this record does
                 // not touch.
-                sqltext = sqltext + " C.IT_challanID = A.IT_ID  ";
+                sqltext = sqltext + " C.IT_challanID = A.IT_ID and C.it_itemid = A.IT_ItemId and C.it_srno = A.IT_SrNo  ";
                 
                 command = new MySqlCommand(sqltext, cn);
                 reader = command.ExecuteReader();
@@ -300,6 +300,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception exception)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The message looks like "Err ~ JobworkDL ~  Read_Jobwork_PackingNew()  :
                 // <message> Source : <source>". GetType() names the runtime type, so a derived
                 // class shows its own name.
