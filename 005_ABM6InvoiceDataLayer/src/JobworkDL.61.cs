@@ -171,12 +171,14 @@ namespace ABM6_Invoice.DataLayer
                 long ItemId = 0;
                 int SrNo = 0;
                 double dbJWQty = 0;
+                List<long> ChallanIds = new List<long>();
                 s = "select * from jobwork_transaction where IT_Id in(" + ChallanId + ")  ";
                 MySqlCommand Cmd1 = new MySqlCommand(s, cn);
                 MySqlDataReader Dr1 = Cmd1.ExecuteReader();
                 while (Dr1.Read())
                 {
                     ItId = Convert.ToInt64(Dr1["IT_Id"].ToString());
+                    if (!ChallanIds.Contains(ItId)) ChallanIds.Add(ItId);
                     ItemId = Convert.ToInt64(Dr1["IT_ItemId"].ToString());
                     SrNo = int.Parse(Dr1["IT_SrNo"].ToString());                    
                     dbJWQty = Convert.ToDouble(Dr1["IT_StockQty"].ToString());
@@ -220,26 +222,29 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 Dr1.Close();
-                // Only the challan held in ItId at this point is used, which is the id of the last
-                // row read above. Its master IM_Remarks3 becomes 'T' when none of its lines is 'F'
-                // or a single space, and 'F' otherwise.
-                cn = objCmp.ConnectForReader(0);
-                s = "select count(*) from jobwork_transaction where IT_Id= " + ItId + " and IT_Extra3  in ('F',' ') ";
-                MySqlCommand cmd0 = new MySqlCommand(s, cn);
-                int n = int.Parse(cmd0.ExecuteScalar().ToString());
-                if (n == 0)
+                // Each challan read above is handled in turn. Its master IM_Remarks3 becomes 'T'
+                // when none of its lines is 'F' or a single space, and 'F' otherwise.
+                foreach (long ChId in ChallanIds)
                 {
+                    ItId = ChId;
                     cn = objCmp.ConnectForReader(0);
-                    s = "Update  jobwork_master set IM_Remarks3 ='T' where IM_Id = " + ItId + " ";
-                    MySqlCommand cmd2 = new MySqlCommand(s, cn);
-                    cmd2.ExecuteNonQuery();
-                }
-                else
-                {
-                    cn = objCmp.ConnectForReader(0);
-                    s = "Update  jobwork_master set IM_Remarks3 ='F' where IM_Id = " + ItId + " ";
-                    MySqlCommand cmd2 = new MySqlCommand(s, cn);
-                    cmd2.ExecuteNonQuery();
+                    s = "select count(*) from jobwork_transaction where IT_Id= " + ItId + " and IT_Extra3  in ('F',' ') ";
+                    MySqlCommand cmd0 = new MySqlCommand(s, cn);
+                    int n = int.Parse(cmd0.ExecuteScalar().ToString());
+                    if (n == 0)
+                    {
+                        cn = objCmp.ConnectForReader(0);
+                        s = "Update  jobwork_master set IM_Remarks3 ='T' where IM_Id = " + ItId + " ";
+                        MySqlCommand cmd2 = new MySqlCommand(s, cn);
+                        cmd2.ExecuteNonQuery();
+                    }
+                    else
+                    {
+                        cn = objCmp.ConnectForReader(0);
+                        s = "Update  jobwork_master set IM_Remarks3 ='F' where IM_Id = " + ItId + " ";
+                        MySqlCommand cmd2 = new MySqlCommand(s, cn);
+                        cmd2.ExecuteNonQuery();
+                    }
                 }
             }
             catch (Exception exc)
