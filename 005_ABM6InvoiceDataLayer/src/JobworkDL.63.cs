@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Data_Invoice(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -30,7 +31,6 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
                 // The id is passed as a parameter, not spliced into the query text.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -125,13 +125,15 @@ namespace ABM6_Invoice.DataLayer
 
                     ltbl.Add(tbl);
                 }
-                // The reader is closed only when every row parses. On an exception the catch block
-                // runs instead.
+                // The reader is closed here when every row parses. On an exception the catch block
+                // closes it instead.
                 dr.Close();
                 return ltbl;
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // The message holds the class name, the method name, the error text and its
                 // source, for example "Err ~ JobworkDL ~  Read_Transaction_Data_Invoice()  :
                 // ...".
