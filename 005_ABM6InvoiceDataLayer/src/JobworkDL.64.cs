@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAllInvoice_AgencyListNew(InvoiceFilter ObjInvoiceFilter, string DateType, string RFlag)
         {
+            MySqlDataReader dt = null;
             try
             {
                 // The connection is kept in a field, so the connection from the latest call
@@ -112,8 +113,8 @@ namespace ABM6_Invoice.DataLayer
                 }
                 // -1.00 means no bound on that side. A value of 0 still adds a condition, so
                 // AmountFrom = 0 leaves out negative bill amounts.
-                if (ObjInvoiceFilter.AmountFrom != -1.00) { SQLstr += " and M.IM_BillAmt >= " + ObjInvoiceFilter.AmountFrom; }
-                if (ObjInvoiceFilter.AmountTo != -1.00) { SQLstr += " and M.IM_BillAmt <= " + ObjInvoiceFilter.AmountTo; }
+                if (ObjInvoiceFilter.AmountFrom != -1.00) { SQLstr += " and M.IM_BillAmt >= " + ObjInvoiceFilter.AmountFrom.ToString(System.Globalization.CultureInfo.InvariantCulture); }
+                if (ObjInvoiceFilter.AmountTo != -1.00) { SQLstr += " and M.IM_BillAmt <= " + ObjInvoiceFilter.AmountTo.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 
                 // Both null and empty text mean no reference filter.
                 if (ObjInvoiceFilter.CustRefNo != null)
@@ -147,7 +148,7 @@ namespace ABM6_Invoice.DataLayer
                 // All conditions must be appended before this assignment. Parameters added earlier
                 // only bind to placeholders that appear in the final text.
                 cmd.CommandText = SQLstr;
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork oItem = new Jobwork();
@@ -393,6 +394,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception oExce)
             {
+                if (dt != null && !dt.IsClosed) { dt.Close(); }
                 // The message records the class and method name plus the exception's message and
                 // source. It is shown to the user first and then written to the error log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + oExce.Message + " Source : " + oExce.Source;
