@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_rpt_invoice_PaymentVoucher(string Id, int Recid, char WithAdd)
         {
+            MySqlDataReader Dr = null;
             try
             {
                 List<ABM6_Quote.Defination.rpt_invoice> ObjList = new List<ABM6_Quote.Defination.rpt_invoice>();
@@ -73,7 +74,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd.Parameters.AddWithValue(IdParams[p], IdValues[p]);
                 }
-                MySqlDataReader Dr = cmd.ExecuteReader();
+                Dr = cmd.ExecuteReader();
                 // Each row read becomes one saved report row, so a single invoice with several
                 // lines saves several rows.
                 while (Dr.Read())
@@ -338,6 +339,13 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
 
+            }
+            finally
+            {
+                if (Dr != null)
+                {
+                    Dr.Close();
+                }
             }
         }
 
