@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_PendingRecord_FromProcess1(string workerId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -68,7 +69,7 @@ namespace ABM6_Invoice.DataLayer
                     // above.
                     cmd.Parameters.AddWithValue(workerParams[n], workerIds[n].Trim(' ', '\''));
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     // One row is one transaction line, so the same master Id appears once for each
@@ -253,13 +254,16 @@ namespace ABM6_Invoice.DataLayer
                     }
                     Lst.Add(o);
                 }
-                // The reader is closed only on the success path; an exception thrown while reading
-                // leaves it open.
+                // The reader is closed here on success and in the catch block when reading throws.
                 dr.Close();
                 return Lst;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Produces text such as "Err ~ JobworkDL ~  Read_PendingRecord_FromProcess1()  :
                 // <message> Source : <source>".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
