@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
 
         public List<Jobwork> ReadAll_JobworkNewBELSAREX(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -152,6 +153,7 @@ namespace ABM6_Invoice.DataLayer
                 qry += " from jobwork_master,account_master AM ";
                 qry += " where IM_Prefix = 'JO' and IM_Suffix != 'P1' and AM_AccId =IM_CustId  group by IM_OrderId ) D";
                 qry += " on  A.IM_Id = D.IM_OrderId";
+                qry += " Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo";
 
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
                 // All five parameters are added whatever filters were chosen; only those named in
@@ -163,7 +165,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@LRNo", ObjInvoiceFilter.LRNo + "%");
                 cmd.Parameters.AddWithValue("@InvType", ObjInvoiceFilter.InvType);
                 cmd.Parameters.AddWithValue("@Suffix", ObjInvoiceFilter.Suffix);
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {
                     Jobwork Entity = new Jobwork();
@@ -337,6 +339,7 @@ namespace ABM6_Invoice.DataLayer
                 // Any failure, including a conversion of a NULL column, shows a message box,
                 // writes the log and returns null rather than an empty list, so callers must check
                 // for null.
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -365,12 +368,13 @@ namespace ABM6_Invoice.DataLayer
                     while (rdr1.Read())
                     {
                         // GROUP_CONCAT over no rows gives NULL. That reads as DBNull, not null, so
-                        // this test passes and Ids becomes "", which skips the stock step below.
+                        // this test passes and Ids becomes "".
                         if (rdr1["Ids"] != null)
                         {
                             Ids = rdr1["Ids"].ToString();
                         }
                     }
+                    rdr1.Close();
                 }
                 else
                 {
@@ -384,7 +388,7 @@ namespace ABM6_Invoice.DataLayer
                 // IT_OrderId.
                 MySqlCommand cmd2 = new MySqlCommand("delete from jobwork_transaction where IT_Id=" + Id + " or IT_OrderId = " + Id + "", cn);
                 cmd2.ExecuteNonQuery();
-                if (Ids != "")
+                if (Ids != "" || Flag == "Delete")
                 {
                     // This runs before the stock rows are deleted because it is the only record of
                     // which items the order touched. Grouping by S_ItemId gives one row per item,
