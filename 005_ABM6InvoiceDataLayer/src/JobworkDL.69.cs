@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> Read_JobworkNew_BELSAREX(Int64 Id)
         {
+            MySqlDataReader objRs = null;
             try
             {
                 cn = objCmp.ConnectForReader(0L);
@@ -52,7 +53,6 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand sqlAS;
 
                 sqlAS = new MySqlCommand(Str, cn);
-                MySqlDataReader objRs;
 
                 objRs = sqlAS.ExecuteReader();
 
@@ -225,13 +225,17 @@ namespace ABM6_Invoice.DataLayer
                     // catch to discard all rows.
                     lstOrderBook.Add(oOrderBook);
                 }
-                // The reader is closed only on success; on an exception it stays open, and the
+                // The reader is closed here on success and in the catch on an exception; the
                 // connection is never closed here in either case.
                 objRs.Close();
                 return lstOrderBook;
             }
             catch (Exception ex)
             {
+                if (objRs != null && !objRs.IsClosed)
+                {
+                    objRs.Close();
+                }
                 // The message carries the class and method name so the log entry can be traced to
                 // this loader.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
