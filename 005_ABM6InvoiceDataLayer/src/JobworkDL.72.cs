@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Jobwork Read_JobworkInEditJO_BELSAREX(long Id, long RefId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -47,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strsql, cn);
 
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // If more than one row matches, for example because the worker has several
                 // account_detail rows, later rows overwrite the same object and the last row read
@@ -175,13 +176,17 @@ namespace ABM6_Invoice.DataLayer
                         Common.RcvdQty = Convert.ToDouble(dr["RcvdPcs"].ToString());
                     }
                 }
-                // The reader is closed only on the success path. If any conversion throws, the
-                // catch returns without closing it.
+                // The reader is closed here on the success path. If any conversion throws, the
+                // catch closes it before returning.
                 dr.Close();
                 return Common;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message records the class name, the method name, the exception text and its
                 // source, and the same text is both shown to the user and written to the exception
                 // log.
