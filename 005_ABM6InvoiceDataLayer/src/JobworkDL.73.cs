@@ -31,6 +31,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkInEditUnstitched_BELSAREX(Int64 Id, Int64 RefId)
         {
+            MySqlDataReader drj = null;
             try
             {
                 //Fields 
@@ -44,7 +45,7 @@ namespace ABM6_Invoice.DataLayer
                 strRead += "  where  M.IM_CustId=A.AM_AccId  and M.IM_CustId = C.AD_AccId  and M.IM_SalesAccId = D.AM_AccID  ";
                 strRead += "  and  M.IM_Id = " + Id +" ";
                 MySqlCommand cmd = new MySqlCommand(strRead, cn);
-                MySqlDataReader drj = cmd.ExecuteReader();
+                drj = cmd.ExecuteReader();
                 // Every matching row overwrites the same object. If a customer has several
                 // account_detail rows, the last row read decides City, although City is not copied
                 // into the object here.
@@ -173,6 +174,7 @@ namespace ABM6_Invoice.DataLayer
                "()  :   " + ex.Message + " Source : " + ex.Source;
                     MessageBox.Show(LogMessage);
                     oGlobal.objLog.WriteExceptionLog(LogMessage);
+                    if (drj != null) drj.Close();
                     return null;
                 }
         }
@@ -345,6 +347,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
 
+                dr.Close();
                 return result;
 
             }
@@ -366,6 +369,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void Read_Transaction_JobIn_ItemEdit_BELSAREX(Int64 RefId, Int64 Id,  ref List<JobworkTransaction> lstStockRef)
         {
+            MySqlDataReader dr = null;
             try
             {
                 //Fields 
@@ -379,7 +383,7 @@ namespace ABM6_Invoice.DataLayer
                 strRead += " where  I.IM_ItemId = IT.IT_ItemId  and AM.AM_AccId =IT.IT_RMItemId ";
                 strRead += "  and  IT.IT_Id = " + Id + " and IT_OrderId > 0";
                 MySqlCommand cmd = new MySqlCommand(strRead, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     JobworkTransaction objTransaction = new JobworkTransaction();
@@ -416,6 +420,7 @@ namespace ABM6_Invoice.DataLayer
           "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null) dr.Close();
             }
 
         }
