@@ -44,6 +44,7 @@ namespace ABM6_Invoice.DataLayer
                         Rcvd = Rcvd + Convert.ToDouble(Reader["Damage"].ToString());
                     }
                 }
+                Reader.Close();
 
 
 
@@ -68,6 +69,7 @@ namespace ABM6_Invoice.DataLayer
                             Damage = Convert.ToDouble(Reader["Damage"].ToString());
                         }
                     }
+                    Reader.Close();
                 }
                 return Rcvd;
 
@@ -92,6 +94,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Extra(long  Id,string NotInFlag)
         {
+            MySqlDataReader Reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -116,7 +119,7 @@ namespace ABM6_Invoice.DataLayer
               
                 Query += " order by IT.IT_SrNo  ";
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                Reader = cmd.ExecuteReader();
 
                 while (Reader.Read())
                 {
@@ -145,6 +148,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (Reader != null) Reader.Close();
                 return null;
             }
         }
@@ -322,6 +326,7 @@ namespace ABM6_Invoice.DataLayer
                 // A stock row matches only when the reference id, item and serial number all agree
                 // with the line.
                 Query += " and B.Sr_Type = 'P' and A.IT_ItemId = B.SR_ItemId and A.IT_RefSrNo = B.SR_SrNO ";
+                Query += " order by A.IM_Id,A.IT_SrNo ";
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
                 // This loop must use the same names and indexes as the loop that built IdParams.
                 // Otherwise a placeholder in the IN list is left without a value.
