@@ -132,7 +132,9 @@ namespace ABM6_Invoice.DataLayer
 
                         ObjList.Add(rdr);
                     }
+                    dr2.Close();
                 }
+                dr.Close();
                 return ObjList;
             }
             catch (Exception ex)
@@ -250,10 +252,9 @@ namespace ABM6_Invoice.DataLayer
             {
                 cn = objCmp.ConnectForReader(0);
 
-                // The bill amount and id are joined into the SQL text. The double is turned to
-                // text with the current culture, so a comma decimal separator would change the
-                // statement.
-                MySqlCommand cmd = new MySqlCommand("update jobwork_master  Set IM_Chrg5Amt=@Chrg5Amt,IM_Chrg9Amt=@Chrg9Amt,IM_PaymentRemarks = @PaymentRemarks,IM_DeliverDate = @DeliverDate ,IM_BillAmt = " + ObjInvoice.BillAmt__IM_BillAmt + "  where IM_Id=" + ObjInvoice.Id__IM_Id, cn);
+                // The id is joined into the SQL text. The bill amount is passed as a parameter.
+                MySqlCommand cmd = new MySqlCommand("update jobwork_master  Set IM_Chrg5Amt=@Chrg5Amt,IM_Chrg9Amt=@Chrg9Amt,IM_PaymentRemarks = @PaymentRemarks,IM_DeliverDate = @DeliverDate ,IM_BillAmt = @BillAmt  where IM_Id=" + ObjInvoice.Id__IM_Id, cn);
+                cmd.Parameters.AddWithValue("@BillAmt", ObjInvoice.BillAmt__IM_BillAmt);
                 cmd.Parameters.AddWithValue("@Chrg5Amt", ObjInvoice.Chrg5Amt__IM_Chrg5Amt);
                 cmd.Parameters.AddWithValue("@Chrg9Amt", ObjInvoice.Chrg9Amt__IM_Chrg9Amt);
                 cmd.Parameters.AddWithValue("@PaymentRemarks", ObjInvoice.PaymentRemarks__IM_PaymentRemarks);
@@ -365,6 +366,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkNew_Costing_DamageBELSAREX(string Ids,string SType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -385,7 +387,7 @@ namespace ABM6_Invoice.DataLayer
               
                 MySqlCommand cmd = new MySqlCommand(StrSql, cn);
                 cmd.Parameters.AddWithValue("@Ids", Ids);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     // Skips the rows that came back with NULL IT_Packing, so only masters that
@@ -445,6 +447,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null) dr.Close();
                 return null;
             }
         }
