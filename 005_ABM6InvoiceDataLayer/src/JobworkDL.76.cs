@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> ReadAll_JobworkNew_DALLALIA(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -237,9 +238,10 @@ namespace ABM6_Invoice.DataLayer
                 // Counts the cleared records whose IM_RefId points back at each listed record. The
                 // left join keeps records with no cleared follow-up; for those, ctr is NULL.
                 str += " (select count(*) ctr ,IM_RefId from jobwork_master where  IM_Cleared = 'T' group by IM_RefId)  B on A.IM_Id = B.IM_RefId ";
+                str += " Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
                 MySqlCommand sqlCmd = new MySqlCommand(str, cn);
                 sqlCmd.Parameters.AddRange(sqlParams.ToArray());
-                MySqlDataReader reader = sqlCmd.ExecuteReader();
+                reader = sqlCmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -440,8 +442,8 @@ namespace ABM6_Invoice.DataLayer
                     obj.Add(objInv);
 
                 }
-                // The reader is closed only on success. The connection from ConnectForReader is
-                // left to its owner.
+                // The reader is closed here on success and in the catch on failure. The connection
+                // from ConnectForReader is left to its owner.
                 reader.Close();
                 return obj;
             }
@@ -452,6 +454,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 return null;
             }
         }
