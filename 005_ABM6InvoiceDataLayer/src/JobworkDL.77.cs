@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkNew_Dalrador(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dtrReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -245,11 +246,13 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
 
+                strSql += " Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
+
                 MySqlCommand dcmd = new MySqlCommand(strSql, cn);
                 // Only the string filters and sales account ids are bound here. Numbers and dates
                 // were already written into the SQL text.
                 dcmd.Parameters.AddRange(sqlParams.ToArray());
-                MySqlDataReader dtrReader = dcmd.ExecuteReader();
+                dtrReader = dcmd.ExecuteReader();
 
                 while (dtrReader.Read())
                 {
@@ -467,13 +470,17 @@ namespace ABM6_Invoice.DataLayer
 
                     Jobworklst.Add(objJobwork);
                 }
-                // The reader is closed here only on success. The connection cn stays open and is
-                // shared with the class.
+                // The reader is closed here on success and in the catch block on failure. The
+                // connection cn stays open and is shared with the class.
                 dtrReader.Close();
                 return Jobworklst;
             }
             catch (Exception exc)
             {
+                if (dtrReader != null && !dtrReader.IsClosed)
+                {
+                    dtrReader.Close();
+                }
                 // Any failure is shown in a message box, written to the exception log, and
                 // returned as null, so callers must check for null rather than an empty list.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
