@@ -290,7 +290,7 @@ namespace ABM6_Invoice.DataLayer
                         // Stock posting can be switched off in the company INI file. If the key is
                         // missing, it defaults to "T" (on).
                         string StockFLag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "JobworkOutNew", "StockSaveFlag", "T");
-                        if (StockFLag.ToString() == "T")
+                        if (returnVal > 0 && StockFLag.ToString() == "T")
                         {
                             this.Save_StockVoucherToStockMasterBELSAREX(ref ObjInv, "New");
                         }
@@ -431,11 +431,11 @@ namespace ABM6_Invoice.DataLayer
             {
                 this.cn = this.objCmp.ConnectForReader(0L);
                 // The item list is read before the delete, because afterwards the rows needed to
-                // find which items to recompute would be gone. Only rows with voucher type 'M' are
-                // collected, while the delete uses the given Flag. The recalculation therefore
-                // covers the 'M' items only.
-                string CommandText = " select * from stock_master where S_Id=" + Id +" and S_VoucherType = 'M'  group by S_ItemId  ";
+                // find which items to recompute would be gone. Rows are collected with the same
+                // voucher type as the delete, so the recalculation covers every removed item.
+                string CommandText = " select * from stock_master where S_Id=" + Id +" and S_VoucherType = @Flag  group by S_ItemId  ";
                 MySqlDataAdapter adapter = new MySqlDataAdapter(CommandText, this.cn);
+                adapter.SelectCommand.Parameters.AddWithValue("@Flag", Flag);
                 DataTable dtbl = new DataTable();
                 adapter.Fill(dtbl);
 
@@ -492,6 +492,7 @@ namespace ABM6_Invoice.DataLayer
                     command2.Parameters.AddWithValue("@SrNo", reader["SR_SrNo"]);
                     command2.ExecuteNonQuery();
                 }
+                reader.Close();
                 this.cn = this.objCmp.ConnectForReader(0L);
                 CommandText = "Delete from stock_reference where SR_Id=" + Id.ToString() + " and SR_Type=@Type";
                 MySqlCommand command3 = new MySqlCommand(CommandText, this.cn);
