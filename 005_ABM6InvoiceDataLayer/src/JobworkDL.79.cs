@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_StockVoucher_BELSAREX(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -36,7 +37,7 @@ namespace ABM6_Invoice.DataLayer
                 SQL += "  Order By A.IM_OrderId,A.IM_Id ";
                 
                 MySqlCommand command = new MySqlCommand(SQL, cn);
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -225,6 +226,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The log text has the form "Err ~ class ~ method() : message Source : source". It
                 // is shown to the user first, then written to the exception log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -242,6 +244,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Stockreference> Read_Transaction_For_StockVoucher_BELSAREX(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -252,7 +255,7 @@ namespace ABM6_Invoice.DataLayer
                 // IT is this voucher's own stock_reference row. SR is the purchase row it points
                 // to. Invno, InvDate, SuppId, Mtrs and ItRemarks are therefore taken from the
                 // purchase, not from the job-work line.
-                SQL += " select IT.*,IT1.IT_Rate ,IT1.IT_SubTotal ,IT1.IT_RMExtra1,SR.SR_InvNo Invno,SR.SR_Date InvDate,SR.SR_AccId SuppId,SR.SR_Mtrs Mtrs,I.IM_ItemName ItemName ,AM.AM_AccName AccName, SR.SR_Remarks ItRemarks   ";
+                SQL += " select IT.*,IT1.IT_Rate ,IT1.IT_SubTotal ,IT1.IT_RMExtra1,IT1.IT_SrNo,SR.SR_InvNo Invno,SR.SR_Date InvDate,SR.SR_AccId SuppId,SR.SR_Mtrs Mtrs,I.IM_ItemName ItemName ,AM.AM_AccName AccName, SR.SR_Remarks ItRemarks   ";
                 SQL += " from stock_reference  IT ,items I,account_master AM ,stock_reference SR ,jobwork_transaction IT1";
                 // SR is matched to IT on reference id, serial number and item together. A purchase
                 // row that differs in any of these drops the line, because these are inner joins.
@@ -271,9 +274,10 @@ namespace ABM6_Invoice.DataLayer
                 // This is a left join, so a purchase line with nothing received yet still appears,
                 // with RcvdMtrs as DBNull.
                 SQL += " on A.SR_RefId = B.REfId and A.Sr_ItemId = B.ItemId and A.Sr_SrNo = B.SrNo ";
+                SQL += " order by A.IT_SrNo ";
 
                 MySqlCommand command = new MySqlCommand(SQL, cn);
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -334,6 +338,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // This uses the same log text and null-return rule as the voucher read above.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
