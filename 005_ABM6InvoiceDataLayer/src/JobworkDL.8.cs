@@ -108,6 +108,8 @@ namespace ABM6_Invoice.DataLayer
                     cmd1.ExecuteNonQuery();
                 }
 
+                reader.Close();
+
             }
             catch (Exception ex)
             {
@@ -200,6 +202,8 @@ namespace ABM6_Invoice.DataLayer
                     MySqlCommand cmd1 = new MySqlCommand(strSql1, cn);
                     cmd1.ExecuteNonQuery();
                 }
+
+                reader.Close();
 
             }
             catch (Exception ex)
