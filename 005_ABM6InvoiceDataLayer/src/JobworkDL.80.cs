@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_StockVoucherBELSAREX(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -36,8 +37,8 @@ namespace ABM6_Invoice.DataLayer
                 var ToDate = ObjInvoiceFilter.ToDate.ToString("yyyy-MM-dd");
                 strSQL = "";
 
-                // The voucher filters and ordering run in an inner query; the item totals are
-                // joined afterwards so that each voucher appears only once.
+                // The voucher filters run in an inner query; the item totals are joined
+                // afterwards so that each voucher appears only once, and the rows are ordered last.
                 strSQL = "select * from ";
                 strSQL += "  (select M.*, A.Am_AccName WorkerName , C.AD_City City,D.AM_AccName SalesAcc ";
                 strSQL += "  from jobwork_master M, account_master A, account_detail C,account_master D ";
@@ -115,9 +116,16 @@ namespace ABM6_Invoice.DataLayer
                         }
                         else
                         {
-                            // Only the month numbers of the filter dates are compared, so 1 Nov to
-                            // 28 Feb gives "between 11 and 2", which no month satisfies.
-                            strSQL += "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            // Only the month numbers of the filter dates are compared. A range that
+                            // crosses a year end, such as 1 Nov to 28 Feb, matches months 11 to 12 and 1 to 2.
+                            if (ObjInvoiceFilter.FromDate.Month > ObjInvoiceFilter.ToDate.Month)
+                            {
+                                strSQL += "  or month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
+                            else
+                            {
+                                strSQL += "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
                         }
                     }
                     else
@@ -148,10 +156,11 @@ namespace ABM6_Invoice.DataLayer
                 // A left join keeps vouchers that have no item rows. For those, totalMtrs,
                 // TotalDiff and TotalReQ come back null.
                 strSQL += " left join (select sum(IT_Mtrs) totalMtrs,sum(IT_Ptr) TotalDiff,sum(IT_Cut) TotalReQ, IT_Id from jobwork_transaction group by IT_ID) TB  on A.IM_Id = TB.IT_Id ";
+                strSQL += " Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddRange(Params.ToArray());
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 while (dt.Read())
                 {
@@ -262,14 +271,17 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 return null;
             }
         }
 
         /// <summary>
         /// Deletes the voucher, its item rows, its stock entries for the given prefix and its stock
-        /// references. It returns 0 on success and also on failure, so the result cannot tell them
-        /// apart.
+        /// references. It returns 0 on success and -1 on failure.
         /// </summary>
         public int Delete_StockVoucher_BELSAREX(long Id, string Prefix, string Flag)
         {
@@ -287,9 +299,9 @@ namespace ABM6_Invoice.DataLayer
                 if (RefId != "")
                 {
                     // Item ids are captured before the stock rows are deleted, so each item's
-                    // opening and closing stock can be recomputed afterwards. The group by gives
+                    // opening and closing stock can be recomputed afterwards. Distinct gives
                     // one row per item.
-                    string strSQL = " select * from stock_master where S_Id=" + Id + " and S_VoucherType = @Prefix  group by S_ItemId  ";
+                    string strSQL = " select distinct S_ItemId from stock_master where S_Id=" + Id + " and S_VoucherType = @Prefix  ";
                     MySqlDataAdapter adp = new MySqlDataAdapter(strSQL,cn);
                     adp.SelectCommand.Parameters.AddWithValue("@Prefix", Prefix);
                     DataTable dt = new DataTable();
@@ -319,7 +331,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
@@ -330,6 +342,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void Delete_StockVoucher_From_reference_BELSAREX(string Ids, string strType)
         {
+            MySqlDataReader dr6 = null;
             try
             {
                 string strSQL;
@@ -337,7 +350,7 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader();
                 MySqlCommand cmd6 = new MySqlCommand(strSQL, cn);
                 cmd6.Parameters.AddWithValue("@Type", strType);
-                MySqlDataReader dr6 = cmd6.ExecuteReader();
+                dr6 = cmd6.ExecuteReader();
                 List<AmisysItem> lstReference = new List<AmisysItem>();
                 // Each reference records the row it points to: SR_RefId, SR_RefType, SR_ItemId and
                 // SR_SrNo.
@@ -375,6 +388,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr6 != null && !dr6.IsClosed)
+                {
+                    dr6.Close();
+                }
             }
         }
 
