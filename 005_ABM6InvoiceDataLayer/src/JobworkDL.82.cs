@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_JObOutUnstiched_BELSAREX(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -42,7 +43,6 @@ namespace ABM6_Invoice.DataLayer
                 RSql += "  Order By A.IM_OrderId,A.IM_Id ";
 
                 MySqlCommand cmd = new MySqlCommand(RSql, cn);
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
@@ -207,6 +207,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // Every failure is shown in a message box and written to the exception log, then
                 // null is returned. Callers have to handle null as well as an empty list.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
@@ -223,6 +224,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Voucher.Defination.Stockreference> Read_Transaction_For_JobOutUnstiched_BELSAREX(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -233,7 +235,7 @@ namespace ABM6_Invoice.DataLayer
                 // IT is the job-work's own stock row and SR is the source row it points at.
                 // Invoice number, date, supplier account, metres and remarks are all taken from
                 // SR, not from IT.
-                Rsql += " select IT.*,IT1.IT_Rate ,IT1.IT_SubTotal ,IT1.IT_RMExtra1,SR.SR_InvNo Invno,SR.SR_Date InvDate,SR.SR_AccId SuppId,SR.SR_Mtrs Mtrs,I.IM_ItemName ItemName ,AM.AM_AccName AccName, SR.SR_Remarks ItRemarks   ";
+                Rsql += " select IT.*,IT1.IT_SrNo,IT1.IT_Rate ,IT1.IT_SubTotal ,IT1.IT_RMExtra1,SR.SR_InvNo Invno,SR.SR_Date InvDate,SR.SR_AccId SuppId,SR.SR_Mtrs Mtrs,I.IM_ItemName ItemName ,AM.AM_AccName AccName, SR.SR_Remarks ItRemarks   ";
                 Rsql += " from stock_reference  IT ,items I,account_master AM ,stock_reference SR ,jobwork_transaction IT1";
                 // The self-join matches the source on id, serial number and item. This ties a
                 // job-work line to exactly one source line.
@@ -253,8 +255,9 @@ namespace ABM6_Invoice.DataLayer
                 // entry's own issue is not counted as already taken.
                 Rsql += " (select SR_RefId REfId,Sr_ItemId ItemId,Sr_SrNo SrNo,sum(SR_Mtrs) RcvdMtrs  from stock_reference where  SR_Type in ('JO','S','PR') and SR_Id != " + Id + " group by SR_RefId ,Sr_ItemId,Sr_SrNo) B ";
                 Rsql += " on A.SR_RefId = B.REfId and A.Sr_ItemId = B.ItemId and A.Sr_SrNo = B.SrNo ";
+                Rsql += " order by A.IT_SrNo ";
                 MySqlCommand cmd = new MySqlCommand(Rsql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
 
@@ -317,6 +320,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
