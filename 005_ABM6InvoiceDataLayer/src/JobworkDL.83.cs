@@ -451,7 +451,7 @@ namespace ABM6_Invoice.DataLayer
                     // becomes 'T'. Over-receipt also clears it.
                     if (RMRcvdPcs >= JobPcs)
                     {
-                        strSql = " Update  jobwork_transaction set IT_Cleared ='T',IT_RcvdPcs = " + rcvdpcs + "";
+                        strSql = " Update  jobwork_transaction set IT_Cleared ='T',IT_RcvdPcs = " + RMRcvdPcs + "";
                         strSql = strSql + " where IT_Id = " + RefId + "  " + " and It_ItemId = " + JobItemId + " and It_srNo = " + SrNo + " and  IT_Desc1 = @Desc1";
                         MySqlCommand cmd = new MySqlCommand(strSql, cn);
                         cmd.Parameters.AddWithValue("@Desc1", Desc1);
@@ -459,7 +459,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else
                     {
-                        strSql = " Update  jobwork_transaction set IT_Cleared ='F',IT_RcvdPcs = " + rcvdpcs + " ";
+                        strSql = " Update  jobwork_transaction set IT_Cleared ='F',IT_RcvdPcs = " + RMRcvdPcs + " ";
                         strSql = strSql + " where IT_Id = " + RefId + " " + " and It_ItemId = " + JobItemId + " and It_srNo = " + SrNo + " and  IT_Desc1 = @Desc1";
                         MySqlCommand cmd = new MySqlCommand(strSql, cn);
                         cmd.Parameters.AddWithValue("@Desc1", Desc1);
