@@ -27,6 +27,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_For_JobOutUnstiched_Direct_BELSAREX(Int64 Id, Int64 EditId)
         {
+            MySqlDataReader dtrow = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -66,7 +67,7 @@ namespace ABM6_Invoice.DataLayer
                     " IT_Flag,IT_Desc1 ) C on A.IT_Id = C.IT_RefId and A.IT_SrNo = C.IT_Flag "+
                     " and A.IT_ItemId = C.IT_RmItemId and A.IT_Desc1= C.IT_Desc1;";
                 MySqlCommand oCmdSel = new MySqlCommand(sqlStr, cn);
-                MySqlDataReader dtrow = oCmdSel.ExecuteReader();
+                dtrow = oCmdSel.ExecuteReader();
                 while (dtrow.Read())
                 {
                     JobworkTransaction objTrans = new JobworkTransaction();
@@ -169,6 +170,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dtrow != null && !dtrow.IsClosed)
+                {
+                    dtrow.Close();
+                }
                 return null;
 
             }
@@ -180,6 +185,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkInUnstitchedNew_BELSAREX(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dtrow = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -305,7 +311,7 @@ namespace ABM6_Invoice.DataLayer
                 // Only the values collected in oParams are bound. The other filters are already
                 // written into the text.
                 oCmdSel.Parameters.AddRange(oParams.ToArray());
-                MySqlDataReader dtrow = oCmdSel.ExecuteReader();
+                dtrow = oCmdSel.ExecuteReader();
                 while (dtrow.Read())
                 {
                     Jobwork objInv = new Jobwork();
@@ -411,6 +417,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dtrow != null && !dtrow.IsClosed)
+                {
+                    dtrow.Close();
+                }
                 return null;
             }
         }
