@@ -371,6 +371,7 @@ namespace ABM6_Invoice.DataLayer
                             RecQnt = Convert.ToDouble(dr1["TotalPcs"].ToString());
                     }
                     dr1.Close();
+                    CsMtrs = RecQnt;
                     // The comparison is >=, so receiving more than was sent still clears the line.
                     if (RecQnt >= Mtrs)
                     {
