@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromJobworkInUnstiched_To_rpt_invoice_BELSAREX(Int64 Id, string PrintFlag,char withaddress,string Prefix)
         {
+            MySqlDataReader rd_Invoice = null;
             try
             {
 
@@ -46,7 +47,7 @@ namespace ABM6_Invoice.DataLayer
                 str += " and   OM.IM_Id = " + Id + "   ";
                 MySqlCommand cmd = new MySqlCommand(str, cn);
 
-                MySqlDataReader rd_Invoice = cmd.ExecuteReader();
+                rd_Invoice = cmd.ExecuteReader();
 
 
                 // If no row matches, the loop never runs and an empty list is still passed to
@@ -299,6 +300,8 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (rd_Invoice != null && !rd_Invoice.IsClosed)
+                    rd_Invoice.Close();
                 // Failures are shown in a message box and logged, and nothing is rethrown. The
                 // caller cannot tell that no rows were saved.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   "
@@ -322,6 +325,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_For_JobInDuptta_BELSAREX(Int64 Id)
         {
+            MySqlDataReader rd = null;
             try
             {
 
@@ -343,7 +347,7 @@ namespace ABM6_Invoice.DataLayer
 
 
 
-                MySqlDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
 
                 while (rd.Read())
                 {
@@ -450,7 +454,7 @@ namespace ABM6_Invoice.DataLayer
 
                 }
                 // The reader is closed before returning so the connection can serve the next
-                // command. On an exception the reader is left open.
+                // command. On an exception the reader is closed in the catch.
                 rd.Close();
 
                 return List;
@@ -459,6 +463,8 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception excsp)
             {
+                if (rd != null && !rd.IsClosed)
+                    rd.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   "
                              + excsp.Message + " Source : " + excsp.Source;
                 MessageBox.Show(LogMessage);
