@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_History_For_JobworkInvoice_Direct_BELSAREX(string Id, string EditId)
         {
+            MySqlDataReader DR = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -57,7 +58,7 @@ namespace ABM6_Invoice.DataLayer
                 sqlText += " IT_Flag,IT_Desc1 ) C on A.IT_Id = C.IT_RefId and A.IT_SrNo = C.IT_Flag ";
                 sqlText += " and A.IT_ItemId = C.IT_RmItemId and A.IT_Desc1= C.IT_Desc1;";
                 query.CommandText = sqlText;
-                MySqlDataReader DR = query.ExecuteReader();
+                DR = query.ExecuteReader();
                 while (DR.Read())
                 {
                     JobworkTransaction InvoiceDetailsDefination = new JobworkTransaction();
@@ -147,13 +148,17 @@ namespace ABM6_Invoice.DataLayer
                     ListInvoice.Add(InvoiceDetailsDefination);
 
                 }
-                // The reader is closed only on success, and the connection is not closed in this
-                // method.
+                // The reader is closed here on success, or in the catch on failure, and the
+                // connection is not closed in this method.
                 DR.Close();
                 return ListInvoice;
             }
             catch (Exception Ex)
             {
+                if (DR != null && !DR.IsClosed)
+                {
+                    DR.Close();
+                }
                 // The log text is built as "Err ~ class ~ method() : message Source : source".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + "  :   " + Ex.Message + " Source : " + Ex.Source + "";
                 MessageBox.Show(LogMessage);
