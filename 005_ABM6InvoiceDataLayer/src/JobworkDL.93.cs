@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         public void update_JobOut_Clear_Dyeing(long RefId)
         {
 
+            MySqlDataReader DrIT_L1 = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -28,7 +29,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand CmdIT_L1 = new MySqlCommand(Qry, cn);
                 CmdIT_L1.Parameters.AddWithValue("@RefId", RefId);
-                MySqlDataReader DrIT_L1 = CmdIT_L1.ExecuteReader();
+                DrIT_L1 = CmdIT_L1.ExecuteReader();
                 while (DrIT_L1.Read())
                 {
                     Int64 nItemid = Convert.ToInt64(DrIT_L1["IT_ItemId"].ToString());
@@ -161,6 +162,13 @@ namespace ABM6_Invoice.DataLayer
                        " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (DrIT_L1 != null && !DrIT_L1.IsClosed)
+                {
+                    DrIT_L1.Close();
+                }
             }
         }
     }
