@@ -22,10 +22,11 @@ namespace ABM6_Invoice.DataLayer
         // Read Jobwork from Database
         public Jobwork Read_JobworkNew_Cutting(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // Slot 0 serves the outer reader. The methods here do not close it, and only the
-                // reader is closed on success.
+                // reader is closed, on success or on error.
                 cn = objCmp.ConnectForReader(0);
                 string strCmd = "";
 
@@ -54,7 +55,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strCmd, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // The query can only return the one JI-C master with this Id. If no row is found,
                 // an empty Jobwork with default values is returned rather than null.
@@ -138,6 +139,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message names this class and the failing method so the log entry can be
                 // traced. The message box is modal, so the read does not return until the user
                 // dismisses it.
@@ -158,6 +160,7 @@ namespace ABM6_Invoice.DataLayer
         public List<JobworkTransaction> Read_Transaction_Item_CuttingIN(long Id)
         {
 
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -176,7 +179,7 @@ namespace ABM6_Invoice.DataLayer
                 
                 MySqlCommand cmd = new MySqlCommand(strCmd, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -282,6 +285,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
