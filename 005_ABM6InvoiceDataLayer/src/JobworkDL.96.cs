@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
       public Jobwork Read_JobworkInNew_Dyeing(long Id ) 
 	{
 
+		MySqlDataReader dr = null;
 		try {
 			// cn is a field, so each call replaces the connection used by the previous call.
 			cn = objCmp.ConnectForReader(0L);
@@ -55,7 +56,7 @@ namespace ABM6_Invoice.DataLayer
 
             MySqlCommand cmd = new MySqlCommand(qry,cn);
             cmd.Parameters.AddWithValue("@Id", Id);
-            MySqlDataReader dr = cmd.ExecuteReader();
+            dr = cmd.ExecuteReader();
 			// A while loop instead of a single Read means the last returned row wins when several
 			// rows come back.
 			while (dr.Read()) {
@@ -236,12 +237,13 @@ objClass.InvQty = System.Convert.ToDouble(dr["InvQty"].ToString());
                 // Sum of IT_PTS across all transaction lines of this record.
                 objClass.TotalRoundOff = System.Convert.ToDouble(dr["TotalRoundOff"].ToString());
 			}
-			// The reader is closed only on the success path.
+			// The reader is closed here on the success path, and in the catch block otherwise.
 			dr.Close();
 		
 			return(objClass);
 		
 		} catch (Exception err) {
+			if (dr != null && !dr.IsClosed) dr.Close();
 
 			// The log text combines the class name, method name, exception message and source, so
 			// each log entry points to this read.
