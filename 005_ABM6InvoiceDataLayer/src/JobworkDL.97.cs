@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkInNew_Cuting(long Id, long ItemId, long SrNo)
         {
+            MySqlDataReader dr = null;
 
             try
             {
@@ -55,7 +56,7 @@ namespace ABM6_Invoice.DataLayer
                 strRead = strRead + " ) B on A.IM_Id = B.RefId; ";
 
                 MySqlCommand cmd = new MySqlCommand(strRead, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // The match is on a single transaction line, so at most one row is expected; if
                 // more rows come back, each one overwrites the fields and the last row wins.
@@ -147,13 +148,14 @@ namespace ABM6_Invoice.DataLayer
                     }
                     
                 }
-                // The reader is closed only on the success path; when an exception is thrown,
-                // control goes to the catch without closing it.
+                // The reader is closed here on success, and in the catch when an exception is
+                // thrown.
                 dr.Close();
                 return obj;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 // The message carries the class name and method name so the log shows which loader
                 // failed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -171,6 +173,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public Jobwork Read_JobworkOutNew_Stitch(long Id, long ItemId, long SrNo)
         {
+            MySqlDataReader dr = null;
 
             try
             {
@@ -195,7 +198,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(strRead, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -280,6 +283,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 // This uses the same report-and-return-null handling as the cutting loader;
                 // callers must check for null.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
