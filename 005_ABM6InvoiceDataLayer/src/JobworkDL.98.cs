@@ -39,6 +39,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkDyeingIn(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader myReader = null;
             try
             {
 
@@ -67,7 +68,7 @@ namespace ABM6_Invoice.DataLayer
                 // TB collapses jobwork_transaction to one row per IT_ID holding the received,
                 // damaged, sorted, total and invoiced piece sums. It is inner-joined on IM_Id, so
                 // a master with no transaction rows never appears in the result.
-                strQry += "   (select IT_pcs totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, Sum(IT_PTS) TotalFaint, IT_Id  from jobwork_transaction group by IT_ID) TB ";
+                strQry += "   (select sum(IT_pcs) totalQty,sum(IT_RcvdPcs) RcvdPcs,sum(IT_DamagedPCS) DamagedPcs,sum(IT_SortedPcs) SortedPcs,sum(IT_TotalPcs) TotalPcs, Sum(IT_InvQty) InvQty, Sum(IT_PTS) TotalFaint, IT_Id  from jobwork_transaction group by IT_ID) TB ";
                 strQry += " where  M.IM_CustId=A.AM_AccId  and M.IM_SuppId= B.Am_AccId and TB.IT_Id = M.IM_Id     ";
 
 
@@ -202,8 +203,6 @@ namespace ABM6_Invoice.DataLayer
                 // Every value added to lstParams must have its placeholder in strQry, and the
                 // reverse, or the command fails.
                 mySqlCommand.Parameters.AddRange(lstParams.ToArray());
-
-                MySqlDataReader myReader;
 
                 myReader = mySqlCommand.ExecuteReader();
 
@@ -414,6 +413,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (myReader != null && !myReader.IsClosed) myReader.Close();
                 // Message format: "Err ~ <class> ~ <method>() : <message> Source : <source>". The
                 // same text goes to the dialog and to the exception log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source + "";
