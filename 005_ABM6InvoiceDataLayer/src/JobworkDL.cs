@@ -54,6 +54,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Jobwork Read_Invoice_PerolPump(Int64 Id, string RefType)
         {
+            MySqlDataReader rdr = null;
             try
             {
                 #region "standard"
@@ -84,7 +85,7 @@ namespace ABM6_Invoice.DataLayer
                 // A null RefType is sent as an empty string, so the comparison is always made
                 // against a value rather than SQL NULL.
                 cmd.Parameters.AddWithValue("@RefType", RefType ?? "");
-                MySqlDataReader rdr = cmd.ExecuteReader();
+                rdr = cmd.ExecuteReader();
                 // If account_detail holds several rows for the customer, this loop runs once per
                 // row. Each pass overwrites the same object, so the last row's City wins.
                 while (rdr.Read())
@@ -354,6 +355,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception e)
             {
+                if (rdr != null && !rdr.IsClosed)
+                {
+                    rdr.Close();
+                }
                 // Every failure ends here. The message is shown to the user, written to the
                 // exception log, and the method returns null, so callers must check for null
                 // before using the invoice.
