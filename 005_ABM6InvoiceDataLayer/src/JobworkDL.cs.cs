@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
     {
         public Jobwork Read_JobworkNew_Dyeing(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -57,7 +58,7 @@ namespace ABM6_Invoice.DataLayer
     // then NULL.
     qry = qry + " and SR1.SR_Type ='P' Group by SR.SR_Id ) D on A.IM_Id = D.SRId \n";            
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
 
                 // If nothing matches, the loop never runs and a default Jobwork is returned rather
@@ -422,13 +423,14 @@ namespace ABM6_Invoice.DataLayer
                     objJob.Mtrs = Convert.ToDouble(dr["totalMtrs"].ToString());
                     objJob.RMMtrs = Convert.ToDouble(dr["totalRMMtrs"].ToString());
                 }
-                // The reader is closed only on the success path. On an exception the catch block
-                // runs without closing it.
+                // The reader is closed here on the success path. On an exception the catch block
+                // closes it.
                 dr.Close();
                 return objJob;
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message names the class and method so that a logged error can be traced. The
                 // exception source is appended.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
