@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.JobworkTransaction> Read_Transaction_For_JobInDupatta_BELSAREX(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -40,7 +41,7 @@ namespace ABM6_Invoice.DataLayer
                 strSql += " and  IT.IT_Id  =" + Id + "  ";
 
                 MySqlCommand MyCmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dr = MyCmd.ExecuteReader();
+                dr = MyCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     ABM6_Invoice.Defination.JobworkTransaction ObjSampleTrans = new ABM6_Invoice.Defination.JobworkTransaction();
@@ -122,6 +123,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message
                 + " Source : " + err.Source;
 
@@ -140,6 +142,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> ReadAll_JobworkInDupattaNew_BELSAREX(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -252,7 +255,7 @@ namespace ABM6_Invoice.DataLayer
                 // Only the values collected in parameters are bound; the other filters are written
                 // into the SQL text.
                 MyCmd.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader dr = MyCmd.ExecuteReader();
+                dr = MyCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     ABM6_Invoice.Defination.Jobwork ObjJobwork = new ABM6_Invoice.Defination.Jobwork();
@@ -353,6 +356,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message
                 + " Source : " + err.Source;
 
@@ -371,7 +375,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int DeleteJobworkInDupatta_BELSAREX(Int64 Id, String Prifix)
         {
-
+            MySqlDataReader dr1 = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -379,7 +383,7 @@ namespace ABM6_Invoice.DataLayer
                 // needed for the clearing update at the end; if no master row exists, it stays 0.
                 long IM_RefId = 0;
                 MySqlCommand MyCmd1 = new MySqlCommand("SELECT * from jobwork_master where IM_Id=" + Id, cn);
-                MySqlDataReader dr1 = MyCmd1.ExecuteReader();
+                dr1 = MyCmd1.ExecuteReader();
                 while (dr1.Read())
                 {
                     IM_RefId = Convert.ToInt64(dr1["IM_RefId"].ToString());
@@ -425,6 +429,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr1 != null && !dr1.IsClosed) dr1.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message
                 + " Source : " + err.Source;
 
