@@ -394,6 +394,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public OrderDispatchMaster Read_OrderInvoice(long Id, string RefType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -402,7 +403,7 @@ namespace ABM6_Invoice.DataLayer
                 qry = " select * from  orderdispatch_master IM ";
                 qry = qry + "   where  IM.IM_Id=" + Id;
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     ObjIM.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
@@ -449,6 +450,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Err)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -462,6 +464,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<OrderDispatchTransaction> Read_TransactionNew(long Id, int ItemId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -470,7 +473,7 @@ namespace ABM6_Invoice.DataLayer
                 qry = qry + "  SELECT * FROM  orderdispatch_transaction where IT_Id = " + Id + "   ";
                 qry = qry + "   order by IT_SerialNo,IT_SrNo ";
                 MySqlCommand cmd = new MySqlCommand(qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -515,6 +518,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Err)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
