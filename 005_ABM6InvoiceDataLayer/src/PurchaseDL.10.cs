@@ -62,6 +62,11 @@ namespace ABM6_Invoice.DataLayer
                         Update_Transport_CustomerWise(ref ObjInvoice);
                     }
 
+                    if (id <= 0)
+                    {
+                        return id;
+                    }
+
                     // From here on, id holds the result of the most recent save. With no item
                     // lines it stays the master id. Otherwise it ends as the last line's result,
                     // and that value gates the challan update below.
