@@ -35,6 +35,8 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand myCommand = new MySqlCommand(Query, cn);
                 MySqlDataReader Dr = myCommand.ExecuteReader();
 
+                try
+                {
                 while (Dr.Read())
                 {
                     
@@ -116,7 +118,11 @@ namespace ABM6_Invoice.DataLayer
 
                     aList.Add(bT);
                 }
-                Dr.Close();
+                }
+                finally
+                {
+                    Dr.Close();
+                }
                 return aList;  
                 
             }
@@ -194,18 +200,17 @@ namespace ABM6_Invoice.DataLayer
                             LstItem.Add(oItem);
                             objAmiData = ObjPur.InvoiceItemDetail[i];
                             Result = ObjAmiDL.Save(objAmiData);
-                            // Result ends up holding the outcome of the last line saved. A failed
-                            // line in the middle does not stop the loop, and if the last save does
-                            // not return 1, that value is what the challan step and the caller
-                            // see.
+                            // A line save that does not return 1 stops the loop with Result set to
+                            // 0, which is what the challan step and the caller see.
                             if (Result == 1) { Result = Convert.ToInt64(InvoiceId); }
+                            else { Result = 0; break; }
 
 
                         }
                     }
 
-                    // This runs even when the header save failed, using an empty list in that
-                    // case.
+                    // Nothing below runs when the header or a line did not save.
+                    if (Result <= 0) return Result;
                     Update_Item_Rate(ref LstItem);
 
                     // Cash bills get no party reference, since there is no outstanding amount to
