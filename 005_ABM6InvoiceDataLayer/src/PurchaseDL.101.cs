@@ -268,7 +268,8 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strsql, cn);
                 cmd.Parameters.AddRange(lstParams.ToArray());
 
-                MySqlDataReader sqldr = cmd.ExecuteReader();
+                using (MySqlDataReader sqldr = cmd.ExecuteReader())
+                {
                 while (sqldr.Read())
                 {
                     Purchase dt = new Purchase();
@@ -496,6 +497,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjLstInvoice.Add(dt);
                 }
                 sqldr.Close();
+                }
             }
             catch (Exception ex)
             {
