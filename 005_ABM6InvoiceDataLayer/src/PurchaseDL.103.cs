@@ -168,7 +168,7 @@ namespace ABM6_Invoice.DataLayer
                         oGlobal.objLog.WriteLog(LogMessage);
                         LogMessage = "Call Function Delete_FromVoucher";
                         oGlobal.objLog.WriteLog(LogMessage);
-                        Delete_FromVoucher_Comm(ObjInvoice.Id__IM_Id, "Comm");
+                        Delete_FromVoucher_Comm(ObjInvoice.Id__IM_Id, "PComm");
                         LogMessage = "      Suceess.... Delete_FromVoucher";
                         oGlobal.objLog.WriteLog(LogMessage);
                         LogMessage = "Call Function Save_InvoiceToreference";
@@ -341,7 +341,7 @@ namespace ABM6_Invoice.DataLayer
                 String SqlText;
                 // Collects the account ids of the matching voucher rows before they are deleted,
                 // so their balances can be recalculated once the rows are gone.
-                SqlText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (@Flag) ";
+                SqlText = "select *  from vouchers where V_Id=" + Id + " and V_Type=@Flag ";
                 MySqlCommand Cmd1 = new MySqlCommand(SqlText, cn);
                 Cmd1.Parameters.AddWithValue("@Flag", Flag);
                 // Holds at most 10 account ids; a reader with more rows would throw on the
@@ -355,6 +355,7 @@ namespace ABM6_Invoice.DataLayer
                     vals[i] = AccId.ToString();
                     i = i + 1;
                 }
+                Reader.Close();
 
 
                 // The read above and the delete below each get their connection from
