@@ -367,9 +367,9 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
 		oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On any error the method returns false, the same answer as "no references found".
-                // Callers cannot tell a failed check from an invoice with no 'SC' references.
-                return false;
+                // On any error the method returns true, the same answer as "references found", so
+                // an invoice is not treated as free to edit or delete when the check could not run.
+                return true;
             }
         }
 
