@@ -53,13 +53,13 @@ namespace ABM6_Invoice.DataLayer
                 // opening and closing balances must be recalculated.
                 string qry1 = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('P') and  V_Type='PComm'";
                 MySqlCommand cmd11 = new MySqlCommand(qry1, cn);
-                // Room for at most 10 accounts. An 11th voucher row makes the index run past the
-                // array, and the catch block takes over before any balance is rebuilt.
+                // Starts with room for 10 accounts and grows when more voucher rows are read.
                 string[] accid = new string[10];
                 MySqlDataReader RS2 = cmd11.ExecuteReader();
                 int ii1 = 0;
                 while (RS2.Read())
                 {
+                    if (ii1 == accid.Length) Array.Resize(ref accid, accid.Length * 2);
                     accid[ii1] = Convert.ToInt64(RS2["V_AccId"].ToString()).ToString();
                     ii1++;
                 }
@@ -225,9 +225,9 @@ namespace ABM6_Invoice.DataLayer
                     {
                         LogMessage = "Call Function Save_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
-                        // OpeningFlag is false here, so the opening and closing stock is not
+                        // OpeningFlag is true here, so the opening and closing stock is
                         // recalculated in this call.
-                        Save_InvoiceToStockMaster_Inventory_Return(ref ObjInvoice, "New", false);
+                        Save_InvoiceToStockMaster_Inventory_Return(ref ObjInvoice, "New", true);
                         LogMessage = "      Success Save_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
                     }
@@ -318,7 +318,7 @@ namespace ABM6_Invoice.DataLayer
 
                         LogMessage = "Call FunctionSave_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
-                        Save_InvoiceToStockMaster_Inventory_Return(ref ObjInvoice, "New", false);
+                        Save_InvoiceToStockMaster_Inventory_Return(ref ObjInvoice, "New", true);
                         LogMessage = "      Suceess.... Save_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
 
@@ -447,8 +447,8 @@ namespace ABM6_Invoice.DataLayer
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message
                     + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
 
             }
         }
