@@ -118,15 +118,14 @@ namespace ABM6_Invoice.DataLayer
                 // limit on the stored bill amount.
                 if (ObjInvoiceFilter.AmountFrom != -1)
                 {
-                    // The amount is joined in using the current culture's number format. With a
-                    // comma decimal separator, 12.5 would be written as "12,5" and the SQL would
-                    // break.
-                    strSql = strSql + " and M.IM_BillAmt >= " + ObjInvoiceFilter.AmountFrom;
+                    // The amount is joined in using the invariant culture's number format, so the
+                    // decimal separator is always a point.
+                    strSql = strSql + " and M.IM_BillAmt >= " + Convert.ToString(ObjInvoiceFilter.AmountFrom, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 if (ObjInvoiceFilter.AmountTo != -1)
                 {
-                    strSql = strSql + " and M.IM_BillAmt <= " + ObjInvoiceFilter.AmountTo;
+                    strSql = strSql + " and M.IM_BillAmt <= " + Convert.ToString(ObjInvoiceFilter.AmountTo, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 if (ObjInvoiceFilter.CashCredit != null && ObjInvoiceFilter.CashCredit != "")
                 {
@@ -236,9 +235,10 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 cmd.Parameters.AddRange(lstParams.ToArray());
-                // The reader is closed only on the success path. If an exception is thrown while
-                // reading, it is left open.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // The reader is closed when the using block is left, whether reading ends
+                // normally or an exception is thrown while reading.
+                using (MySqlDataReader dr = cmd.ExecuteReader())
+                {
 
                 while (dr.Read())
                 {
@@ -487,6 +487,7 @@ namespace ABM6_Invoice.DataLayer
                     LstInvoice.Add(objInvoice);
                 }
                 dr.Close();
+                }
             }
             catch (System.Exception ex)
             {
