@@ -61,6 +61,8 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 MySqlDataReader dr = cmd.ExecuteReader();
+                try
+                {
                 while (dr.Read())
                 {
                     ABM6_Quote.Defination.rpt_invoice objRptinv = new ABM6_Quote.Defination.rpt_invoice();
@@ -425,9 +427,13 @@ namespace ABM6_Invoice.DataLayer
                     lstObj.Add(objRptinv);
 
                 }
+                }
+                finally
+                {
                 // The reader is closed before saving, so the connection is free for
                 // SaveTo_rpt_invoice.
                 dr.Close();
+                }
                 // The save runs only after every line has been read. An exception on any line
                 // skips the save for the whole bill.
                 SaveTo_rpt_invoice(lstObj, PrintFlag);
