@@ -29,7 +29,7 @@ namespace ABM6_Invoice.DataLayer
                 // Inner query sums pieces per bill; the bill amount is taken once per bill, since
                 // summing it in a join with transaction rows would count it once per line. The
                 // outer query then adds bills per day.
-                string sqlCommText = " select  A.IM_Date Date, sum(A.IM_BillAmt) TotalAmt, sum(A.TotalQty) TotalQty from ( ";
+                string sqlCommText = " select  date(A.IM_Date) Date, sum(A.IM_BillAmt) TotalAmt, sum(A.TotalQty) TotalQty from ( ";
                 sqlCommText += " SELECT M.IM_Date,M.IM_BillAmt ,Sum(IT.IT_Pcs) TotalQty ";
                 sqlCommText += " FROM purchase_master M,purchase_transaction IT ";
                 // Purchase returns carry prefix PR and are left out of the totals.
@@ -38,7 +38,7 @@ namespace ABM6_Invoice.DataLayer
                 // are passed as yyyy-MM-dd strings.
                 sqlCommText += "   and  date(M.IM_Date) BETWEEN  (@FromDate) and (@ToDate)";
                 sqlCommText += " group by M.IM_Id ) A  ";
-                sqlCommText += " group by A.IM_Date order by A.IM_Date desc ";
+                sqlCommText += " group by date(A.IM_Date) order by date(A.IM_Date) desc ";
 
                 MySqlDataAdapter da = new MySqlDataAdapter(sqlCommText, cn);
                 da.SelectCommand.Parameters.AddWithValue("@FromDate", FromDateNew);
