@@ -76,13 +76,12 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            // Res is overwritten by every line save. The value left after the loop
-                            // is the one that decides whether the challans get cleared. An invoice
-                            // with no lines keeps the header result.
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            // A failed line save sets Res to 0, and later lines do not restore it.
+                            // The value left after the loop decides whether the challans get
+                            // cleared. An invoice with no lines keeps the header result.
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(InvoiceId);
+                                Res = 0;
                             }
                         }
                     }
@@ -163,10 +162,9 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                                Res = 0;
                             }
 
                         }
@@ -215,7 +213,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                 }
-                // The challans are cleared only when the last save reported an id. In Edit mode
+                // The challans are cleared only when no save failed. In Edit mode
                 // this runs again on every save and overwrites the invoice id stored on the
                 // challans.
                 if (Res > 0)
