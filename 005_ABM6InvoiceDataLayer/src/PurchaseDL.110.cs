@@ -248,6 +248,8 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader dr;
                 dr = oCmd.ExecuteReader();
 
+                try
+                {
                 while (dr.Read())
                 {
                     Purchase dt = new Purchase();
@@ -415,7 +417,10 @@ namespace ABM6_Invoice.DataLayer
                     {
                         // With QtyType "S", the stored bill amount is replaced by the value in
                         // IM_Note3. This feeds the pending and cleared checks below.
-                        dt.BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_Note3"].ToString());
+                        if (dr["IM_Note3"] != null && dr["IM_Note3"].ToString() != "")
+                        {
+                            dt.BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_Note3"].ToString());
+                        }
                     }
                     else
                     {
@@ -493,9 +498,13 @@ namespace ABM6_Invoice.DataLayer
                     LstInvoice.Add(dt);
                 }
 
-                // The reader is closed only on success. If a row throws, the reader and the
-                // connection opened above stay open.
-                dr.Close();
+                }
+                finally
+                {
+                    // The reader is closed whether or not a row throws, which frees the
+                    // connection opened above for later queries.
+                    dr.Close();
+                }
             }
 
             catch (Exception ex)
