@@ -40,8 +40,8 @@ namespace ABM6_Invoice.DataLayer
                 // a bill, so ifnull turns that into 0.
                 Cmd = Cmd + " (A.IM_BillAmt-ifnull(R.RcvdAmt,0)-ifnull(SR.SrAmt,0)) PendingAmt  " + Environment.NewLine;
                 
-                // When a bill has no received stock, Rcvdmtrs falls back to 2.
-                Cmd = Cmd + " from  ( select M.*, A.Am_AccName CustName ,B.AM_AccName AgentName, C.AD_City City,D.AM_AccName SalesAcc,ifnull(tb.Rcvdmtrs,2)   Rcvdmtrs,  concat(M.IM_Prefix,'-',M.IM_InvoiceNo)InvoiceNo   " + Environment.NewLine;
+                // When a bill has no received stock, Rcvdmtrs falls back to 0.
+                Cmd = Cmd + " from  ( select M.*, A.Am_AccName CustName ,B.AM_AccName AgentName, C.AD_City City,D.AM_AccName SalesAcc,ifnull(tb.Rcvdmtrs,0)   Rcvdmtrs,  concat(M.IM_Prefix,'-',M.IM_InvoiceNo)InvoiceNo   " + Environment.NewLine;
                 Cmd = Cmd + "  from purchase_master M, account_master A, account_master B,account_detail C,account_master D,   " + Environment.NewLine;
                 // Stock is summed per S_Id for purchase vouchers only. Because Tb is an inner
                 // join, only bills with at least one such stock row are listed.
