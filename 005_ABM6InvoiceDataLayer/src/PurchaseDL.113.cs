@@ -12,6 +12,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Purchase Read_DirectInvoice_ZENVATEC(long Id)
         {
+            MySql.Data.MySqlClient.MySqlDataReader objReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(3);
@@ -30,9 +31,9 @@ namespace ABM6_Invoice.DataLayer
                           + ") CM LEFT JOIN   (select  sum(IT_PCs) TotalQty,IT_Id from purchase_transaction "
                            + "  where IT_Id = " + Id + " ) CT ON CM.IM_Id = CT.IT_Id ";
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(s, cn);
-                // The reader is closed only on the success path, before the line items are read on
-                // the same connection. An exception inside the loop leaves it open.
-                MySql.Data.MySqlClient.MySqlDataReader objReader = cmd.ExecuteReader();
+                // On the success path the reader is closed before the line items are read on the
+                // same connection. If an exception occurs, the catch block closes it.
+                objReader = cmd.ExecuteReader();
                 // At most one row is expected because IM_Id is matched exactly. If more than one
                 // row arrived, each would overwrite the fields set by the one before it.
                 while (objReader.Read())
@@ -255,6 +256,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Ex)
             {
+                if (objReader != null && !objReader.IsClosed)
+                {
+                    objReader.Close();
+                }
                 // The log text has the form "Err ~ PurchaseDL ~  Read_DirectInvoice_ZENVATEC()  :
                 // <message> Source : <source>".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
