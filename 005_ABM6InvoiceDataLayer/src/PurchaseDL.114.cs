@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
        public List<Purchase> ReadAll_PurchaseList_ZENVATEC(InvoiceFilter ObjInvoiceFilter)
        {
 
+           MySqlDataReader dr = null;
            try
            {
                cn = objCmp.ConnectForReader(0);
@@ -138,10 +139,9 @@ namespace ABM6_Invoice.DataLayer
                }
                // The literal text "null" (any case) asks for invoices whose LR number is blank.
                // Otherwise a non-empty value is a prefix search, because the parameter below
-               // appends "%". The same pattern holds for City, OrderNo and CustRefNo. ToLower() is
-               // called first, so a null LRNo, City, OrderNo or CustRefNo throws and ends in the
-               // catch.
-               if (ObjInvoiceFilter.LRNo.ToLower() == "null")
+               // appends "%". The same pattern holds for City, OrderNo and CustRefNo. A null LRNo,
+               // City, OrderNo or CustRefNo is treated as empty and adds no condition.
+               if ((ObjInvoiceFilter.LRNo ?? "").ToLower() == "null")
                {
                    // Clearing the filter field here also changes the caller's filter object, so a
                    // later call with the same object no longer sees "null" and stops restricting
@@ -153,15 +153,15 @@ namespace ABM6_Invoice.DataLayer
                {
                    sql = sql + " and IM.IM_LRNo like @LRNo";
                }
-               if (ObjInvoiceFilter.City.ToLower() == "null")
+               if ((ObjInvoiceFilter.City ?? "").ToLower() == "null")
                {
                    sql = sql + " and C.AD_City = '' ";
                }
-               else if (ObjInvoiceFilter.City.ToString() != "")
+               else if (ObjInvoiceFilter.City != null && ObjInvoiceFilter.City != "")
                {
                    sql = sql + " and C.AD_City = @City";
                }
-               if (ObjInvoiceFilter.OrderNo.ToLower() == "null")
+               if ((ObjInvoiceFilter.OrderNo ?? "").ToLower() == "null")
                {
                    ObjInvoiceFilter.OrderNo = "";
                    sql = sql + " and IM.IM_OrderNo = '" + ObjInvoiceFilter.OrderNo + "'";
@@ -180,7 +180,7 @@ namespace ABM6_Invoice.DataLayer
                {
                    sql = sql + " and IM.IM_BillAmt <= " + ObjInvoiceFilter.AmountTo;
                }
-               if (ObjInvoiceFilter.CustRefNo.ToLower() == "null")
+               if ((ObjInvoiceFilter.CustRefNo ?? "").ToLower() == "null")
                {
                    ObjInvoiceFilter.CustRefNo = "";
                    sql = sql + " AND IM.IM_CustRefNo = '" + ObjInvoiceFilter.CustRefNo + "'";
@@ -219,7 +219,7 @@ namespace ABM6_Invoice.DataLayer
                cmd.Parameters.AddWithValue("@OrderNo", ObjInvoiceFilter.OrderNo + "%");
                cmd.Parameters.AddWithValue("@CustRefNo", ObjInvoiceFilter.CustRefNo + "%");
                cmd.Parameters.AddWithValue("@Unit", ObjInvoiceFilter.Unit ?? "");
-               MySqlDataReader dr = cmd.ExecuteReader();
+               dr = cmd.ExecuteReader();
 
 
                while (dr.Read())
@@ -481,14 +481,14 @@ namespace ABM6_Invoice.DataLayer
                    objlist.Add(tempObj);
                }
 
-               // The reader is closed only on success; on an exception the catch returns without
-               // closing it.
+               // The reader is closed here on success, and in the catch on an exception.
                dr.Close();
                return objlist;
 
            }
            catch (Exception ex)
            {
+               if (dr != null) dr.Close();
                LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
 
