@@ -21,12 +21,12 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Defination.Invoice> Read_PendinAgentCommBill_GST(long Id, long EditId, string strId, long SalesAccId)
         {
+            MySqlDataReader Track = null;
             try
             {
                 string SqlCmd;
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand Cmd;
-                MySqlDataReader Track;
                 SqlCmd = Environment.NewLine ?? "";
                 cn = objCmp.ConnectForReader(0);
                 List<Defination.Invoice> List = new List<Defination.Invoice>();
@@ -319,7 +319,11 @@ namespace ABM6_Invoice.DataLayer
             catch (Exception ex)
             {
                 // Any failure shows the message, logs it and returns null instead of a list, so
-                // callers have to check for null. The reader is not closed on this path.
+                // callers have to check for null. The reader is closed on this path.
+                if (Track != null && !Track.IsClosed)
+                {
+                    Track.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
