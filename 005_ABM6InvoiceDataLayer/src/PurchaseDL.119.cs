@@ -20,7 +20,7 @@ namespace ABM6_Invoice.DataLayer
             string SQL = "";
             List<ABM6_Invoice.Defination.Invoice> Invoice;
             MySqlCommand Cmd;
-            MySqlDataReader dr;
+            MySqlDataReader dr = null;
             ABM6_Invoice.Defination.Invoice objPrd;
             string TData;
             string[] tcom = null;
@@ -48,9 +48,9 @@ namespace ABM6_Invoice.DataLayer
                         idParams.Add("@sid" + k);
                     SQL = SQL + " and  IM.IM_Id in (" + string.Join(",", idParams) + ")" + Environment.NewLine;
                 }
-                // IM_CommId equals EditId, so EditId 0 picks bills with no commission entry. A
-                // positive EditId picks that entry's bills.
-                SQL = SQL + "  and  IM.IM_CommId = " + EditId + " " ;
+                // IM_CommId equals EditId or 0, so EditId 0 picks bills with no commission entry. A
+                // positive EditId picks that entry's bills plus bills with no commission entry.
+                SQL = SQL + "  and  (IM.IM_CommId = " + EditId + " or IM.IM_CommId = 0) " ;
                 // Only purchase references (R_Type 'P') that are already cleared (R_Clear 'T')
                 // qualify, and only for this agent.
                 SQL = SQL + " and R.R_Type = 'P' and R.R_Clear = 'T' and  IM.IM_AgentId = " + Id + "  order by IM_InvNo,IM_Date ) "+ Environment.NewLine;
@@ -278,6 +278,8 @@ namespace ABM6_Invoice.DataLayer
             {
                 // Errors are shown to the user and written to the exception log, and the method
                 // then returns null.
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + GetType().Name +" ~  " +MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
