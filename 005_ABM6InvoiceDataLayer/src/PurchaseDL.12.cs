@@ -21,15 +21,14 @@ namespace ABM6_Invoice.DataLayer
         #region delete_challan
         /// <summary>
         /// Marks the job-work challans named in a comma-separated ID list as unpaid on "Delete" and
-        /// as paid for any other flag. A null list does nothing. An empty list does nothing for a
-        /// non-delete flag, but on "Delete" it still reaches the update.
+        /// as paid for any other flag. A null or empty list does nothing.
         /// </summary>
         public void UpdateJobworkOutClear_BELSAREX(string ChallanID, long InvoiceID, string Flag)
         {
             try
             {
                 string strSql = "";
-                if (ChallanID == null) { return; }
+                if (ChallanID == null || ChallanID.Length == 0) { return; }
                 if (Flag == "Delete")
                 {
                     cn = objCmp.ConnectForReader((long)DatabaseName.Master);
@@ -110,6 +109,7 @@ namespace ABM6_Invoice.DataLayer
                         StrRefId = RsRef["StrRefId"].ToString();
                     }
                 }
+                RsRef.Close();
                 string strQ = "";
                 // Only the bills this purchase referenced before the edit are set back to
                 // uncleared. The loop below then applies each entry's own clear flag again.
