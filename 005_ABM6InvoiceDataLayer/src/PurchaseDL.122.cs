@@ -266,10 +266,10 @@ namespace ABM6_Invoice.DataLayer
                 IMainquary = "  select sum(RT.R_Amt) Amount,max(R.R_Date) R_Date,R.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
                 IMainquary += " where  RT.R_Id = R.R_Id and RT.R_RefId = R.R_RefId and RT.R_Type = R.R_Type";
                 IMainquary += " and RT.R_RefId = " + InvId + "  and RT.R_Type in ('PR','DN') and RT.R_RefType = 'P' ";
-                // This query groups only by account, so 'PR' and 'DN' rows on the same account
-                // form one row. Its R_Type is then taken from one of the joined rows, so that
-                // row's whole amount may or may not go into Chrg11Amt.
-                IMainquary += " Group By RT.R_AccId ";
+                // This query groups by account and reference type, so 'PR' and 'DN' rows on the
+                // same account stay in separate rows, and only debit-note amounts go into
+                // Chrg11Amt.
+                IMainquary += " Group By RT.R_AccId ,RT.R_Type ";
 
                 MySqlDataAdapter adap1 = new MySqlDataAdapter(IMainquary, cn);
                 adap1.Fill(dtbl1);
@@ -286,9 +286,9 @@ namespace ABM6_Invoice.DataLayer
                         R_type = dtbl1.Rows[k]["R_Type"].ToString();
 
                         if (dtbl1.Rows[k]["R_Date"] != null && dtbl1.Rows[k]["R_Date"].ToString() != "") { GrDate = Convert.ToDateTime(dtbl1.Rows[k]["R_Date"].ToString()); }
-                        // Unlike VchNo above, GrNo is overwritten on each row, so only the last
-                        // row's list is kept.
-                        if (dtbl1.Rows[k]["VchNo"] != null && dtbl1.Rows[k]["VchNo"].ToString() != "") { GrNo = dtbl1.Rows[k]["VchNo"].ToString(); }
+                        // As with VchNo above, every row's list is appended to GrNo with a
+                        // trailing comma.
+                        if (dtbl1.Rows[k]["VchNo"] != null && dtbl1.Rows[k]["VchNo"].ToString() != "") { GrNo = GrNo + dtbl1.Rows[k]["VchNo"].ToString() + ","; }
                         if (R_type == "DN") { Chrg11Amt = Chrg11Amt + Amount; }
                         // GrAmt includes the debit-note amounts as well as returns, so Chrg11Amt
                         // is a part of IM_GRAmt.
