@@ -24,6 +24,8 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Generate_EInvoiceR_Http(string StrIds)
         {
+            List<server_error> errors = new List<server_error>();
+            List<server_manager> server_managers = new List<server_manager>();
             try
             {
                 int ErrorCount = 0;
@@ -48,8 +50,6 @@ namespace ABM6_Invoice.DataLayer
                 string t = "";
                 string strJson = "";
                 DataTable dt = new DataTable();
-                List<server_error> errors = new List<server_error>();
-                List<server_manager> server_managers = new List<server_manager>();
 
                 // Keeps only entries that parse as long, with spaces and single quotes removed,
                 // because safeIds is pasted straight into two IN lists below. If nothing survives,
@@ -184,10 +184,14 @@ namespace ABM6_Invoice.DataLayer
 
                     objFilter.TransactionType = "1";
                     // objFilter is reused across rows and HasteId is only set here. A row with no
-                    // IM_HasteId keeps the value left by the previous row.
+                    // IM_HasteId sets it to 0.
                     if (dt.Rows[i]["IM_HasteId"] != null && dt.Rows[i]["IM_HasteId"].ToString() != "")
                     {
                         objFilter.HasteId = long.Parse(dt.Rows[i]["IM_HasteId"].ToString());
+                    }
+                    else
+                    {
+                        objFilter.HasteId = 0;
                     }
 
                     // With a ship-to id the user picks Bill To - Ship To (type 2), a regular bill
@@ -319,14 +323,13 @@ namespace ABM6_Invoice.DataLayer
 
                     if (strJson.Length > 0)
                     {
-                        // Turns a slash followed by spaces into a slash and a tab. The one-space
-                        // replace runs first, so the longer runs only keep whatever spaces are
-                        // left after it.
+                        // Turns a slash followed by spaces into a slash and a tab. The longest
+                        // run is replaced first, so each run becomes a single tab.
                         if (strJson.Contains("/ "))
                         {
-                            strJson = strJson.Replace("/ ", "/\t");
-                            strJson = strJson.Replace("/  ", "/\t");
                             strJson = strJson.Replace("/   ", "/\t");
+                            strJson = strJson.Replace("/  ", "/\t");
+                            strJson = strJson.Replace("/ ", "/\t");
 
                         }
                         // Drops the last character, which is the trailing separator, before the
@@ -568,7 +571,15 @@ MessageBoxButtons.OK, MessageBoxIcon.Hand);
             catch (Exception ex)
             {
                 // Any exception ends the whole batch. Usage and error rows collected so far are
-                // not saved on this path.
+                // saved first.
+                if (server_managers.Count > 0)
+                {
+                    save_manager_new(server_managers);
+                }
+                if (errors.Count > 0)
+                {
+                    save_error_new(errors);
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
