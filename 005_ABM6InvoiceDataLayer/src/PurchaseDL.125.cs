@@ -68,8 +68,8 @@ namespace ABM6_Invoice.DataLayer
                         Accesstoken = Get_Token_Einvoice(ref dateTime);
                         var result = DateTime.Compare(dateTime, DateTime.Now);
                         // "N" and "0" are the only sentinels checked here, and either one stops
-                        // the whole batch before any request is made. Any other string, such as an
-                        // exception message, is used as the token.
+                        // the whole batch before any request is made. Any other string is used as
+                        // the token.
                         if (Accesstoken == "N")
                         {
                             MessageBox.Show("Your Demo for e-Invoice/e-Way bill has expired." + Environment.NewLine + " Please contact Weldano For Validating e-Invoice/e-Way generation.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -98,10 +98,10 @@ namespace ABM6_Invoice.DataLayer
 
                     var URL = oGlobal.WebURLWay + "einvcancel.php";
                     resp = webPostMethod(postData,URL, "CANCEL", "");
-                    // A row counts as failed only when the response contains this exact Status
-                    // marker. Anything else, including an exception message from webPostMethod, is
-                    // taken as success.
-                    if( resp.Contains("\"Status\":\"0\"")) 
+                    // A row counts as failed when the response contains this exact Status
+                    // marker, or when it is not JSON, such as an exception message from
+                    // webPostMethod.
+                    if( resp.Contains("\"Status\":\"0\"") || !resp.TrimStart().StartsWith("{")) 
                     {
                         string error = "This EInvoice is not Cancelled, EInvice no :" + IRNNo + " is not done."+ Environment.NewLine ;
                         MessageBox.Show(resp, "Error", MessageBoxButtons.OK);
@@ -252,6 +252,15 @@ namespace ABM6_Invoice.DataLayer
             return string.Join(",", names);
         }
 
+        private static byte[] ReadAllFrom(Stream source)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                source.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
         /// <summary>
         /// Returns the number of billable calls logged locally. Any error returns 0, which lets the
         /// quota check in the cancel method pass.
@@ -391,7 +400,7 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Returns a stored token that is still valid, or requests a new one and stores it. The
         /// results are "N" when validation refuses, "0" when the service reports status_cd 0, or
-        /// the exception message on error. Validaty is set only when a stored token is found.
+        /// "0" on error. Validaty is set only when a stored token is found.
         /// </summary>
         public string Get_Token_Einvoice(ref DateTime Validaty)
         {
@@ -499,7 +508,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                return "0";
             }
 
 
@@ -513,6 +522,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public string webPostMethod(string postData,string URL, string strtype,string strbillno)
         {
+            WebResponse response = null;
             try
             {
 
@@ -534,7 +544,7 @@ namespace ABM6_Invoice.DataLayer
                 System.IO.Stream str = wr.GetRequestStream();
                 str.Write(byte1, 0, byte1.Length);
                 str.Close();
-                WebResponse response = wr.GetResponse();
+                response = wr.GetResponse();
                 str = response.GetResponseStream();
                 if (strtype == "PRINT")
                 {
@@ -544,9 +554,9 @@ namespace ABM6_Invoice.DataLayer
                     if (oGlobal.EwayPath != null) { @path = oGlobal.EwayPath; }
                     var pdfPath = @path + strbillno + ".pdf";
                     BinaryReader stream = new BinaryReader(str);
-                    // The read size comes from the Content-Length header, so the PDF is only read
-                    // in full when the server sends that header.
-                    byte[] response2A = stream.ReadBytes((int)response.ContentLength);
+                    // The read size comes from the Content-Length header; without that header the
+                    // body is read to the end instead.
+                    byte[] response2A = response.ContentLength >= 0 ? stream.ReadBytes((int)response.ContentLength) : ReadAllFrom(str);
                     File.WriteAllBytes(pdfPath, response2A);
                     // Opens the saved file with the program Windows associates with PDF files.
                     System.Diagnostics.Process.Start(pdfPath);
@@ -563,6 +573,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (response != null) response.Close();
                 MessageBox.Show(ex.Message);
                 return ex.Message;
             }
