@@ -19,7 +19,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                // The reader is not closed here.
+                // The reader is closed before the result is returned.
                 localcn = objCmp.LocalConnectForReader();
                 string ssql = "";
                 string strewaybill = "N";
@@ -33,6 +33,7 @@ namespace ABM6_Invoice.DataLayer
                         strewaybill = dr["cm_ewayflag"].ToString();
                     }
                 }
+                dr.Close();
                 return strewaybill;
             }
             catch (Exception)
@@ -217,9 +218,10 @@ namespace ABM6_Invoice.DataLayer
                     objfill.CustCity = dt.Rows[k]["AD_City"].ToString();
                     objfill.CustPincode = dt.Rows[k]["AD_Pin"].ToString();
                     objfill.CustStateCode = dt.Rows[k]["AD_GStateCode"].ToString();
-                    // int.Parse throws on an empty distance, and the catch then ends the whole
-                    // batch.
-                    objfill.Distance = int.Parse(dt.Rows[k]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt.Rows[k]["AD_Distance"].ToString(), out distance);
+                    objfill.Distance = distance;
                     if (objfill.CustGstNo == "")
                     {
                         System.Windows.Forms.MessageBox.Show("Add GST Number for " + objfill.CustomerName, "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -368,9 +370,9 @@ namespace ABM6_Invoice.DataLayer
                         // Slashes followed by spaces become slash-tab in the JSON text.
                         if (input.Contains("/ "))
                         {
-                            input = input.Replace("/ ", "/\t");
-                            input = input.Replace("/  ", "/\t");
                             input = input.Replace("/   ", "/\t");
+                            input = input.Replace("/  ", "/\t");
+                            input = input.Replace("/ ", "/\t");
                         }
                         input = input.Substring(0, input.Length - 1);
                     }
