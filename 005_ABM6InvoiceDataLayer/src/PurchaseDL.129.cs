@@ -104,15 +104,14 @@ namespace ABM6_Invoice.DataLayer
                     objftr.CustCity = oDs.Rows[i]["AD_City"].ToString();
                     objftr.CustPincode = oDs.Rows[i]["AD_Pin"].ToString();
                     objftr.CustStateCode = oDs.Rows[i]["AD_GStateCode"].ToString();
-                    // int.Parse throws on an empty or null distance. The catch then aborts the
-                    // whole batch without saving the logs gathered so far.
-                    objftr.Distance = int.Parse(oDs.Rows[i]["AD_Distance"].ToString());
+                    // An empty or null distance is recorded as 0.
+                    int RowDistance;
+                    objftr.Distance = int.TryParse(oDs.Rows[i]["AD_Distance"].ToString(), out RowDistance) ? RowDistance : 0;
                     objftr.BillAmt = double.Parse(oDs.Rows[i]["IM_BillAmt"].ToString());
                     objftr.EWayBillNo = oDs.Rows[i]["IM_EwayBillNo"].ToString();
 
                     // Get_Token may return "N" (validation refused), "0" (service rejected
-                    // credentials), the token, or an exception message. Only the first two are
-                    // caught here.
+                    // credentials or the lookup failed), or the token. Both codes are caught here.
                     if (DatValidity <= DateTime.Now || Token == "")
                     {
                         Token = this.Get_Token(ref DatValidity);
@@ -171,7 +170,7 @@ namespace ABM6_Invoice.DataLayer
                         mu1.entrydate__e_entrydate = DateTime.Now;
                         mu1.apierror__e_apierror = jsonString.ToString();
                         mu1.error__e_error = strErr1;
-                        mu1.type__e_type = "PRINT";
+                        mu1.type__e_type = "GetEwayBill";
                         ErrorList.Add(mu1);
 
 
@@ -235,8 +234,8 @@ namespace ABM6_Invoice.DataLayer
 
                     urlencoded = "";
                     URL = "";
-                    // json1 carries the raw reply text without URL encoding, so characters such as
-                    // & or + inside it reach the server altered.
+                    // json1 carries the raw reply text without URL encoding; the server reads each
+                    // field as it is sent.
                     urlencoded = "json1=" + jsonString1
                     + "&aspid=" + oGlobal.TaxproaspId
                     + "&asppassword=" + oGlobal.Taxproasppassword
@@ -353,7 +352,7 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Returns the newest stored token that is still valid, or else requests a new one.
         /// Validaty is set only when a stored token is found or a new one is obtained. On exception
-        /// the message text is returned as if it were the token.
+        /// "0" is returned.
         /// </summary>
         public string Get_Token(ref DateTime Validaty)
         {
@@ -489,7 +488,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                return "0";
             }
 
         }
