@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Invoice> ReadAllInvoice_AgencyList(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -134,7 +135,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cm.Parameters.AddWithValue("@TransportName", ObjInvoiceFilter.TransportName);
                 }
-                MySqlDataReader dr = cm.ExecuteReader();
+                dr = cm.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -335,8 +336,7 @@ namespace ABM6_Invoice.DataLayer
 
                     lstInvoice.Add(ObjInvoice);
                 }
-                // The reader is closed here only on success. The error path below does not close
-                // it.
+                // The reader is closed here on success. The error path below closes it as well.
                 dr.Close();
 
 
@@ -344,6 +344,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The log line holds the class name, the method name, the error text and its
                 // source, separated by "~". The same text is shown in a message box and written to
                 // the exception log.
