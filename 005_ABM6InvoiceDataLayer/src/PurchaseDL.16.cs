@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
       /// </summary>
       public  List<ABM6_Invoice.Defination.Purchase> ReadAll_PurchaseList(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader reader = null;
             try
             {
                 //initiate connectionfor reader.
@@ -67,9 +68,9 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else if (ObjInvoiceFilter.FilterAccType.ToString() == "Agent")
                     {
-                        // This branch checks CustId but filters by AgentId, so the agent filter is
-                        // applied only when CustId is also non-zero.
-                        if (ObjInvoiceFilter.CustId != 0)
+                        // This branch checks AgentId and filters by it, so the agent filter is
+                        // applied whenever AgentId is non-zero.
+                        if (ObjInvoiceFilter.AgentId != 0)
                         {
                             SQL = SQL + " and IM_AgentId=" + ObjInvoiceFilter.AgentId;
                         }
@@ -133,7 +134,7 @@ namespace ABM6_Invoice.DataLayer
                 // assigned only now. Every @name in SQL therefore has a matching parameter, and no
                 // unused parameter is added.
                 cmd.CommandText = SQL;
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 // Each row maps to one Purchase. If any Convert or Parse call fails on an empty or
                 // non-numeric column, the exception skips the rest of the loop, and the whole call
                 // returns null instead of a partial list.
@@ -413,6 +414,10 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
 
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 return null;
             }
         }
