@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_PurchaseListDress(ref List<Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter,long Id)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -213,7 +214,7 @@ namespace ABM6_Invoice.DataLayer
                 // Only parameters for the filters actually added are sent, so each placeholder in
                 // the query has a matching parameter.
                 cmd.Parameters.AddRange(lstParams.ToArray());
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
 
                 while (reader.Read())
@@ -523,6 +524,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The message names the class and method, so a logged failure can be traced back
                 // to this query.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
