@@ -24,7 +24,7 @@ namespace ABM6_Invoice.DataLayer
             cn = objCmp.ConnectForReader(1);
             MySqlCommand cmd = new MySqlCommand(qry, cn);
             cmd.Parameters.AddWithValue("@Id", Id);
-            MySqlDataReader dr = cmd.ExecuteReader();
+            using (MySqlDataReader dr = cmd.ExecuteReader())
             while (dr.Read())
             {
                 // SUM over no rows yields one row holding NULL, which reads as an empty string
