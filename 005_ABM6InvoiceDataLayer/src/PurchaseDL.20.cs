@@ -41,7 +41,8 @@ namespace ABM6_Invoice.DataLayer
                  {
                      sCmd.Parameters.AddWithValue(paramNames[i], challanIds[i].Trim());
                  }
-                 MySqlDataReader sDt = sCmd.ExecuteReader();
+                 using (MySqlDataReader sDt = sCmd.ExecuteReader())
+                 {
                  while (sDt.Read())
                  {
                      // SUM over no matching rows returns NULL. That reads as DBNull, whose string
@@ -50,6 +51,7 @@ namespace ABM6_Invoice.DataLayer
                      {
                          ObjInvoice.ReceivedCharges1 = Convert.ToDouble(sDt["RMtrs"].ToString());
                      }
+                 }
                  }
              }
              catch (Exception ex)
