@@ -21,7 +21,7 @@ namespace ABM6_Invoice.DataLayer
         {
             string sSQL, sDateFrom, sDateTo;
             MySqlCommand cmd;
-            MySqlDataReader dtrd;
+            MySqlDataReader dtrd = null;
             Purchase dt;
     
             try
@@ -472,6 +472,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + lException.Message + " Source : " + lException.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dtrd != null && !dtrd.IsClosed)
+                {
+                    dtrd.Close();
+                }
             }
         }
 
