@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_PurchaseListSalels_ForInventory(ref List<Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter, long Id)
         {
+            MySqlDataReader objReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -152,7 +153,7 @@ namespace ABM6_Invoice.DataLayer
                 // LstInvoice.
                 cmdText += " Order By A.IM_Date ";
                 MySqlCommand cmd = new MySqlCommand(cmdText, cn);
-                MySqlDataReader objReader = cmd.ExecuteReader();
+                objReader = cmd.ExecuteReader();
 
                 while (objReader.Read())
                 {
@@ -357,6 +358,13 @@ namespace ABM6_Invoice.DataLayer
 
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (objReader != null && !objReader.IsClosed)
+                {
+                    objReader.Close();
+                }
             }
         }
     }
