@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Purchase> ReadAll_PurchaseListNewForFactory(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -170,7 +171,7 @@ namespace ABM6_Invoice.DataLayer
                 // Parameters are attached only after the SQL text is complete. Each name added
                 // above must match its placeholder exactly, or the command fails when executed.
                 cmd.Parameters.AddRange(parameters.ToArray());
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Purchase purchase = new Purchase();
@@ -393,6 +394,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // The log line has the form "Err ~ class ~ method() : message Source : source".
                 // The same text goes to the message box and to the exception log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
