@@ -15,6 +15,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_JobworkListNew(ref List<Defination.Purchase> ObjLstInvoice, Weldano.InvoiceFilter ObjInvoiceFilter, Int64 Id)
         {
+            MySql.Data.MySqlClient.MySqlDataReader DR = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -267,7 +268,6 @@ namespace ABM6_Invoice.DataLayer
                 MySql.Data.MySqlClient.MySqlCommand cmd = default(MySql.Data.MySqlClient.MySqlCommand);
                 cmd = new MySql.Data.MySqlClient.MySqlCommand(SQLData1, cn);
                 cmd.Parameters.AddRange(SqlParams.ToArray());
-                MySql.Data.MySqlClient.MySqlDataReader DR = default(MySql.Data.MySqlClient.MySqlDataReader);
                 DR = cmd.ExecuteReader();
                 while (DR.Read())
                 {
@@ -491,6 +491,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (DR != null && !DR.IsClosed)
+                {
+                    DR.Close();
+                }
                 // Errors are shown to the user and logged, not rethrown. The caller keeps whatever
                 // bills were added before the failure, and the list may be partial.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
