@@ -99,7 +99,7 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoiceFilter.FilterAccType != null)
                 {
                     // The account filter is applied only when FilterAccType is exactly "Supplier"
-                    // or "Supplier Agent". Any other value, or a zero CustId, leaves the list
+                    // or "Supplier Agent". Any other value, or a zero id for that type, leaves the list
                     // unrestricted by party.
                     if (ObjInvoiceFilter.FilterAccType.ToString() == "Supplier")
                     {
@@ -110,9 +110,8 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else if (ObjInvoiceFilter.FilterAccType.ToString() == "Supplier Agent")
                     {
-                        // The agent clause is added only when CustId is non-zero, even though the
-                        // value compared is AgentId.
-                        if (ObjInvoiceFilter.CustId != 0)
+                        // The agent clause is added only when AgentId is non-zero.
+                        if (ObjInvoiceFilter.AgentId != 0)
                         {
                             strSQL = strSQL + " and IM_AgentId=" + ObjInvoiceFilter.AgentId + "";
                         }
@@ -136,7 +135,7 @@ namespace ABM6_Invoice.DataLayer
                 }
 
                 //Transport Name
-                if ((ObjInvoiceFilter.TransportName.ToString() != "") && (ObjInvoiceFilter.TransportName != null))
+                if ((ObjInvoiceFilter.TransportName != null) && (ObjInvoiceFilter.TransportName.ToString() != ""))
                 {
                     strSQL = strSQL + " and IM_Transport = @Transport";
                     SqlParams.Add(new MySqlParameter("@Transport", ObjInvoiceFilter.TransportName.ToString()));
