@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
             // Any exception from connecting, querying or parsing a column is caught below, shown
             // in a message box, logged, and turned into a null return, so callers must check for
             // null instead of catching.
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -37,7 +38,7 @@ namespace ABM6_Invoice.DataLayer
                 // The derived table Tb holds one row with the summed IT_Mtrs of this bill's
                 // purchase_transaction rows. It is cross joined, so it adds the Mtrs column to the
                 // master row without changing the row count. With no transactions the sum is NULL,
-                // and the conversion of Mtrs below then throws.
+                // and TotalQty below then keeps its default.
                 SQL = SQL + "  (select sum(IT_Mtrs) Mtrs from purchase_transaction where It_Id = " + Id + ") Tb  ";
                 // These are inner joins, so the bill is returned only when its customer, sales
                 // account and agent all exist in account_master and the customer has an
@@ -54,7 +55,6 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd;
                 cmd = new MySqlCommand(SQL, cn);
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
 
                 // When the joins produce more than one row, each pass overwrites the same object,
@@ -250,7 +250,7 @@ namespace ABM6_Invoice.DataLayer
                     // TotalQty is the summed meters of the line items from Tb, not the TotalQty
                     // column from the stock_reference join. That column feeds RcvdQty further
                     // down.
-                    oReturn_01.TotalQty = Convert.ToDouble(dr["Mtrs"].ToString());
+                    if (dr["Mtrs"] != null && dr["Mtrs"].ToString() != "") { oReturn_01.TotalQty = Convert.ToDouble(dr["Mtrs"].ToString()); }
                     oReturn_01.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
                     oReturn_01.VoucherId__IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
                     oReturn_01.PymtDays__IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());
@@ -276,6 +276,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message names the runtime class and this method, so the log entry shows
                 // where the failure happened.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
