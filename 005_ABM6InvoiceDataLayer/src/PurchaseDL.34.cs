@@ -20,6 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public ABM6_Invoice.Defination.Purchase Read_Jobwork(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The connection is kept in the class field cn. Later calls on this instance,
@@ -47,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
                 strSql += " and R_RefId=" + Id + " group by R_RefId ) B on B.R_RefId = A.IM_Id; ";
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // Every matching row is copied onto the same objInv. If the joins yield more than
                 // one row, the last row read wins for each field.
                 while (dr.Read())
@@ -264,13 +265,6 @@ namespace ABM6_Invoice.DataLayer
                     objInv.Tax08AccId__IM_Tax08AccId = Convert.ToInt64(dr["IM_Tax08AccId"].ToString());
                     objInv.Tax09AccId__IM_Tax09AccId = Convert.ToInt64(dr["IM_Tax09AccId"].ToString());
                     objInv.Tax10AccId__IM_Tax10AccId = Convert.ToInt64(dr["IM_Tax10AccId"].ToString());
-                    // This block runs before IM_NetAmt is read from the row (that happens further
-                    // down), so it uses whatever value NetAmt__IM_NetAmt already holds at this
-                    // point.
-                    if (objInv.NetAmt__IM_NetAmt != 0)
-                    {
-                        objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.NetAmt__IM_NetAmt;
-                    }
                     // ReceivedClear set here is always replaced by the assignment after the
                     // received block below.
                     if (objInv.BillAmt__IM_BillAmt == objInv.NetAmt__IM_NetAmt)
@@ -302,6 +296,12 @@ namespace ABM6_Invoice.DataLayer
                         // This replaces the summed RcvdAmt assigned just above. After this block,
                         // ReceivedAmount always equals IM_NetAmt.
                         objInv.ReceivedAmount = Convert.ToDouble(dr["IM_NetAmt"].ToString());
+                    }
+                    // This block runs after IM_NetAmt is read from the row, so it uses the value
+                    // loaded above when a received amount exists.
+                    if (objInv.NetAmt__IM_NetAmt != 0)
+                    {
+                        objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.NetAmt__IM_NetAmt;
                     }
                     // The doubles must match exactly for the record to count as cleared. For
                     // example, a bill of 1000.00 against 999.99 received gives "F". This
@@ -345,6 +345,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Callers get null, not a partly filled object, whenever any step above throws,
                 // including a single bad column conversion.
                 return null;
