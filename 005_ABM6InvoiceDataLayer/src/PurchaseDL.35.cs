@@ -16,6 +16,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Purchase> Read_JobworkForDirectToJObIn(string Id)
         {
+            MySqlDataReader oDS = null;
             try
             {
                  // The connection comes from objCmp and is stored in the class field cn, which the
@@ -41,7 +42,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand oCmd = new MySqlCommand(_strQry, cn);
                 // Id stays a string. MySQL converts it when comparing against IM_Id.
                 oCmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader oDS = oCmd.ExecuteReader();
+                oDS = oCmd.ExecuteReader();
 
                 while (oDS.Read())
                 {
@@ -248,6 +249,7 @@ namespace ABM6_Invoice.DataLayer
                     _Row.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(oDS["IM_Chrg8Amt"].ToString());
                     _Row.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(oDS["IM_Chrg9Amt"].ToString());
                     _Row.NetAmt__IM_NetAmt = Convert.ToDouble(oDS["IM_NetAmt"].ToString());
+                    _Row.BillAmt__IM_BillAmt = Convert.ToDouble(oDS["IM_BillAmt"].ToString());
                     // The received amount is taken from IM_NetAmt, so it always equals
                     // NetAmt__IM_NetAmt.
                     _Row.ReceivedAmount = Convert.ToDouble(oDS["IM_NetAmt"].ToString());
@@ -281,7 +283,7 @@ namespace ABM6_Invoice.DataLayer
                     _Row.Cleared__IM_Cleared = oDS["IM_Cleared"].ToString();
                     _Purchase.Add(_Row);
                 }
-                // The reader is closed only here, on the success path.
+                // The reader is closed here on success, and in finally otherwise.
                 oDS.Close();
                 return _Purchase;
 
@@ -297,6 +299,13 @@ namespace ABM6_Invoice.DataLayer
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
+            }
+            finally
+            {
+                if (oDS != null && !oDS.IsClosed)
+                {
+                    oDS.Close();
+                }
             }
         }
     }
