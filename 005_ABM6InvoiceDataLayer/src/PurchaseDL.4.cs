@@ -482,8 +482,9 @@ namespace ABM6_Invoice.DataLayer
                     Update_NetAmountIn_invoice_master_Edit(ObjInvoice.Id__IM_Id, "");
                 }
 
-                // The flag is the invoice id at this point, provided the last line save succeeded.
-                Save_Reference_Master_Transaction(ref ObjreferenceLst, StrFlag, ObjInvoice.RecordId__IM_RecId);
+                // The references are saved under the invoice id; the flag keeps the last line's
+                // result, so a failed last line is still reported.
+                Save_Reference_Master_Transaction(ref ObjreferenceLst, ObjInvoice.Id__IM_Id, ObjInvoice.RecordId__IM_RecId);
                 Update_NetAmountIn_invoice_master(ref ObjreferenceLst, StrFlag);
 
                 if (ObjInvoice.Prefix__IM_Prefix == "JR")
@@ -595,14 +596,18 @@ namespace ABM6_Invoice.DataLayer
                     ObjAmiData = ObjInvoice;
                     StrFlag = ObjAmiDL.Save(ObjAmiData);
 
-                    // When the header save does not return 1, the method carries on. The flag
-                    // stays at that result, so the lines are saved only if it is still above 0.
+                    // When the header save does not return 1, the method returns that result
+                    // and nothing else is written.
                     if (StrFlag == 1)
                     {
                         StrFlag = Convert.ToInt64(InvoiceId);
                         // call function to update Transport in customer master
 
                         Update_Transport_CustomerWise(ref ObjInvoice);
+                    }
+                    else
+                    {
+                        return StrFlag;
                     }
 
                     if (StrFlag > 0)
@@ -665,6 +670,10 @@ namespace ABM6_Invoice.DataLayer
 
                         // call function to update Transport in customer master
                         Update_Transport_CustomerWise(ref ObjInvoice);
+                    }
+                    else
+                    {
+                        return StrFlag;
                     }
 
                     cn = objCmp.ConnectForReader(0);
