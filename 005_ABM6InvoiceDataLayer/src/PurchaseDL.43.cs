@@ -141,6 +141,7 @@ namespace ABM6_Invoice.DataLayer
                     dblAmt = dblAmt * -1;
                 }
                 ObjV.Amount__V_Amt = dblAmt;
+                ObjV.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjV.Amount__V_Amt, "");
                 Insert_salesData(ObjV, ObjInvoice.SalesAccId__IM_SalesAccId, 9, blnUpdateClosing);
 
                 // Tax type 10 is the only value that posts GST and cess lines. Any other value
