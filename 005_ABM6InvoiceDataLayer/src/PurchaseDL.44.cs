@@ -232,10 +232,12 @@ namespace ABM6_Invoice.DataLayer
                     Amt.Charges15Perc__IM_Charges15Perc = Dt.Rows[i]["IM_Charges15Perc"].ToString();
                     Amt.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(Dt.Rows[i]["IM_Charges15Amt"].ToString());
                     Amt.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(Dt.Rows[i]["IM_TotalAmt06"].ToString());
-                    // This first conversion already throws when IM_RndOff is NULL, so the guarded
-                    // read further down only runs when a value exists. It assigns the same value
-                    // again.
-                    Amt.RoundOff__IM_RndOff = Convert.ToDouble(Dt.Rows[i]["IM_RndOff"].ToString());
+                    // This first conversion is skipped when IM_RndOff is NULL, like the guarded
+                    // read further down, which assigns the same value again.
+                    if (Dt.Rows[i]["IM_RndOff"] != null && Dt.Rows[i]["IM_RndOff"].ToString() != "")
+                    {
+                        Amt.RoundOff__IM_RndOff = Convert.ToDouble(Dt.Rows[i]["IM_RndOff"].ToString());
+                    }
                     Amt.BillAmt__IM_BillAmt = Convert.ToDouble(Dt.Rows[i]["IM_BillAmt"].ToString());
                     // Because of the update above, this and the tax 07 to 10 account ids now hold
                     // the settings values, not the ones originally saved with the invoice.
