@@ -62,6 +62,7 @@ namespace ABM6_Invoice.DataLayer
                     cmd1.Parameters.AddWithValue("@ItemId", dr["SR_ItemId"].ToString());
                     cmd1.ExecuteNonQuery();
                 }
+                dr.Close();
                 // The delete must follow the loop above, because the loop reads these same rows.
                 cn = objCmp.ConnectForReader(0);
                 strSqlCmd = "Delete from stock_reference where SR_Id=" + Id + " and SR_Type=@SRType";
@@ -123,6 +124,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> ReadAll_JobOutUnstiched_BELSAREX(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -259,7 +261,6 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd.Parameters.Add(ObjParam);
                 }
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -403,7 +404,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 return null;
             }
         }
