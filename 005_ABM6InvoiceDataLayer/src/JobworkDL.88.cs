@@ -23,6 +23,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_ForDupttaReport_BELSAREX(DateTime Sdate, DateTime Edate, long WorkerId, long DuptaId)
         {
+            MySqlDataReader dt = null;
             try
             {
 
@@ -92,7 +93,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(query, cn);
 
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 // Each reader row becomes one Jobwork. Any conversion error ends the whole loop in
                 // the catch block, so one bad row makes the method return null rather than a
@@ -414,6 +415,10 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // A null return marks a failure, while an empty list means no entries matched.
                 // Callers tell the two cases apart by this difference.
                 return null;
