@@ -255,6 +255,7 @@ namespace ABM6_Invoice.DataLayer
                         InvoiceNo = dr["InvoiceNo"].ToString();
                     }
                 }
+                dr.Close();
                 // The challan stays open only while more pieces were received than were sent out.
                 // For example, 100 received against 60 sent gives 'F', and 100 against 100 or 120
                 // gives 'T'.
@@ -408,6 +409,7 @@ namespace ABM6_Invoice.DataLayer
         public void Clear_Cutting(long Ids, string Flag)
         {
             #region Update JW
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -415,7 +417,7 @@ namespace ABM6_Invoice.DataLayer
                 SqlCmd = " select * from jobwork_transaction IT ";
                 SqlCmd += "  where IT.IT_Id = " + Ids + " ";
                 MySqlCommand cmd = new MySqlCommand(SqlCmd, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     string SrId = "";
@@ -498,6 +500,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
