@@ -17,7 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkDyeing(InvoiceFilter ObjInvoiceFilter)
         {
-
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -92,10 +92,9 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoiceFilter.UserId > 0)
                     cmdText += " and M.IM_UserId =" + ObjInvoiceFilter.UserId;
 
-                // FromDate is formatted as yyyy-MM-dd, so it never equals "1-1-1". The date filter
-                // is therefore always appended, even for a default DateTime, which becomes
-                // "0001-01-01".
-                if (FromDate != "1-1-1")
+                // FromDate is formatted as yyyy-MM-dd, so a default DateTime becomes "0001-01-01";
+                // no date filter is then appended.
+                if (FromDate != "0001-01-01")
                 {
                     // For checking Date is in Current Year date Range
                     if (LorraTor.Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= LorraTor.Company.ToDate)
@@ -114,12 +113,12 @@ namespace ABM6_Invoice.DataLayer
                 // Inward totals come only from masters with prefix 'JI', summed per referenced
                 // record, and are left-joined so a record with no inward challan still appears
                 // with null totals.
-                cmdText += " and  J.IM_Prefix = 'JI'  Group by IT.IT_RefId ) D on A.IM_Id = D.IM_RefId  ";
+                cmdText += " and  J.IM_Prefix = 'JI'  Group by J.IM_RefId ) D on A.IM_Id = D.IM_RefId  ";
                 cmdText += "  Order By A.IM_Date, A.IM_InvNo, A.IM_InvoiceNo ";
 
                 MySqlCommand dcmd = new MySqlCommand(cmdText, cn);
                 dcmd.Parameters.AddRange(Params.ToArray());
-                MySqlDataReader dt = dcmd.ExecuteReader();
+                dt = dcmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork ObjJobwork = new Jobwork();
@@ -243,14 +242,14 @@ namespace ABM6_Invoice.DataLayer
                     }
                     ObjJobworkList.Add(ObjJobwork);                   
                 }
-                // The reader is closed only on success. If a row throws, the reader and connection
-                // are left for the caller's connection handling.
+                // The reader is closed here on success, and in the catch when a row throws.
                 dt.Close();
                 return ObjJobworkList;
             }
 
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message;
                 LogMessage += " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
