@@ -24,6 +24,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<ABM6_Invoice.Defination.Jobwork> ReadAll_JobworkCutting(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -114,9 +115,9 @@ namespace ABM6_Invoice.DataLayer
                     strSQL += " and M.IM_UserId =" + ObjInvoiceFilter.UserId;
                 }
 
-                // This compares against a "yyyy-MM-dd" string, so it matches only if the formatted
-                // date is literally "1-1-1".
-                if (StartDate != "1-1-1")
+                // StartDate is a "yyyy-MM-dd" string, so an unset date is "0001-01-01" and the date
+                // filter is then skipped.
+                if (StartDate != "0001-01-01")
                 {
                     // The year filter is added only when both dates lie inside the company's
                     // period; a range outside it spans years, so only the date range is applied.
@@ -151,7 +152,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddRange(lstParams.ToArray());
 
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Jobwork InvoiceDl = new Jobwork();
@@ -273,6 +274,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " +
 
@@ -307,6 +309,7 @@ namespace ABM6_Invoice.DataLayer
                     dblRcvdQty = Convert.ToDouble(dt["RcvdPcs"].ToString());
                 }
             }
+            dt.Close();
             return dblRcvdQty;
         }
 
