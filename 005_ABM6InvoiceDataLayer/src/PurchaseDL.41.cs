@@ -231,6 +231,7 @@ namespace ABM6_Invoice.DataLayer
                 objIP.PTR__IT_PTR = 0;
                 objIP.PTR__IT_PTR = 0;
                 objIP.FreeQty__IT_FreeQty = 0;
+                objIP.MfgDate__IT_MfgDate = DateTime.MinValue;
 
             }
             catch (Exception ex)
