@@ -178,13 +178,12 @@ namespace ABM6_Invoice.DataLayer
 
                         Insert_salesData(objAmiData, ObjInvoice.Tax08AccId__IM_Tax08AccId, 5, blnUpdateClosing);
 
-                        // At this point dblChargesAmt has already been made non-negative, so this
-                        // check never fires and the reverse-charge line is always a debit.
+                        // The reverse-charge line takes the side opposite the tax line, judged from
+                        // the sign of the invoice's tax amount.
                         objAmiData.AmountSign__V_Sign = "D";
-                        if (dblChargesAmt < 0)
+                        if (ObjInvoice.GCGST__IM_GCGST < 0)
                         {
                             objAmiData.AmountSign__V_Sign = "C";
-                            dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
                         objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
@@ -216,10 +215,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(objAmiData, ObjInvoice.Tax09AccId__IM_Tax09AccId, 6, blnUpdateClosing);
 
                         objAmiData.AmountSign__V_Sign = "D";
-                        if (dblChargesAmt < 0)
+                        if (ObjInvoice.GSGST__IM_GSGST < 0)
                         {
                             objAmiData.AmountSign__V_Sign = "C";
-                            dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
                         objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
@@ -248,10 +246,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(objAmiData, ObjInvoice.Tax10AccId__IM_Tax10AccId, 7, blnUpdateClosing);
 
                         objAmiData.AmountSign__V_Sign = "D";
-                        if (dblChargesAmt < 0)
+                        if (ObjInvoice.GIGST__IM_GIGST < 0)
                         {
                             objAmiData.AmountSign__V_Sign = "C";
-                            dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
                         objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
@@ -280,10 +277,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(objAmiData, ObjInvoice.Tax07AccId__IM_Tax07AccId, 88, blnUpdateClosing);
 
                         objAmiData.AmountSign__V_Sign = "D";
-                        if (dblChargesAmt < 0)
+                        if (ObjInvoice.CessAmt__IM_CessAmt < 0)
                         {
                             objAmiData.AmountSign__V_Sign = "C";
-                            dblChargesAmt = dblChargesAmt * -1;
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
                         objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
