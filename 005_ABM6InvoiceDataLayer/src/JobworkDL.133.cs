@@ -269,6 +269,7 @@ namespace ABM6_Invoice.DataLayer
                 cmdClear.ExecuteNonQuery();
 
             }
+            dr.Close();
         }
 
         /// <summary>
