@@ -60,6 +60,8 @@ namespace ABM6_Invoice.DataLayer
                 {
                     strSelect = strSelect + " and M.IM_Id  in (" + AddInParameters(cmd, "jobId", JID) + ")";
                 }
+                if (cmd.Parameters.Count == 0)
+                    return Grid_data;
                 cmd.CommandText = strSelect;
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
