@@ -57,7 +57,7 @@ namespace ABM6_Invoice.DataLayer
                 // comes back null. Receipts are masters with suffix p3 and prefix jo-p. Their
                 // pieces are summed per item, reference serial and challan, then matched to the
                 // issue by challan id to issue id, item and serial number.
-                strSQL = strSQL + "    left join (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_challanID,JM.IM_ID AND JT.IT_ID , JT.it_itemid,JT.it_refsrno FROM  ";
+                strSQL = strSQL + "    left join (SELECT SUM(JT.IT_PCS) RCVDPcs,JT.IT_challanID,MAX(JM.IM_ID AND JT.IT_ID) , JT.it_itemid,JT.it_refsrno FROM  ";
                 strSQL = strSQL + "  jobwork_transaction JT, jobwork_master JM WHERE JM.IM_ID = JT.IT_ID AND  JM.IM_SUFFIX = 'p3'  ";
                 strSQL = strSQL + "  and jm.im_prefix = 'jo-p'  GROUP BY JT.it_itemid,JT.it_refsrno,JT.it_CHALLANID)B ON B.IT_challanID = A.IT_ID  and B.it_itemid = A.IT_ItemId and B.it_refsrno = A.IT_Srno   ";
 
