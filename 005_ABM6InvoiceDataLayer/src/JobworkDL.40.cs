@@ -377,8 +377,6 @@ namespace ABM6_Invoice.DataLayer
                 // whose id has no job-work row is dropped, and several job-work rows with that id
                 // repeat the stock line once per row.
                 Strsql = Strsql + " and SR.SR_ItemId = I.IM_ItemId  and Sr.SR_Id = JT.It_Id" + Environment.NewLine;
-                // The ORDER BY sits inside the derived table. MySQL does not guarantee that this
-                // order survives the outer joins.
                 Strsql = Strsql + " order by SR.SR_Date,SR.SR_InvNo  ) A left join" + Environment.NewLine;
                 Strsql = Strsql + "  (select IM_CustRefNo BillNo,IM_Date BillDate,IM_Id from purchasechallan_master) B  on  B.IM_Id = A.SR_REfId  " + Environment.NewLine;
                 // C has no GROUP BY, so it yields exactly one row that sums every job-work row
@@ -386,6 +384,7 @@ namespace ABM6_Invoice.DataLayer
                 // leaves UsedMtrs and UsedPcs NULL.
                 Strsql = Strsql + " left join  (select sum(IT_Mtrs) UsedMtrs,sum(IT_RcvdPcs) UsedPcs,IT_RefId from jobwork_transaction where IT_RefId in ( @Id) ) C   " + Environment.NewLine;
                 Strsql = Strsql + "  on  A.SR_Id = C.IT_RefId  ";
+                Strsql = Strsql + " order by A.SR_Date,A.SR_InvNo ";
 
                 MySqlCommand cmd = new MySqlCommand(Strsql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);

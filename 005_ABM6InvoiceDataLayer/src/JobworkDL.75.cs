@@ -174,6 +174,7 @@ namespace ABM6_Invoice.DataLayer
                 // number all agree with it.
                 StrSql = StrSql + " ) B on A.SR_RefId = B.RefId and A.Sr_RefType = B.RefType  " + Environment.NewLine;
                 StrSql = StrSql + " and A.SR_ITemId = B.ItemId and A.SR_SerialNo = B.SrNo " + Environment.NewLine;
+                StrSql = StrSql + " order by A.SR_Date,A.SR_InvNo " + Environment.NewLine;
                 cn = objCmp.ConnectForReader(0);
                 MySqlDataAdapter da = new MySqlDataAdapter(StrSql, cn);
                 da.SelectCommand.Parameters.AddWithValue("@lotNo", lotNo);
