@@ -289,6 +289,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> ReadAll_JobworkNew_CostingBELSAREX(string Ids,string SType)
         {
+            MySqlDataReader Reader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -338,7 +339,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd.Parameters.AddWithValue("@SType", SType);
                 }
-                MySqlDataReader Reader = cmd.ExecuteReader();
+                Reader = cmd.ExecuteReader();
 
                 while (Reader.Read())
                 {
@@ -420,6 +421,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (Reader != null) Reader.Close();
                 return null;
             }
         }
