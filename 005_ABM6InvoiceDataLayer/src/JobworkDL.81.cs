@@ -217,6 +217,12 @@ namespace ABM6_Invoice.DataLayer
                         {
                             strSqlCmd = strSqlCmd + "  or month(M.IM_Date)  between ('1') and ('12')  ) ";
                         }
+                        else if (ObjInvoiceFilter.FromDate.Month > ObjInvoiceFilter.ToDate.Month)
+                        {
+                            // A range that crosses a year end, such as 1 Nov to 28 Feb, matches
+                            // months 11 to 12 and 1 to 2.
+                            strSqlCmd = strSqlCmd + "  or month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                        }
                         else
                         {
                             strSqlCmd = strSqlCmd + "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
