@@ -1428,8 +1428,9 @@ namespace ABM_6.Forms.Process
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + this.GvId);
 
                 // The data layer deletes by id with the "JO" suffix. The grid is changed only
-                // after this call returns without an exception.
-                ObjJobworkDL.Delete_StockVoucher_BELSAREX(this.GvId, "JO", "Delete");
+                // after this call succeeds; a failed delete returns a negative value.
+                if (ObjJobworkDL.Delete_StockVoucher_BELSAREX(this.GvId, "JO", "Delete") < 0)
+                    return;
 
 
                 LogMessage = "Record Deleted Successfully.";
