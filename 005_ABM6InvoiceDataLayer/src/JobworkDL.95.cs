@@ -19,6 +19,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Item_Dyeing(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -31,7 +32,7 @@ namespace ABM6_Invoice.DataLayer
                 // is left out of the result.
                 Query = Query + " where IT.IT_ItemId = I.IM_ItemId and IT.IT_RMItemId = I1.IM_ItemId ";
                 MySqlCommand cmd = new MySqlCommand((Query + "   And IT.IT_Id=" + Id + " order by IT.IT_SrNo"), cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     JobworkTransaction oMaster = new JobworkTransaction();
@@ -145,6 +146,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message carries the class and method name so the log entry can be traced
                 // back to this loader.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name

@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_Transaction_Item_Image(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 string strSQL;
@@ -33,7 +34,7 @@ namespace ABM6_Invoice.DataLayer
                 // within each name. The list order can therefore differ from entry order.
                 MySqlCommand cmd = new MySqlCommand(strSQL + "   And IT.IT_Id=" + Id + " order by I1.IM_ItemName,IT.IT_SrNo", cn);
                
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Jobwork objItem = new Jobwork();
@@ -114,6 +115,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message names the class and method so the log entry can be traced. The
                 // message box blocks the calling form until it is dismissed, and only then is the
                 // entry written.
@@ -130,6 +132,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<JobworkTransaction> Read_Transaction_Item_Cutting(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 string strSQL;
@@ -142,7 +145,7 @@ namespace ABM6_Invoice.DataLayer
                 // entry order.
                 MySqlCommand cmd = new MySqlCommand(strSQL + "   And IT.IT_Id=" + Id + " order by IT.IT_SrNo", cn);
                
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     JobworkTransaction objItem = new JobworkTransaction();
@@ -248,6 +251,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // This reports the failure in the same way as the image read. The null return
                 // discards any lines already read.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
