@@ -344,14 +344,14 @@ namespace ABM6_Invoice.DataLayer
                 SqlText = "select *  from vouchers where V_Id=" + Id + " and V_Type=@Flag ";
                 MySqlCommand Cmd1 = new MySqlCommand(SqlText, cn);
                 Cmd1.Parameters.AddWithValue("@Flag", Flag);
-                // Holds at most 10 account ids; a reader with more rows would throw on the
-                // eleventh, which the catch below reports.
+                // Starts with room for 10 account ids and grows when more voucher rows are read.
                 string[] vals = new string[10];
                 MySqlDataReader Reader = Cmd1.ExecuteReader();
                 int i = 0;
                 while (Reader.Read())
                 {
                     long AccId = Convert.ToInt64(Reader["V_AccId"].ToString());
+                    if (i == vals.Length) Array.Resize(ref vals, vals.Length * 2);
                     vals[i] = AccId.ToString();
                     i = i + 1;
                 }
