@@ -79,12 +79,16 @@ namespace ABM6_Invoice.DataLayer
                             flag = ObjAmiDL.Save(ObjData);
                             LogMessage = "      Success....... Save in Transaction(a)";
                             oGlobal.objLog.WriteLog(LogMessage);
-                            // Each item line save sets flag again, so the value returned reflects
-                            // the last line saved. With no item lines the master result stays as
-                            // it was.
+                            // Each item line save sets flag again, and a line that does not save
+                            // stops the loop with that result. With no item lines the master
+                            // result stays as it was.
                             if (flag == 1)
                             {
                                 flag = Convert.ToInt64(InvoiceId);
+                            }
+                            if (flag <= 0)
+                            {
+                                break;
                             }
                         }
                     }
@@ -148,6 +152,10 @@ namespace ABM6_Invoice.DataLayer
                             if (flag == 1)
                             {
                                 flag = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            }
+                            if (flag <= 0)
+                            {
+                                break;
                             }
                         }
                     }

@@ -214,6 +214,10 @@ namespace ABM6_Invoice.DataLayer
                             {
                                 Invoice_Id = Convert.ToInt64(InvoiceId);
                             }
+                            if (Invoice_Id <= 0)
+                            {
+                                break;
+                            }
                         }
                     }
                     
@@ -300,6 +304,10 @@ namespace ABM6_Invoice.DataLayer
                             if (Invoice_Id == 1)
                             {
                                 Invoice_Id = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            }
+                            if (Invoice_Id <= 0)
+                            {
+                                break;
                             }
                         }
                     }

@@ -289,10 +289,9 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(InvoiceId);
+                                Res = 0;
                             }
                         }
                     }
@@ -363,10 +362,9 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                                Res = 0;
                             }
 
                         }
@@ -485,10 +483,9 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(InvoiceId);
+                                Res = 0;
                             }
                         }
                     }
@@ -535,10 +532,9 @@ namespace ABM6_Invoice.DataLayer
                             LstPurhcItem.Add(ObjItem);
 
                             objData = objTemp.InvoiceItemDetail[i];
-                            Res = ObjAmiDL.Save(objData);
-                            if (Res == 1)
+                            if (ObjAmiDL.Save(objData) != 1)
                             {
-                                Res = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                                Res = 0;
                             }
 
                         }
