@@ -64,6 +64,11 @@ namespace ABM6_Invoice.DataLayer
                     {
                         flag = Convert.ToInt64(InvoiceId);
                     }
+                    if (flag <= 0)
+                    {
+                        return flag;
+                    }
+
                     if (flag > 0)
                     {
                         Purchase ObjConvertMast = (Purchase)ObjInvoice;

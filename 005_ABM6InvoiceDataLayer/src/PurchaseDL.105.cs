@@ -193,6 +193,11 @@ namespace ABM6_Invoice.DataLayer
                         Invoice_Id = Convert.ToInt64(InvoiceId);
                     }
 
+                    if (Invoice_Id <= 0)
+                    {
+                        return Invoice_Id;
+                    }
+
                     if (Invoice_Id > 0)
                     {
                         Defination.Purchase ObjInvTrans1 = (Defination.Purchase)ObjInvoice;

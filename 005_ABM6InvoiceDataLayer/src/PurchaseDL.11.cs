@@ -62,6 +62,11 @@ namespace ABM6_Invoice.DataLayer
                         Update_Transport_CustomerWise(ref ObjInvoice);
                     }
 
+                    if (Res <= 0)
+                    {
+                        return Res;
+                    }
+
                     if (Res > 0)
                     {
                         Purchase objTemp = (Purchase)ObjInvoice;
@@ -85,8 +90,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
                     }
-                    // This runs even when the header save failed. In that case the list is empty
-                    // because the line loop was skipped.
+                    // This runs only after the header saved, with one entry per line.
                     Update_Item_Rate(ref LstPurhcItem);
 
                     // Cash invoices post no party reference. Every other value of CashCredit does.
@@ -273,6 +277,11 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Res = Convert.ToInt64(InvoiceId);
                         Update_Transport_CustomerWise(ref ObjInvoice);
+                    }
+
+                    if (Res <= 0)
+                    {
+                        return Res;
                     }
 
                     if (Res > 0)
@@ -467,6 +476,11 @@ namespace ABM6_Invoice.DataLayer
                     {
                         Res = Convert.ToInt64(InvoiceId);
                         Update_Transport_CustomerWise(ref ObjInvoice);
+                    }
+
+                    if (Res <= 0)
+                    {
+                        return Res;
                     }
 
                     if (Res > 0)
