@@ -150,7 +150,7 @@ namespace ABM6_Invoice.DataLayer
                         oErr.entrydate__e_entrydate = DateTime.Now;
                         oErr.apierror__e_apierror = GetResponse.ToString();
                         oErr.error__e_error = errorDTl1;
-                        oErr.type__e_type = "PRINT";
+                        oErr.type__e_type = "GetEwayBill";
                         list_error.Add(oErr);
                     }
                     // Every API call is logged with status 0 or 1, whether it succeeded or failed.
