@@ -100,10 +100,11 @@ namespace ABM6_Invoice.DataLayer
                     string iroutput = webPostMethod(datass, url_, "CANCEL", "");
 
 
-                    // A "Status":"0" reply means the service refused the cancellation. It is
-                    // queued as an error record and the voucher is left unchanged. Any other reply
-                    // marks the voucher cancelled.
-                    if (iroutput.Contains("\"Status\":\"0\""))
+                    // A "Status":"0" reply means the service refused the cancellation, and a reply
+                    // that is not JSON, such as an exception message from webPostMethod, means it
+                    // was never made. Either is queued as an error record and the voucher is left
+                    // unchanged. Any other reply marks the voucher cancelled.
+                    if (iroutput.Contains("\"Status\":\"0\"") || !iroutput.TrimStart().StartsWith("{"))
                     {
                         string logred = "This EInvoice is not Cancelled, EInvice no :" + IRN + " is not done." + Environment.NewLine;
                         MessageBox.Show(iroutput, "Error", MessageBoxButtons.OK);
