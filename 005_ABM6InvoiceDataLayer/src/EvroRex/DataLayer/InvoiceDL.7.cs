@@ -725,6 +725,7 @@ namespace ABM6_Invoice.DataLayer
                 objIP.DisAmt__IT_DisAmt = 0; objIP.VatAmt__IT_VatAmt = 0; objIP.AddtaxAmt__IT_AddtaxAmt = 0;
                 objIP.ToatalRare1__IT_ToatalRare1 = 0; objIP.ToatalRare2__IT_ToatalRare2 = 0; objIP.ToatalRare3__IT_ToatalRare3 = 0;
                 objIP.MRP__IT_MRP = 0; objIP.PTR__IT_PTR = 0; objIP.PTS__IT_PTS = 0; objIP.FreeQty__IT_FreeQty = 0;
+                objIP.MfgDate__IT_MfgDate = DateTime.MinValue;
             }
             catch (Exception ex)
             {
