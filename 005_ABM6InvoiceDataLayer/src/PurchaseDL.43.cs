@@ -165,14 +165,12 @@ namespace ABM6_Invoice.DataLayer
                         ObjV.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjV.Amount__V_Amt, "");
                         Insert_salesData(ObjV, ObjInvoice.Tax08AccId__IM_Tax08AccId, 5, blnUpdateClosing);
 
-                        // dblTotalAmt is already non-negative here, so the reverse-charge
-                        // counterpart line is always a debit of the same amount as the tax line
-                        // above.
+                        // The reverse-charge counterpart line takes the side opposite the tax line
+                        // above, judged from the sign of the invoice's tax amount.
                         ObjV.AmountSign__V_Sign = "D";
-                        if (dblTotalAmt < 0)
+                        if (ObjInvoice.GCGST__IM_GCGST < 0)
                         {
                             ObjV.AmountSign__V_Sign = "C";
-                            dblTotalAmt = dblTotalAmt * -1;
                         }
                         ObjV.Amount__V_Amt = dblTotalAmt;
                         // The reverse-charge accounts come from global settings, not from the
@@ -197,10 +195,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjV, ObjInvoice.Tax09AccId__IM_Tax09AccId, 6, blnUpdateClosing);
 
                         ObjV.AmountSign__V_Sign = "D";
-                        if (dblTotalAmt < 0)
+                        if (ObjInvoice.GSGST__IM_GSGST < 0)
                         {
                             ObjV.AmountSign__V_Sign = "C";
-                            dblTotalAmt = dblTotalAmt * -1;
                         }
                         ObjV.Amount__V_Amt = dblTotalAmt;
                         Insert_salesData(ObjV, oGlobal.SGSTAccRC_P, 16, blnUpdateClosing);
@@ -224,10 +221,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjV, ObjInvoice.Tax10AccId__IM_Tax10AccId, 7, blnUpdateClosing);
 
                         ObjV.AmountSign__V_Sign = "D";
-                        if (dblTotalAmt < 0)
+                        if (ObjInvoice.GIGST__IM_GIGST < 0)
                         {
                             ObjV.AmountSign__V_Sign = "C";
-                            dblTotalAmt = dblTotalAmt * -1;
                         }
                         ObjV.Amount__V_Amt = dblTotalAmt;
                         Insert_salesData(ObjV, oGlobal.IGSTAccRC_P, 17, blnUpdateClosing);
@@ -253,10 +249,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjV, ObjInvoice.Tax07AccId__IM_Tax07AccId, 88, blnUpdateClosing);
 
                         ObjV.AmountSign__V_Sign = "D";
-                        if (dblTotalAmt < 0)
+                        if (ObjInvoice.CessAmt__IM_CessAmt < 0)
                         {
                             ObjV.AmountSign__V_Sign = "C";
-                            dblTotalAmt = dblTotalAmt * -1;
                         }
                         ObjV.Amount__V_Amt = dblTotalAmt;
                         Insert_salesData(ObjV, oGlobal.CESSAccRC_P, 17, blnUpdateClosing);

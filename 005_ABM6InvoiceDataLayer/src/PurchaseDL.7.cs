@@ -153,14 +153,12 @@ namespace ABM6_Invoice.DataLayer
                         ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax08AccId__IM_Tax08AccId, 5, blnUpdateClosing);
 
-                        // dblAmt was already made non-negative above, so this check never fires;
-                        // the offsetting reverse-charge line is always a credit of the same amount
-                        // as the tax debit just posted.
+                        // The offsetting reverse-charge line takes the side opposite the tax line
+                        // just posted, judged from the sign of the invoice's tax amount.
                         ObjVoucher.AmountSign__V_Sign = "C";
-                        if (dblAmt < 0)
+                        if (ObjInvoice.GCGST__IM_GCGST < 0)
                         {
                             ObjVoucher.AmountSign__V_Sign = "D";
-                            dblAmt = dblAmt * -1;
                         }
                         ObjVoucher.Amount__V_Amt = dblAmt;
                         Insert_salesData(ObjVoucher, oGlobal.CGSTAccRC_P, 15, blnUpdateClosing);//15 for cgst return p
@@ -183,10 +181,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax09AccId__IM_Tax09AccId, 6, blnUpdateClosing);
 
                         ObjVoucher.AmountSign__V_Sign = "C";
-                        if (dblAmt < 0)
+                        if (ObjInvoice.GSGST__IM_GSGST < 0)
                         {
                             ObjVoucher.AmountSign__V_Sign = "D";
-                            dblAmt = dblAmt * -1;
                         }
                         ObjVoucher.Amount__V_Amt = dblAmt;
                         Insert_salesData(ObjVoucher, oGlobal.SGSTAccRC_P, 16, blnUpdateClosing);//16 for sgst return p
@@ -208,10 +205,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax10AccId__IM_Tax10AccId, 7, blnUpdateClosing);
 
                         ObjVoucher.AmountSign__V_Sign = "C";
-                        if (dblAmt < 0)
+                        if (ObjInvoice.GIGST__IM_GIGST < 0)
                         {
                             ObjVoucher.AmountSign__V_Sign = "D";
-                            dblAmt = dblAmt * -1;
                         }
                         ObjVoucher.Amount__V_Amt = dblAmt;
                         Insert_salesData(ObjVoucher, oGlobal.IGSTAccRC_P, 17, blnUpdateClosing);//17 for igst return p
@@ -233,10 +229,9 @@ namespace ABM6_Invoice.DataLayer
                         Insert_salesData(ObjVoucher, ObjInvoice.Tax07AccId__IM_Tax07AccId, 88, blnUpdateClosing);
 
                         ObjVoucher.AmountSign__V_Sign = "C";
-                        if (dblAmt < 0)
+                        if (ObjInvoice.CessAmt__IM_CessAmt < 0)
                         {
                             ObjVoucher.AmountSign__V_Sign = "D";
-                            dblAmt = dblAmt * -1;
                         }
                         ObjVoucher.Amount__V_Amt = dblAmt;
                         // The cess reverse-charge line reuses code 17, the same code used for the
