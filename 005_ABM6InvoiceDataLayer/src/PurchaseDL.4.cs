@@ -737,7 +737,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     Update_NetAmountIn_invoice_master_Edit(ObjInvoice.Id__IM_Id, "");
                 }
-                Save_Reference_Master_Transaction(ref ObjreferenceLst, StrFlag, ObjInvoice.RecordId__IM_RecId);
+                Save_Reference_Master_Transaction(ref ObjreferenceLst, ObjInvoice.Id__IM_Id, ObjInvoice.RecordId__IM_RecId);
                 Update_NetAmountIn_invoice_master(ref ObjreferenceLst, StrFlag);
                 Update_Purchase_VALRALIN(ObjInvoice);
 
