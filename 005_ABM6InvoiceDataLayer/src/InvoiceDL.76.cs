@@ -17,8 +17,8 @@ namespace ABM6_Invoice.DataLayer
 			{
 			try
 				{
-				// One object is reused for every row and saved once per row. A field that a row
-				// does not assign keeps the value it had from an earlier row.
+				// A fresh object is filled for every row and saved once per row, so a field that a
+				// row does not assign keeps its default.
 				ABM6_Quote.Defination.rpt_invoice objInvoice = new ABM6_Quote.Defination.rpt_invoice();
 
 				cn = objCmp.ConnectForReader(0);
@@ -46,6 +46,7 @@ namespace ABM6_Invoice.DataLayer
 
 				while (myData.Read())
 					{
+					objInvoice = new ABM6_Quote.Defination.rpt_invoice();
 					objInvoice.Id__IM_Id = Convert.ToInt64(myData["IM_Id"].ToString());
 					objInvoice.MacId__IM_MacId = oGlobal.MacId;
 					objInvoice.RecordId__IM_RecId = Convert.ToInt32(myData["IM_RecId"].ToString());

@@ -397,8 +397,8 @@ namespace ABM6_Invoice.DataLayer
        {
            try
            {
-               // One rpt_invoice object is reused for every row. Each pass sets SaveFlag to "New",
-               // so each row is saved as a new record.
+               // A fresh rpt_invoice object is filled for every row. Each pass sets SaveFlag to
+               // "New", so each row is saved as a new record.
                rpt_invoice ObjI = new rpt_invoice();
 
                cn = objCmp.ConnectForReader(0);
@@ -428,6 +428,7 @@ namespace ABM6_Invoice.DataLayer
                while (dr.Read())
                {                   
 
+                   ObjI = new rpt_invoice();
                    ObjI.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                    // The current machine's id is used, not the invoice's own, so the report rows
                    // belong to this workstation.

@@ -27,8 +27,8 @@ namespace IxveRix.DataLayer
             try
             {
 
-                // One object is filled and saved for every row. A field the loop does not set
-                // again keeps the value it held for the previous order.
+                // A fresh object is filled and saved for every row, so a field the loop does not
+                // set keeps its default rather than the previous order's value.
                 rpt_invoice objXsdChallan = new rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand("", cn);
@@ -46,6 +46,7 @@ namespace IxveRix.DataLayer
                 MySqlDataReader MyDataReader = cmd.ExecuteReader();
                 while (MyDataReader.Read())
                 {
+                    objXsdChallan = new rpt_invoice();
                     objXsdChallan.Id__IM_Id = Convert.ToInt64(MyDataReader["IM_Id"].ToString());
                     objXsdChallan.MacId__IM_MacId = oGlobal.MacId;
                     objXsdChallan.RecordId__IM_RecId = Convert.ToInt32(MyDataReader["IM_RecId"].ToString());
@@ -56,7 +57,7 @@ namespace IxveRix.DataLayer
                     objXsdChallan.Pcs__IT_Pcs = GetTotalQty(objXsdChallan.Id__IM_Id);
                     objXsdChallan.InvNo__IM_InvNo = Convert.ToInt32(MyDataReader["IM_InvNo"].ToString());
                     // Date columns are converted only when they are non-empty. Otherwise the date
-                    // field is left as it was.
+                    // field keeps the new row's default.
                     if (MyDataReader["IM_Date"] != null && MyDataReader["IM_Date"].ToString() != "")
                     {
                         objXsdChallan.Date__IM_Date = Convert.ToDateTime(MyDataReader["IM_Date"].ToString());
