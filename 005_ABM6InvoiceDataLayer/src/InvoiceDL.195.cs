@@ -177,9 +177,10 @@ namespace ABM6_Invoice.DataLayer
                 ObjFilter.CustCity = dtMain.Rows[i]["AD_City"].ToString();
                 ObjFilter.CustPincode = dtMain.Rows[i]["AD_Pin"].ToString();
                 ObjFilter.CustStateCode = dtMain.Rows[i]["AD_GStateCode"].ToString();
-                // Int32.Parse throws on an empty or decimal distance. That exception is not caught
-                // here.
-                ObjFilter.Distance = Int32.Parse(dtMain.Rows[i]["AD_Distance"].ToString());
+                // An empty or unreadable distance is taken as 0.
+                int distance;
+                int.TryParse(dtMain.Rows[i]["AD_Distance"].ToString(), out distance);
+                ObjFilter.Distance = distance;
             }
         }
 
@@ -307,9 +308,10 @@ namespace ABM6_Invoice.DataLayer
                     ObjFilter.CustStateCode = dt1.Rows[i]["AD_GStateCode"].ToString();
 
 
-                    // A non-integer or empty AD_Distance throws here and aborts the whole batch
-                    // through the catch.
-                    ObjFilter.Distance = Int32.Parse(dt1.Rows[i]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt1.Rows[i]["AD_Distance"].ToString(), out distance);
+                    ObjFilter.Distance = distance;
 
                     if (ObjFilter.CustGstNo == "")
                     {

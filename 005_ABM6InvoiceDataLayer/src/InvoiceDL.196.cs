@@ -99,9 +99,10 @@ namespace ABM6_Invoice.DataLayer
                     frminvoice.CustCity = dt.Rows[i]["AD_City"].ToString();
                     frminvoice.CustPincode = dt.Rows[i]["AD_Pin"].ToString();
                     frminvoice.CustStateCode = dt.Rows[i]["AD_GStateCode"].ToString();
-                    // int.Parse throws on an empty or non-numeric distance; the catch below then
-                    // ends the whole call with 0.
-                    frminvoice.Distance = int.Parse(dt.Rows[i]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt.Rows[i]["AD_Distance"].ToString(), out distance);
+                    frminvoice.Distance = distance;
                     frminvoice.TransactionType = "1";
 
                     // long.Parse would throw on an empty value, so HasteId is set only when the

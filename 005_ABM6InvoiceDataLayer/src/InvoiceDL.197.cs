@@ -91,9 +91,11 @@ namespace ABM6_Invoice.DataLayer
                     oFilter.CustCity = dt.Rows[i]["AD_City"].ToString();
                     oFilter.CustPincode = dt.Rows[i]["AD_Pin"].ToString();
                     oFilter.CustStateCode = dt.Rows[i]["AD_GStateCode"].ToString();
-                    // Distance and bill amount are parsed strictly. A blank or non-numeric value
-                    // throws, which reaches the catch and stops the remaining invoices.
-                    oFilter.Distance = int.Parse(dt.Rows[i]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0. A blank or non-numeric bill
+                    // amount throws, which reaches the catch and stops the remaining invoices.
+                    int distance;
+                    int.TryParse(dt.Rows[i]["AD_Distance"].ToString(), out distance);
+                    oFilter.Distance = distance;
                     oFilter.BillAmt = double.Parse(dt.Rows[i]["IM_BillAmt"].ToString());
                     oFilter.EWayBillNo = dt.Rows[i]["IM_EwayBillNo"].ToString();
 

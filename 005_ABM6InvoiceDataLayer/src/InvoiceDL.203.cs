@@ -111,8 +111,8 @@ namespace ABM6_Invoice.DataLayer
 
                     oGlobal.objLog.WriteEinvoiceLog(fileName1, LogMessage);
 
-                    // These parses throw on an empty or non-numeric value. For example, a blank
-                    // AD_Distance is caught below and ends the whole batch with 0.
+                    // These parses throw on an empty or non-numeric value, which is caught below
+                    // and ends the whole batch with 0.
                     obj.InvNo = int.Parse(dt1.Rows[j]["IM_InvNo"].ToString());
                     obj.FromDate = Convert.ToDateTime(dt1.Rows[j]["IM_Date"].ToString());
                     obj.CustId = Convert.ToInt64(dt1.Rows[j]["IM_CustId"].ToString());
@@ -127,7 +127,10 @@ namespace ABM6_Invoice.DataLayer
                     obj.CustStateCode = dt1.Rows[j]["AD_GStateCode"].ToString();
                     obj.CustEmail = dt1.Rows[j]["AD_Email"].ToString();
                     obj.CustMobileNo = dt1.Rows[j]["AD_CtMob1"].ToString();
-                    obj.Distance = int.Parse(dt1.Rows[j]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt1.Rows[j]["AD_Distance"].ToString(), out distance);
+                    obj.Distance = distance;
                     obj.ReverseCharge = dt1.Rows[j]["IM_ReverseCharge"].ToString();
 
                     // The stored flag "T" maps to "Y", and every other value maps to "N".

@@ -358,8 +358,10 @@ namespace ABM6_Invoice.DataLayer
                  ObjFilter.HasteCity = Dt1.Rows[i]["AD_City"].ToString();
                  ObjFilter.HastePincode = Dt1.Rows[i]["AD_Pin"].ToString();
                  ObjFilter.HasteStateCode = Dt1.Rows[i]["AD_GStateCode"].ToString();
-                 // int.Parse throws when AD_Distance is null, empty or not a whole number.
-                 ObjFilter.HasteDistance = int.Parse(Dt1.Rows[i]["AD_Distance"].ToString()); 
+                 // An empty or unreadable distance is taken as 0.
+                 int distance;
+                 int.TryParse(Dt1.Rows[i]["AD_Distance"].ToString(), out distance);
+                 ObjFilter.HasteDistance = distance;
             }
            
 

@@ -138,9 +138,10 @@ namespace ABM6_Invoice.DataLayer
                     e.CustStateCode = dt_Inv.Rows[intR_Inv]["AD_GStateCode"].ToString();
                     e.CustEmail = dt_Inv.Rows[intR_Inv]["AD_Email"].ToString();
                     e.CustMobileNo = dt_Inv.Rows[intR_Inv]["AD_CtMob1"].ToString();
-                    // int.Parse throws on an empty distance. That jumps to the catch block and
-                    // ends the whole batch with 0.
-                    e.Distance = int.Parse(dt_Inv.Rows[intR_Inv]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt_Inv.Rows[intR_Inv]["AD_Distance"].ToString(), out distance);
+                    e.Distance = distance;
                     e.ReverseCharge = dt_Inv.Rows[intR_Inv]["IM_ReverseCharge"].ToString();
                     // Only the stored value "T" maps to "Y". Every other value, including empty,
                     // maps to "N".

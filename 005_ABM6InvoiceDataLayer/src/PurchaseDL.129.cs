@@ -532,9 +532,10 @@ namespace ABM6_Invoice.DataLayer
                 ObjFilter.CustCity = oDs.Rows[i]["AD_City"].ToString();
                 ObjFilter.CustPincode = oDs.Rows[i]["AD_Pin"].ToString();
                 ObjFilter.CustStateCode = oDs.Rows[i]["AD_GStateCode"].ToString();
-                // int.Parse throws on an empty distance. This method has no catch, so the
-                // exception reaches the caller.
-                ObjFilter.Distance = int.Parse(oDs.Rows[i]["AD_Distance"].ToString());
+                // An empty or unreadable distance is taken as 0.
+                int distance;
+                int.TryParse(oDs.Rows[i]["AD_Distance"].ToString(), out distance);
+                ObjFilter.Distance = distance;
             }
         }
     }

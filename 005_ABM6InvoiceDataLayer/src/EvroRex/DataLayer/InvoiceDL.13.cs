@@ -303,9 +303,10 @@ namespace ABM6_Invoice.DataLayer
                     ObjFilter.HasteCity = dt.Rows[i]["AD_City"].ToString();
                     ObjFilter.HastePincode = dt.Rows[i]["AD_Pin"].ToString();
                     ObjFilter.HasteStateCode = dt.Rows[i]["AD_GStateCode"].ToString();
-                    // int.Parse throws on an empty or non-numeric distance. The catch below then
-                    // reports it, and any fields already set from that row stay on the filter.
-                    ObjFilter.HasteDistance = int.Parse(dt.Rows[i]["AD_Distance"].ToString());
+                    // An empty or unreadable distance is taken as 0.
+                    int distance;
+                    int.TryParse(dt.Rows[i]["AD_Distance"].ToString(), out distance);
+                    ObjFilter.HasteDistance = distance;
                 }
 
             }
