@@ -518,13 +518,12 @@ namespace ABM6_Invoice.DataLayer
 
                     if (JsonMasterData.Length > 0)
                     {
-                        // "/ " is replaced first. So "A/  B" becomes "A/\t B", and the two longer
-                        // patterns then find nothing.
+                        // The longest run is replaced first, so "A/  B" becomes "A/\tB".
                         if (JsonMasterData.Contains("/ ") == true)
                         {
-                            JsonMasterData = JsonMasterData.Replace("/ ", "/\t");
-                            JsonMasterData = JsonMasterData.Replace("/  ", "/\t");
                             JsonMasterData = JsonMasterData.Replace("/   ", "/\t");
+                            JsonMasterData = JsonMasterData.Replace("/  ", "/\t");
+                            JsonMasterData = JsonMasterData.Replace("/ ", "/\t");
                         }
 
                         // The final character is removed before the array is closed with " ]}". An

@@ -351,14 +351,13 @@ namespace ABM6_Invoice.DataLayer
 
                     if (strjson.Length > 0)
                     {
-                        // A "/" followed by spaces is turned into "/\t" before sending. Only the
-                        // first Replace can match, because it already removes every "/ " pattern
-                        // that the later two would look for.
+                        // A "/" followed by up to three spaces is turned into "/\t" before sending;
+                        // the longest run is replaced first.
                         if (strjson.Contains("/ "))
                         {
-                            strjson = strjson.Replace("/ ", "/\t");
-                            strjson = strjson.Replace("/  ", "/\t");
                             strjson = strjson.Replace("/   ", "/\t");
+                            strjson = strjson.Replace("/  ", "/\t");
+                            strjson = strjson.Replace("/ ", "/\t");
                         }
 
                         // This drops the last character of the JSON, which is the trailing

@@ -342,13 +342,13 @@ namespace ABM6_Invoice.DataLayer
                     }
                     if (json_str.Length > 0)
                     {
-                        // A slash followed by a space becomes a slash followed by a tab. After the
-                        // first Replace, no plain "/ " is left for the later calls to match.
+                        // A slash followed by up to three spaces becomes a slash followed by a tab;
+                        // the longest run is replaced first.
                         if (json_str.Contains("/ "))
                         {
-                            json_str = json_str.Replace("/ ", "/\t");
-                            json_str = json_str.Replace("/  ", "/\t");
                             json_str = json_str.Replace("/   ", "/\t");
+                            json_str = json_str.Replace("/  ", "/\t");
+                            json_str = json_str.Replace("/ ", "/\t");
                         }
                         // This drops the final character of the accumulated text before " ]}"
                         // closes the item array and the object. It runs only when the string is
