@@ -711,8 +711,7 @@ namespace ABM6_Invoice.DataLayer
                     oGlobal.objLog.WriteEwayLog(FileName, LogMessage);
                 }
 
-                // The logs are saved once, after the loop. The catch below does not save them, so
-                // rows from earlier invoices are lost on an exception.
+                // The logs are saved once, after the loop, or in the catch below on an exception.
                 if (Lstserver_manager.Count > 0)
                 {
                     save_manager_new(Lstserver_manager);
@@ -734,6 +733,14 @@ namespace ABM6_Invoice.DataLayer
                 oGlobal.objLog.WriteEwayLog(FileName, "Err  : " + LogMessage);
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (Lstserver_manager.Count > 0)
+                {
+                    save_manager_new(Lstserver_manager);
+                }
+                if (Lstserver_error.Count > 0)
+                {
+                    save_error_new(Lstserver_error);
+                }
                 return 0;
             }
         }

@@ -26,6 +26,8 @@ namespace ABM6_Invoice.DataLayer
         {
             Filter e = new Filter();
             string logger = "";
+            List<server_error> list_error = new List<server_error>();
+            List<server_manager> list_manager = new List<server_manager>();
             try
             {
                 int no = 0;
@@ -47,8 +49,6 @@ namespace ABM6_Invoice.DataLayer
                 DateTime dtDemoExpired = DateTime.Now;
                 string Token_No = "";
                 DataTable dt_Inv = new DataTable();
-                List<server_error> list_error = new List<server_error>();
-                List<server_manager> list_manager = new List<server_manager>();
 
                 // Both the header query and the per-invoice item query run on this one reader
                 // connection.
@@ -611,12 +611,19 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception Exc)
             {
-                // Only the error is logged and shown here. Records collected before the exception
-                // are not saved.
+                // The error is logged and shown, and the records collected before it are saved.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   "+Exc.Message+" Source : "+Exc.Source;
                 oGlobal.objLog.WriteEinvoiceLog(logger, "Err  : " + LogMessage);
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (list_manager.Count > 0)
+                {
+                    save_manager_new(list_manager);
+                }
+                if (list_error.Count > 0)
+                {
+                    save_error_new(list_error);
+                }
                 return 0;
             }
         }
