@@ -1089,5 +1089,23 @@ namespace ABM6.Tests
             long id = dl.Save(inv);
             Assert.Equal("", TestDb.Scalar("select ifnull(S_Size, '') from stock_master where S_Id = @p0 and S_SrNo = 2", id).ToString());
         }
+
+        /// <summary>
+        /// The e-way bill of a bill to a customer with no distance on record is still posted, and
+        /// the distance the portal reports is kept on the customer.
+        /// </summary>
+        [Fact]
+        public void EwayBill_OfACustomerWithNoDistance_IsPostedAndThePortalsDistanceKept()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(25, "{\"status_cd\":\"1\",\"data\":{\"ewayBillNo\":391001234569,\"ewayBillDate\":\"2026-12-14 17:30:00\",\"validUpto\":\"2026-12-15 23:59:00\"},\"alert\":\"Distance between these two pincodes is 245, \"}", posted);
+            TestDb.Exec("update account_detail set AD_Distance = NULL where AD_AccId = @p0", Cust);
+
+            Assert.Equal(1, dl.Generate_EwayBill_Http(id.ToString()));
+
+            Assert.Single(posted, p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Equal("391001234569", TestDb.Scalar("select IM_EwayBillNo from invoice_master where IM_Id = @p0", id).ToString());
+            Assert.Equal(245, Convert.ToInt32(TestDb.Scalar("select AD_Distance from account_detail where AD_AccId = @p0", Cust)));
+        }
     }
 }

@@ -379,5 +379,69 @@ namespace ABM6.Tests
             // 250 metres sent out with no cut length entered.
             Assert.Equal(250.0, Convert.ToDouble(TestDb.Scalar("select sum(IT_Mtrs) from rpt_invoice where IM_Id = @p0 and IM_MacId = 5", outId)));
         }
+
+        /// <summary>
+        /// Two job-outs printed together: neither row takes an LR or challan date from the bill read
+        /// before it, and each carries its own bill's id as its line id.
+        /// </summary>
+        [Fact]
+        public void JobOutsPrintedTogetherKeepTheirOwnDatesAndIds()
+        {
+            long a = SendOut(13);
+            long b = SendOut(14);
+            TestDb.Exec("update jobwork_master set IM_LRDate = '2024-07-12', IM_ChallanDate = NULL where IM_Id = @p0", a);
+            TestDb.Exec("update jobwork_master set IM_LRDate = NULL, IM_ChallanDate = '2024-07-05' where IM_Id = @p0", b);
+            TestDb.Exec("delete from rpt_invoice where IM_Id in (@p0, @p1)", a, b);
+
+            Assert.Equal(0, dl.Insert_Data_In_RptInvoiceProcess(a + "," + b, 'T'));
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where (IM_Id = @p0 and year(IM_ChallanDate) = 2024) or (IM_Id = @p1 and year(IM_LRDate) = 2024)", a, b)));
+            Assert.Equal(a, Convert.ToInt64(TestDb.Scalar("select IT_Id from rpt_invoice where IM_Id = @p0 and IM_MacId = 5", a)));
+            Assert.Equal(b, Convert.ToInt64(TestDb.Scalar("select IT_Id from rpt_invoice where IM_Id = @p0 and IM_MacId = 5", b)));
+        }
+
+        /// <summary>
+        /// The costing of an order lists each of its jobs' lines together, by job and line, even
+        /// when a job's second line was written after the next job's line; the costing grid
+        /// starts a new job (and a second worker charge) each time the job id changes.
+        /// </summary>
+        [Fact]
+        public void OrderCostingListsEachJobsLinesTogether()
+        {
+            const long Order = 50590;
+            TestDb.Exec("insert into jobwork_master (IM_Id, IM_RecId, IM_MacId, IM_UserId, IM_Type, IM_Prefix, IM_Suffix, IM_InvNo, IM_InvoiceNo, IM_Date, IM_Year, IM_CustId, IM_SalesAccId, IM_HasteId, IM_OrderId, IM_RndOff, IM_BillAmt) values "
+                + "(50592, 2, 5, 0, 'I', 'JO', 'JO', 92, '0092', '2024-07-01', '2024-2025', @p0, @p1, @p2, @p3, 0, 300), "
+                + "(50591, 1, 5, 0, 'I', 'JO', 'JO', 91, '0091', '2024-07-01', '2024-2025', @p0, @p1, @p2, @p3, 0, 400)", Worker, Sales, Item, Order);
+            TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_RMExtra1, IT_Cut, IT_Mtrs, IT_Rate, IT_SubTotal) values "
+                + "(50591, 1, @p0, 'M', 2.5, 50, 8, 160), (50592, 1, @p0, 'M', 2, 30, 8, 120), (50591, 2, @p0, 'M', 1, 10, 8, 80)", Item);
+
+            List<Jobwork> lines = dl.ReadAll_JobworkNew_CostingBELSAREX(Order.ToString(), "M");
+
+            Assert.Equal(new[] { "50591/1", "50591/2", "50592/1" }, lines.Select(l => l.Id__IM_Id + "/" + l.Item.SrNo__IT_SrNo).ToArray());
+        }
+
+        /// <summary>
+        /// The unstitched and dupatta clearing passes store on each sent line the metres received
+        /// against it (receipt lines matched by raw item, serial number in IT_Flag and Desc1).
+        /// </summary>
+        [Fact]
+        public void JobOutUnstitchedLineKeepsTheMetresReceivedAgainstIt()
+        {
+            long outId = SendOut(13);
+            TestDb.Exec("update jobwork_transaction set IT_Desc1 = 'Red' where IT_Id = @p0", outId);
+            const long In1 = 9505131, In2 = 9505132;
+            TestDb.Exec("insert into jobwork_master (IM_Id, IM_MacId, IM_Prefix, IM_Suffix) values (@p0, 5, 'JI', 'P1'), (@p1, 5, 'JI', 'P1')", In1, In2);
+            TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_RMItemId, IT_RefId, IT_Flag, IT_Desc1, IT_Mtrs) values (@p0, 1, @p1, @p1, @p2, '1', 'Red', 150)", In1, Item, outId);
+
+            dl.update_JobOut_ClearP1_Unstiched_BELSAREX(outId);
+            Assert.Equal(150.0, Convert.ToDouble(TestDb.Scalar("select IT_RcvdPcs from jobwork_transaction where IT_Id = @p0 and IT_RefId = 0", outId)));
+            Assert.Equal("F/F", Cleared(outId));
+
+            TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_RMItemId, IT_RefId, IT_Flag, IT_Desc1, IT_Mtrs) values (@p0, 1, @p1, @p1, @p2, '1', 'Red', 100)", In2, Item, outId);
+
+            dl.update_JobOut_ClearP1_Dupatta_BELSAREX(outId);
+            Assert.Equal(250.0, Convert.ToDouble(TestDb.Scalar("select IT_RcvdPcs from jobwork_transaction where IT_Id = @p0 and IT_RefId = 0", outId)));
+            Assert.Equal("T/T", Cleared(outId));
+        }
     }
 }

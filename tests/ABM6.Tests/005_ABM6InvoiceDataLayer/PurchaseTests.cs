@@ -364,5 +364,100 @@ namespace ABM6.Tests
             Assert.Contains("&token=tok1&", post);
             Assert.Equal("391009876543", TestDb.Scalar("select IM_EwayBillNo from purchase_master where IM_Id = @p0", id).ToString());
         }
+
+        /// <summary>
+        /// An agent commission bill edited with its voucher posting on keeps one set of
+        /// commission vouchers: the edit takes out the ones its first save posted.
+        /// </summary>
+        [Fact]
+        public void EditedAgentCommissionBillKeepsOneSetOfVouchers()
+        {
+            File.AppendAllText(AmiGridView.CmpIniPath, "[AgentCommNewP]\r\nVoucherreferenceSaveFlag=T\r\n");
+            Purchase p = Bill("SC", 1);
+            p.Type__IM_Type = "P";
+            p.CustomerId__IM_CustId = Agent;
+            long id = dl.Save_AgentComm(p);
+            int posted = Vouchers(id).Count;
+            p.SaveFlag = "Edit";
+            p.WhereCondition = "IM_Id=" + id;
+            dl.Save_AgentComm(p);
+
+            Assert.True(posted > 0);
+            Assert.Equal(posted, Vouchers(id).Count);
+        }
+
+        /// <summary>
+        /// A supplier with no distance on record: the e-way bill of his purchase bill still goes
+        /// to the server, and the bill number the server gives is kept on the bill.
+        /// </summary>
+        [Fact]
+        public void EwayBillOfAPurchaseBillFromASupplierWithNoDistanceIsPosted()
+        {
+            var posted = new List<string>();
+            oGlobal.WebURLWay = InvoiceTests.EwayServer("{\"status_cd\":\"1\",\"data\":{\"ewayBillNo\":391009876544,\"ewayBillDate\":\"2026-12-14 17:30:00\",\"validUpto\":\"2026-12-15 23:59:00\"}}", posted);
+            oGlobal.GSTNo = "24AAACA1111A1Z1";
+            oGlobal.FormPincode = "395003";
+            oGlobal.FormStateCode = "24";
+            oGlobal.EwayCounter = 1000;
+            TestDb.Exec("update account_detail set AD_CGSTNo = '24BBBCB2222B1Z2', AD_Pin = '395007', AD_GStateCode = '24', AD_Distance = NULL where AD_AccId = @p0", Supp);
+            TestDb.Exec("update account_detail set AD_CGSTNo = '24CCCCC3333C1Z3' where AD_AccId = @p0", Agent);
+            TestDb.Exec("insert into z_ewaybill_token (e_token, e_validity) values ('tok1', @p0)", DateTime.Now.AddDays(1));
+            Purchase bill = Bill("P", 9);
+            bill.TransportId__IM_TransportId = Agent;
+            bill.StrInvNo__IM_StrInvNo = "P00009";
+            long id = dl.Save(bill);
+
+            Assert.Equal(1, dl.Generate_EwayBill_Http(id.ToString()));
+
+            Assert.Single(posted, p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Equal("391009876544", TestDb.Scalar("select IM_EwayBillNo from purchase_master where IM_Id = @p0", id).ToString());
+        }
+
+        /// <summary>
+        /// An unregistered jobwork bill with a negative CGST: its reverse-charge line goes on the
+        /// side opposite the tax line, so the voucher balances.
+        /// </summary>
+        [Fact]
+        public void UnregisteredJobworkBillWithANegativeTaxPostsItsReverseChargeLineOnTheOtherSide()
+        {
+            const long id = 506990001, RcCgstAcc = 50607;
+            TestDb.Exec("delete from vouchers where V_Id = @p0", id);
+            oGlobal.CGSTAccRC_P = RcCgstAcc;
+            Purchase p = Bill("JP", 1);
+            p.Id__IM_Id = id;
+            p.Remarks3__IM_Remarks3 = "UnRegistered";
+            p.ReverseCharge__IM_ReverseCharge = "T";
+            p.GCGST__IM_GCGST = -90;
+            p.GSGST__IM_GSGST = 0;
+            p.BillAmt__IM_BillAmt = 910;
+            ABM6_Invoice.BaseInvoice b = p;
+
+            dl.Save_JobworkToVoucher_WithCharges_UnRegistered(ref b, "New", "Jobwork", false);
+
+            Assert.Equal(new[] { Supp + " C 910", CgstAcc + " C 90", PurchAcc + " D 910", RcCgstAcc + " D 90" }, Vouchers(id));
+        }
+
+        /// <summary>
+        /// Two bills printed together in the purchase register: neither row takes an LR or challan
+        /// date from the bill read before it.
+        /// </summary>
+        [Fact]
+        public void BillsPrintedTogetherKeepTheirOwnDates()
+        {
+            Purchase first = Bill("P", 9);
+            first.HasteId__IM_HasteId = Agent;
+            first.LRDate__IM_LRDate = new DateTime(2024, 7, 12);
+            Purchase second = Bill("P", 10);
+            second.HasteId__IM_HasteId = Agent;
+            second.ChallanDate__IM_ChallanDate = new DateTime(2024, 7, 5);
+            long a = dl.Save(first);
+            long b = dl.Save(second);
+            TestDb.Exec("delete from rpt_invoice where IM_Id in (@p0, @p1)", a, b);
+
+            Assert.Equal(0, dl.Insert_Data_In_RptInvoice(a + "," + b, 'Y'));
+
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id in (@p0, @p1) and IM_MacId = 6", a, b)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where (IM_Id = @p0 and year(IM_ChallanDate) = 2024) or (IM_Id = @p1 and year(IM_LRDate) = 2024)", a, b)));
+        }
     }
 }
