@@ -24,8 +24,8 @@ namespace ABM6_Invoice.DataLayer
                 string Sql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (@Flag)";
                 MySqlCommand cmd = new MySqlCommand(Sql, cn);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
-                // Account ids are stored as text in a fixed array of 100 slots, filled from index
-                // 0 with no gaps.
+                // Account ids are stored as text in an array that starts with 100 slots and grows
+                // as needed, filled from index 0 with no gaps.
                 string[] AccountIds = new string[100];
                 // The account ids must be read before the delete, because the rows that hold them
                 // are gone afterwards.
@@ -33,9 +33,11 @@ namespace ABM6_Invoice.DataLayer
                 int i = 0;
                 while (dr.Read())
                 {
+                    if (i == AccountIds.Length) Array.Resize(ref AccountIds, AccountIds.Length * 2);
                     AccountIds[i] = Convert.ToInt64(dr["V_AccId"].ToString()).ToString();
                     i = i + 1;
                 }
+                dr.Close();
                 cn = objCmp.ConnectForReader();
                 MySqlCommand cmd1 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType=@Flag", cn);
                 cmd1.Parameters.AddWithValue("@Flag", Flag);
@@ -230,6 +232,7 @@ namespace ABM6_Invoice.DataLayer
                         refModMain.TotalAmountRcvd = 0;
                     }
                 }
+                dr.Close();
                 return refModMain;
             }
             catch (Exception ex)
