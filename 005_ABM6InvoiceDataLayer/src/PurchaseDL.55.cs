@@ -37,6 +37,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceVat(string strInvList)
         {
+            MySqlDataReader odt = null;
             try
             {
                 rpt_invoice ObjData = new rpt_invoice();
@@ -77,13 +78,14 @@ namespace ABM6_Invoice.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
-                MySqlDataReader odt = cmd.ExecuteReader();
+                odt = cmd.ExecuteReader();
 
                 while (odt.Read())
                 {
-                    // The same ObjData is reused for every row. Fields set only inside an if block
-                    // (dates, tax type, invoice type, tax accounts) keep the previous bill's value
-                    // when the current row's column is empty.
+                    // A fresh ObjData is used for every row, so fields set only inside an if block
+                    // (dates, tax type, invoice type, tax accounts) stay at their defaults when the
+                    // current row's column is empty.
+                    ObjData = new rpt_invoice();
                     ObjData.Id__IM_Id = Convert.ToInt64(odt["IM_Id"].ToString());
                     ObjData.MacId__IM_MacId = oGlobal.MacId;
                     ObjData.RecordId__IM_RecId = Convert.ToInt32(odt["IM_RecId"].ToString());
@@ -198,13 +200,17 @@ namespace ABM6_Invoice.DataLayer
                     // 0.
                     iResult = Convert.ToInt64(ObjAmiDL.Save(odata));
                 }
-                // The reader is closed only on the success path; when an exception is thrown, it
-                // and cn stay open.
+                // The reader is closed here on success and in the catch block on error; cn is left
+                // open in both cases.
                 odt.Close();
                 return 0;
             }
             catch (Exception ex)
             {
+                if (odt != null && !odt.IsClosed)
+                {
+                    odt.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 // The error is shown in a message box before it is logged, so logging waits until
                 // the user closes the box.
