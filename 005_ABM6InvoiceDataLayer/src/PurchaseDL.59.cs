@@ -21,6 +21,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromInvoice_ToRptInvoiceForFactory(Int64 Id,string Originaldup,string PrintFlag,char withaddress)
         {
+            MySqlDataReader dr = null;
             try
             {
                    
@@ -61,7 +62,7 @@ namespace ABM6_Invoice.DataLayer
                
                   
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 // One loop pass handles one transaction line. When the bill has a single line, the
                 // list holds one row.
@@ -351,6 +352,8 @@ namespace ABM6_Invoice.DataLayer
                 
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 // The log line names the class and the method. It keeps only the exception message
                 // and source, not the stack trace.
                 LogMessage = "Err ~ " + this.GetType().Name
