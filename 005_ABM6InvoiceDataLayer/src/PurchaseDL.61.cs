@@ -26,6 +26,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceNew_Details(string strInvList,char WithAdd,string AccName)
         {
+            MySqlDataReader Myreader = null;
             try
             {
                 // Holds the bill id of the previous row, so the bill amount is placed only on the
@@ -73,7 +74,7 @@ namespace ABM6_Invoice.DataLayer
                     // bound as the bare id.
                     cmd.Parameters.AddWithValue(invParams[k], invIds[k].Trim().Trim('\''));
                 }
-                MySqlDataReader Myreader = cmd.ExecuteReader();
+                Myreader = cmd.ExecuteReader();
                 // Each row is one item line joined to its bill header, so the header fields repeat
                 // on every line of the same bill.
                 while (Myreader.Read())
@@ -315,7 +316,7 @@ namespace ABM6_Invoice.DataLayer
 
 
                 }
-                // The reader is closed only after every row has been saved.
+                // On success the reader is closed after every row has been saved.
                 Myreader.Close();
 
                 return 0;
@@ -324,6 +325,10 @@ namespace ABM6_Invoice.DataLayer
 
             catch (Exception ex)
             {
+                if (Myreader != null && !Myreader.IsClosed)
+                {
+                    Myreader.Close();
+                }
                 // The message names the class, this method, the exception text and its source. The
                 // same text is shown to the user and then written to the exception log.
                 LogMessage = "Err ~ "+ this.GetType().Name +" ~  "+ MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
