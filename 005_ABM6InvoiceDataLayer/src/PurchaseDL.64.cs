@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_rpt_invoice_PaymentVoucher( string Id,  char WithAdd)
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -71,7 +72,7 @@ namespace ABM6_Invoice.DataLayer
                     // placeholder loop built.
                     cmd.Parameters.AddWithValue("@Id" + n, idParts[n].Trim());
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice MainSales = new rpt_invoice();
@@ -338,6 +339,13 @@ namespace ABM6_Invoice.DataLayer
                 // written after that.
                 MessageBox.Show(LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
             }
         }
     }
