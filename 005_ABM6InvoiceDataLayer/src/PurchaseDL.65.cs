@@ -69,6 +69,8 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
+                rd.Close();
+
                 return tList;
 
 
@@ -145,6 +147,8 @@ namespace ABM6_Invoice.DataLayer
 
                 }
 
+                rd.Close();
+
                 return tList;
 
 
@@ -218,6 +222,8 @@ namespace ABM6_Invoice.DataLayer
                     tList.Add(tPurch);
 
                 }
+
+                rd.Close();
 
                 return tList;
 
