@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void Read_Transaction_Data_InvoiceForLornelio(ref Purchase ObjInvoice, long Id)
         {
+            MySqlDataReader objRdr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -29,7 +30,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand objCmd = new MySqlCommand(SqlStr, cn);
                 // Passing Id as a parameter keeps it out of the SQL text.
                 objCmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader objRdr = objCmd.ExecuteReader();
+                objRdr = objCmd.ExecuteReader();
                 while (objRdr.Read())
                 {
                     PurchaseTransaction objItemMaster = new PurchaseTransaction();
@@ -107,8 +108,8 @@ namespace ABM6_Invoice.DataLayer
                     objItemMaster.Flag__IT_Flag = int.Parse(objRdr["IT_Flag"].ToString());
                     ObjInvoice.InvoiceItemDetail.Add(objItemMaster);
                 }//end of while...
-                // The reader is closed only when the loop ends normally; after an exception it
-                // stays open.
+                // The reader is closed here when the loop ends normally; after an exception the
+                // catch closes it.
                 objRdr.Close();
             }//end of try...
             catch (Exception ex)
@@ -118,6 +119,7 @@ namespace ABM6_Invoice.DataLayer
                 // failure signal.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage); oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (objRdr != null && !objRdr.IsClosed) objRdr.Close();
             }//end of catch...
         }
     }
