@@ -125,9 +125,9 @@ namespace ABM6_Invoice.DataLayer
                     strSql = strSql + " and M.IM_Transport = @Transport";
                     SqlParams.Add(new MySqlParameter("@Transport", ObjInvoiceFilter.TransportName.ToString()));
                 }
-                if (ObjInvoiceFilter.DeliveryAt == "null")
+                if (ObjInvoiceFilter.DeliveryAt != null && ObjInvoiceFilter.DeliveryAt.ToString() != "")
                 {
-                    if (ObjInvoiceFilter.DeliveryAt.ToString() != "")
+                    if (ObjInvoiceFilter.DeliveryAt == "null")
                     {
                         strSql = strSql + " and M.IM_DeliveryAt  = ' ' ";
                     }
