@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<PurchaseTransaction> ReadPurchaseItem_VALRALIN(long Id, int ItemId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 this.cn = this.objCmp.ConnectForReader(0L);
@@ -47,7 +48,7 @@ namespace ABM6_Invoice.DataLayer
                 // Lines come back in serial-number order, and the list keeps that order.
                 str = str + "  order by A.IT_Srno";
                 MySqlCommand command = new MySqlCommand(str, this.cn);
-                MySqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 while (reader.Read())
                 {
                     PurchaseTransaction item = new PurchaseTransaction {
@@ -159,8 +160,8 @@ namespace ABM6_Invoice.DataLayer
                     }
                     list.Add(item);
                 }
-                // The reader is closed only on this path. On an exception the catch returns
-                // without closing it.
+                // The reader is closed here, and the catch closes it when an exception leaves
+                // the loop.
                 reader.Close();
                 return list;
             }
@@ -171,6 +172,7 @@ namespace ABM6_Invoice.DataLayer
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+                if (reader != null && !reader.IsClosed) reader.Close();
                 // Null, not an empty list, marks the failure.
                 return null;
             }
@@ -182,6 +184,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<PurchaseTransaction> Read_TransactionNew_VALRALIN(long Id, int ItemId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 this.cn = this.objCmp.ConnectForReader(0L);
@@ -203,7 +206,7 @@ namespace ABM6_Invoice.DataLayer
                 str = str + " A.IT_Id = B.S_Id and A.IT_SrNo = B.S_SrNo and A.IT_ItemId = B.S_ItemId and A.IT_Desc3 = B.S_RollNo  ";
                 str = str + "  order by A.IT_Srno";
                 MySqlCommand command = new MySqlCommand(str, this.cn);
-                MySqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 // As above, the unchecked numeric columns must be non-empty, or the whole read
                 // returns null.
                 while (reader.Read())
@@ -320,7 +323,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     list.Add(item);
                 }
-                // As in the first method, the reader is closed only when the loop ends normally.
+                // As in the first method, the reader is closed here or by the catch.
                 reader.Close();
                 return list;
             }
@@ -330,6 +333,7 @@ namespace ABM6_Invoice.DataLayer
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+                if (reader != null && !reader.IsClosed) reader.Close();
                 return null;
             }
         }
