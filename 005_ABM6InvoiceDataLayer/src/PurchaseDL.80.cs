@@ -198,8 +198,15 @@ namespace ABM6_Invoice.DataLayer
                         else
                         {
                             // The month range compares month numbers only. A period from November
-                            // to February gives "between 11 and 2", which matches no month.
-                            strSql = strSql + "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            // to February matches months 11 to 12 and 1 to 2.
+                            if (ObjInvoiceFilter.FromDate.Month <= ObjInvoiceFilter.ToDate.Month)
+                            {
+                                strSql = strSql + "  or month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
+                            else
+                            {
+                                strSql = strSql + "  or month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "')  ) ";
+                            }
                         }
                     }
                     else
@@ -232,7 +239,7 @@ namespace ABM6_Invoice.DataLayer
                 // payment, return or returned quantity is still listed, and the joined columns
                 // come back as NULL. The reader code below turns those NULLs into empty strings
                 // and defaults.
-                strSql += ") A left join (Select sum(R_Amt) RcvdAmount,R_Clear,R_Date,R_REfId,R_No VchNo from reference where  R_RefType = 'P' and (R_Flag not in ('PR') or R_Flag is null) group by R_RefId) b on A.IM_Id = b.R_REfId ";
+                strSql += ") A left join (Select sum(R_Amt) RcvdAmount,max(R_Clear) R_Clear,max(R_Date) R_Date,R_REfId,max(R_No) VchNo from reference where  R_RefType = 'P' and (R_Flag not in ('PR') or R_Flag is null) group by R_RefId) b on A.IM_Id = b.R_REfId ";
                 strSql += " left join (Select sum(R_Amt) SRAmt,R_RefId from reference where  R_RefType = 'P' and R_Flag= 'PR' group by R_RefId) C on A.IM_Id = C.R_REfId";
                 // Returned metres are summed from lines marked 'PR' in IT_Remark3 and linked back
                 // through IT_ChallanId to the purchase id.
