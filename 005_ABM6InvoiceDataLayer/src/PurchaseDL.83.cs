@@ -17,6 +17,7 @@ namespace ABM6_Invoice.DataLayer
 
         public void Read_Transaction_Data_JobWorkTransaction(ref Defination.Purchase ObjInvoice, Int64 Id)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(1);
@@ -25,7 +26,7 @@ namespace ABM6_Invoice.DataLayer
                 string SqlText = "Select IT.*,I.IM_ItemName MyItemName from purchase_transaction IT, items I WHERE IT.IT_Id=@Id and IT.IT_ItemId=I.IM_ItemId";
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(SqlText, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Defination.PurchaseTransaction objTransaction = new Defination.PurchaseTransaction();
@@ -82,6 +83,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source + "";
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed) dr.Close();
             }
         }
 
@@ -90,6 +92,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Defination.PurchaseTransaction> Read_JorworkReturnTransaction(Int64 Id)
         {
+            MySql.Data.MySqlClient.MySqlDataReader DrTransRead = null;
             try
             {
 
@@ -111,7 +114,7 @@ namespace ABM6_Invoice.DataLayer
 
                 MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(SqlText, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySql.Data.MySqlClient.MySqlDataReader DrTransRead = cmd.ExecuteReader();
+                DrTransRead = cmd.ExecuteReader();
                 while (DrTransRead.Read())
                 {
                     Defination.PurchaseTransaction InvoiceItemDetail = new Defination.PurchaseTransaction();
@@ -221,6 +224,7 @@ namespace ABM6_Invoice.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source + "";
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (DrTransRead != null && !DrTransRead.IsClosed) DrTransRead.Close();
                 // Null means the read failed. Callers must tell this apart from an empty list
                 // before using the result.
                 return null;
