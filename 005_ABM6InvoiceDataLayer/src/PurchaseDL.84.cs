@@ -22,6 +22,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_JobworkReturnList(ref List<Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter, long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -203,7 +204,7 @@ namespace ABM6_Invoice.DataLayer
                 sqlQry = sqlQry + " Order by A.IM_Date ";
                 MySqlCommand cmd = new MySqlCommand(sqlQry, cn);
                 cmd.Parameters.AddRange(cmdParams.ToArray());
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Purchase dt = new Purchase();
@@ -442,12 +443,13 @@ namespace ABM6_Invoice.DataLayer
                     LstInvoice.Add(dt);
                 }
 
-                // The reader is closed only on success; after an exception it and cn are left as
-                // they are.
+                // The reader is closed here on success; after an exception the catch closes it,
+                // and cn is left as it is.
                 dr.Close();
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message carries the class and method names so the log and the message box
                 // identify where the read failed.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source + "";
