@@ -75,6 +75,7 @@ namespace ABM6_Invoice.DataLayer
                     strArray2[index] = num2.ToString();
                     index++;
                 }
+                reader1.Close();
                 this.cn = this.objCmp.ConnectForReader(0L);
                 MySqlCommand command2 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType in ('PR','P','JR')", this.cn);
                 command2.ExecuteNonQuery();
@@ -110,8 +111,8 @@ namespace ABM6_Invoice.DataLayer
                     num2 = long.Parse(strArray2[index].ToString());
                     UpdateOP.UpdateopeningClosing_Transaction(num2, this.objCmp, this.oGlobal, this.ObjAmiDL);
                 }
-                // Success and failure both return 0, so the caller cannot tell them apart from the
-                // return value.
+                // Success returns 0. A failure is caught below and returns -1, so the caller can
+                // tell them apart from the return value.
                 return 0;
             }
             catch (Exception exception)
@@ -119,7 +120,7 @@ namespace ABM6_Invoice.DataLayer
                 this.LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
-                return 0;
+                return -1;
             }
         }
 
@@ -432,6 +433,7 @@ namespace ABM6_Invoice.DataLayer
                     strArray[index] = num2.ToString();
                     index++;
                 }
+                reader1.Close();
                 this.cn = this.objCmp.ConnectForReader(0L);
                 MySqlCommand command2 = new MySqlCommand("delete from vouchers where V_Id=" + Id + " and V_EntryType=@Flag", this.cn);
                 command2.Parameters.AddWithValue("@Flag", Flag);
