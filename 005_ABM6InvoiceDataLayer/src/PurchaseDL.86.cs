@@ -55,6 +55,8 @@ namespace ABM6_Invoice.DataLayer
                     objUpd.Parameters.AddWithValue("@SrNo", aReader["SR_SrNo"]);
                     objUpd.ExecuteNonQuery();
                 }
+                aReader.Close();
+                objSales.Dispose();
 
                 // Deletion must follow the reset loop, since the reset reads SR_refId and
                 // SR_refType from the very rows removed here.
