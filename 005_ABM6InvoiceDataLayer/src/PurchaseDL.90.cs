@@ -436,7 +436,7 @@ namespace ABM6_Invoice.DataLayer
                             StrQry = StrQry + " And (M.IM_EntryDate <= ('" + Todate + "')) " + System.Environment.NewLine;
                         }
                         else
-                            StrQry = StrQry + "  And ( month(M.IM_EntryDate)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + Todate + "')  ) " + System.Environment.NewLine;
+                            StrQry = StrQry + "  And ( month(M.IM_EntryDate)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_EntryDate <= ('" + Todate + "')  ) " + System.Environment.NewLine;
                     }
                     else
                     {
