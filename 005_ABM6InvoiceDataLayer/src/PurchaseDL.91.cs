@@ -198,7 +198,7 @@ namespace ABM6_Invoice.DataLayer
                         {
                             // Months are compared by number only, so a From month later than the
                             // To month, such as Nov to Feb, matches no rows.
-                            SQ += "  And ( month(M.IM_EntryDate)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + strToDate + "')  ) " + Environment.NewLine;
+                            SQ += "  And ( month(M.IM_EntryDate)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_EntryDate <= ('" + strToDate + "')  ) " + Environment.NewLine;
                         }
                     }
                     else
