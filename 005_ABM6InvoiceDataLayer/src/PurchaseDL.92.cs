@@ -261,13 +261,13 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else if (ObjInvoiceFilter.Cleared == 'P')
                     {
-                        strSQL += " where C.RClear  != 'T'  and IM_CashCredit != 'Cash' " + Environment.NewLine;
+                        strSQL += " where (C.RClear is null or C.RClear  != 'T')  and IM_CashCredit != 'Cash' " + Environment.NewLine;
                     }
                     if (ObjInvoiceFilter.Cleared == 'M')
                     {
                         // 'M' is the pending set narrowed to bills that already have some payment,
                         // i.e. part paid.
-                        strSQL += " where C.RClear  != 'T'  and IM_CashCredit != 'Cash' and RcvdAmount > 0" + Environment.NewLine;
+                        strSQL += " where (C.RClear is null or C.RClear  != 'T')  and IM_CashCredit != 'Cash' and RcvdAmount > 0" + Environment.NewLine;
                     }
                 }
                 strSQL += " Order by A.IM_Date,A.IM_InvNo " + Environment.NewLine;
