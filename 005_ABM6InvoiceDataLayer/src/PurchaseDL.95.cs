@@ -134,10 +134,9 @@ namespace ABM6_Invoice.DataLayer
                     cmd.Parameters.AddWithValue("@InvType", ObjInvoiceFilter.InvType);
                 }
                 // -1 is the "no bound" sentinel for both amounts. The value is concatenated with
-                // the current culture's ToString, so a culture that uses a decimal comma would
-                // yield invalid SQL for fractional amounts.
-                if (ObjInvoiceFilter.AmountFrom != -1) sqlText = sqlText + " and M.IM_BillAmt >= " + ObjInvoiceFilter.AmountFrom + strspace;
-                if (ObjInvoiceFilter.AmountTo != -1) sqlText = sqlText + " and M.IM_BillAmt <= " + ObjInvoiceFilter.AmountTo + strspace;
+                // the invariant culture, so fractional amounts always use a decimal point.
+                if (ObjInvoiceFilter.AmountFrom != -1) sqlText = sqlText + " and M.IM_BillAmt >= " + Convert.ToString(ObjInvoiceFilter.AmountFrom, System.Globalization.CultureInfo.InvariantCulture) + strspace;
+                if (ObjInvoiceFilter.AmountTo != -1) sqlText = sqlText + " and M.IM_BillAmt <= " + Convert.ToString(ObjInvoiceFilter.AmountTo, System.Globalization.CultureInfo.InvariantCulture) + strspace;
                 if (ObjInvoiceFilter.CashCredit != null && ObjInvoiceFilter.CashCredit != "")
                 {
                     sqlText = sqlText + " and M.IM_CashCredit = @CashCredit" + strspace;
@@ -237,9 +236,8 @@ namespace ABM6_Invoice.DataLayer
                     else if (ObjInvoiceFilter.Cleared == 'P')
                     {
                         // With a left join, a bill that has no matching reference row has a NULL
-                        // RClear, and NULL != 'T' is not true in SQL. Such bills are therefore
-                        // dropped from the pending list, not kept.
-                        sqlText = sqlText + " where C.RClear  != 'T'  and IM_CashCredit != 'Cash' " + strspace;
+                        // RClear. Such bills are treated as not cleared and kept in the pending list.
+                        sqlText = sqlText + " where (C.RClear is null or C.RClear  != 'T')  and IM_CashCredit != 'Cash' " + strspace;
                     }
 
                     if (ObjInvoiceFilter.Cleared == 'M')
