@@ -389,15 +389,15 @@ namespace ABM6_Invoice.DataLayer
                     if (ObjInvoiceFilter.LastYearFlag == "T")
                     {
                         // With LastYearFlag "T", dates are matched on month and day only, ignoring
-                        // the year. The day range applies on its own within those months, so
-                        // FromDate 15 Jan to ToDate 10 Mar keeps only days 15 to 10, which selects
-                        // nothing.
+                        // the year. The from day applies only in the first month and the to day
+                        // only in the last month, so FromDate 15 Jan to ToDate 10 Mar keeps
+                        // 15 Jan to 10 Mar of each year.
                         if (ObjInvoiceFilter.AmiMonthId == 0)
                             Query = Query + "  and month(M.IM_Date)  between ('1') and ('12')   " + Environment.NewLine;
                         else
                         {
                             Query = Query + "  and month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')   " + Environment.NewLine;
-                            Query = Query + "  and day(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Day + "') and ('" + ObjInvoiceFilter.ToDate.Day + "')   " + Environment.NewLine;
+                            Query = Query + "  and (month(M.IM_Date) > ('" + ObjInvoiceFilter.FromDate.Month + "') or day(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Day + "')) and (month(M.IM_Date) < ('" + ObjInvoiceFilter.ToDate.Month + "') or day(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Day + "'))   " + Environment.NewLine;
                         }
                     }
                     else
