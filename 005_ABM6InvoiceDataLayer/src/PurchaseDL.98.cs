@@ -203,7 +203,7 @@ namespace ABM6_Invoice.DataLayer
                         if(ObjInvoiceFilter.AmiMonthId==0)
                             sqlstring = sqlstring + " And (M.IM_Date <= ('" + ToDate + "')) " + System.Environment.NewLine;
                         else
-                            sqlstring = sqlstring + "  And ( month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + ToDate + "')  ) " + System.Environment.NewLine;
+                            sqlstring = sqlstring + "  And ( " + (ObjInvoiceFilter.FromDate.Month <= ObjInvoiceFilter.ToDate.Month ? "month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')" : "(month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "'))") + " and  M.IM_Date <= ('" + ToDate + "')  ) " + System.Environment.NewLine;
                     }
                     else if ((Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= Company.ToDate) == true)
                     {
@@ -408,7 +408,7 @@ namespace ABM6_Invoice.DataLayer
                         if (ObjInvoiceFilter.AmiMonthId == 0)
                             sqlstring = sqlstring + " And (M.IM_Date <= ('" + ToDate + "')) " + System.Environment.NewLine;
                         else
-                            sqlstring = sqlstring + "  And ( month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "') and  M.IM_Date <= ('" + ToDate + "')  ) " + System.Environment.NewLine;
+                            sqlstring = sqlstring + "  And ( " + (ObjInvoiceFilter.FromDate.Month <= ObjInvoiceFilter.ToDate.Month ? "month(M.IM_Date)  between ('" + ObjInvoiceFilter.FromDate.Month + "') and ('" + ObjInvoiceFilter.ToDate.Month + "')" : "(month(M.IM_Date) >= ('" + ObjInvoiceFilter.FromDate.Month + "') or month(M.IM_Date) <= ('" + ObjInvoiceFilter.ToDate.Month + "'))") + " and  M.IM_Date <= ('" + ToDate + "')  ) " + System.Environment.NewLine;
                     }
                     else if ((Company.FromDate <= ObjInvoiceFilter.FromDate && ObjInvoiceFilter.ToDate <= Company.ToDate) == true)
                     {
