@@ -234,7 +234,7 @@ namespace ABM6_Invoice.DataLayer
 
         public List<ABM6_Invoice.Defination.Purchase> ReadAll_PurchaseListLump_JobOutNew(string Id)
         {
-
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -269,7 +269,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strSerchQry, cn);
 
 
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -283,9 +283,12 @@ namespace ABM6_Invoice.DataLayer
                     objDef.CustRefNo__IM_CustRefNo = dr["IM_CustRefNo"].ToString();
                     objDef.LRNo__IM_LRNo = dr["IM_LRNo"].ToString();
                     objDef.ChallanNo__IM_ChallanNo = dr["IM_ChallanNo"].ToString();
-                    // A null IM_ChallanDate becomes an empty string here, and Convert.ToDateTime
-                    // throws on it. The whole list is then lost to the catch.
-                    objDef.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
+                    // A null IM_ChallanDate is not converted, so the challan date keeps its
+                    // default value.
+                    if (dr["IM_ChallanDate"] != DBNull.Value)
+                    {
+                        objDef.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
+                    }
                     // The supplier id is read from IM_CustId, because the join to account_master
                     // is on that column.
                     objDef.SuppId__IM_SuppId = int.Parse(dr["IM_CustId"].ToString());
@@ -306,6 +309,7 @@ namespace ABM6_Invoice.DataLayer
                        Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null) dr.Close();
                 // On any failure the message is shown and logged, and null comes back instead of
                 // an empty list.
                 return null;
