@@ -18,6 +18,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public List<Jobwork> Read_JobworkNewFOrDirect_MILEVIA(string Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -65,9 +66,8 @@ namespace ABM6_Invoice.DataLayer
                     // when comparing with IM_Id.
                     cmd.Parameters.AddWithValue("@Id" + n, idList[n].Trim().Trim('\''));
                 }
-                // If any step below throws, the reader is not closed, because the catch block
-                // returns without closing it.
-                MySqlDataReader dr = cmd.ExecuteReader();
+                // If any step below throws, the catch block closes the reader before returning.
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Jobwork objItem = new Jobwork();
@@ -252,6 +252,7 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception exc)
             {
+                if (dr != null) dr.Close();
                 // The message has the form "Err ~ JobworkDL ~  Read_JobworkNewFOrDirect_MILEVIA()  :
                 // <message> Source : <source>". It is shown in a message box before it is logged,
                 // so the log is written only after the user closes the dialog.
