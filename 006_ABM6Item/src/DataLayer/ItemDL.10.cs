@@ -166,7 +166,7 @@ namespace ABM6_Item.DataLayer
                 if (ObjFilter.ItemId > 0) { QueryStr = QueryStr + " and S_ItemId = " + ObjFilter.ItemId + ""; }
                 // Outward rows are matched on roll number as well as item. Without this, each roll
                 // would be charged with every roll's outward quantity.
-                QueryStr += "  Group By S_ItemId,S_RollNo) C on A.Im_ItemId = C.S_ItemId and C.S_Rollno = B.Rollno ";
+                QueryStr += "  Group By S_ItemId,S_RollNo" + (ObjFilter.Flag == "T" && ObjFilter.Cleared == 'F' ? ",IT_RefId" : "") + ") C on A.Im_ItemId = C.S_ItemId and C.S_Rollno = B.Rollno ";
                 if (ObjFilter.Flag == "T" && ObjFilter.Cleared == 'F')
                 {
                     QueryStr += " and C.IT_RefId = B.S_Id";
