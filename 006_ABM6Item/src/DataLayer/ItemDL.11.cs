@@ -62,7 +62,7 @@ namespace ABM6_Item.DataLayer
                 }
                 sqlSelect = sqlSelect + " order by A.IM_ItemName ) A " + Environment.NewLine;
                 sqlSelect = sqlSelect + " left join   " + Environment.NewLine;
-                sqlSelect = sqlSelect + " (select  HM_Id,HM_HSNCode HSNCode  from g_hsn_master ) H on A.IM_ItemId = H.HM_Id   " + Environment.NewLine;
+                sqlSelect = sqlSelect + " (select  HM_Id,HM_HSNCode HSNCode  from g_hsn_master ) H on A.IM_HSNId = H.HM_Id   " + Environment.NewLine;
                 sqlSelect = sqlSelect + " left join  " + Environment.NewLine;
                 // This is a left join, so an item with no balance row for the current year is
                 // still returned, with null opening and closing columns.
@@ -418,7 +418,7 @@ namespace ABM6_Item.DataLayer
                 // columns.
                 if (Flag == "P")
                 {
-                    sqlSelect = "select I.*,ifnull(A.IM_Remark1,0) MRP, B.GroupName,UM.UM_UnitCode UnitName from (Select * from items where IM_Flag = @Flag AND IM_DeleteFlag != 'T' ) A, (select IM_ItemId, IM_ItemName GroupName from items where IM_Flag ='I' and   IM_DeleteFlag != 'T' ) B, unit_master UM where I.IM_GrpNo = B.IM_ItemId  and I.IM_UnitId = UM.UM_Id  ";
+                    sqlSelect = "select * from ( select I.*,ifnull(I.IM_Remark1,0) MRP, B.GroupName,UM.UM_UnitCode UnitName from (Select * from items where IM_Flag = @Flag AND IM_DeleteFlag != 'T' ) I, (select IM_ItemId, IM_ItemName GroupName from items where IM_Flag ='I' and   IM_DeleteFlag != 'T' ) B, unit_master UM where I.IM_GrpNo = B.IM_ItemId  and I.IM_UnitId = UM.UM_Id  ";
                 }
                 else
                 {
