@@ -16,7 +16,7 @@ namespace ABM6_Item.DataLayer
         /// Returns true as soon as any table still refers to the tax code Id, so it can be blocked
         /// from deletion. It checks items first, then vouchers, invoice, purchase, order, jobwork,
         /// challan and purchase challan lines. It returns false only if all counts are zero. An
-        /// exception is shown, logged and also returns false.
+        /// exception is shown, logged and returns true, so the deletion stays blocked.
         /// </summary>
         public bool Validate_HSNDelete(long Id)
         {
@@ -161,7 +161,7 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
