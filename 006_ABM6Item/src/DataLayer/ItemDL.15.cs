@@ -767,6 +767,7 @@ namespace ABM6_Item.DataLayer
 
                     }
                 }
+                dr.Close();
                 return Stock;
             }
             catch (Exception e)
