@@ -297,9 +297,12 @@ namespace ABM6_Item.DataLayer
                         }
                         else
                             it.itemmaster.IM_HSNCode = "";
-                        // Unlike the guarded fields, IM_HSNId is converted with no empty check. An
-                        // empty value throws and aborts the whole send.
-                        it.itemmaster.IM_HSNId = Convert.ToInt64(dt.Rows[p]["IM_HSNId"].ToString());
+                        // Like the guarded fields, IM_HSNId is only converted when its text is
+                        // non-empty.
+                        if (dt.Rows[p]["IM_HSNId"] != null && dt.Rows[p]["IM_HSNId"].ToString() != "")
+                        {
+                            it.itemmaster.IM_HSNId = Convert.ToInt64(dt.Rows[p]["IM_HSNId"].ToString());
+                        }
                         it.itemmaster.IM_Remark1 = dt.Rows[p]["IM_Remark1"].ToString();
                         it.itemmaster.IM_Remark2 = dt.Rows[p]["IM_Remark2"].ToString();
                         it.itemmaster.IM_ItemDesc1 = dt.Rows[p]["IM_ItemDesc1"].ToString();
@@ -390,6 +393,7 @@ namespace ABM6_Item.DataLayer
         /// </summary>
         public string webPostMethod(string postData, string URL,string strtype, string strbillno)
         {
+            WebResponse response = null;
             try
             {
                 string json_ret = "";
@@ -411,7 +415,7 @@ namespace ABM6_Item.DataLayer
                 stream.Write(data, 0, data.Length);
                 stream.Close();
                 //get the response from the server. 
-                var response = req.GetResponse();
+                response = req.GetResponse();
                 stream = response.GetResponseStream();
                 if (strtype == "PRINT")
                 {
@@ -423,9 +427,11 @@ namespace ABM6_Item.DataLayer
                     { path = oGlobal.EwayPath; }
                     string strFilepath = path + strbillno + ".pdf";                    
                     BinaryReader br = new BinaryReader(stream);
-                    // The read length comes from the Content-Length header. A response without
-                    // that header reports -1, and the cast and read then fail.
-                    Byte[] byte1 = br.ReadBytes((Int32)response.ContentLength);
+                    // The whole response is read to its end, so a missing Content-Length header
+                    // does not matter.
+                    MemoryStream ms = new MemoryStream();
+                    br.BaseStream.CopyTo(ms);
+                    Byte[] byte1 = ms.ToArray();
                     File.WriteAllBytes(strFilepath, byte1);
                     // Opens the saved PDF with whatever program the shell associates with the
                     // file.
@@ -446,6 +452,7 @@ namespace ABM6_Item.DataLayer
             }
             catch (Exception ex)
             {
+                if (response != null) response.Close();
                 MessageBox.Show(ex.Message);
                 return ex.Message;
             }
