@@ -448,8 +448,8 @@ namespace ABM6_Item.DataLayer
         }
         /// <summary>
         /// Returns true when the ID is a product with at least one transaction row, meaning it
-        /// should not be deleted. It also returns false on error, so a failed check reads the same
-        /// as "no transactions".
+        /// should not be deleted. It also returns true on error, so a failed check blocks the
+        /// delete.
         /// </summary>
         public bool Validate_ItemBeforeDelete(long ItemGroupid)
         {
@@ -473,7 +473,7 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
         /// <summary>
