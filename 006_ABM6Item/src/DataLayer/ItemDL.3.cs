@@ -194,7 +194,7 @@ namespace ABM6_Item.DataLayer
         /// Returns true when another row with the same flag already uses this name; the row with
         /// ItemId itself is left out, so an edit that keeps its own name is not a duplicate.
         /// Deleted rows are counted too, since the query does not filter on IM_DeleteFlag. On error
-        /// it returns false, which reads as not a duplicate.
+        /// it returns true, which reads as a duplicate.
         /// </summary>
         public bool IsDuplicate_ItemName(string ItemName, long ItemId, string ItemFlag)
         {
@@ -225,7 +225,7 @@ namespace ABM6_Item.DataLayer
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -262,7 +262,7 @@ namespace ABM6_Item.DataLayer
 
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
