@@ -303,7 +303,7 @@ namespace ABM6_Item.DataLayer
                 // e.g. in 10 with no out gives Stock 10, and in 10 with out 4 gives 6. Colours
                 // that have only '-' rows never appear, because the incoming side drives the left
                 // join.
-                Str = Str + " select A.*,ifnull(A.InQty,0) OutQty,ifnull(B.outQty,0) InQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
+                Str = Str + " select A.*,ifnull(A.InQty,0) InQty,ifnull(B.outQty,0) OutQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
                 Str = Str + "   (select sum(S_Qty) InQty,S_ItemID,S_ColorIds,CM.* ,concat(CM_ColorName,' - ',CM_ColorCode) ColorName  " + System.Environment.NewLine;
                 Str = Str + "   from stock_master  S,color_master CM     " + System.Environment.NewLine;
                 // The colour_master join is on the incoming side only. Stock rows whose S_ColorIds
@@ -348,7 +348,7 @@ namespace ABM6_Item.DataLayer
                 Str = "";
                 // Same in-minus-out balance as the colour query, grouped per S_Size. Sizes with
                 // only outgoing rows do not appear.
-                Str = Str + " select A.*,ifnull(A.InQty,0) OutQty,ifnull(B.outQty,0) InQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
+                Str = Str + " select A.*,ifnull(A.InQty,0) InQty,ifnull(B.outQty,0) OutQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
                 Str = Str + "   (select sum(S_Qty) InQty,S_ItemID,S_Size,CM.* ,concat(CM_ColorName,' - ',CM_ColorCode) ColorName  " + System.Environment.NewLine;
                 Str = Str + "   from stock_master  S,color_master CM     " + System.Environment.NewLine;
                 Str = Str + "    where  S.S_ColorIds = CM.CM_Id  and S_QtySign  = '+'    " + System.Environment.NewLine;
@@ -399,7 +399,7 @@ namespace ABM6_Item.DataLayer
                 Str = "";
                 // Same in-minus-out balance, grouped per S_Godown, narrowed optionally by colour
                 // and size.
-                Str = Str + " select A.*,ifnull(A.InQty,0) OutQty,ifnull(B.outQty,0) InQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
+                Str = Str + " select A.*,ifnull(A.InQty,0) InQty,ifnull(B.outQty,0) OutQty ,(ifnull(A.InQty,0) -ifnull(B.outQty,0)) Stock from  " + System.Environment.NewLine;
                 Str = Str + "   (select sum(S_Qty) InQty,S_ItemID,S_Godown,CM.* ,concat(CM_ColorName,' - ',CM_ColorCode) ColorName  " + System.Environment.NewLine;
                 Str = Str + "   from stock_master  S,color_master CM     " + System.Environment.NewLine;
                 Str = Str + "    where  S.S_ColorIds = CM.CM_Id  and S_QtySign  = '+'    " + System.Environment.NewLine;
