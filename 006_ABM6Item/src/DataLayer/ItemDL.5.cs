@@ -313,7 +313,7 @@ namespace ABM6_Item.DataLayer
                 {
                     accParams.Add("@AccId" + i);
                 }
-                SqlTxt = SqlTxt + "I.IM_ItemId in (" + string.Join(",", accParams) + ")";
+                SqlTxt = SqlTxt + "I.IM_ItemId in (" + (accParams.Count > 0 ? string.Join(",", accParams) : "NULL") + ")";
                 // A left join keeps items that have no balance row for the current year; their
                 // balance columns then come back null.
                 SqlTxt = SqlTxt + " ) A left join (select * from items_balance  ) B on ";
@@ -407,6 +407,7 @@ namespace ABM6_Item.DataLayer
                     rptitems.Composition__IM_Composition = dr["IM_Composition"].ToString();
                     lst.Add(rptitems);
                 }
+                dr.Close();
 
                 // A separate Rptitems instance is used only to save the list; its own fields are
                 // never filled.
