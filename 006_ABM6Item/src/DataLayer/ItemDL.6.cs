@@ -308,6 +308,7 @@ namespace ABM6_Item.DataLayer
                     }
                     OpeningSummary = OpeningSummary + CurrentYearOpeningSummary;
                 }
+                dr.Close();
 
 
 
@@ -337,6 +338,7 @@ namespace ABM6_Item.DataLayer
                         }
                         OpeningSummary = OpeningSummary + CurrentYearOpeningSummary;
                     }
+                    dr.Close();
                 }
 
                 return OpeningSummary;
