@@ -40,6 +40,7 @@ namespace ABM6_Item.DataLayer
         public List<Item> ReadAllItemNew_Inventory(string Name, string Flag, long GrpNo, string CompanyId, string RollNo, DateTime dtF, DateTime dtT, string Category)
         {
 
+            MySqlDataReader dr = null;
             try
             {
 
@@ -69,13 +70,13 @@ namespace ABM6_Item.DataLayer
                 Std = dtF.ToString("yyyy-MM-dd");
                 Edd = dtT.ToString("yyyy-MM-dd");
 
-                // For flag "P" the group rows come from items flagged 'I' and the text has no
-                // opening "select * from (", so the later ") A" and joins only close a valid
-                // statement on the other branch.
+                // For flag "P" the group rows come from items flagged 'I'. Both branches open the
+                // outer "select * from (" that the later ") A" and joins close.
                 if (Flag == "P")
                 {
 
-                    S = "select A.*, B.GroupName,UM.UM_UnitCode UnitName from " +
+                    S = "select * from (" + Environment.NewLine +
+                            "select A.*, B.GroupName,UM.UM_UnitCode UnitName from " +
                             "(Select * from items where IM_Flag ='" + MySqlHelper.EscapeString(Flag ?? "") + "'  AND IM_DeleteFlag != 'T' ) A, " +
                             "(select IM_ItemId, IM_ItemName GroupName from items where IM_Flag ='I'  AND IM_DeleteFlag != 'T' ) B, " +
                             "unit_master UM where A.IM_GrpNo = B.IM_ItemId  and A.IM_UnitId = UM.UM_Id " + Environment.NewLine;
@@ -166,7 +167,7 @@ namespace ABM6_Item.DataLayer
                 S = S + "  Group By S_ItemId) C on A.Im_ItemId = C.S_ItemId " + Environment.NewLine;
 
                 MySqlCommand cmd = new MySqlCommand(S, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -285,7 +286,6 @@ namespace ABM6_Item.DataLayer
                     objL.Add(oItem);
 
                 }
-                // The reader is closed before returning, but not on the error path.
                 dr.Close();
 
                 return objL;
@@ -295,6 +295,7 @@ namespace ABM6_Item.DataLayer
             }
             catch (Exception Err)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + (Err.Message) + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -487,6 +488,7 @@ namespace ABM6_Item.DataLayer
         public string Get_GroupName_ItemName(long ID, ref long GrpNo, ref string GrpName)
         {
 
+            MySqlDataReader dr = null;
             try
             {
 
@@ -501,7 +503,7 @@ namespace ABM6_Item.DataLayer
                 // Separate reader connections, 1 and 2, are used for the two lookups.
                 cn = objCmp.ConnectForReader(1);
                 MySqlCommand cmd = new MySqlCommand("select IM_ItemName,IM_GrpNo from items where IM_ItemId='" + ID + "'", cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 if (dr.HasRows)
                 {
                     dr.Read();
@@ -531,6 +533,7 @@ namespace ABM6_Item.DataLayer
             }
             catch (Exception Err)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + (Err.Message) + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
