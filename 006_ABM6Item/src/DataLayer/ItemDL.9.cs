@@ -31,6 +31,7 @@ namespace ABM6_Item.DataLayer
             string vSql;
             int Filter;
             string fromDate, toDate;
+            MySqlDataReader dr = null;
 
             try
             {
@@ -201,7 +202,7 @@ namespace ABM6_Item.DataLayer
                     AddFilterParameters(cmd, ObjFilter);
 
 
-                    MySqlDataReader dr = cmd.ExecuteReader();
+                    dr = cmd.ExecuteReader();
 
                     while (dr.Read())
                     {
@@ -455,6 +456,7 @@ namespace ABM6_Item.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dr != null) dr.Close();
                 // Any exception shows a message box, writes the log and returns null instead of a
                 // list, so callers must check for null. Rows already collected are dropped.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
