@@ -16,6 +16,7 @@ namespace ABM6_Item.DataLayer
         /// </summary>
         public Item ReadItemNew(long ItemId, string Flag)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(1);
@@ -38,7 +39,7 @@ namespace ABM6_Item.DataLayer
                 cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
                 // Only the first row is read. The id and flag together are expected to pick a
                 // single item.
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 if (dt.HasRows == true)
                 {
                     dt.Read();
@@ -313,6 +314,7 @@ namespace ABM6_Item.DataLayer
                 // so this call blocks until the user closes the dialog.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
                    System.Reflection.MethodBase.GetCurrentMethod().Name  + "()  :   " + ex.Message + " Source : " + ex.Source;
+                if (dt != null && !dt.IsClosed) dt.Close();
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
                 return null;
