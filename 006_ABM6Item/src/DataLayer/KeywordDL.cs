@@ -58,6 +58,8 @@ namespace ABM6_Item.DataLayer
                     // argument when numbering the first item value.
                     objKeyWord.RecId__Z_RecId = GetRecId(objKeyWord.Flag__Z_Flag);
                     KeyId = GetId(objKeyWord.Flag__Z_Flag, objKeyWord.GrpNo__Z_GrpNo, objKeyWord.RecId__Z_RecId);
+                    if (objKeyWord.RecId__Z_RecId == 0 || (KeyId == 0 && (objKeyWord.Flag__Z_Flag == "G" || objKeyWord.Flag__Z_Flag == "I")))
+                        return 0;
                     // The Id is fixed once here, so every copy saved to other databases carries
                     // the same Id as the one in the current database.
                     objKeyWord.Id__Z_Id = KeyId;
@@ -235,6 +237,7 @@ namespace ABM6_Item.DataLayer
                     
                     list.Add(objKey);
                 }
+                dr.Close();
                 return list;
             }
             catch (Exception ex)
