@@ -40,13 +40,14 @@ namespace ABM6_Item.Defination
         /// </summary>
         public List<MenuMaster> ReadAll()
         {
+            MySqlDataReader objData = null;
             try
             {
                 MenuMaster objMM;
                 cn = objCmp.ConnectForReader(0);
                 List<MenuMaster> LstMenuMaster = new List<MenuMaster>();
                 MySqlCommand cmd = new MySqlCommand("select * from m_menumaster where M_Visible = 'T' Order by M_Id", cn);
-                MySqlDataReader objData = cmd.ExecuteReader();
+                objData = cmd.ExecuteReader();
                 while (objData.Read())
                 {
                     objMM = new MenuMaster(objCmp, oGlobal);
@@ -82,11 +83,13 @@ namespace ABM6_Item.Defination
                     }
                     LstMenuMaster.Add(objMM);
                 }
+                objData.Close();
                 return LstMenuMaster;
 
             }
             catch (Exception ex)
             {
+                if (objData != null) objData.Close();
                 System.Windows.Forms.MessageBox.Show("Err ~ ReadAll_menu_Master :" + ex.Message + " Sorce   : " + ex.Source);
                 oGlobal.objLog.WriteExceptionLog("Err ~ ReadAll_menu_Master :" + ex.Message);
                 return null;
@@ -99,13 +102,14 @@ namespace ABM6_Item.Defination
         /// </summary>
         public List<MenuMaster> ReadAllForVisibleMenu()
         {
+            MySqlDataReader objData = null;
             try
             {
                 MenuMaster objMM;
                 cn = objCmp.ConnectForReader(0);
                 List<MenuMaster> LstMenuMaster = new List<MenuMaster>();
                 MySqlCommand cmd = new MySqlCommand("select * from m_menumaster  Order by M_Id", cn);
-                MySqlDataReader objData = cmd.ExecuteReader();
+                objData = cmd.ExecuteReader();
                 while (objData.Read())
                 {
                     objMM = new MenuMaster(objCmp, oGlobal);
@@ -134,11 +138,13 @@ namespace ABM6_Item.Defination
                     }
                     LstMenuMaster.Add(objMM);
                 }
+                objData.Close();
                 return LstMenuMaster;
 
             }
             catch (Exception ex)
             {
+                if (objData != null) objData.Close();
                 System.Windows.Forms.MessageBox.Show("Err ~ ReadAll_menu_Master :" + ex.Message + " Sorce   : " + ex.Source);
                 oGlobal.objLog.WriteExceptionLog("Err ~ ReadAll_menu_Master :" + ex.Message);
                 return null;
@@ -166,12 +172,12 @@ namespace ABM6_Item.Defination
                     objMM = LstMenuMaster[i];
                     M_ID = objMM.Id__M_Id;
                     Form = objMM.Form__M_Form;
-                    FormType = objMM.FormType__M_FormType;
+                    FormType = objMM.FormType__M_FormType ?? "";
                     Visible = objMM.Visible__M_Visible;
                     // FormType is expected as "prefix - value": the text from two characters after
                     // the first '-' is kept, so "12 - Sales" becomes "Sales". A '-' at the end or
                     // with fewer than two characters after it makes Substring throw. A null
-                    // FormType throws here for every row.
+                    // FormType is treated as empty.
                     if (FormType.Contains('-'))
                     {
                         int indexof = FormType.IndexOf('-');
