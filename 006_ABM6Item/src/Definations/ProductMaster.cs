@@ -45,6 +45,7 @@ namespace ABM6_Item.Defination
 
         public List<ProductMaster> ReadAll(Company ObjC)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = ObjC.ConnectForReader(0L);
@@ -52,7 +53,7 @@ namespace ABM6_Item.Defination
                 // Rows come back in ascending Pd_SrNo order, and callers get the list in that
                 // order.
                 MySqlCommand cmd = new MySqlCommand("select * from processname_master Order By Pd_SrNo ", cn);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
                     ProductMaster oP = new ProductMaster();
@@ -66,12 +67,14 @@ namespace ABM6_Item.Defination
                     ls.Add(oP);
 
                 }
+                reader.Close();
                 return ls;
             }
             catch (Exception ex)
             {
                 // Any failure, including a bad number in a row, ends the whole read: the user sees
                 // a message and the caller gets null, never a partial list.
+                if (reader != null) reader.Close();
                 MessageBox.Show("Err ~  ProductMaster  ~ ReadAll:" + ex.Message + " Sorce   : " + ex.Source);
                 return null;
             }
