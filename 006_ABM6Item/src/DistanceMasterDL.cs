@@ -41,6 +41,10 @@ namespace ABM6_Item
                 if (ObjUnit.SaveFlag == "New")
                 {
                     ObjUnit.Id__D_Id = GetId();
+                    if (ObjUnit.Id__D_Id == 0)
+                    {
+                        return 0;
+                    }
                     objAmiData = ObjUnit;
                     rec = ObjAmiDL.Save(objAmiData);
                 }
@@ -70,12 +74,13 @@ namespace ABM6_Item
         public long GetId()
         {
 
+            MySqlDataReader drd = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
                 int Id;
                 MySqlCommand cm = new MySqlCommand("select max(D_Id) from distance_master", cn);
-                MySqlDataReader drd = cm.ExecuteReader();
+                drd = cm.ExecuteReader();
                 if (drd.HasRows)
                 {
                     drd.Read();
@@ -100,6 +105,7 @@ namespace ABM6_Item
             }
             catch (Exception exc)
             {
+                if (drd != null) drd.Close();
 
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
@@ -217,6 +223,7 @@ namespace ABM6_Item
                     dist = double.Parse(drd["D_KM"].ToString());
                     
                 }
+                drd.Close();
                 return dist;
 
             }
