@@ -45,9 +45,13 @@ namespace ABM6_Item
                 if (ObjGodown.SaveFlag == "New")
                 {
                     // The new id is max(GM_Id)+1 read at this moment, so two machines saving at
-                    // once can compute the same id. If GetId fails it returns 0, and the record is
-                    // then saved with id 0.
+                    // once can compute the same id. If GetId fails it returns 0, and nothing is
+                    // saved.
                     long Id = GetId();
+                    if (Id == 0)
+                    {
+                        return 0;
+                    }
                     ObjGodown.MacId__GM_MacId = oGlobal.MacId;
                     ObjGodown.Id__GM_Id = Convert.ToInt32(Id);
                     // The record id is set equal to the row id for new rows; edits keep whatever
@@ -434,7 +438,9 @@ namespace ABM6_Item
                     S.Type__S_Type = dr["S_Type"].ToString();
                     SList.Add(S);
                 }
-                // The reader is never closed here; it remains open on the connection.
+                // The reader is closed only on success; on an exception it stays open on the
+                // connection.
+                dr.Close();
                 return SList;
             }
             catch (Exception e)
