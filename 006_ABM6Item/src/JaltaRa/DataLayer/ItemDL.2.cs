@@ -81,13 +81,13 @@ namespace ABM6_Item.DataLayer
                 {
                     sql = sql + " and I.IM_ItemName like @Name";
                 }
-                // Ordering is placed inside the derived table, so MySQL may not keep it after the
-                // outer left join.
+                // MySQL may drop the derived table's ordering after the outer left join, so the
+                // outer query orders by name as well.
                 sql = sql + "  order by I.IM_ItemName ) A  " + System.Environment.NewLine;
-                // The opening balance year is fixed in the query text, unlike ReadAllItemNew_SPH
-                // which uses the company's current year.
-                sql = sql + " left join (select * from items_balance where IB_Year = '2018-2019'  ) B " + System.Environment.NewLine;
-                sql = sql + " on  A.IM_ItemId = B.IB_AccId  " + System.Environment.NewLine;
+                // The opening balance year comes from the company's current year, as in
+                // ReadAllItemNew_SPH.
+                sql = sql + " left join (select * from items_balance where IB_Year = @Year  ) B " + System.Environment.NewLine;
+                sql = sql + " on  A.IM_ItemId = B.IB_AccId  order by A.IM_ItemName " + System.Environment.NewLine;
 
                
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
@@ -97,6 +97,7 @@ namespace ABM6_Item.DataLayer
                     // "Pen Drive". A % or _ typed by the user is treated as a wildcard.
                     cmd.Parameters.AddWithValue("@Name", Name + "%");
                 }
+                cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
                 MySqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -467,6 +468,7 @@ namespace ABM6_Item.DataLayer
                     dr.Close();
 
 
+                    dr.Close();
                     // Any count of one or more is reported as a duplicate, including rows marked
                     // deleted, because the query does not filter on IM_DeleteFlag.
                     if (Found == 0)
@@ -521,6 +523,7 @@ namespace ABM6_Item.DataLayer
                 }
 
 
+                dr.Close();
                 if (Found == 0)
                 { return false; }
                 else
