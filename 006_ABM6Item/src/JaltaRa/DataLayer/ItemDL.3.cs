@@ -209,8 +209,8 @@ namespace ABM6_Item.DataLayer
                 // Damage is a quoted string in this query, while the earlier blocks produce it as
                 // a number. Fill converts it into the column already in dt.
                 strSQL += "  '0' Damage,   ";
-                strSQL += "  ifnull((InWordL+InWordXL+InWordXXL+InWordXXXL),0) Total  ";
-                strSQL += "  ,ifnull((InWordL+InWordXL+InWordXXL+InWordXXXL),0) Stock from(  ";
+                strSQL += "  ifnull((ifnull(InWordL,0)+ifnull(InWordXL,0)+ifnull(InWordXXL,0)+ifnull(InWordXXXL,0)),0) Total  ";
+                strSQL += "  ,ifnull((ifnull(InWordL,0)+ifnull(InWordXL,0)+ifnull(InWordXXL,0)+ifnull(InWordXXXL,0)),0) Stock from(  ";
                 strSQL += "  SELECT sum(S_Size) InWordL,sum(S_Extra1) InWordXL,   ";
                 strSQL += "  sum(S_Extra2) InWordXXL,sum(S_Extra3) InWordXXXL  ";
                 strSQL += "  FROM stock_master WHERE S_Itemid = " + ItemId + " and   S_VoucherType ='S')a  ";
@@ -225,6 +225,11 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (cn != null)
+                    cn.Close();
             }
         }
 
@@ -266,8 +271,8 @@ namespace ABM6_Item.DataLayer
                     strSQL = strSQL + " and I.IM_ItemId = " + ItemId + " ";
                 if (GrpNo > 0)
                     strSQL = strSQL + " and I.IM_GrpNo = " + GrpNo + " ";
-                // The ORDER BY sits inside the derived table A. The outer select has no ORDER BY
-                // of its own to keep that order after the joins.
+                // The ORDER BY sits inside the derived table A. The outer select repeats it so
+                // the order holds after the joins.
                 strSQL = strSQL + " Order By I.IM_ItemName ) A  ";
                 strSQL = strSQL + " LEFT JOIN ";
                 // This is a left join, so an item with no balance row for the current year still
@@ -294,7 +299,7 @@ namespace ABM6_Item.DataLayer
                 strSQL = strSQL + " where  date(S_Date) BETWEEN   ('" + StartDate + "') AND ('" + EndDate + "')  ";
                 if (ItemId > 0)
                     strSQL = strSQL + " and S_ItemID = " + ItemId + " ";
-                strSQL = strSQL + " and S_QtySign  = '+'     group by S_ItemID ) D on A.IM_ItemId = D.InItemId ";
+                strSQL = strSQL + " and S_QtySign  = '+'     group by S_ItemID ) D on A.IM_ItemId = D.InItemId Order By A.IM_ItemName ";
 
                 MySql.Data.MySqlClient.MySqlDataAdapter da = new MySql.Data.MySqlClient.MySqlDataAdapter(strSQL, cn);
                 da.Fill(dt);
@@ -305,6 +310,11 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (cn != null)
+                    cn.Close();
             }
         }
     }
