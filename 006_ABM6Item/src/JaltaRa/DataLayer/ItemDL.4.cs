@@ -594,14 +594,14 @@ namespace ABM6_Item.DataLayer
                        
                        Qry = Qry + " IM_SRate1 = " + ObjItem.SaleRate1__IM_SRate1 + ", ";
                        Qry = Qry + " IM_ReOrderLevel = " + ObjItem.ReOrderLevel__IM_ReOrderLevel + " ,";
-                       Qry = Qry + " IM_MRP = " + ObjItem.MRP__IM_MRP+ " ,";
+                       Qry = Qry + " IM_MRP = " + ObjItem.MRP__IM_MRP+ " ";
   
 
                        // The name clause is placed last because it carries no trailing comma
                        // before WHERE.
                        if (ObjItem.Name__IM_ItemName.ToString().Trim() != "")
                        {
-                           Qry = Qry + " IM_ItemName = @ItemName";
+                           Qry = Qry + ", IM_ItemName = @ItemName";
                        }
 
 
