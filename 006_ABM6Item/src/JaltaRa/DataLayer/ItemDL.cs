@@ -16,6 +16,7 @@ namespace ABM6_Item.DataLayer
         /// </summary>
         public Item ReadItem(Int64 ItemId)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -28,7 +29,7 @@ namespace ABM6_Item.DataLayer
                 // balance for that year still loads, with the B columns as DBNull.
                 Qry = Qry + " ) A left join (select * from items_balance  ) B on  A.IM_ItemId = B.IB_AccId and B.IB_Year = '" + objCmp.CurrentYear + "' ";
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 // Only the first row is read, because IM_ItemId is expected to pick out a single
                 // item.
                 if (dr.HasRows)
@@ -127,6 +128,7 @@ namespace ABM6_Item.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // On any failure the message is shown in a dialog and written to the exception
                 // log, then null is returned. Callers must handle both null and a blank Item.
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -388,9 +390,9 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + wr.Message + " Source : " + wr.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On error this returns false, the opposite of Validate_ChkUnderGrpDelete, which
-                // returns true on error.
-                return false;
+                // On error this returns true, as Validate_ChkUnderGrpDelete does, so a failed
+                // check blocks the delete.
+                return true;
             }
         }
 
@@ -463,7 +465,7 @@ namespace ABM6_Item.DataLayer
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + wr.Message + " Source : " + wr.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
