@@ -116,6 +116,7 @@ namespace ABM6_Item
                     R.Rate__R_Rate = GetCustItemRate(CustId, R.ItemId__R_ItemId);
                     Rate.Add(R);
                 }
+                dt.Close();
                 return Rate;
             }
             catch (System.Exception ex)
@@ -134,7 +135,7 @@ namespace ABM6_Item
                 cn = objCmp.ConnectForReader(0);
                 List<RateList> Rate = new List<RateList>();
 
-                // The reader dt1 is not closed before Save runs its own commands, which call GetId
+                // The reader dt1 is closed before Save runs its own commands, which call GetId
                 // and DeleteAll on connection 0.
                 MySqlCommand cmd1 = new MySqlCommand("select * from rate_list where R_CustId="+ CustId.ToString(), cn);
                 MySqlDataReader dt1 = cmd1.ExecuteReader();
@@ -146,6 +147,7 @@ namespace ABM6_Item
                     R.Rate__R_Rate = Convert.ToDouble(dt1["R_Rate"]);
                     Rate.Add(R);
                 }
+                dt1.Close();
 
                 // Rows copied from CustId are re-saved under CustId2 through Save, which deletes
                 // CustId2's existing rate per item before inserting; items only CustId2 had keep
@@ -245,6 +247,7 @@ namespace ABM6_Item
         }
         public List<RateList> ReadAllItem_BELLEVIO(long CustId, long ItemId, string F)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -296,7 +299,7 @@ namespace ABM6_Item
                 }
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     RateList R = new RateList();
@@ -332,6 +335,7 @@ namespace ABM6_Item
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name +
                     "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
@@ -917,6 +921,7 @@ namespace ABM6_Item
         }
         public double GetCustItemRate_Tranport(long CustId,string FromStation,string ToStation,string TruckType,string RateType,ref int days)
         {
+            MySqlDataReader dt = null;
             try
             {
                 // This method and GetCustItemRate use reader connection 1 rather than 0, so they
@@ -955,7 +960,7 @@ namespace ABM6_Item
                 cmd.Parameters.AddWithValue("@ToStation", ToStation ?? "");
                 cmd.Parameters.AddWithValue("@TruckType", TruckType ?? "");
                 cmd.Parameters.AddWithValue("@RateType", RateType ?? "");
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 double rtn;
                 if (dt.HasRows)
                 {
@@ -976,6 +981,7 @@ namespace ABM6_Item
             }
             catch (Exception ex)
             {
+                if (dt != null) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name +
                     "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
