@@ -279,8 +279,8 @@ namespace ABM6_Item
 
         /// <summary>
         /// Passing the record's own id excludes it, so an unchanged code on edit is not a
-        /// duplicate. Pass 0 for a new record. Errors return false, which reads as "not a
-        /// duplicate".
+        /// duplicate. Pass 0 for a new record. Errors return true, which reads as a
+        /// duplicate.
         /// </summary>
         public bool IsDuplicate_UnitCode(string UnitCode, long UnitId)
         {
@@ -306,14 +306,14 @@ namespace ABM6_Item
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage.ToString());
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
 
         }
 
         /// <summary>
-        /// When both name and code are non-empty, the code query overwrites the name query, so only
-        /// the code is checked. When both are empty, strsql stays empty and the command fails,
+        /// When both name and code are non-empty, a row matching either one counts as a duplicate.
+        /// When both are empty, strsql stays empty and the command fails,
         /// which returns false.
         /// </summary>
         public bool IsDuplicate_Unit(string UnitName, string UnitCode, long UnitId)
@@ -331,11 +331,11 @@ namespace ABM6_Item
                 }
                 if (UnitCode.Length > 0)
                 {
-                    strsql = "select count(*) from unit_master where UM_UnitCode=@UnitCode and UM_Id!=" + UnitId;
+                    strsql = (strsql.Length > 0 ? "select count(*) from unit_master where (UM_Unit=@UnitName or UM_UnitCode=@UnitCode) and UM_Id!=" : "select count(*) from unit_master where UM_UnitCode=@UnitCode and UM_Id!=") + UnitId;
                 }
 
                 cmd = new MySqlCommand(strsql, cn);
-                // Both parameters are always added, even though the chosen query uses only one of
+                // Both parameters are always added, even when the chosen query uses only one of
                 // them.
                 cmd.Parameters.AddWithValue("@UnitName", UnitName);
                 cmd.Parameters.AddWithValue("@UnitCode", UnitCode);
@@ -359,7 +359,7 @@ namespace ABM6_Item
         }
 
         /// <summary>
-        /// Same rule as the code check: the record's own id is excluded, and an error reports no
+        /// Same id rule as the code check: the record's own id is excluded, but an error reports no
         /// duplicate.
         /// </summary>
         public bool IsDuplicate_UnitName(string UnitName, long UnitId)
@@ -393,7 +393,7 @@ namespace ABM6_Item
 
         /// <summary>
         /// Returns true when any item still refers to the unit, meaning it must not be deleted. On
-        /// error it returns false, which would allow the delete.
+        /// error it returns true, which blocks the delete.
         /// </summary>
         public bool Validate_UnitDelete(long Unitid)
         {
@@ -417,7 +417,7 @@ namespace ABM6_Item
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage.ToString());
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
 
         }
