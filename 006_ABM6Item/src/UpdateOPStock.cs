@@ -300,6 +300,7 @@ namespace ABM6_Item
 
                 }
 
+                dr__.Close();
                 oGlobal.objLog.WriteLog(" *********** Delete From Item_balance Where IM_AccId = " + AccId + " *********** ");
                 con__ = objCmp.ConnectForNewConnection(DBName);
                 cmd__ = new MySqlCommand("delete from items_balance where IB_AccId = " + AccId + "", con__);
