@@ -32,6 +32,10 @@ namespace ABM6_Item
                 if (ObjUser.SaveFlag == "New")
                 {
                     ObjUser.ID__UM_Id = GetId();
+                    if (ObjUser.ID__UM_Id == 0)
+                    {
+                        return -1;
+                    }
                     AmiData ObjAmi = ObjUser;
                     int TransId = ObjAmiDL.Save(ObjAmi);
                 }
@@ -47,7 +51,7 @@ namespace ABM6_Item
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
         public int GetId()
@@ -109,7 +113,7 @@ namespace ABM6_Item
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
         public DataTable ReadAll_Setting()
@@ -252,6 +256,10 @@ namespace ABM6_Item
                     {
                         ObjUser.dashboard__UM_dashboard = rd["UM_dashboard"].ToString();
                     }
+                    else
+                    {
+                        ObjUser.dashboard__UM_dashboard = "F";
+                    }
                     DashboadFlag = ObjUser.dashboard__UM_dashboard;
                     UserType = ObjUser.Remarks__UM_Remarks;
                     if (ObjUser.Password__UM_Pwd == strPwd)
@@ -294,7 +302,7 @@ namespace ABM6_Item
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exp.Message + " Source : " + exp.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return -1;
             }
         }
 
