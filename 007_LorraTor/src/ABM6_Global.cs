@@ -565,7 +565,8 @@ public class ABM6_Global
         }
         catch (Exception ex)
         {
-            System.Windows.Forms.MessageBox.Show("Error in ABM6_Global  " + ex.Message);
+            objLog.WriteExceptionLog("Error in ABM6_Global  " + ex.Message);
+            throw;
         }
 
     }
