@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using ClassLibrary1;
@@ -38,6 +39,7 @@ namespace LorraTor
 
                 
 
+                if (strSql == "" && (objAmiData.SaveFlag == "New" || objAmiData.SaveFlag == "Edit")) return 0;
                 if (strSql != "")
                 {
                     cn = objCmp.ConnectForReader(4);
@@ -77,6 +79,7 @@ namespace LorraTor
 
                 oGlobal.objLog.WriteLog(strSql);
 
+                if (strSql == "" && (objAmiData.SaveFlag == "New" || objAmiData.SaveFlag == "Edit")) return 0;
                 if (strSql != "")
                 {
                     cn = objCmp.ConnectForNewConnection(DBName);
@@ -194,7 +197,7 @@ namespace LorraTor
                                 {
                                     if (ObjDatabaseField.NumericScale > 0)
                                     {
-                                        colvalue += Convert.ToDouble(colvalue1) + ",";
+                                        colvalue += Convert.ToDouble(colvalue1).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
@@ -239,7 +242,7 @@ namespace LorraTor
                                 {
                                     if (ObjDatabaseField.NumericScale > 0)
                                     {
-                                        colvalue += Convert.ToDouble(colvalue1) + ",";
+                                        colvalue += Convert.ToDouble(colvalue1).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
@@ -248,7 +251,7 @@ namespace LorraTor
                                 }
                                 else if (ObjDatabaseField.DataType.ToString() == "tinyint")
                                 {
-                                    colvalue += Convert.ToBoolean(colvalue1) + ",";
+                                    colvalue += FormatTinyInt(colvalue1) + ",";
                                 }
                                 else if (ObjDatabaseField.DataType.ToString() == "datetime")
                                 {
@@ -307,7 +310,7 @@ namespace LorraTor
                                 {
                                     if (ObjDatabaseField.NumericScale > 0)
                                     {
-                                        strSql += ObjDatabaseField.ColumnName.ToString() + " = " + Convert.ToDouble(colvalue1.ToString()) + ",";
+                                        strSql += ObjDatabaseField.ColumnName.ToString() + " = " + Convert.ToDouble(colvalue1.ToString()).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
@@ -332,7 +335,7 @@ namespace LorraTor
                                 {
                                     if (ObjDatabaseField.NumericScale > 0)
                                     {
-                                        strSql += ObjDatabaseField.ColumnName.ToString() + " = " + Convert.ToDouble(colvalue1.ToString()) + ",";
+                                        strSql += ObjDatabaseField.ColumnName.ToString() + " = " + Convert.ToDouble(colvalue1.ToString()).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
@@ -482,7 +485,7 @@ namespace LorraTor
                         else if (ObjDatabaseFieldList[i].DataType.ToString() == "datetime")
                         {
                             DateTime tempDT = Convert.ToDateTime(objIndex[counter].ToString());
-                            strSql += "'" + Convert.ToDateTime(tempDT.ToString("dd/MM/yyyy - hh:mm:ss tt").ToString()) + "',";
+                            strSql += "'" + tempDT.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "',";
                         }
                         counter++;
                     }
@@ -550,6 +553,7 @@ namespace LorraTor
                 {
 
                 }
+                dr.Close();
                 return 1;
             }
             catch (Exception ex)
