@@ -296,15 +296,14 @@ namespace LorraTor
 
         }
         /// <summary>
-        /// Finds the first listed connection whose database matches DBName. If none matches, No
-        /// stays 0 and the first listed connection is returned instead. An empty list throws, and
-        /// null is returned without a message.
+        /// Finds the first listed connection whose database matches DBName. If none matches, or
+        /// opening fails, the error is shown in a message box and null is returned.
         /// </summary>
         public MySqlConnection ConnectForNewConnection(string DBName)
         {
             try
             {
-                int No = 0; 
+                int No = -1; 
                 for (int i = 0; i < lstconnect.Count; i++)
                    {
 
@@ -315,6 +314,11 @@ namespace LorraTor
                        }
                    }
                 
+                        if (No < 0)
+                        {
+                            MessageBox.Show("Database " + DBName + " is not connected.");
+                            return null;
+                        }
                         this.lstconnect[No].Close();
                         if (this.lstconnect[No].State.ToString() == "Closed")
                         {
@@ -324,8 +328,9 @@ namespace LorraTor
 
 
                 }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
