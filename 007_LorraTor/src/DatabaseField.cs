@@ -116,13 +116,13 @@ namespace LorraTor
 			List<DatabaseField> lstDatabaseField = new List<DatabaseField>();
 
 			string sqlcmd = "";
-			// This filters by table name only, so same-named tables in other schemas visible to
-			// the connection also contribute rows.
+			// This filters by table name within the connection's current schema only.
 			sqlcmd = "select * from INFORMATION_SCHEMA.COLUMNS " +
-			         "where table_name=@TableName " +
+			         "where TABLE_SCHEMA = @TableSchema and table_name=@TableName " +
 			         "order by ordinal_position";
 
 			MySqlCommand Cmd1 = new MySqlCommand(sqlcmd, cn);
+			Cmd1.Parameters.AddWithValue("@TableSchema", cn.Database);
 			Cmd1.Parameters.AddWithValue("@TableName", TableName);
 			MySqlDataReader aRd = Cmd1.ExecuteReader();
 			DatabaseField objDatabaseField;
@@ -155,8 +155,7 @@ namespace LorraTor
 		}
 
 		/// <summary>
-		/// Returns an empty field object when no column matches. If several rows match, the last
-		/// one read wins.
+		/// Returns an empty field object when no column matches.
 		/// </summary>
 		public DatabaseField ReadFieldDataType(string TableName, string strFName)
 		{
@@ -166,10 +165,11 @@ namespace LorraTor
 
 			string sqlcmd = "";
 			sqlcmd = "select * from INFORMATION_SCHEMA.COLUMNS " +
-			         "where table_name=@TableName and " +
+			         "where TABLE_SCHEMA = @TableSchema and table_name=@TableName and " +
 			         "COLUMN_NAME=@ColumnName";
 
 			MySqlCommand Cmd1 = new MySqlCommand(sqlcmd, cn);
+			Cmd1.Parameters.AddWithValue("@TableSchema", cn.Database);
 			Cmd1.Parameters.AddWithValue("@TableName", TableName);
 			Cmd1.Parameters.AddWithValue("@ColumnName", strFName);
 			MySqlDataReader aRd = Cmd1.ExecuteReader();
