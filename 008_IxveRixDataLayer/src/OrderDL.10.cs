@@ -24,6 +24,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_orderNew(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The connection comes from objCmp, and this method never closes cn. Only the
@@ -44,7 +45,7 @@ namespace IxveRix.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strQry, cn);
                 // The id is passed as a parameter and is not concatenated into the SQL.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
 
 
@@ -298,6 +299,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message has the form "Err ~ OrderDL ~  Read_orderNew()  :   <message> Source
                 // : <source>". GetType().Name gives the runtime type, so a subclass name would
                 // appear here instead.
