@@ -21,6 +21,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_Order(long Id, int ItemId)
         {
+            MySql.Data.MySqlClient.MySqlDataReader dt = null;
             try
             {
                 Order oOrder = new Order();
@@ -42,7 +43,6 @@ namespace IxveRix.DataLayer
                     MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, this.cn);
                     // The id is passed as a parameter, not concatenated into the SQL text.
                     cmd.Parameters.AddWithValue("@Id", Id);
-                    MySql.Data.MySqlClient.MySqlDataReader dt;
                     // The reader must be closed before this connection can run another command,
                     // because a MySql connection allows only one open reader at a time.
                     dt = cmd.ExecuteReader();
@@ -289,7 +289,7 @@ namespace IxveRix.DataLayer
                         }
                     }
                     // Reached only when every field parsed. If an exception occurs, control jumps
-                    // to the catch and this line is skipped.
+                    // to the catch, which closes the reader.
                     dt.Close();
                 }
 
@@ -312,7 +312,6 @@ namespace IxveRix.DataLayer
                     // position in the SQL.
                     cmd.Parameters.AddWithValue("@ItemId", ItemId);
                     cmd.Parameters.AddWithValue("@Id", Id);
-                    MySql.Data.MySqlClient.MySqlDataReader dt;
                     dt = cmd.ExecuteReader();
                     {
                         while (dt.Read())
@@ -395,6 +394,7 @@ namespace IxveRix.DataLayer
 
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // The message takes the form "Err ~ OrderDL ~  Read_Order()  :   <message> Source
                 // : <source>". GetType() gives the runtime type, so a derived class would show its
                 // own name.
