@@ -17,6 +17,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public IxveRix.Defination.Order Read_PurchaeOrder(Int64 Id, int ItemId)
         {
+            MySqlDataReader dt = null;
             try
             {
                 IxveRix.Defination.Order ord = new IxveRix.Defination.Order();
@@ -32,9 +33,9 @@ namespace IxveRix.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
-                // The reader is closed only on the success path. If a conversion below throws,
-                // control jumps to the catch block and the reader stays open on the connection.
-                MySqlDataReader dt = cmd.ExecuteReader();
+                // If a conversion below throws, control jumps to the catch block, which closes
+                // the reader.
+                dt = cmd.ExecuteReader();
                 // The loop keeps only the last row read. If IM_Id were not unique, or a join
                 // produced several rows, earlier values would be silently overwritten.
                 while (dt.Read())
@@ -241,6 +242,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 // A message box is shown before the log is written. On a non-UI thread, or while
                 // the dialog stays open, the log entry is delayed until the box is dismissed.
@@ -291,9 +293,9 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On an error the method reports "not a duplicate", so a database failure lets the
-                // save go ahead after the message has been shown.
-                return false;
+                // On an error the method reports a duplicate, so a database failure stops the
+                // save after the message has been shown.
+                return true;
             }
         }
 
@@ -326,8 +328,8 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // As above, any error is reported as "not a duplicate".
-                return false;
+                // As above, any error is reported as a duplicate.
+                return true;
             }
         }
     }
