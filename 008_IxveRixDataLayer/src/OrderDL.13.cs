@@ -21,6 +21,7 @@ namespace IxveRix.DataLayer
                 AmiData ObjAmiData = new AmiData();
                 List<Item> li = new List<Item>();
                 Int64 Result = 0;
+                bool HeaderSaved = true, LineFailed = false;
 
                 // A "New" order gets the machine id, a fresh record id and an order id derived
                 // from the type and record id before anything is written. Every line item and
@@ -39,6 +40,7 @@ namespace IxveRix.DataLayer
 
                     if (Result == 1)
                         Result = Convert.ToInt64(OrderId);
+                    HeaderSaved = Result > 0;
 
                     if (Result > 0)
                     {
@@ -61,6 +63,7 @@ namespace IxveRix.DataLayer
                             Result = ObjAmiDL.Save(ObjAmiData);
                             if (Result == 1)
                                 Result = Convert.ToInt64(OrderId);
+                            LineFailed |= Result <= 0;
                         }
                     }
                 }
@@ -77,6 +80,7 @@ namespace IxveRix.DataLayer
                         Result = Convert.ToInt64(ObjInvoice.Id__IM_Id);
                         Update_Transport_CustomerWise(ref ObjInvoice);
                     }
+                    HeaderSaved = Result > 0;
 
                     cn = objCmp.ConnectForReader(ABM6_DBETypes.Groups);
 
@@ -134,6 +138,7 @@ namespace IxveRix.DataLayer
                             Result = ObjAmiDL.Save(ObjAmiData);
                             if (Result == 1)
                                 Result = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                            LineFailed |= Result <= 0;
                             // With the "Edit" flag, UpdateOrderClear reads only the rows whose
                             // IT_OrderId matches the invoice id given here.
                             UpdateOrderClear(ObjInvoice.Id__IM_Id, o.InvoiceItemDetail[i].OrderId__IT_OrderId, ObjInvoice.SaveFlag);
@@ -147,10 +152,10 @@ namespace IxveRix.DataLayer
                 #region Re-Ferance Save
 
 
-                // The reference block runs for both new and edited orders, and only when there is
-                // at least one reference line. If RefD is null or empty, no 'OA' reference entry
-                // is written.
-                if (Or.RefD != null)
+                // The reference block runs for both new and edited orders whose header saved, and
+                // only when there is at least one reference line. If RefD is null or empty, no 'OA'
+                // reference entry is written.
+                if (Or.RefD != null && HeaderSaved)
                 {
                     if (Or.RefD.Count > 0)
                     {
@@ -214,10 +219,10 @@ namespace IxveRix.DataLayer
                 }
                 #endregion
 
-                // Once past the try body, the order's id is returned whatever the intermediate
-                // Save results were. The catch block returns 0 instead, so 0 is the only failure
-                // value a caller sees.
-                Result = ObjInvoice.Id__IM_Id;
+                // Once past the try body, the order's id is returned only when the header and
+                // every line saved; otherwise 0 is returned, as the catch block does, so 0 is the
+                // only failure value a caller sees.
+                Result = (HeaderSaved && !LineFailed) ? ObjInvoice.Id__IM_Id : 0;
                 return Result;
             }
 
@@ -405,8 +410,7 @@ namespace IxveRix.DataLayer
 
         /// <summary>
         /// Returns the highest IM_InvNo for the given prefix plus one, across all years. When no
-        /// row matches, MAX yields NULL, the conversion throws, and the catch returns 0 after
-        /// showing the message.
+        /// row matches, MAX yields NULL, which counts as 0, so 1 is returned.
         /// </summary>
         public Int64 Check_Max_InvoiceNO(string Type)
         {
@@ -423,7 +427,7 @@ namespace IxveRix.DataLayer
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    RCNO = Convert.ToInt64(dr[0].ToString());
+                    RCNO = dr[0] == DBNull.Value ? 0 : Convert.ToInt64(dr[0].ToString());
                     RCNO = RCNO + 1;
                 }
                 dr.Close();
