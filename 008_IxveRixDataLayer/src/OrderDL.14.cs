@@ -19,6 +19,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_Invoice_AgencyNew(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The argument 3 is passed through to objCmp as it stands. This method always
@@ -43,7 +44,7 @@ namespace IxveRix.DataLayer
                 strQuery += " and IM.IM_Id = " + Id + "";
                 MySqlCommand cmd_edit = new MySqlCommand(strQuery, cn);
 
-                MySqlDataReader dr = cmd_edit.ExecuteReader();
+                dr = cmd_edit.ExecuteReader();
 
                 // Every returned row overwrites the same Order, so the last row wins. More than
                 // one row is possible when the customer has several account_detail rows.
@@ -252,6 +253,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The message has the form "Err ~ OrderDL ~  Read_Invoice_AgencyNew()  :
                 // <message> Source : <source>". GetType() gives the runtime type, so a derived
                 // class would show its own name.
