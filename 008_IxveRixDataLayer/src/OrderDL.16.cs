@@ -25,6 +25,7 @@ namespace IxveRix.DataLayer
         {
             // Any failure below (connection, query, conversion or lookup) is caught here; the
             // caller sees null rather than an exception, after a message box and a log entry.
+            MySqlDataReader objReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -33,7 +34,7 @@ namespace IxveRix.DataLayer
                 selectQry = "select * from order_master where IM_Id=" + Id + "";
 
                 MySqlCommand myCmd = new MySqlCommand(selectQry, cn);
-                MySqlDataReader objReader = myCmd.ExecuteReader();
+                objReader = myCmd.ExecuteReader();
 
                 // IM_Id is matched exactly, so at most one row is expected; if several came back,
                 // the last row read would overwrite earlier values, and if none came back the
@@ -226,6 +227,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (objReader != null && !objReader.IsClosed) objReader.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -263,6 +265,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<Defination.OrderTransaction> ReadInvoiceItem(Int64 Id, int ItemId)
         {
+            MySqlDataReader objReader = null;
             try
             {
                 // Returns an empty list when the order has no lines, and null on any error.
@@ -274,7 +277,7 @@ namespace IxveRix.DataLayer
                 selectQry = "select * from order_transaction where IT_Id=" + Id + " order by IT_SrNo";
 
                 MySqlCommand myCmd = new MySqlCommand(selectQry, cn);
-                MySqlDataReader objReader = myCmd.ExecuteReader();
+                objReader = myCmd.ExecuteReader();
 
                 while (objReader.Read())
                 {
@@ -325,8 +328,8 @@ namespace IxveRix.DataLayer
 
                     obj_trans.Add(objClsTrans);
                 }
-                // The reader is closed only on success; on an exception the catch block returns
-                // null without closing it.
+                // The reader is closed here on success; on an exception the catch block closes it
+                // before returning null.
                 objReader.Close();
 
 
@@ -336,6 +339,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (objReader != null && !objReader.IsClosed) objReader.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
