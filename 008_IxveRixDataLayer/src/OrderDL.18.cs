@@ -23,6 +23,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<Order> ReadAllInvoice_AgencyListNew(InvoiceFilter ObjInvoiceFilter, string DateType, string Flag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -177,7 +178,7 @@ namespace IxveRix.DataLayer
                 cmd.Connection = cn;
 
                 // The reader stays open for the whole loop and is closed only after the last row.
-                MySqlDataReader dr =  cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -369,6 +370,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 // The message names this class and method and includes the exception text and
                 // source, for both the dialog and the log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name
