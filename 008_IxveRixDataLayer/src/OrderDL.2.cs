@@ -17,6 +17,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public IxveRix.Defination.Order Read_orderNewForMat(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -47,7 +48,7 @@ namespace IxveRix.DataLayer
                 selectStr = selectStr + "  (select sum(IT_Pcs) RcvdQty,IT_OrderId BID from challan_transaction group by IT_OrderId) B on   A.IM_Id = B.BID ";
 
                 MySqlCommand cmd = new MySqlCommand(selectStr, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                             // With zero rows the loop body never runs and objorder keeps its
                             // default values. With several rows, each one overwrites the previous
@@ -303,6 +304,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception exc)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // Produces text such as "Err ~ OrderDL ~  Read_orderNewForMat()  :   <message>
                 // Source : <source>". Conversion errors from any single column end up here, so the
                 // message names the exception but not the column.
