@@ -11,10 +11,11 @@ namespace ABM6_Invoice.DataLayer
         // TDS Record Invoice Wise
         public Int32 Insert_Data_In_RptInvoiceTdS(string strInvList, char WithAdd, string AccName, string From, string To)
         {
+            MySqlDataReader Ledgerreader = null;
             try
             {
-                // One record object serves every row. Each row overwrites its fields, but the date
-                // fields are assigned only when the column is non-empty.
+                // A fresh record object is made for each row, and the date fields are assigned
+                // only when the column is non-empty.
                 ABM6_Quote.Defination.rpt_invoice objRpt_Inv = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader();
                 string strprn_inv = "";
@@ -39,8 +40,8 @@ namespace ABM6_Invoice.DataLayer
                     }
                 }
                 // This builds one placeholder per id, in list order, so three ids give
-                // "@InvId0,@InvId1,@InvId2".
-                string strInParams = "";
+                // "@InvId0,@InvId1,@InvId2". An empty list gives NULL, which matches no row.
+                string strInParams = lstInvIds.Count == 0 ? "NULL" : "";
                 for (int intIdx = 0; intIdx < lstInvIds.Count; intIdx++)
                 {
                     strInParams = strInParams + (intIdx == 0 ? "" : ",") + "@InvId" + intIdx;
@@ -56,9 +57,10 @@ namespace ABM6_Invoice.DataLayer
                 {
                     cmd2.Parameters.AddWithValue("@InvId" + intIdx, lstInvIds[intIdx]);
                 }
-                MySqlDataReader Ledgerreader = cmd2.ExecuteReader();
+                Ledgerreader = cmd2.ExecuteReader();
                 while (Ledgerreader.Read())
                 {
+                    objRpt_Inv = new ABM6_Quote.Defination.rpt_invoice();
                   
                     // Values are read through ToString and then converted, so a NULL column gives
                     // an empty string.
@@ -275,6 +277,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (Ledgerreader != null && !Ledgerreader.IsClosed)
+                {
+                    Ledgerreader.Close();
+                }
                 // The message carries the class name, the method name, the exception text and its
                 // source, so the log entry can be traced.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
