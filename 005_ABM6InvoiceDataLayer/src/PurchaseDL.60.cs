@@ -236,8 +236,8 @@ namespace ABM6_Invoice.DataLayer
                 string qryLedgerOP = "select *  from vouchers where V_Id=@Id and V_EntryType in ('P','PR')";
                 MySqlCommand cmdLedgerOP = new MySqlCommand(qryLedgerOP, cn);
                 cmdLedgerOP.Parameters.AddWithValue("@Id", Id);
-                // There is room for ten account ids. The recalculation loop below stops at the
-                // first empty slot.
+                // The array starts with room for ten account ids and grows as needed. The
+                // recalculation loop below stops at the first empty slot.
                 String[] arrayAcc = new String[10];
                 MySqlDataReader drAcc = cmdLedgerOP.ExecuteReader();
 
@@ -246,6 +246,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drAcc.Read())
                 {
                     Int64 Acc01 = Convert.ToInt64(drAcc["V_AccId"].ToString());
+                    if (k == arrayAcc.Length) Array.Resize(ref arrayAcc, arrayAcc.Length * 2);
                    
                     arrayAcc[k] = Acc01.ToString();
 
@@ -367,8 +368,8 @@ namespace ABM6_Invoice.DataLayer
 
 
                 cn = objCmp.ConnectForReader(0);
-                // The account ids must be read before the vouchers are deleted below. There is
-                // room for ten.
+                // The account ids must be read before the vouchers are deleted below. The array
+                // grows as needed.
                 string qryLedgerOP = "select *  from vouchers where V_Id=@Id and V_EntryType in ('P','PR')";
                 MySqlCommand cmdLedgerOP = new MySqlCommand(qryLedgerOP, cn);
                 cmdLedgerOP.Parameters.AddWithValue("@Id", Id);
@@ -380,6 +381,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drAcc.Read())
                 {
                     Int64 Acc01 = Convert.ToInt64(drAcc["V_AccId"].ToString());
+                    if (k == arrayAcc.Length) Array.Resize(ref arrayAcc, arrayAcc.Length * 2);
 
                     arrayAcc[k] = Acc01.ToString();
 
@@ -495,8 +497,8 @@ namespace ABM6_Invoice.DataLayer
 
 
                 cn = objCmp.ConnectForReader(0);
-                // The posted account ids are collected before their vouchers are deleted. There is
-                // room for ten.
+                // The posted account ids are collected before their vouchers are deleted. The array
+                // grows as needed.
                 string qryLedgerOP = "select *  from vouchers where V_Id=@Id and V_EntryType in ('P','PR')";
                 MySqlCommand cmdLedgerOP = new MySqlCommand(qryLedgerOP, cn);
                 cmdLedgerOP.Parameters.AddWithValue("@Id", Id);
@@ -508,6 +510,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drAcc.Read())
                 {
                     Int64 Acc01 = Convert.ToInt64(drAcc["V_AccId"].ToString());
+                    if (k == arrayAcc.Length) Array.Resize(ref arrayAcc, arrayAcc.Length * 2);
 
                     arrayAcc[k] = Acc01.ToString();
 
@@ -637,7 +640,7 @@ namespace ABM6_Invoice.DataLayer
 
                 cn = objCmp.ConnectForReader(0);
                 // The account ids are read before the vouchers are deleted, so their balances can
-                // be recalculated afterwards. There is room for ten.
+                // be recalculated afterwards. The array grows as needed.
                 string qryLedgerOP = "select *  from vouchers where V_Id=@Id and V_EntryType in ('P','PR')";
                 MySqlCommand cmdLedgerOP = new MySqlCommand(qryLedgerOP, cn);
                 cmdLedgerOP.Parameters.AddWithValue("@Id", Id);
@@ -649,6 +652,7 @@ namespace ABM6_Invoice.DataLayer
                 while (drAcc.Read())
                 {
                     Int64 Acc01 = Convert.ToInt64(drAcc["V_AccId"].ToString());
+                    if (k == arrayAcc.Length) Array.Resize(ref arrayAcc, arrayAcc.Length * 2);
 
                     arrayAcc[k] = Acc01.ToString();
 
