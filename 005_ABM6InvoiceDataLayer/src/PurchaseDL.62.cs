@@ -34,6 +34,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void InsertData_FromInvoice_ToRptInvoice(long Id, string Originaldup, string Flag , string PrintFlag, char withaddress)
         {
+            MySqlDataReader reader = null;
             try
             {
                 List<rpt_invoice> lstrpt_invoice = new List<rpt_invoice>();
@@ -63,7 +64,7 @@ namespace ABM6_Invoice.DataLayer
                 // Id is passed as a parameter, not joined into the SQL text, so the only value
                 // that varies stays out of the query string.
                 cmd.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 while ((reader.Read()))
                 {
                     rpt_invoice objdoc = new rpt_invoice();
@@ -394,9 +395,8 @@ namespace ABM6_Invoice.DataLayer
                         objdoc.CashCreditMemo__IM_CashCreditMemo = "C A S H - M E M O";
                     lstrpt_invoice.Add(objdoc);
                 }
-                // The reader is closed only on success. If a row throws, control jumps to the
-                // catch with the reader still open, and nothing is saved, because the save happens
-                // only after the whole loop.
+                // The reader is closed here on success, or in the catch if a row throws; then
+                // nothing is saved, because the save happens only after the whole loop.
                 reader.Close();
                 // All rows are saved in one call after the reader is closed, so the connection is
                 // free for the save. An invoice Id with no matching rows passes an empty list.
@@ -404,6 +404,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 // The log text records the class and method names along with the exception message
                 // and source, so each entry can be traced to where it came from.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
