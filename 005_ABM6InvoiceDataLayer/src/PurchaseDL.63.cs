@@ -155,6 +155,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_Openingreference_Purchase(ref List<ABM6_Invoice.Defination.Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -162,7 +163,6 @@ namespace ABM6_Invoice.DataLayer
                 String strSql;
                 string fromDate; string toDate;
                 MySqlCommand cmd;
-                MySqlDataReader dr;
 
                 strSql = "";
                 fromDate = ObjInvoiceFilter.FromDate.ToString("yyyy-MM-dd");
@@ -291,6 +291,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception InvEx)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + InvEx.Message
                 + " Source : " + InvEx.Source;
                 MessageBox.Show(LogMessage);
@@ -303,6 +307,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_Openingreference_Jobwork(ref List<ABM6_Invoice.Defination.Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -313,7 +318,6 @@ namespace ABM6_Invoice.DataLayer
                 string Dt2; string Mt2; string Yr2;
                 string fromDate; string toDate;
                 MySqlCommand cmd;
-                MySqlDataReader dr;
 
                 strSql = "";
                 icol = 0;
@@ -439,6 +443,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception InvEx)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + InvEx.Message
                 + " Source : " + InvEx.Source;
                 MessageBox.Show(LogMessage);
@@ -453,6 +461,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_DataFromReference_In_RptInvoice(string strInvList)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -467,7 +476,7 @@ namespace ABM6_Invoice.DataLayer
                 strSql += " left join (Select sum(R_Amt) RcvdAmount,R_Clear  RefClear,R_Date RefDate,R_REfId  from reference where  R_RefType = 'PO' group by R_RefId) b on A.R_Id = b.R_REfId; ";
 
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rpt_invoice objrpt_invoice = new rpt_invoice();
@@ -529,6 +538,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception InvEx)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + InvEx.Message
                 + " Source : " + InvEx.Source;
                 MessageBox.Show(LogMessage);
