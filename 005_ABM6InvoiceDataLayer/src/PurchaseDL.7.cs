@@ -129,6 +129,7 @@ namespace ABM6_Invoice.DataLayer
                     dblAmt = dblAmt * -1;
                 }
                 ObjVoucher.Amount__V_Amt = dblAmt;
+                ObjVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ObjVoucher.Amount__V_Amt, "");
                 Insert_salesData(ObjVoucher, (long)ObjInvoice.SalesAccId__IM_SalesAccId, 9, blnUpdateClosing);
 
                 //tax
@@ -492,6 +493,10 @@ namespace ABM6_Invoice.DataLayer
                                 {
                                     result = Convert.ToInt64(InvoiceId);
                                 }
+                                else
+                                {
+                                    return result;
+                                }
                             }
                         }
                         // INI switches in the PurchaseInvoiceNew section control the optional
@@ -592,6 +597,10 @@ namespace ABM6_Invoice.DataLayer
                                     if (result == 1)
                                     {
                                         result = Convert.ToInt64(ObjInvoice.Id__IM_Id);
+                                    }
+                                    else
+                                    {
+                                        return result;
                                     }
                                 }
 
