@@ -37,6 +37,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjData = ObjInvoice;
                     tmpIId = ObjAmiDL.Save(ObjData);
+                    if (tmpIId <= 0) { return 0; }
                     // A return of 1 from Save is read as a plain success flag and replaced by the
                     // invoice id. Any other positive value is kept as it is, and the line loop
                     // below runs only while it stays above zero.
@@ -59,10 +60,12 @@ namespace ABM6_Invoice.DataLayer
                             ObjItemRate.SaleRate1__IM_SRate1 = ObjPurchase.InvoiceItemDetail[i].Rate__IT_Rate;
                             ItemRateList.Add(ObjItemRate);
                             ObjData = ObjPurchase.InvoiceItemDetail[i];
-                            // tmpIId ends up holding the result of the last line save, and that
-                            // value is what the method returns. If there are no lines, the header
-                            // result is returned instead.
+                            // A line that fails to save ends the call with 0. Otherwise tmpIId
+                            // ends up holding the result of the last line save, and that value is
+                            // what the method returns. If there are no lines, the header result is
+                            // returned instead.
                             tmpIId = ObjAmiDL.Save(ObjData);
+                            if (tmpIId <= 0) { return 0; }
 
                             if (tmpIId == 1)
                             {
@@ -70,8 +73,8 @@ namespace ABM6_Invoice.DataLayer
                             }
                         }
                     }
-                    // This runs even when the header save returned 0. ItemRateList is then empty,
-                    // because lines are collected only inside the guarded block.
+                    // This runs only after the header save succeeded. Lines are collected only
+                    // inside the guarded block.
                     Update_Item_Rate(ref ItemRateList);
                     // The voucher is posted only when the company INI sets
                     // VoucherreferenceSaveFlag to exactly "T". A missing key reads as an empty
@@ -86,6 +89,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjData = ObjInvoice;
                     tmpIId = ObjAmiDL.Save(ObjData);
+                    if (tmpIId <= 0) { return 0; }
                     if (tmpIId == 1)//2118
                     {
                         tmpIId = Convert.ToInt64(ObjInvoice.Id__IM_Id);
@@ -117,6 +121,7 @@ namespace ABM6_Invoice.DataLayer
                             ItemRateList.Add(ObjItemRate);
                             ObjData = ObjPurchase.InvoiceItemDetail[i];
                             tmpIId = ObjAmiDL.Save(ObjData);
+                            if (tmpIId <= 0) { return 0; }
                             if (tmpIId == 1)
                             {
                                 tmpIId = Convert.ToInt64(ObjInvoice.Id__IM_Id);
