@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceNew(string strInvList, char WithAdd, string AccName)
         {
+            MySqlDataReader dr = null;
             try
             {
                 rpt_invoice ObjM = new rpt_invoice();
@@ -63,18 +64,19 @@ namespace ABM6_Invoice.DataLayer
                     // '7' binds 5 and 7.
                     ocmd.Parameters.AddWithValue("@InvId" + k, InvIds[k].Trim().Trim('\''));
                 }
-                MySqlDataReader dr = ocmd.ExecuteReader();
+                dr = ocmd.ExecuteReader();
 
                 while (dr.Read())
                 {
+                    ObjM = new rpt_invoice();
                     ObjM.Id__IM_Id = System.Convert.ToInt64(dr["IM_Id"].ToString());
                     ObjM.MacId__IM_MacId = oGlobal.MacId;
                     ObjM.RecordId__IM_RecId = System.Convert.ToInt32(dr["IM_RecId"].ToString());
                     ObjM.UserId__IM_UserId = System.Convert.ToInt32(dr["IM_UserId"].ToString());
                     ObjM.Type__IM_Type = dr["IM_Type"].ToString();
                     ObjM.InvNo__IM_InvNo = System.Convert.ToInt32(dr["IM_InvNo"].ToString());
-                    // Empty or null dates are skipped and leave the field as it was, so conversion
-                    // does not fail.
+                    // Empty or null dates are skipped and leave the field at its default, so
+                    // conversion does not fail.
                     if (dr["IM_Date"] != null && dr["IM_Date"].ToString() != "")
                     {
                         ObjM.Date__IM_Date = System.Convert.ToDateTime(dr["IM_Date"].ToString());
@@ -270,6 +272,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // The log line has the form "Err ~ Class ~ Method() : message Source : source". It
                 // is shown to the user and also written to the exception log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
@@ -286,6 +292,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_DueData_In_RptInvoiceNew(long ID,string Flag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 rpt_invoice ObjM = new rpt_invoice();
@@ -315,7 +322,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                
                 MySqlCommand ocmd = new MySqlCommand(Str, cn);
-                MySqlDataReader dr = ocmd.ExecuteReader();
+                dr = ocmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -394,6 +401,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
