@@ -37,11 +37,10 @@ namespace IxveRix.DataLayer
                 cn = objCmp.ConnectForReader();
                 // The account ids must be read before the vouchers are deleted, because the
                 // balance refresh below needs them after the rows are gone.
-                string strsql = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in ('PYMT','RCPT')";
+                string strsql = "select *  from vouchers where V_OrderId=" + Id + " and V_EntryType in ('PYMT','RCPT')";
 
                 MySqlCommand objComm = new MySqlCommand(strsql, cn);
-                // This holds at most ten account ids. An eleventh matching row throws
-                // IndexOutOfRangeException, which the catch below shows and logs.
+                // This starts with room for ten account ids and grows when more rows match.
                 String[] OP = new String[10];
 
                 MySqlDataReader odr;
@@ -51,6 +50,7 @@ namespace IxveRix.DataLayer
                 while (odr.Read())
                 {
                     long LongAccId = Convert.ToInt64(odr["V_AccId"].ToString());
+                    if (i == OP.Length) Array.Resize(ref OP, OP.Length * 2);
                     OP[i] = LongAccId.ToString();
                     i = i + 1;
                 }
@@ -198,8 +198,7 @@ namespace IxveRix.DataLayer
                 string strsql = "select *  from vouchers where V_orderId =" + Id + " and V_EntryType  ='RCPT'";
 
                 MySqlCommand objComm = new MySqlCommand(strsql, cn);
-                // This holds at most ten account ids. An eleventh receipt row throws and is
-                // reported by the catch below.
+                // This starts with room for ten account ids and grows when more rows match.
                 String[] OP = new String[10];
 
                 MySqlDataReader odr;
@@ -209,6 +208,7 @@ namespace IxveRix.DataLayer
                 while (odr.Read())
                 {
                     long LongAccId = Convert.ToInt64(odr["V_AccId"].ToString());
+                    if (i == OP.Length) Array.Resize(ref OP, OP.Length * 2);
                     OP[i] = LongAccId.ToString();
                     i = i + 1;
                 }
