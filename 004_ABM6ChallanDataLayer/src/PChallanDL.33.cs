@@ -431,8 +431,7 @@ namespace ABM6_Challan.DataLayer
         
         /// <summary>
         /// Deletes vouchers of one entry type for an id and refreshes the balances of the affected
-        /// accounts. Up to 100 voucher rows can be handled; more overflows the array and the
-        /// vouchers are not deleted.
+        /// accounts.
         /// </summary>
         public void Delete_FromVoucher(long Id, string Flag)
         {
@@ -450,6 +449,7 @@ namespace ABM6_Challan.DataLayer
                 int i = 0;
                 while (dr.Read())
                 {
+                    if (i == AccUpdate.Length) Array.Resize(ref AccUpdate, AccUpdate.Length * 2);
                     AccUpdate[i] = Convert.ToInt64(dr["V_AccId"].ToString()).ToString();
                     i++;
                 }

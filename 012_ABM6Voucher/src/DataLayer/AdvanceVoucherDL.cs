@@ -2224,14 +2224,14 @@ namespace ABM6_Voucher.DataLayer
                 strqry = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (@Flag)";
                 MySqlCommand cmd = new MySqlCommand(strqry, cn);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
-                // The array holds up to 100 account ids. A voucher with more lines would throw
-                // here, and the lines would not be deleted.
+                // The array starts with room for 100 account ids and grows as needed.
                 string[] AccId = new string[100];
                 MySqlDataReader dr = cmd.ExecuteReader();
                 int pp = 0;
                 while (dr.Read())
                 {
                     long vAccId = Convert.ToInt64(dr["V_AccId"].ToString());
+                    if (pp == AccId.Length) Array.Resize(ref AccId, AccId.Length * 2);
                     AccId[pp] = vAccId.ToString();
                     pp++;
                 }
