@@ -259,6 +259,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public void ReadAll_Openingreference(ref List<ABM6_Invoice.Defination.Invoice> LstInvoice, Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -340,7 +341,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strInvList, cn);
                 cmd.Parameters.AddWithValue("@StartNum", ObjInvoiceFilter.strStartNum ?? "");
                 cmd.Parameters.AddWithValue("@EndNum", ObjInvoiceFilter.strEndNum ?? "");
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     ABM6_Invoice.Defination.Invoice OMAmiData = new ABM6_Invoice.Defination.Invoice();
@@ -405,6 +406,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
 
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name
                 + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -421,6 +426,7 @@ namespace ABM6_Invoice.DataLayer
         /// </summary>
         public int Insert_DataFromReference_In_RptInvoice(string strInvList)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -436,7 +442,7 @@ namespace ABM6_Invoice.DataLayer
 
                 cmd.Connection = cn;
                 cmd.CommandText = sql;
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     // Here a fresh object is made for each row, so no values carry over from one
@@ -501,6 +507,10 @@ namespace ABM6_Invoice.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
 
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name
                        + "()  :   " + ex.Message + " Source : " + ex.Source;
