@@ -100,7 +100,7 @@ namespace ABM6_Account.DataLayer
 
         public string webPostMethod(string postData, string URL)
         {
-
+            WebResponse response = null;
             try
             {
                 string retVal = "";
@@ -119,7 +119,7 @@ namespace ABM6_Account.DataLayer
                 tempStream.Write(data, 0, data.Length);
                 tempStream.Close();
 
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
 
                 tempStream = response.GetResponseStream();
 
@@ -134,6 +134,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                if (response != null) response.Close();
                 MessageBox.Show(ex.Message);
                 return ex.Message;
             }
@@ -145,6 +146,7 @@ namespace ABM6_Account.DataLayer
         public string webPostMethod(string postData, string URL, string strtype, string strbillno)
         {
             PostFailed = false;
+            WebResponse response = null;
             try
             {
                 string retVal = "";
@@ -161,7 +163,7 @@ namespace ABM6_Account.DataLayer
                 Stream tempStream = request.GetRequestStream();
                 tempStream.Write(data, 0, data.Length);
                 tempStream.Close();
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
                 tempStream = response.GetResponseStream();
                 if (strtype == "PRINT")
                 {
@@ -190,6 +192,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                if (response != null) response.Close();
                 PostFailed = true;
                 MessageBox.Show(ex.Message);
                 return ex.Message;
