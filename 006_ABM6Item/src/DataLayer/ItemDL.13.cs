@@ -496,7 +496,7 @@ namespace ABM6_Item.DataLayer
                                       " Source : " + Ex.Source;
               MessageBox.Show(LogMessage);
               oGlobal.objLog.WriteExceptionLog(LogMessage);
-              return false;
+              return true;
           }
       }
 
