@@ -464,7 +464,7 @@ namespace IxveRix.DataLayer
                 command1.Parameters.AddWithValue("@Id", Id);
                 Int32 numRows1 = (int.Parse(command1.ExecuteScalar().ToString()));
                 // A count above 0 means another order this year already uses the number. On any
-                // error the method returns false, which callers see the same as "not a duplicate".
+                // error the method returns true, so callers stop the save as for a duplicate.
                 if (numRows1 == 0)
                 {
                     return false;
@@ -479,7 +479,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
         /// <summary>
@@ -514,7 +514,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -553,7 +553,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -590,7 +590,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
@@ -627,7 +627,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
 
