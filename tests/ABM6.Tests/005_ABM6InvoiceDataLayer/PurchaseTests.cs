@@ -459,5 +459,46 @@ namespace ABM6.Tests
             Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where IM_Id in (@p0, @p1) and IM_MacId = 6", a, b)));
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_invoice where (IM_Id = @p0 and year(IM_ChallanDate) = 2024) or (IM_Id = @p1 and year(IM_LRDate) = 2024)", a, b)));
         }
+
+        /// <summary>
+        /// A jobwork purchase bill posted on more than ten voucher lines: deleting it takes out
+        /// every one of them.
+        /// </summary>
+        [Fact]
+        public void DeletedJobworkBillWithMoreThanTenVoucherLinesLeavesNoVouchers()
+        {
+            const long id = 506990002;
+            TestDb.Exec("delete from vouchers where V_Id = @p0", id);
+            for (int i = 1; i <= 11; i++)
+                TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_AccId, V_SrNo) values (@p0, 'P', @p1, @p2)", id, Supp, i);
+
+            dl.DeleteJobwork(id);
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+        }
+
+        /// <summary>
+        /// An unregistered purchase return with a round-off: the purchase account's line carries
+        /// the words of its own amount, not those of the round-off line posted before it.
+        /// </summary>
+        [Fact]
+        public void UnregisteredReturnWithARoundOffWordsThePurchaseLineByItsOwnAmount()
+        {
+            const long id = 506990002, RndAcc = 50608;
+            TestDb.Exec("delete from vouchers where V_Id = @p0", id);
+            Purchase p = Bill("PR", 3);
+            p.Id__IM_Id = id;
+            p.ReverseCharge__IM_ReverseCharge = "T";
+            p.GCGST__IM_GCGST = 0;
+            p.GSGST__IM_GSGST = 0;
+            p.BillAmt__IM_BillAmt = 1000;
+            p.GTaxable__IM_GTaxable = 1000.5;
+            p.RndOffAccId__IM_RndOffAccId = RndAcc;
+            ABM6_Invoice.BaseInvoice b = p;
+
+            dl.Save_PurchaseReturnToVoucher_UnRegistered(ref b, "New", false);
+
+            Assert.Equal(AmiGridView.CurrencyToWord(1000.5, ""), TestDb.Scalar("select V_AmtInWords from vouchers where V_Id = @p0 and V_AccId = @p1", id, PurchAcc));
+        }
     }
 }

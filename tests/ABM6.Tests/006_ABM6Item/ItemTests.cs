@@ -236,5 +236,54 @@ namespace ABM6.Tests
             Assert.Equal(5, F.ItemDL.GetItemStockByItemId(to));
             Assert.Equal(5, F.ItemDL.GetItemStockByItemId(from));
         }
+
+        [Fact]
+        public void ColourStockListsTheOutwardQuantityAsOutQty()
+        {
+            long grp = F.NewGroup("CGrp " + Tag);
+            long id = F.NewItem("Cloth " + Tag, grp, 0, 0, 0);
+            long color = 950000 + id % 100000;
+            TestDb.Exec("insert into color_master (CM_Id, CM_ColorName, CM_ColorCode) values (@p0, @p1, 'C')", color, "Red " + Tag);
+            string stock = "insert into stock_master (S_Id, S_ItemId, S_Qty, S_QtySign, S_Date, S_VoucherType, S_Year, S_ColorIds) values (@p0, @p1, @p2, @p3, '2023-06-01', 'P', '2023-2024', @p4)";
+            TestDb.Exec(stock, id, id, 10, "+", color.ToString());
+            TestDb.Exec(stock, id, id, 4, "-", color.ToString());
+
+            DataTable dt = new DataTable();
+            F.ItemDL.ReadAll_Color_DNX(ref dt, id, false);
+
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal(4, Convert.ToDouble(dt.Rows[0]["OutQty"]));
+            Assert.Equal(6, Convert.ToDouble(dt.Rows[0]["Stock"]));
+        }
+
+        [Fact]
+        public void ItemListTakesTheOpeningOfTheCompanysYear()
+        {
+            long unit = F.NewUnit("B" + Tag);
+            long grp = F.NewGroup("BGrp " + Tag);
+            long id = F.NewItem("Bag " + Tag, grp, unit, 0, 0);
+            TestDb.Exec("delete from items_balance where IB_AccId = @p0", id);
+            TestDb.Exec("insert into items_balance (IB_AccId, IB_Year, IB_Opening) values (@p0, '2023-2024', 15)", id);
+
+            Item it = Assert.Single(F.ItemDL.ReadAllItemNew("Bag " + Tag, grp));
+            Assert.Equal(15, it.Opening__IM_Opening);
+        }
+
+        [Fact]
+        public void OpeningStockTotalCountsTheSizesHeldWhenAnotherSizeIsEmpty()
+        {
+            MessageBoxes.CloseAll();
+            long id = 970117;
+            TestDb.Exec("delete from stock_master where S_ItemId = @p0", id);
+            TestDb.Exec("insert into stock_master (S_Id, S_ItemId, S_VoucherType, S_Size, S_Extra1) values (@p0, @p0, 'S', '5', '3')", id);
+            DataTable dt = new DataTable();
+            F.ItemDL.ReadAll_StockSummaryMILEVIA(ref dt, id);
+            TestDb.Exec("delete from stock_master where S_ItemId = @p0", id);
+
+            DataRow opening = dt.Rows[dt.Rows.Count - 1];
+            Assert.Equal("S", opening["Process"].ToString());
+            Assert.Equal(8, Convert.ToDouble(opening["Total"]));
+            Assert.Equal(8, Convert.ToDouble(opening["Stock"]));
+        }
     }
 }

@@ -146,5 +146,36 @@ namespace ABM6.Tests
             Assert.NotEqual("", msg);
             TestDb.Exec("delete from cmp_master");
         }
+
+        [Fact]
+        public void AmiDataDL_saves_and_edits_fractional_figures_under_a_comma_decimal_culture()
+        {
+            MessageBoxes.CloseAll();
+            Company cmp = NewCompany();
+            AmiDataDL dl = new AmiDataDL(cmp, new ABM6_Global());
+            TestDb.Exec("delete from items_balance where IB_AccId = 990117");
+            ABM6_Item.ItemBalance b = new ABM6_Item.ItemBalance { SaveFlag = "New", Id__IB_Id = 2324, Year__IB_Year = "2023-2024", AccId__IB_AccId = 990117, Opening__IB_Opening = 12.5, Closing__IB_Closing = 7.25, OpeningSign__IB_OpeningSign = "+", ClosingSign__IB_ClosingSign = "+" };
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            int saved, edited;
+            try
+            {
+                saved = dl.Save(b);
+                b.SaveFlag = "Edit";
+                b.WhereCondition = "IB_AccId = 990117";
+                b.Closing__IB_Closing = 3.75;
+                edited = dl.Save(b);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(1, saved);
+            Assert.Equal(1, edited);
+            Assert.Equal(12.5, Convert.ToDouble(TestDb.Scalar("select IB_Opening from items_balance where IB_AccId = 990117")));
+            Assert.Equal(3.75, Convert.ToDouble(TestDb.Scalar("select IB_Closing from items_balance where IB_AccId = 990117")));
+            TestDb.Exec("delete from items_balance where IB_AccId = 990117");
+        }
     }
 }

@@ -199,5 +199,18 @@ namespace ABM6.Tests
             Assert.Equal(1, dl.GetInvNo());
             Assert.Equal(1, dl.GetRecId("O"));
         }
+
+        [Fact]
+        public void DeletingAnOrderRemovesAllElevenOfItsReceipts()
+        {
+            long id = dl.Save(NewOrder(6));
+            TestDb.Exec("delete from vouchers where V_OrderId = @p0", id);
+            for (int i = 1; i <= 11; i++)
+                TestDb.Exec("insert into vouchers (V_Id, V_SrNo, V_OrderId, V_AccId, V_Amt, V_Sign, V_EntryType, V_Year) values (@p0, 1, @p1, @p2, 100, 'C', 'RCPT', '2024-2025')", 80895000 + i, id, Cust);
+
+            dl.DeleteOrder_ZENVATEC(id, false);
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_OrderId = @p0", id)));
+        }
     }
 }
