@@ -68,9 +68,10 @@ namespace IxveRix.DataLayer {
                     if (dr["Qty"].ToString() != "" && dr["Qty"].ToString() != "") {
                         ord.OrderTrn.Pcs__IT_Pcs = Convert.ToDouble(dr["Qty"].ToString());
                     }
-                    // The item count is parsed without a blank check. An order with no lines
-                    // therefore throws here, and the whole call ends in the catch.
-                    ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    // A blank item count, from an order with no lines, keeps the default count.
+                    if (dr["items"].ToString() != "") {
+                        ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    }
                     // Challan and direct invoice quantities are each NULL when none exist, and
                     // then count as 0. For example, 40 pieces on challans and 10 invoiced directly
                     // give a delivered quantity of 50.
@@ -142,7 +143,10 @@ namespace IxveRix.DataLayer {
                     {
                         ord.OrderTrn.Pcs__IT_Pcs = Convert.ToDouble(dr["Qty"].ToString());
                     }
-                    ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    if (dr["items"].ToString() != "")
+                    {
+                        ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    }
                     // With no flagged invoice lines, the delivered quantity keeps the Order's
                     // default. It is not set to 0.
                     if (dr["InvoiceQty"] != null && dr["InvoiceQty"].ToString() != "")
@@ -214,7 +218,9 @@ namespace IxveRix.DataLayer {
                     if (dr["Mtrs"].ToString() != "" && dr["Mtrs"].ToString() != "") {
                         ord.OrderTrn.Mtrs__IT_Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
                     }
-                    ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    if (dr["items"].ToString() != "") {
+                        ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    }
                     if (dr["InvQty"] != null && dr["InvQty"].ToString() != "") {
                         QtyChallan = System.Convert.ToDouble(dr["InvQty"].ToString());
                     }
@@ -279,7 +285,9 @@ namespace IxveRix.DataLayer {
                     if (dr["Mtrs"].ToString() != "" && dr["Mtrs"].ToString() != "") {
                         ord.OrderTrn.Mtrs__IT_Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
                     }
-                    ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    if (dr["items"].ToString() != "") {
+                        ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    }
                     if (dr["InvQty"] != null && dr["InvQty"].ToString() != "") {
                         QtyChallan = System.Convert.ToDouble(dr["InvQty"].ToString());
                     }
@@ -343,7 +351,9 @@ namespace IxveRix.DataLayer {
                     if (dr["Mtrs"].ToString() != "" && dr["Mtrs"].ToString() != "") {
                         ord.OrderTrn.Mtrs__IT_Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
                     }
-                    ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    if (dr["items"].ToString() != "") {
+                        ord.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    }
                     if (dr["InvQty"] != null && dr["InvQty"].ToString() != "") {
                         QtyChallan = System.Convert.ToDouble(dr["InvQty"].ToString());
                     }
