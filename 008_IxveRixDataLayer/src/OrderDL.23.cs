@@ -30,7 +30,7 @@ namespace IxveRix.DataLayer
             string strFromDate;
             string strToDate;
             MySqlCommand SqlCmd;
-            MySqlDataReader SqlDr;
+            MySqlDataReader SqlDr = null;
             List<MySqlParameter> SqlParams;
 
             try
@@ -176,7 +176,7 @@ namespace IxveRix.DataLayer
                 {
                     if (ObjInvoiceFilter.LastYearFlag == "T")
                     {
-                        sql = sql + " And date(M.IM_Date) BETWEEN ('" + strFromDate + "') and ('" + strToDate + "')";
+                        sql = sql + " And (date(M.IM_Date) BETWEEN ('" + strFromDate + "') and ('" + strToDate + "')";
                         if (ObjInvoiceFilter.AmiMonthId == 0)
                         {
                             sql = sql + "  or month(M.IM_Date)  between ('1') and ('12')  ) ";
@@ -464,6 +464,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (SqlDr != null && !SqlDr.IsClosed)
+                {
+                    SqlDr.Close();
+                }
                 // An error is shown to the user and written to the exception log, and null is
                 // returned. Callers must check for null before using the list.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
