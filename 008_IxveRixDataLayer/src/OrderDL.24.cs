@@ -75,7 +75,7 @@ namespace IxveRix.DataLayer
                     // The literal text "null" means "orders with an empty order number". The
                     // filter object's LRNo is overwritten with "" here, so the caller sees the
                     // change.
-                    if (ObjInvoiceFilter.LRNo.ToLower() == "null")
+                    if (ObjInvoiceFilter.LRNo != null && ObjInvoiceFilter.LRNo.ToLower() == "null")
                     {
                         ObjInvoiceFilter.LRNo = "";
 
@@ -120,7 +120,7 @@ namespace IxveRix.DataLayer
                     // TransportName is matched only when SalesId is 0 or less.
                     if (ObjInvoiceFilter.SalesId > 0)
                         sSql = sSql + " and M.IM_SalesAccId = " + ObjInvoiceFilter.SalesId + " ";
-                    else if (ObjInvoiceFilter.TransportName.ToString() != "")
+                    else if (ObjInvoiceFilter.TransportName.ToString() != "" && ObjInvoiceFilter.TransportName.ToLower() != "null")
                     {
                         sSql = sSql + " and M.IM_Transport = @Transport";
                         prms.Add(new MySqlParameter("@Transport", ObjInvoiceFilter.TransportName.ToString()));
