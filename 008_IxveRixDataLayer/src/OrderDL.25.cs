@@ -75,7 +75,7 @@ namespace IxveRix.DataLayer
                 if ((ObjInvoiceFilter.InvoiceNo).ToString() != "")
                     querystring = querystring + " and  IM.IM_InvoiceNo between  ('" + MySqlHelper.EscapeString(ObjInvoiceFilter.strStartNum ?? "") + "') and ('" + MySqlHelper.EscapeString(ObjInvoiceFilter.strEndNum ?? "") + "')";
 
-                if (Sign.Length > 0 && ObjInvoiceFilter.PaidType == "Stock")
+                if (Sign.Length > 0 && Sign != "Select Sign" && ObjInvoiceFilter.PaidType == "Stock")
                 {
                     // ComparisonOperator throws on an unknown sign, and the outer catch then shows
                     // and logs the error and returns "". The Stock value is appended in its
