@@ -222,7 +222,7 @@ namespace IxveRix.DataLayer
 
                 if (ObjInvoiceFilter.ItemId > 0)
                 {
-                    SqlStr += " right join ";
+                    SqlStr += " inner join ";
                     // The group by keeps one row per order even when the item occurs on several
                     // lines, so the join does not repeat orders.
                     SqlStr +=" (select IT_ID from order_transaction T WHERE IT_ITEMID =" + ObjInvoiceFilter.ItemId + "  group by T.IT_Id) IT ON IM1.IM_ID = IT.IT_ID ";
