@@ -16,6 +16,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<IxveRix.Defination.Order> ReadAll_OrderList(Weldano.InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader drd = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -123,7 +124,7 @@ namespace IxveRix.DataLayer
                 // A parameter is added only for a filter that put its placeholder into the SQL, so
                 // the two always stay in step.
                 cmd.Parameters.AddRange(SQLParams.ToArray());
-                MySqlDataReader drd = cmd.ExecuteReader();
+                drd = cmd.ExecuteReader();
                 while (drd.Read())
                 {
                     IxveRix.Defination.Order objOrder = new Defination.Order();
@@ -317,13 +318,16 @@ namespace IxveRix.DataLayer
                     objOrder.InvQty = ReadChallanOrderQty(objOrder.Id__IM_Id);
                     OrderList.Add(objOrder);
                 }
-                // The reader is closed only here. On the exception path it is left as it was when
-                // the error occurred.
+                // The reader is closed here. On the exception path it is closed in the catch block.
                 drd.Close();
                 return OrderList;
             }
             catch (Exception ex)
             {
+                if (drd != null && !drd.IsClosed)
+                {
+                    drd.Close();
+                }
                 // With message "X" and source "Y", the text reads "Err ~ OrderDL ~
                 // ReadAll_OrderList()  :   X Source : Y". GetType() gives the runtime type, so a
                 // subclass would show its own name.
