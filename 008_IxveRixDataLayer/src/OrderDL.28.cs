@@ -23,6 +23,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<IxveRix.Defination.Order> ReadAll_OrderListMat(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dataReader = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -184,13 +185,14 @@ namespace IxveRix.DataLayer
                 }
 
                 // The ORDER BY sits inside the derived table A, and MySQL need not keep that order
-                // after the outer LEFT JOIN. The order of the returned rows is therefore not
-                // guaranteed by this query.
+                // after the outer LEFT JOIN, so the same order is applied again to the joined
+                // result.
                 sSql += " Order by M.IM_Prefix,M.IM_InvoiceNo ) A Left join";
                 // This is a LEFT JOIN, so orders with no challan rows are kept, and RcvdQty comes
                 // back as NULL for them. Received pieces are summed per order id across all
                 // challans.
                 sSql += "   (select sum(IT_Pcs) RcvdQty,IT_OrderId BID from challan_transaction group by IT_OrderId) B on   A.IM_Id = B.BID ";
+                sSql += " Order by A.IM_Prefix,A.IM_InvoiceNo ";
               
 
                 MySqlCommand MCMD = new MySqlCommand(sSql,cn);
@@ -198,9 +200,8 @@ namespace IxveRix.DataLayer
                 // placeholders added in the same conditional branches.
                 MCMD.Parameters.AddRange(sqlParams.ToArray());
 
-                // The reader is closed only on the success path. After an exception it stays open
-                // on cn.
-                MySqlDataReader dataReader = MCMD.ExecuteReader();
+                // The reader is closed on the success path, and in the catch after an exception.
+                dataReader = MCMD.ExecuteReader();
 
                 while (dataReader.Read())
                 {
@@ -474,6 +475,7 @@ namespace IxveRix.DataLayer
 
             catch (Exception excep)
             {
+                if (dataReader != null && !dataReader.IsClosed) dataReader.Close();
                 // The message is built from the runtime class name, the method name, the exception
                 // message and its source. It is shown to the user and also written to the
                 // exception log.
