@@ -103,6 +103,7 @@ namespace IxveRix.DataLayer
                   objRptInvoice.Cut__IT_Cut = objRptInvoice.Pcs__IT_Pcs - objRptInvoice.InvQty__IT_InvQty;
                   LstInvoice.Add(objRptInvoice);
               }
+              dt.Close();
               int x;
               x = SaveRtpInvoiceForOrderInvoice(LstInvoice,Flag);
               return x;
@@ -289,8 +290,8 @@ namespace IxveRix.DataLayer
            try
            {
 
-               // A single object is reused for every row, so a field that is not set on a later
-               // row keeps the value from the previous one.
+               // A fresh object is created for every row, so no field carries over from the
+               // previous one.
                rpt_invoice Invoice = new rpt_invoice();
                cn = objCmp.ConnectForReader(CompanyType.Company);
                string strSql = "select  IM.*,  AM.AM_AccName CustName, AM2.AM_AccName AgentName, AM3.AM_AccName SuppName ";
@@ -303,6 +304,7 @@ namespace IxveRix.DataLayer
                MySqlDataReader dt = Cmd.ExecuteReader();
                while (dt.Read())
                {
+                   Invoice = new rpt_invoice();
                    Invoice.Id__IM_Id = Convert.ToInt64(dt["IM_Id"].ToString());
                    Invoice.MacId__IM_MacId = oGlobal.MacId;
                    Invoice.RecordId__IM_RecId = Convert.ToInt32(dt["IM_RecId"].ToString());
