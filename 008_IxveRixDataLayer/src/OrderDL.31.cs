@@ -154,8 +154,8 @@ namespace IxveRix.DataLayer
                 strQ = "";
 
                 // No open lines left anywhere in the list, so every listed order header is marked
-                // cleared. Otherwise only the orders that were returned are set to 'F', and the
-                // other headers keep their current IM_Cleared value.
+                // cleared. Otherwise every listed header is first marked cleared, then the orders
+                // that were returned are set to 'F'.
                 if (dtCMain.Rows.Count == 0)
                 {
                     strQ += " Update  order_master set  IM_Cleared ='T' ";
@@ -167,6 +167,7 @@ namespace IxveRix.DataLayer
                 }
                 else
                 {
+                    strQ += " Update  order_master set  IM_Cleared ='T'  where IM_Id in  (" + strOutPut + " ) ; ";
                     for (Int32 i = 0; i < dtCMain.Rows.Count; i++)
                     {
                         string Cid = "";
