@@ -15,7 +15,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<OrderTransaction> ReadTransactionForZENVATEC(long SelectedId)
         {
-
+            MySqlDataReader dr = null;
             try
             {
                 System.Collections.Generic.List<OrderTransaction> objresult = new System.Collections.Generic.List<OrderTransaction>();
@@ -38,7 +38,7 @@ namespace IxveRix.DataLayer
                 strsql += " left join(select sum(It_Pcs) InvoiceQTY ,IT_OrderId ,IT_ItemId, It_SRNo from invoice_transaction where IT_OrderId = " + SelectedId + " and  IT_Flag = 0   group by IT_SrNO,IT_OrderId) IT1  ";
                 strsql += "  ON  OT.IT_Id = IT1.IT_OrderId AND OT.IT_ItemId = IT1.IT_ItemId  and OT.IT_SrNo = IT1.IT_SrNo";
                 MySqlCommand command = new MySqlCommand(strsql, this.cn);
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
                 while (dr.Read())
                 {
                     double MRP = 0;
@@ -90,7 +90,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception eX)
             {
-
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + eX.Message + " Source : " + eX.Source;
                 System.Windows.Forms.MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(this.LogMessage);
@@ -105,7 +105,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<OrderTransaction> ReadTransactionForBelnodex_ForEdit(long SelectedId, long Id)
         {
-
+            MySqlDataReader dr = null;
             try
             {
                 System.Collections.Generic.List<OrderTransaction> objresult = new System.Collections.Generic.List<OrderTransaction>();
@@ -136,7 +136,7 @@ namespace IxveRix.DataLayer
                 strsql += " IT1.ITsrno = CT.IT_SrnO AND CT.IT_FLAG = 0 AND IT1.ITItemId = CT.It_ItemId ";
 
                 MySqlCommand command = new MySqlCommand(strsql, this.cn);
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
                 while (dr.Read())
                 {
                     OrderTransaction obj = new OrderTransaction();
@@ -205,7 +205,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception eX)
             {
-
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + eX.Message + " Source : " + eX.Source;
                 System.Windows.Forms.MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(this.LogMessage);
@@ -222,7 +222,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<OrderTransaction> ReadTransactionForQuadalio_ForEdit(long OrderId, long InvoiceId)
         {
-
+            MySqlDataReader dr = null;
             try
             {
                 System.Collections.Generic.List<OrderTransaction> objresult = new System.Collections.Generic.List<OrderTransaction>();
@@ -239,7 +239,7 @@ namespace IxveRix.DataLayer
                 strsql += "  CT1.CTsrno = CT.IT_SrnO AND CT.IT_FLAG = 0 AND CT1.CTItemId = CT.It_ItemId   ";
                 
                 MySqlCommand command = new MySqlCommand(strsql, this.cn);
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
                 while (dr.Read())
                 {
                     OrderTransaction obj = new OrderTransaction();
@@ -295,7 +295,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception eX)
             {
-
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + eX.Message + " Source : " + eX.Source;
                 System.Windows.Forms.MessageBox.Show(this.LogMessage);
                 oGlobal.objLog.WriteExceptionLog(this.LogMessage);
