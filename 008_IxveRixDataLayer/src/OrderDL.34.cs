@@ -18,6 +18,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_SalesOrderForLornelio(Int64 Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 // The connection is stored in the shared field cn, which the commands below use.
@@ -64,7 +65,7 @@ namespace IxveRix.DataLayer
 
                 MySqlCommand cmd1 = new MySqlCommand(Query, cn);
 
-                MySqlDataReader dr = cmd1.ExecuteReader();
+                dr = cmd1.ExecuteReader();
 
                 // With several rows, each pass overwrites the same object, so the last row read
                 // wins.
@@ -253,6 +254,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Example message: "Err ~ OrderDL ~  Read_SalesOrderForLornelio()  :   <message>
                 // Source : <source>". GetType() gives the runtime type, so a subclass's name would
                 // appear instead.
