@@ -15,6 +15,7 @@ namespace IxveRix.DataLayer
             /// </summary>
             public IxveRix.Defination.Order Read_SalesOrder_mat(long Id)
             {
+                MySql.Data.MySqlClient.MySqlDataReader dt = null;
                 try
                 {
                     // The argument to ConnectForReader is passed through unchanged. The reader
@@ -47,7 +48,7 @@ namespace IxveRix.DataLayer
                     strSelect = strSelect + " and IM.IM_Id = " + Id ;
 
                     MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(strSelect, cn);
-                    MySql.Data.MySqlClient.MySqlDataReader dt = cmd.ExecuteReader();
+                    dt = cmd.ExecuteReader();
 
                     // At most one order is expected. Every pass overwrites the same aOrder, so
                     // extra rows from the joins do not add data.
@@ -324,8 +325,8 @@ namespace IxveRix.DataLayer
                     }
 
                     // The reader is closed before any further reads. Connector/NET allows only one
-                    // open reader per connection. This Close is skipped if an exception is thrown
-                    // inside the loop.
+                    // open reader per connection. If an exception is thrown inside the loop, the
+                    // catch closes it.
                     dt.Close();
 
                     // aOrder is passed by ref, so this call may replace the instance that is
@@ -341,6 +342,10 @@ namespace IxveRix.DataLayer
 
                 catch (Exception ex)
                 {
+                    if (dt != null && !dt.IsClosed)
+                    {
+                        dt.Close();
+                    }
                     // For example: "Err ~ OrderDL ~  Read_SalesOrder_mat()  :   <message> Source :
                     // <source>". GetType().Name reports the runtime class name.
                     LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
