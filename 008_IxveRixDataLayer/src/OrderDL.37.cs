@@ -19,6 +19,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_SalesOrderForLornelioForUpdate(Int64 Id)
         {
+            MySqlDataReader dt = null;
             try
             {
 
@@ -55,7 +56,7 @@ namespace IxveRix.DataLayer
                 
 
                 MySqlCommand cmd = new MySqlCommand(Sql, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 // Each joined row overwrites the same Order, so if account_detail has several rows
                 // for the customer, the last one read wins.
@@ -287,6 +288,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // The message looks like "Err ~ OrderDL ~  Read_SalesOrderForLornelioForUpdate()  :
                 // <message> Source : <source>" and uses the runtime class name.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
