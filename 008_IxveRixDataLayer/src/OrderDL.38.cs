@@ -22,6 +22,7 @@ namespace IxveRix.DataLayer
         public Order Read_PurchaseOrder(long Id)
         {
 
+            MySqlDataReader oreader = null;
             try
             {
                 this.cn = objCmp.ConnectForReader(3);
@@ -57,7 +58,7 @@ namespace IxveRix.DataLayer
                 SQLNew += " (Select sum(It_Pcs) InvoicePcs,It_OrderId COrderID from invoice_transaction where It_OrderId = " + Id + " and It_Challanid = 0)C on C.COrderID = M.Im_id   ";
 
                 MySqlCommand cmd = new MySqlCommand(SQLNew, cn);
-                MySqlDataReader oreader = cmd.ExecuteReader();
+                oreader = cmd.ExecuteReader();
                 // At most one row is expected. If several arrive, later rows overwrite every
                 // field.
                 while (oreader.Read())
@@ -298,6 +299,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (oreader != null && !oreader.IsClosed)
+                {
+                    oreader.Close();
+                }
                 // For example: "Err ~ OrderDL ~  Read_PurchaseOrder()  :   <message> Source :
                 // <source>".
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
