@@ -18,6 +18,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Defination.Order Read_PurchaseOrder_MILEVIA(Int64 Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(3);
@@ -83,7 +84,7 @@ namespace IxveRix.DataLayer
                 // and the sums arrive as NULL rather than 0. For example, an order with no lines
                 // gets ManualClearedCnt NULL even though count(*) itself was 0.
                 MySqlCommand objCommand = new MySqlCommand(SqlQry, cn);
-                MySqlDataReader dt = objCommand.ExecuteReader();
+                dt = objCommand.ExecuteReader();
                 // A second row, for instance from two account_detail rows for one customer, runs
                 // the body again. The last row's values win and nothing accumulates.
                 while (dt.Read())
@@ -465,6 +466,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Err)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // Builds "Err ~ <runtime type> ~ <method>()  :   <message> Source : <source>".
                 // GetType() reports the runtime type, which would be a subclass name if OrderDL
                 // were derived from.
