@@ -261,15 +261,15 @@ namespace IxveRix.DataLayer
                         invoice.Charges15Perc__IM_Charges15Perc = dr1["IM_Charges15Perc"].ToString();
                         // Keeps only the text between the second and third comma of Charges15Perc.
                         // For example, "x,y,18,z" becomes "18 % ". With fewer than three commas
-                        // the last IndexOf gives -1 and Substring(0, -1) throws, which ends the
-                        // whole call through the catch.
+                        // the text after the last comma is kept.
                         String str = invoice.Charges15Perc__IM_Charges15Perc;
                         Int32 pos = str.IndexOf(',');
                         str = str.Substring(pos + 1);
                         pos = str.IndexOf(',');
                         str = str.Substring(pos + 1);
                         pos = str.IndexOf(',');
-                        str = str.Substring(0, pos);
+                        if (pos >= 0)
+                            str = str.Substring(0, pos);
                         invoice.Charges15Perc__IM_Charges15Perc = str + " % ";
                         invoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dr1["IM_Charges15Amt"].ToString());
 
