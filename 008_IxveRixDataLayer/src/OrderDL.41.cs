@@ -22,7 +22,7 @@ namespace IxveRix.DataLayer
             ABM6_Quote.Defination.rpt_invoice ObjrptInvoice;
             string strSql;
             MySqlCommand cmd;
-            MySqlDataReader reader;
+            MySqlDataReader reader = null;
             string IM_PreFix, IM_Suffix;
             try
             {
@@ -42,6 +42,8 @@ namespace IxveRix.DataLayer
                     // A null list is treated as empty. Blank entries between commas are dropped,
                     // so "12,,15" yields two ids.
                     string[] invIds = (strInvList ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (invIds.Length == 0)
+                        return 0;
                     List<string> invParams = new List<string>();
                     for (int i = 0; i < invIds.Length; i++)
                         invParams.Add("@InvId" + i);
@@ -60,6 +62,7 @@ namespace IxveRix.DataLayer
 
                         // Convert.ToInt32/ToInt64 on a NULL column sees "" and throws. Any such
                         // row aborts the rest of the loop with -1.
+                        ObjrptInvoice = new ABM6_Quote.Defination.rpt_invoice();
                         ObjrptInvoice.Id__IM_Id = Convert.ToInt64(reader["IM_Id"].ToString());
                         ObjrptInvoice.MacId__IM_MacId = oGlobal.MacId;
                         ObjrptInvoice.RecordId__IM_RecId = Convert.ToInt32(reader["IM_RecId"].ToString());
@@ -174,6 +177,8 @@ namespace IxveRix.DataLayer
             {
                 // The log line has the form "Err ~ OrderDL ~
                 // Insert_Data_In_RptInvoiceForLornelioList() : message Source : source".
+                if (reader != null && !reader.IsClosed)
+                    reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
