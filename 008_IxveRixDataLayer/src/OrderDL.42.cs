@@ -19,6 +19,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public int InsertDataInTo_RPTInvoiceForOrderStatusLornelio(Int64 Id, string flag, char withadd)
         {
+            MySqlDataReader _Dr = null;
             try
             {
                 // The connection comes from the company object and is kept in the shared cn field.
@@ -27,7 +28,6 @@ namespace IxveRix.DataLayer
 
                 List<rpt_invoice> Li = new List<rpt_invoice>();
                 MySqlCommand Cmd;
-                MySqlDataReader _Dr;
 
                 string strCmd = "";
 
@@ -294,6 +294,10 @@ namespace IxveRix.DataLayer
             }
             catch (System.Exception Ex)
             {
+                if (_Dr != null && !_Dr.IsClosed)
+                {
+                    _Dr.Close();
+                }
                 // The log text names the class and method, then the message and source, so each
                 // failure can be traced in the exception log. The message is also shown to the
                 // user.
