@@ -39,7 +39,7 @@ namespace IxveRix.DataLayer
                 // open notes have delivered against the order and this note's own pieces are not
                 // counted twice.
                 strsql +="  FROM challan_transaction where it_orderid =" + SelectedId + " and IT_Id != " + Id + " and IT_Cleared != 'T'  ";
-                strsql +="  group by IT_SrNo,IT_OrderId) CT1  ON CT1.CTOrderId = CT.IT_OrderId and   ";
+                strsql +="  group by IT_Flag,IT_OrderId) CT1  ON CT1.CTOrderId = CT.IT_OrderId and   ";
                 strsql +="  CT1.CTsrno = CT.IT_Flag  AND CT1.CTItemId = CT.It_ItemId   ";
               
                 MySqlCommand cmd = new MySqlCommand(strsql, cn);
