@@ -24,6 +24,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public int InsertDataInTo_RPTInvoiceForOrderStatusQuadalio(long Id, string flag, char withadd)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -53,7 +54,7 @@ namespace IxveRix.DataLayer
                 MySqlCommand cmd = new MySqlCommand(bQuery, cn);
                 // The reader is closed before the challan-status step and the save run, because a
                 // MySQL connection allows only one open reader at a time.
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     double MRPQTY = 0;
@@ -288,6 +289,8 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dt != null && !dt.IsClosed)
+                    dt.Close();
                 // The error is shown, logged, and reported as 0, so a caller cannot tell a failure
                 // apart from a run that saved nothing.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
