@@ -18,6 +18,7 @@ namespace IxveRix.DataLayer
 
         public  List<Order> ReadOrder_ForStatusLornelio(InvoiceFilter ObjInvoiceFilter)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -141,7 +142,7 @@ namespace IxveRix.DataLayer
                 objCmd.Parameters.AddWithValue("@InvoiceNo", ObjInvoiceFilter.InvoiceNo);
                 objCmd.Parameters.AddWithValue("@Flag", ObjInvoiceFilter.Flag ?? "");
                 objCmd.Parameters.AddWithValue("@Prefix", ObjInvoiceFilter.Suffix ?? "");
-                MySqlDataReader dr = objCmd.ExecuteReader();
+                dr = objCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Order objItem = new Order();
@@ -201,10 +202,13 @@ namespace IxveRix.DataLayer
                      list.Add(objItem);
 
                 }
+                dr.Close();
                 return list;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -221,6 +225,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<Order> ReadOrderChallan_ForStatusLornelio(long Id, long ItemId, int SrNo)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -238,7 +243,7 @@ namespace IxveRix.DataLayer
                Qry += " from invoice_transaction  IT ,invoice_master IM where  IM.IM_Id = IT.IT_Id and IT.IT_ChallanId = 0 and  ";
                Qry += " IT.IT_OrderId  = " + Id + "  and  IT.IT_SrNo = " + SrNo + " and  IT.IT_ItemId  =" + ItemId + " ) C on A.IT_Id = C.OId    ";
                MySqlCommand objCmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader dr = objCmd.ExecuteReader();
+                dr = objCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Order objItem = new Order();
@@ -265,10 +270,13 @@ namespace IxveRix.DataLayer
                     list.Add(objItem);
 
                 }
+                dr.Close();
                 return list;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -284,6 +292,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<Order> ReadOrderInvoice_ForStatusLornelio(long Id, long ItemId, int SrNo)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -295,7 +304,7 @@ namespace IxveRix.DataLayer
                 Qry += " IT.IT_OrderId  = " + Id + "  and  IT.IT_SrNo = " + SrNo + " and  IT.IT_ItemId  =" + ItemId + " ";
 
                 MySqlCommand objCmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader dr = objCmd.ExecuteReader();
+                dr = objCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Order objItem = new Order();
@@ -352,10 +361,13 @@ namespace IxveRix.DataLayer
                     list.Add(objItem);
 
                 }
+                dr.Close();
                 return list;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
