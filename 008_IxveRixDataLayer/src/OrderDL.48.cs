@@ -176,7 +176,7 @@ namespace IxveRix.DataLayer
             // This selects order ids, either from orders that have a line, or lines of the chosen
             // item, or from orders referenced by challans whose lines have it_flag 0. Each id is
             // then expanded by the helper readers.
-            strSelect += " SELECT IM_ID FROM order_master WHERE IM_ID IN ";
+            strSelect += " SELECT IM_ID FROM order_master WHERE (IM_ID IN ";
             strSelect += " (SELECT IT_ID FROM order_transaction  ";
             if (ObjInvoiceFilter.ItemId > 0)
             {
@@ -197,7 +197,7 @@ namespace IxveRix.DataLayer
                 strSelect += " and IM_CustId=" + ObjInvoiceFilter.CustId + " ";
                 #endregion
             }
-            strSelect += " And   date(IM_Date) BETWEEN ('" + FromDate + "') and ('" + ToDate + "')) ";
+            strSelect += " And   date(IM_Date) BETWEEN ('" + FromDate + "') and ('" + ToDate + "'))) ";
 
 
             strSelect += " And date(IM_Date) BETWEEN ('" + FromDate + "') and ('" + ToDate + "')  ";
