@@ -52,10 +52,10 @@ namespace IxveRix.DataLayer
                 strsqlQuery += "    and CT.it_flag =0 group by CT.IT_ItemId,CT.it_srno,CT.IT_OrderId) B  left join                ";
                 strsqlQuery += "        (SELECT   OM.* ,ot.*,  AM.AM_ACCNAME CustomerName ,I.IM_ITEMNAME OItemName FROM   ";
                 strsqlQuery += "       order_master OM ,order_transaction OT ,account_master AM ,items I WHERE   ";
-                // The order line is matched on srno = the delivery note's it_flag, which is always
-                // 0 here, so only order lines with srno 0 join. Other lines come back with NULL
-                // order columns, and their IM_Id and IT_Pcs are then skipped by the empty checks.
-                strsqlQuery += "        OM.IM_CUSTID = AM.AM_ACCID AND   OM.IM_ID = OT.it_id and OT.IT_ItemId = I.Im_Itemid) A on B.IT_OrderId = A.IM_ID  and B.CItemId = A.it_itemid and  A.it_srno = B.It_Flag  ";
+                // The order line is matched on srno = the delivery note's srno. Lines with no
+                // matching order line come back with NULL order columns, and their IM_Id and
+                // IT_Pcs are then skipped by the empty checks.
+                strsqlQuery += "        OM.IM_CUSTID = AM.AM_ACCID AND   OM.IM_ID = OT.it_id and OT.IT_ItemId = I.Im_Itemid) A on B.IT_OrderId = A.IM_ID  and B.CItemId = A.it_itemid and  A.it_srno = B.IT_SRNo  ";
 
               
 
