@@ -22,6 +22,7 @@ namespace IxveRix.DataLayer
         {
             // The list comes back sorted by date and invoice number, is empty when nothing
             // matches, and is null on any error.
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -208,7 +209,7 @@ namespace IxveRix.DataLayer
                 // Left joins keep orders that have no challans, direct invoices or manually
                 // cleared lines. Their sums come back as NULL and are handled while reading.
                 strsql += " IM1 left join (select sum(It_Pcs) RcvdPcs,It_OrderId OrderId from purchasechallan_transaction   group by It_OrderId) cm1 ";
-                strsql += "on IM1.IM_Id = CM1.OrderId ";
+                strsql += "on IM1.IM_Id = cm1.OrderId ";
                 // Only invoice lines whose IT_CHALLANID is 0 are summed here. Lines with a challan
                 // id are left out, so they do not add to the challan pieces a second time.
                 strsql += "left join (select sum(It_Pcs) RcvdInvPcs,It_OrderId ,IT_CHALLANID from purchase_transaction where IT_CHALLANID = 0 group by It_OrderId) Inv on IM1.IM_ID = Inv.it_Orderid  ";
@@ -220,7 +221,7 @@ namespace IxveRix.DataLayer
                 MySqlCommand oCmd = new MySqlCommand(strsql, cn);
                 oCmd.Parameters.AddRange(oParams.ToArray());
 
-                MySqlDataReader dr = oCmd.ExecuteReader();
+                dr = oCmd.ExecuteReader();
                 while (dr.Read())
                 {
                     // These are reset for each row, so an order without receipts gets 0 rather
@@ -432,6 +433,8 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
 
                 // On any failure the message is shown, written to the log, and null is returned.
                 // Callers must tell null, meaning failure, apart from an empty list, meaning no
