@@ -20,6 +20,7 @@ namespace IxveRix.DataLayer
         {
             // Any failure in the query, the conversions or the save ends up in the catch below, so
             // the caller gets 0 whether no rows were saved or an error occurred.
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -50,7 +51,7 @@ namespace IxveRix.DataLayer
                
                 // Because of the left joins, an order line with no receipts still comes back, with
                 // null received totals.
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     // Both received totals start at 0, so a source with no rows adds nothing to
@@ -308,6 +309,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 // The log text names the class and method, so the same handler can be recognised
                 // in the exception log.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
