@@ -212,9 +212,11 @@ namespace IxveRix.DataLayer
                     oTrn.Flag__IT_Flag = Convert.ToInt16(oRead["IT_Flag"].ToString());
                     oTrn.Extra1__IT_Extra1 = oRead["IT_Extra1"].ToString();
                     // PTS takes the summed order pieces, which come from the left join. A challan
-                    // line with no matching order line makes this conversion fail, and the whole
-                    // read then ends in the catch block.
-                    oTrn.PTS__IT_PTS = Convert.ToDouble(oRead["PcsQty"].ToString());
+                    // line with no matching order line keeps the default value of the PTS field.
+                    if (oRead["PcsQty"] != null && oRead["PcsQty"].ToString() != "")
+                    {
+                        oTrn.PTS__IT_PTS = Convert.ToDouble(oRead["PcsQty"].ToString());
+                    }
                     oReturn.Add(oTrn);
                 }
                 oRead.Close();
@@ -350,7 +352,7 @@ namespace IxveRix.DataLayer
                 sComd += " (select sum(IT_Mtrs) InvQty ,sum(IT_Pcs) PcsQty,IT_ItemId OTItemId, It_SRNo OTSRNo ,IT_ManualCLeared OTMANUAL from order_transaction  ";
                 sComd += " where IT_Id = @SelectedId   Group by IT_SrNO,IT_OrderId) OT  ";
                 sComd += " ON CT.IT_SrNo = OT.OTSRNo  and  CT.IT_ItemId = OT.OTItemId AND CT.IT_FLAG = 0 LEFT JOIN   ";
-                sComd += " (SELECT SUM(IT_Mtrs) RcvdPcs,IT_OrderId CTOrderId ,It_SrNo CTSrNo,it_ItemId CTItemId ,IT_FLAG  ";
+                sComd += " (SELECT SUM(IT_Pcs) RcvdPcs,IT_OrderId CTOrderId ,It_SrNo CTSrNo,it_ItemId CTItemId ,IT_FLAG  ";
                 // The challan being edited is left out of the delivered total, so the balance
                 // shown includes its own quantity as still available.
                 sComd += "  FROM challan_transaction where it_orderid =@SelectedId and IT_Id != @Id and IT_Flag = 0 and IT_Cleared != 'T'  ";
