@@ -160,7 +160,10 @@ namespace IxveRix.DataLayer
 
                     // SrNo here carries the number of line items on the order, counted by the
                     // subquery, not a serial number.
-                    inv.OrderTrn.SrNo__IT_SrNo = Int32.Parse(dt["items"].ToString());
+                    if (dt["items"] != null && dt["items"].ToString() != "")
+                    {
+                        inv.OrderTrn.SrNo__IT_SrNo = Int32.Parse(dt["items"].ToString());
+                    }
                     if (dt["InvMtrs"] != null && dt["InvMtrs"].ToString() != "")
                     {
                         DblChlnMtrs = Convert.ToDouble(dt["InvMtrs"].ToString());
