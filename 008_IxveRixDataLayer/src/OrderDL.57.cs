@@ -21,10 +21,12 @@ namespace IxveRix.DataLayer
                 string cmdText = "";
                 List<Defination.Order> oItems = new List<Defination.Order>();
 
-                // A null Id gives no parts at all, so the IN list below comes out empty. A value
-                // such as "12, 15" gives two parts, and their spaces are trimmed when they are
-                // bound.
+                // A null Id gives no parts at all, so no query is run and an empty list is
+                // returned. A value such as "12, 15" gives two parts, and their spaces are
+                // trimmed when they are bound.
                 string[] idParts = Id == null ? new string[0] : Id.Split(',');
+                if (idParts.Length == 0)
+                    return oItems;
                 List<string> idNames = new List<string>();
                 // Each id gets its own placeholder (@Id0, @Id1, ...), so the values are bound as
                 // parameters and never pasted into the SQL text. The placeholder list and the
