@@ -41,8 +41,8 @@ namespace IxveRix.DataLayer
 
                 // Lines come from the order ids in Id, skip lines whose IT_Cleared is 'T', and
                 // need a matching item and group row, so a line whose item or group is missing
-                // from items is silently dropped. The order by sits inside the derived table, so
-                // the row order after the left join is not fixed by this query.
+                // from items is silently dropped. The rows are sorted by item name and serial
+                // number after the left join.
                 sSqlCmd = "select * from ( Select IT.*,I.IM_ItemName ItemName,G.IM_ItemName GroupName, G.IM_ItemId GrpNo  from order_transaction IT, items I  ,items G";
                 sSqlCmd = sSqlCmd + "  WHERE I.IM_ItemId = IT.IT_ItemId and I.IM_GrpNo = G.IM_ItemId and IT.IT_Id in (" + sIdParams + ") and IT_Cleared != 'T'   order by I.IM_ItemName,IT.IT_SrNo";
                 sSqlCmd += " )A   left join ";
@@ -51,6 +51,7 @@ namespace IxveRix.DataLayer
                 // empty.
                 sSqlCmd += "  (select IT_ID,IT_SRno,IT_ItemId,IT_orderId,sum(IT_Pcs) InvoiceQty from invoice_transaction  group By IT_orderId,IT_ItemId,IT_SRno) B ON ";
                 sSqlCmd += "  A.IT_ID = B.IT_orderId and A.IT_SRNo = B.IT_SRNo and A.IT_ItemId = B.IT_ItemId  ";
+                sSqlCmd += " order by A.ItemName, A.IT_SrNo";
 
                 MySqlCommand cmd = new MySqlCommand(sSqlCmd, cn);
                 for (int i = 0; i < IdList.Length; i++)
@@ -205,6 +206,7 @@ namespace IxveRix.DataLayer
 
 
                 }
+                dr.Close();
 
 
                 return Pcs;
@@ -254,6 +256,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public void Read_Transaction_Data_Order(ref IxveRix.Defination.Order ObjInvoice, long Id)
         {
+            MySqlDataReader dr = null;
 
             try
             {
@@ -266,7 +269,7 @@ namespace IxveRix.DataLayer
                 sSqlCmd += " Select IT.*,I.IM_ItemName MyItemName from order_transaction IT, items I where ";
                 sSqlCmd += " IT.IT_Id=" + Id + " and IT.IT_ItemId=I.IM_ItemId order by IT.IT_SrNo";
                 MySqlCommand cmd = new MySqlCommand(sSqlCmd, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read() == true)
                 {
                     OrderTransaction objTransaction = new OrderTransaction();
@@ -306,9 +309,12 @@ namespace IxveRix.DataLayer
 
                     objTransaction.StockRemarks__IT_StockRemarks = dr["IT_StockRemarks"].ToString();
                     
-                    // Unlike the invoicing read, IT_RefId is converted without a NULL check, so a
-                    // line with no reference id throws and ends the load at that row.
-                    objTransaction.RefId__IT_refId = Convert.ToDouble(dr["IT_RefId"].ToString());
+                    // IT_RefId may be NULL, and it is assigned only when present, so a missing
+                    // one keeps the object's default.
+                    if (dr["IT_RefId"] != null && dr["IT_RefId"].ToString() != "")
+                    {
+                        objTransaction.RefId__IT_refId = Convert.ToDouble(dr["IT_RefId"].ToString());
+                    }
                     objTransaction.RefType__IT_RefType = dr["IT_RefType"].ToString();
 
                     objTransaction.Cleared__IT_Cleared = dr["IT_CLeared"].ToString();
@@ -340,6 +346,10 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
