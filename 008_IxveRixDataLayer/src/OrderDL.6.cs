@@ -24,6 +24,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public string InsertData_FromOrder_Torpt_invoice_BRIBERIO(Int64 Id)
         {
+            MySqlDataReader myreader = null;
             try
             {
                 string Remark1 = "";
@@ -50,7 +51,7 @@ namespace IxveRix.DataLayer
                 query += " and   OM.IM_Id = " + Id + "  ";
 
                 MySqlCommand mycmd = new MySqlCommand(query, cn);
-                MySqlDataReader myreader = mycmd.ExecuteReader();
+                myreader = mycmd.ExecuteReader();
                 // Each result row is one line item with the whole order header repeated. One
                 // report object is built per line, so a three-line order saves three rows that
                 // share the same header values.
@@ -348,6 +349,10 @@ namespace IxveRix.DataLayer
 
             catch (Exception ex)
             {
+                if (myreader != null && !myreader.IsClosed)
+                {
+                    myreader.Close();
+                }
                 // The log text names the class, the method and the exception message and source,
                 // so the entry shows where the failure happened.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
