@@ -12,6 +12,7 @@ namespace IxveRix.DataLayer
 
          public List<Defination.OrderTransaction> Read_PurchaseOrderTransactionNew_FromChallan(long Id, ref Defination.Order ObjOrder)
          {
+             MySqlDataReader dt = null;
              try
              {
                  // The connection comes from objCmp; it is not closed here.
@@ -51,7 +52,6 @@ namespace IxveRix.DataLayer
 
 
                  MySqlCommand cmd = new MySqlCommand(SQL, cn);
-                 MySqlDataReader dt;
                  dt = cmd.ExecuteReader();
                  // Every row repeats the order header columns, so ObjOrder is overwritten on each
                  // pass and ends holding the values from the last row read; with no rows it keeps
@@ -277,14 +277,15 @@ namespace IxveRix.DataLayer
 
                      lstTrans.Add(ObjTrans);
                  }
-                 // The reader is closed only on success; if a row fails to parse, the exception
-                 // skips this line.
+                 // The reader is closed here on success; if a row fails to parse, the catch block
+                 // closes it.
                  dt.Close();
                  return lstTrans;
 
              }
              catch (Exception ex)
              {
+                 if (dt != null && !dt.IsClosed) dt.Close();
                  // The message holds the class name, the method name, the exception text and its
                  // source, and is both shown to the user and written to the exception log.
                  LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
