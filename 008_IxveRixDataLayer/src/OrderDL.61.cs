@@ -21,6 +21,7 @@ namespace IxveRix.DataLayer
         public List<OrderTransaction> Read_PurchaseOrderTransactionNew_FromPurchaseChallan(long Id, ref Order ObjOrder)
         {            
 
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -68,7 +69,7 @@ namespace IxveRix.DataLayer
                 cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
 
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
 
                 // Every row repeats the same order header, so ObjOrder is overwritten with
                 // identical values on each pass. When no rows are found ObjOrder is left unchanged
@@ -317,7 +318,7 @@ namespace IxveRix.DataLayer
                     objList.Add(clsGrid);
                     #endregion
                 }
-                // The reader is closed only on the success path; an exception leaves it open.
+                // The reader is closed here on success and in the catch block on an exception.
                 dt.Close();
                 return objList;
 
@@ -327,6 +328,10 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dt != null && !dt.IsClosed)
+                {
+                    dt.Close();
+                }
                 return null;
             }
 
