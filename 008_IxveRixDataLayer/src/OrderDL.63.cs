@@ -16,6 +16,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public Order Read_SalesOrder_Dress(long Id)
         {
+            MySqlDataReader myReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(3);
@@ -31,7 +32,7 @@ namespace IxveRix.DataLayer
                 sqlComm = sqlComm + " and IM.IM_Id = @Id";
                 MySqlCommand myCommand = new MySqlCommand(sqlComm, cn);
                 myCommand.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader myReader = myCommand.ExecuteReader();
+                myReader = myCommand.ExecuteReader();
                 // IM_Id selects a single order, so this loop normally runs once; if the
                 // account_detail join matched several rows, the last one would win.
                 while (myReader.Read())
@@ -171,7 +172,7 @@ namespace IxveRix.DataLayer
                     ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(myReader["IM_BillAmt"].ToString());
 
                 }
-                // The reader is closed only on the success path; an exception skips this line.
+                // On an exception this line is skipped and the catch block closes the reader.
                 myReader.Close();
                 return ObjInvoice;
             }
@@ -182,6 +183,8 @@ namespace IxveRix.DataLayer
                     " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (myReader != null && !myReader.IsClosed)
+                    myReader.Close();
                 return null;
             }
         }
@@ -193,6 +196,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public void Read_Transaction_Data_Invoice_ZALDANO(ref Order ObjInvoice, long Id)
         {
+            MySqlDataReader myReader = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -219,7 +223,7 @@ namespace IxveRix.DataLayer
 
                 MySqlCommand myCommand = new MySqlCommand(sqlComm, cn);
                 myCommand.Parameters.AddWithValue("@Id", Id);
-                MySqlDataReader myReader = myCommand.ExecuteReader();
+                myReader = myCommand.ExecuteReader();
 
                 while (myReader.Read())
                 {
@@ -302,6 +306,8 @@ namespace IxveRix.DataLayer
                         " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (myReader != null && !myReader.IsClosed)
+                    myReader.Close();
             }
         }
     }
