@@ -44,6 +44,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public void Read_Transaction_Data_Invoice_Dress(ref Defination.Order ObjInvoice, long Id, string ItemIds)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -80,7 +81,7 @@ namespace IxveRix.DataLayer
                 {
                     cmd.Parameters.Add(p);
                 }
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -156,12 +157,16 @@ namespace IxveRix.DataLayer
                     ObjInvoice.InvoiceItemDetail.Add(dt);
 
                 }
-                // The reader is closed only on the success path; an exception jumps past this
-                // line.
+                // The reader is closed here on the success path; when an exception jumps past this
+                // line, the catch closes it.
                 dr.Close();
             }
             catch (Exception err)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
                 // Every error is shown to the user and logged, then swallowed, so callers get no
                 // exception and must cope with partial or empty results.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
