@@ -108,8 +108,8 @@ namespace IxveRix.DataLayer
 
 
                 // Grouping is by item name, then by customer unless blFlag is set, then optionally
-                // by color and order. The invoice subquery below must be grouped at the same color
-                // and order level so its sums line up with the rows of A.
+                // by color and order. The invoice subquery below must be grouped at the same customer,
+                // color and order level so its sums line up with the rows of A.
                 strReadAllInvoice += "   group by I.IM_ItemName ";
                 if (ObjInvoiceFilter.blFlag==false ) { strReadAllInvoice += " ,AM.AM_AccName "; }
                 if (ObjInvoiceFilter.ColorWiseFlag == "T") { strReadAllInvoice += " ,IT.IT_ColorIds "; }
@@ -134,19 +134,20 @@ namespace IxveRix.DataLayer
 
 
                 strReadAllInvoice = strReadAllInvoice + "      (select sum(IT_S)  InvS,sum(IT_M)  InvM,sum(IT_L)  InvL,sum(IT_XL) InvXL,sum(IT_2XL) Inv2XL, sum(IT_3XL) Inv3XL, " + Environment.NewLine;
-                strReadAllInvoice = strReadAllInvoice + "  sum(IT_4XL) Inv4XL,sum(IT_5XL) Inv5XL,sum(IT_Pcs) InvPcs , IT_OrderId OrderId ,IT_ItemId ItemId,IT_ColorIds ColorIds " + Environment.NewLine;
+                strReadAllInvoice = strReadAllInvoice + "  sum(IT_4XL) Inv4XL,sum(IT_5XL) Inv5XL,sum(IT_Pcs) InvPcs , IT_OrderId OrderId ,IT_ItemId ItemId,IT_ColorIds ColorIds, OM.IM_CustId CustId " + Environment.NewLine;
                 // Only invoice lines tied to an order (IT_OrderId > 0) with IT_Flag above zero
-                // count as invoiced. In this SQL these totals are not limited by the date range,
-                // customer or other filters applied to A.
-                strReadAllInvoice = strReadAllInvoice + " from invoice_transaction where IT_OrderId > 0 and IT_Flag > 0 " + Environment.NewLine;
+                // count as invoiced. In this SQL these totals are not limited by the date range
+                // or other filters applied to A, but are split by customer when A is.
+                strReadAllInvoice = strReadAllInvoice + " from invoice_transaction join order_master OM on OM.IM_Id = IT_OrderId where IT_OrderId > 0 and IT_Flag > 0 " + Environment.NewLine;
                 strReadAllInvoice += "   group by IT_ItemId ";
+                if (ObjInvoiceFilter.blFlag == false) { strReadAllInvoice += " ,OM.IM_CustId "; }
                 if (ObjInvoiceFilter.ColorWiseFlag == "T") { strReadAllInvoice += " ,IT_ColorIds "; }
                 if (ObjInvoiceFilter.Orderwise == "T") { strReadAllInvoice += " ,IT_OrderId "; }
 
-                // The join always matches on item, and adds order and color only when those
-                // groupings are on. Without color grouping, one invoice total is matched to each
-                // customer row of the same item.
+                // The join always matches on item, and adds customer, order and color only when
+                // those groupings are on.
                 strReadAllInvoice = strReadAllInvoice + " ) B  on A.IT_ItemId = ItemId " + Environment.NewLine;
+                if (ObjInvoiceFilter.blFlag == false) { strReadAllInvoice = strReadAllInvoice + "   and  A.IM_CustId = B.CustId   " + Environment.NewLine; }
                 if (ObjInvoiceFilter.Orderwise == "T") { strReadAllInvoice = strReadAllInvoice + "   and  A.IM_Id = B.OrderId   " + Environment.NewLine; }
                 if (ObjInvoiceFilter.ColorWiseFlag == "T") { strReadAllInvoice = strReadAllInvoice + "   AND  A.IT_ColorIds = B.ColorIds   " + Environment.NewLine; }
 
@@ -185,6 +186,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<OrderTransaction> ReadTransactionForsjn_ForEdit(long SelectedId, long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 List<OrderTransaction> lstRow = new List<OrderTransaction>();
@@ -204,7 +206,7 @@ namespace IxveRix.DataLayer
 	            sqlReadrowsForDoc += " group by IT_SrNo,IT_OrderId) IT1  ON IT1.ITOrderId = CT.IT_OrderId and     ";
 	            sqlReadrowsForDoc += " IT1.ITsrno = CT.IT_SrnO AND CT.IT_FLAG = 0 AND IT1.ITItemId = CT.It_ItemId ";
 	            MySqlCommand cmd = new MySqlCommand(sqlReadrowsForDoc, cn);
-	            MySqlDataReader dr = cmd.ExecuteReader();
+	            dr = cmd.ExecuteReader();
 	            while (dr.Read())
 	            {
                     OrderTransaction oSelect = new OrderTransaction();
@@ -262,8 +264,8 @@ namespace IxveRix.DataLayer
                     oSelect.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
 		            lstRow.Add(oSelect);
 	            }
-	            // The reader is closed only on the success path. When a row fails to convert, the
-	            // catch returns without closing it.
+	            // The reader is closed here on success, and in the catch when a row fails to
+	            // convert.
 	            dr.Close();
 	            return lstRow;
             }
@@ -272,6 +274,7 @@ namespace IxveRix.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null && !dr.IsClosed) { dr.Close(); }
                 return null;
             }
         }
