@@ -22,6 +22,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public List<Order> ReadAll_SelectedCustomerNum(ref List<Account> LstAcc, string SelectedId)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -45,7 +46,7 @@ namespace IxveRix.DataLayer
 
 
                 MySqlCommand cmd = new MySqlCommand(sQry, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 while (dt.Read())
                 {
                     Order oInv = new Order();
@@ -77,9 +78,9 @@ namespace IxveRix.DataLayer
 
                     // The transporter's account name is used only when there is a positive
                     // TransportId and the join found a row. Otherwise the free-text IM_Transport
-                    // stored on the order is used. Note that the null check never sees DBNull, so
-                    // a positive id with no matching account gives an empty name.
-                    if (oInv.TransportId__IM_TransportId > 0 && !(dt["TransportName"] == null))
+                    // stored on the order is used, including when a positive id has no matching
+                    // account.
+                    if (oInv.TransportId__IM_TransportId > 0 && !(dt["TransportName"] == null || dt["TransportName"] is DBNull))
                     {
                         oInv.TransportName__IM_Transport = dt["TransportName"].ToString();
                     }
@@ -187,6 +188,8 @@ namespace IxveRix.DataLayer
             }
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed)
+                    dt.Close();
                 // Errors are shown to the user and written to the exception log, and are not
                 // passed on to the caller.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -248,7 +251,7 @@ namespace IxveRix.DataLayer
 
                     oInv.TransportId__IM_TransportId = Convert.ToInt64(dt["IM_TransportId"].ToString());
 
-                    if (oInv.TransportId__IM_TransportId > 0 && !(dt["TransportName"] == null))
+                    if (oInv.TransportId__IM_TransportId > 0 && !(dt["TransportName"] == null || dt["TransportName"] is DBNull))
                     {
                         oInv.TransportName__IM_Transport = dt["TransportName"].ToString();
                     }
