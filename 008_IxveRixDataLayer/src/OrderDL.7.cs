@@ -32,6 +32,7 @@ namespace IxveRix.DataLayer
             // The result is the Note3 text of the last row read, or "" when the query returns no
             // rows. It is null when any step fails, so callers must tell null apart from "". A
             // value of "ADVANCE" also triggers the voucher rebuild below.
+            MySqlDataReader reader6 = null;
             try
             {
                 string  Remarks="";
@@ -57,7 +58,7 @@ namespace IxveRix.DataLayer
                 MySqlCommand cmd6 = new MySqlCommand(l_Sql6, cn);
                 // The reader must be closed before the connection runs another command. MySql
                 // allows only one open reader per connection.
-                MySqlDataReader reader6 = cmd6.ExecuteReader();
+                reader6 = cmd6.ExecuteReader();
                 rpt_invoice objInv6;
 
 
@@ -407,6 +408,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Ex)
             {
+                if (reader6 != null && !reader6.IsClosed) reader6.Close();
                 // The log line holds the class name, the method name, the exception message and
                 // its source.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
