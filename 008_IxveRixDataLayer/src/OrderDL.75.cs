@@ -13,6 +13,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public IxveRix.Defination.Order Read_Challan_OrderLR(long Id)
         {
+            MySqlDataReader dt = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -28,7 +29,7 @@ namespace IxveRix.DataLayer
                 SQLStr = SQLStr + " from order_master IM, account_master C, account_master A, account_master H, branch_master S" + " where    IM.IM_Id=" + Id + " and " + " IM.IM_CustId = C.AM_AccId and " + " IM.IM_Cust2Id = A.AM_AccId ";
                 SQLStr = SQLStr + " and " + " IM.IM_HasteId = H.AM_AccId  and  IM.IM_SalesAccId = S.BM_AccId ";
                 MySqlCommand cmd = new MySqlCommand(SQLStr, cn);
-                MySqlDataReader dt = cmd.ExecuteReader();
+                dt = cmd.ExecuteReader();
                 // Each pass assigns every property again. If more than one row came back, the
                 // values of the last row are the ones kept.
                 while (dt.Read())
@@ -223,11 +224,12 @@ namespace IxveRix.DataLayer
                     Obj.To__IM_To = dt["IM_To"].ToString();
                     Obj.vehicleType__IM_vehicleType = dt["IM_vehicleType"].ToString();
                 }
-                // The reader is closed only on this path, after the loop has consumed every row.
+                // On success the reader is closed here, after the loop has consumed every row.
                 dt.Close(); return Obj;
             }
             catch (Exception Err)
             {
+                if (dt != null && !dt.IsClosed) { dt.Close(); }
                 // The message names the class and method, for example "Err ~ OrderDL ~
                 // Read_Challan_OrderLR()  :   <message> Source : <source>".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
