@@ -80,7 +80,7 @@ namespace IxveRix.DataLayer
                 // query.
                 if (FieldName == "All" && TextFilter != "")
                 {
-                    str = "EXEC sp_FindStringInTableUnit " + "@Filter,'dbo','items'";
+                    str = "CALL sp_FindStringInTableUnit(" + "@Filter,'dbo','items')";
                     useFilter = true;
                 }
                 else if (!((FieldName == "All" && TextFilter == "") || (FieldName == null && TextFilter == null)))
