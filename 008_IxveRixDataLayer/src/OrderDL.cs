@@ -121,9 +121,9 @@ namespace IxveRix.DataLayer
                 SelectStmt += ") A LEFT JOIN ";
                 SelectStmt += " (select sum(IT_Pcs) InvQty,IM_ORDERID,IT_ITEMID  ";
                 SelectStmt += "from invoice_transaction ,invoice_master  where IM_ID = IT_ID   ";
-                // B is grouped by IT_OrderId and IT_Itemid but joined on IM_ORDERID, so A and B
-                // match only where the header and line order ids agree.
-                SelectStmt += "and  IM_OrderId IN(" + (SelectedId) + ") GROUP BY IT_OrderId,IT_Itemid) B ";
+                // B is grouped by IM_OrderId and IT_Itemid and joined on IM_ORDERID, so A and B
+                // match through the invoice header's order id.
+                SelectStmt += "and  IM_OrderId IN(" + (SelectedId) + ") GROUP BY IM_OrderId,IT_Itemid) B ";
                 SelectStmt += "ON B.IM_ORDERID = A.IM_ID AND B.IT_ITEMID = A.IT_ITEMID ";
 
                 MySql.Data.MySqlClient.MySqlCommand cmd1 = new MySql.Data.MySqlClient.MySqlCommand(SelectStmt, cn);
