@@ -94,6 +94,7 @@ namespace ABM6_reference
         /// </summary>
         public List<referenceD> ReadAll(long Id, string Flag)
         {
+            MySqlDataReader dr = null;
 
             try
             {
@@ -103,7 +104,7 @@ namespace ABM6_reference
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     referenceD objRD = new referenceD(objCmp, oGlobal);
@@ -139,6 +140,7 @@ namespace ABM6_reference
             }
             catch (Exception Ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = @"Err ~ " + this.GetType().Name + @" ~  " + MethodBase.GetCurrentMethod().Name + @"()  :   " + Ex.Message + @" Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -152,6 +154,7 @@ namespace ABM6_reference
         /// </summary>
         public List<referenceD> ReadAllAdvPymt(long Id, string Flag)
         {
+            MySqlDataReader dr = null;
 
             try
             {
@@ -161,7 +164,7 @@ namespace ABM6_reference
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@Id", Id);
                 cmd.Parameters.AddWithValue("@Flag", Flag);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     referenceD objRD = new referenceD(objCmp, oGlobal);
@@ -186,6 +189,7 @@ namespace ABM6_reference
             }
             catch (Exception Ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = @"Err ~ " + this.GetType().Name + @" ~  " + MethodBase.GetCurrentMethod().Name + @"()  :   " + Ex.Message + @" Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -194,8 +198,8 @@ namespace ABM6_reference
         }
 
         /// <summary>
-        /// Returns 0 both when no rows match and when the query fails, so the two cases look the
-        /// same to the caller.
+        /// Returns 0 when no rows match. When the query fails the error is logged and rethrown,
+        /// and the caller shows it.
         /// </summary>
         public double ReadAllAmt(long Id, string Flag)
         {
@@ -228,14 +232,14 @@ namespace ABM6_reference
             catch (Exception Ex)
             {
                 LogMessage = @"Err ~ " + this.GetType().Name + @" ~  " + MethodBase.GetCurrentMethod().Name + @"()  :   " + Ex.Message + @" Source : " + Ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                throw;
             }
         }
 
         /// <summary>
-        /// Counts only rows with RD_Type 'OA' for this Id. It returns 0 on failure as well.
+        /// Counts only rows with RD_Type 'OA' for this Id. On failure the error is logged and
+        /// rethrown.
         /// </summary>
         public int ReadCount(long Id)
         {
@@ -251,9 +255,8 @@ namespace ABM6_reference
             catch (Exception Ex)
             {
                 LogMessage = @"Err ~ " + this.GetType().Name + @" ~  " + MethodBase.GetCurrentMethod().Name + @"()  :   " + Ex.Message + @" Source : " + Ex.Source;
-                MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                throw;
             }
         }
 
