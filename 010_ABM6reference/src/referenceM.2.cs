@@ -137,6 +137,7 @@ namespace ABM6_reference
                 {
                     Id = Int64.Parse(dr["R_Id"].ToString());
                 }
+                dr.Close();
 
                 return Id;
             }
@@ -502,7 +503,7 @@ namespace ABM6_reference
                 if (strFlag == "COMR")
                     strType = "'COMR'";
                 else if (strFlag == "P")
-                    strType = "'P','PO'";
+                    strType = "'P','PO','T','TO','AC','ACP','SC'";
                 else
                     strType = "'AC','ACP'";
 
