@@ -35,10 +35,10 @@ namespace ABM6_reference
                 // receipt settled still appear while it is edited, even once they are marked
                 // clear.
                 sql = "select R.*,AM1.AM_AccName Acc2Name from reference R,account_master AM1 where R.R_Acc2Id = AM1.AM_AccId and ";
-                sql = sql + " (R_AccId=" + Id.ToString() + " and R_Type IN (" + strType + ") and R_Clear='F' and R_ManualClear='F')";
+                sql = sql + " ((R_AccId=" + Id.ToString() + " and R_Type IN (" + strType + ") and R_Clear='F' and R_ManualClear='F')";
                 sql += " or ( R_Id in (Select R_RefId from reference where ";
                 sql =sql + " R_Id=" + Vid.ToString() + " and R_Type='RCPT')";
-                sql = sql + " and R_Type in (Select R_RefType from reference where R_Id=" + Vid.ToString() + " and R_Type='RCPT') )";
+                sql = sql + " and R_Type in (Select R_RefType from reference where R_Id=" + Vid.ToString() + " and R_Type='RCPT') ))";
                 // Rows come back oldest first, with R_No breaking ties on the same date, so
                 // settlement can be applied in date order.
                 sql += " order by R_Date,R_No";
@@ -129,13 +129,13 @@ namespace ABM6_reference
                 MySqlCommand cmd = new MySqlCommand();
                 // Account ids go in as parameters, @AccId0, @AccId1 and so on. The type list is
                 // literal SQL text chosen above.
-                sql = sql + " (R_AccId in (" + AddListParameters(cmd, "AccId", Id.ToString().Split(',').Select(x => (object)long.Parse(x.Trim()))) + ") and R_Type IN (" + strType + ") and R_Clear='F' and R_ManualClear='F')";
+                sql = sql + " ((R_AccId in (" + AddListParameters(cmd, "AccId", Id.ToString().Split(',').Select(x => (object)long.Parse(x.Trim()))) + ") and R_Type IN (" + strType + ") and R_Clear='F' and R_ManualClear='F')";
 
                 // As with receipts, the rows voucher Vid already references are added back even if
                 // cleared.
                 sql += " or ( R_Id in (Select R_RefId from reference where ";
                 sql += " R_Id=" + Vid.ToString() + " and R_Type='PYMT')";
-                sql = sql + " and R_Type in (Select R_RefType from reference where R_Id=" + Vid.ToString() + " and R_Type='PYMT') )";
+                sql = sql + " and R_Type in (Select R_RefType from reference where R_Id=" + Vid.ToString() + " and R_Type='PYMT') ))";
                 sql += " order by R_Date,R_No";
                 
                 cmd.CommandText = sql;
@@ -269,10 +269,8 @@ namespace ABM6_reference
                 cmdd = new MySqlCommand(s, this.cn);
                 MySqlDataReader dr;
                 dr = cmdd.ExecuteReader();
-                // The return value of Read is not checked. With no matching row, GetValue throws,
-                // and the catch returns 0 after showing the error.
-                dr.Read();
-                if (dr.GetValue(0) is DBNull)
+                // With no matching row, Read returns false and the rate is 0.
+                if (!dr.Read() || dr.GetValue(0) is DBNull)
                 {
                     d = 0;
                 }
@@ -350,9 +348,8 @@ namespace ABM6_reference
                     while (drt.Read())
                     {
 
-                        // The null check reads CommDue while the value parsed is CommRcvd. A null
-                        // CommRcvd with a non-null CommDue would reach double.Parse.
-                        if (drt["CommRcvd"] != null && drt["CommDue"].ToString() != "")
+                        // The check and the parse both use CommRcvd, so a null CommRcvd gives 0.
+                        if (drt["CommRcvd"] != null && drt["CommRcvd"].ToString() != "")
                         {
                             d = double.Parse(drt["CommRcvd"].ToString());
                         }
@@ -430,7 +427,7 @@ namespace ABM6_reference
                 while (dr.Read())
                 {
                    
-                    if (dr["CommRcvd"] != null && dr["CommDue"].ToString() != "")
+                    if (dr["CommRcvd"] != null && dr["CommRcvd"].ToString() != "")
                     {
                         d = double.Parse(dr["CommRcvd"].ToString());
                     }
