@@ -38,9 +38,9 @@ namespace ABM6_reference
         {
             try
             {
-                var sType = "";
+                var sType = "'IC','IS','IO'";
                 // This is true when strFlag is "I" or "P", and false for anything else. sType
-                // therefore gets the invoice types only for those two flags.
+                // holds the invoice types for every flag.
                 var multipleBill = strFlag == "I" ? strFlag == "I" : strFlag == "P";
                 if (multipleBill == true)
                     sType = "'IC','IS','IO'";
@@ -317,8 +317,8 @@ namespace ABM6_reference
                     referenceM.Sign__R_Sign = Convert.ToChar(dr["R_Sign"].ToString());
                     referenceM.Clear__R_Clear = dr["R_Clear"].ToString();
                     referenceM.ManualClear__R_ManualClear = dr["R_ManualClear"].ToString();
-                    // Both AgentId and RefId receive R_AgentId in this method.
-                    referenceM.AgentId__R_AgentId = referenceM.RefId__R_RefId = Convert.ToInt64(dr["R_AgentId"].ToString());
+                    // AgentId receives R_AgentId in this method.
+                    referenceM.AgentId__R_AgentId = Convert.ToInt64(dr["R_AgentId"].ToString());
                     referenceM.Acc1Name = dr["Acc1Name"].ToString();
                     referenceM.AccName = dr["AccName"].ToString();
 
@@ -416,7 +416,7 @@ namespace ABM6_reference
                     sSql = sSql + "  and  V_AccId in (" + AddIdListParameters(parameters, "supp", SuppId) + ")";
                 if (CustId != "")
                     sSql = sSql + "  and  V_Acc2Id in (" + AddIdListParameters(parameters, "cust", CustId) + ")";
-                // The sum is grouped per account pair, and the loop keeps only the last group's
+                // The sum is grouped per account pair, and the loop adds up every group's
                 // value. onAccSR is not assigned here.
                 sSql += " group by V_AccId,V_Acc2Id ";
                 MySqlCommand cm = new MySqlCommand(sSql, cn);
@@ -425,8 +425,9 @@ namespace ABM6_reference
                 dr = cm.ExecuteReader();
                 while (dr.Read())
                 {
-                    onAccPYMT = Convert.ToDouble(dr["onAccAmt"].ToString());
+                    onAccPYMT += Convert.ToDouble(dr["onAccAmt"].ToString());
                 }
+                dr.Close();
                 return onAccPYMT;
             }
             catch (Exception ex)
