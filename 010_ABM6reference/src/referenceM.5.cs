@@ -502,12 +502,17 @@ namespace ABM6_reference
                 MySqlDataReader drreference;
                 drreference = cmdreference.ExecuteReader();
 
+                List<Int64[]> rows = new List<Int64[]>();
                 while (drreference.Read())
+                    rows.Add(new Int64[] { Convert.ToInt64(drreference["R_Id"].ToString()), Convert.ToInt64(drreference["R_AccId"].ToString()) });
+                drreference.Close();
+
+                foreach (Int64[] row in rows)
                 {
                     Int64 AgentId, barikeyid, AccId;
 
-                    barikeyid = Convert.ToInt64(drreference["R_Id"].ToString());
-                    AccId = Convert.ToInt64(drreference["R_AccId"].ToString());
+                    barikeyid = row[0];
+                    AccId = row[1];
 
                     strsql = " select * from  account_detail where AD_AccId = " + AccId;
 
