@@ -75,9 +75,9 @@ namespace ABM6_reference
                 readerString += " group by R_RefId ,R_RefType)  D ";
                 readerString += " ON A.R_Id = D.R_RefId and A.R_Type = D.R_RefType   ";
                 readerString += "  Left Join";
-                // This sum excludes only PYMT and PR, so it can include row types that B or D
-                // already counted. Any change here alters RcvdAmt and the pending amount.
-                readerString += "  (select Sum(R_Amt) Others,R_RefId,R_RefType from reference  where R_Type not in ('PYMT','PR') ";
+                // This sum excludes PYMT, PR and the row types that B and D already count.
+                // Any change here alters RcvdAmt and the pending amount.
+                readerString += "  (select Sum(R_Amt) Others,R_RefId,R_RefType from reference  where R_Type not in ('PYMT','PR','" + strRcptType + "'," + Irecpout + ") ";
                 readerString += " group by R_RefId ,R_RefType)  F ";
                 readerString += " ON A.R_Id = F.R_RefId and A.R_Type = F.R_RefType   ";
                 readerString +=" Left Join (select AM_AccName AgentName ,AM_AccId from account_master ) C on A.R_AgentId = C.AM_AccId   " + Environment.NewLine;
@@ -274,10 +274,11 @@ namespace ABM6_reference
                 }
                 // Here ManualClear must be exactly 'F', whereas the new-entry query accepts any
                 // value other than 'T'.
-                readerString = readerString + "  and R_Clear='F' and R_ManualClear='F') " + Environment.NewLine;
+                readerString = readerString + "  and R_Clear='F' and R_ManualClear='F' and R_RefId = 0) " + Environment.NewLine;
 
                 // By AND/OR precedence, the R_RefId = 0 test appended below binds only to this
-                // second branch. The open-bills branch is closed by its own parenthesis.
+                // second branch. The open-bills branch is closed by its own parenthesis and
+                // carries its own R_RefId = 0 test.
                 readerString = readerString + " or ( R_Id in (Select R_RefId from reference where  " + Environment.NewLine;
                 readerString = readerString + " R_Id=" + Vid + " and R_Type=@EntryType) " + Environment.NewLine;
                 readerString = readerString + " and R_Type in (Select R_RefType from reference where R_Id=" + Vid + " and R_Type=@EntryType) and R_AccId = " + AccId ;
