@@ -19,6 +19,7 @@ namespace ABM6_reference
         /// </summary>
         public List<referenceM> Read_Pending_references_PYMT_Edit_Feb_23(long AccId, string strFlag, long Vid,string Sign,string strEntryType)
         {
+            MySqlDataReader dr = null;
             try
             {
                 string Ref = "",Ref2 = "", tblAmt="",tblAmt2="";
@@ -46,7 +47,7 @@ namespace ABM6_reference
 
                 string strSQL = "" ;
                 strSQL = "Select A.*,C.AgentName,ifnull(B.RcptAmt,0) RcptAmt,ifnull(D.SrAmt,0) SrAmt,ifnull(E.Others,0) Others,(ifnull(B.RcptAmt,0)+ifnull(D.SrAmt,0)+ifnull(E.Others,0)) RcvdAmt,ifnull(IM.DiscAmt,0)  DiscAmt,ifnull(IM.GSTApproved,0) GSTApproved,IM.RateTypeFlag  from ";
-                strSQL += "  ( select * from reference where " + Environment.NewLine; 
+                strSQL += "  ( select * from reference where ( " + Environment.NewLine; 
                 strSQL += " (R_AccId=" + AccId + " and R_Type IN (" + Ref + ") ";
                 // With an empty Sign every sign is listed; @Sign is still added below but goes
                 // unused.
@@ -63,7 +64,7 @@ namespace ABM6_reference
                 strSQL += " and R_Type in (Select R_RefType from reference where R_Id=" + Vid + " and R_Type=@EntryType) and R_AccId = " + AccId  +" ) " + Environment.NewLine;
                 // Only top-level bill rows are kept; rows pointing at another reference are
                 // allocations, not bills.
-                strSQL += "  and R_RefId = 0  " + Environment.NewLine; 
+                strSQL += " ) and R_RefId = 0  " + Environment.NewLine; 
                 strSQL +="  ) A " + Environment.NewLine;
 
                 strSQL +=" Left Join (select Sum(R_Amt) RcptAmt,R_RefId,R_RefType from reference  where R_Type   in  ('"+tblAmt2+ "') " ;
@@ -86,9 +87,8 @@ namespace ABM6_reference
                 strSQL += " group by R_RefId ,R_RefType) D  ON A.R_Id = D.R_RefId and A.R_Type = D.R_RefType ";
 
                 strSQL += "  Left Join";
-                // Every type except PYMT and PR falls in E, so it can also hold SR or CN amounts
-                // already counted in D.
-                strSQL += "  (select Sum(R_Amt) Others,R_RefId,R_RefType from reference  where R_Type not in ('PYMT','PR')    ";
+                // Every type except PYMT, PR and the types already counted in D falls in E.
+                strSQL += "  (select Sum(R_Amt) Others,R_RefId,R_RefType from reference  where R_Type not in ('PYMT','PR','" + Ref2 + "')    ";
                 if (strEntryType == "PR" || strEntryType == "SR" || strEntryType == "JR" || strEntryType == "CN" || strEntryType == "DN")
                 {
                     strSQL += "  and R_Id !=" + Vid +"  ";
@@ -107,7 +107,7 @@ namespace ABM6_reference
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddWithValue("@Sign", Sign);
                 cmd.Parameters.AddWithValue("@EntryType", strEntryType);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 referenceT itemTemp= new referenceT(objCmp,oGlobal);
                 while (dr.Read())
                 {
@@ -208,12 +208,13 @@ namespace ABM6_reference
                     }
                     objList.Add(objDetail);
                 }
-                // The reader is only closed on success; the catch path leaves it open.
+                // The reader is closed here on success and in the catch path on error.
                 dr.Close();
                 return objList;
             }
             catch (Exception ex)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -252,6 +253,7 @@ namespace ABM6_reference
 					   dr1.Read();
 					  VId =    Convert.ToInt64(dr1["V_Id"].ToString());
 					}
+					dr1.Close();
                         
                     
                     cn = objCmp.ConnectForReader(3);
@@ -265,7 +267,9 @@ namespace ABM6_reference
                         Amt = Convert.ToDouble(dr2["R_Amt"].ToString());
 
                     }
+                    dr2.Close();
                 }
+                dr.Close();
                 return Amt;
             }
             catch (Exception ex)
