@@ -5,6 +5,7 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using LorraTor;
 using System.Collections.Generic;
+using System.Globalization;
 using ClassLibrary1;
 
 
@@ -361,13 +362,13 @@ namespace ABM6_reference
             ItemDetail = new List<referenceT>();
             ObjAmiDL = new AmiDataDL(ObjC, OG);
         }
-        public int GetRecId()
+        public int GetRecId(string DBName = null)
         {
             try
             {
                 string LoadQuery;
                 int RecId;
-                cn = objCmp.ConnectForReader(2);
+                cn = DBName == null ? objCmp.ConnectForReader(2) : objCmp.ConnectForNewConnection(DBName);
                 // Numbering restarts for each pair of voucher type and year, and a new entry takes
                 // the current highest number plus one. Two machines saving at the same moment can
                 // read the same maximum, so the machine prefix from GetId is what keeps their ids
@@ -403,8 +404,7 @@ namespace ABM6_reference
                            + "  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // A 0 here is passed on by Save as a real RecId, so after a failure the entry is
-                // still inserted, numbered 0.
+                // Save treats a 0 here as a failure and inserts nothing.
                 return 0;
             }
         }
@@ -488,6 +488,8 @@ namespace ABM6_reference
                 {
                     MacId__R_MacId = oGlobal.MacId;
                     RecId__R_RecId = GetRecId();
+                    if (RecId__R_RecId == 0)
+                        return;
                     Id__R_Id = GetId(RecId__R_RecId, oGlobal);
 
                     a = "";
@@ -504,12 +506,10 @@ namespace ABM6_reference
 
                     a = " insert into reference(R_Id,R_MacId,R_RecId,R_UserId,R_Year,R_Type,R_RefId,";
                     a += "R_RefType,R_No,R_Date,R_AccId,R_Acc2Id,R_Amt,R_AmtInWords,R_Sign,R_Clear,R_ManualClear,R_AgentId)";
-                    // The numeric values are joined into the SQL as text in the current culture.
-                    // Amount__R_Amt goes through double.ToString, so under a culture that writes a
-                    // decimal comma, such as 12,5, the comma splits the values list and the insert
-                    // fails.
+                    // The numeric values are joined into the SQL as text. Amount__R_Amt is written
+                    // with the invariant culture, so its decimal separator is always a point.
                     a = a + "values(" + Id__R_Id + "," + MacId__R_MacId + "," + RecId__R_RecId + "," + UserId__R_UserId + ",@Year,@Type," + RefId__R_RefId + "," +
-                         "@RefType,@No,@Date," + AccId__R_AccId + ",0," + Amount__R_Amt + ",@AmtInWords,@Sign,@Clear,@ManualClear," + AgentId__R_AgentId + ")";
+                         "@RefType,@No,@Date," + AccId__R_AccId + "," + Acc2Id__R_Acc2Id + "," + Amount__R_Amt.ToString(CultureInfo.InvariantCulture) + ",@AmtInWords,@Sign,@Clear,@ManualClear," + AgentId__R_AgentId + ")";
 
                     cn = objCmp.ConnectForReader(0);
                     MySqlCommand cmd = new MySqlCommand(a, cn);
@@ -538,7 +538,7 @@ namespace ABM6_reference
                     C = "";
                     // An update changes only the number, date, accounts, amount and agent. Year,
                     // sign, clear flags, amount in words and user stay as first saved.
-                    C = "update reference set R_No=@No,R_Date=@Date,R_AccId=" + AccId__R_AccId + ",R_Acc2Id=" + Acc2Id__R_Acc2Id + ",R_Amt=" + Amount__R_Amt + ",R_AgentId = " + AgentId__R_AgentId + " ";
+                    C = "update reference set R_No=@No,R_Date=@Date,R_AccId=" + AccId__R_AccId + ",R_Acc2Id=" + Acc2Id__R_Acc2Id + ",R_Amt=" + Amount__R_Amt.ToString(CultureInfo.InvariantCulture) + ",R_AgentId = " + AgentId__R_AgentId + " ";
                     C = C + " where R_Id=" + Id__R_Id + " and R_Type=@Type and R_RefId=" + RefId__R_RefId + " and R_RefType=@RefType  ";
                     cn = objCmp.ConnectForReader(0);
                     MySqlCommand cmd = new MySqlCommand(C, cn);
@@ -560,7 +560,7 @@ namespace ABM6_reference
 
         /// <summary>
         /// Same steps as Save(oGlobal), but writes through a connection to the named database. The
-        /// record number is still read by GetRecId from the current database.
+        /// record number is also read from the named database.
         /// </summary>
         public void Save(LorraTor.ABM6_Global oGlobal, string DBName)
         {
@@ -572,7 +572,9 @@ namespace ABM6_reference
                 if (Id__R_Id == 0)
                 {
                     MacId__R_MacId = oGlobal.MacId;
-                    RecId__R_RecId = GetRecId();
+                    RecId__R_RecId = GetRecId(DBName);
+                    if (RecId__R_RecId == 0)
+                        return;
                     Id__R_Id = GetId(RecId__R_RecId, oGlobal);
 
                     a = "";
@@ -586,7 +588,7 @@ namespace ABM6_reference
                     a = " insert into reference(R_Id,R_MacId,R_RecId,R_UserId,R_Year,R_Type,R_RefId,";
                     a += "R_RefType,R_No,R_Date,R_AccId,R_Acc2Id,R_Amt,R_AmtInWords,R_Sign,R_Clear,R_ManualClear,R_AgentId)";
                     a = a + "values(" + Id__R_Id + "," + MacId__R_MacId + "," + RecId__R_RecId + "," + UserId__R_UserId + ",@Year,@Type," + RefId__R_RefId + "," +
-                         "@RefType,@No,@Date," + AccId__R_AccId + ",0," + Amount__R_Amt + ",@AmtInWords,@Sign,@Clear,@ManualClear," + AgentId__R_AgentId + ")";
+                         "@RefType,@No,@Date," + AccId__R_AccId + "," + Acc2Id__R_Acc2Id + "," + Amount__R_Amt.ToString(CultureInfo.InvariantCulture) + ",@AmtInWords,@Sign,@Clear,@ManualClear," + AgentId__R_AgentId + ")";
 
                     cn = objCmp.ConnectForNewConnection(DBName);
                     MySqlCommand cmd = new MySqlCommand(a, cn);
@@ -608,7 +610,7 @@ namespace ABM6_reference
                     string bottom = Date__R_Date.Year.ToString();
                     string Date3 = (bottom + "/" + middle + "/" + top);
                     C = "";
-                    C = "update reference set R_No=@No,R_Date=@Date,R_AccId=" + AccId__R_AccId + ",R_Acc2Id=" + Acc2Id__R_Acc2Id + ",R_Amt=" + Amount__R_Amt + ",R_AgentId = " + AgentId__R_AgentId + " ";
+                    C = "update reference set R_No=@No,R_Date=@Date,R_AccId=" + AccId__R_AccId + ",R_Acc2Id=" + Acc2Id__R_Acc2Id + ",R_Amt=" + Amount__R_Amt.ToString(CultureInfo.InvariantCulture) + ",R_AgentId = " + AgentId__R_AgentId + " ";
                     C = C + " where R_Id=" + Id__R_Id + " and R_Type=@Type and R_RefId=" + RefId__R_RefId + " and R_RefType=@RefType  ";
                     cn = objCmp.ConnectForNewConnection(DBName);
                     MySqlCommand cmd = new MySqlCommand(C, cn);
