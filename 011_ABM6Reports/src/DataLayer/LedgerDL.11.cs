@@ -515,6 +515,7 @@ namespace ABM6_Reports.DataLayer
                         }
                     }
                     
+                    Rdr.Close();
                     obj.SalesAmount = SALAmt;
                     obj.ReceiptAmount = RCPTAmt;
                     obj.JVAmount = JVAmt;
@@ -575,6 +576,7 @@ namespace ABM6_Reports.DataLayer
 
                     li.Add(obj);
                 }
+                dr.Close();
 
                 return li;
             }
