@@ -24,6 +24,7 @@ namespace ABM6_Reports.DataLayer
         /// </summary>
         public List<Invoice> ReadDueBill_ForSales(long AccId, String StrDate, String EndDate,String TypeC)
         {
+            MySqlDataReader dr = null;
             try
             {
                 
@@ -42,7 +43,7 @@ namespace ABM6_Reports.DataLayer
                 // with date(IM_Date), such as yyyy-MM-dd.
                 cmd.Parameters.AddWithValue("@StrDate", StrDate);
                 cmd.Parameters.AddWithValue("@EndDate", EndDate);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Invoice oInvoice = new Invoice();
@@ -210,18 +211,21 @@ namespace ABM6_Reports.DataLayer
                     oInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(dr["IM_Chrg8Amt"].ToString());
                     oInvoice.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(dr["IM_Chrg9Amt"].ToString());
                     oInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(dr["IM_NetAmt"].ToString());
-                    // PendingAmount is only worked out when NetAmt is non-zero. A bill with NetAmt
-                    // 0 keeps the default PendingAmount of Invoice instead of showing the full
-                    // bill as pending.
+                    // PendingAmount is worked out from NetAmt when it is non-zero. A bill with
+                    // NetAmt 0 shows the full bill as pending.
                     if (oInvoice.NetAmt__IM_NetAmt != 0)
                     {
                         // Pending is the bill amount minus NetAmt. For example, BillAmt 1000.00
                         // and NetAmt 400.00 give a pending amount of 600.00.
                         oInvoice.PendingAmount = oInvoice.BillAmt__IM_BillAmt - oInvoice.NetAmt__IM_NetAmt;
                     }
+                    else
+                    {
+                        oInvoice.PendingAmount = oInvoice.BillAmt__IM_BillAmt;
+                    }
                     // This is an exact double comparison, so values that differ by a tiny fraction
-                    // do not count as cleared. When both are 0 the bill is marked "T" even though
-                    // no pending amount was set above.
+                    // do not count as cleared. When both are 0 the bill is marked "T" and its
+                    // pending amount above is 0.
                     if (oInvoice.BillAmt__IM_BillAmt == oInvoice.NetAmt__IM_NetAmt)
                     {
                         // Otherwise ReceivedClear keeps its initial value, and only "T" is ever
@@ -248,6 +252,7 @@ namespace ABM6_Reports.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 // The log line holds the class name, the method name, the exception message and
                 // its source, so the failing read can be found from the log alone.
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
