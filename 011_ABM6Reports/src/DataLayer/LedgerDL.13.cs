@@ -26,6 +26,7 @@ namespace ABM6_Reports.DataLayer
          /// </summary>
          public List<referenceM> Readreference(Int64 AccId, string Type)
          {
+             MySqlDataReader dt = null;
              try
              {
 
@@ -37,16 +38,17 @@ namespace ABM6_Reports.DataLayer
                  string commandString = "";
 
                  commandString = "  select * from";
-                 commandString += "  (select * from  reference where R_Type = @Type and R_RefId = @AccId order by R_Date,R_No  ) A left join ";
+                 commandString += "  (select * from  reference where R_Type = @Type and R_RefId = @AccId  ) A left join ";
                  // The left join keeps entries that have no payment. Only the first line (V_SrNo =
                  // 1) of each PYMT voucher is joined, matched on voucher id equal to reference id.
                  commandString += " (select V_Id,V_Amt from  vouchers where V_EntryType = 'PYMT' and V_SrNo = 1) B  on B.V_Id =A.R_Id ";
+                 commandString += " order by A.R_Date,A.R_No ";
 
                  MySqlCommand cmd = new MySqlCommand(commandString, cn);
                  cmd.Parameters.AddWithValue("@Type", Type);
                  cmd.Parameters.AddWithValue("@AccId", AccId);
 
-                 MySqlDataReader dt = cmd.ExecuteReader();
+                 dt = cmd.ExecuteReader();
 
                  while (dt.Read())
                  {
@@ -68,7 +70,7 @@ namespace ABM6_Reports.DataLayer
                      {
                          referenceMl.Date__R_Date = Convert.ToDateTime(dt["R_Date"].ToString());
                      }
-                     referenceMl.AccId__R_AccId = (Int64)Convert.ToInt32(dt["R_AccId"].ToString());
+                     referenceMl.AccId__R_AccId = Convert.ToInt64(dt["R_AccId"].ToString());
                      referenceMl.Amount__R_Amt = Convert.ToDouble(dt["R_Amt"].ToString());
 
 
@@ -98,6 +100,7 @@ namespace ABM6_Reports.DataLayer
              }
              catch (Exception ex)
              {
+                 if (dt != null) dt.Close();
                  LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                  MessageBox.Show(LogMessage);
                  oGlobal.objLog.WriteExceptionLog(LogMessage);
