@@ -141,9 +141,8 @@ namespace ABM6_Reports.DataLayer
                Query += " (select S.S_Vouchertype SType,S.S_ItemID SItemId,I.IM_Itemname SItemName, S.S_Salesaccid SSalesAccId,AM.AM_AccName Company1, ";
                Query += " SUM(S.S_QTY) InvQty,S.S_QtySign SQtySign,S.S_RollNo";
                Query += " from stock_master S,items I,account_master AM";
-               // The joined side is filtered only by sign and voucher type, not by year, date,
-               // account, roll or item. Its totals can therefore span more than the selected
-               // range.
+               // The joined side is filtered by sign, voucher type, year and date. Item, roll
+               // and account are matched in the join.
                Query += " where S.S_Itemid = I.IM_ItemId and S.S_SalesAccid = AM.AM_AccId and S.S_QtySign ='-' ";
                if (SalesReturnFlag == "F")
                {
@@ -153,11 +152,11 @@ namespace ABM6_Reports.DataLayer
                {
                    Query += " and S_vouchertype = 'SR' ";
                }
+               Query += " AND   S.S_Year = '" + objCmp.CurrentYear + "'   ";
+               Query += " and  date(S.S_Date) BETWEEN     (@DateFrom) AND  ( @DateTo) ";
                Query += " GROUP BY S.S_ITEMID,S.S_RollNo,S.S_SalesAccid )B ";
-               // Halves are matched on item, voucher type and roll only. The account is not part
-               // of the match, so one account's total can meet several accounts' totals on the
-               // other side.
-               Query += " ON A.PItemId = B.SItemId AND A.PType = B.SType AND A.PRollNo = B.S_RollNo)";
+               // Halves are matched on item, voucher type, roll and account.
+               Query += " ON A.PItemId = B.SItemId AND A.PType = B.SType AND A.PRollNo = B.S_RollNo AND A.PSalesAccId = B.SSalesAccId)";
                // UNION drops rows that are identical in every column, so two halves producing the
                // same values appear once.
                Query += " UNION ";
@@ -223,8 +222,10 @@ namespace ABM6_Reports.DataLayer
                    Query += " and S_vouchertype = 'SR' ";
                }
 
+               Query += " AND   S.S_Year = '" + objCmp.CurrentYear + "'   ";
+               Query += " and  date(S.S_Date) BETWEEN     (@DateFrom) AND  ( @DateTo) ";
                Query += " GROUP BY S.S_ItemID,S.S_RollNo,S.S_SalesAccid  ORDER BY S.S_Itemid  )B ";
-               Query += " ON A.PItemId = B.SItemId AND A.PType = B.SType AND A.S_RollNo = B.S_RollNo) order by PItemName,PRollNo,PQtySign)U";
+               Query += " ON A.PItemId = B.SItemId AND A.PType = B.SType AND A.S_RollNo = B.S_RollNo AND A.S_Salesaccid = B.S_Salesaccid) order by PItemName,PRollNo,PQtySign)U";
                 Query += "  ON  I.IM_ItemId=  U.PItemId Order By  I.ItemName,U.PRollNo,U.PQtySign";
 
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
@@ -357,6 +358,7 @@ namespace ABM6_Reports.DataLayer
                         }
                     }
                 }
+                dr.Close();
                 // Worked example: 500 read into dDebit and 800 into dCredit give -300, which is
                 // returned as 300 with sign "D". A zero balance returns "C".
                 dBal = dDebit - dCredit;
@@ -465,6 +467,7 @@ namespace ABM6_Reports.DataLayer
                     objInvoice.City = dr["City"].ToString();
                     lstInvoice.Add(objInvoice);
                 }
+                dr.Close();
                 return lstInvoice;
             }
             catch (Exception ex)
@@ -551,6 +554,7 @@ namespace ABM6_Reports.DataLayer
                     objInvoice.City = dr["City"].ToString();
                     lstInvoice.Add(objInvoice);
                 }
+                dr.Close();
                 return lstInvoice;
             }
             catch (Exception ex)
