@@ -95,6 +95,7 @@ namespace ABM6_Reports.DataLayer
 
                     _List.Add(voObj);
                 }
+                dr.Close();
                 return _List;
             }
             catch (Exception Ex)
