@@ -279,7 +279,7 @@ namespace ABM6_Reports.DataLayer
                         // when both sides are zero.
                         if (Op == "")
                         {
-                            if (CB > DB)
+                            if (Math.Abs(CB) > Math.Abs(DB))
                             {
                                 Op = "C";
 
@@ -410,9 +410,9 @@ namespace ABM6_Reports.DataLayer
                 Qry += " ( select Sum(S_Qty) Inward,S_ItemId,S_RollNo,S_Id,I.IM_Itemname Itemname ,G.IM_ItemName ItemGroup " + Environment.NewLine;
                 Qry += " from stock_master ,items I,items G " + Environment.NewLine;
                 Qry += " where S_ItemId = I.IM_ItemId and G.IM_ItemId = I.IM_GrpNo and  S_QtySign = '+'  " + Environment.NewLine;
-                // Item, group, roll and date filters are only applied to the subquery that also
-                // supplies the item names. The joined opposite-direction subquery sums over all
-                // years and dates.
+                // Item, group and roll filters are only applied to the subquery that also supplies
+                // the item names, and the join limits the opposite-direction subquery to the same
+                // items and rolls. Both subqueries take the year and date filters.
                 if (ItemId > 0)
                 {
                     Qry += " and S_ItemId = " + ItemId + " " + Environment.NewLine;
@@ -444,6 +444,14 @@ namespace ABM6_Reports.DataLayer
                 Qry = Qry + " group by S_ItemId,S_RollNo) P  " + Environment.NewLine;
                 Qry = Qry + " left join   " + Environment.NewLine;
                 Qry = Qry + " ( select Sum(S_Qty) Outward,S_ItemId ItemId,S_RollNo RollNo from stock_master  where S_QtySign = '-' " + Environment.NewLine;
+                if (StrDate != "" && EndDate != "")
+                {
+                    if (LorraTor.Company.FromDate <= Convert.ToDateTime(StrDate) && Convert.ToDateTime(EndDate) <= LorraTor.Company.ToDate)
+                    {
+                        Qry += " And S_Year = @Year ";
+                    }
+                    Qry += " and  date(S_Date) BETWEEN   (@StrDate) AND  ( @EndDate) ";
+                }
                 Qry = Qry + " group by S_ItemId,S_RollNo ) I " + Environment.NewLine;
                 Qry = Qry + " on P.S_ItemId = I.ItemId and P.S_RollNo = I.RollNo  " + Environment.NewLine;
                 // Second half: rows with outward stock, and a right join keeps rolls that have no
@@ -452,6 +460,14 @@ namespace ABM6_Reports.DataLayer
                 Qry = Qry + " union  " + Environment.NewLine;
                 Qry = Qry + " select I.S_ItemId,I.S_RollNo,I.S_Id,P.Inward,I.Outward,I.Itemname,I.ItemGroup from  " + Environment.NewLine;
                 Qry = Qry + " ( select Sum(S_Qty) Inward,S_ItemId ItemId,S_RollNo RollNo from stock_master  where S_QtySign = '+'  " + Environment.NewLine;
+                if (StrDate != "" && EndDate != "")
+                {
+                    if (LorraTor.Company.FromDate <= Convert.ToDateTime(StrDate) && Convert.ToDateTime(EndDate) <= LorraTor.Company.ToDate)
+                    {
+                        Qry += " And S_Year = @Year ";
+                    }
+                    Qry += " and  date(S_Date) BETWEEN   (@StrDate) AND  ( @EndDate) ";
+                }
                 Qry = Qry + " group by S_ItemId,S_RollNo ) P   " + Environment.NewLine;
                 Qry = Qry + " right join   " + Environment.NewLine;
                 Qry = Qry + " (select Sum(S_Qty) Outward,S_ItemId,S_RollNo ,S_Id,I.IM_Itemname Itemname ,G.IM_ItemName ItemGroup  " + Environment.NewLine;
@@ -498,6 +514,10 @@ namespace ABM6_Reports.DataLayer
                 {
                     cmd.Parameters.AddWithValue("@StrDate", StrDate);
                     cmd.Parameters.AddWithValue("@EndDate", EndDate);
+                    if (LorraTor.Company.FromDate <= Convert.ToDateTime(StrDate) && Convert.ToDateTime(EndDate) <= LorraTor.Company.ToDate)
+                    {
+                        cmd.Parameters.AddWithValue("@Year", objCmp.CurrentYear);
+                    }
                 }
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
