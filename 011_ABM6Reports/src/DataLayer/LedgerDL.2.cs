@@ -579,6 +579,7 @@ namespace ABM6_Reports.DataLayer
                         OPDR += Convert.ToDouble(dt["Amount"].ToString());
                     }
                 }
+                dt.Close();
 
                 // For example, D 1500 and C 900 give 600 with sign "D".
                 if (OPDR > OPCR)
