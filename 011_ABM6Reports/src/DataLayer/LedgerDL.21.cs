@@ -36,8 +36,8 @@ namespace ABM6_Reports.DataLayer
                int i = 0;
 
                string StrSql = "";
-               // The join returns one row per transaction line. This means an invoice's master
-               // amounts appear once for each of its lines.
+               // The join returns one row per transaction line. Grouping by invoice keeps one row
+               // per invoice, so each invoice's master amounts are added once.
                StrSql = " select  IM_GSGST SGSTAmt,IM_GCGST CGSTAmt,IM_GIGST IGSTAmt,IM_CessAmt CessAmt, IM_GTaxable TaxableAmt,IM_GTotalAmt01 Total1,IT_GSTPer GSTPer,IM_Remarks3 "+Environment.NewLine ;
                StrSql = StrSql + " from invoice_master IM,invoice_transaction IT "+Environment.NewLine ;
                StrSql = StrSql + " where IM.IM_Id = IT.IT_Id and IM_Prefix = 'AC' "+Environment.NewLine ;
@@ -47,6 +47,7 @@ namespace ABM6_Reports.DataLayer
                // This query takes only taxed lines (rate above zero). The second query takes
                // zero-rated lines. Unregistered buyers are left out of both.
                StrSql = StrSql + " and  IM_Remarks3  != 'UnRegistered' and IT_GSTPer > 0 " + Environment.NewLine;
+               StrSql = StrSql + " group by IM.IM_Id " + Environment.NewLine;
                MySqlDataAdapter Da = new MySqlDataAdapter(StrSql, cn);
                // Dates are sent as yyyy-MM-dd text so they match the form MySQL's date() produces.
                Da.SelectCommand.Parameters.AddWithValue("@FromDate", Fromdate.ToString("yyyy-MM-dd"));
@@ -61,27 +62,27 @@ namespace ABM6_Reports.DataLayer
                    // skipped and the property keeps its earlier value.
                    if (Dt.Rows[i]["TaxableAmt"] != null && Dt.Rows[i]["TaxableAmt"].ToString() != "")
                    {
-                       InsertData.ITaxable__G_ITaxable = Convert.ToDouble(Dt.Rows[i]["TaxableAmt"].ToString());
+                       InsertData.ITaxable__G_ITaxable += Convert.ToDouble(Dt.Rows[i]["TaxableAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["CGSTAmt"] != null && Dt.Rows[i]["CGSTAmt"].ToString() != "")
                    {
-                       InsertData.ICGST__G_ICGST = Convert.ToDouble(Dt.Rows[i]["CGSTAmt"].ToString());
+                       InsertData.ICGST__G_ICGST += Convert.ToDouble(Dt.Rows[i]["CGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["SGSTAmt"] != null && Dt.Rows[i]["SGSTAmt"].ToString() != "")
                    {
-                       InsertData.ISGST__G_ISGST = Convert.ToDouble(Dt.Rows[i]["SGSTAmt"].ToString());
+                       InsertData.ISGST__G_ISGST += Convert.ToDouble(Dt.Rows[i]["SGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["IGSTAmt"] != null && Dt.Rows[i]["IGSTAmt"].ToString() != "")
                    {
-                       InsertData.IIGST__G_IIGST= Convert.ToDouble(Dt.Rows[i]["IGSTAmt"].ToString());
+                       InsertData.IIGST__G_IIGST += Convert.ToDouble(Dt.Rows[i]["IGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["CessAmt"] != null && Dt.Rows[i]["CessAmt"].ToString() != "")
                    {
-                       InsertData.ICessAmt__G_ICessAmt = Convert.ToDouble(Dt.Rows[i]["CessAmt"].ToString());
+                       InsertData.ICessAmt__G_ICessAmt += Convert.ToDouble(Dt.Rows[i]["CessAmt"].ToString());
                    }
 
 
@@ -94,6 +95,7 @@ namespace ABM6_Reports.DataLayer
                StrSql = StrSql + " where IM.IM_Id = IT.IT_Id and IM_Prefix = 'AC' " + Environment.NewLine;
                StrSql = StrSql + " and date(IM_Date) between (@FromDate) and (@ToDate) " + Environment.NewLine;
                StrSql = StrSql + " and  IM_Remarks3  != 'UnRegistered' and IT_GSTPer = 0 " + Environment.NewLine;
+               StrSql = StrSql + " group by IM.IM_Id " + Environment.NewLine;
                // A new adapter and table are used so no rows carry over from the taxed query.
                Da = new MySqlDataAdapter(StrSql, cn);
                Da.SelectCommand.Parameters.AddWithValue("@FromDate", Fromdate.ToString("yyyy-MM-dd"));
@@ -106,27 +108,27 @@ namespace ABM6_Reports.DataLayer
 
                    if (Dt.Rows[i]["TaxableAmt"] != null && Dt.Rows[i]["TaxableAmt"].ToString() != "")
                    {
-                       InsertData.I1Taxable__G_I1Taxable= Convert.ToDouble(Dt.Rows[i]["TaxableAmt"].ToString());
+                       InsertData.I1Taxable__G_I1Taxable += Convert.ToDouble(Dt.Rows[i]["TaxableAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["CGSTAmt"] != null && Dt.Rows[i]["CGSTAmt"].ToString() != "")
                    {
-                       InsertData.I1CGST__G_I1CGST = Convert.ToDouble(Dt.Rows[i]["CGSTAmt"].ToString());
+                       InsertData.I1CGST__G_I1CGST += Convert.ToDouble(Dt.Rows[i]["CGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["SGSTAmt"] != null && Dt.Rows[i]["SGSTAmt"].ToString() != "")
                    {
-                       InsertData.I1SGST__G_I1SGST = Convert.ToDouble(Dt.Rows[i]["SGSTAmt"].ToString());
+                       InsertData.I1SGST__G_I1SGST += Convert.ToDouble(Dt.Rows[i]["SGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["IGSTAmt"] != null && Dt.Rows[i]["IGSTAmt"].ToString() != "")
                    {
-                       InsertData.I1IGST__G_I1IGST = Convert.ToDouble(Dt.Rows[i]["IGSTAmt"].ToString());
+                       InsertData.I1IGST__G_I1IGST += Convert.ToDouble(Dt.Rows[i]["IGSTAmt"].ToString());
                    }
 
                    if (Dt.Rows[i]["CessAmt"] != null && Dt.Rows[i]["CessAmt"].ToString() != "")
                    {
-                       InsertData.I1CessAmt__G_I1CessAmt = Convert.ToDouble(Dt.Rows[i]["CessAmt"].ToString());
+                       InsertData.I1CessAmt__G_I1CessAmt += Convert.ToDouble(Dt.Rows[i]["CessAmt"].ToString());
                    }
 
 
