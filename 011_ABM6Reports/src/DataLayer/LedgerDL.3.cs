@@ -440,6 +440,7 @@ namespace ABM6_Reports.DataLayer
                                 OpSign = "";
                             }
                         }
+                        dR1.Close();
                         return num;
                     }
                     else
@@ -656,6 +657,7 @@ namespace ABM6_Reports.DataLayer
                                 OpSign = "";
                             }
                         }
+                        dR1.Close();
                         return num;
                     }
                     else
