@@ -223,7 +223,7 @@ namespace ABM6_Reports.DataLayer
                 string startdt = "";
                 string enddt = "";
                 startdt = fy + "-04-01";
-                DateTime date = SDate.AddDays(-1);
+                DateTime date = SDate;
                 enddt = date.ToString("yyyy-MM-dd");
 
                 //Getting actual opening balance of Agency account
@@ -253,9 +253,9 @@ namespace ABM6_Reports.DataLayer
                     cmdText = cmdText + " and V_Acc2ID =  " + AccId2 + "  ";
                 }
 
-                // enddt is already SDate minus one day and the comparison is strict, so vouchers
-                // dated the day before SDate are not included. For SDate 2024-04-10 the last day
-                // counted is 2024-04-08.
+                // enddt is SDate and the comparison is strict, so vouchers dated up to the day
+                // before SDate are included. For SDate 2024-04-10 the last day counted is
+                // 2024-04-09.
                 cmdText = cmdText + " and  date(V_Date) <  '" + enddt + "'  ";
 
                 cmdText += "  group by V_Sign ";
