@@ -225,6 +225,7 @@ namespace ABM6_Reports.DataLayer
 
                     LstCmpSng.Add(objRptGrp);
                 }
+                dr.Close();
                 return LstCmpSng;
 
             }
@@ -239,10 +240,9 @@ namespace ABM6_Reports.DataLayer
 
 
         /// <summary>
-        /// Builds trading rows from setting_ta joined to account_master, with no year filter. Only
-        /// the first voucher row read is used, so when an account has both debit and credit
-        /// vouchers, the other side's sum is ignored. An empty Strdate or EndDate drops the date
-        /// range. Returns null on error.
+        /// Builds trading rows from setting_ta joined to account_master, with no year filter. The
+        /// debit and credit voucher sums of an account are netted to one amount and sign. An empty
+        /// Strdate or EndDate drops the date range. Returns null on error.
         /// </summary>
         public List<ABM6_Reports.Defination.SettingsTB> ReadAmtForTrading(string Strdate, string EndDate, ref double DebitAmt, ref double CrditAmt)
         {
@@ -287,11 +287,24 @@ namespace ABM6_Reports.DataLayer
                     // left at their defaults, and the totals are not touched.
                     if (dr1.HasRows)
                     {
-                        dr1.Read();
-                        if (dr1["Amount"] != null && dr1["Amount"].ToString() != "")
+                        double DSum = 0;
+                        double CSum = 0;
+                        bool Found = false;
+                        while (dr1.Read())
                         {
-                            objRptGrp.Amount = Convert.ToDouble(dr1["Amount"].ToString());
-                            objRptGrp.sign = Convert.ToChar(dr1["V_Sign"].ToString());
+                            if (dr1["Amount"] != null && dr1["Amount"].ToString() != "")
+                            {
+                                Found = true;
+                                if (Convert.ToChar(dr1["V_Sign"].ToString()) == 'D')
+                                    DSum = DSum + Convert.ToDouble(dr1["Amount"].ToString());
+                                else
+                                    CSum = CSum + Convert.ToDouble(dr1["Amount"].ToString());
+                            }
+                        }
+                        if (Found)
+                        {
+                            objRptGrp.Amount = Math.Abs(DSum - CSum);
+                            objRptGrp.sign = DSum >= CSum ? 'D' : 'C';
                             if (objRptGrp.Type_T_Type == 'E')
                             {
 
@@ -344,7 +357,7 @@ namespace ABM6_Reports.DataLayer
 
         /// <summary>
         /// This mirrors ReadAmtForTrading but reads setting_pl and takes only active accounts
-        /// (AM_Flag 'A'). The same rule applies: only the first sign group counts, and the totals
+        /// (AM_Flag 'A'). The same rule applies: both sign groups are netted, and the totals
         /// are ref accumulators. Returns null on error.
         /// </summary>
         public List<ABM6_Reports.Defination.SettingsTB> ReadAmtForProfitLoss(string Strdate, string EndDate, ref double DebitAmt, ref double CreditAmt)
@@ -387,11 +400,24 @@ namespace ABM6_Reports.DataLayer
                     MySqlDataReader dr1 = cmd1.ExecuteReader();
                     if (dr1.HasRows)
                     {
-                        dr1.Read();
-                        if (dr1["Amount"] != null && dr1["Amount"].ToString() != "")
+                        double DSum = 0;
+                        double CSum = 0;
+                        bool Found = false;
+                        while (dr1.Read())
                         {
-                            objRptGrp.Amount = Convert.ToDouble(dr1["Amount"].ToString());
-                            objRptGrp.sign = Convert.ToChar(dr1["V_Sign"].ToString());
+                            if (dr1["Amount"] != null && dr1["Amount"].ToString() != "")
+                            {
+                                Found = true;
+                                if (Convert.ToChar(dr1["V_Sign"].ToString()) == 'D')
+                                    DSum = DSum + Convert.ToDouble(dr1["Amount"].ToString());
+                                else
+                                    CSum = CSum + Convert.ToDouble(dr1["Amount"].ToString());
+                            }
+                        }
+                        if (Found)
+                        {
+                            objRptGrp.Amount = Math.Abs(DSum - CSum);
+                            objRptGrp.sign = DSum >= CSum ? 'D' : 'C';
                             if (objRptGrp.Type_T_Type == 'E')
                             {
 
@@ -652,6 +678,7 @@ namespace ABM6_Reports.DataLayer
 
                   
                 }
+                dr1.Close();
                 return OpeningStock;
             }
             catch (Exception Ex)
