@@ -64,6 +64,7 @@ namespace ABM6_Reports.DataLayer
       /// </summary>
       public List<SettingsTB> ReadAmtForBalanceSheet(string Strdate, string EndDate)
       {
+          MySqlDataReader dr = null;
           try
           {
               List<SettingsTB> list = new List<SettingsTB>();
@@ -71,7 +72,7 @@ namespace ABM6_Reports.DataLayer
               string SQuery = "";
               SQuery = "select * from setting_bl";
               MySqlCommand dbCmd = new MySqlCommand(SQuery, cn);
-              MySqlDataReader dr = dbCmd.ExecuteReader();
+              dr = dbCmd.ExecuteReader();
               while  (dr.Read())
               {
                   SettingsTB objSettingsTB = new SettingsTB();
@@ -88,6 +89,7 @@ namespace ABM6_Reports.DataLayer
           }
           catch (Exception ex)
           {
+              if (dr != null) dr.Close();
               LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
               MessageBox.Show(LogMessage);
               oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -231,6 +233,7 @@ namespace ABM6_Reports.DataLayer
                       DrAmt = DrAmt + System.Convert.ToDouble(dr["Amount"].ToString());
                   }
               }
+              dr.Close();
 
               // Example: Dr 500 and Cr 300 gives 200 with sign "D". When both totals are equal,
               // the result is 0 and sign is left exactly as the caller passed it in.
@@ -287,6 +290,7 @@ namespace ABM6_Reports.DataLayer
                       DrAmt = DrAmt + System.Convert.ToDouble(dr["Amount"].ToString());
                   }
               }
+              dr.Close();
 
               // When the totals are equal, sign keeps the caller's value and the result is 0.
               if (DrAmt > CrAmt)
@@ -420,6 +424,7 @@ namespace ABM6_Reports.DataLayer
                     double In = Convert.ToDouble(dr["InQty"].ToString());
                     result = result + In - Out;
                 }
+                dr.Close();
                 return result;
             }
             catch (Exception ex)
