@@ -142,6 +142,7 @@ namespace ABM6_Reports.DataLayer
         public List<StockMaster> ReadAllStockLdgrNew(Int64 AccId, Int64 Acc2Id, string StrDate, string EndDate, string VchType,
                                                         string Category, string Godown, string RollNo, string ColorIds, string Size)
         {
+            MySqlDataReader reader = null;
             try
             {
                 // Reads the sort option from the company INI file and falls back to "F" when it is
@@ -245,7 +246,7 @@ namespace ABM6_Reports.DataLayer
                 cmd.Parameters.AddWithValue("@RollNo", RollNo);
                 cmd.Parameters.AddWithValue("@StrDate", StrDate);
                 cmd.Parameters.AddWithValue("@EndDate", EndDate);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -323,6 +324,7 @@ namespace ABM6_Reports.DataLayer
             }
             catch (System.Exception ex)
             {
+                if (reader != null) reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
                             MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
                             " Source : " + ex.Source;
@@ -343,6 +345,7 @@ namespace ABM6_Reports.DataLayer
         public List<StockMaster> ReadAllStockLdgrNew_ZENVATEC(Int64 AccId, string StrDate, string EndDate, string VchType,
             Int64 ColorId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 string OrderBy = ClassLibrary1.INIAccess.INIRead(objCmp.CompanyINI, "ItemLedgerReport", "ItemLedgerOrderFlag", "F");
@@ -396,7 +399,7 @@ namespace ABM6_Reports.DataLayer
                 cmd.Parameters.AddWithValue("@VchType", VchType);
                 cmd.Parameters.AddWithValue("@StrDate", StrDate);
                 cmd.Parameters.AddWithValue("@EndDate", EndDate);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -460,6 +463,7 @@ namespace ABM6_Reports.DataLayer
             }
             catch (System.Exception ex)
             {
+                if (reader != null) reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
                             MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
                             " Source : " + ex.Source;
@@ -479,6 +483,7 @@ namespace ABM6_Reports.DataLayer
         /// </summary>
         public List<StockMaster> ReadAllStockLdgrNew_RES(Int64 AccId, string StrDate, string EndDate, string VchType)
         {
+            MySqlDataReader reader = null;
             try
             {
                 string OrderBy = ClassLibrary1.INIAccess.INIRead(objCmp.CompanyINI, "ItemLedgerReport", "ItemLedgerOrderFlag", "F");
@@ -525,7 +530,7 @@ namespace ABM6_Reports.DataLayer
                 cmd.Parameters.AddWithValue("@VchType", VchType);
                 cmd.Parameters.AddWithValue("@StrDate", StrDate);
                 cmd.Parameters.AddWithValue("@EndDate", EndDate);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -587,6 +592,7 @@ namespace ABM6_Reports.DataLayer
             }
             catch (System.Exception ex)
             {
+                if (reader != null) reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " +
                             MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
                             " Source : " + ex.Source;
