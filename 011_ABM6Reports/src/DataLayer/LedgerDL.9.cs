@@ -323,6 +323,7 @@ namespace ABM6_Reports.DataLayer
                 cmd.Parameters.AddWithValue("@Godown", Godown ?? "");
                 cmd.Parameters.AddWithValue("@RollNo", RollNo ?? "");
                 MySqlDataReader dr = cmd.ExecuteReader();
+                bool inwardSeen = false;
 
                 if (dr.HasRows)
                 {
@@ -336,7 +337,7 @@ namespace ABM6_Reports.DataLayer
                         {
                             COPBal = Convert.ToDouble(dr["OpngQty"].ToString());
                         }
-                        else { DOPBal = Convert.ToDouble(dr["OpngQty"].ToString()); }
+                        else { DOPBal = (inwardSeen ? DOPBal : 0) + Convert.ToDouble(dr["OpngQty"].ToString()); inwardSeen = true; }
 
                     }
                 }
