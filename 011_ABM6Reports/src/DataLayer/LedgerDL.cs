@@ -166,6 +166,7 @@ namespace ABM6_Reports.DataLayer
         /// </summary>
         public List<Voucher> ReadAllVoucherLdgrNew(long AccId, string StrDate, string EndDate, string OrderBy, string StrType, string DbName)
         {
+            MySqlDataReader reader = null;
             try
             {
                 cn = objCmp.ConnectForReader();
@@ -228,7 +229,7 @@ namespace ABM6_Reports.DataLayer
                 cmd.Parameters.AddWithValue("@EndDate", EndDate);
                 cmd.Parameters.AddWithValue("@CmpCode", oGlobal.CmpCode);
                 cmd.Parameters.AddWithValue("@DbName", DbName);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -345,6 +346,10 @@ namespace ABM6_Reports.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader != null && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
