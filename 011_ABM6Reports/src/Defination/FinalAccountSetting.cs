@@ -183,9 +183,10 @@ namespace ABM6_Reports.Defination
                 MySqlDataReader dt = Cmd.ExecuteReader();
                 while (dt.Read())
                 {
-                    nId = int.Parse(dt["t_id"].ToString());
+                    nId = dt["t_id"] == DBNull.Value ? 0 : int.Parse(dt["t_id"].ToString());
                     newid = nId + 1;
                 }
+                dt.Close();
                 return newid;
 
             }
@@ -204,6 +205,7 @@ namespace ABM6_Reports.Defination
         {
             try
             {
+                cn = objCmp.ConnectForReader(0);
                 FinalAccountSetting ob = new FinalAccountSetting(objCmp, oGlobal);
 
                 string qry = "";
@@ -230,6 +232,7 @@ namespace ABM6_Reports.Defination
                     ob.BLSeq__T_BLSeq = int.Parse(dt["T_BLSeq"].ToString());
                     ob.PLSeq__T_PLSeq = int.Parse(dt["T_PLSeq"].ToString());
                 }
+                dt.Close();
                 return ob;
 
             }
@@ -330,7 +333,7 @@ namespace ABM6_Reports.Defination
                 }
                 if (accname == "Profit & Loss")
                 {
-                    qry += " and T_PLFlag = false ";
+                    qry += " and T_PLFlag = true ";
                 }
 
                 MySqlCommand Cmd = new MySqlCommand(qry, cn);
