@@ -364,9 +364,10 @@ namespace ABM6_Reports.Defination
             catch (Exception Ex)
             {
                 // The first failure ends the loop. Rows before it stay saved, and the failing row
-                // and those after it are not saved. The exception is not rethrown, so the caller
-                // cannot tell a partial save from a full one.
-                System.Windows.Forms.MessageBox.Show("Err ~ RptFinalAccount : SaveIntoRptFinalAccounts " + Ex.Message);
+                // and those after it are not saved. The exception is logged and rethrown, so the
+                // caller can tell a partial save from a full one and shows the message itself.
+                oGlobal.objLog.WriteExceptionLog("Err ~ RptFinalAccount : SaveIntoRptFinalAccounts " + Ex.Message);
+                throw;
             }
         }
     }
