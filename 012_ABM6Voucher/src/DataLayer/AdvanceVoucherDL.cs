@@ -308,11 +308,11 @@ namespace ABM6_Voucher.DataLayer
                     IMBillAmt = Convert.ToDouble(dt.Rows[i]["IM_TotalAmt05"].ToString());
                     BillAmt= Convert.ToDouble(dt.Rows[i]["IM_TotalAmt06"].ToString());
                     comAmt= Convert.ToDouble(dt.Rows[i]["IM_CommAmt"].ToString());
-                    // Commission is taken off IM_TotalAmt06 here, and taken off again in the next
-                    // line. Worked example: TotalAmt06 9000 and CommAmt 500 give BillAmt 8500.
-                    // With expenses of 300, tDue = 8500 - 500 - 300 = 7700.
+                    // Commission is taken off IM_TotalAmt06 here, once. Worked example:
+                    // TotalAmt06 9000 and CommAmt 500 give BillAmt 8500.
+                    // With expenses of 300, tDue = 8500 - 300 = 8200.
                     BillAmt = BillAmt - comAmt;                      
-                    tDue = BillAmt - comAmt - ExpAmt;  
+                    tDue = BillAmt - ExpAmt;  
                 }
 
                 // ADVANCE receipts that point at this order are added to the advance total. The
@@ -479,10 +479,10 @@ namespace ABM6_Voucher.DataLayer
                         IMBillAmt = Convert.ToDouble(dt.Rows[i]["IM_TotalAmt05"].ToString());
                         BillAmt= Convert.ToDouble(dt.Rows[i]["IM_TotalAmt06"].ToString());
                         comAmt= Convert.ToDouble(dt.Rows[i]["IM_CommAmt"].ToString());
-                        // Same double commission deduction as in Update_Advance. For example, 9000
-                        // with 500 commission and 300 expense gives tDue 7700.
+                        // Same single commission deduction as in Update_Advance. For example, 9000
+                        // with 500 commission and 300 expense gives tDue 8200.
                         BillAmt = BillAmt - comAmt;                        
-                        tDue = BillAmt - comAmt - ExpAmt;
+                        tDue = BillAmt - ExpAmt;
                     }
 
                     // This sum covers every ADVANCE receipt for the order, not just this one. The
@@ -885,9 +885,8 @@ namespace ABM6_Voucher.DataLayer
                             }
                         }
                     }
-                    // Here commission comes off once, through BillAmt. In Update_Advance it comes
-                    // off twice, so the two methods give different IM_BillAmt values for the same
-                    // order.
+                    // Here commission comes off once, through BillAmt, the same as in
+                    // Update_Advance.
                     tDue = BillAmt - ExpAmt;
 
                     strQuery = "update order_master set IM_Charges01Amt = " + Ser02 + ",IM_Charges02Amt = " + ExpAmt+", ";
