@@ -347,6 +347,7 @@ namespace ABM6_Voucher.DataLayer
                          cmd2.ExecuteNonQuery();
                      }
                  }
+                 dr.Close();
 
                  str = "Delete from reference where R_Id=" + Id.ToString() + " and R_Type='DN'";
                  if (RefId > 0)
@@ -605,7 +606,7 @@ namespace ABM6_Voucher.DataLayer
 
                         }
 
-                        str += " Group By RT.R_AccId ";
+                        str += " Group By RT.R_AccId,RT.R_Type ";
 
                         MySqlCommand cmd1 = new MySqlCommand(str, cn);
                         MySqlDataReader dr1 = cmd1.ExecuteReader();
@@ -670,6 +671,7 @@ namespace ABM6_Voucher.DataLayer
                     }
 
                 }
+                dr.Close();
                 #endregion
             }
             catch (Exception ex)
@@ -693,7 +695,7 @@ namespace ABM6_Voucher.DataLayer
             {
                 string StrGrpCode = stradds.Substring(0, stradds.IndexOf(','));
 
-                if (!strfnladds.Contains(StrGrpCode))
+                if (!strfnladds.Split(',').Contains(StrGrpCode))
                 {
                     strfnladds = strfnladds + StrGrpCode + ",";
                 }
@@ -1019,6 +1021,7 @@ namespace ABM6_Voucher.DataLayer
                     strLedgerId[i] = LedId.ToString();
                     i++;
                 }
+                dr.Close();
 
 
                 str = "Delete from vouchers where V_Id='" + Id + "' and V_EntryType = 'DN'";
@@ -1071,12 +1074,12 @@ namespace ABM6_Voucher.DataLayer
                 int vchno = 0;
 
                 string str = "select max(V_VchNo) from vouchers where V_Type='Debit' and V_Year = '" + objCmp.CurrentYear + "'";
-                if (Month > 0)
+                if (Day > 0)
                 {
                     str = str + "  and day(V_Date) = " + Day + "";
                 }
 
-                if (Day > 0)
+                if (Month > 0)
                 {
                     str = str + " and month(V_Date) = " + Month + "";
                 }
@@ -1121,12 +1124,12 @@ namespace ABM6_Voucher.DataLayer
                 string str = "";
                 str = "select count(*) from vouchers where V_Type = 'Debit' and V_Year = '" + objCmp.CurrentYear + "' and V_VchNo = " + InvNo + " and V_Id != " + Id;
 
-                if (Month > 0)
+                if (Day > 0)
                 {
                     str = str + "  and day(V_Date) = " + Day + "";
                 }
 
-                if (Day > 0)
+                if (Month > 0)
                 {
                     str = str + " and month(V_Date) = " + Month + "";
                 }
