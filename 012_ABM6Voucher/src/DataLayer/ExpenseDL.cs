@@ -195,6 +195,7 @@ namespace ABM6_Voucher.DataLayer
                     AccIdCollection[i] = Convert.ToInt64(reader["V_AccId"].ToString()).ToString();
                     i++;
                 }
+                reader.Close();
                 ///To Delete Query for Voucher
                 SourceQuery = "Delete from vouchers where V_Id=" + Id + " and V_EntryType = 'EXP'";
                 cn = this.objCmp.ConnectForReader();
@@ -329,9 +330,9 @@ namespace ABM6_Voucher.DataLayer
                 cn = objCmp.ConnectForReader();
                 int iVch = 0;
                 string sql = "select max(V_VchNo) from vouchers where V_Type='Expense' and V_EntryType = 'EXP' and V_Year = @Year";
-                if (Month > 0)
-                    sql += "  and day(V_Date) = " + Day;
                 if (Day > 0)
+                    sql += "  and day(V_Date) = " + Day;
+                if (Month > 0)
                     sql += " and month(V_Date) = " + Month;
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
@@ -374,9 +375,9 @@ namespace ABM6_Voucher.DataLayer
             {
                 cn = objCmp.ConnectForReader();
                 string sql = "select count(*) from vouchers where V_Type = 'Expense' and V_EntryType = 'EXP' and V_Year = @Year and V_VchNo = " + InvNo + " and V_Id != " + Id;
-                if (Month > 0)
-                    sql += "  and day(V_Date) = " + Day;
                 if (Day > 0)
+                    sql += "  and day(V_Date) = " + Day;
+                if (Month > 0)
                     sql += " and month(V_Date) = " + Month;
 
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
