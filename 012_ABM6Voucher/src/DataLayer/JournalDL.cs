@@ -275,7 +275,7 @@ namespace ABM6_Voucher.DataLayer
             {
                 string subString = theString.Substring(0, theString.IndexOf(','));
 
-                if (!newString.Contains(subString))
+                if (!("," + newString).Contains("," + subString + ","))
                 {
                     newString = newString + subString + ',';
                 }
@@ -510,11 +510,11 @@ namespace ABM6_Voucher.DataLayer
                 int Result = 0;
                 String strSql = "select max(V_VchNo) from vouchers where V_Type='Journal' and V_Year = '" + objCmp.CurrentYear + "'";
 
-                if (Month > 0)
+                if (Day > 0)
                 {
                     strSql = strSql + "  and day(V_Date) = " + Day;
                 }
-                if (Day > 0)
+                if (Month > 0)
                 {
                     strSql = strSql + " and month(V_Date) = " + Month;
                 }
@@ -1035,6 +1035,10 @@ namespace ABM6_Voucher.DataLayer
                     string refType = Dr1["R_RefType"].ToString();
                     if (refType != "PO" && refType != "IO")
                     {
+                        CanceledAmt = 0; PrvYrAmt = 0; rdAmt = 0; DiscountAmt = 0; halfpayment = 0;
+                        othercharge = 0; fourpayment = 0; TotalAmt = 0; CommAmt = 0;
+                        VNo = "";
+                        Date = System.DateTime.Now;
                         // Dr1 stays open on the first connection while the totals are read on
                         // connection 1 and written on connection 2.
                         cn = objCmp.ConnectForReader(1);
@@ -1047,7 +1051,7 @@ namespace ABM6_Voucher.DataLayer
                             strSql = strSql + " and RT.R_Id != " + Id + " ";
                         }
 
-                        strSql = strSql + " Group By RT.R_AccId ";
+                        strSql = strSql + " Group By RT.R_AccId,RT.R_Type ";
                         MySqlCommand cmd = new MySqlCommand(strSql, cn);
                         cmd.Parameters.AddWithValue("@RefType", refType);
                         MySqlDataReader Dr = cmd.ExecuteReader();
@@ -1380,11 +1384,11 @@ namespace ABM6_Voucher.DataLayer
                 cn = objCmp.ConnectForReader();
                 string strsql = "";
                 strsql = "select count(*) from vouchers where V_Type = 'Journal' and V_Year = '" + objCmp.CurrentYear + "' and V_VchNo = " + InvNo + " and V_Id != " + Id + "";
-                if (Month > 0)
+                if (Day > 0)
                 {
                     strsql = strsql + "  and day(V_Date) = " + Day;
                 }
-                if (Day > 0)
+                if (Month > 0)
                 {
                     strsql = strsql + " and month(V_Date) = " + Month;
                 }
