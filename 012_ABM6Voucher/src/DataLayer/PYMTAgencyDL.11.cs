@@ -12,6 +12,8 @@ namespace ABM6_Voucher.DataLayer
     {
         public void InsertData_rpt_vouchers_GPA(long Id, string RFlag, char WithAdd)
         {
+            MySqlDataReader reader = null;
+            MySqlDataReader reader1 = null;
             try
             {
                 List<Defination.RPTvouchers> objLinqRptList = new List<Defination.RPTvouchers>();
@@ -35,7 +37,7 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(strSQL, cn);
                 cmd.Parameters.AddWithValue("@RFlag", RFlag);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
                     Defination.RPTvouchers objDef = new Defination.RPTvouchers(objCmp, oGlobal);
@@ -130,7 +132,7 @@ namespace ABM6_Voucher.DataLayer
                     strSQL += " (select Group_concat(RD_ChqNo) LRno,Group_concat(RD_Drawnon) Transport,RD_Id,RD_Date from reference_details where RD_Type = 'GR' Group by RD_Id ,RD_Type) B on B.RD_Id = A.V_Id ";
                     MySqlCommand cmd1 = new MySqlCommand(strSQL, cn);
                     cmd1.Parameters.AddWithValue("@RFlag", RFlag);
-                    MySqlDataReader reader1 = cmd1.ExecuteReader();
+                    reader1 = cmd1.ExecuteReader();
 
                     while (reader1.Read())
                     {
@@ -321,6 +323,8 @@ namespace ABM6_Voucher.DataLayer
                     }
 
 
+                    AGreader.Close();
+
                     // A row is added only after all three reads for its reference line have
                     // finished. An exception before this point leaves the list unsaved.
                     objLinqRptList.Add(objDef);
@@ -355,6 +359,8 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader1 != null && !reader1.IsClosed) reader1.Close();
+                if (reader != null && !reader.IsClosed) reader.Close();
                 // The log line has the form "Err ~ PYMTAgencyDL ~  InsertData_rpt_vouchers_GPA()
                 // :   message Source : source". The same text is shown to the user and then
                 // written to the exception log.
