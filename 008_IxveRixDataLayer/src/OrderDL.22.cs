@@ -18,7 +18,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public void InsertData_FromOrder_ToRptInvoice(Int64 Id, String Originaldup, String Flag, String PrintFlag , char withaddress)
         {
-
+            MySql.Data.MySqlClient.MySqlDataReader dtrpt = null;
             try
             {
 
@@ -42,7 +42,7 @@ namespace IxveRix.DataLayer
                 // which they are saved. If no rows match, an empty list still reaches
                 // SaveTo_rpt_invoice.
                 MySql.Data.MySqlClient.MySqlCommand cmdrpt = new MySql.Data.MySqlClient.MySqlCommand(Query + " and   OM.IM_Id = " + Id + "    order BY I.IM_ItemName", cn);
-                MySql.Data.MySqlClient.MySqlDataReader dtrpt = cmdrpt.ExecuteReader();
+                dtrpt = cmdrpt.ExecuteReader();
 
                 while (dtrpt.Read() == true)
                 {
@@ -316,6 +316,7 @@ namespace IxveRix.DataLayer
             }
             catch (Exception Err)
             {
+                if (dtrpt != null && !dtrpt.IsClosed) dtrpt.Close();
                 // The log text holds the class name, the method name, the exception message and
                 // its source. It is shown to the user and also written to the exception log.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
