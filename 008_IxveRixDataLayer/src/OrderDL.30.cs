@@ -360,51 +360,14 @@ namespace IxveRix.DataLayer
                             {
                                 //IF THE CLEARED STATUS IS NOT FULLY CLEARED THEN CHECK MANUAL CLEAR
 
+                                // Each line keeps its own manual clear: a line cleared by hand stays
+                                // cleared, and every other line of the item gets 'F' in both flags,
+                                // which also replaces a NULL manual flag with 'F'.
                                 cn = objCmp.ConnectForReader(0);
-                                strSQL = "" + "select IT_ManualCleared from order_transaction where IT_Id =  " + OrderID + "  and IT_Itemid = " + ItemId + " " + "";
+                                strSQL = "" + "Update order_transaction set IT_Cleared = IF(IT_ManualCleared = 'T', 'T', 'F'),IT_ManualCleared = IF(IT_ManualCleared = 'T', 'T', 'F') where IT_Id = " + OrderID + " and IT_ItemId = " + ItemId + "";
 
-                                MySqlCommand cmd1a = new MySqlCommand(strSQL, cn);
-                                MySqlDataReader rdr1 = cmd1a.ExecuteReader();
-                                
-                                // Defaults to "F", so a missing, NULL or empty manual flag counts
-                                // as not cleared by hand.
-                                OrderManual = "F";
-
-                                if (rdr1.HasRows == true)
-                                {
-                                    rdr1.Read();
-
-                                    if ((rdr1["IT_ManualCleared"].ToString() != "") && (rdr1["IT_ManualCleared"] != null))
-                                    {
-                                        OrderManual = rdr1["IT_ManualCleared"].ToString();
-                                        
-                                    }
-                                    
-                                }
-                                rdr1.Close();
-
-
-                                // A manual clear overrides the piece count and keeps the item
-                                // cleared. Otherwise both flags are written as 'F', which also
-                                // replaces a NULL manual flag with 'F'.
-                                if (OrderManual == "T")
-                                {
-                                    cn = objCmp.ConnectForReader(0);
-                                    strSQL = "" + "Update order_transaction set IT_Cleared ='T',IT_ManualCleared = @ManualCleared where IT_Id = " + OrderID + " and IT_ItemId = " + ItemId + "";
-
-                                    MySqlCommand cmd2a = new MySqlCommand(strSQL, cn);
-                                    cmd2a.Parameters.AddWithValue("@ManualCleared", OrderManual);
-                                    cmd2a.ExecuteNonQuery();
-                                }
-                                else
-                                {
-                                    cn = objCmp.ConnectForReader(0);
-                                    strSQL = "" + "Update order_transaction set IT_Cleared ='F',IT_ManualCleared = @ManualCleared where IT_Id = " + OrderID + " and IT_ItemId = " + ItemId + "";
-
-                                    MySqlCommand cmd2a1 = new MySqlCommand(strSQL, cn);
-                                    cmd2a1.Parameters.AddWithValue("@ManualCleared", OrderManual);
-                                    cmd2a1.ExecuteNonQuery();
-                                }
+                                MySqlCommand cmd2a = new MySqlCommand(strSQL, cn);
+                                cmd2a.ExecuteNonQuery();
 
 
 
