@@ -426,12 +426,13 @@ namespace IxveRix.DataLayer
                 cmd.CommandText = sql;
                 MySqlDataReader rs = cmd.ExecuteReader();
                 Order O = new Order();
-                // With the aggregate there is at most one row. When no order matches, the returned
-                // Order keeps its default values.
+                // With the aggregate there is at most one row. When no order matches, that row
+                // holds NULLs and the customer id keeps its default value.
                 while (rs.Read())
                 {
                     O.CustName = rs["CustName"].ToString();
-                    O.CustomerId__IM_CustId = int.Parse(rs["IM_CustId"].ToString());
+                    if (rs["IM_CustId"].ToString() != "")
+                        O.CustomerId__IM_CustId = int.Parse(rs["IM_CustId"].ToString());
                     O.OrderNo__IM_OrderNo = rs["OrderNo"].ToString();
                 }
                 rs.Close();
