@@ -453,7 +453,7 @@ namespace ABM6_Quote.DataLayer
                     if (ObjInvoiceFilter.LastYearFlag == "T")
                     {
 
-                        strSql = strSql + " And date(M.IM_Date) BETWEEN ('" + strStartDate + "') and ('" + strEndDate + "')";
+                        strSql = strSql + " And (date(M.IM_Date) BETWEEN ('" + strStartDate + "') and ('" + strEndDate + "')";
                         if (ObjInvoiceFilter.AmiMonthId == 0)
                             strSql = strSql + "  or month(M.IM_Date)  between ('1') and ('12')  ) ";
                         else
@@ -1397,7 +1397,8 @@ namespace ABM6_Quote.DataLayer
                 {
                     dr.Read();
 
-                    TotalQty = Convert.ToDouble(dr["TotalQty"].ToString());
+                    if (dr["TotalQty"].ToString() != "")
+                        TotalQty = Convert.ToDouble(dr["TotalQty"].ToString());
                 }
                 dr.Close();
 
@@ -1651,16 +1652,17 @@ namespace ABM6_Quote.DataLayer
                         objRpt_Invoice.Charges15Perc__IM_Charges15Perc = dr["IM_Charges15Perc"].ToString();
 
                         // Keeps the third comma-separated field of the Charges15 percentage and
-                        // adds " % ", for example "3,4,5,6" becomes "5 % ". The text needs at
-                        // least three commas: with fewer, Substring gets a length of -1 and
-                        // throws, and the whole quote list returns -1.
+                        // adds " % ", for example "3,4,5,6" becomes "5 % ". When no further
+                        // comma follows, the remaining text is kept, so "3,4,5" also gives
+                        // "5 % ".
                         string t = objRpt_Invoice.Charges15Perc__IM_Charges15Perc; //3,4,5
                         int ind = t.IndexOf(',');
                         t = t.Substring(ind + 1);
                         ind = t.IndexOf(',');
                         t = t.Substring(ind + 1);
                         ind = t.IndexOf(',');
-                        t = t.Substring(0, ind);
+                        if (ind >= 0)
+                            t = t.Substring(0, ind);
                         objRpt_Invoice.Charges15Perc__IM_Charges15Perc = t + " % ";
 
                         objRpt_Invoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dr["IM_Charges15Amt"].ToString());
