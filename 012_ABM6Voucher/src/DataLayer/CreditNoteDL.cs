@@ -509,7 +509,7 @@ namespace ABM6_Voucher.DataLayer
             while (VchNo.Contains(','))
             {
                 string VchNo1 = VchNo.Substring(0, VchNo.IndexOf(','));
-                if (!InvNo.Contains(VchNo1))
+                if (!("," + InvNo).Contains("," + VchNo1 + ","))
                 {
                     InvNo = string.Concat(InvNo, VchNo1, ",");
                 }
@@ -736,7 +736,7 @@ namespace ABM6_Voucher.DataLayer
                     Ov.CreditAccountName = ObjCredit.AccountName;    // Data
                     Ov.DebitAccountId = ObjDebit.AccountId__V_AccId;
                     Ov.DebitAccountName = ObjDebit.AccountName;    // Data
-                    Ov.CustomerAmount = ObjDebit.Amount__V_Amt;
+                    Ov.CustomerAmount = ObjCredit.Amount__V_Amt;
                     // int.Parse throws when V_HSNId is null; the catch then returns null.
                     Ov.HSNId__V_HSNId = int.Parse(dr["V_HSNId"].ToString());
 
