@@ -287,9 +287,8 @@ namespace IxveRix.DataLayer
                     // Ordered pieces are left at the Order default when Qty is NULL.
                     if (dr["Qty"].ToString() != "" && dr["Qty"].ToString() != "") { dt.OrderTrn.Pcs__IT_Pcs = Convert.ToDouble(dr["Qty"].ToString()); }
                     // The line count is stored in SrNo. When the order has no transaction lines,
-                    // items is NULL and int.Parse of the empty string throws, which makes the
-                    // method return null.
-                    dt.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString());
+                    // items is NULL and SrNo keeps its default.
+                    if (dr["items"].ToString() != "") { dt.OrderTrn.SrNo__IT_SrNo = int.Parse(dr["items"].ToString()); }
                     if (dr["InvQty"] != null && dr["InvQty"].ToString() != "") { qty = Convert.ToDouble(dr["InvQty"].ToString()); }
                     if (dr["InvoiceQty"] != null && dr["InvoiceQty"].ToString() != "") { invQty = Convert.ToDouble(dr["InvoiceQty"].ToString()); }
                     // Received-by-challan plus invoiced-without-challan, e.g. 30 received and 5

@@ -524,7 +524,10 @@ namespace IxveRix.DataLayer
 
                     // SrNo is reused to carry the number of lines on the order, not a serial
                     // number.
-                    oOrder.OrderTrn.SrNo__IT_SrNo = int.Parse(oRead["items"].ToString());
+                    if (oRead["items"].ToString() != "")
+                    {
+                        oOrder.OrderTrn.SrNo__IT_SrNo = int.Parse(oRead["items"].ToString());
+                    }
 
                     if (oRead["InvQty"] != null && oRead["InvQty"].ToString() != "")
                     {
