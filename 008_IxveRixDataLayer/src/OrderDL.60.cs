@@ -165,7 +165,10 @@ namespace IxveRix.DataLayer
                      ObjTrans.Extra3__IT_Extra3 = dt["IT_Extra3"].ToString();
                      ObjTrans.Extra4__IT_Extra4 = dt["IT_Extra4"].ToString();
                      ObjTrans.StockRemarks__IT_StockRemarks = dt["IT_StockRemarks"].ToString();
-                     ObjTrans.RefId__IT_refId = Convert.ToInt64(dt["IT_RefId"].ToString());
+                     if (dt["IT_RefId"] != null && dt["IT_RefId"].ToString() != "")
+                     {
+                         ObjTrans.RefId__IT_refId = Convert.ToInt64(dt["IT_RefId"].ToString());
+                     }
                      ObjTrans.RefType__IT_RefType = dt["IT_RefType"].ToString();
                      ObjTrans.Cleared__IT_Cleared = dt["IT_CLeared"].ToString();
                      ObjTrans.ManualClear__IT_ManualCLeared = dt["IT_ManualCLeared"].ToString();
