@@ -261,7 +261,7 @@ namespace ABM6_Reports.DataLayer
                 CurrentD = objCmp.CurrentYear.Substring(0, 4);
                 String str1 = CurrentD + "-04-01";
 
-                DateTime dt = SDate.AddDays(-1);
+                DateTime dt = SDate;
                 string strToDate = dt.ToString("yyyy-MM-dd");
                 #region  Get Opening 
                 strSql = strSql + " select * from account_master where AM_AccId = " + AccId + " and AM_DeleteFlag != 'T'";
@@ -308,9 +308,8 @@ namespace ABM6_Reports.DataLayer
                 }
 
 
-                // The cut-off is strictly earlier than the day before SDate. Vouchers dated on
-                // that day itself fall outside both this total and a ledger listing that starts at
-                // SDate.
+                // The cut-off is strictly earlier than SDate, so vouchers up to the day before
+                // SDate are counted and a ledger listing that starts at SDate carries on from here.
                 strSql = strSql + " and  date(V_Date) <  '" + strToDate + "'  ";
                 strSql = strSql + "  group by V_Sign ";
 
