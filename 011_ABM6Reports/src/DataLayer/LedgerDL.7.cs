@@ -645,7 +645,7 @@ namespace ABM6_Reports.DataLayer
                         }
                         else
                         {
-                            CrAmt = Convert.ToDouble(dr1["OpngQty"].ToString());
+                            CrAmt = CrAmt + Convert.ToDouble(dr1["OpngQty"].ToString());
                         }
                    }
                 }
