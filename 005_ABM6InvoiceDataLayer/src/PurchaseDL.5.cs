@@ -337,7 +337,7 @@ namespace ABM6_Invoice.DataLayer
                         Str = "  select sum(RT.R_Amt) Amount,R.R_Date,RT.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
                         Str = Str + " where  RT.R_Id = R.R_Id and RT.R_RefId = R.R_RefId and RT.R_Type = R.R_Type";
                         // All PR, JR and DN vouchers against the bill are summed, grouped by
-                        // account. Each group contributes its R_Type, date and concatenated
+                        // account and type. Each group contributes its R_Type, date and concatenated
                         // voucher numbers from one of its rows.
                         Str = Str + " and RT.R_RefId = " + R_RefId + "  and RT.R_Type in ('PR','JR','DN') ";
                         // For "New", this voucher's own lines are excluded from the sum. Any other
@@ -346,7 +346,7 @@ namespace ABM6_Invoice.DataLayer
                         {
                             Str = Str + " and RT.R_Id != " + Id + " ";
                         }
-                        Str = Str + " Group By RT.R_AccId ";
+                        Str = Str + " Group By RT.R_AccId,RT.R_Type ";
 
 
                         MySqlCommand cmd = new MySqlCommand(Str, cn);
@@ -366,7 +366,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                             if (rdr["VchNo"] != null && rdr["VchNo"].ToString() != "")
                             {
-                                GrNo = rdr["VchNo"].ToString();
+                                GrNo = GrNo + rdr["VchNo"].ToString() + ",";
                             }
 
                             // IM_GRAmt totals every group, while IM_Chrg11Amt takes only groups
@@ -455,7 +455,7 @@ namespace ABM6_Invoice.DataLayer
                         // Both R.R_Type and RT.R_Type are limited to PR and DN, so journal
                         // vouchers never count here, unlike the edit path.
                         Str = " SELECT sum(RT.R_Amt) R_Amt,R.R_Date ,RT.R_Type, Group_concat(R.R_No) VchNo,RT.R_AccId from reference_transaction RT ,reference R  where  RT.R_RefId = R.R_RefId   and R.R_Id = RT.R_Id " +
-                            " and RT.R_RefId =  " + ObjreferenceLst[i].RefId__R_RefId + "    and    R.R_Type in ('PR','DN')   and RT.R_Type in ('PR','DN')  Group by RT.R_AccId";
+                            " and RT.R_RefId =  " + ObjreferenceLst[i].RefId__R_RefId + "    and    R.R_Type in ('PR','DN')   and RT.R_Type in ('PR','DN')  Group by RT.R_AccId,RT.R_Type";
                         MySqlCommand cmd = new MySqlCommand(Str, cn);
                         rdr = cmd.ExecuteReader();
                         while (rdr.Read())
@@ -471,7 +471,7 @@ namespace ABM6_Invoice.DataLayer
                             }
                             if (rdr["VchNo"] != null && rdr["VchNo"].ToString() != "")
                             {
-                                GrNo = rdr["VchNo"].ToString();
+                                GrNo = GrNo + rdr["VchNo"].ToString() + ",";
                             }
 
                             if (R_Type1 == "DN")
