@@ -57,6 +57,7 @@ namespace ABM6.Tests
             TestDb.Exec("delete from order_master where IM_MacId = 8");
             TestDb.Exec("delete from invoice_transaction where IT_ItemId in (@p0, @p1)", ItemA, ItemB);
             TestDb.Exec("delete from invoice_master where IM_CustId = @p0", Cust);
+            TestDb.Exec("delete from challan_transaction where IT_ItemId in (@p0, @p1)", ItemA, ItemB);
             TestDb.Exec("delete from account_master where AM_AccId in (@p0, @p1)", Cust, Sales);
             TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1)", ItemA, ItemB);
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName) values (@p0, 'Mehta Textiles'), (@p1, 'Sales')", Cust, Sales);
@@ -166,6 +167,56 @@ namespace ABM6.Tests
             Assert.Equal("F", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
         }
 
+        /// <summary>A line of an item cleared by hand stays cleared while another line of that item is open.</summary>
+        [Fact]
+        public void DressOrderClear_KeepsTheManualClearOfEachLine()
+        {
+            Order o = NewOrder(5);
+            o.InvoiceItemDetail[1].ItemId__IT_ItemId = ItemA;
+            long id = dl.Save(o);
+            TestDb.Exec("update order_transaction set IT_Cleared = 'T', IT_ManualCleared = 'T' where IT_Id = @p0 and IT_SrNo = 2", id);
+
+            dl.UpdateOrderClear_Dress(id, "New");
+
+            Assert.Equal("T", Cleared("select IT_ManualCleared from order_transaction where IT_Id = @p0 and IT_SrNo = 2", id));
+            Assert.Equal("T", Cleared("select IT_Cleared from order_transaction where IT_Id = @p0 and IT_SrNo = 2", id));
+            Assert.Equal("F", Cleared("select IT_Cleared from order_transaction where IT_Id = @p0 and IT_SrNo = 1", id));
+        }
+
+        /// <summary>An open order with no lines left is still offered for picking.</summary>
+        [Fact]
+        public void OrderWithNoLinesIsStillListedForPicking()
+        {
+            long id = dl.Save(NewOrder(7));
+            TestDb.Exec("delete from order_transaction where IT_Id = @p0", id);
+
+            List<Order> list = dl.ReadOrderNo_ForLornelio(Cust, 0, 0, "SO");
+
+            Assert.NotNull(list);
+            Assert.Equal(id, Assert.Single(list).Id__IM_Id);
+        }
+
+        /// <summary>
+        /// A delivery note opened for editing: the pieces that two other open notes delivered
+        /// against the same order line come back once, summed, on the note's single line.
+        /// </summary>
+        [Fact]
+        public void NoteEdit_OtherNotesOnTheSameOrderLine_GiveOneLineWithTheirSum()
+        {
+            long id = dl.Save(NewOrder(5));
+            // Note lines: note id, own serial number, pieces; each carries order line 1 in IT_Flag.
+            foreach (var n in new[] { new[] { 80890101, 1, 4 }, new[] { 80890102, 1, 2 }, new[] { 80890103, 2, 3 } })
+                TestDb.Exec("insert into challan_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs, IT_Rate, IT_SubTotal, IT_Flag, IT_OrderId, IT_Cleared) values (@p0, @p1, @p2, @p3, 100, 0, 1, @p4, 'F')",
+                    n[0], n[1], ItemA, n[2], id);
+
+            List<OrderTransaction> lines = dl.ReadTransactionForMat_ForEdit(id, 80890101);
+
+            OrderTransaction line = Assert.Single(lines);
+            Assert.Equal(4, line.Pcs__IT_Pcs);
+            Assert.Equal(10, line.InvQty__IT_InvQty);
+            Assert.Equal(5, line.MRP__IT_MRP);
+        }
+
         [Fact]
         public void EditReplacesTheLinesOfTheOrder()
         {
@@ -211,6 +262,39 @@ namespace ABM6.Tests
             dl.DeleteOrder_ZENVATEC(id, false);
 
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_OrderId = @p0", id)));
+        }
+
+        /// <summary>An order saved before any of its lines is still listed among the customer's open orders.</summary>
+        [Fact]
+        public void OrderWithNoLinesYet_IsListedAmongTheOpenOrders()
+        {
+            Order o = NewOrder(9);
+            o.InvoiceItemDetail.Clear();
+            long id = dl.Save(o);
+
+            List<Order> open = dl.ReadOrderNo_TALMERA(Cust, 0, 0, "SO");
+
+            Assert.NotNull(open);
+            Assert.Equal(id, Assert.Single(open).Id__IM_Id);
+        }
+
+        /// <summary>A chosen order whose transport account is gone keeps the transport typed on it.</summary>
+        [Fact]
+        public void ChosenOrder_WithItsTransportAccountGone_KeepsTheTypedTransport()
+        {
+            TestDb.Exec("update account_master set AM_GrpNo = 1, AM_MacId = 8, AM_RecId = 1, AM_UserId = 1 where AM_AccId = @p0", Cust);
+            TestDb.Exec("delete from account_detail where AD_AccId = @p0", Cust);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (@p0, 'Surat')", Cust);
+            TestDb.Exec("delete from account_master where AM_AccId = 80809");
+            Order o = NewOrder(10);
+            o.TransportId__IM_TransportId = 80809;
+            o.TransportName__IM_Transport = "Road Lines";
+            long id = dl.Save(o);
+
+            var accs = new List<ABM6_Account.Account>();
+            List<Order> read = dl.ReadAll_SelectedCustomerNum(ref accs, id.ToString());
+
+            Assert.Equal("Road Lines", read.Single().TransportName__IM_Transport);
         }
     }
 }

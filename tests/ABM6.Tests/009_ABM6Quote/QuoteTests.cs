@@ -174,6 +174,38 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void PrintKeepsAChargePercentOfThreeValues()
+        {
+            ClassLibrary1.INIAccess.INIWrite(oGlobal.CompanyIni, "SalesOrderList", "MaxCounter", "5");
+            Quote q = NewQuote(12, "", "");
+            q.Charges15Perc__IM_Charges15Perc = "3,4,5";
+            long id = dl.Save(q);
+            dl.Delete_rpt_invoice(id);
+
+            Assert.Equal(0, dl.Insert_Data_In_RptInoiceForSalesOrder(new List<long> { id }, 'N'));
+
+            Assert.Equal("5 % ", TestDb.Scalar("select IM_Charges15Perc from rpt_invoice where IM_Id = @p0 and IT_SrNo = 1", id));
+        }
+
+        [Fact]
+        public void ListWithTheLastYearFlagShowsTheQuote()
+        {
+            long id = dl.Save(NewQuote(13, "", ""));
+            Company.FromDate = new DateTime(2024, 4, 1);
+            Company.ToDate = new DateTime(2025, 3, 31);
+            var f = new InvoiceFilter
+            {
+                Type = "QT", FromDate = new DateTime(2024, 5, 1), ToDate = new DateTime(2024, 5, 31),
+                InvoiceNo = "", LRNo = "", City = "", DeliveryAt = "", TransportName = "", Flag = "",
+                AmountFrom = -1, AmountTo = -1, LastYearFlag = "T"
+            };
+
+            List<Quote> list = dl.ReadAll_QuoteListForSoltemex(f);
+
+            Assert.Single(list.FindAll(x => x.Id__IM_Id == id));
+        }
+
+        [Fact]
         public void NumbersRunPerPrefixAndDuplicatesSkipTheQuoteItself()
         {
             Assert.Equal(1, dl.GetInvNo("QT"));

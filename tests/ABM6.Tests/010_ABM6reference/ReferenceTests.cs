@@ -108,6 +108,58 @@ namespace ABM6.Tests
             Assert.Equal(2410300001L, c.Id__R_Id);
         }
 
+        // Job: a new reference keeps the second account the voucher forms set on it.
+        [Fact]
+        public void Save_StoresTheSecondAccountOfANewReference()
+        {
+            Clear(800004);
+            var r = new referenceM(F.Cmp, F.Global)
+            {
+                Type__R_Type = "IC",
+                No__R_No = "AG-1",
+                Date__R_Date = new DateTime(2023, 5, 10),
+                AccId__R_AccId = 800004,
+                Acc2Id__R_Acc2Id = 800005,
+                Amount__R_Amt = 500,
+                Sign__R_Sign = 'D',
+                Clear__R_Clear = "F",
+                ManualClear__R_ManualClear = "F",
+                RefType__R_RefType = "",
+            };
+            r.Save(F.Global);
+
+            Assert.Equal(800005L, Convert.ToInt64(TestDb.Scalar("select R_Acc2Id from reference where R_Id = @p0 and R_Type = 'IC' and R_AccId = 800004", r.Id__R_Id)));
+        }
+
+        // Job: the on-account payments of a supplier are totalled over all its customers.
+        [Fact]
+        public void OnAccountPayments_AreTotalledOverEveryCustomer()
+        {
+            TestDb.Exec("delete from vouchers where V_AccId = 800006");
+            TestDb.Exec("insert into vouchers (V_Id, V_SrNo, V_EntryType, V_AccId, V_Acc2Id, V_onAccAmt, V_Extra2) values (800006, 1, 'PYMT', 800006, 800007, 300, 'F'), (800008, 1, 'PYMT', 800006, 800009, 200, 'F')");
+
+            double onAccSR = 0;
+            double total = new referenceM(F.Cmp, F.Global).Read_Pending_OnAcc_PYMT("", "800006", "P", ref onAccSR);
+
+            Assert.Equal(500, total);
+        }
+
+        // Job: the bills a return can settle are the open bills alone, not the rows settled
+        // against them, and each shows what is still pending.
+        [Fact]
+        public void PendingBillsForAReturn_LeaveOutTheRowsSettledAgainstABill()
+        {
+            Clear(800011);
+            referenceM bill = F.Save(800011, "P", "PB-1", 1000, 0, "");
+            F.Save(800011, "TDS", "TDS-1", 10, bill.Id__R_Id, "P");
+
+            var list = new referenceM(F.Cmp, F.Global).Read_Pending_references_RCPTPYMT_Edit_July_18(800011, "P", 0, "", "PR");
+
+            var r = Assert.Single(list);
+            Assert.Equal(bill.Id__R_Id, r.Id__R_Id);
+            Assert.Equal(990, r.AmountPending);
+        }
+
         // Job: the cheque/bank lines of a voucher are saved as reference details and read back by
         // voucher and kind; the bank or cash total of an order is their sum by kind.
         [Fact]

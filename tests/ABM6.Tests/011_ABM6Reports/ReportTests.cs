@@ -213,6 +213,22 @@ namespace ABM6.Tests
             Assert.Equal(25, closing);
         }
 
+        [Fact]
+        public void StockSummaryAddsInwardRowsWithAnEmptySignToThePlusRows()
+        {
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Year, IM_Opening) values (@p0, 'Shirting', 0, '2024-2025', 0)", Item);
+            new PChallanDL(cmp, oGlobal).Save(NewChallan(new PChallan(), new PChallanTransaction(), 1, new DateTime(2024, 6, 5), 20));
+            TestDb.Exec("insert into stock_master (S_Id, S_ItemId, S_Qty, S_QtySign, S_Date, S_VoucherType, S_Year) values (0, @p0, 4, '', '2024-06-06', 'P', '2024-2025')", Item);
+            new ChallanDL(cmp, oGlobal).Save(NewChallan(new Challan(), new ChallanTransaction(), 1, new DateTime(2024, 6, 10), 5));
+
+            double opening = 0, outward = 0, inward = 0;
+            double closing = dl.GetBalanceforStockSummary(Item, new DateTime(2024, 6, 1), new DateTime(2024, 6, 30), "", "", "", ref outward, ref inward, ref opening);
+
+            Assert.Equal(24, inward);
+            Assert.Equal(5, outward);
+            Assert.Equal(19, closing);
+        }
+
         static T NewChallan<T>(T c, PChallanTransaction line, int invNo, DateTime date, double pcs) where T : baseChallan
         {
             c.SaveFlag = "New";
@@ -261,6 +277,21 @@ namespace ABM6.Tests
             // Income accounts open every period at zero.
             sign = "";
             Assert.Equal(0, dl.GetOpeninBalance_Ledger_New(Sales, new DateTime(2024, 7, 1), ref sign, "", ref name, ref alias, ref pan));
+        }
+
+        [Fact]
+        public void AgencyOpeningBalanceTakesTheBillsOfTheDayBeforeTheStartDate()
+        {
+            const long Supp = 110031;
+            Account(Supp, "Surya Silk", 0, "A", "A", 200, "C");
+            // The agency's bills stand on line 9, the supplier in V_AccId and the customer in V_Acc2Id.
+            TestDb.Exec("insert into vouchers (V_Id, V_AccId, V_Acc2Id, V_EntryType, V_SrNo, V_MacId, V_RecId, V_UserId, V_Date, V_Amt, V_Sign, V_Type, V_VchNo, V_VoucherNo, V_RefNo, V_Year) values " +
+                "(110901, @p0, @p1, 'I', 9, 0, 0, 0, '2024-05-31', 1000, 'C', 'Sales', 1, 'B-1', 'B-1', '2024-2025'), (110902, @p0, @p1, 'I', 9, 0, 0, 0, '2024-06-01', 500, 'C', 'Sales', 2, 'B-2', 'B-2', '2024-2025')", Supp, Customer);
+            string sign = "";
+
+            // The bill of 31 May is in the opening of 1 June; the bill of 1 June is not.
+            Assert.Equal(1200, dl.GetOpeninBalanceForAgency_201105(Supp, 0, "Supplier", new DateTime(2024, 6, 1), ref sign));
+            Assert.Equal("C", sign);
         }
 
         [Fact]
