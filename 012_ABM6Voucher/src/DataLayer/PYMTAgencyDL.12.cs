@@ -19,6 +19,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public void InsertData_rpt_vouchers(long Id, string RFlag, char WithAdd)
         {
+            MySqlDataReader reader = null, reader5 = null, reader1 = null;
             try
             {
 
@@ -46,7 +47,7 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlCommand cmd = new MySqlCommand(query, cn);
                 cmd.Parameters.AddWithValue("@RFlag", RFlag);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -139,7 +140,7 @@ namespace ABM6_Voucher.DataLayer
 
                     MySqlCommand cmd5 = new MySqlCommand(query, cn);
                     cmd5.Parameters.AddWithValue("@RFlag", RFlag);
-                    MySqlDataReader reader5 = cmd5.ExecuteReader();
+                    reader5 = cmd5.ExecuteReader();
 
                     while (reader5.Read())
                     {
@@ -262,7 +263,7 @@ namespace ABM6_Voucher.DataLayer
 
                     MySqlCommand cmd1 = new MySqlCommand(query, cn);
                     cmd1.Parameters.AddWithValue("@RFlag", RFlag);
-                    MySqlDataReader reader1 = cmd1.ExecuteReader();
+                    reader1 = cmd1.ExecuteReader();
 
                     while (reader1.Read())
                     {
@@ -316,6 +317,8 @@ namespace ABM6_Voucher.DataLayer
 
                     }
 
+                    reader1.Close();
+
                     // Rows are kept in memory and saved together only after the outer reader has
                     // been read to the end.
                     RE.Add(RPTv);
@@ -340,6 +343,9 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (reader1 != null && !reader1.IsClosed) reader1.Close();
+                if (reader5 != null && !reader5.IsClosed) reader5.Close();
+                if (reader != null && !reader.IsClosed) reader.Close();
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
