@@ -299,6 +299,7 @@ namespace ABM6_Voucher.DataLayer
 
                         }
                     }
+                    dt2.Close();
                     // The row is added only after all three readers have filled it. The outer loop
                     // then moves to the next invoice.
                     RPTvouchers1.Add(objRPTvouchers);
