@@ -236,6 +236,7 @@ namespace ABM6_Voucher.DataLayer
                             objPYR.Amt__RT_Amt = Convert.ToDouble(dr2["R_Amt"].ToString());
                         }
                     }
+                    dr2.Close();
 
                     lstRVch.Add(objPYR);
                 }
@@ -319,6 +320,7 @@ namespace ABM6_Voucher.DataLayer
 
                     Ctr = Ctr + 1;
                 }
+                dr.Close();
                 AmiGridView oAmi = new AmiGridView();
                 string AmountInWords = AmiGridView.CurrencyToWord(TotalAmt, "");
                 AmountInWords += " only /-";
