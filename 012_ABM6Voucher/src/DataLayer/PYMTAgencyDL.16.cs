@@ -25,6 +25,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public void InsertData_rpt_vouchersOnAcc_WELNEFEN(Int64 Id, string RFlag, char WithAdd)
         {
+            MySqlDataReader dtInvmaster = null;
             try
             {
                 List<RPTvouchers> lstrpt = new List<RPTvouchers>();
@@ -48,7 +49,7 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlCommand objCmd = new MySqlCommand(Query, cn);
                 objCmd.Parameters.AddWithValue("@RFlag", RFlag);
-                MySqlDataReader dtInvmaster = objCmd.ExecuteReader();
+                dtInvmaster = objCmd.ExecuteReader();
 
                 // This object is created once, before the loop, so each line fills its own slot on
                 // it. A field that more than one line sets ends up holding the value from the last
@@ -188,6 +189,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (dtInvmaster != null && !dtInvmaster.IsClosed) dtInvmaster.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -239,6 +241,7 @@ namespace ABM6_Voucher.DataLayer
                    AccID[i] = vAccid.ToString();
                     i++;
                 }
+                lo_oprec.Close();
 
                 // Lines 1, 8 and 9 are kept so the voucher still exists and can later be restored.
                 string Query1 = "Delete from vouchers where V_Id=" + id + " and V_EntryType in ('PYMT','RCPT') and V_SrNo Not in (1,9,8)";
@@ -365,6 +368,7 @@ namespace ABM6_Voucher.DataLayer
             {
                 DepName = dr["am_Accname"].ToString();
             }
+            dr.Close();
             return DepName;
         }
 
