@@ -328,9 +328,8 @@ namespace ABM6_Voucher.DataLayer
                 }
                 else
                 {
-                    // With operator "-", a zero or positive amount is posted as a debit. This
-                    // check happens only in the payment; the receipt branch below ignores the
-                    // operator.
+                    // With operator "-", a zero or positive amount is posted as a debit. The
+                    // receipt branch below mirrors it as a credit.
                     if (OtherSign == "-")
                     {
                         objvd9.Amount__V_Amt = objvd9.Amount__V_Amt;
@@ -660,11 +659,11 @@ namespace ABM6_Voucher.DataLayer
                 objvd9.RecordId__V_RecId = RecId;
                 objvd9.SerialNumber__V_SrNo = 10;
                 objvd9.AccountId__V_AccId = oReceipt.Account9Id;
-                // In the receipt the "others" line follows only the negative-amount rule.
-                // OthersOperator is not consulted here.
+                // In the receipt the "others" line mirrors the payment sign, including the
+                // OthersOperator rule for a zero or positive amount.
                 objvd9.Amount__V_Amt = oReceipt.Account9Amt;
                 objvd9.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objvd9.Amount__V_Amt, "");
-                objvd9.AmountSign__V_Sign = "D";
+                objvd9.AmountSign__V_Sign = OtherSign == "-" ? "C" : "D";
                 if (objvd9.Amount__V_Amt < 0)
                 {
                     objvd9.Amount__V_Amt = -1 * objvd9.Amount__V_Amt;
