@@ -272,8 +272,8 @@ namespace ABM6_Voucher.DataLayer
                     MySqlCommand cmd = new MySqlCommand(strsql, cn);
                     cmd.Parameters.AddWithValue("@RefIds", RefIds);
                     cmd.ExecuteNonQuery();
-                    dr.Close();
                 }
+                dr.Close();
             }
             catch (Exception Ex)
             {
@@ -301,9 +301,7 @@ namespace ABM6_Voucher.DataLayer
                     if (ObjreferenceLst[i].CommAmt > 0)
                     {
                         Int64 RefId = ObjreferenceLst[i].RefId__R_RefId;
-                        // NetAmt keeps the last value assigned in this loop. The second loop below
-                        // writes that value to every invoice it touches, or 0 if no reference here
-                        // had a commission.
+                        // NetAmt takes this reference's own amount.
                         NetAmt = ObjreferenceLst[i].Amount__R_Amt;
                         cn = objCmp.ConnectForReader(2);
                         // IM_RefId is set to the voucher Id only when some commission has been
@@ -343,7 +341,7 @@ namespace ABM6_Voucher.DataLayer
                         cn = objCmp.ConnectForReader(2);
                         strsql = "update invoice_master  set IM_CommDue = " + ObjInvLst[i].CommAmt + "," +
                         " IM_CommRcvd = " + ObjInvLst[i].CommRcvdAmt + ",IM_CommFlag = @CommFlag," +
-                        " IM_NetAmt = " + NetAmt + ",IM_RefId = " + Id + "";
+                        " IM_NetAmt = " + ObjInvLst[i].Amount__R_Amt + ",IM_RefId = " + Id + "";
 
                         strsql = strsql + " where IM_Id = " + RefId;
 
