@@ -20,6 +20,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public Payment ReadNew(long VoucherId)
         {
+            MySqlDataReader dsRecord = null;
             try
             {
                 Payment objData = new Payment();
@@ -36,7 +37,7 @@ namespace ABM6_Voucher.DataLayer
                 string strSQL = "select * from vouchers where V_Id=" + VoucherId;
                 MySqlCommand myCommand = new MySqlCommand(strSQL, cn);
                 // Execute the command and get dataset
-                MySqlDataReader dsRecord = myCommand.ExecuteReader();
+                dsRecord = myCommand.ExecuteReader();
 
                 // The reader is used only to test that the voucher exists. All values come from
                 // the separate oVDL reads.
@@ -96,13 +97,14 @@ namespace ABM6_Voucher.DataLayer
                     objData.Account7Amt = objWIFile8.Amount__V_Amt;
                 }
 
-                // The reader is closed only on the success path; if an exception is thrown
-                // earlier, it stays open on the connection.
+                // The reader is closed here on the success path and in the catch block on
+                // failure.
                 dsRecord.Close();
                 return objData;
             }
             catch (Exception Ex)
             {
+                if (dsRecord != null) dsRecord.Close();
                 // Every method reports failure the same way: a message box, a log entry, and null
                 // (or 0 for the int methods). Callers must check for these values instead of
                 // catching exceptions.
@@ -122,6 +124,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public Payment ReadForAdvance(long VoucherId)
         {
+            MySqlDataReader dsRecord = null;
             try
             {
                 Payment objData = new Payment();
@@ -148,7 +151,7 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlCommand myCommand = new MySqlCommand(strSQL, cn);
                 // Execute the command and get dataset
-                MySqlDataReader dsRecord = myCommand.ExecuteReader();
+                dsRecord = myCommand.ExecuteReader();
 
                 if (dsRecord.HasRows)
                 {
@@ -269,6 +272,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dsRecord != null) dsRecord.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -285,6 +289,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public Payment Read(long VoucherId)
         {
+            MySqlDataReader dsRecord = null;
             try
             {
                 Payment objData = new Payment();
@@ -304,7 +309,7 @@ namespace ABM6_Voucher.DataLayer
                 string strSQL = "select * from vouchers where V_Id=" + VoucherId + " and V_EntryType='PYMT'";
                 MySqlCommand myCommand = new MySqlCommand(strSQL, cn);
                 // Execute the command and get dataset
-                MySqlDataReader dsRecord = myCommand.ExecuteReader();
+                dsRecord = myCommand.ExecuteReader();
 
                 if (dsRecord.HasRows)
                 {
@@ -462,6 +467,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dsRecord != null) dsRecord.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -477,6 +483,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public int ReadInvId(long VoucherId, long OrderId)
         {
+            MySqlDataReader dsRecord = null;
             try
             {
                 int InvId = 0;
@@ -484,7 +491,7 @@ namespace ABM6_Voucher.DataLayer
                 // Execute the command
                 MySqlCommand myCommand = new MySqlCommand("select * from reference where R_RefId=" + VoucherId + " and R_OrderId = " + OrderId + " and R_Type='PYMT'", cn);
                 // Execute the command and get dataset
-                MySqlDataReader dsRecord = myCommand.ExecuteReader();
+                dsRecord = myCommand.ExecuteReader();
 
                 if (dsRecord.HasRows)
                 {
@@ -499,6 +506,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dsRecord != null) dsRecord.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -515,6 +523,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public Payment ReadAdvPymt(long VoucherId, long OrderId)
         {
+            MySqlDataReader dsRecord = null;
             try
             {
                 Payment objData = new Payment();
@@ -525,7 +534,7 @@ namespace ABM6_Voucher.DataLayer
                 // Execute the command
                 MySqlCommand myCommand = new MySqlCommand("select * from vouchers where V_Id=" + VoucherId + " and V_OrderId = " + OrderId + " and V_EntryType='I'", cn);
                 // Execute the command and get dataset
-                MySqlDataReader dsRecord = myCommand.ExecuteReader();
+                dsRecord = myCommand.ExecuteReader();
 
                 // The query checks both voucher id and order id, but the reads below use only the
                 // voucher id and type 'I'.
@@ -586,6 +595,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception Ex)
             {
+                if (dsRecord != null) dsRecord.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -613,10 +623,10 @@ namespace ABM6_Voucher.DataLayer
                 MySqlCommand MyCmd = new MySqlCommand(strSQL, cn);
 
                 // Holds the account ids of the payment's voucher rows so their balances can be
-                // recomputed after the rows are gone. Only ten slots exist, so an eleventh row
-                // would throw inside the read loop and the whole delete would end in the catch
-                // block, returning 0 with nothing removed.
-                string[] PrvAccId = new string[10];
+                // recomputed after the rows are gone. One slot exists for each of lines 1 to 11,
+                // so a twelfth row would throw inside the read loop and the whole delete would end
+                // in the catch block, returning 0 with nothing removed.
+                string[] PrvAccId = new string[11];
 
                 MySqlDataReader dsData = MyCmd.ExecuteReader();
                 int x = 0;
@@ -628,9 +638,10 @@ namespace ABM6_Voucher.DataLayer
                     PrvAccId[x] = val.ToString();
                     x++;
                 }
+                dsData.Close();
 
-                // A fresh connection is taken here while the reader above is still open on the
-                // earlier one; the delete and updates that follow all run on this new connection.
+                // A fresh connection is taken here after the reader above is closed; the delete
+                // and updates that follow all run on this new connection.
                 strSQL = "Delete from vouchers where V_Id=" + id + " and V_EntryType='PYMT'";
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand myCommand = new MySqlCommand(strSQL, cn);
