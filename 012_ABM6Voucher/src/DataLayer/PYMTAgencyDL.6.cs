@@ -92,8 +92,8 @@ namespace ABM6_Voucher.DataLayer
                 }
 
                 sql = "Delete from vouchers where V_Id=" + id + " and V_EntryType in ('PYMT','RCPT')";
-                // A new connection is taken here while dr13 is still open on the old one, so the
-                // delete does not run into the open reader.
+                // dr13 is closed before the connection is taken again for the deletes.
+                dr13.Close();
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand(sql, cn);
                 cmd.ExecuteNonQuery();
@@ -192,6 +192,7 @@ namespace ABM6_Voucher.DataLayer
         public List<Payment> ReadAllAgency_180620(string SDate, string EDate, int CashBankId, int CustomerId, string strStartNum, string strEndNum, long UserId, int CustomerId2, string Chqno, string DeliverFlag)
         {
 
+            MySqlDataReader dr = null;
             try
             {
                 List<Payment> lstpayment = new List<Payment>();
@@ -283,7 +284,7 @@ namespace ABM6_Voucher.DataLayer
                 command.Parameters.AddWithValue("@SDate", SDate);
                 command.Parameters.AddWithValue("@EDate", EDate);
                 command.Parameters.AddWithValue("@ChqNo", "%" + Chqno + "%");
-                MySqlDataReader dr = command.ExecuteReader();
+                dr = command.ExecuteReader();
                 if (dr.HasRows)
                 {
                     while (dr.Read())
@@ -394,6 +395,7 @@ namespace ABM6_Voucher.DataLayer
                 LogMessage = string.Format("Err ~ {0} ~  {1}()  :   {2} Source : {3}", this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, ex.Source);
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null) dr.Close();
                 // null rather than an empty list signals failure, so callers must check for it.
                 return null;
             }
