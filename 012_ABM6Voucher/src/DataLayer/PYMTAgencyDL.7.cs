@@ -25,7 +25,7 @@ namespace ABM6_Voucher.DataLayer
             List<Payment> arrList = new List<Payment>();
             string strSql;
             MySqlCommand cmd;
-            MySqlDataReader drSupplier;
+            MySqlDataReader drSupplier = null;
             Payment objVchHdr;
             
             try
@@ -323,7 +323,7 @@ namespace ABM6_Voucher.DataLayer
                     }
                 }// If drSupplier.HasRows
 
-                // The reader is closed only on success; when an exception is thrown it stays open.
+                // The reader is closed here on success and in the catch block when an exception is thrown.
                 drSupplier.Close();
 
 
@@ -332,6 +332,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (drSupplier != null && !drSupplier.IsClosed) drSupplier.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   "+ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -350,7 +351,7 @@ namespace ABM6_Voucher.DataLayer
             List<Payment> arrList = new List<Payment>();
             string strSql;
             MySqlCommand cmd;
-            MySqlDataReader drSupplier;
+            MySqlDataReader drSupplier = null;
             Payment objVchHdr;
 
             try
@@ -577,6 +578,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (drSupplier != null && !drSupplier.IsClosed) drSupplier.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   "+ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
