@@ -16,6 +16,7 @@ namespace ABM6_Voucher.DataLayer
     {
         public List<Payment> ReadAllAgency_270121(string SDate, string EDate, int CashBankId, int CustomerId, string strStartNum, string strEndNum, long UserId, int CustomerId2, string Chqno, string DeliverFlag, string CustCity,string SuppCity, long AgentId,string CommStatus)
         {
+            MySqlDataReader dt = null;
             try
             {
                 List<Payment> cList = new List<Payment>();
@@ -200,7 +201,7 @@ namespace ABM6_Voucher.DataLayer
                 {
                     cmd_pan.Parameters.AddWithValue("@ChqNo", "%" + Chqno + "%");
                 }
-                MySqlDataReader dt = cmd_pan.ExecuteReader();
+                dt = cmd_pan.ExecuteReader();
                 while (dt.Read())
                 {
                     Payment oLoad = new Payment();
@@ -311,6 +312,7 @@ namespace ABM6_Voucher.DataLayer
 
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 // On any error the user sees a message, the error is logged and null is returned,
                 // so callers must expect null as well as an empty list.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -332,6 +334,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public List<Payment> ReadAllAgency_1(string SDate, string EDate, int CashBankId, int CustomerId, string strStartNum, string strEndNum, long UserId, int CustomerId2, string Chqno, string DeliverFlag)
         {
+            MySqlDataReader dt = null;
             try
             {
                 List<Payment> cList = new List<Payment>();
@@ -401,9 +404,9 @@ namespace ABM6_Voucher.DataLayer
                 {
                     strSQL += "   JOIN    ";
                     strSQL += "   (select R_Id,R_Type from  reference";
-                    // This reference filter does not check R_Type, so any reference row carrying
-                    // the customer id can match; the join condition on entry type then narrows it.
-                    strSQL += "  where R_Acc2Id = " + CustomerId2 + "";
+                    // This reference filter keeps only payment reference rows carrying the
+                    // customer id; the join condition on entry type then narrows it.
+                    strSQL += "  where R_Type ='PYMT' and R_Acc2Id = " + CustomerId2 + "";
                     strSQL += "     Group by R_Id)A ON  M.V_Id =  A.R_Id  AND  M.V_EntryType = A.R_Type ";
                 }
 
@@ -433,7 +436,7 @@ namespace ABM6_Voucher.DataLayer
                 {
                     cmd_pan.Parameters.AddWithValue("@ChqNo", "%" + Chqno + "%");
                 }
-                MySqlDataReader dt = cmd_pan.ExecuteReader();
+                dt = cmd_pan.ExecuteReader();
                 // When there are no rows an empty list is returned, not null.
                 if (dt.HasRows)
                 {
@@ -532,6 +535,7 @@ namespace ABM6_Voucher.DataLayer
 
             catch (Exception ex)
             {
+                if (dt != null && !dt.IsClosed) dt.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
