@@ -69,7 +69,7 @@ namespace ABM6_Voucher.DataLayer
                 if (UserId > 0) { query = query + " and A.V_UserId = " + UserId + "  "; }
                 if (CashBankId > 0) { query = query + " and A.V_ID = B.V_Id "; }
 
-                if (SDate != null && EDate != null)
+                if (!string.IsNullOrEmpty(SDate) && !string.IsNullOrEmpty(EDate))
                 {
                     // This ORDER BY is added only when both dates are given. The outer ORDER BY at
                     // line 80 is the one that fixes the final row order either way.
@@ -332,6 +332,7 @@ namespace ABM6_Voucher.DataLayer
                 // One extra query runs per header row to spread its lines into the AccNAmt columns
                 // by serial number. A column stays DBNull when the voucher has no line with that
                 // number.
+                string mainQuery = query;
                 for (i = 0; i < dt.Rows.Count; i++)
                 {
                     voucherId = dt.Rows[i]["V_Id"].ToString();
@@ -387,9 +388,9 @@ namespace ABM6_Voucher.DataLayer
                         }
                     }
                 }
-                // The last query run is overwritten inside the loop. The returned text is the main
-                // select only when dt ends up with no rows.
-                return query;
+                // The query variable is overwritten inside the loop, so the main select is kept
+                // aside and returned.
+                return mainQuery;
             }
             catch (Exception ex)
             {
