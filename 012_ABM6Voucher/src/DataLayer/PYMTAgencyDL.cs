@@ -399,6 +399,7 @@ namespace ABM6_Voucher.DataLayer
                         RefNo = long.Parse(dr1["R_RefId"].ToString());
                     }
                 }
+                dr1.Close();
 
                 string sqlUpt = "";
                 // The invoice this payment used to settle is marked not cleared before the
