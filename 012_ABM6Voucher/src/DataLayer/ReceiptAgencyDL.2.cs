@@ -270,7 +270,10 @@ namespace ABM6_Voucher.DataLayer
 
                 // Runs even for an empty list. The master references for this ID are cleared
                 // first, so an empty list leaves none.
-                Save_Reference_Master_TransactionBRIBERIO(ref ObjreferenceMLst, Id, RecId);
+                if (Save_Reference_Master_TransactionBRIBERIO(ref ObjreferenceMLst, Id, RecId) == 0 && ObjreferenceMLst.Any(r => r.Amount__R_Amt > 0))
+                {
+                    return 0;
+                }
 
                 return Id;
             }
