@@ -83,7 +83,8 @@ namespace ABM6_Voucher.DataLayer
 
                         cmd.CommandText = CmdText;
                         cmd.Connection = cn;
-                        cmd.ExecuteNonQuery();
+                        if (refParams.Count > 0)
+                            cmd.ExecuteNonQuery();
 
                     }
                     cn = objCmp.ConnectForReader(2);
