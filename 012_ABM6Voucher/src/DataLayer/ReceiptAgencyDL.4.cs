@@ -98,7 +98,8 @@ namespace ABM6_Voucher.DataLayer
                     strupdate1 += " where IM_Id in (" + strInvId + ") ";
 
                     MySqlCommand cmdupdate1 = new MySqlCommand(strupdate1, cn);
-                    cmdupdate1.ExecuteNonQuery();
+                    if (strInvId != "")
+                        cmdupdate1.ExecuteNonQuery();
                 }
 
                 // This also clears invoices whose IM_courier holds this receipt id, even when no
@@ -172,7 +173,7 @@ namespace ABM6_Voucher.DataLayer
 
                 //Delete reference details
 
-                sql = "delete from reference_details where RD_Id = " + id.ToString() + " And RD_Type = 'RCPT'";
+                sql = "delete from reference_details where RD_Id = " + id.ToString() + " And RD_Type = 'RCPTD'";
 
 
                 cmd = new MySqlCommand(sql, cn);
