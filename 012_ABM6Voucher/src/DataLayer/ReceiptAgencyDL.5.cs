@@ -17,6 +17,7 @@ namespace ABM6_Voucher.DataLayer
         //Code for getting Discount Amount from the database 
         public double GetDiscAmountBRIBERIO(long Id, ref double GRAmt, ref double RDAmt, ref double DiscAmt, ref double CDAmt, ref double BroAmt, ref double IntAmt, ref double CashAmt)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(1);
@@ -25,7 +26,7 @@ namespace ABM6_Voucher.DataLayer
                 // so the header row never reaches the switch below.
                 string s = " select * from vouchers where V_Id = " + Id + " and V_EntryType = 'RCPTD' and V_SrNo not in(9) ";
                 MySqlCommand m2 = new MySqlCommand(s, cn);
-                MySqlDataReader dr = m2.ExecuteReader();
+                dr = m2.ExecuteReader();
                 double FinalAmount = 0;
                 // Each serial number fills one slot: 1 is the returned total and 2 to 8 go to the
                 // ref parameters in order. A ref parameter keeps the caller's value when its
@@ -76,6 +77,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -109,6 +111,7 @@ namespace ABM6_Voucher.DataLayer
 
         public referenceM referenceName(long Id, string RefFlag)
         {
+            MySqlDataReader dr = null;
             try
             {
                 referenceM objrfm = new referenceM(objCmp, oGlobal);
@@ -126,7 +129,7 @@ namespace ABM6_Voucher.DataLayer
                 MySqlCommand cm = new MySqlCommand(s, cn);
                 cm.Parameters.AddWithValue("@RefFlag", RefFlag);
 
-                MySqlDataReader dr = cm.ExecuteReader();
+                dr = cm.ExecuteReader();
                 // If several rows match, the last one read wins.
                 while (dr.Read())
                 {
@@ -161,12 +164,14 @@ namespace ABM6_Voucher.DataLayer
                     objrfm.CustAdd = dr["CustAdd"].ToString();
                     objrfm.SuppAdd = dr["SuppAdd"].ToString();
                 }
+                dr.Close();
                 // The returned object is never null on success, even when nothing matched. Callers
                 // must look at its fields to tell whether a row was found.
                 return objrfm;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -206,6 +211,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public void InsertData_In_RPTVoucherForReceipt(long Id, string Type, char WithAdd)
         {
+            MySqlDataReader Dreader = null;
             try
             {
                 RPTvouchers objymn = new RPTvouchers(objCmp, oGlobal);
@@ -217,7 +223,7 @@ namespace ABM6_Voucher.DataLayer
                 MySqlCommand cmd = new MySqlCommand(str, cn);
                 cmd.Parameters.AddWithValue("@EntryType", Type);
 
-                MySqlDataReader Dreader = cmd.ExecuteReader();
+                Dreader = cmd.ExecuteReader();
                 while (Dreader.Read())
                 {
                     int S = int.Parse(Dreader["V_SrNo"].ToString());
@@ -352,6 +358,7 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception ex)
             {
+                if (Dreader != null) Dreader.Close();
                 // Errors are only shown and logged. A print row saved before the failure stays in
                 // the table.
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
