@@ -13,6 +13,7 @@ namespace ABM6_Voucher.DataLayer
         //-------------------------------------------
         public void InsertData_In_RPTVoucherFOrReceiptPrinting(long Id, string RFlag, char WithAdd )
         {
+            MySqlDataReader dt = null, dtACC = null;
 
             // Any exception below is shown in a message box and written to the exception log, not
             // rethrown, so a caller cannot tell a failed print preparation from a successful one.
@@ -47,7 +48,7 @@ namespace ABM6_Voucher.DataLayer
                 // again.
                 strQry = strQry + " order by A.V_Date,A.V_VchNo ";
                 MySqlCommand cmd = new MySqlCommand(strQry, this.cn);
-                MySqlDataReader dt = cmd .ExecuteReader ();
+                dt = cmd .ExecuteReader ();
 
                 while (dt.Read())
                 {
@@ -100,7 +101,7 @@ namespace ABM6_Voucher.DataLayer
                     MySqlCommand cmdACC = new MySqlCommand(strQry, this.cn);
                     cmdACC.Parameters.AddWithValue("@RFlag", RFlag);
 
-                    MySqlDataReader dtACC = cmdACC.ExecuteReader();
+                    dtACC = cmdACC.ExecuteReader();
 
                     while (dtACC.Read())
                     {
@@ -199,6 +200,8 @@ namespace ABM6_Voucher.DataLayer
             }
             catch (Exception e)
             {
+                if (dt != null) dt.Close();
+                if (dtACC != null) dtACC.Close();
                 LogMessage =  "Err ~ " + GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
                 MessageBox.Show(LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
