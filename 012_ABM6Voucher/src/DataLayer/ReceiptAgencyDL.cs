@@ -26,6 +26,8 @@ namespace ABM6_Voucher.DataLayer
         string LogMessage = "";
         VoucherDL oVDL;
         AmiDataDL ObjAmiDL;
+        // Invoices the saved receipt settled before this save; their totals are rebuilt as well.
+        List<long> OldRefIds = new List<long>();
 
         public ReceiptAgencyDL(LorraTor.Company ObjC, LorraTor.ABM6_Global OG)
         {
@@ -429,7 +431,7 @@ namespace ABM6_Voucher.DataLayer
         /// For each settled reference with a positive amount, this rebuilds the charge columns and
         /// net amount of invoice_master row RefId from every reference_transaction row with that
         /// RefId and type. The invoice total is rebuilt from scratch, not adjusted by this receipt
-        /// alone.
+        /// alone. An invoice the receipt settled before is rebuilt as well, even at a zero amount.
         /// </summary>
         public void Update_NetAmountIn_invoice_master(ref List<referenceM> ObjreferenceLst, long Id)
         {
@@ -438,7 +440,7 @@ namespace ABM6_Voucher.DataLayer
                 string sqry = "";
                 for (int j = 0; j < ObjreferenceLst.Count; j++)
                 {
-                    if (ObjreferenceLst[j].Amount__R_Amt > 0)
+                    if (ObjreferenceLst[j].Amount__R_Amt > 0 || OldRefIds.Contains(ObjreferenceLst[j].RefId__R_RefId))
                     {
                         long IM_Id = ObjreferenceLst[j].RefId__R_RefId;
 
@@ -537,34 +539,37 @@ namespace ABM6_Voucher.DataLayer
                 AmiData objtvmD = new AmiData();
 
                 cn = objCmp.ConnectForReader(0);
-                // Reads the R_RefId of the first existing reference row for this receipt, if there
-                // is one, so its invoice can be marked not cleared before the receipt's references
-                // are rebuilt.
+                // Reads the R_RefId of every existing reference row for this receipt, so their
+                // invoices can be marked not cleared before the receipt's references are rebuilt.
                 MySqlCommand cmd1 = new MySqlCommand("Select R_RefId from reference where R_Id=@Id and R_Type='RCPT'", cn);
                 cmd1.Parameters.AddWithValue("@Id", Id);
                 MySqlDataReader dr;
                 
                 long RefId = 0;
+                OldRefIds = new List<long>();
                 dr = cmd1.ExecuteReader();
-                if (dr.HasRows == true)
+                while (dr.Read())
                 {
-                    dr.Read();
                     if (dr["R_RefId"].ToString() != "" && dr["R_RefId"] != null)
                     {
                         RefId = long.Parse(dr["R_RefId"].ToString());
+                        OldRefIds.Add(RefId);
                     }
 
                 }
+                dr.Close();
 
                 string Qry = "";
-                // Marks the earlier invoice as not cleared. When the receipt has no stored
-                // reference, RefId stays 0 and the update matches invoices with R_Id 0. Entries
-                // flagged 'T' below set the cleared flag again.
+                // Marks each earlier invoice as not cleared. Entries flagged 'T' below set the
+                // cleared flag again.
                 Qry = " Update reference Set R_Clear='F' where R_Id =  @RefId and R_Type in ('I','IO')";
                 cn = objCmp.ConnectForReader(0);
-                MySqlCommand cmdDelAct = new MySqlCommand(Qry, cn);
-                cmdDelAct.Parameters.AddWithValue("@RefId", RefId);
-                cmdDelAct.ExecuteNonQuery();
+                foreach (long OldRefId in OldRefIds)
+                {
+                    MySqlCommand cmdDelAct = new MySqlCommand(Qry, cn);
+                    cmdDelAct.Parameters.AddWithValue("@RefId", OldRefId);
+                    cmdDelAct.ExecuteNonQuery();
+                }
 
                 Qry = "Delete from reference where R_Id=@Id and R_Type='RCPT'";
                 MySqlCommand cmdDelMst = new MySqlCommand(Qry, cn);
