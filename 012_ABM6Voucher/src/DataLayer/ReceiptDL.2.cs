@@ -27,22 +27,23 @@ namespace ABM6_Voucher.DataLayer
                 int CountRmCompBillLst = ObjreferenceLst.Count;
                 AmiData ObjAmiData = new AmiData();
                 cn  = objCmp.ConnectForReader(0);
-                // This reads only the first RCPTC row for this Id. Its R_RefId text goes straight
-                // into the IN (...) list below, so it must hold one id or a comma-separated list
+                // This reads every RCPTC row for this Id. Each R_RefId text goes straight
+                // into the IN (...) list below, so each must hold one id or a comma-separated list
                 // of ids.
                 MySqlCommand cmd = new MySqlCommand( "Select R_RefId from reference where R_Id=" + Id.ToString() + " and R_Type='RCPTC'",cn);
                  MySqlDataReader Rdr; string RefIds= "";
                 Rdr = cmd.ExecuteReader();
                 if (Rdr.HasRows == true)
                 {
-                    Rdr.Read();
-                    // An empty R_RefId leaves RefIds as "", and the un-clear step is skipped.
+                    while (Rdr.Read())
+                    // Empty R_RefId values are skipped; if all are empty RefIds stays "", and the un-clear step is skipped.
                     if (Rdr["R_RefId"].ToString()!="" && Rdr["R_RefId"]!=null)
                     {
 
-                        RefIds=Rdr["R_RefId"].ToString();
+                        RefIds = (RefIds == "") ? Rdr["R_RefId"].ToString() : RefIds + "," + Rdr["R_RefId"].ToString();
                     }
                 }
+                Rdr.Close();
                 string SqlQry = "";
                 if (RefIds!="")
                 {
