@@ -69,6 +69,7 @@ namespace ABM6_Voucher.DataLayer
                         arr[i] = acid.ToString();
                         i++;
                     }
+                    rs.Close();
 
                     string sQry = "Delete from vouchers where V_Id=" + id + " and V_EntryType='RCPT' and V_SrNo Not in (1,9)";
                     cn = objCmp.ConnectForReader();
@@ -205,6 +206,7 @@ namespace ABM6_Voucher.DataLayer
                     arr[i] = acid.ToString();
                     i++;
                 }
+                rs.Close();
 
                 //delet voucher
                 cn = objCmp.ConnectForReader(1);
