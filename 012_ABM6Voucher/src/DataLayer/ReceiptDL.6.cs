@@ -514,6 +514,7 @@ namespace ABM6_Voucher.DataLayer
                         msDRR.Close();
                     }
                 }
+                msDR.Close();
             }
             catch (Exception ex)
             {
