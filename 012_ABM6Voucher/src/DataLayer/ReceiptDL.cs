@@ -216,10 +216,10 @@ namespace ABM6_Voucher.DataLayer
                 vou2.Amount__V_Amt = oReceipt.Account2Amt;
                 vou2.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou2.Amount__V_Amt, string.Empty);
                 vou2.AmountSign__V_Sign = oReceipt.Account2Sign;
-                // For lines 2 to 8, a negative amount always becomes a credit of the absolute
-                // value, whatever sign the caller supplied. For example, -40 with sign "D" is
-                // stored as 40 "C".
-                if (vou2.Amount__V_Amt < 0) { vou2.AmountSign__V_Sign = "C"; vou2.Amount__V_Amt = vou2.Amount__V_Amt * -1; }
+                // For lines 2 to 8, a negative amount is stored as its absolute value with the
+                // supplied sign flipped. For example, -40 with sign "D" is stored as 40 "C", and
+                // -40 with sign "C" is stored as 40 "D".
+                if (vou2.Amount__V_Amt < 0) { vou2.AmountSign__V_Sign = vou2.AmountSign__V_Sign == "C" ? "D" : "C"; vou2.Amount__V_Amt = vou2.Amount__V_Amt * -1; }
                 vou2.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou2.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou2.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -242,7 +242,7 @@ namespace ABM6_Voucher.DataLayer
                 vou3.Amount__V_Amt = oReceipt.Account3Amt;
                 vou3.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou3.Amount__V_Amt, string.Empty);
                 vou3.AmountSign__V_Sign = oReceipt.Account3Sign;
-                if (vou3.Amount__V_Amt < 0) { vou3.AmountSign__V_Sign = "C"; vou3.Amount__V_Amt = vou3.Amount__V_Amt * -1; }
+                if (vou3.Amount__V_Amt < 0) { vou3.AmountSign__V_Sign = vou3.AmountSign__V_Sign == "C" ? "D" : "C"; vou3.Amount__V_Amt = vou3.Amount__V_Amt * -1; }
                 vou3.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou3.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou3.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -266,7 +266,7 @@ namespace ABM6_Voucher.DataLayer
                 vou4.Amount__V_Amt = oReceipt.Account4Amt;
                 vou4.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou4.Amount__V_Amt, string.Empty);
                 vou4.AmountSign__V_Sign = oReceipt.Account4Sign;
-                if (vou4.Amount__V_Amt < 0) { vou4.AmountSign__V_Sign = "C"; vou4.Amount__V_Amt = vou4.Amount__V_Amt * -1; }
+                if (vou4.Amount__V_Amt < 0) { vou4.AmountSign__V_Sign = vou4.AmountSign__V_Sign == "C" ? "D" : "C"; vou4.Amount__V_Amt = vou4.Amount__V_Amt * -1; }
                 vou4.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou4.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou4.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -289,7 +289,7 @@ namespace ABM6_Voucher.DataLayer
                 vou5.Amount__V_Amt = oReceipt.Account5Amt;
                 vou5.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou5.Amount__V_Amt, string.Empty);
                 vou5.AmountSign__V_Sign = oReceipt.Account5Sign;
-                if (vou5.Amount__V_Amt < 0) { vou5.AmountSign__V_Sign = "C"; vou5.Amount__V_Amt = vou5.Amount__V_Amt * -1; }
+                if (vou5.Amount__V_Amt < 0) { vou5.AmountSign__V_Sign = vou5.AmountSign__V_Sign == "C" ? "D" : "C"; vou5.Amount__V_Amt = vou5.Amount__V_Amt * -1; }
                 vou5.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou5.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou5.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -313,7 +313,7 @@ namespace ABM6_Voucher.DataLayer
                 vou6.Amount__V_Amt = oReceipt.Account6Amt;
                 vou6.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou6.Amount__V_Amt, string.Empty);
                 vou6.AmountSign__V_Sign = oReceipt.Account6Sign;
-                if (vou6.Amount__V_Amt < 0) { vou6.AmountSign__V_Sign = "C"; vou6.Amount__V_Amt = vou6.Amount__V_Amt * -1; }
+                if (vou6.Amount__V_Amt < 0) { vou6.AmountSign__V_Sign = vou6.AmountSign__V_Sign == "C" ? "D" : "C"; vou6.Amount__V_Amt = vou6.Amount__V_Amt * -1; }
                 vou6.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou6.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou6.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -337,7 +337,7 @@ namespace ABM6_Voucher.DataLayer
                 vou7.Amount__V_Amt = oReceipt.Account7Amt;
                 vou7.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou7.Amount__V_Amt, string.Empty);
                 vou7.AmountSign__V_Sign = oReceipt.Account7Sign;
-                if (vou7.Amount__V_Amt < 0) { vou7.AmountSign__V_Sign = "C"; vou7.Amount__V_Amt = vou7.Amount__V_Amt * -1; }
+                if (vou7.Amount__V_Amt < 0) { vou7.AmountSign__V_Sign = vou7.AmountSign__V_Sign == "C" ? "D" : "C"; vou7.Amount__V_Amt = vou7.Amount__V_Amt * -1; }
                 vou7.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou7.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou7.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
@@ -361,7 +361,7 @@ namespace ABM6_Voucher.DataLayer
                 vou8.Amount__V_Amt = oReceipt.Account8Amt;
                 vou8.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(vou8.Amount__V_Amt, string.Empty);
                 vou8.AmountSign__V_Sign = oReceipt.Account8Sign;
-                if (vou8.Amount__V_Amt < 0) { vou8.AmountSign__V_Sign = "C"; vou8.Amount__V_Amt = vou8.Amount__V_Amt * -1; }
+                if (vou8.Amount__V_Amt < 0) { vou8.AmountSign__V_Sign = vou8.AmountSign__V_Sign == "C" ? "D" : "C"; vou8.Amount__V_Amt = vou8.Amount__V_Amt * -1; }
                 vou8.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
                 vou8.ChqNo__V_ChqNo = oReceipt.ChqNo__V_ChqNo;
                 vou8.ChqDate__V_ChqDate = oReceipt.ChqDate__V_ChqDate;
