@@ -388,7 +388,7 @@ namespace ABM6_Voucher.DataLayer
                     ojobwork.RecordId__V_RecId = Stax.RecordId__V_RecId;
                     ojobwork.SerialNumber__V_SrNo = 0;
                     ojobwork.VoucherDate__V_Date = Stax.VoucherDate__V_Date;
-                    ojobwork.VchFlag__V_VchFlag = ojobwork.VchFlag__V_VchFlag;
+                    ojobwork.VchFlag__V_VchFlag = Stax.VchFlag__V_VchFlag;
                     ojobwork.AccountId__V_AccId = 0;
                     ojobwork.Amount__V_Amt = Stax.Amount__V_Amt;
                     ojobwork.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ojobwork.Amount__V_Amt,"");
