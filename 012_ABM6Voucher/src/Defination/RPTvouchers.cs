@@ -259,9 +259,9 @@ namespace ABM6_Voucher.Defination
         /// <summary>
         /// Saves the record passed in, which need not be this instance, as a new row. Only the DL
         /// and table name come from this instance. The passed record's own table name is the one
-        /// set in its constructor.
+        /// set in its constructor. It returns the insert result: 1 when saved, 0 or 9 when not.
         /// </summary>
-        public void SaveIntoRptvouchers(RPTvouchers objRPTVch)
+        public int SaveIntoRptvouchers(RPTvouchers objRPTVch)
         {
             try
             {
@@ -274,17 +274,17 @@ namespace ABM6_Voucher.Defination
                 AmiData objAMI = new AmiData();
                 objAMI = objRPTVch;
                 objAMI.SaveFlag = "New";
-                // The insert result is not checked or returned, so callers cannot tell from this
-                // method whether a row was written.
                 int iInsert = this.ObjAmiDL.Save(objAMI);
+                return iInsert;
             }
             catch (Exception err)
             {
-                // Any failure is shown in a message box and then swallowed, so the caller goes on
-                // as if the save succeeded. Because it opens a dialog, this method needs a UI
+                // Any failure is shown in a message box and then returned as 0, so a failed save
+                // is not taken as a success. Because it opens a dialog, this method needs a UI
                 // thread. The text names a different class and method than this one, so search for
                 // that string when tracing these errors.
                 MessageBox.Show("Err ~ RptFinalAccount : SaveIntoRptFinalAccounts " + err.Message);
+                return 0;
             }
         }
     }
