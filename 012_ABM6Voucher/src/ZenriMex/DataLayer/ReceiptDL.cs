@@ -305,7 +305,7 @@ namespace ABM6_Voucher.DataLayer
         /// </summary>
         public void Update_NetAmountIn_invoice_master(ref List<referenceM> ObjreferenceLst, long Id)
         {
-
+            MySqlDataReader dr = null;
             try
             {
 
@@ -327,7 +327,7 @@ namespace ABM6_Voucher.DataLayer
                         // the voucher numbers of that group.
                         sql = " SELECT sum(RT.R_Amt) R_Amt,max(R.R_Date) R_Date,R.R_Type , Group_concat(R.R_No) VchNo,RT.R_AccId from reference_transaction RT ,reference R  where  RT.R_RefId = R.R_RefId   and R.R_Id = RT.R_Id    and R.R_Type = RT.R_Type    and R.R_Type not in ('SR','CN')   and RT.R_RefId =  " + ObjreferenceLst[i].RefId__R_RefId + "  and R.R_RefType = 'I'  Group by RT.R_AccId,RT.R_Type";
                         MySqlCommand cmd = new MySqlCommand(sql, cn);
-                        MySqlDataReader dr = cmd.ExecuteReader();
+                        dr = cmd.ExecuteReader();
                         string Rmk = "";
                         while (dr.Read())
                         {
@@ -427,6 +427,7 @@ namespace ABM6_Voucher.DataLayer
                 this.LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
+                if (dr != null) dr.Close();
             }
         }
 
@@ -444,9 +445,9 @@ namespace ABM6_Voucher.DataLayer
             {
 
                 String _val = RetVal.Substring(0, RetVal.IndexOf(','));
-                // The test is a substring match on the text kept so far, so a piece that is
-                // contained in an earlier one (such as "2" after "12") is dropped too.
-                if (!(_RetStr.Contains(_val)))
+                // The test matches whole comma-separated pieces kept so far, so "2" after "12" is
+                // still kept.
+                if (!(("," + _RetStr).Contains("," + _val + ",")))
                 {
                     _RetStr = _RetStr + _val + ",";
                 }
@@ -585,6 +586,7 @@ namespace ABM6_Voucher.DataLayer
 
 
                 }
+                dr.Close();
                 _Qry = "Delete from reference where R_Id=" + Id.ToString() + " and R_Type='RCPT'";
                 if (RefId > 0)
                 {
