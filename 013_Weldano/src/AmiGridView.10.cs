@@ -120,7 +120,7 @@ namespace Weldano
 							// "=50" is a fixed amount of 50.00.
 							if (StrDisc.Contains("%")) {
 								string pDis = StrDisc.ToString();
-								pDis = pDis.Replace("=", string.Empty);
+								pDis = pDis.Replace("%", string.Empty).Replace("=", string.Empty);
 								if (pDis.Trim().Length > 0) {
 									double pValue = double.Parse(pDis.ToString());
 									DiscBefTaxAmt = GrossAmt * pValue / 100;
@@ -480,7 +480,8 @@ namespace Weldano
 						}
 					}
 				}
-			} catch (Exception) {
+			} catch (Exception ex) {
+				MessageBox.Show(ex.Message);
 			}
 		}
 
