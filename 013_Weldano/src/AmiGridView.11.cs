@@ -12,8 +12,8 @@ namespace Weldano
         /// <summary>
         /// Recalculates every item row and the 33-row footer block in place; the footer must sit at
         /// the bottom in fixed order, because every footer cell is found as an offset from
-        /// dg.Rows.Count. Any exception is swallowed, so a failure part way through leaves the grid
-        /// half updated with no error shown.
+        /// dg.Rows.Count. Any exception is shown in a message box, and a failure part way through
+        /// leaves the grid half updated.
         /// </summary>
         static void PurchaseGridCalculate_GST_BELLEVIOOnce(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
         {
@@ -131,12 +131,11 @@ namespace Weldano
 
                             // The discount text in column 40 may be "n%" for a percentage of the
                             // charges, "=n" for a fixed amount, or a bare number, which also
-                            // counts as a percentage. A "%" left in the text makes double.Parse
-                            // throw, and the catch then ends the method.
+                            // counts as a percentage.
                             if (tCharge.Contains("%"))
                             {
                                 string t = tCharge.ToString();
-                                t = t.Replace("=", string.Empty);
+                                t = t.Replace("%", string.Empty);
                                 if (t.Trim().Length > 0)
                                 {
                                     comm = double.Parse(t.ToString());
@@ -657,7 +656,7 @@ namespace Weldano
             }
             catch (Exception Ex)
             {
-                ;
+                MessageBox.Show(Ex.Message);
             }
         }
     }
