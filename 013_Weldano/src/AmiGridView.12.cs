@@ -155,9 +155,9 @@ namespace Weldano
                             {
                                 double.TryParse("0.00", out dblInputGSTCrAmt);
                             }
-                            // Column 31 is only read when present. A null cell keeps the sign flag
-                            // from the previous item row, because the variable is not reset per
-                            // row.
+                            // Column 31 is only read when present. A null cell leaves the sign
+                            // flag empty, because the variable is reset for each row.
+                            sSignFlag = "";
                             if ((dg[31, i].Value != null))
                             {
                                 sSignFlag = dg[31, i].Value.ToString();
@@ -210,12 +210,12 @@ namespace Weldano
                             if (sFormulaChar.Contains("%"))
                             {
                                 string sCalValue = sFormulaChar.ToString();
-                                sCalValue = sCalValue.Replace("=", string.Empty);
+                                sCalValue = sCalValue.Replace("=", string.Empty).Replace("%", string.Empty);
                                 if (sCalValue.Trim().Length > 0)
                                 {
-                                    // Only "=" is stripped, so the text must still parse as a
-                                    // number here. If it does not, double.Parse throws and the
-                                    // method stops.
+                                    // Only "=" and "%" are stripped, so the text must still parse
+                                    // as a number here. If it does not, double.Parse throws and
+                                    // the method stops.
                                     dblTDSDRAmount = double.Parse(sCalValue.ToString());
                                     dblCGSTamt = dblcess * dblTDSDRAmount / 100;
                                 }
@@ -260,7 +260,7 @@ namespace Weldano
 
                             // Tax amounts are worked out only for registered parties or reverse
                             // charge. Otherwise each of the four tax amounts stays 0 for the row,
-                            // though the grid cells keep whatever they held.
+                            // and the grid cells are set to 0 as well.
                             if (strGSTType == "Registered" || ReverseFlag == true)
                             {
                                 // A non-zero amount already in the cell is kept as entered. Only
@@ -286,6 +286,10 @@ namespace Weldano
                                 // computed one, flows into the row and grand totals.
                                 dblsgstamt = System.Convert.ToDouble(dg[47, i].Value);
                                 dblsgstamt = System.Math.Round(dblsgstamt, iDecPlace, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[47, i].Value = dblsgstamt;
                             }
 
                             if ((dg[48, i].Value != null) && dg[48, i].Value.ToString() != "")
@@ -317,6 +321,10 @@ namespace Weldano
                                 dblGSTAmt2 = System.Convert.ToDouble(dg[49, i].Value);
                                 dblGSTAmt2 = System.Math.Round(dblGSTAmt2, iDecPlace, MidpointRounding.AwayFromZero);
                             }
+                            else
+                            {
+                                dg[49, i].Value = dblGSTAmt2.ToString();
+                            }
 
                             if ((dg[50, i].Value != null) && dg[50, i].Value.ToString() != "")
                             {
@@ -343,6 +351,10 @@ namespace Weldano
                                 dblIGSTamt = System.Convert.ToDouble(dg[51, i].Value);
                                 dblIGSTamt = System.Math.Round(dblIGSTamt, iDecPlace, MidpointRounding.AwayFromZero);
                             }
+                            else
+                            {
+                                dg[51, i].Value = dblIGSTamt;
+                            }
 
                             if ((dg[53, i].Value != null) && dg[53, i].Value.ToString() != "")
                             {
@@ -368,6 +380,10 @@ namespace Weldano
 
                                 dblROAmt = System.Convert.ToDouble(dg[54, i].Value);
                                 dblROAmt = System.Math.Round(dblROAmt, iDecPlace, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[54, i].Value = dblROAmt;
                             }
                             // The row's total tax is the sum of the four tax columns. For example,
                             // 81 + 81 + 0 + 0 = 162 goes to column 52, and 900 + 162 = 1062 goes
