@@ -98,6 +98,10 @@ namespace Weldano
                             {
                                 TdsBothFlag = dg[31, i].Value.ToString();
                             }
+                            else
+                            {
+                                TdsBothFlag = "";
+                            }
                             if (dg[34, i].Value != null)
                             {
                                 double.TryParse(dg[34, i].Value.ToString(), out dRate);
@@ -629,7 +633,7 @@ namespace Weldano
                 // "T-05" the running section totals. Other codes are left as they are.
                 for (i = dg.Rows.Count - intRowCount; i <= dg.Rows.Count - 1; i++)
                 {
-                    if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         switch (dg[1, i].Value.ToString())
                         {
