@@ -111,7 +111,7 @@ namespace Weldano
                             if (Discountpercentagevalue.Contains("%"))
                             {
                                 string discountpercentamount = Discountpercentagevalue.ToString();
-                                discountpercentamount = discountpercentamount.Replace("=", string.Empty);
+                                discountpercentamount = discountpercentamount.Replace("%", string.Empty);
                                 if (discountpercentamount.Trim().Length > 0)
                                 {
                                     Discount = double.Parse(discountpercentamount.ToString());
@@ -569,8 +569,9 @@ namespace Weldano
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
