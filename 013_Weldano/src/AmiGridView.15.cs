@@ -88,6 +88,10 @@ namespace Weldano
                             {
                                 Operation = dg[31, i].Value.ToString();
                             }
+                            else
+                            {
+                                Operation = "";
+                            }
 
                             if (dg[34, i].Value != null)
                             {
@@ -297,11 +301,7 @@ namespace Weldano
                                             string dblVaalueInt = dblVal.ToString();
                                             double dblVal1 = Convert.ToDouble(dblVaalueInt.Substring(0, dblVaalueInt.IndexOf(".")));
 
-                                            if (dblVal1 % 2 == 0)
-                                            {
-                                                
-                                                dblVal = dblVal+1;
-                                            }
+                                            dblVal = dblVal1 + 1;
                                         }
                                     }
                                     else if (Microsoft.VisualBasic.Strings.UCase(GSTTDSRndMethod) == "H")
@@ -481,11 +481,11 @@ namespace Weldano
                 dg[55, dg.Rows.Count - RowCnt + 32].Value = RoundOffAmt;
 
                 // This pass writes into column 5 of the T-0x rows the base that the next
-                // recalculation reads as RtnAmt. Unlike the earlier pass, it does not check column
-                // 10 for null.
+                // recalculation reads as RtnAmt. Like the earlier pass, it skips rows whose
+                // column 10 is null.
                 for (i = dg.Rows.Count - RowCnt; i <= dg.Rows.Count - 1; i++)
                 {
-                    if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         switch (dg[1, i].Value.ToString())
                         {
