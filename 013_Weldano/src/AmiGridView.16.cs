@@ -559,8 +559,8 @@ namespace Weldano
 
                 // With BillAmtRoungOff "T", the grand total keeps two decimals and the round-off
                 // row stays 0. Otherwise, the total is rounded to whole units and the difference
-                // goes to row +31. For example, 2345.12 gives 2345 and -0.12. Math.Round rounds an
-                // exact half to the even number, so 2344.50 gives 2344 and 2345.50 gives 2346.
+                // goes to row +31. For example, 2345.12 gives 2345 and -0.12. An exact half is
+                // rounded up, so 2344.50 gives 2345 and 2345.50 gives 2346.
                 if (BillRoundOffFlag == "T")
                 {
                     TotFrtAmt = Math.Round(TotHedTaxAmt, 2);
@@ -570,7 +570,7 @@ namespace Weldano
                //----- User Rules: Less than 49 paisa if the period is avoided and if above, the period is rounded off. -----
              //-----eg: 2345.12 is going as 2345 and 2345.90 is going as 2346 (because 90 paisa is more than 49 paisa that's why the period is rounded off) -----
 
-                    TotFrtAmt = Math.Round(TotHedTaxAmt);
+                    TotFrtAmt = Math.Round(TotHedTaxAmt, MidpointRounding.AwayFromZero);
                     BillAmoutrndoffAmt = Math.Round(TotFrtAmt - TotHedTaxAmt, 2);        
                     
                 }
@@ -623,7 +623,7 @@ namespace Weldano
                 // bases are used on the next recalculation, not in this one.
                 for (i = dg.Rows.Count - LastRow; i <= dg.Rows.Count - 1; i++)
                 {
-                    if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         // For T-01 rows, the base is the rounded item total. When
                         // TDSCalculationFlag is "T", a TDS row gets that total less the stage-one
