@@ -236,7 +236,7 @@ namespace Weldano
                                     {
                                         int Index = RTmp.IndexOf(".");
                                         int Cnt = RTmp.Length;
-                                        if ((Cnt - Index) == 3)
+                                        if ((Cnt - Index) >= 3)
                                         {
                                             F = RTmp.Substring(RTmp.IndexOf(".") + 1, 2);
                                         }
@@ -565,7 +565,7 @@ namespace Weldano
                 // item total minus the other first-block charges.
                 for (i = dg.Rows.Count - irow; i <= dg.Rows.Count - 1; i++)
                 {
-                    if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         switch (dg[1, i].Value.ToString())
                         {
