@@ -79,14 +79,13 @@ namespace Weldano
                             if (Convert.ToBoolean(dg[0, intCount].Value.ToString()))
                             {
                                 // Payment and packing values are parsed only when the cell is not
-                                // null. A null cell leaves the value from the previous ticked row
-                                // in the variable, and that value is added again.
-                                if (dg[16, intCount].Value != null) { double.TryParse(dg[16, intCount].Value.ToString(), out dblPaymentAmt); }
-                                if (dg[23, intCount].Value != null) { double.TryParse(dg[23, intCount].Value.ToString(), out dblPFBasicAmt); }
-                                if (dg[24, intCount].Value != null) { double.TryParse(dg[24, intCount].Value.ToString(), out dblPFRateAmt); }
-                                if (dg[25, intCount].Value != null) { double.TryParse(dg[25, intCount].Value.ToString(), out dblPFChargesAmt); }
-                                if (dg[26, intCount].Value != null) { double.TryParse(dg[26, intCount].Value.ToString(), out dblPFMarginAmt); }
-                                if (dg[27, intCount].Value != null) { double.TryParse(dg[27, intCount].Value.ToString(), out dblPFNetAmt); }
+                                // null. A null cell counts as 0.
+                                if (dg[16, intCount].Value != null) { double.TryParse(dg[16, intCount].Value.ToString(), out dblPaymentAmt); } else { dblPaymentAmt = 0; }
+                                if (dg[23, intCount].Value != null) { double.TryParse(dg[23, intCount].Value.ToString(), out dblPFBasicAmt); } else { dblPFBasicAmt = 0; }
+                                if (dg[24, intCount].Value != null) { double.TryParse(dg[24, intCount].Value.ToString(), out dblPFRateAmt); } else { dblPFRateAmt = 0; }
+                                if (dg[25, intCount].Value != null) { double.TryParse(dg[25, intCount].Value.ToString(), out dblPFChargesAmt); } else { dblPFChargesAmt = 0; }
+                                if (dg[26, intCount].Value != null) { double.TryParse(dg[26, intCount].Value.ToString(), out dblPFMarginAmt); } else { dblPFMarginAmt = 0; }
+                                if (dg[27, intCount].Value != null) { double.TryParse(dg[27, intCount].Value.ToString(), out dblPFNetAmt); } else { dblPFNetAmt = 0; }
                                 if (dg[28, intCount].Value != null) { double.TryParse(dg[28, intCount].Value.ToString(), out dblQty); } else { double.TryParse("0.00", out dblQty); }
                                 if (dg[29, intCount].Value != null) { double.TryParse(dg[29, intCount].Value.ToString(), out dblRate); } else { double.TryParse("0.00", out dblRate); }
                                 if (dg[34, intCount].Value != null) { double.TryParse(dg[34, intCount].Value.ToString(), out dblAgentCommPer); } else { double.TryParse("0.00", out dblAgentCommPer); }
@@ -365,7 +364,7 @@ namespace Weldano
                             // and never gets a running subtotal.
                             if (dg.Rows.Count - 1 == intCount + 1 || dg.Rows.Count - 2 == intCount + 1 || dg.Rows.Count - 3 == intCount + 1)
                             {
-                                dg[5, intCount + 2].Value = "";
+                                if (intCount + 2 <= dg.Rows.Count - 1) { dg[5, intCount + 2].Value = ""; }
                             }
                             else
                             {
@@ -581,7 +580,7 @@ namespace Weldano
 
                 for (intCount = dg.Rows.Count - SummRow; intCount <= dg.Rows.Count - 1; intCount++)
                 {
-                    if (dg[10, intCount].Value.ToString().Substring(0, 1) == "C" || dg[10, intCount].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, intCount].Value != null && (dg[10, intCount].Value.ToString().Substring(0, 1) == "C" || dg[10, intCount].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         // The code in column 1 ("T-01" to "T-05") says which subtotal becomes a
                         // row's base in column 5. Writing these bases last means they only take
@@ -966,7 +965,7 @@ namespace Weldano
 
                 for (intCount = dg.Rows.Count - SummRow; intCount <= dg.Rows.Count - 1; intCount++)
                 {
-                    if (dg[10, intCount].Value.ToString().Substring(0, 1) == "C" || dg[10, intCount].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, intCount].Value != null && (dg[10, intCount].Value.ToString().Substring(0, 1) == "C" || dg[10, intCount].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         switch (dg[1, intCount].Value.ToString())
                         {
