@@ -54,13 +54,12 @@ namespace Weldano
 
                             if (dg[28, i].Value != null) double.TryParse(dg[28, i].Value.ToString(), out AdjRate); else double.TryParse("0.00", out AdjRate);
                             if (dg[29, i].Value != null) double.TryParse(dg[29, i].Value.ToString(), out DiscRate); else double.TryParse("0.00", out DiscRate);
-                            if (dg[31, i].Value != null) Sign = dg[31, i].Value.ToString();
+                            if (dg[31, i].Value != null) Sign = dg[31, i].Value.ToString(); else Sign = "";
                             if (dg[34, i].Value != null) double.TryParse(dg[34, i].Value.ToString(), out Qty); else double.TryParse("0.00", out Qty);
 
                             // Sign "P" takes the adjusted rate and "M" the discount rate; any
-                            // other or blank sign falls back to the adjusted rate. Sign is not
-                            // reset per row, so an item without column 31 reuses the previous
-                            // item's sign.
+                            // other or blank sign falls back to the adjusted rate, as does an
+                            // item without column 31.
                             if (Sign == "P") Calc = AdjRate; else if (Sign == "M") Calc = DiscRate; else Calc = AdjRate;
                             // Example: rate 12.5 and quantity 40 give 500. Only the last row's
                             // amount stays in TotAmt; the running total is TotAmt2.
@@ -509,10 +508,10 @@ namespace Weldano
                     }
 
                     // A billed quantity above the outstanding quantity is cleared to 0 in the
-                    // cell. It has already been added to the column 17 total, so that total still
-                    // includes it.
+                    // cell and taken back out of the column 17 total.
                     if (BillQty > OsQty)
                     {
+                        TotAmt = TotAmt - BillQty;
                         BillQty = 0;
                         dg[17, i].Value = BillQty.ToString();
                     }
@@ -564,7 +563,7 @@ namespace Weldano
                 TAmt = 0;
 
                 // double.Parse throws on text that is not a number, which the outer catch
-                // swallows, so the totals row is left half updated.
+                // reports, and the totals row is left half updated.
                 if (dg[26, dg.Rows.Count - 1].Value != null)
                 {
                     TBillQty = double.Parse(dg[26, dg.Rows.Count - 1].Value.ToString());
@@ -644,10 +643,10 @@ namespace Weldano
                     TAmt = double.Parse(dg[34, dg.Rows.Count - 1].Value.ToString());
                 }
 
-                if (TAmt > 0)
+                if (TAmt > 0 && TBillQty > 0)
                 {
                     // Example: total rate 3 with total 5000 and bill quantity 250 gives 60. With
-                    // bill quantity 0 the double division gives infinity instead of throwing.
+                    // bill quantity 0 the cell is not written.
                     TAmt = TAmt * (TotAmt / TBillQty);
                     TAmt = Math.Round(TAmt, 2);
                     dg[35, dg.Rows.Count - 1].Value = TAmt;
@@ -655,6 +654,7 @@ namespace Weldano
             }
             catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -826,6 +826,9 @@ namespace Weldano
             }
             catch (System.Exception ex)
             {
+                TotalBillPcs = 0;
+                TotalFaint = 0;
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -928,7 +931,7 @@ namespace Weldano
                 {
                     double Received, Faint, Actual, Percent, Expected, ExpFaint;
 
-                    Received = 0; Faint = 0; Actual = 0; Percent = 0; Expected = 0; ExpFaint = 0;
+                    Received = 0; Faint = 0; Actual = 0; Percent = 0; Expected = 0; ExpFaint = 0; Fold1 = 0;
 
                     if (dg[26, i].Value != null)
                     {
@@ -948,8 +951,7 @@ namespace Weldano
                         TotFaint = TotFaint + Expected;
                     }
 
-                    // Fold1 is not reset per row, so a row without a fold in column 8 uses the
-                    // previous row's fold before falling back to the argument.
+                    // A row without a fold in column 8 falls back to the argument.
                     if (dg[8, i].Value != null)
                     {
                         double.TryParse(dg[8, i].Value.ToString(), out Fold1);
@@ -959,9 +961,9 @@ namespace Weldano
                     dg[29, i].Value = ExpFaint;
                     TotAmt = TotAmt + ExpFaint;
 
-                    // Example: received 200, expected 190 gives 5. Zero received gives NaN or
-                    // infinity instead of an exception, and that value is written to the cell.
-                    Percent = 100 * ExpFaint / Received;
+                    // Example: received 200, expected 190 gives 5. Zero received leaves the
+                    // percent at 0.
+                    if (Received != 0) Percent = 100 * ExpFaint / Received;
                     Percent = Math.Round(Percent, 2);
                     dg[30, i].Value = Percent;
 
