@@ -286,11 +286,12 @@ namespace Weldano
                 //Grand Total Line //
                 dg.Rows[(dg.Rows.Count - 1)].DefaultCellStyle.BackColor = AmiGridView.BackColor;
                 // Rows are styled by fixed distances from the bottom. The last row is the grand
-                // total, and the rows 3, 9, 15, 21, 27 and 33 from the end are subtotals. This
-                // needs at least 33 rows and 35 columns; a smaller grid throws and the catch
-                // silently skips the rest of the styling.
+                // total, and the rows 3, 9, 15, 21, 27 and 33 from the end are subtotals. A grid
+                // with fewer than 33 rows or 35 columns, such as a size grid, has no subtotals and
+                // keeps only the grand total styling.
                 dg.Rows[(dg.Rows.Count - 1)].DefaultCellStyle.ForeColor = Color.Maroon;
                 dg.Rows[(dg.Rows.Count - 1)].DefaultCellStyle.Font = new Font("Calibri", 10, FontStyle.Bold);
+                if (dg.Rows.Count < 33 || dg.Columns.Count < 35) return;
                 dg.Rows[(dg.Rows.Count - 3)].DefaultCellStyle.ForeColor = Color.Blue;
                 dg.Rows[(dg.Rows.Count - 9)].DefaultCellStyle.ForeColor = Color.Blue;
                 dg.Rows[(dg.Rows.Count - 15)].DefaultCellStyle.ForeColor = Color.Blue;
@@ -341,9 +342,9 @@ namespace Weldano
 
 
             }
-            catch (Exception)
+            catch (Exception EX)
             {
-
+                MessageBox.Show("Err ~ SetGridViewInvoice ~ AmiGridView :" + EX.Message);
             }
         }
 
