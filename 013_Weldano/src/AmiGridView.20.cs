@@ -11,8 +11,8 @@ namespace Weldano
         // ------------------------------------------------------------------------
         static void InvoiceGridCalculateForBRIBERIOOnce(ref DataGridView dg)
         {
-            // Any exception in the recalculation is swallowed here, so cells already written keep
-            // their new values and later steps are skipped without notice.
+            // Any exception in the recalculation is caught here and its message shown, so cells
+            // already written keep their new values and later steps are skipped.
             try
             {
                 int i;
@@ -382,6 +382,7 @@ namespace Weldano
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -453,7 +454,7 @@ namespace Weldano
                         else if (vitemtype == "M") vorg = VOthAmtTotal;
                         else vorg = vTaxableTotal;
 
-                        if (dg[39, i].Value != null) double.TryParse(dg[28, i].Value.ToString(), out vitemamt);
+                        if (dg[39, i].Value != null && dg[28, i].Value != null) double.TryParse(dg[28, i].Value.ToString(), out vitemamt);
                         else double.TryParse("0.00", out vitemamt);
 
                         if (roundofftype == "T")
@@ -742,6 +743,7 @@ namespace Weldano
         }
         catch (Exception ex)
         {
+            MessageBox.Show(ex.Message);
         }
     }
         #endregion
@@ -866,7 +868,7 @@ namespace Weldano
                         vCol = dg.CurrentCell.ColumnIndex;
                     }
 
-                    if (dg[10, rc].Value != null)
+                    if (dg[10, rc].Value != null && dg[10, rc].Value.ToString() != "")
                     {
                         // Value Add 
                         if (vBal > Convert.ToDouble(dg[10, rc].Value.ToString()))
@@ -974,6 +976,7 @@ namespace Weldano
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
