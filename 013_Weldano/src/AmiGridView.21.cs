@@ -14,7 +14,7 @@ namespace Weldano
         /// </summary>
         static void RcptPymtGridCalculateOnce(ref DataGridView dg)
         {
-            // Any exception, such as an out-of-range index or a null CurrentRow, is swallowed. The
+            // Any exception, such as an out-of-range index or a missing column, is swallowed. The
             // grid is then left partly updated: every write made before the failure stays.
             try
             {
@@ -53,11 +53,15 @@ namespace Weldano
                     if (dg[11, i].Value != null)
                     {
                         double.TryParse(dg[11, i].Value.ToString(), out dgvSCASH);
-                        // A positive cash amount ticks the row's column 1 flag. Nothing here ever
-                        // clears that flag, so a row stays ticked after its cash is set back to 0.
+                        // A positive cash amount ticks the row's column 1 flag, and a non-positive
+                        // one clears it, so the flag follows the current cash value.
                         if (dgvSCASH > 0)
                         {
                             dg[1, i].Value = true;
+                        }
+                        else
+                        {
+                            dg[1, i].Value = false;
                         }
                     }
                     if (dg[12, i].Value != null)
@@ -104,9 +108,9 @@ namespace Weldano
                     // allocation of 800.
                     dgvSTotalBal = dgvSCASH + dgvSCHQT + dgvSDD + dgvSRTGS + dgvSNEFT + dgvSNetB + dgvSAdvB + dgvSSocB;
 
-                    // Reads dg.CurrentRow with no null check on every pass. If there is no current
-                    // row this throws, and the catch skips all remaining work.
-                    if (dg.CurrentRow.Visible)
+                    // Reads dg.CurrentRow on every pass. If there is no current row the cursor
+                    // indices keep their previous values.
+                    if (dg.CurrentRow != null && dg.CurrentRow.Visible)
                     {
                         dgvscrindex = dg.CurrentRow.Index;
                         dgvsccindex = dg.CurrentCell.ColumnIndex;
@@ -114,11 +118,11 @@ namespace Weldano
 
                     if (dg[10, i].Value != null)
                     {
-                        if (dgvSTotalBal > Convert.ToDouble(dg[10, i].Value.ToString()))
+                        if (dgvSTotalBal > dgvSPendingBal)
                         {
-                            // An allocation above the pending amount wipes every mode on the row.
-                            // The sums already read for this pass are still added into the column
-                            // totals and the row balance below.
+                            // An allocation above the pending amount wipes every mode on the row,
+                            // and the row then adds nothing to the column totals.
+                            dgvSCASH = 0; dgvSCHQT = 0; dgvSDD = 0; dgvSRTGS = 0; dgvSNEFT = 0; dgvSNetB = 0; dgvSAdvB = 0; dgvSSocB = 0; dgvSTotalBal = 0;
                             dg[19, i].Value = 0;
                             dg[11, i].Value = 0;
                             dg[12, i].Value = 0;
@@ -128,9 +132,6 @@ namespace Weldano
                             dg[16, i].Value = 0;
                             dg[17, i].Value = 0;
                             dg[18, i].Value = 0;
-                            // Also zeroes whichever column the cursor sits in on this row, even if
-                            // that column is not a mode column.
-                            dg[dgvsccindex, i].Value = 0;
                         }
                         else
                         {
@@ -144,8 +145,7 @@ namespace Weldano
 
 
                     // Example: pending 1000 and allocated 800 leaves a balance of 200. An
-                    // over-allocated row gets a negative balance here, because the pre-wipe total
-                    // is used.
+                    // over-allocated row was wiped, so its balance is the full pending amount.
                     dgvSBalance = dgvSPendingBal - dgvSTotalBal;
 
                     dg[20, i].Value = dgvSBalance;
@@ -188,10 +188,12 @@ namespace Weldano
                 dg[8, dg.Rows.Count - 1].Value = tdgvDPNBalance;
                 dg[10, dg.Rows.Count - 1].Value = tdgvSPendingBal;
                 dg[19, dg.Rows.Count - 1].Value = tdgvSTotalBal;
-                // If cash allocated exceeds cash received, the edited cell is reset and row 2's
-                // cash "left" is not updated, so it keeps its old figure. Cash is the only mode
+                // If cash allocated exceeds cash received while the cursor is on a non-zero cash
+                // cell of a dues row, that cell is reset and the grid is recomputed. Otherwise
+                // row 2 gets what is left of cash, negative on an overrun. Cash is the only mode
                 // checked this way; every other mode's remainder may go negative.
-                if (dgvCASH - tdgvSCASH < 0)
+                if (dgvCASH - tdgvSCASH < 0 && dgvscrindex > 1 && dgvscrindex < dg.Rows.Count - 1 && dgvsccindex == 11
+                    && double.TryParse(Convert.ToString(dg[11, dgvscrindex].Value), out dgvSCASH) && dgvSCASH != 0)
                 {
                     dgvscrindex = dg.CurrentRow.Index;
                     dgvsccindex = dg.CurrentCell.ColumnIndex;
@@ -199,6 +201,8 @@ namespace Weldano
                     if (dgvscrindex > 1)
                     {
                         dg[dgvsccindex, dgvscrindex].Value = 0;
+                        RcptPymtGridCalculateOnce(ref dg);
+                        return;
                     }
                 }
                 else
@@ -222,8 +226,8 @@ namespace Weldano
 
         /// <summary>
         /// Same algorithm on a wider layout: modes in columns 21-28, with columns 6 and 20 read per
-        /// row, allocation written to 29 and balance to 30. Every edge case of
-        /// RcptPymtGridCalculate applies here unchanged.
+        /// row, allocation written to 29 and balance to 30. It follows the same steps as
+        /// RcptPymtGridCalculate, without its cursor, cash-flag and wiped-row handling.
         /// </summary>
         public static void RcptPymtGridCalculate_04_feb_2022(ref DataGridView dg)
         {
@@ -305,8 +309,7 @@ namespace Weldano
                     }
                     dgvSTotalBal = dgvSCASH + dgvSCHQT + dgvSDD + dgvSRTGS + dgvSNEFT + dgvSNetB + dgvSAdvB + dgvSSocB;
 
-                    // Same unchecked CurrentRow access as in the method above, and it throws when
-                    // there is no current row.
+                    // Unchecked CurrentRow access, which throws when there is no current row.
                     if (dg.CurrentRow.Visible)
                     {
                         dgvscrindex = dg.CurrentRow.Index;
@@ -512,10 +515,18 @@ namespace Weldano
 
                             if (dgvSTotalBal > Convert.ToDouble(dg[10, i].Value.ToString()))
                             {
-                                // Unlike the older variants, only column 19 and the cursor cell
-                                // are zeroed. The other mode amounts stay, and they are still
-                                // added into the column totals.
+                                // As in the older variants, every mode on the row is zeroed, and
+                                // the row then adds nothing to the column totals.
+                                dgvSCASH = 0; dgvSCHQT = 0; dgvSDD = 0; dgvSRTGS = 0; dgvSNEFT = 0; dgvSNetB = 0; dgvSAdvB = 0; dgvSSocB = 0; dgvSTotalBal = 0;
                                 dg[19, i].Value = 0;
+                                dg[11, i].Value = 0;
+                                dg[12, i].Value = 0;
+                                dg[13, i].Value = 0;
+                                dg[14, i].Value = 0;
+                                dg[15, i].Value = 0;
+                                dg[16, i].Value = 0;
+                                dg[17, i].Value = 0;
+                                dg[18, i].Value = 0;
 
                                 dg[dgvsccindex, i].Value = 0;
                             }
@@ -523,8 +534,8 @@ namespace Weldano
                             {
                                 dg[19, i].Value = dgvSTotalBal;
                             }
-                            // Example: pending 1000 and allocated 800 gives 200. The pre-check
-                            // total is used even when the row was rejected.
+                            // Example: pending 1000 and allocated 800 gives 200. A rejected row
+                            // gives its full pending amount.
                             dgvExtraInt = dgvSPendingBal - dgvSTotalBal;
                             // Columns 8 and 10 only count toward the totals when the row has
                             // something allocated.
@@ -591,12 +602,11 @@ namespace Weldano
                 dg[18, dg.Rows.Count - 1].Value = tdgvSSocB;
                 dg[8, dg.Rows.Count - 1].Value = tdgvDPNBalance;
                 dg[10, dg.Rows.Count - 1].Value = tdgvSPendingBal;
-                // Column 19 total sums full row totals, even when "F" is not passed and the rows
-                // show totals without column 15.
-                dg[19, dg.Rows.Count - 1].Value = tdgvSTotalBal;
+                // Column 19 total leaves out column 15 when "F" is not passed, as the rows do.
+                dg[19, dg.Rows.Count - 1].Value = AllowExtraInterest == "F" ? tdgvSTotalBal : tdgvSTotalBal - tdgvSNEFT;
                 // Only cash over-allocation resets the edited cell, and it leaves row 2's cash
                 // figure stale.
-                if (dgvCASH - tdgvSCASH < 0)
+                if (Math.Round(dgvCASH - tdgvSCASH, 2, MidpointRounding.AwayFromZero) < 0)
                 {
                     dgvscrindex = dg.CurrentRow.Index;
                     dgvsccindex = dg.CurrentCell.ColumnIndex;
@@ -658,7 +668,7 @@ namespace Weldano
                     if (dg["BankAmt", i].Value != null)
                     {
                         double.TryParse(dg["BankAmt", i].Value.ToString(), out dgvSCASH);
-                        // Unlike the other variants, a non-positive bank amount clears the column
+                        // Like RcptPymtGridCalculate, a non-positive bank amount clears the column
                         // 1 flag, so the flag follows the current value. A blank BankAmt cell
                         // leaves the flag untouched.
                         if (dgvSCASH > 0)
