@@ -92,6 +92,9 @@ namespace Weldano
                     double GrossAmount = 0;
                     double ServicesRendered = 0;
                     double CoPay = 0;
+                    DiscountRev = 0;
+                    PatientPayRev = 0;
+                    DisAllowAmountRev = 0;
 
                     // A cell that is null or holds text that does not parse counts as 0 for that
                     // amount.
@@ -160,20 +163,22 @@ namespace Weldano
 
                     ClaimedSum = Claimed + Approved + Disallowed + Discount + HAF + PatientPay + ClaimOverpayment + ClaimUnderpayment;
 
-                    // CurrentRow and CurrentCell are read without a null check. With no current
-                    // row, this throws, and the outer catch ends the method before any totals are
-                    // written.
-                    RowNo = dg.CurrentRow.Index;
-                    ColNo = dg.CurrentCell.ColumnIndex;
+                    // CurrentRow and CurrentCell are read only when a row is current.
+                    if (dg.CurrentRow != null)
+                    {
+                        RowNo = dg.CurrentRow.Index;
+                        ColNo = dg.CurrentCell.ColumnIndex;
+                    }
 
-                    if (dg[10, i].Value != null)
+                    if (dg[10, i].Value != null && dg[10, i].Value.ToString() != "")
                     {
                         if (ClaimedSum > System.Convert.ToDouble(dg[10, i].Value.ToString()))
                         {
                             dg[19, i].Value = 0;
                             // ColNo comes from the current cell, so the zeroed cell is whichever
                             // column the user is in, not a fixed amount column.
-                            dg[ColNo, i].Value = 0;
+                            if (dg.CurrentRow != null)
+                                dg[ColNo, i].Value = 0;
                         }
                         else
                         {
@@ -242,9 +247,12 @@ namespace Weldano
                 // row 2 may go negative.
                 if (TotalClaimed - RevClaimed < 0)
                 {
-                    RowNo = dg.CurrentRow.Index;
-                    ColNo = dg.CurrentCell.ColumnIndex;
-                    dg[ColNo, RowNo].Value = 0;
+                    if (dg.CurrentRow != null)
+                    {
+                        RowNo = dg.CurrentRow.Index;
+                        ColNo = dg.CurrentCell.ColumnIndex;
+                        dg[ColNo, RowNo].Value = 0;
+                    }
 
                 }
                 else
@@ -383,8 +391,8 @@ namespace Weldano
 
                     ClaimedSum = Claimed + Approved + Disallowed + Discount + HAF + PatientPay + ClaimOverpayment + ClaimUnderpayment;
 
-                    // With no current row, RowNo and ColNo default to 0, so a reset zeroes column
-                    // 0 of the row.
+                    // With no current row, RowNo and ColNo default to 0 and a reset zeroes no
+                    // current-cell column.
                     if (dg.CurrentRow == null)
                     {
                         RowNo = 0;
@@ -397,12 +405,13 @@ namespace Weldano
                     }
 
 
-                    if (dg[13, i].Value != null)
+                    if (dg[13, i].Value != null && dg[13, i].Value.ToString() != "")
                     {
                         if (ClaimedSum > System.Convert.ToDouble(dg[13, i].Value.ToString()))
                         {
                             dg[26, i].Value = 0;
-                            dg[ColNo, i].Value = 0;
+                            if (dg.CurrentRow != null)
+                                dg[ColNo, i].Value = 0;
                         }
                         else
                         {
@@ -444,13 +453,15 @@ namespace Weldano
                 dg[23, dg.Rows.Count - 1].Value = RevClaimUnderpayment;
                 dg[26, dg.Rows.Count - 1].Value = RevClaimedSum;
 
-                // The current row is used here without a null check, so with no current row an
-                // overrun ends in the swallowed exception.
+                // On overrun the current cell is zeroed only when a row is current.
                 if (TotalClaimed - RevClaimed < 0)
                 {
-                    RowNo = dg.CurrentRow.Index;
-                    ColNo = dg.CurrentCell.ColumnIndex;
-                    dg[ColNo, RowNo].Value = 0;
+                    if (dg.CurrentRow != null)
+                    {
+                        RowNo = dg.CurrentRow.Index;
+                        ColNo = dg.CurrentCell.ColumnIndex;
+                        dg[ColNo, RowNo].Value = 0;
+                    }
 
                 }
                 else
@@ -631,8 +642,7 @@ namespace Weldano
                     CoPay = OtherFees;
 
                     // When deducting, Other1 is taken off only if it is smaller than the fees.
-                    // Otherwise column 24 of the row is cleared while Other1 stays in the running
-                    // total.
+                    // Otherwise column 24 of the row is cleared and Other1 counts as 0.
                     if (PaymentAgencyNewOthersOperator == "-")
                     {
                         if (OtherFees > Other1)
@@ -643,6 +653,7 @@ namespace Weldano
                         else
                         {
                             dg[24, i].Value = "0";
+                            Other1 = 0;
                         }
                     }
                     else
@@ -769,9 +780,12 @@ namespace Weldano
 
                 if (TotalClaimed - RevClaimed < 0)
                 {
-                    RowNo = dg.CurrentRow.Index;
-                    ColNo = dg.CurrentCell.ColumnIndex;
-                    dg[ColNo, RowNo].Value = 0;
+                    if (dg.CurrentRow != null)
+                    {
+                        RowNo = dg.CurrentRow.Index;
+                        ColNo = dg.CurrentCell.ColumnIndex;
+                        dg[ColNo, RowNo].Value = 0;
+                    }
 
                 }
                 else
