@@ -123,7 +123,7 @@ namespace Weldano
                     // When this row's column 16 exceeds the receipt amount, the cell the user is
                     // on is set to 0 and column 16 is read again. S is then rebuilt from the
                     // values just read.
-                    if ((RcptAmt - H) < 0)
+                    if ((RcptAmt - H) < 0 && dg.CurrentRow != null)
                     {
                         RcptColumnSPos = dg.CurrentRow.Index;
                         RcptRowSPos = dg.CurrentCell.ColumnIndex;
@@ -134,7 +134,7 @@ namespace Weldano
                     }
 
                     // Same check for column 17 against the receipt figure in row 1, column 17.
-                    if ((RcptCSTAmt - I1) < 0)
+                    if ((RcptCSTAmt - I1) < 0 && dg.CurrentRow != null)
                     {
                         RcptColumnSPos = dg.CurrentRow.Index;
                         RcptRowSPos = dg.CurrentCell.ColumnIndex;
@@ -226,7 +226,7 @@ namespace Weldano
 
                     RcptPendingAmt += Q;
 
-                    // With no current row, column 0 is used as the column to clear below.
+                    // With no current row, no user column is cleared below.
                     if (dg.CurrentRow == null)
                     {
                         RcptColumnSPos = 0;
@@ -246,7 +246,7 @@ namespace Weldano
                         if (RcptPendingAmt > System.Convert.ToDouble(dg[13, I].Value.ToString()))
                         {
                             dg[26, I].Value = 0;
-                            dg[RcptRowSPos, I].Value = 0;
+                            if (dg.CurrentRow != null) dg[RcptRowSPos, I].Value = 0;
                         }
                         else
                         {
@@ -310,9 +310,12 @@ namespace Weldano
                 // of writing a negative balance. The other balances below may still go negative.
                 if ((RcptAmt - PymtAmt) < 0)
                 {
-                    RcptColumnSPos = dg.CurrentRow.Index;
-                    RcptRowSPos = dg.CurrentCell.ColumnIndex;
-                    dg[RcptRowSPos, RcptColumnSPos].Value = 0;
+                    if (dg.CurrentRow != null)
+                    {
+                        RcptColumnSPos = dg.CurrentRow.Index;
+                        RcptRowSPos = dg.CurrentCell.ColumnIndex;
+                        dg[RcptRowSPos, RcptColumnSPos].Value = 0;
+                    }
                 }
                 else
                 {
@@ -353,7 +356,7 @@ namespace Weldano
 
                 // The split uses the text form of the double, so the integer part must fit in an
                 // int or int.Parse throws and "" is returned.
-                string Value = Amount.ToString();
+                string Value = Math.Round(Amount, 2, MidpointRounding.AwayFromZero).ToString();
                 string FistPart = "";
                 string SecondPart = "";
 
@@ -739,7 +742,7 @@ namespace Weldano
                         FilterString = FilterString.Remove(FilterString.Length - 2);
                     }
 
-                    DTView.RowFilter = string.Format(FilterString);
+                    DTView.RowFilter = FilterString;
                     dg.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dg.DataSource = DTView;
                 }
@@ -819,7 +822,8 @@ namespace Weldano
                         Columns.HeaderText = Header;
                         dg.Columns.Add(Columns);
                     }
-                    dg.Columns.Add(Name, Header);
+                    else
+                        dg.Columns.Add(Name, Header);
                     dg.Columns[i].DataPropertyName = Name;
                     dg.Columns[i].ToolTipText = Section + "    " + i.ToString() + "   " + Name.ToString();
                     dg.AutoGenerateColumns = false;
