@@ -102,8 +102,10 @@ namespace Weldano
                 MessageBox.Show("Successfully reorder column ");
             }
 
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
         }
         private static void AddButtonToDGVColHeader(ref DataGridView dg)
@@ -156,7 +158,8 @@ namespace Weldano
         public static void CopyDataGridData(ref DataGridView dg)
         {
             DataObject dataObj = dg.GetClipboardContent();
-            Clipboard.SetDataObject(dataObj);
+            if (dataObj != null)
+                Clipboard.SetDataObject(dataObj);
         }
     }
 }
