@@ -11,8 +11,8 @@ namespace Weldano
         /// <summary>
         /// Builds a GST invoice grid from the INI section named by Section. Columns come from
         /// Cnn_Name keys and charge rows from Rnn_Name keys. Rows are then styled at fixed offsets
-        /// from the bottom. Any exception is swallowed by the empty catch, so a bad or missing
-        /// entry quietly stops setup at that point and leaves the grid partly built.
+        /// from the bottom. Any exception is reported in a message box, so a bad or missing
+        /// entry stops setup at that point and leaves the grid partly built.
         /// </summary>
         public static void SetGridViewInvoice_GST(string Section, ref DataGridView dg)
         {
@@ -159,16 +159,15 @@ namespace Weldano
                     else
                         dg.Columns[i].Visible = false;
                     dg.Columns[i].Width = C_WIDTH;
-                    // The header alignment is a single grid-wide style, so the last column read
-                    // decides it for every header.
+                    // The header alignment is set on each column's own header cell.
                     if (C_HALIGN == 1)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (C_HALIGN == 2)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     else if (C_HALIGN == 3)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     else
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
                     if (C_DALIGN == 1)
                         dg.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -348,8 +347,9 @@ namespace Weldano
                 #endregion
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -445,13 +445,13 @@ namespace Weldano
                         dg.Columns[i].Visible = false;
                     dg.Columns[i].Width = C_WIDTH;
                     if (C_HALIGN == 1)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (C_HALIGN == 2)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     else if (C_HALIGN == 3)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     else
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
                     if (C_DALIGN == 1)
                         dg.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -619,8 +619,9 @@ namespace Weldano
                 #endregion
             }
 
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
