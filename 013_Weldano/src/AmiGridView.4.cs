@@ -229,11 +229,8 @@ namespace Weldano
                dg[2, i].Value = bBilled;
                dg[3, i].Value = ScheduleNo;
                dg[4, i].Value = Desc;
-               // This writes to row j + 1, not row i, so the charge code lands two rows below its
-               // entry; for i = 0, j = 1 gives row 2. The last two entries index past the rows
-               // added from NoOfRows and rely on the extra new-row from AllowUserToAddRows or on
-               // the catch.
-               dg[6, j + 1].Value = ChargeCode;
+               // The charge code goes in column 6 of the entry's own row i.
+               dg[6, i].Value = ChargeCode;
                if (CaseNo == "T")
                   dg.Rows[i].Visible = true;
                else
@@ -564,7 +561,7 @@ namespace Weldano
          }
          catch (Exception)
          {
-
+            throw;
          }
       }
    }
