@@ -11,7 +11,7 @@ public partial class AmiGridView
     {
     /// <summary>
     /// Builds the grid's columns and rows from the settings section named by Section. Any parse or
-    /// lookup failure lands in the empty catch, so the grid keeps whatever columns and styles were
+    /// lookup failure is passed on to the caller, and the grid keeps whatever columns and styles were
     /// applied before the failing step.
     /// </summary>
     public static void SetGridViewRcptPymt(string Section, ref DataGridView dg)
@@ -77,13 +77,12 @@ public partial class AmiGridView
                 // Only the flag "T" makes a column visible. Any other value hides it.
                 if (hidden == "T") dg.Columns[i].Visible = true; else dg.Columns[i].Visible = false;
                 dg.Columns[i].Width = fldwidth;
-                // Header alignment is set on the grid-wide header style, so the last column read
-                // decides the alignment of every header. Codes 1, 2 and 3 mean left, centre and
-                // right; any other value means NotSet.
-                if (fldHaliment == 1) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                else if (fldHaliment == 2) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                else if (fldHaliment == 3) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                else dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                // Header alignment is set on each column's own header cell. Codes 1, 2 and 3 mean
+                // left, centre and right; any other value means NotSet.
+                if (fldHaliment == 1) dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                else if (fldHaliment == 2) dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                else if (fldHaliment == 3) dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                else dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
                 if (fldDataHaliment == 1) dg.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 else if (fldDataHaliment == 2) dg.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 else if (fldDataHaliment == 3) dg.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -147,6 +146,7 @@ public partial class AmiGridView
         }
         catch (System.Exception)
         {
+            throw;
         }
         }
     /// <summary>
@@ -253,6 +253,8 @@ public partial class AmiGridView
                         tpack += tSTax;
                         tcshamt += belleVioHamali;
                         tcess += tSanchGST;
+                        tIgstTot += tIgst;
+                        tCgstTot += tCgst;
                         double totahead = tBasic + tHamali + tExtra + tCess + tSurcharg + tEducess + tLoadUnload + tSTax + belleVioHamali + tSanchGST;
                         // Column 50 holds the sum of the ten charge heads of this item row.
                         dg[50, j].Value = totahead;
@@ -372,7 +374,7 @@ public partial class AmiGridView
                                             // Takes the fraction digits as text: one digit for
                                             // 12.5, two digits for 12.05. Only an exact single "5"
                                             // counts as a half.
-                                            if (cAmttostr.Contains(".")) { int decpoint = cAmttostr.IndexOf("."); int actlen = cAmttostr.Length; if (actlen - decpoint == 3) { cAmtisdec = cAmttostr.Substring(cAmttostr.IndexOf(".") + 1, 2); } else { cAmtisdec = cAmttostr.Substring(cAmttostr.IndexOf(".") + 1, 1); } }
+                                            if (cAmttostr.Contains(".")) { int decpoint = cAmttostr.IndexOf("."); int actlen = cAmttostr.Length; if (actlen - decpoint == 3) { cAmtisdec = cAmttostr.Substring(cAmttostr.IndexOf(".") + 1, 2); } else { cAmtisdec = cAmttostr.Substring(cAmttostr.IndexOf(".") + 1); } }
                                             if (cAmtisdec == "5")
                                             {
                                                 string actstrrnd = chcalAmt.ToString(); double actrnd = Convert.ToDouble(actstrrnd.Substring(0, actstrrnd.IndexOf(".")));
@@ -576,13 +578,15 @@ public partial class AmiGridView
             dg[33, dg.Rows.Count - bsn + 32].Value = tpenWghtRate;
             dg[35, dg.Rows.Count - bsn + 32].Value = invTotal;
             j = dg.Rows.Count - bsn;
+            bool basesChanged = false;
             // Fills column 5, the base used by the charge rows, with the stage totals named by the
             // codes T-01 to T-05 in column 1. The charge amounts above were worked out from the
-            // bases left by the previous run, so they catch up with these values on the next call.
+            // bases left by the previous run, so the calculation runs again while any base changes.
             for (j = dg.Rows.Count - bsn; j <= dg.Rows.Count - 1; j++)
             {
                 if (dg[10, j].Value.ToString().Substring(0, 1) == "C" || dg[10, j].Value.ToString().Substring(0, 2) == "TX")
                 {
+                    string oldBase = dg[5, j].Value == null ? "" : dg[5, j].Value.ToString();
                     switch (dg[1, j].Value.ToString())
                     {
                         case "T-01":
@@ -615,8 +619,10 @@ public partial class AmiGridView
                             dg[5, j].Value = nbillbankamt;
                             break;
                     }
+                    if (dg[5, j].Value != null && dg[5, j].Value.ToString() != oldBase) basesChanged = true;
                 }
             }
+            if (basesChanged) InvoiceGridCalculate_TransportOnce(ref dg);
         }
         catch (System.Exception)
         {
