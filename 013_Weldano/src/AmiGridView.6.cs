@@ -262,7 +262,7 @@ namespace Weldano
                                         }
                                         else
                                         {
-                                            Fv_Str2 = Fv_Amt2.Substring(Fv_Amt2.IndexOf(".") + 1, 1);
+                                            Fv_Str2 = Fv_Amt2.Substring(Fv_Amt2.IndexOf(".") + 1);
                                         }
                                     }
                                     if (Fv_Str2 == "5")
@@ -481,7 +481,10 @@ namespace Weldano
                                     {
                                         if (dg[j, i].Value.ToString() != "")
                                         {
-                                            Fv_AmtA = Fv_AmtA + Convert.ToDouble(dg[j, i].Value.ToString());
+                                            // A cell holding text, such as a unit name, adds nothing.
+                                            double Fv_Cell;
+                                            if (double.TryParse(dg[j, i].Value.ToString(), out Fv_Cell))
+                                                Fv_AmtA = Fv_AmtA + Fv_Cell;
                                         }
                                     }
                                 }
@@ -505,7 +508,7 @@ namespace Weldano
                 // T-01 takes the item total, and T-02 to T-05 take the four successive subtotals.
                 for (i = dg.Rows.Count - Fvdg_UsrHLTotCntRow; i <= dg.Rows.Count - 1; i++)
                 {
-                    if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         string Fv_Na6;
                         Fv_Na6 = dg[1, i].Value.ToString();
@@ -543,6 +546,7 @@ namespace Weldano
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
