@@ -95,11 +95,14 @@ namespace Weldano
                                 }
                             }
                             // NtPerValue is declared outside the loop. A row with a null column 31
-                            // therefore reuses the previous item's mode rather than falling to the
-                            // default.
+                            // falls to the default mode.
                             if (dg[31, i].Value != null)
                             {
                                 NtPerValue = dg[31, i].Value.ToString();
+                            }
+                            else
+                            {
+                                NtPerValue = "";
                             }
                             double Basic = 0;
                             if (dg[34, i].Value != null)
