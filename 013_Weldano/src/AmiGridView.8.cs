@@ -21,8 +21,8 @@ namespace Weldano
         static void InvoiceGridCalculate_GST_FinalOnce(ref DataGridView dg,string TDSRoundOffFlag,string TCSRoundOffFlag )
         {
 
-            // Any exception ends the calculation silently. Cells already written stay in place, so
-            // the grid can be left partly recalculated.
+            // Any exception ends the calculation and its message is shown. Cells already written
+            // stay in place, so the grid can be left partly recalculated.
             try
             {
                 int i = 0;
@@ -84,8 +84,9 @@ namespace Weldano
                                 double.TryParse("0", out dlPackWeight);//qty
 
                             // Column 31 is read only when it is non-null. On a null row, ValMrpOn
-                            // keeps the previous item row's basis.
+                            // is empty, so the rate applies to pack count.
                             double MrpValue = 0;
+                            ValMrpOn = "";
                             if (dg[31, i].Value != null)
                                 ValMrpOn = dg[31, i].Value.ToString();
 
@@ -223,6 +224,16 @@ namespace Weldano
                                 if (strSPerc.Trim().Length > 0)
                                 {
                                     dlDisAmt = double.Parse(strSPerc.ToString());
+                                }
+                            }
+                            else if (strTemp1.Contains("*"))
+                            {
+                                strSPerc = strTemp1.ToString();
+                                strSPerc = strSPerc.Replace("*", string.Empty);
+                                if (strSPerc.Trim().Length > 0)
+                                {
+                                    dblAmount = Double.Parse(strSPerc.ToString());
+                                    dlDisAmt = (MrpValue) * dblAmount;
                                 }
                             }
                             else
@@ -704,6 +715,7 @@ namespace Weldano
             }
             catch (Exception Oex)
             {
+                MessageBox.Show(Oex.Message);
             }
 
         }
