@@ -17,7 +17,7 @@ namespace Weldano
         /// <summary>
         /// Recomputes every item row of the grid and then the charge, subtotal and round-off rows
         /// in the last End rows. Row 0 and the last End+2 rows are not treated as items. Any
-        /// exception is caught and swallowed, so cells written before a failure keep their new
+        /// exception is caught and its message is shown, so cells written before a failure keep their new
         /// values.
         /// </summary>
         static void InvoiceGridCalculate_NoGST_FinalOnce(ref DataGridView dg, string TDSRoundOffFlag, string TCSRoundOffFlag)
@@ -91,8 +91,9 @@ namespace Weldano
                             double.TryParse("0", out MeasURement);
                         }
 
-                        // StrAddLess is not reset for each row. An empty column 31 keeps the
-                        // previous item's basis.
+                        // StrAddLess is reset for each row, so an empty column 31 falls back to
+                        // the count in column 28.
+                        StrAddLess = "";
                         if (dg[31, dr].Value != null)
                         {
                             StrAddLess = dg[31, dr].Value.ToString();
@@ -146,10 +147,9 @@ namespace Weldano
                         //Discount1
                         if (Tax1Str.Contains("%"))
                         {
-                            // Only "=" is stripped here, so text such as "5%" still holds its "%"
-                            // when it reaches double.Parse.
+                            // "=" and "%" are stripped here before the text reaches double.Parse.
                             string Tax1str = Tax1Str.ToString();
-                            Tax1str = Tax1str.Replace("=", string.Empty);
+                            Tax1str = Tax1str.Replace("=", string.Empty).Replace("%", string.Empty);
                             if (Tax1str.Trim().Length > 0)
                             {
                                 Discount1 = double.Parse(Tax1str.ToString());
@@ -202,7 +202,7 @@ namespace Weldano
                         if (DiscStr.Contains("%"))
                         {
                             string DiscStr1 = DiscStr.ToString();
-                            DiscStr1 = DiscStr1.Replace("=", string.Empty);
+                            DiscStr1 = DiscStr1.Replace("=", string.Empty).Replace("%", string.Empty);
                             if (DiscStr1.Trim().Length > 0)
                             {
                                 Discount2 = double.Parse(DiscStr1.ToString());
@@ -690,7 +690,7 @@ namespace Weldano
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
 
         }
