@@ -84,14 +84,13 @@ namespace Weldano
                     visibility = sColInfoValues.Substring(0, sColInfoValues.IndexOf(','));
                     sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - visibility.ToString().Length - 1);
 
-                    // The numeric fields are measured again from their parsed value. The remaining
-                    // length is only right when the text matches int.ToString, such as "80" rather
-                    // than "080".
+                    // The text after each numeric field is taken from its comma onward, so forms
+                    // such as "080" as well as "80" leave the remaining fields intact.
                     width = int.Parse(sColInfoValues.Substring(0, sColInfoValues.IndexOf(',')));
-                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - width.ToString().Length - 1);
+                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1);
 
                     halign = int.Parse(sColInfoValues.Substring(0, sColInfoValues.IndexOf(',')));
-                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - halign.ToString().Length - 1);
+                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1);
 
                     // The last field has no trailing comma, so it is parsed whole.
                     dalign = int.Parse(sColInfoValues);
@@ -148,12 +147,12 @@ namespace Weldano
                     if (visibility == "T") dg.Columns[j].Visible = true; else dg.Columns[j].Visible = false;
                     dg.Columns[j].Width = width;
                     dg.ShowCellToolTips = true;
-                    // This writes the grid-wide header style rather than a per-column one, so the
-                    // last column's header alignment applies to every header.
-                    if (halign == 1) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                    else if (halign == 2) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    else if (halign == 3) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                    else dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                    // This writes the header style of each column, so every header keeps its own
+                    // configured alignment.
+                    if (halign == 1) dg.Columns[j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                    else if (halign == 2) dg.Columns[j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    else if (halign == 3) dg.Columns[j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                    else dg.Columns[j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
                     if (dalign == 1) dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (dalign == 2) dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -386,8 +385,9 @@ namespace Weldano
                 dg.MultiSelect = true;
                 EndNewRowOnLayout(dg);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -531,8 +531,9 @@ namespace Weldano
                 dg.MultiSelect = true;
                 EndNewRowOnLayout(dg);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
