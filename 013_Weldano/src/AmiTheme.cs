@@ -48,9 +48,7 @@ public class AmiTheme
     private static System.Drawing.Color LabelBackColor;
     private static System.Drawing.Color LabelForeColor;
     /// <summary>
-    /// These two are copied from the header colours before the header colours are reread. On the
-    /// first call they hold the default Color, and on later calls they hold the header colours from
-    /// the previous call.
+    /// These two are copied from the header colours after the header colours are read.
     /// </summary>
     private static System.Drawing.Color lblHeaderBackColor;
     private static System.Drawing.Color lblHeaderForeColor;
@@ -74,13 +72,13 @@ public class AmiTheme
 
     #region "filtering"
     /// <summary>
-    /// Blanks the search box each time the mouse rests over it, which clears both the hint text and
-    /// anything the user typed.
+    /// Blanks the search box when the mouse rests over it while it still shows the hint text.
     /// </summary>
     private static void txtSerch_MouseHover(object sender, System.EventArgs e)
     {
         TextBox tb = (TextBox)sender;
-        tb.Text = "";
+        if (tb.Text == "type what you looking")
+            tb.Text = "";
     }
     #endregion
 
@@ -506,10 +504,10 @@ public class AmiTheme
             // 'Read Colors from the INI File
             FormBackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Form", "BackColor")));
             FormForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Form", "ForeColor")));
-            lblHeaderBackColor = HeaderBackColor;
-            lblHeaderForeColor = HeaderForeColor;
             HeaderBackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Header", "BackColor")));
             HeaderForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Header", "ForeColor")));
+            lblHeaderBackColor = HeaderBackColor;
+            lblHeaderForeColor = HeaderForeColor;
             // The sub-header background is not read from the file. It always follows the form
             // background.
             SubHeaderBackColor = FormBackColor;
@@ -534,7 +532,7 @@ public class AmiTheme
             GridViewLastRowForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "LastRowForeColor", "-16777216")));
             //'Set selection in gridview color
             GridViewSelectionBackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionBackColor", "-2562824")));
-            GridViewSelectionForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionForeColor", "-2562824")));
+            GridViewSelectionForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionForeColor", "-16777216")));
         }
         catch (Exception ex)
         {
