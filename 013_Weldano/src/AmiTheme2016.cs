@@ -39,7 +39,7 @@ namespace Weldano
         static Color TextBackColor;
         static Color TextForeColor;
 
-        static String TextFontName;
+        static String TextFontName = "";
         static float TextFontSize;
         static String TextFontStyle;
 
@@ -454,6 +454,7 @@ namespace Weldano
                     // px parent, Left = (1280 - 1024) / 2 = 128, so the box spans 128 to 1138.
                     ctrl.Width = 1010;
                     ctrl.Left = (ctrl.Parent.Width - 1024) / 2;
+                    GroWorkWidth = ctrl.Width.ToString();
                 }
                 else
                     if (ctrl.Name == "gbWorkOrder")
@@ -683,11 +684,11 @@ namespace Weldano
 
 
 
-                lblHeaderBackColor = HeaderBackColor;
-                lblHeaderForeColor = HeaderForeColor;
-
                 HeaderBackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Header", "BackColor")));
                 HeaderForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "Header", "ForeColor")));
+
+                lblHeaderBackColor = HeaderBackColor;
+                lblHeaderForeColor = HeaderForeColor;
 
                 SubHeaderBackColor = FormBackColor;
                 SubHeaderForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "SubHeader", "ForeColor")));
@@ -724,7 +725,7 @@ namespace Weldano
                 GridViewLastRowForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "LastRowForeColor", "-16777216")));
 
                 GridViewSelectionBackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionBackColor", "-2562824")));
-                GridViewSelectionForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionForeColor", "-2562824")));
+                GridViewSelectionForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(IniPath, "GridView", "selectionForeColor", "-16777216")));
             }
             catch (Exception aExp)
             {
@@ -974,7 +975,7 @@ namespace Weldano
                     {
                         aY = int.Parse(aYear);
                     }
-                    if (aY < 2014 || aY > 2015)
+                    if (aY < 1000 || aY > 9999)
                     {
                         aY = DateTime.Now.Year;
                     }
