@@ -176,14 +176,13 @@ namespace DallaRex
 
                 objLog.WriteFormLog("------------------- Create Of Object of timer " + Environment.NewLine);
 
-                // The weekday is checked only once, at start. If the service starts on another
-                // day, no timer is created until it is restarted.
+                // The weekday is checked again on every tick in Temp1, so the timer runs whichever
+                // day the service starts.
                 blnflag = Set_Frequency_Week();
 
                
                 objLog.WriteFormLog("------------------- flag Value is " + blnflag + Environment.NewLine);
 
-                if (blnflag == true)
                 {
                     TimerCallback callback = new TimerCallback(Temp1);
                     // A one-minute period makes the HH:mm check in Temp1 see each minute of the
@@ -203,18 +202,14 @@ namespace DallaRex
 
                 objLog.WriteFormLog("------------------- Create Of Object of timer " + Environment.NewLine);
 
-                // As with weekly runs, the day is checked only at start.
+                // As with weekly runs, the day is checked again on every tick, in timer_Tick.
                 blnflag = Set_Frequency_Month();
                 objLog.WriteFormLog("------------------- flag Value is " + blnflag + Environment.NewLine);
 
-                if (blnflag == true)
                 {
-                    timer.Tick += new EventHandler(timer_Tick);
-                    // 10-second ticks. Every tick that falls within the FrequencyTime minute calls
-                    // CSV.
-                    timer.Interval = 2000 * 5; // in miliseconds
-                    timer.Enabled = true;
-                    timer.Start();
+                    // One-minute ticks, as for weekly runs, so the FrequencyTime minute calls CSV
+                    // once.
+                    MyTimer = new System.Threading.Timer(obj => timer_Tick(obj, EventArgs.Empty), null, 0, 60 * 1000); // in miliseconds
                 }
 
                 objLog.WriteFormLog("------------------- Create Of Object of Timer End " + Environment.NewLine);                
@@ -228,7 +223,7 @@ namespace DallaRex
         #region --------------------- Methods ---------------------
 
         /// <summary>
-        /// Windows Forms timer handler for monthly runs. It shares the HH:mm check with Temp1.
+        /// Timer handler for monthly runs. It shares the HH:mm check with Temp1.
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
         {
@@ -237,7 +232,7 @@ namespace DallaRex
 
                 objLog.WriteFormLog(System.DateTime.Now.ToString() + Environment.NewLine);
                 //Time Compare
-                if (FrequencyTime == System.DateTime.Now.ToString("HH:mm"))
+                if (FrequencyTime == System.DateTime.Now.ToString("HH:mm") && Set_Frequency_Month())
                 {
                     objLog.WriteFormLog("###### Ready To Call Function   " + Environment.NewLine);
 
@@ -259,7 +254,15 @@ namespace DallaRex
         public void BackUp(object obj)
         {           
 
-            CSV();
+            try
+            {
+                CSV();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                objLog.WriteFormLog(LogMessage);
+            }
 
             
         }
@@ -273,11 +276,19 @@ namespace DallaRex
 
             objLog.WriteFormLog(System.DateTime.Now.ToString() + Environment.NewLine);
             //Time Compare
-            if (FrequencyTime == System.DateTime.Now.ToString("HH:mm"))
+            if (FrequencyTime == System.DateTime.Now.ToString("HH:mm") && Set_Frequency_Week())
             {
                 objLog.WriteFormLog("###### Ready To Call Function   " + Environment.NewLine);
 
-                CSV();
+                try
+                {
+                    CSV();
+                }
+                catch (Exception ex)
+                {
+                    LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                    objLog.WriteFormLog(LogMessage);
+                }
 
             }
         }
