@@ -204,6 +204,7 @@ namespace FendeVan
                 }
                 SFlag = false;
                 OnitemselChange();
+                OnMyTextChanged();
 
             }
             catch (Exception)
@@ -235,6 +236,7 @@ namespace FendeVan
                 // Enter leaves without a dialog; the form built above is never shown.
                 if (e.KeyChar == (char)13)
                 {
+                    F.Dispose();
                     return;
                 }
 
@@ -243,9 +245,9 @@ namespace FendeVan
                 F.InitialString2 = e.KeyChar.ToString();
                 F.ShowDialog();
 
-                // The key's character is not marked handled, so the combo may still receive it
-                // after this handler. SFlag then makes that text change restore the row's display
-                // text.
+                // The key's character is marked handled, so the combo does not receive it after
+                // this handler and the text set here stays as shown.
+                e.Handled = true;
                 row = F.Selrow;
 
                 if (F.Selrow != null)
@@ -253,14 +255,15 @@ namespace FendeVan
                     textboxId = F.StrIds;
                     txtName.Text = F.StrName;
                 }
+                F.Dispose();
 
                 if (txtName.Text == "")
                 {
-                    SFlag = true;
+                    SFlag = false;
                 }
                 else
                 {
-                    SFlag = true;
+                    SFlag = false;
                     SelectedValue = txtName.Text.ToString();
                 }
                 // Moves focus on after a choice, so the next key is not caught here again.
@@ -305,6 +308,7 @@ namespace FendeVan
                         textboxId = "";
                         txtName.Text = "";
                     }
+                    F.Dispose();
                     SelectedValue = txtName.Text.ToString();
                     SendKeys.Send("{TAB}");
                 }
@@ -357,6 +361,7 @@ namespace FendeVan
                     textboxId = F.StrIds;
                     txtName.Text = F.StrName;
                 }
+                F.Dispose();
 
                 // SFlag is set only when the text is empty, so the next change clears it again.
                 if (txtName.Text == "")
