@@ -181,11 +181,16 @@ namespace ObbeNix
         }
 
         /// <summary>
-        /// This throws if nothing is selected in the list. SelItem is written only here, in the
+        /// With nothing selected in the list it returns an empty item, as Cancel does. SelItem is written only here, in the
         /// double-click handler and in Cancel, and the caller reads it after the dialog closes.
         /// </summary>
         private void btnOK_Click(object sender, System.EventArgs e)
         {
+            if (lstList.SelectedItem == null)
+            {
+                btnCancel_Click(sender, e);
+                return;
+            }
             txtName.Text = lstList.SelectedItem.ToString();
             txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
             txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
@@ -301,6 +306,8 @@ namespace ObbeNix
 
         private void lstList_DoubleClick(object sender, System.EventArgs e)
         {
+            if (lstList.SelectedItem == null)
+                return;
             txtName.Text = lstList.SelectedItem.ToString();
             txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
             txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
