@@ -155,14 +155,16 @@ namespace ObbeNix
 
         /// <summary>
         /// Applies INI colours, sizes and positions the form, binds dt, then seeds the search text.
-        /// Any failure, such as a missing or non-numeric colour value, stops the rest of the load
-        /// silently.
+        /// A missing or non-numeric colour value leaves the default colours; any other failure
+        /// stops the rest of the load silently.
         /// </summary>
         private void MyListNew_Load(object sender, EventArgs e)
         {
             try
             {
 
+                try
+                {
                 BackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Footer", "BackColor")));
 
                 lstList.ForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Label0", "ForeColor")));
@@ -170,6 +172,10 @@ namespace ObbeNix
 
                 txtName.BackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Focus", "BackColor")));
                 txtName.ForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Focus", "ForeColor")));
+                }
+                catch (Exception)
+                {
+                }
 
 
                 this.Height = 300;
@@ -313,7 +319,7 @@ namespace ObbeNix
                 {
                     // Doubles single quotes so the text stays inside the RowFilter literal. For
                     // example, O'Br becomes 'V_No LIKE '%O''Br%' '.
-                    string k = txtName.Text.Replace("'", "''");
+                    string k = txtName.Text.Replace("'", "''").Replace("*", "[*]").Replace("%", "[%]");
                     string strQuery = "V_No LIKE '%" + k + "%' or";
                     if (strQuery.Length > 0)
                     {
@@ -365,6 +371,11 @@ namespace ObbeNix
 
                     bool txtFound = false;
                     index = lstList.FindString(txtName.Text.ToString());
+                    // The current selection is kept when its text equals the search text exactly.
+                    if (lstList.SelectedIndex > -1 && lstList.Text == txtName.Text)
+                    {
+                        index = lstList.SelectedIndex;
+                    }
                     if (index > -1)
                     {
                         lstList.SelectedIndex = index;
