@@ -334,6 +334,7 @@ namespace ObbeNix
             txtId.Text = SelectedItem.Id__IM_ItemId.ToString();
 
             objSc.SectionName=SectionName;
+            objSc.Dispose();
         
        }
         /// <summary>
@@ -398,6 +399,7 @@ namespace ObbeNix
             StrItemIds = SelectedItem.StrItemIds;
             StrItemNames = SelectedItem.StrItemNames;
             txtId.Text = SelectedItem.Id__IM_ItemId.ToString();
+            objItem.Dispose();
 
             // Both branches set SFlag, so the next txtName text change restores the chosen display
             // text whether or not the name is empty.
@@ -435,6 +437,8 @@ namespace ObbeNix
                 objItem.SearchFlag = SearchFlag;
                 objItem.X_Axis = X_Axis;
                 objItem.Y_Axis = Y_Axis;
+                objItem.W_Width = W_Width;
+                objItem.H_Height = H_Height;
                 objItem.NotInGrpNo = NotInGrpNo;
                 objItem.SetDisplayName = SetDisplayName;
                 if (e.KeyCode == System.Windows.Forms.Keys.Return)
@@ -453,6 +457,7 @@ namespace ObbeNix
                 StrItemNames = SelectedItem.StrItemNames;
                 GrpId = SelectedItem.GroupNo__IM_GrpNo;
                 txtId.Text = SelectedItem.Id__IM_ItemId.ToString();
+                objItem.Dispose();
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
             else
