@@ -185,6 +185,7 @@ namespace TeldeRia
                 // Enter opens no list, but ShowList has already been raised.
                 if (e.KeyChar == 13)
                 {
+                    objList.Dispose();
                     return;
                 }
                 // The typed character is handed to the list as its starting search text.
@@ -192,10 +193,11 @@ namespace TeldeRia
                 objList.InitialString2 = e.KeyChar.ToString();
 
                 objList.ShowDialog();
-                // row is overwritten even on a cancelled pick, so it becomes null while textboxId
-                // keeps its previous value.
+                // row is overwritten even on a cancelled pick, so it becomes null and textboxId
+                // is reset to 0.
                 row = objList.Selrow;
-                if (objList.Selrow != null)
+                objList.Dispose();
+                if (row != null)
                 {
 
                     // The ValueMember column must hold something long.Parse accepts. Otherwise the
@@ -205,6 +207,10 @@ namespace TeldeRia
 
 
 
+                }
+                else
+                {
+                    textboxId = 0;
                 }
 
                 if (txtName.Text == "")
@@ -243,7 +249,8 @@ namespace TeldeRia
 
                     objList.ShowDialog();
                     row = objList.Selrow;
-                    if (objList.Selrow != null)
+                    objList.Dispose();
+                    if (row != null)
                     {
                         textboxId = long.Parse(row[ValueMember].ToString());
                         txtName.Text = row[DisplayMember].ToString();
@@ -251,8 +258,8 @@ namespace TeldeRia
                     }
                     else
                     {
-                        // Unlike the key-press and OpenDialog paths, a cancelled pick here also
-                        // resets the id and the text.
+                        // Unlike the OpenDialog path, a cancelled pick here also resets the id,
+                        // and the text is cleared directly.
                         textboxId = 0;
                         txtName.Text = "";
                     }
@@ -311,7 +318,8 @@ namespace TeldeRia
                 objList.FilterFlag = FilterFlag;
                 objList.ShowDialog();
                 row = objList.Selrow;
-                if (objList.Selrow != null)
+                objList.Dispose();
+                if (row != null)
                 {
                     textboxId = long.Parse(row[ValueMember].ToString());
                     txtName.Text = row[DisplayMember].ToString();
