@@ -192,6 +192,7 @@ namespace CMS_ComplaintNew.DataLayer
                     // because the solution row and the reference link below reuse the same id.
                     ObjCompMaster.MacId__cm_macid = oGlobal.MacId;
                     ObjCompMaster.RecId__cm_recid = GetRecId(oGlobal.MacId, SType);
+                    if (ObjCompMaster.RecId__cm_recid == 0) return 0;
                     ObjCompMaster.Id__cm_id = GetId(ObjCompMaster.RecId__cm_recid, SType);
 
                     Ami = ObjCompMaster;
@@ -939,6 +940,7 @@ namespace CMS_ComplaintNew.DataLayer
                     ObjSL.Id__sl_id = CompId;
                     ObjSL.SaveFlag = "New";
                     ObjSL.SrNo__sl_srno = GetSrNo(CompId, strType);
+                    if (ObjSL.SrNo__sl_srno == 0) return 0;
                     Ami = ObjSL;
                     Id = ObjAmiDL.Save(Ami);
                 }
