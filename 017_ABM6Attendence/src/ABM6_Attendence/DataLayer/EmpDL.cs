@@ -11,7 +11,8 @@ namespace ABM6_Attendence.DataLayer
     /// <summary>
     /// Data access for employeedetail_master. Each method opens its own reader connection through
     /// the company object, and on any error it shows a message box, writes an exception log entry,
-    /// and returns a failure value of 0, false or null.
+    /// and returns a failure value of 0, false or null. The duplicate check instead returns 1 on
+    /// failure, so the name is treated as already taken.
     /// </summary>
     public class EmpDL
     {
@@ -67,9 +68,8 @@ namespace ABM6_Attendence.DataLayer
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ep.Message + " Source : " + ep.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // A failure also returns 0, which callers cannot tell apart from "no duplicate
-                // found".
-                return 0;
+                // A failure returns 1, so the name is treated as a duplicate and is not saved.
+                return 1;
             }
         }
         /// <summary>
@@ -127,9 +127,14 @@ namespace ABM6_Attendence.DataLayer
                 AmiData result = new AmiData();
                 if (SaveFlag == "New")
                 {
-                    // Convert.ToInt16 throws once the next id passes 32767. The catch below then
-                    // reports it and the record is not saved.
-                    objemp.Id__em_id = Convert.ToInt16(GetId(emp_id));
+                    // GetId returns 0 only when its query fails, and it has already reported the
+                    // error, so the record is not saved.
+                    long newId = GetId(emp_id);
+                    if (newId == 0)
+                    {
+                        return 0;
+                    }
+                    objemp.Id__em_id = Convert.ToInt32(newId);
                     result = objemp;
                     result.SaveFlag = "New";
                     result.TableName = "employeedetail_master";
