@@ -51,6 +51,7 @@ namespace ABM6_Attendence.DataLayer
                         eid++;
                     }
                 }
+                dr.Close();
                 return eid;
             }
             catch (Exception ex)
@@ -237,6 +238,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public Defination.monthnew read(long Id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -244,7 +246,7 @@ namespace ABM6_Attendence.DataLayer
                 string sq = "select * from month_master where  mn_id= @id";
                 MySqlCommand cmd = new MySqlCommand(sq, cn);
                 cmd.Parameters.AddWithValue("@id", Id);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     m.id__mn_id = int.Parse(dr["mn_id"].ToString());
@@ -256,6 +258,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage); return null;
