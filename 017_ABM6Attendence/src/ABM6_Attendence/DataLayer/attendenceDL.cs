@@ -191,11 +191,10 @@ namespace ABM6_Attendence.DataLayer
                 String q = "";
 
                 q = "select em.em_id,em.em_name,em.em_salary,  AD.*,mm.*,yr.*,md.* from ";
-                // Because AND binds tighter than OR, this keeps employees whose leaving month and
-                // year are both at or after the chosen ones, or who have not left and were hired
-                // by day 31 of that month. For example, month 2 and YearName 2024 give the bound
-                // '2024-2-31'.
-                q = q + "(select * from employeedetail_master where EXTRACT(MONTH FROM em_leavingdate) >='" + month + "' and  EXTRACT(YEAR FROM em_leavingdate)  >= '" + YearName + "' or em_leavingdate is null and  em_hiringdate between ('0001-01-01') and ('" + YearName + "-" + month + "-31')) em ";
+                // This keeps employees who were hired by day 31 of that month and who have not
+                // left or left in or after the chosen month. For example, month 2 and YearName
+                // 2024 give the bound '2024-2-31'.
+                q = q + "(select * from employeedetail_master where (EXTRACT(YEAR_MONTH FROM em_leavingdate) >= " + (YearName * 100 + month) + " or em_leavingdate is null) and  em_hiringdate between ('0001-01-01') and ('" + YearName + "-" + month + "-31')) em ";
                 // The left join keeps employees with no attendance row for this month, so their
                 // at_ columns come back NULL. The cross joins add the month and year names to
                 // every row, and monthdetail supplies the working days.
@@ -384,13 +383,12 @@ namespace ABM6_Attendence.DataLayer
                     obj.LEFTMARKS__at_leftmark = int.Parse(dr["at_leftmark"].ToString());
                     obj.LMDEDUCTION__at_lmdeduction = double.Parse(dr["at_lmdeduction"].ToString());
                     obj.GROWSALARY__at_growsalary = double.Parse(dr["at_growsalary"].ToString());
-                    // The additions and deductions are parsed as int, so a stored fractional value
-                    // such as 12.5 fails here, even though the grid and report reads parse them as
-                    // double.
-                    obj.ADD1__at_add1 = int.Parse(dr["at_add1"].ToString());
-                    obj.ADD2__at_add2 = int.Parse(dr["at_add2"].ToString());
-                    obj.DED1__at_ded1 = int.Parse(dr["at_ded1"].ToString());
-                    obj.DED2__at_ded2 = int.Parse(dr["at_ded2"].ToString());
+                    // The additions and deductions are parsed as double, as the grid and report
+                    // reads parse them.
+                    obj.ADD1__at_add1 = double.Parse(dr["at_add1"].ToString());
+                    obj.ADD2__at_add2 = double.Parse(dr["at_add2"].ToString());
+                    obj.DED1__at_ded1 = double.Parse(dr["at_ded1"].ToString());
+                    obj.DED2__at_ded2 = double.Parse(dr["at_ded2"].ToString());
                     obj.NETSALARY__at_netsalary = double.Parse(dr["at_netsalary"].ToString());
                     obj.WORKINGDAYS__at_workingdays = int.Parse(dr["at_workingdays"].ToString());
                     obj.NETPRESENTDAYS__at_netpresentdays = double.Parse(dr["at_netpresentdays"].ToString());
@@ -730,6 +728,8 @@ namespace ABM6_Attendence.DataLayer
             q = q + "    order by em.em_name,mm.mn_id";
             MySqlCommand cmd = new MySqlCommand(q, this.cn);
             MySqlDataReader dr = cmd.ExecuteReader();
+            try
+            {
             while (dr.Read())
             {
                 Defination.Attendence obj = new Defination.Attendence();
@@ -767,7 +767,11 @@ namespace ABM6_Attendence.DataLayer
                 lstframe.Add(obj);
             }
             
-            dr.Close();
+            }
+            finally
+            {
+                dr.Close();
+            }
             return lstframe;
         }
 
