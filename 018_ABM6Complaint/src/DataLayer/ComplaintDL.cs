@@ -31,7 +31,8 @@ namespace ABM6_Complaint.DataLayer
 
         /// <summary>
         /// Saves a complaint header. "New" assigns the machine, record and complaint ids first;
-        /// "Edit" saves the object as it is. Returns 0 only when an exception is caught.
+        /// "Edit" saves the object as it is. Returns 0 when the record id lookup fails or when
+        /// an exception is caught.
         /// </summary>
         public Int64 Save(CompMaster ObjComp)
         {
@@ -45,6 +46,8 @@ namespace ABM6_Complaint.DataLayer
                     // The record id must be assigned before GetId, because the id is derived from
                     // it. Both depend on the current machine id set just above.
                     ObjComp.recid__cm_recid = GetRecId(oGlobal.MacId);
+                    if (ObjComp.recid__cm_recid == 0)
+                        return 0;
                     ObjComp.id__cm_id = GetId(ObjComp.recid__cm_recid);
 
                     AmiData ObjAmi = new AmiData();
@@ -220,6 +223,7 @@ namespace ABM6_Complaint.DataLayer
                     CompNo = int.Parse(ObjMRead.GetValue(0).ToString());
                     CompNo = CompNo + 1;
                 }
+                ObjMRead.Close();
                 return CompNo;
             }
             catch (Exception Ex)
@@ -234,7 +238,7 @@ namespace ABM6_Complaint.DataLayer
         /// <summary>
         /// Returns true when another complaint (a different cm_id) in the same branch, day and year
         /// already uses this number, so true means a duplicate. Excluding Id lets a record being
-        /// edited keep its own number. On error it returns false, which reads as "no duplicate".
+        /// edited keep its own number. On error it returns true, so a failed check counts as a duplicate.
         /// </summary>
         public bool Validate_CompNo(long CompNo, long Id, long branchid, int Month, int date)
         {
@@ -264,7 +268,7 @@ namespace ABM6_Complaint.DataLayer
                 this.LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(this.LogMessage);
                 this.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return false;
+                return true;
             }
         }
        
