@@ -1070,9 +1070,12 @@ namespace ABM6_Complaint.DataLayer
                     {      
                         Comp.EnggName = dr["Engg2Name"].ToString();
                         Comp.EnggId__CM_EnggId = Convert.ToInt64(dr["SL_Engg2Id"].ToString());
-                        // A latest solution without a solved date fails this conversion, and the
-                        // method then returns null.
-                        Comp.Date__CM_Date = Convert.ToDateTime(dr["SL_SolvedDate"].ToString());
+                        // A latest solution without a solved date keeps the record date read
+                        // above.
+                        if (dr["SL_SolvedDate"] != null && dr["SL_SolvedDate"].ToString() != "")
+                        {
+                            Comp.Date__CM_Date = Convert.ToDateTime(dr["SL_SolvedDate"].ToString());
+                        }
                         Comp.Status__CM_Status = dr["SL_MasterStatus"].ToString();
                     }
                     else
