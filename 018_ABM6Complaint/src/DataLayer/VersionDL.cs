@@ -645,9 +645,9 @@ namespace ABM6_Complaint.DataLayer
                 }
                 if (ClientsIds != "0")
                 {
-                    // V_ClientId holds a comma-separated ID list, so this is a substring LIKE
-                    // match on that text, not an exact ID match.
-                    Sql = Sql + " and V_ClientId  like  @ClientsIds";
+                    // V_ClientId holds a comma-separated ID list, so the list is wrapped in commas
+                    // and matched against the ID wrapped in commas, giving a whole-ID match.
+                    Sql = Sql + " and concat(',', V_ClientId, ',')  like  @ClientsIds";
                 }
                 if (PName != "")
                 {
@@ -661,7 +661,7 @@ namespace ABM6_Complaint.DataLayer
                 CmdObj.Parameters.AddWithValue("@EndDate", EndDate);
                 CmdObj.Parameters.AddWithValue("@VersionNo", VersionNo);
                 CmdObj.Parameters.AddWithValue("@Version", Version);
-                CmdObj.Parameters.AddWithValue("@ClientsIds", "%" + ClientsIds + "%");
+                CmdObj.Parameters.AddWithValue("@ClientsIds", "%," + ClientsIds + ",%");
                 CmdObj.Parameters.AddWithValue("@PName", PName);
                 MySqlDataReader reader = CmdObj.ExecuteReader();
 
