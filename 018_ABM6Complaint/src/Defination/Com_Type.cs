@@ -126,6 +126,7 @@ namespace ABM6_Complaint.Defination
        /// </summary>
        public List<Com_Type> ReadCompType( Int64 Id,char SType)
        {
+           MySqlDataReader dr = null;
            try
            {
                cn = objCmp.ConnectForReader();
@@ -145,7 +146,6 @@ namespace ABM6_Complaint.Defination
                {
                    cmd.Parameters.AddWithValue("@CategoryId", Id);
                }
-               MySqlDataReader dr;
                dr = cmd.ExecuteReader();
             
                while (dr.Read())
@@ -159,11 +159,13 @@ namespace ABM6_Complaint.Defination
                    objEL.Remarks__CT_Remarks = dr["CT_Remarks"].ToString();
                    lstEL.Add(objEL);
                }
+               dr.Close();
 
                return lstEL;
            }
            catch (Exception Ex)
            {
+               if (dr != null) dr.Close();
                MessageBox.Show("Err ~ Com_Type ~ ReadCompType" + Ex.Message);
                return null;
 
@@ -185,8 +187,12 @@ namespace ABM6_Complaint.Defination
 
 
                    ObjComp.MacId__CT_MacId = oGlobal.MacId;
-                   // If GetRecId fails it returns 0, and the record is still saved with RecId 0.
+                   // If GetRecId fails it returns 0, and the record is not saved.
                    ObjComp.RecId__CT_RecId = int.Parse(GetRecId().ToString());
+                   if (ObjComp.RecId__CT_RecId == 0)
+                   {
+                       return;
+                   }
                    ObjComp.Remarks__CT_Remarks = "";
                    // Id is derived from RecId, e.g. RecId 25 gives Id 1010025.
                    ObjComp.Id__CT_Id = 1010000 + ObjComp.RecId__CT_RecId;
@@ -209,13 +215,14 @@ namespace ABM6_Complaint.Defination
        /// </summary>
        public int GetRecId()
        {
+           MySqlDataReader dr = null;
            try
            {
                cn = objCmp.ConnectForReader();
                int i = 0;
                string query = "select max(CT_RecId) from Comp_Type";
                MySqlCommand cmd = new MySqlCommand(query, cn);
-               MySqlDataReader dr = cmd.ExecuteReader();
+               dr = cmd.ExecuteReader();
                dr.Read();
                if (dr.GetValue(0) is System.DBNull)
                {
@@ -232,6 +239,7 @@ namespace ABM6_Complaint.Defination
            }
            catch (Exception e)
            {
+               if (dr != null) dr.Close();
                MessageBox.Show("Err ~ Com_Type ~ GetRecId : " + e.Message);
                return 0;
            }
