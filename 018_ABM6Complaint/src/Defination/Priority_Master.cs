@@ -42,6 +42,7 @@ namespace ABM6_Complaint.Defination
         /// </summary>
         public List<Priority_Master> ReadCategory()
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -49,7 +50,7 @@ namespace ABM6_Complaint.Defination
                 List<Priority_Master> Lst = new List<Priority_Master>();
                 Qry = "select * from PRIORITY_MASTER";
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Priority_Master oCategory = new Priority_Master(objCmp);
@@ -60,10 +61,12 @@ namespace ABM6_Complaint.Defination
                     oCategory.Remarks__P_Remarks = dr["P_Remarks"].ToString();
                     Lst.Add(oCategory);
                 }
+                dr.Close();
                 return Lst;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 MessageBox.Show("Err ~ comp_category ~ ReadCategory" + ex.Message);
                 return null;
             }
