@@ -293,7 +293,8 @@ public char Visible__CM_Visible
         }
         catch (Exception ex)
         {
-            MessageBox.Show("Err ~ RptFinalAccount : SaveIntoRptFinalAccounts " + ex.Message);
+            oGlobal.objLog.WriteExceptionLog("Err ~ RptFinalAccount : SaveIntoRptFinalAccounts " + ex.Message);
+            throw;
         }
     }
    }
