@@ -75,6 +75,7 @@ namespace ABM6_Complaint.Defination
         /// </summary>
         public List<Status_Master> ReadStatus(char SType)
         {
+            MySqlDataReader dr = null;
             try 
             {
                 cn = objCmp.ConnectForReader();
@@ -85,7 +86,6 @@ namespace ABM6_Complaint.Defination
                 // The char is sent as a one-character string so it compares against the text
                 // column.
                 cmd.Parameters.AddWithValue("@SType", SType.ToString());
-                MySqlDataReader dr;
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
                  {
@@ -99,10 +99,12 @@ namespace ABM6_Complaint.Defination
                      // char.
                      lstPT.Add(objPT);
                  }  
+                dr.Close();
                 return lstPT;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 MessageBox.Show("Err ~ Status_Master ~ ReadCategory" + ex.Message);
                 return null;
             }
