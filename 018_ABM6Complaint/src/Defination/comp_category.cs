@@ -58,6 +58,7 @@ namespace ABM6_Complaint.Defination
         /// </summary>
         public List<comp_category> ReadCategory()
         {
+            MySqlDataReader dr = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -67,7 +68,7 @@ namespace ABM6_Complaint.Defination
               
                 Qry = "select * from comp_category ";
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     comp_category oCategory = new comp_category(objCmp);
@@ -82,10 +83,12 @@ namespace ABM6_Complaint.Defination
                     oCategory.Remarks__C_Remarks = dr["C_Remarks"].ToString();
                     Lst.Add(oCategory);
                 }
+                dr.Close();
                 return Lst;
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 MessageBox.Show("Err ~ comp_category ~ ReadCategory" + ex.Message);
                 return null;
             }
