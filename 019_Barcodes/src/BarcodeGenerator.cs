@@ -1464,6 +1464,9 @@ namespace Barcodes
 			if ((err != 0) && (exceptionMode == 1)) {
 				throw new BarcodeException(BarcodeException.ERR_MSG_INVALID_PARAMETERS);
 			}
+			if (err != 0) {
+				return false;
+			}
 
 			return valid;
 		}
@@ -1580,6 +1583,8 @@ namespace Barcodes
 		/// </summary>
 		private bool generateBarcodeObject()
 		{
+			generatedWidthInPixel = 0;
+			generatedHeightInPixel = 0;
 			codeEngine.getFeatureSupport().setTilde(processTilde);
 			// Type 26, and composite types 201-203 whose linear part is type 26, always use FNC1
 			// mode 1. This overrides whatever the caller set and persists in the field for later
@@ -1935,10 +1940,7 @@ namespace Barcodes
 				barcode.SetDisplayFrequency(displayFreq);
 				barcode.SetMessagePosition(trialMessagePosition);
 
-				// The next line creates a second Graphics for the same bitmap; only the later one
-				// is disposed at the end of the method.
 				Graphics graphics = System.Drawing.Graphics.FromImage(barcodeImage);
-				graphics = System.Drawing.Graphics.FromImage(barcodeImage);
 				barcode.paint(graphics, rotate, messageHeight);
 
 				// Rotate values 1..3 are applied as 270, 180 and 90 degree clockwise flips, which
@@ -1976,6 +1978,7 @@ namespace Barcodes
 						left = h / 2 - mw / 2;
 						top = w - messageHeight;
 					}
+					graphics.Dispose();
 					graphics = System.Drawing.Graphics.FromImage(barcodeImage);
 					graphics.DrawString(trialMessage, 
 						BarcodeUnitConverter.getFontSize(trialFont, resolution, uom), 
@@ -1997,10 +2000,11 @@ namespace Barcodes
 
 		private int saveImageToFile(string imageFile)
 		{
+			FileStream fso = null;
 			try {
 				// FileMode.Create truncates an existing file. If an exception is thrown after
-				// opening, Close is never reached.
-				FileStream fso = File.Open(imageFile, FileMode.Create, System.IO.FileAccess.ReadWrite);
+				// opening, the catch closes the stream.
+				fso = File.Open(imageFile, FileMode.Create, System.IO.FileAccess.ReadWrite);
 
 				if (barcodeImage != null) {	
 					// Adjust Resolution
@@ -2020,6 +2024,9 @@ namespace Barcodes
 					fso.Close();
 				}	
 			} catch (System.Exception) {
+				if (fso != null) {
+					fso.Close();
+				}
 				return ERR_UNDEFINED;
 			}
 
@@ -2090,13 +2097,14 @@ namespace Barcodes
 			graphics.FillRectangle(new SolidBrush(bkColor), 0, 0, x, y);
 			
 			if (exceptionMsg.Length > 0) {
-				graphics = System.Drawing.Graphics.FromImage(barcodeImage);
 				graphics.DrawString(exceptionMsg, 
 						BarcodeUnitConverter.getFontSize(exceptionFont, resolution, uom), 
 						new SolidBrush(exceptionColor), 
 						leftWidth,
 						topHeight);
 			}		
+
+			graphics.Dispose();
 
 			// Save image size, user can get this size using getGeneratedBarcodeImageWidthInPixel()
 			generatedWidthInPixel = x;
