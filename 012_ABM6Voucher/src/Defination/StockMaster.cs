@@ -173,6 +173,7 @@ namespace ABM6_Voucher.Defination
 
         public int GetInvNo(string StrType)
         {
+            MySqlDataReader DbRead = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -182,7 +183,6 @@ namespace ABM6_Voucher.Defination
                 strSqlCmd = "select S_EntryNo from stock_master where S_VoucherType=@VoucherType and S_Year = '" + objCmp.CurrentYear + "' ";
                 MySqlCommand cmd = new MySqlCommand(strSqlCmd, cn);
                 cmd.Parameters.AddWithValue("@VoucherType", StrType);
-                MySqlDataReader DbRead;
                 DbRead = cmd.ExecuteReader();
                 int l = 0;
                 short res = 0;
@@ -210,6 +210,7 @@ namespace ABM6_Voucher.Defination
             catch (Exception e)
             {
                 MessageBox.Show("Err ~ StockMaster_GetInvNo : " + e.Message);
+                if (DbRead != null) DbRead.Close();
                 return 0;
             }
         }
@@ -321,9 +322,9 @@ namespace ABM6_Voucher.Defination
 
                 for (i = 0; i <= lstStockmaster.Count - 1; i++)
                 {
-                    // On update this takes the current machine's MacId, not the MacId parameter,
-                    // unlike SaveFor_StockVoucher.
-                    lstStockmaster[i].MacId__S_MacId = oGlobal.MacId;
+                    // A new voucher takes the current machine's MacId, and an update keeps the
+                    // MacId parameter, like SaveFor_StockVoucher.
+                    lstStockmaster[i].MacId__S_MacId = SaveFlag == "New" ? oGlobal.MacId : MacId;
                     lstStockmaster[i].RecId__S_RecId = RecId;
                     lstStockmaster[i].Id__S_Id = GvId;
                     lstStockmaster[i].SaveFlag = "New";
@@ -442,6 +443,7 @@ namespace ABM6_Voucher.Defination
                     i = int.Parse(DbRead.GetValue(0).ToString());
                     i++;
                 }
+                DbRead.Close();
                 return i;
 
             }
@@ -668,6 +670,7 @@ namespace ABM6_Voucher.Defination
                     lst.Godown__S_Godown = DbRead["S_Godown"].ToString();
                     lstStk.Add(lst);
                 }
+                DbRead.Close();
                 return lstStk;
             }
             catch (Exception e)
@@ -730,6 +733,7 @@ namespace ABM6_Voucher.Defination
                     lst.Godown__S_Godown = DbRead["S_Godown"].ToString();
                     lstStk.Add(lst);
                 }
+                DbRead.Close();
                 return lstStk;
             }
             catch (Exception e)
@@ -799,6 +803,7 @@ namespace ABM6_Voucher.Defination
                     Validate_Edit_StockInward(ref lst);
                     lstStk.Add(lst);
                 }
+                DbRead.Close();
                 return lstStk;
             }
             catch (Exception e)
@@ -983,6 +988,7 @@ namespace ABM6_Voucher.Defination
                         lst.OutQty = Convert.ToDouble(DbRead["OUTQTY"].ToString());
                     }
                 }
+                DbRead.Close();
                 return lst;
             }
             catch (Exception e)
@@ -1122,8 +1128,7 @@ namespace ABM6_Voucher.Defination
         }
 
         /// <summary>
-        /// Lists 'CS' vouchers, but the in and out totals are taken only from 'S' rows. They come
-        /// back 0 unless an 'S' voucher shares the same Id.
+        /// Lists 'CS' vouchers with the in and out totals taken from their own 'CS' rows.
         /// </summary>
         public void ReadAll_ForStockVoucher_DataTable_Catalogue(ref DataTable dt, DateTime Fdate, DateTime Tdate, string StrStartNum, string StrEndNum, string BillNo, string VchFlag)
         {
@@ -1156,8 +1161,8 @@ namespace ABM6_Voucher.Defination
                 }
                 SqlCmd = SqlCmd + " And S_Date BETWEEN ('" + dt1 + "') and ('" + dt2 + "')";
                 SqlCmd = SqlCmd + "   GROUP BY S_ID order By S_Date ) A LEFT JOIN ";
-                SqlCmd = SqlCmd + " (SELECT SUM(S_QTY) InQty,S_ID BID FROM stock_master WHERE S_VOUCHERTYPE = 'S' AND S_QTYSIGN = '+' GROUP BY S_ID )B ON A.S_ID = B.BID  LEFT JOIN ";
-                SqlCmd = SqlCmd + " (SELECT SUM(S_QTY) OutQty,S_ID CID FROM stock_master WHERE S_VOUCHERTYPE = 'S' AND S_QTYSIGN = '-' GROUP BY S_ID)C ON A.S_ID = C.CID  order By A.S_Date,A.S_EntryNo";
+                SqlCmd = SqlCmd + " (SELECT SUM(S_QTY) InQty,S_ID BID FROM stock_master WHERE S_VOUCHERTYPE = 'CS' AND S_QTYSIGN = '+' GROUP BY S_ID )B ON A.S_ID = B.BID  LEFT JOIN ";
+                SqlCmd = SqlCmd + " (SELECT SUM(S_QTY) OutQty,S_ID CID FROM stock_master WHERE S_VOUCHERTYPE = 'CS' AND S_QTYSIGN = '-' GROUP BY S_ID)C ON A.S_ID = C.CID  order By A.S_Date,A.S_EntryNo";
                 MySqlDataAdapter adpt = new MySqlDataAdapter(SqlCmd, cn);
                 adpt.SelectCommand.Parameters.AddWithValue("@StartNum", StrStartNum);
                 adpt.SelectCommand.Parameters.AddWithValue("@EndNum", StrEndNum);
@@ -1284,7 +1289,7 @@ namespace ABM6_Voucher.Defination
                         {
                             StockMaster item = new StockMaster(this.objCmp, this.oGlobal);
                             item.Year__S_Year = this.objCmp.CurrentYear;
-                            item.Date__S_Date = DateTime.Parse(billdate.ToString("dd/MM/yyyy"));
+                            item.Date__S_Date = billdate.Date;
                             item.EntryNo__S_EntryNo = invno;
                             item.SrNo__S_SrNo = list.Count + 1;
                             item.VoucherType__S_VoucherType = "S";
@@ -1308,15 +1313,16 @@ namespace ABM6_Voucher.Defination
                             }
                             item.Color__S_Color = stock.Rows[j]["S_Color"].ToString();
                             item.ColorIds__S_ColorIds = stock.Rows[j]["S_ColorIds"].ToString();
-                            // Size columns hold the plain in-minus-out balance, with no sign flip
-                            // like the one applied to Qty.
-                            item.S__S_S = double.Parse(stock.Rows[j]["S"].ToString());
-                            item.M__S_M = double.Parse(stock.Rows[j]["M"].ToString());
-                            item.L__S_L = double.Parse(stock.Rows[j]["L"].ToString());
-                            item.XL__S_XL = double.Parse(stock.Rows[j]["XL"].ToString());
-                            item.TwoXL__S_2XL = double.Parse(stock.Rows[j]["2XL"].ToString());
-                            item.ThreeXL__S_3XL = double.Parse(stock.Rows[j]["3XL"].ToString());
-                            item.FourXL__S_4XL = double.Parse(stock.Rows[j]["4XL"].ToString());
+                            // Size columns hold the in-minus-out balance, flipped on a '+' line
+                            // like Qty, so each size also comes out at zero.
+                            double sizeSign = item.QtySign__S_QtySign == '+' ? -1.0 : 1.0;
+                            item.S__S_S = sizeSign * double.Parse(stock.Rows[j]["S"].ToString());
+                            item.M__S_M = sizeSign * double.Parse(stock.Rows[j]["M"].ToString());
+                            item.L__S_L = sizeSign * double.Parse(stock.Rows[j]["L"].ToString());
+                            item.XL__S_XL = sizeSign * double.Parse(stock.Rows[j]["XL"].ToString());
+                            item.TwoXL__S_2XL = sizeSign * double.Parse(stock.Rows[j]["2XL"].ToString());
+                            item.ThreeXL__S_3XL = sizeSign * double.Parse(stock.Rows[j]["3XL"].ToString());
+                            item.FourXL__S_4XL = sizeSign * double.Parse(stock.Rows[j]["4XL"].ToString());
                             list.Add(item);
                             j++;
                         }
@@ -1337,8 +1343,8 @@ namespace ABM6_Voucher.Defination
 
         /// <summary>
         /// Adds to item_color every item and colour pair used in stock_master but not yet listed
-        /// there. S_ColorIds is placed into both the IN list and the VALUES as it is, so a value
-        /// holding several ids produces a different column count in the insert.
+        /// there. A S_ColorIds value holding several ids is split, and each id is checked and
+        /// added on its own.
         /// </summary>
         public void insert_ItemId()
         {
@@ -1354,16 +1360,19 @@ namespace ABM6_Voucher.Defination
                 {
                     string itemid = dt.Rows[i]["S_ItemId"].ToString();
                     string colorids = dt.Rows[i]["S_ColorIds"].ToString();
-                    strSqlCmd = "select count(*) from item_color  where IM_ItemId = " + itemid + " and IM_ColorId in (" + colorids + ") ;";
-                    MySqlCommand cmd = new MySqlCommand(strSqlCmd, cn);
-                    int r = int.Parse(cmd.ExecuteScalar().ToString());
-                    if (r == 0)
+                    foreach (string colorid in colorids.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                     {
-                        cn = objCmp.ConnectForReader(1);
-                        strSqlCmd = " insert into item_color values (" + itemid + "," + colorids + ",'F')";
-                        cmd = new MySqlCommand(strSqlCmd, cn);
-                        cmd.ExecuteNonQuery();
-                        count = count + 1 ;
+                        strSqlCmd = "select count(*) from item_color  where IM_ItemId = " + itemid + " and IM_ColorId in (" + colorid + ") ;";
+                        MySqlCommand cmd = new MySqlCommand(strSqlCmd, cn);
+                        int r = int.Parse(cmd.ExecuteScalar().ToString());
+                        if (r == 0)
+                        {
+                            cn = objCmp.ConnectForReader(1);
+                            strSqlCmd = " insert into item_color values (" + itemid + "," + colorid + ",'F')";
+                            cmd = new MySqlCommand(strSqlCmd, cn);
+                            cmd.ExecuteNonQuery();
+                            count = count + 1 ;
+                        }
                     }
                 }                
             }
