@@ -383,29 +383,28 @@ namespace ABM6_Voucher.DataLayer
                 int rowCnt = ObjreferenceLst.Count;
                 AmiData Aobj = new AmiData();
 
-                // Only the first reference row linked to this payment is read. If there is none,
-                // or R_RefId is empty, RefNo stays 0 and the reset below matches R_Id 0.
+                // Every reference row linked to this payment is read. If there is none, or R_RefId
+                // is empty, RefNos stays "0" and the reset below matches R_Id 0 alone.
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand Cmd1 = new MySqlCommand("Select R_RefId from reference where R_Id=" + Id.ToString() + " and R_Type='PYMT'", cn);
                 MySqlDataReader dr1;
 
-                long RefNo = 0;
+                string RefNos = "0";
                 dr1 = Cmd1.ExecuteReader();
-                if (dr1.HasRows)
+                while (dr1.Read())
                 {
-                    dr1.Read();
                     if (dr1["R_RefId"].ToString() != "" && dr1["R_RefId"] != null)
                     {
-                        RefNo = long.Parse(dr1["R_RefId"].ToString());
+                        RefNos += "," + long.Parse(dr1["R_RefId"].ToString());
                     }
                 }
                 dr1.Close();
 
                 string sqlUpt = "";
-                // The invoice this payment used to settle is marked not cleared before the
+                // The invoices this payment used to settle are marked not cleared before the
                 // payment's own reference rows are deleted. The rows saved afterwards then set the
                 // cleared state again from current data.
-                sqlUpt = " Update reference Set R_Clear='F' where R_Id =  " + RefNo + " and R_Type in ('P','PO')";
+                sqlUpt = " Update reference Set R_Clear='F' where R_Id in (" + RefNos + ") and R_Type in ('P','PO')";
 
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmdup = new MySqlCommand(sqlUpt, cn);
