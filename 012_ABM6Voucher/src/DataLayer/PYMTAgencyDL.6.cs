@@ -262,7 +262,7 @@ namespace ABM6_Voucher.DataLayer
                 {
                     sql += "   JOIN    ";
                     sql += "   (select R_Id,R_Type from  reference";
-                    sql = sql + "  where R_Acc2Id = " + CustomerId2 + "";
+                    sql = sql + "  where R_Type ='PYMT' and R_Acc2Id = " + CustomerId2 + "";
                     sql += "     Group by R_Id)A ON  M.V_Id =  A.R_Id  AND  M.V_EntryType = A.R_Type ";
                 }
 
