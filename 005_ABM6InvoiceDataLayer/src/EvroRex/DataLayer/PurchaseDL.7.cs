@@ -21,8 +21,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// Removes repeated entries from a comma separated list and keeps the first occurrence of
-        /// each. The check uses Contains on the built string, so an entry that is a substring of an
-        /// earlier one is also dropped. For example, "12,1,12" becomes "12".
+        /// each. The check matches whole comma-separated entries, so an entry that is a substring of
+        /// an earlier one is kept. For example, "12,1,12," becomes "12,1".
         /// </summary>
         public string DistcintString(string Str)
         {
@@ -34,7 +34,7 @@ namespace ABM6_Invoice.DataLayer
 
                 string TEMP = strfinalremain.Substring(0, strfinalremain.IndexOf(','));
               
-                if (strfinal.Contains(TEMP) == false)
+                if (("," + strfinal).Contains("," + TEMP + ",") == false)
                 {
                     strfinal = strfinal + TEMP + ',';
                 }
