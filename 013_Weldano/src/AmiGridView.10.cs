@@ -447,7 +447,7 @@ namespace Weldano
 				// that footer row. These bases are read by the next recalculation, not by this
 				// one.
 				for (int i = dg.Rows.Count - RowsCount; i <= dg.Rows.Count - 1; i++) {
-					if (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX") {
+					if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX")) {
 						switch (dg[1, i].Value.ToString()) {
 							case "T-00":
 								dg[5, i].Value = TotDiscAftTaxAmt;

@@ -603,10 +603,9 @@ namespace Weldano
                 TTaxedAmt = TTaxedAmt - Ttt;
                 for (int RowNo = (int)(dg.Rows.Count - (TOffSet)); RowNo <= dg.Rows.Count - 1; RowNo++)
                 {
-                    // This loop has no null check on column 10, unlike the one above it, so an
-                    // empty type cell in any footer row ends the whole recalculation through the
-                    // catch. Substring(0, 2) also throws for a one-letter value that is not "C".
-                    if (dg[10, RowNo].Value.ToString().Substring(0, 1) == "C" || dg[10, RowNo].Value.ToString().Substring(0, 2) == "TX")
+                    // Like the loop above, this one skips a footer row whose type cell is empty.
+                    // Substring(0, 2) still throws for a one-letter value that is not "C".
+                    if (dg[10, RowNo].Value != null && (dg[10, RowNo].Value.ToString().Substring(0, 1) == "C" || dg[10, RowNo].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         // Column 1 codes choose which figure becomes the base amount (column 5) of
                         // a charge row. These bases are written after the charges were worked out

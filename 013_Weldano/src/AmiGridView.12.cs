@@ -735,10 +735,9 @@ namespace Weldano
 
                 for (i = (dg.Rows.Count - iBaleRow); i <= dg.Rows.Count - 1; i++)
                 {
-                    // Unlike the earlier pass, column 10 is read here with no null check. A null
-                    // in any tail row throws and ends the recalculation.
-                    if ((dg[10, i].Value.ToString().Substring(0, 1) == "C")
-                                       || (dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
+                    // As in the earlier pass, a tail row with a null column 10 is skipped.
+                    if ((dg[10, i].Value != null) && ((dg[10, i].Value.ToString().Substring(0, 1) == "C")
+                                       || (dg[10, i].Value.ToString().Substring(0, 2) == "TX")))
                     {
 
                         // Column 1 codes pick which total becomes the row's base amount. T-00

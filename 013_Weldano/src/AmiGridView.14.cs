@@ -529,7 +529,7 @@ namespace Weldano
                 // codes are left unchanged.
                 for (grdrcnt = dg.Rows.Count - rw; grdrcnt <= dg.Rows.Count - 1; grdrcnt++)
                 {
-                    if (dg.Rows[grdrcnt].Cells[10].Value.ToString().Substring(0, 1) == "C" || dg.Rows[grdrcnt].Cells[10].Value.ToString().Substring(0, 2) == "TX")
+                    if (dg.Rows[grdrcnt].Cells[10].Value != null && (dg.Rows[grdrcnt].Cells[10].Value.ToString().Substring(0, 1) == "C" || dg.Rows[grdrcnt].Cells[10].Value.ToString().Substring(0, 2) == "TX"))
                     {
                         switch (dg.Rows[grdrcnt].Cells[1].Value.ToString())
                         {
