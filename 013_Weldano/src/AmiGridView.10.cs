@@ -83,6 +83,8 @@ namespace Weldano
 
 							if (dg[31, i].Value != null) {
 								PriceCondition = dg[31, i].Value.ToString();
+							} else {
+								PriceCondition = "";
 							}
                             /// Bill Qty Gor Amount calculation 
 							if (dg[34, i].Value != null) {
@@ -93,8 +95,7 @@ namespace Weldano
 
 							double PAmt;
 							// P takes the price from column 28, while M and K take it from column
-							// 29. If column 31 is empty, the condition from the previous item row
-							// stays in force.
+							// 29. An item row with column 31 empty takes it from column 28.
 							if (PriceCondition == "P")
 								PAmt = PriceAmt;
 							else if (PriceCondition == "M")

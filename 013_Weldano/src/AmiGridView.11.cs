@@ -90,6 +90,8 @@ namespace Weldano
 
                             if (dg[31, RowNo].Value != null)
                                 ChgType = dg[31, RowNo].Value.ToString();
+                            else
+                                ChgType = "";
 
                             double eprice = 0;
                             if (dg[34, RowNo].Value != null)
@@ -104,9 +106,8 @@ namespace Weldano
                                 double.TryParse("0.00", out Charges);
 
                             // The charge quantity comes from column 29 for per-weight types "M"
-                            // and "K". Every other type, including "P" and blank, uses column 28.
-                            // ChgType is declared outside the loop, so a row with a null column 31
-                            // keeps the previous row's type.
+                            // and "K". Every other type, including "P" and blank, uses column 28,
+                            // as does a row with a null column 31.
                             if (ChgType == "P")
                                 ChgQty = calpack;
                             else if (ChgType == "M")

@@ -72,6 +72,8 @@ namespace Weldano
                                 double.TryParse("0.00", out Rate);
                             if (dg[31, lastrow].Value != null)
                                 DiscountPer = dg[31, lastrow].Value.ToString();
+                            else
+                                DiscountPer = "";
                             if (dg[34, lastrow].Value != null)
                                 double.TryParse(dg[34, lastrow].Value.ToString(), out Div1);
                             else
@@ -81,9 +83,8 @@ namespace Weldano
                             else
                                 double.TryParse("0.00", out Qty2);
                             // Picks the quantity the value is based on. "M" and "K" use the rate
-                            // column. "P" and any other code use column 28. An empty code or a
-                            // missing cell keeps the code from the previous item line, because
-                            // DiscountPer is not reset per row.
+                            // column. "P" and any other code use column 28, as do an empty code
+                            // and a missing cell.
                             if (DiscountPer == "P")
                                 Qty3 = Qty1;
                             else if (DiscountPer == "M")

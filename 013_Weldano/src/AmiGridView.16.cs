@@ -128,6 +128,8 @@ namespace Weldano
 
                             if (dg[31, i].Value != null)
                                 Type = dg[31, i].Value.ToString();
+                            else
+                                Type = "";
 
                             if (dg[34, i].Value != null)
                                 double.TryParse(dg[34, i].Value.ToString(), out Val3);
@@ -143,8 +145,7 @@ namespace Weldano
                                 double.TryParse("0.00", out PassstaTax);
                             
                             // Types M and K take column 29 as the line amount. P, any other value,
-                            // or no value take column 28. Type keeps the value from the previous
-                            // item row when column 31 is empty.
+                            // or no value take column 28.
                             if (Type == "P")
                                 LastAmt = Val1;
                             else if (Type == "M")

@@ -79,10 +79,11 @@ namespace Weldano
                                     double.TryParse(dg[28, i].Value.ToString(), out Tpgcol);
 
                             // On item rows column 31 holds the calculation mode, not a +/- sign as
-                            // it does on footer rows. If the cell is null, the previous item's
-                            // mode carries over.
+                            // it does on footer rows. A null cell gives no mode.
                             if (dg[31, i].Value != null)
                                 TDSCalcOn = dg[31, i].Value.ToString();
+                            else
+                                TDSCalcOn = "";
 
                             if (dg[34, i].Value != null)
                                 double.TryParse(dg[34, i].Value.ToString(), out Frt);
