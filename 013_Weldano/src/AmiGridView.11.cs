@@ -178,7 +178,8 @@ namespace Weldano
                             }
 
                             // Tax is worked out only for registered parties or reverse charge.
-                            // Otherwise every tax amount stays 0 even when rates are set.
+                            // Otherwise every tax amount stays 0 even when rates are set, and the
+                            // tax cells are set to 0 as well.
                             if (strGSTType == "Registered" || ReverseFlag == true)
                             {
                                 if (dg[47, RowNo].Value != null && dg[47, RowNo].Value.ToString() != "")
@@ -202,6 +203,10 @@ namespace Weldano
                                 }
                                 IgstAmt = Convert.ToDouble(dg[47, RowNo].Value);
                                 IgstAmt = Math.Round(IgstAmt, doubleint, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[47, RowNo].Value = IgstAmt;
                             }
 
                             double iRate1 = 0;
@@ -230,6 +235,10 @@ namespace Weldano
                                 CGstAmt = Convert.ToDouble(dg[49, RowNo].Value);
                                 CGstAmt = Math.Round(CGstAmt, doubleint, MidpointRounding.AwayFromZero);
                             }
+                            else
+                            {
+                                dg[49, RowNo].Value = CGstAmt.ToString();
+                            }
 
                             double iRate2 = 0;
                             if (dg[50, RowNo].Value != null && dg[50, RowNo].Value.ToString() != "")
@@ -256,6 +265,10 @@ namespace Weldano
                                 }
                                 SGstAmt = Convert.ToDouble(dg[51, RowNo].Value);
                                 SGstAmt = Math.Round(SGstAmt, doubleint, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[51, RowNo].Value = SGstAmt;
                             }
 
                             double iRate3 = 0;
@@ -302,6 +315,10 @@ namespace Weldano
                                 }
                                 SundryAmt = Convert.ToDouble(dg[54, RowNo].Value);
                                 SundryAmt = Math.Round(SundryAmt, doubleint, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[54, RowNo].Value = SundryAmt;
                             }
 
                             // The row's tax total and bill amount (taxable amount plus tax) are

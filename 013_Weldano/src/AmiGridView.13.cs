@@ -207,7 +207,7 @@ namespace Weldano
                             }
                             // Tax is computed only for registered parties or reverse-charge
                             // vouchers. Otherwise the tax amounts stay at the zero set at the
-                            // start of the row, and the tax cells are left untouched.
+                            // start of the row, and the tax cells are set to that zero as well.
                             if (strGSTType == "Registered" || ReverseFlag == true)
                             {
                                 if (dg[47, i].Value != null && dg[47, i].Value.ToString() != "")
@@ -234,6 +234,10 @@ namespace Weldano
                                 dCGSTAmt = Convert.ToDouble(dg[47, i].Value);
                                 dCGSTAmt = Math.Round(dCGSTAmt, IntAmtRoundOff, MidpointRounding.AwayFromZero);
                             }
+                            else
+                            {
+                                dg[47, i].Value = dCGSTAmt;
+                            }
                             if (dg[48, i].Value != null && dg[48, i].Value.ToString() != "")
                             {
                                 dSgstAmt = double.Parse(dg[48, i].Value.ToString());
@@ -257,6 +261,10 @@ namespace Weldano
                                 }
                                 dSGSTAmt = Convert.ToDouble(dg[49, i].Value);
                                 dSGSTAmt = Math.Round(dSGSTAmt, IntAmtRoundOff, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[49, i].Value = dSGSTAmt.ToString();
                             }
                             if (dg[50, i].Value != null && dg[50, i].Value.ToString() != "")
                             {
@@ -282,6 +290,10 @@ namespace Weldano
                                 dIGSTAmt = Convert.ToDouble(dg[51, i].Value);
                                 dIGSTAmt = Math.Round(dIGSTAmt, IntAmtRoundOff, MidpointRounding.AwayFromZero);
                             }
+                            else
+                            {
+                                dg[51, i].Value = dIGSTAmt;
+                            }
                             if (dg[53, i].Value != null && dg[53, i].Value.ToString() != "")
                             {
                                 dcesspercent = double.Parse(dg[53, i].Value.ToString());
@@ -305,6 +317,10 @@ namespace Weldano
                                 }
                                 dcessamt = Convert.ToDouble(dg[54, i].Value);
                                 dcessamt = Math.Round(dcessamt, IntAmtRoundOff, MidpointRounding.AwayFromZero);
+                            }
+                            else
+                            {
+                                dg[54, i].Value = dcessamt;
                             }
                             dTotalGSTAmtCalculated = dCGSTAmt + dSGSTAmt + dIGSTAmt + dcessamt;
                             dg[52, i].Value = dTotalGSTAmtCalculated;

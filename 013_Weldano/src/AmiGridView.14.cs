@@ -148,7 +148,7 @@ namespace Weldano
                             }
                             // Tax amounts are set only for "Registered" or reverse-charge bills.
                             // In any other case CGST, SGST, IGST and the other tax stay 0 for the
-                            // line and their cells are left alone.
+                            // line, and their cells are set to 0.
                             if (strGSTType == "Registered" || ReverseFlag == true)
                             {
                                 if (dg[47, lastrow].Value != null && dg.Rows[lastrow].Cells[47].Value.ToString() != "")
@@ -175,6 +175,10 @@ namespace Weldano
                                 CGST = Convert.ToDouble(dg[47, lastrow].Value);
 
                             }
+                            else
+                            {
+                                dg[47, lastrow].Value = CGST;
+                            }
                             if (dg[48, lastrow].Value != null && dg.Rows[lastrow].Cells[48].Value.ToString() != "")
                             {
                                 SGSTRate = double.Parse(dg[48, lastrow].Value.ToString());
@@ -197,6 +201,10 @@ namespace Weldano
                                     dg[49, lastrow].Value = SGST.ToString();
                                 }
                                 SGST = Convert.ToDouble(dg[49, lastrow].Value);
+                            }
+                            else
+                            {
+                                dg[49, lastrow].Value = SGST.ToString();
                             }
                             if (dg[50, lastrow].Value != null && dg.Rows[lastrow].Cells[50].Value.ToString() != "")
                             {
@@ -221,6 +229,10 @@ namespace Weldano
                                 }
                                 IGST = Convert.ToDouble(dg[51, lastrow].Value);
                             }
+                            else
+                            {
+                                dg[51, lastrow].Value = IGST;
+                            }
                             if (dg[53, lastrow].Value != null && dg.Rows[lastrow].Cells[53].Value.ToString() != "")
                             {
                                 TaxRate = double.Parse(dg[53, lastrow].Value.ToString());
@@ -243,6 +255,10 @@ namespace Weldano
                                     dg[54, lastrow].Value = Tax;
                                 }
                                 Tax = Convert.ToDouble(dg[54, lastrow].Value);
+                            }
+                            else
+                            {
+                                dg[54, lastrow].Value = Tax;
                             }
                             // Column 52 holds the sum of all four taxes for the line. Column 55
                             // holds gross plus those taxes.
