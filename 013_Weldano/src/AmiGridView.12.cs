@@ -14,8 +14,8 @@ namespace Weldano
         /// </summary>
         static void PurchaseGridCalculate_GSTOnce(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
         {
-            // Any exception ends the recalculation silently. Cells written before the failure keep
-            // their new values, and later cells keep their old ones.
+            // Any exception ends the recalculation and is shown in a message box. Cells written
+            // before the failure keep their new values, and later cells keep their old ones.
             try
             {
                 // DataGridView Row Number Declaration start from here.
@@ -795,8 +795,10 @@ namespace Weldano
                 }
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
     }
 }

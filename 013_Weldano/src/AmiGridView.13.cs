@@ -15,8 +15,8 @@ namespace Weldano
 
         /// <summary>
         /// Recalculates the whole voucher grid in place. Item rows run from row 1 to Count-35, and
-        /// a fixed block of 33 trailer rows starts at Count-33. Any exception ends the run inside
-        /// the empty catch, so cells written before the failure keep their new values.
+        /// a fixed block of 33 trailer rows starts at Count-33. Any exception ends the run and is
+        /// shown in a message box, and cells written before the failure keep their new values.
         /// </summary>
         static void ExpenseIncomeGridCalculate_GSTOnce(ref DataGridView dg,string strGSTType,bool ReverseFlag,string TDSRoundOffFlag)
         { 
@@ -696,6 +696,7 @@ namespace Weldano
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
 

@@ -21,7 +21,8 @@ namespace Weldano
         /// <summary>
         /// Settings come from the "Common" section of the ini file at CmpIniPath and default to
         /// "F". The grid must already have the footer rows and at least 38 columns. Any exception
-        /// ends the recalculation silently, leaving cells already written as they are.
+        /// ends the recalculation and is shown in a message box, leaving cells already written as
+        /// they are.
         /// </summary>
         static void InvoiceGridCalculate_CALRIVIOOnce(ref DataGridView dg, string InvoiceDirectFlag, string gstFlag)
         { 
@@ -687,7 +688,8 @@ namespace Weldano
                     }
                 }
               }
-            catch (Exception){
+            catch (Exception ex){
+                MessageBox.Show(ex.Message);
         }
         }
     }

@@ -614,7 +614,7 @@ namespace Weldano
             }
             catch (Exception e1)
             {
-
+                MessageBox.Show(e1.Message);
             }
         }
         #endregion
