@@ -299,7 +299,7 @@ namespace Weldano
                                             j = StrValue.IndexOf(".");
                                             int j1;
                                             j1 = StrValue.Length;
-                                            if (j1 - j == 3)
+                                            if (j1 - j >= 3)
                                             { StrRet = StrValue.Substring(StrValue.IndexOf(".") + 1, 2); }
                                             else
                                             { StrRet = StrValue.Substring(StrValue.IndexOf(".") + 1, 1); }
