@@ -524,7 +524,7 @@ namespace Weldano
                 }
                 else
                 {
-                    fracbillamt = Math.Round(RemAmtTotal, 0);
+                    fracbillamt = Math.Round(RemAmtTotal, 0, MidpointRounding.AwayFromZero);
                     dblRemainValue = Math.Round(fracbillamt - RemAmtTotal, 2);
                 }
 
