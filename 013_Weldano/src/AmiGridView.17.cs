@@ -337,7 +337,7 @@ namespace Weldano
                         // row's column 1 is "CH".
                         if (dg.Rows.Count - i - 2 == 0 || dg.Rows.Count - i - 3 == 0 || dg.Rows.Count - i - 4 == 0)
                         {
-                            dg[5, i + 2].Value = "";
+                            if (i + 2 <= dg.Rows.Count - 1) { dg[5, i + 2].Value = ""; }
                         }
                         else if (dg.Rows.Count - i - 10 == 0 || dg.Rows.Count - i - 16 == 0 || dg.Rows.Count - i - 22 == 0 || dg.Rows.Count - i - 28 == 0 || dg.Rows.Count - i - 34 == 0)
                         {
