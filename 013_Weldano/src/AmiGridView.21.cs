@@ -707,7 +707,7 @@ namespace Weldano
                     dgvSTotalBal = dgvSCASH + dgvSCACC2ACC + dgvSCACC3ACC + dgvSCACC4ACC + dgvSCACC5ACC;
 
 
-                    if (dg.CurrentRow.Visible)
+                    if (dg.CurrentRow != null && dg.CurrentRow.Visible)
                     {
                         dgvscrindex = dg.CurrentRow.Index;
                         dgvsccindex = dg.CurrentCell.ColumnIndex;
