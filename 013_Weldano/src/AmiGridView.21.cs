@@ -755,7 +755,7 @@ namespace Weldano
 
                 // Only BankAmt is guarded. The reset applies only below the header rows and
                 // outside column 0.
-                if (dgvSBankAmt - tdgvSCASH < 0)
+                if (dgvSBankAmt - tdgvSCASH < 0 && dg.CurrentRow != null)
                 {
                     dgvscrindex = dg.CurrentRow.Index;
                     dgvsccindex = dg.CurrentCell.ColumnIndex;

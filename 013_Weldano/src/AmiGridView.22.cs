@@ -707,7 +707,8 @@ namespace Weldano
                             Other2 = 0;
                             OtherFees = Claimed + Approved1;
                             dg[26, i].Value = OtherFees;
-                            dg[ColNo, i].Value = 0;
+                            if (dg.CurrentRow != null)
+                                dg[ColNo, i].Value = 0;
                         }
                         else
                         {

@@ -230,7 +230,7 @@ namespace Weldano
                         dblLatestAgencyLimit = dblLatestAgencyLimit + dblDiffLatest;
                     }
                     // The grid's current cell is the one the user is editing. When there is none,
-                    // column 0 is used as the cell to zero.
+                    // no cell is zeroed.
                     if (dg.CurrentRow == null)
                     {
                         iCurrentRowIndex = 0;
@@ -281,7 +281,7 @@ namespace Weldano
                             // This zeroes the cell being edited again. If that cell is column 16
                             // or 17, the grid shows 0 while column 26 and the totals still use the
                             // earlier amount.
-                            dg[iCurrentColIndex, j].Value = 0;
+                            if (dg.CurrentRow != null) dg[iCurrentColIndex, j].Value = 0;
                         }
                         else
                         {
@@ -376,9 +376,8 @@ namespace Weldano
 
                 // If the column-16 entries exceed the starting amount, the edited cell is zeroed
                 // instead of writing a negative remainder. Row 2, column 16 then keeps its
-                // previous value. With no current row, this throws, and the catch ends the method
-                // before row 2's other columns are written.
-                if (dblPreviousAgencyFee - dblTotalLatestAgencyFee < 0)
+                // previous value. With no current row, row 2 gets the remainder.
+                if (dblPreviousAgencyFee - dblTotalLatestAgencyFee < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -626,11 +625,11 @@ namespace Weldano
                             // If the edited column is one of 11 to 13, or is outside the amount
                             // columns, its value is still subtracted from the sum. The amount is
                             // then applied against the wrong figure.
-                            if (dg[iCurrentColIndex, j].Value != null)
+                            if (dg.CurrentRow != null && dg[iCurrentColIndex, j].Value != null)
                                 double.TryParse(dg[iCurrentColIndex, j].Value.ToString(), out total);
 
                             dblLatestPaidToAgencySum -= total;
-                            dg[iCurrentColIndex, j].Value = 0;
+                            if (dg.CurrentRow != null) dg[iCurrentColIndex, j].Value = 0;
 
                             // These columns are re-read after the zeroing, so the per-column
                             // totals use the corrected cell. The sum computed above is not rebuilt
@@ -680,7 +679,7 @@ namespace Weldano
                             // This zeroes the edited column in the total row. Columns 11 to 13 and
                             // 16 to 26 are overwritten after the loop anyway, so the zero lasts
                             // only for other columns.
-                            dg[iCurrentColIndex, dg.Rows.Count - 1].Value = 0;
+                            if (dg.CurrentRow != null) dg[iCurrentColIndex, dg.Rows.Count - 1].Value = 0;
                         }
                         else
                         {
@@ -749,9 +748,9 @@ namespace Weldano
 
 
                 // Each guarded column follows the same rule. A negative remainder zeroes the
-                // edited cell and leaves row 2's value unchanged. With no current row, this
-                // throws, and the remaining row-2 columns are skipped.
-                if (dblPreviousAgencyFee - dblTotalLatestAgencyFee < 0)
+                // edited cell and leaves row 2's value unchanged. With no current row, row 2 gets
+                // the remainder.
+                if (dblPreviousAgencyFee - dblTotalLatestAgencyFee < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -765,7 +764,7 @@ namespace Weldano
                 // Example: a starting value of 50 in row 1, column 17, against entries totalling
                 // 60 zeroes the edited cell. Row 2, column 17 keeps its old value until the next
                 // recalculation.
-                if (dblPreviousDueDateInt - dblTotalLatestDueDateInt < 0)
+                if (dblPreviousDueDateInt - dblTotalLatestDueDateInt < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -776,7 +775,7 @@ namespace Weldano
                     dg[17, 2].Value = dblPreviousDueDateInt - dblTotalLatestDueDateInt;
                 }
 
-                if (dblPreviousOthers - dblTotalLatestOthers < 0)
+                if (dblPreviousOthers - dblTotalLatestOthers < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -787,7 +786,7 @@ namespace Weldano
                     dg[18, 2].Value = dblPreviousOthers - dblTotalLatestOthers;
                 }
 
-                if (dblPreviousDueForPaymentAgency - dblTotalLatestPrevPymtFee < 0)
+                if (dblPreviousDueForPaymentAgency - dblTotalLatestPrevPymtFee < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -797,7 +796,7 @@ namespace Weldano
                 {
                     dg[19, 2].Value = dblPreviousDueForPaymentAgency - dblTotalLatestPrevPymtFee;
                 }
-                if (dblPreviousPrevPymtFee - dblTotalLatestPrevPymtDueDate < 0)
+                if (dblPreviousPrevPymtFee - dblTotalLatestPrevPymtDueDate < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -807,7 +806,7 @@ namespace Weldano
                 {
                     dg[20, 2].Value = dblPreviousPrevPymtFee - dblTotalLatestPrevPymtDueDate;
                 }
-                if (dblPreviousPrevPymtDueDate - dblTotalLatestPrevPymtOthers < 0)
+                if (dblPreviousPrevPymtDueDate - dblTotalLatestPrevPymtOthers < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -817,7 +816,7 @@ namespace Weldano
                 {
                     dg[21, 2].Value = dblPreviousPrevPymtDueDate - dblTotalLatestPrevPymtOthers;
                 }
-                if (dblPreviousPrevPymtOthers - dblTotalPaidToAgency < 0)
+                if (dblPreviousPrevPymtOthers - dblTotalPaidToAgency < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -828,7 +827,7 @@ namespace Weldano
                     dg[22, 2].Value = dblPreviousPrevPymtOthers - dblTotalPaidToAgency;
                 }
 
-                if (dblPreviousAgencyTotalSetup - dblTotalPaidToAgencyDueDate < 0)
+                if (dblPreviousAgencyTotalSetup - dblTotalPaidToAgencyDueDate < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -975,7 +974,7 @@ namespace Weldano
                     // Each row's column-16 entry is compared with the whole starting amount, not
                     // with what earlier rows left. Two rows of 30 each pass against a start of 50,
                     // even though their total of 60 exceeds it.
-                    if (dblPreviousAgencyFee - dblLatestPaidToAgency < 0)
+                    if (dblPreviousAgencyFee - dblLatestPaidToAgency < 0 && dg.CurrentRow != null)
                     {
                         iCurrentRowIndex = dg.CurrentRow.Index;
                         iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -988,7 +987,7 @@ namespace Weldano
                         double.TryParse(dg[16, j].Value.ToString(), out dblLatestPaidToAgency);
                         dblSum = dblLatestPaidToAgencyDueDate + dblLatestPaidToAgency;
                     }
-                    if (dblPreviousDueDateInt - dblLatestPaidToAgencyDueDate < 0)
+                    if (dblPreviousDueDateInt - dblLatestPaidToAgencyDueDate < 0 && dg.CurrentRow != null)
                     {
                         iCurrentRowIndex = dg.CurrentRow.Index;
                         iCurrentColIndex = dg.CurrentCell.ColumnIndex;
@@ -1097,7 +1096,7 @@ namespace Weldano
                         if (dblLatestPaidToAgencySum > System.Convert.ToDouble( dg[13, j].Value.ToString()))
                         {
                             dg[26, j].Value = 0;
-                            dg[iCurrentColIndex, j].Value  = 0;
+                            if (dg.CurrentRow != null) dg[iCurrentColIndex, j].Value  = 0;
                         }
                         else
                         {
@@ -1157,9 +1156,8 @@ namespace Weldano
                 dg[26, dg.Rows.Count - 1].Value = dblTotalLatestAgencySum;
 
                 // A negative column-16 remainder zeroes the edited cell and leaves row 2, column
-                // 16 unchanged. With no current row, this throws, and the writes for columns 17 to
-                // 25 are skipped.
-                if (dblPreviousAgencyFee - dblTotalLatestPaidToAgency < 0)
+                // 16 unchanged. With no current row, row 2 gets the remainder.
+                if (dblPreviousAgencyFee - dblTotalLatestPaidToAgency < 0 && dg.CurrentRow != null)
                 {
                     iCurrentRowIndex = dg.CurrentRow.Index;
                     iCurrentColIndex = dg.CurrentCell.ColumnIndex;
