@@ -153,6 +153,7 @@ namespace ObbeNix
             strText2 = SelectedItem.Text2 ?? "";
             txtName.Text = SelectedItem.Text ?? "";
             txtId.Text = Convert.ToString(SelectedItem.Value);
+            objList.Dispose();
             // The key that opened the list may still land in txtName; the next text change puts
             // back the picked text.
             SFlag = true;

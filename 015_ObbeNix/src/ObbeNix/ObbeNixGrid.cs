@@ -153,6 +153,7 @@ namespace ObbeNix
             SelectedItem = objList.SelItem;
             txtName.Text = SelectedItem.Name__AM_AccName ?? "";
             txtId.Text = SelectedItem.Id__AM_AccId.ToString();
+            objList.Dispose();
             // The key that opened the list may still land in txtName; the next text change puts
             // back the picked name.
             SFlag = true;

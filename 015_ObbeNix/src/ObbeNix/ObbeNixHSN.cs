@@ -115,6 +115,7 @@ namespace ObbeNix
             objList.ShowDialog();
 
             row = objList.Selrow;
+            objList.Dispose();
             if (row != null)
             {
                 txtName.Text = row["HM_HSNCode"].ToString();
