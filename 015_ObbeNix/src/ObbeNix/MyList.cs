@@ -22,12 +22,14 @@ namespace ObbeNix
         public System.Collections.Generic.List<AmisysItem> Myitems = new System.Collections.Generic.List<AmisysItem>();
 
         /// <summary>
-        /// The colours come from an INI file as signed ARGB integers. int.Parse throws if a key is
-        /// missing or not numeric.
+        /// The colours come from an INI file as signed ARGB integers. A key that is missing or not
+        /// numeric leaves the default colours, and the rest of the load goes on.
         /// </summary>
         private void MyList_Load(object sender, System.EventArgs e)
         {  
 
+            try
+            {
             this.BackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Footer", "BackColor")));
             btnOK.BackColor = System.Drawing.Color.LightGray;
             btnCancel.BackColor = System.Drawing.Color.LightGray;
@@ -39,6 +41,10 @@ namespace ObbeNix
 
             txtName.BackColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Focus", "BackColor")));
             txtName.ForeColor = System.Drawing.Color.FromArgb(int.Parse(INIAccess.INIRead(LorraTor.Company.ColorsINI, "Focus", "ForeColor")));
+            }
+            catch (Exception)
+            {
+            }
             this.Height = 300;
             this.Width = 316;
 
