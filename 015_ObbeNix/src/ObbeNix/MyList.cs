@@ -232,6 +232,9 @@ namespace ObbeNix
 
             SFlag = false;
             J = txtName.Text.ToString().Length;
+            // The current selection is kept when its text equals the search text exactly.
+            if (lstList.SelectedIndex > -1 && lstList.Text == txtName.Text)
+                return;
             for (I = 0; I <= lstList.Items.Count - 1; I++)
             {
                 if (Microsoft.VisualBasic.Strings.UCase(Microsoft.VisualBasic.Strings.Left(lstList.Items[I].ToString(), J)) == Microsoft.VisualBasic.Strings.UCase(txtName.Text))
