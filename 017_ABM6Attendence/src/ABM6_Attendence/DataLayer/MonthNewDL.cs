@@ -105,8 +105,8 @@ namespace ABM6_Attendence.DataLayer
 
         /// <summary>
         /// Counts other months with the same name, leaving out the row with this id so an edited
-        /// month does not match itself. Pass 0 or an unused id for a new month. Returns 0 on error,
-        /// so a failed check looks like no duplicate.
+        /// month does not match itself. Pass 0 or an unused id for a new month. Returns 1 on error,
+        /// so the name is treated as already taken.
         /// </summary>
         public int duplicate(String name, long Id)
         {
@@ -130,7 +130,7 @@ namespace ABM6_Attendence.DataLayer
             {
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
-                oGlobal.objLog.WriteExceptionLog(LogMessage); return 0;
+                oGlobal.objLog.WriteExceptionLog(LogMessage); return 1;
             }
 
         }

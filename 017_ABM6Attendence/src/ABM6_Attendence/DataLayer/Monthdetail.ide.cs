@@ -11,7 +11,8 @@ namespace ABM6_Attendence.DataLayer
     /// Data access for month detail rows in monthdetail_master, plus the month and year lists used
     /// to fill combo boxes. Every method catches its own exceptions, shows and logs the message,
     /// and returns null, 0 or false, so callers must check for those values instead of expecting an
-    /// exception.
+    /// exception. The duplicate check instead returns 1 on failure, so the month is treated as
+    /// already entered.
     /// </summary>
     public class monthdetailDL
     {
@@ -185,7 +186,7 @@ namespace ABM6_Attendence.DataLayer
                 LogMessage = "Err ~ " + GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return 0;
+                return 1;
             }
         }
         public bool Is_Validation(long Id)
