@@ -1337,6 +1337,8 @@ namespace ABM6_Complaint.DataLayer
                     // the id is built from that record number.
                     ObjComp.MacId__CM_MacId = oGlobal.MacId;
                     ObjComp.RecId__CM_RecId = GetRecId(oGlobal.MacId, SType);
+                    if (ObjComp.RecId__CM_RecId == 0)
+                        return 0;
                     ObjComp.Id__CM_Id = GetId(ObjComp.RecId__CM_RecId, SType);
                     ObjAmi = ObjComp;
                     Id = ObjAmiDL.Save(ObjAmi);
