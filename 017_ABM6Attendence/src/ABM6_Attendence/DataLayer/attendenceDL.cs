@@ -71,6 +71,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public List<Defination.monthnew> ReadAllForMonthcombo()
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -79,7 +80,7 @@ namespace ABM6_Attendence.DataLayer
                 List<Defination.monthnew> lst = new List<Defination.monthnew>();
                 q = "select * from month_master";
                 MySqlCommand cmd = new MySqlCommand(q, this.cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     monthnew objmonth = new monthnew();
@@ -95,6 +96,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -109,6 +111,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public List<Defination.Employee> ReadAllForEmpname()
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -117,7 +120,7 @@ namespace ABM6_Attendence.DataLayer
                 List<Defination.Employee> lst = new List<Defination.Employee>();
                 q = "select * from employeedetail_master";
                 MySqlCommand cmd = new MySqlCommand(q, this.cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Employee objemp = new Employee();
@@ -131,6 +134,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -144,6 +148,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public List<Defination.year> ReadAllForYearcombo()
         {
+            MySqlDataReader dr = null;
             try
             {
 
@@ -152,7 +157,7 @@ namespace ABM6_Attendence.DataLayer
                 List<Defination.year> lst = new List<Defination.year>();
                 q = "select * from Year_master";
                 MySqlCommand cmd = new MySqlCommand(q, this.cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     year objyear = new year();
@@ -165,6 +170,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -181,6 +187,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public List<Defination.Attendence> ReadAllForGridview(int month, int year,int YearName)
         {
+            MySqlDataReader dr = null;
             try
             {
                 this.cn = this.objCmp.ConnectForReader(0);
@@ -201,7 +208,7 @@ namespace ABM6_Attendence.DataLayer
                 q = q + "left join attendencedetail_master ad on em.em_id = AD.at_empid and AD.at_mnid ='" + month + "' and AD.at_yrid = '" + year + "' cross join month_master mm left join monthdetail_master md on mm.mn_id = md.md_mn_id ";
                 q = q + "and md.md_yr_id ='" + year + "' and md.md_mn_id ='" + month + "'  cross join year_master yr where mm.mn_id ='" + month + "' and yr.yr_id ='" + year + "'  order by em.em_name";
                 MySqlCommand cmd = new MySqlCommand(q, this.cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     Defination.Attendence obj = new Defination.Attendence();
@@ -315,6 +322,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -504,6 +512,7 @@ namespace ABM6_Attendence.DataLayer
         /// </summary>
         public void InsertData_InRptEmp(String id)
         {
+            MySqlDataReader dr = null;
             try
             {
                 this.cn = this.objCmp.ConnectForReader(0);
@@ -524,7 +533,7 @@ namespace ABM6_Attendence.DataLayer
                 List<rptEmp> lstrpt = new List<rptEmp>();
 
                 MySqlCommand cmd = new MySqlCommand(q, this.cn);
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     rptEmp objrpt = new rptEmp();
@@ -577,6 +586,7 @@ namespace ABM6_Attendence.DataLayer
             }
             catch (Exception ex)
             {
+                if (dr != null) dr.Close();
                 LogMessage = "Err ~ " + base.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 oGlobal.objLog.WriteExceptionLog(LogMessage);
