@@ -147,16 +147,15 @@ namespace Weldano
                     else
                         dg.Columns[i].Visible = false;
                     dg.Columns[i].Width = Width;
-                    // Header alignment is a single grid-wide style, so the last column's value
-                    // decides it for every header.
+                    // Header alignment is set on each column's own header cell.
                     if (Alignment == 1)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (Alignment == 2)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     else if (Alignment == 3)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     else
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
 
                     if (C_A == 1)
@@ -473,13 +472,13 @@ namespace Weldano
                     dg.Columns[i].Width = Width;
                     dg.ShowCellToolTips = true;
                     if (Alignment == 1)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (Alignment == 2)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     else if (Alignment == 3)
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     else
-                        dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                        dg.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
 
                     if (CellAlignment == 1)

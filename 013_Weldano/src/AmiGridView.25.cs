@@ -45,7 +45,7 @@ namespace Weldano
                     values += HeaderText + ",";
                     string Visible = currentGrid.Columns[col].Visible.ToString();
 
-                    string ColHeaderAlign = (currentGrid.ColumnHeadersDefaultCellStyle.Alignment).ToString();
+                    string ColHeaderAlign = (currentGrid.Columns[col].HeaderCell.Style.Alignment).ToString();
                     string DefaultCellAlign = (currentGrid.Columns[col].DefaultCellStyle.Alignment).ToString();
                     if (Visible == "True")
                     {

@@ -335,10 +335,10 @@ namespace Weldano
                         }
                     }
                     dg.ShowCellToolTips = true;
-                    if (halign == 1) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                    else if (halign == 2) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    else if (halign == 3) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                    else dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                    if (halign == 1) dg.Columns[first + j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                    else if (halign == 2) dg.Columns[first + j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    else if (halign == 3) dg.Columns[first + j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                    else dg.Columns[first + j].HeaderCell.Style.Alignment = DataGridViewContentAlignment.NotSet;
 
                     if (dalign == 1) dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     else if (dalign == 2) dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
