@@ -57,9 +57,9 @@ namespace Weldano
                     string n = ColumnName.Substring(0, ColumnName.IndexOf(','));
                     ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - n.ToString().Length - 1);
                     int Width = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
-                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - Width.ToString().Length - 1);
+                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
                     int Alignment = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
-                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - Alignment.ToString().Length - 1);
+                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
 
                     int C_A;
                     // More than one character left means a colour flag follows the cell alignment.
@@ -68,7 +68,7 @@ namespace Weldano
                     if (ColumnName.Length > 1)
                     {
                         C_A = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
-                        ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - Alignment.ToString().Length - 1);
+                        ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
                         // Only a trailing "T" colours the column dark blue; R is reset for every
                         // column so the flag does not carry over.
                         if (ColumnName == "T")
@@ -387,10 +387,10 @@ namespace Weldano
                     string n = ColumnName.Substring(0, ColumnName.IndexOf(','));
                     ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - n.ToString().Length - 1);
                     int Width = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
-                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - Width.ToString().Length - 1);
+                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
                     int Alignment = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
 
-                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - Alignment.ToString().Length - 1);
+                    ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
                     int CellAlignment;
                     // An entry longer than two characters after the alignments carries cell
                     // alignment, a type code and a precision, for example
@@ -399,7 +399,7 @@ namespace Weldano
                     if (ColumnName.Length > 2)
                     {
                         CellAlignment = int.Parse(ColumnName.Substring(0, ColumnName.IndexOf(',')));
-                        ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - CellAlignment.ToString().Length - 1);
+                        ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1);
                         R = ColumnName.Substring(0, ColumnName.IndexOf(','));
                         ColumnName = ColumnName.Substring(ColumnName.IndexOf(',') + 1, ColumnName.Length - R.ToString().Length - 1);
                         P = ColumnName;

@@ -70,12 +70,11 @@ namespace Weldano
                     string C_VISIBLE = temp1.Substring(0, temp1.IndexOf(','));
                     temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_VISIBLE.ToString().Length - 1);
                     int C_WIDTH = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                    // This length is computed from the parsed number rather than the raw text. A
-                    // width written as "080" parses to 80, so the cut is one character longer than
-                    // the text that was removed.
-                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_WIDTH.ToString().Length - 1);
+                    // The rest is taken from the comma onward, so a width written as "080" cuts
+                    // exactly the text that was read.
+                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                     int C_HALIGN = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_HALIGN.ToString().Length - 1);
+                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                     int C_DALIGN;
                     // A remainder of one character is taken as the data alignment alone. Anything
                     // longer is read as alignment followed by a colour flag. For example, "3"
@@ -84,7 +83,7 @@ namespace Weldano
                     if (temp1.Length > 1)
                     {
                         C_DALIGN = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                        temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_HALIGN.ToString().Length - 1);
+                        temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                         if (temp1 == "T")
                         {
                             // The flag is reset for every column, so dark blue text only applies
@@ -406,14 +405,14 @@ namespace Weldano
                     string C_VISIBLE = temp1.Substring(0, temp1.IndexOf(','));
                     temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_VISIBLE.ToString().Length - 1);
                     int C_WIDTH = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_WIDTH.ToString().Length - 1);
+                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                     int C_HALIGN = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_HALIGN.ToString().Length - 1);
+                    temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                     int C_DALIGN;
                     if (temp1.Length > 1)
                     {
                         C_DALIGN = int.Parse(temp1.Substring(0, temp1.IndexOf(',')));
-                        temp1 = temp1.Substring(temp1.IndexOf(',') + 1, temp1.Length - C_HALIGN.ToString().Length - 1);
+                        temp1 = temp1.Substring(temp1.IndexOf(',') + 1);
                         if (temp1 == "T")
                         {
                             Colors = temp1;

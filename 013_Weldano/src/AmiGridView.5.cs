@@ -62,12 +62,12 @@ public partial class AmiGridView
                 string hidden = atsMrgIni.Substring(0, atsMrgIni.IndexOf(','));
                 atsMrgIni = atsMrgIni.Substring(atsMrgIni.IndexOf(',') + 1, atsMrgIni.Length - hidden.ToString().Length - 1);
                 int fldwidth = int.Parse(atsMrgIni.Substring(0, atsMrgIni.IndexOf(',')));
-                // The text cut off is measured from the parsed number, so a width written as "080"
-                // leaves the remainder misaligned.
-                atsMrgIni = atsMrgIni.Substring(atsMrgIni.IndexOf(',') + 1, atsMrgIni.Length - fldwidth.ToString().Length - 1);
+                // The rest is taken from the comma onward, so a width written as "080" leaves the
+                // remainder intact.
+                atsMrgIni = atsMrgIni.Substring(atsMrgIni.IndexOf(',') + 1);
                 int fldHaliment = int.Parse(atsMrgIni.Substring(0, atsMrgIni.IndexOf(',')));
 
-                atsMrgIni = atsMrgIni.Substring(atsMrgIni.IndexOf(',') + 1, atsMrgIni.Length - fldHaliment.ToString().Length - 1);
+                atsMrgIni = atsMrgIni.Substring(atsMrgIni.IndexOf(',') + 1);
                 int fldDataHaliment = int.Parse(atsMrgIni);
 
                 dg.Columns.Add(fld, fldCaption);

@@ -290,10 +290,10 @@ namespace Weldano
                     sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - visibility.ToString().Length - 1);
 
                     width = int.Parse(sColInfoValues.Substring(0, sColInfoValues.IndexOf(',')));
-                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - width.ToString().Length - 1);
+                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1);
 
                     halign = int.Parse(sColInfoValues.Substring(0, sColInfoValues.IndexOf(',')));
-                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1, sColInfoValues.Length - halign.ToString().Length - 1);
+                    sColInfoValues = sColInfoValues.Substring(sColInfoValues.IndexOf(',') + 1);
 
                     dalign = int.Parse(sColInfoValues);
                     if (j == 0)
