@@ -21,7 +21,7 @@ namespace Weldano
         /// Lays out dg from the settings section named by Section. Each column entry is read as
         /// "name,header,visibility,width,headerAlign,cellAlign", for example
         /// "Qty,Quantity,T,80,3,3". RowHeaderVisible takes "T", "F" or "N". Any exception ends the
-        /// setup silently, so the grid keeps whatever was applied before the failing step.
+        /// setup and its message is shown; the grid keeps whatever was applied before the failing step.
         /// </summary>
         public static void SetGridViewList(string Section, ref DataGridView dg,string RowHeaderVisible)
         {
@@ -236,8 +236,9 @@ namespace Weldano
                 dg.MultiSelect = true;
                 EndNewRowOnLayout(dg);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
