@@ -197,8 +197,8 @@ public partial class AmiGridView
                         // When column 28 is named KNY, its value is used for the rate-basis figure
                         // as well as for the weight.
                         if (dg.Columns[28].Name == "KNY") { if (dg[28, j].Value != null) double.TryParse(dg[28, j].Value.ToString(), out frt); }
-                        // psign is not reset between rows, so a row with an empty column 31 uses
-                        // the previous item's basis.
+                        // A row with an empty column 31 falls to the default basis.
+                        psign = "";
                         if (dg[31, j].Value != null) psign = dg[31, j].Value.ToString();
                         if (dg[34, j].Value != null) double.TryParse(dg[34, j].Value.ToString(), out itc);
                         else double.TryParse("0.00", out itc);

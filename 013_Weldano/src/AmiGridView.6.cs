@@ -91,8 +91,8 @@ namespace Weldano
                                 double.TryParse(dg[28, i].Value.ToString(), out Fv_Amt14);
                             }
                         }
-                        // Column 31 is read only when it is set, so a row with an empty mode keeps
-                        // the previous item row's mode.
+                        // A row with an empty column 31 falls to the default mode.
+                        Fv_Str8 = "";
                         if (dg[31, i].Value != null)
                         {
                             Fv_Str8 = dg[31, i].Value.ToString();
