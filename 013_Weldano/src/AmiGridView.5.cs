@@ -584,7 +584,7 @@ public partial class AmiGridView
             // bases left by the previous run, so the calculation runs again while any base changes.
             for (j = dg.Rows.Count - bsn; j <= dg.Rows.Count - 1; j++)
             {
-                if (dg[10, j].Value.ToString().Substring(0, 1) == "C" || dg[10, j].Value.ToString().Substring(0, 2) == "TX")
+                if (dg[10, j].Value != null && (dg[10, j].Value.ToString().Substring(0, 1) == "C" || dg[10, j].Value.ToString().Substring(0, 2) == "TX"))
                 {
                     string oldBase = dg[5, j].Value == null ? "" : dg[5, j].Value.ToString();
                     switch (dg[1, j].Value.ToString())

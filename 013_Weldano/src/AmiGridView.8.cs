@@ -668,9 +668,8 @@ namespace Weldano
                 // subtotals.
                 for (i = dg.Rows.Count - pRows; i <= dg.Rows.Count - 1; i++)
                 {
-                    // Unlike the charge loop above, this check has no null guard, so every footer
-                    // row needs a non-null type in column 10.
-                    if ((dg[10, i].Value.ToString().Substring(0, 1) == "C") || (dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
+                    // As in the charge loop, a footer row with no type in column 10 is skipped.
+                    if ((dg[10, i].Value != null) && ((dg[10, i].Value.ToString().Substring(0, 1) == "C") || (dg[10, i].Value.ToString().Substring(0, 2) == "TX")))
                     {
                         switch (dg[1, i].Value.ToString())
                         {

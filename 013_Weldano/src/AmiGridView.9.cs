@@ -644,9 +644,8 @@ namespace Weldano
                 for (dr = dg.Rows.Count - (End); dr <= dg.Rows.Count - 1; dr++)
                 {
 
-                    // Unlike the earlier pass, there is no null check on column 10 here, so an
-                    // empty type cell in the footer throws.
-                    if ((dg[10, dr].Value.ToString().Substring(0, 1) == "C") || (dg[10, dr].Value.ToString().Substring(0, 2) == "TX"))
+                    // As in the earlier pass, a footer row with no type in column 10 is skipped.
+                    if ((dg[10, dr].Value != null) && ((dg[10, dr].Value.ToString().Substring(0, 1) == "C") || (dg[10, dr].Value.ToString().Substring(0, 2) == "TX")))
                     {
                     switch (dg[1, dr].Value.ToString())
                     {
