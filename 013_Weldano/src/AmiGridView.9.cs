@@ -218,6 +218,16 @@ namespace Weldano
                                 dis1 = double.Parse(DiscStr1.ToString());
                             }
                         }
+                        else if (DiscStr.Contains("*"))
+                        {
+                            string DiscStr1 = DiscStr.ToString();
+                            DiscStr1 = DiscStr1.Replace("*", string.Empty);
+                            if (DiscStr1.Trim().Length > 0)
+                            {
+                                Discount2 = double.Parse(DiscStr1.ToString());
+                                dis1 = RateMea * Discount2;
+                            }
+                        }
                         else if (DiscStr != "")
                         {
                             Discount2 = double.Parse(DiscStr.ToString());
