@@ -152,7 +152,7 @@ public partial class AmiGridView
     /// <summary>
     /// Recalculates a transport invoice in place. Item rows run from 1 to Count-35; row 0 is never
     /// read. The last 33 rows form the charge and summary block, starting at Count-33. Any
-    /// exception stops the remaining steps silently and leaves partial results in the grid.
+    /// exception stops the remaining steps, shows its message and leaves partial results in the grid.
     /// </summary>
     static void InvoiceGridCalculate_TransportOnce(ref DataGridView dg)
         {
@@ -624,8 +624,9 @@ public partial class AmiGridView
             }
             if (basesChanged) InvoiceGridCalculate_TransportOnce(ref dg);
         }
-        catch (System.Exception)
+        catch (System.Exception ex)
         {
+            MessageBox.Show(ex.Message);
         }
         }
     }
