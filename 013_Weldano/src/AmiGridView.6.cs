@@ -165,8 +165,8 @@ namespace Weldano
                         strtxt = dg[2, i].Value.ToString();
                         Fv_Str2 = strtxt;
                         // Column 5 is the base amount for this row. It is read here before the
-                        // final loop rewrites it from the T-0x subtotals, so this pass uses the
-                        // bases written by an earlier call.
+                        // final loop rewrites it from the T-0x subtotals; when that changes any
+                        // base, the calculation runs again.
                         if (dg[5, i].Value != null)
                         {
                             if (dg[5, i].Value.ToString().Length > 0)
@@ -506,10 +506,12 @@ namespace Weldano
 
                 // The base amount in column 5 of each tax row is chosen by the code in column 1.
                 // T-01 takes the item total, and T-02 to T-05 take the four successive subtotals.
+                bool basesChanged = false;
                 for (i = dg.Rows.Count - Fvdg_UsrHLTotCntRow; i <= dg.Rows.Count - 1; i++)
                 {
                     if (dg[10, i].Value != null && (dg[10, i].Value.ToString().Substring(0, 1) == "C" || dg[10, i].Value.ToString().Substring(0, 2) == "TX"))
                     {
+                        string oldBase = dg[5, i].Value == null ? "" : dg[5, i].Value.ToString();
                         string Fv_Na6;
                         Fv_Na6 = dg[1, i].Value.ToString();
                         switch (Fv_Na6)
@@ -541,8 +543,10 @@ namespace Weldano
                                 break;
 
                         }
+                        if (dg[5, i].Value != null && dg[5, i].Value.ToString() != oldBase) basesChanged = true;
                     }
                 }
+                if (basesChanged) InvoiceGridCalculateOnce(ref dg, InvoiceDirectFlag);
             }
             catch (Exception ex)
             {

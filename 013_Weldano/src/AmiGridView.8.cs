@@ -368,8 +368,8 @@ namespace Weldano
                         dlFreeText = dg[2, i].Value.ToString();
                         string strSPerc = dlFreeText;
                         // Column 5 holds the base amount for the charge. It is read here, before
-                        // the final loop refreshes it, so a charge in this call uses the base
-                        // written by the previous call.
+                        // the final loop refreshes it; when that changes any base, the calculation
+                        // runs again.
                         if (dg[5, i].Value != null)
                         {
 
@@ -666,11 +666,13 @@ namespace Weldano
                 // column 1. "T-00" gets the taxable total, "T-01" the line total (less non-TDS
                 // charges for a TDS row when TDS calculation is on), and "T-02" to "T-05" get the
                 // subtotals.
+                bool basesChanged = false;
                 for (i = dg.Rows.Count - pRows; i <= dg.Rows.Count - 1; i++)
                 {
                     // As in the charge loop, a footer row with no type in column 10 is skipped.
                     if ((dg[10, i].Value != null) && ((dg[10, i].Value.ToString().Substring(0, 1) == "C") || (dg[10, i].Value.ToString().Substring(0, 2) == "TX")))
                     {
+                        string oldBase = dg[5, i].Value == null ? "" : dg[5, i].Value.ToString();
                         switch (dg[1, i].Value.ToString())
                         {
                             case "T-00":
@@ -708,9 +710,11 @@ namespace Weldano
                             default:
                                 break;
                         }
+                        if (dg[5, i].Value != null && dg[5, i].Value.ToString() != oldBase) basesChanged = true;
 
                     }
                 }
+                if (basesChanged) InvoiceGridCalculate_GST_FinalOnce(ref dg, TDSRoundOffFlag, TCSRoundOffFlag);
             }
             catch (Exception Oex)
             {

@@ -647,16 +647,18 @@ namespace Weldano
                 dg[55, dg.Rows.Count - End + 31].Value = tempnetamt;
                 dg[55, dg.Rows.Count - End + 32].Value = nettaxpayfinal;
 
-                // The bases in column 5 are written after the amounts are worked out, so a change
-                // in base shows only on the next call. Code in column 1 picks the base: T-00 is
+                // The bases in column 5 are written once the amounts are worked out; while a base
+                // changes, the calculation runs again. Code in column 1 picks the base: T-00 is
                 // the effective value and T-01 is the item net total. For TDS under the TDS flag,
                 // T-01 leaves out the non-TDS charges. T-02 to T-05 are the block subtotals.
+                bool basesChanged = false;
                 for (dr = dg.Rows.Count - (End); dr <= dg.Rows.Count - 1; dr++)
                 {
 
                     // As in the earlier pass, a footer row with no type in column 10 is skipped.
                     if ((dg[10, dr].Value != null) && ((dg[10, dr].Value.ToString().Substring(0, 1) == "C") || (dg[10, dr].Value.ToString().Substring(0, 2) == "TX")))
                     {
+                    string oldBase = dg[5, dr].Value == null ? "" : dg[5, dr].Value.ToString();
                     switch (dg[1, dr].Value.ToString())
                     {
                         case "T-00":
@@ -693,8 +695,10 @@ namespace Weldano
                             dg[5, dr].Value = RoudOffAmt3;
                             break;
                     }
+                    if (dg[5, dr].Value != null && dg[5, dr].Value.ToString() != oldBase) basesChanged = true;
                     }
                 }
+                if (basesChanged) InvoiceGridCalculate_NoGST_FinalOnce(ref dg, TDSRoundOffFlag, TCSRoundOffFlag);
 
             }
             catch (Exception ex)
