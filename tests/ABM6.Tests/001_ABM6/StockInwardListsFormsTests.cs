@@ -81,5 +81,26 @@ namespace ABM6.Tests
             }
             finally { if (!list.IsDisposed) list.Close(); }
         }
+
+        // The catalogue inward list totals a catalogue voucher (type "CS") from its own lines.
+        [Fact]
+        public void Catalogue_inward_list_totals_the_vouchers_own_lines()
+        {
+            var stock = new StockMaster(ABM_6.Program.MyCmp2, ABM_6.Program.oGlobal);
+            var line = new StockMaster(ABM_6.Program.MyCmp2, ABM_6.Program.oGlobal)
+            {
+                SrNo__S_SrNo = 1, VoucherType__S_VoucherType = "CS", Year__S_Year = ABM_6.Program.MyCmp2.CurrentYear,
+                EntryNo__S_EntryNo = "1", Date__S_Date = new DateTime(2024, 6, 3), EntryDate__S_EntryDate = DateTime.Now, ModifiedDate__S_ModifiedDate = DateTime.Now,
+                AccId__S_AccId = Acc, ItemId__S_ItemId = ItemId, BillNo__S_BillNo = "CS-6", VchFlag__S_VchFlag = "", Remarks__S_Remarks = "",
+                Qty__S_Qty = 7, QtySign__S_QtySign = '+', Rate__S_Rate = 4
+            };
+            stock.SaveFor_StockVoucher(new List<StockMaster> { line }, "New", "CS", 0, 0, 0);
+            long id = Convert.ToInt64(TestDb.Scalar("select max(S_Id) from stock_master where S_AccId = @p0", Acc));
+
+            var dt = new System.Data.DataTable();
+            stock.ReadAll_ForStockVoucher_DataTable_Catalogue(ref dt, new DateTime(2024, 4, 1), new DateTime(2025, 3, 31), "", "", "", "");
+
+            Assert.Equal(7.0, Convert.ToDouble(dt.Select("S_Id = " + id)[0]["InQty"]));
+        }
     }
 }

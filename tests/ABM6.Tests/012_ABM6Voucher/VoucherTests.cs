@@ -213,6 +213,33 @@ namespace ABM6.Tests
             Assert.Equal(debit, credit);
         }
 
+        // Rule: debit equals credit. A negative extra line entered as a credit is stored as a
+        // debit of the positive amount.
+        [Fact]
+        public void Receipt_LinesBalance_NegativeCreditExtraLineIsStoredAsDebit()
+        {
+            Receipt r = F.NewReceipt(1000);
+            r.CashBankAmount = 980;
+            r.Account3Id = VoucherFixture.Expense; r.Account3Amt = -20; r.Account3Sign = "C";
+
+            long id = new ReceiptDL(F.Cmp, F.Global).Save(r, "New", new List<referenceM>(), "");
+
+            Assert.Equal(Tuple.Create(VoucherFixture.Expense, "D", 20.0), F.Lines(id, "RCPT")[3]);
+        }
+
+        // Rule: editing a commission receipt reopens the bill of every one of its old lines.
+        [Fact]
+        public void CommissionReceipt_Edited_ReopensTheBillOfEachOldLine()
+        {
+            TestDb.Exec("delete from reference where R_Id in (7120010, 7120011, 7120012)");
+            TestDb.Exec("insert into reference (R_Id, R_RefId, R_Type, R_AccId, R_Clear) values (7120011, 0, 'COMR', @p0, 'T'), (7120012, 0, 'COMR', @p0, 'T'), (7120010, 7120011, 'RCPTC', @p0, 'F'), (7120010, 7120012, 'RCPTC', @p0, 'F')", VoucherFixture.Customer);
+            var lines = new List<referenceM>();
+
+            new ReceiptDL(F.Cmp, F.Global).Save_Reference_Master_Transaction_ForComm(ref lines, 7120010, 1);
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference where R_Id in (7120011, 7120012) and R_Clear = 'T'")));
+        }
+
         // Rule: bill-wise adjustment. The part of a receipt set against a bill is linked to it,
         // marks it, is written onto the invoice, and only the rest stays on account.
         [Fact]
@@ -246,6 +273,104 @@ namespace ABM6.Tests
             Assert.Equal(paymentNo, pdl.GetVchNo(0, 0, "Payment"));
             Assert.Equal(2410300042L, new VoucherDL(F.Cmp, F.Global).GetId("G", 42));
             Assert.Equal("00042", rdl.GetVoucherNumber(42, new DateTime(2023, 6, 15)));
+        }
+
+        // Rule: debit equals credit. With the others amount deducted (OthersOperator "-"), the agency
+        // payment posts it as a debit and the receipt made with it mirrors it as a credit.
+        [Fact]
+        public void AgencyPayment_OthersDeducted_ReceiptPostsOthersAsCredit_AndBalances()
+        {
+            MessageBoxes.CloseAll();
+            var g = new LorraTor.ABM6_Global { MacId = F.Global.MacId };
+            g.CompanyIni = Path.Combine(Path.GetTempPath(), "abm6voucher_" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(g.CompanyIni, File.ReadAllText(F.Global.CompanyIni) + "[PaymentAgencyNew]\r\nOthersOperator=-\r\n");
+            var p = new Payment
+            {
+                UserId__V_UserId = 1,
+                Year__V_Year = F.Cmp.CurrentYear,
+                VoucherDate__V_Date = new DateTime(2023, 7, 1),
+                VoucherNo__V_VoucherNo = "PY-1",
+                SupplierAccountId = VoucherFixture.Supplier,
+                CustomerAccountId = VoucherFixture.Customer,
+                SupplierAmount = 950,
+                CashBankAccountId = VoucherFixture.Cash,
+                CashBankAmount = 1000,
+                Account9Id = VoucherFixture.Discount,
+                Account9Amt = 50,
+            };
+
+            long id = new PYMTAgencyDL(F.Cmp, g).SaveWELNEFEN(p, "New", new List<referenceM>(), new List<referenceD>(), new List<referenceD>());
+
+            var lines = F.Lines(id, "RCPT");
+            Assert.Equal(Tuple.Create(VoucherFixture.Discount, "C", 50.0), lines[10]);
+            double debit = 0, credit = 0;
+            foreach (var l in lines.Values)
+                if (l.Item2 == "D") debit += l.Item3; else credit += l.Item3;
+            Assert.Equal(1000.0, debit);
+            Assert.Equal(debit, credit);
+        }
+
+        // Job: deleting an agency payment removes its lines, all eleven when every line is used.
+        [Fact]
+        public void AgencyPayment_WithElevenLines_IsDeleted()
+        {
+            MessageBoxes.CloseAll();
+            const long id = 7120101;
+            for (int sr = 1; sr <= 11; sr++)
+                TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_SrNo, V_AccId, V_Amt, V_Sign, V_Year) values (@p0, 'PYMT', @p1, @p2, 10, @p3, @p4)",
+                    id, sr, sr == 9 ? VoucherFixture.Supplier : VoucherFixture.Cash, sr == 9 ? "D" : "C", F.Cmp.CurrentYear);
+
+            Assert.Equal(1, new PYMTAgencyDL(F.Cmp, F.Global).Delete(id));
+
+            Assert.Empty(F.Lines(id, "PYMT"));
+        }
+
+        // Rule: editing an agency receipt reopens every bill it settled before, not only the first.
+        [Fact]
+        public void ReceiptAgency_Edited_ReopensEveryBillItSettledBefore()
+        {
+            Bill(7120003, 500);
+            Bill(7120004, 500);
+            var dl = new ReceiptAgencyDL(F.Cmp, F.Global);
+            var refs = Against(7120003, 500, "T");
+            refs.AddRange(Against(7120004, 500, "T"));
+            Receipt r = F.NewReceipt(1000);
+            r.ID__V_Id = dl.Save(r, "New", refs, new List<referenceD>());
+
+            var none = Against(7120003, 0, "F");
+            none.AddRange(Against(7120004, 0, "F"));
+            dl.Save(r, "Edit", none, new List<referenceD>());
+
+            Assert.Equal("F", TestDb.Scalar("select R_Clear from reference where R_Id = 7120003 and R_Type = 'I'"));
+            Assert.Equal("F", TestDb.Scalar("select R_Clear from reference where R_Id = 7120004 and R_Type = 'I'"));
+        }
+
+        // Rule: a bill an edited agency receipt no longer settles has its received amount worked out again.
+        [Fact]
+        public void ReceiptAgency_EditedToZeroOnABill_TakesItsAmountOffTheBill()
+        {
+            Bill(7120005, 1000);
+            var dl = new ReceiptAgencyDL(F.Cmp, F.Global);
+            Receipt r = F.NewReceipt(600);
+            r.ID__V_Id = dl.Save(r, "New", Against(7120005, 600, "P"), new List<referenceD>());
+            Assert.Equal(600.0, Convert.ToDouble(TestDb.Scalar("select IM_NetAmt from invoice_master where IM_Id = 7120005")));
+
+            dl.Save(r, "Edit", Against(7120005, 0, "F"), new List<referenceD>());
+
+            Assert.Equal(0.0, Convert.ToDouble(TestDb.Scalar("select IM_NetAmt from invoice_master where IM_Id = 7120005")));
+        }
+
+        // Job: deleting a printed agency receipt removes its own cheque lines and no other receipt's.
+        [Fact]
+        public void ReceiptAgency_PrintedReceiptDeleted_RemovesItsChequeLinesOnly()
+        {
+            TestDb.Exec("delete from reference_details where RD_Id = 7120006");
+            TestDb.Exec("insert into reference_details (RD_Id, RD_Type, RD_AccId, RD_Amt, RD_ChqNo) values (7120006, 'RCPTD', @p0, 100, '111'), (7120006, 'RCPT', @p0, 50, '222')", VoucherFixture.Customer);
+
+            Assert.Equal(1, new ReceiptAgencyDL(F.Cmp, F.Global).DeleteBRIBERIO(7120006));
+
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference_details where RD_Id = 7120006 and RD_Type = 'RCPTD'")));
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference_details where RD_Id = 7120006 and RD_Type = 'RCPT'")));
         }
 
         /// <summary>A sales bill of the customer, open in the reference table and on invoice_master.</summary>

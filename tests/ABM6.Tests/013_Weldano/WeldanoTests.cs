@@ -19,10 +19,16 @@ namespace ABM6.Tests
         // subtotal, round-off, bill amount). The charges fill rows R02 on.
         private static DataGridView InvoiceGrid(string commonSettings, params string[] charges)
         {
+            return InvoiceGrid(36, commonSettings, charges);
+        }
+
+        // The same grid with more columns, as the GST screens lay it out (taxes up to column 55).
+        private static DataGridView InvoiceGrid(int columns, string commonSettings, params string[] charges)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "WeldanoTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            var ini = new StringBuilder("[Common]\n" + commonSettings + "\n[SalesInvoiceNew]\nNoOfCols=36\nNoOfRows=33\n");
-            for (int c = 0; c < 36; c++)
+            var ini = new StringBuilder("[Common]\n" + commonSettings + "\n[SalesInvoiceNew]\nNoOfCols=" + columns + "\nNoOfRows=33\n");
+            for (int c = 0; c < columns; c++)
                 ini.Append("C" + c.ToString("00") + "_Name=Col" + c + ",Head" + c + ",T,50,1,1\n");
             var rows = new List<string> { "TOT1,Item Total,T,,,," };
             rows.AddRange(charges);
@@ -114,6 +120,147 @@ namespace ABM6.Tests
 
             Assert.Equal(30.45, Convert.ToDouble(dg[35, foot + 32].Value), 2);
             Assert.Equal(0.0, Convert.ToDouble(dg[35, foot + 31].Value));
+        }
+
+        // A receipt grid as the return and payment screens lay it out: row 1 the amounts to
+        // share out, row 2 what is left of them, rows from 3 the bills, the last row the totals.
+        private static DataGridView ReceiptGrid(int bills)
+        {
+            DataGridView dg = new DataGridView();
+            dg.AllowUserToAddRows = false;
+            for (int c = 0; c < 30; c++)
+                dg.Columns.Add("Col" + c, "Head" + c);
+            dg.Rows.Add(bills + 4);
+            return dg;
+        }
+
+        [Fact]
+        public void RcptPymtGridLeavesAWipedBillOutOfTheTotals()
+        {
+            DataGridView dg = ReceiptGrid(2);
+            dg[11, 1].Value = "1000";
+            dg[10, 3].Value = "500";
+            dg[11, 3].Value = "800";
+            dg[10, 4].Value = "600";
+            dg[11, 4].Value = "300";
+
+            AmiGridView.RcptPymtGridCalculate(ref dg);
+
+            Assert.Equal("0|500", dg[11, 3].Value + "|" + dg[20, 3].Value);
+            Assert.Equal(300.0, Convert.ToDouble(dg[11, 5].Value));
+            Assert.Equal(700.0, Convert.ToDouble(dg[11, 2].Value));
+        }
+
+        [Fact]
+        public void RcptPymtGridForRNATakesABlankColumn29AsZero()
+        {
+            DataGridView dg = ReceiptGrid(2);
+            dg[11, 1].Value = "1000";
+            dg[10, 3].Value = "1000";
+            dg[11, 3].Value = "100";
+            dg[29, 3].Value = "50";
+            dg[10, 4].Value = "1000";
+            dg[11, 4].Value = "200";
+
+            AmiGridView.RcptPymtGridCalculateForRNA(ref dg);
+
+            Assert.Equal(150.0, Convert.ToDouble(dg[19, 3].Value));
+            Assert.Equal(200.0, Convert.ToDouble(dg[19, 4].Value));
+        }
+
+        [Fact]
+        public void CurrencyToWordReadsAThirdDecimalAsRoundedPaisa()
+        {
+            Assert.Equal(AmiGridView.CurrencyToWord(1234.57, ""), AmiGridView.CurrencyToWord(1234.567, ""));
+        }
+
+        [Fact]
+        public void PurchaseGridTakesPercentDiscount()
+        {
+            MessageBoxes.CloseAll();
+            DataGridView dg = InvoiceGrid(56, "");
+            AddItem(dg, 1, 10, 0, "P", "50");
+            dg[40, 1].Value = "10%";
+
+            AmiGridView.PurchaseGridCalculate_GST(ref dg, "Registered", false, "");
+
+            Assert.Equal(50.0, Convert.ToDouble(dg[42, 1].Value));
+            Assert.Equal(450.0, Convert.ToDouble(dg[45, 1].Value));
+        }
+
+        [Fact]
+        public void PurchaseGridClearsTaxesOfUnregisteredParty()
+        {
+            DataGridView dg = InvoiceGrid(56, "");
+            AddItem(dg, 1, 10, 0, "P", "50");
+            dg[50, 1].Value = "18";
+
+            AmiGridView.PurchaseGridCalculate_GST(ref dg, "Registered", false, "");
+            Assert.Equal(90.0, Convert.ToDouble(dg[51, 1].Value));
+            AmiGridView.PurchaseGridCalculate_GST(ref dg, "UnRegistered", false, "");
+
+            Assert.Equal(0.0, Convert.ToDouble(dg[51, 1].Value));
+            Assert.Equal(500.0, Convert.ToDouble(dg[55, 1].Value));
+        }
+
+        [Fact]
+        public void CalrivioBillRoundsHalfUp()
+        {
+            DataGridView dg = InvoiceGrid(56, "");
+            AddItem(dg, 1, 2344.5, 0, "P", "1");
+            int foot = dg.Rows.Count - 33;
+
+            AmiGridView.InvoiceGridCalculate_CALRIVIO(ref dg, "F", "Y");
+
+            Assert.Equal(2345.0, Convert.ToDouble(dg[35, foot + 32].Value));
+            Assert.Equal(0.5, Convert.ToDouble(dg[35, foot + 31].Value), 2);
+        }
+
+        [Fact]
+        public void InvoiceGridTdsRoundOffTRoundsALongFractionOnce()
+        {
+            DataGridView dg = InvoiceGrid("TDSRoundOff=T", "C01,TDS,T,-,T-01,%,");
+            AddItem(dg, 1, 1, 0, "P", "1256.7");
+            int foot = dg.Rows.Count - 33;
+            dg[34, foot + 1].Value = "1%";
+
+            AmiGridView.InvoiceGridCalculate(ref dg, "F");
+            AmiGridView.InvoiceGridCalculate(ref dg, "F");
+
+            // 12.567 is past the half, so it rounds to 13 and gets no extra unit.
+            Assert.Equal("13", dg[35, foot + 1].Value.ToString());
+        }
+
+        // The transport and no-GST calculations read item columns up to 55.
+        [Fact]
+        public void TransportGridChargeTakesItsBaseInTheFirstCalculation()
+        {
+            MessageBoxes.CloseAll();
+            DataGridView dg = InvoiceGrid("", "C01,Freight,T,+,T-01,%,");
+            while (dg.Columns.Count < 56) dg.Columns.Add("X" + dg.Columns.Count, "");
+            AddItem(dg, 1, 10, 0, "P", "100");
+            int foot = dg.Rows.Count - 33;
+            dg[34, foot + 1].Value = "10%";
+
+            AmiGridView.InvoiceGridCalculate_Transport(ref dg);
+
+            Assert.Equal("100", dg[35, foot + 1].Value.ToString());
+            Assert.Equal(1100.0, Convert.ToDouble(dg[35, foot + 32].Value));
+        }
+
+        [Fact]
+        public void NoGstGridTakesADiscountWithAPercentSign()
+        {
+            MessageBoxes.CloseAll();
+            DataGridView dg = InvoiceGrid("");
+            while (dg.Columns.Count < 56) dg.Columns.Add("X" + dg.Columns.Count, "");
+            AddItem(dg, 1, 10, 0, "P", "100");
+            dg[40, 1].Value = "5%";
+
+            AmiGridView.InvoiceGridCalculate_NoGST_Final(ref dg, "", "");
+
+            Assert.Equal(50.0, Convert.ToDouble(dg[42, 1].Value));
+            Assert.Equal(950.0, Convert.ToDouble(dg[45, 1].Value));
         }
 
         [Fact]

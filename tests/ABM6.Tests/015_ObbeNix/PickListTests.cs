@@ -1,4 +1,5 @@
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using ObbeNix;
@@ -73,6 +74,37 @@ namespace ABM6.Tests
             Assert.Null(ctl.row);
             Assert.Equal(915011L, ctl.SelId);
             Assert.Equal("Zq015 Ahmedabad Silk", ctl.SelText);
+        }
+
+        [Fact]
+        public void TeldeRia_KeyThenCancelLeavesNoId()
+        {
+            var ctl = new TeldeRia.TeldeRia { dt = Accounts(), DisplayMember = "AM_AccName", ValueMember = "AM_AccId" };
+            WhenShown<MyListNew>(f => { f.Controls["txtName"].Text = "zq015 a"; f.Save(); });
+            ctl.OpenDialog();
+
+            WhenShown<MyListNew>(f => ((Button)f.Controls["btnCancel"]).PerformClick());
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(ctl.Controls["txtName"], new object[] { new KeyPressEventArgs('z') });
+
+            Assert.Equal(0L, ctl.SelId);
+        }
+
+        [Fact]
+        public void MyListNew_PickedNameThatStartsAnEarlierNameKeepsItsOwnRow()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("AM_AccId", typeof(long));
+            dt.Columns.Add("AM_AccName");
+            dt.Rows.Add(1L, "Zq015 Surat Silk Mills");
+            dt.Rows.Add(2L, "Zq015 Surat Silk");
+            var ctl = new TeldeRia.TeldeRia { dt = dt, DisplayMember = "AM_AccName", ValueMember = "AM_AccId" };
+            WhenShown<MyListNew>(f => { ((ListBox)f.Controls["lstList"]).SelectedIndex = 1; f.Save(); });
+
+            ctl.OpenDialog();
+
+            Assert.Equal(2L, ctl.SelId);
+            Assert.Equal("Zq015 Surat Silk", ctl.SelText);
         }
 
         [Fact]

@@ -173,6 +173,19 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void EmployeeLeavingInAnEarlierMonthOfTheNextYearStaysOnTheGrid()
+        {
+            F.MonthDetail(7, 4, 0);
+            Employee emp = F.NewEmployee("Kiran " + Tag, 20000);
+            emp.Leavingdate__em_leavingdate = new DateTime(2025, 3, 15);
+            Assert.Equal(1, F.EmpDL.Save(emp, "Edit"));
+
+            Attendence row = F.GridRow(7, emp.Id__em_id);
+            Assert.NotNull(row);
+            Assert.Equal(20000, row.NETSALARY__at_netsalary);
+        }
+
+        [Fact]
         public void MonthDetailIdIsTheYearFollowedByTheTwoDigitMonth()
         {
             F.MonthDetail(3, 5, 0);
@@ -184,6 +197,22 @@ namespace ABM6.Tests
             Assert.Equal("November", nov.MonthName);
             Assert.Equal(0, F.MonthDetailDL.duplicate(11, F.YearId, 202411));
             Assert.Equal(1, F.MonthDetailDL.duplicate(11, F.YearId, 0));
+        }
+
+        [Fact]
+        public void NewEmployeeIdGoesPast32767()
+        {
+            MessageBoxes.CloseAll();
+            TestDb.Exec("insert into employeedetail_master (em_id, em_name) values (32767, @p0)", "Top " + Tag);
+            try
+            {
+                Employee e = F.NewEmployee("Next " + Tag, 12000);
+                Assert.Equal(32768, e.Id__em_id);
+            }
+            finally
+            {
+                TestDb.Exec("delete from employeedetail_master where em_id >= 32767");
+            }
         }
 
         [Fact]

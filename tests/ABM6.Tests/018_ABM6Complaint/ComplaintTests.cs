@@ -263,6 +263,36 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void ComplaintWhoseLatestSolutionIsUnsolvedReopensWithItsOwnDate()
+        {
+            MessageBoxes.CloseAll();
+            var c = new Cust_Comp
+            {
+                SaveFlag = "New",
+                Year__CM_Year = F.Cmp.CurrentYear,
+                Prefix__CM_Prefix = "CR",
+                No__CM_No = F.RegisterDL.GetCompNo(7, 'C', "CR"),
+                Date__CM_Date = new DateTime(2023, 7, 10, 10, 0, 0),
+                CustId__CM_CustId = Abm6ComplaintFixture.Cust,
+                MainEngId__CM_MainEngId = Abm6ComplaintFixture.Engg,
+                EnggId__CM_EnggId = Abm6ComplaintFixture.Engg,
+                CategoryId__CM_CategoryId = Abm6ComplaintFixture.Category,
+                CompTypeId__CM_CompTypeId = Abm6ComplaintFixture.CType,
+                CompReport__CM_CompReport = "Keyboard dead",
+                Priority__CM_Priority = "Low",
+                Status__CM_Status = "Unsolved",
+                Type__CM_Type = 'C'
+            };
+            c.CompNo__CM_CompNo = "CR/" + c.No__CM_No;
+            long id = F.RegisterDL.Save(c, 'C');
+            F.RegisterDL.Save_SolutionMaster(ref c, 'C');
+
+            Cust_Comp read = F.RegisterDL.ReadComplain(id, 'C');
+            Assert.NotNull(read);
+            Assert.Equal(new DateTime(2023, 7, 10, 10, 0, 0), read.Date__CM_Date);
+        }
+
+        [Fact]
         public void VersionIsClearOnlyWhenEveryListedClientHasUpdated()
         {
             var ids = new List<string>();
