@@ -162,7 +162,7 @@ namespace ABM_6.Forms.GInvoice
                         Address = 'Y';
                     else
                         Address = 'N';
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && invoicetype.ToString() == "T")
                     {
                         for (int j = 0; j < itemType.Length; j++)
                         {
@@ -342,7 +342,7 @@ namespace ABM_6.Forms.GInvoice
                         Address = 'N';
                     // Each invoice is inserted once per chosen copy type, so picking two types
                     // gives two report rows per invoice.
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && invoicetype.ToString() == "T")
                     {
                         for (int j = 0; j < itemType.Length; j++)
                         {
@@ -373,11 +373,15 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        // Only the first chosen report is shown. In the other branch,
-                        // ReportNameInvoice keeps whatever the last dialog set, or may be null if
-                        // the dialog was never shown.
-                        crptTest.ReportName =  ReportNameInvoice[0].ToString() + ".rpt";
-                        reportname =  ReportNameInvoice[0].ToString() + ".rpt";
+                        // Only the first chosen report is shown. In combo mode the report name
+                        // already taken from cmbInvoiceType is used.
+                        if (invoicetype.ToString() == "T" || PrintFlag != "Invoice")
+                        {
+                            crptTest.ReportName =  ReportNameInvoice[0].ToString() + ".rpt";
+                            reportname =  ReportNameInvoice[0].ToString() + ".rpt";
+                        }
+                        else
+                            crptTest.ReportName = reportname;
                     }
                     crptTest.ReportPath = Program.oGlobal.RptPath;
                     crptTest.ParameterFieldCount = 3;
@@ -496,7 +500,8 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow dgvRow = new DataGridViewRow();
                 dgvRow = dataGridView1.CurrentRow;
-                intRow = dgvRow.Index;
+                if (dgvRow != null)
+                    intRow = dgvRow.Index;
 
 
 
@@ -623,15 +628,13 @@ namespace ABM_6.Forms.GInvoice
                         // AccInforeturn is indexed in step with FillObj, so the data layer must
                         // return one account per invoice, in the same order.
                         string mydata = AccInforeturn[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool res = true;
+                        bool res = FormatData1.Contains("@");
 
                         for (int j = 0; res == true; j++)
                         {
                             string strchar = "";
-                            // The template must contain at least one "@" when this loop is
-                            // entered; IndexOf returns -1 otherwise and Substring throws. The loop
-                            // runs until no "@" remains, so the template is consumed token by
-                            // token.
+                            // The loop runs only while the template holds an "@", so the template
+                            // is consumed token by token.
                             int IndVarNo = FormatData1.IndexOf("@");
                             strchar = FormatData1.Substring(0, IndVarNo);
                             mydata = mydata + strchar;
@@ -640,14 +643,13 @@ namespace ABM_6.Forms.GInvoice
                             // whole remaining text, so it must be the last token and must not be
                             // followed by a space or other text.
                             int SpaceIndex = FormatData1.IndexOf(' ');
-                            // SpaceIndex is never 0 here because the remaining text starts with
-                            // "@"; a positive value means a placeholder followed by more text.
+                            // With no space after it, the placeholder runs to the end of the text.
+                            if (SpaceIndex < 0) SpaceIndex = FormatData1.Length;
                             if (SpaceIndex > 0)
                             {
                                 strchar = FormatData1.Substring(0, SpaceIndex);
-                                // Any other placeholder followed by a space matches none of these
-                                // branches, so the text is not shortened and the next pass finds
-                                // the same "@" again, repeating forever.
+                                // Any other placeholder is copied as it stands, and the text is
+                                // shortened past it.
                                 if (strchar == "@Invno")
                                 {
                                     mydata = mydata + FillObj[i].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -664,6 +666,11 @@ namespace ABM_6.Forms.GInvoice
                                 else if (strchar == "@invamt")
                                 {
                                     mydata = mydata + FillObj[i].BillAmt__IM_BillAmt.ToString() + " ";
+                                    FormatData1 = FormatData1.Substring(SpaceIndex);
+                                }
+                                else if (FormatData1 != "@Cmpname")
+                                {
+                                    mydata = mydata + strchar;
                                     FormatData1 = FormatData1.Substring(SpaceIndex);
                                 }
                                 // Checked after a replacement so a template ending in "... @invamt
@@ -683,10 +690,11 @@ namespace ABM_6.Forms.GInvoice
                                     mydata = mydata + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop ends only once no "@" is left; a template whose last token
-                            // is an unknown placeholder with no trailing space keeps it forever.
+                            // The loop ends once no "@" is left; the text after the last
+                            // placeholder is added below.
                             res = FormatData1.Contains("@");
                         }
+                        mydata = mydata + FormatData1;
 
                         string path = AppDomain.CurrentDomain.BaseDirectory;
 
