@@ -198,9 +198,8 @@ namespace ABM_6.Forms.GInvoice
             // The trailing comma is trimmed. This is only reached after count > 0, so the string
             // is never empty here.
             strIds1 = strIds1.Substring(0, strIds1.Length - 1);
-            // strPath is always "" at this point, so the WhatsApp number is looked up with an
-            // empty key rather than a customer id.
-            MobileNo = Program.ObjAccountDL.Get_WhatsAppNumber(strPath);
+            // The WhatsApp number is the one btnPrintNew_Click found for the ticked customer.
+            MobileNo = WhatsAppNo;
             string option = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
             Invoice.frmInvoiceMultiTypeNew frmITO = new Invoice.frmInvoiceMultiTypeNew();           
             frmITO.SectionName = "DBSalesGInvoiceList";
@@ -214,6 +213,7 @@ namespace ABM_6.Forms.GInvoice
             // builds.
             strIds2 = frmITO.Ids;
             ReportNameInvoice = frmITO.ReportNameInvoice;
+            frmITO.Dispose();
             if (itemType.Length == 0)
             {
                 return;
@@ -271,12 +271,15 @@ namespace ABM_6.Forms.GInvoice
                     string path = "";
                     SaveFileDialog savefile = new SaveFileDialog();
                     savefile.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, FileName stays "" and the WhatsApp send
-                    // still runs. Otherwise ".pdf" is appended even when the chosen name already
-                    // ends in it.
+                    // If the save dialog is cancelled, nothing is sent. Otherwise ".pdf" is
+                    // appended only when the chosen name does not already end in it.
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
-                        path = savefile.FileName + ".pdf";
+                        path = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = path;
                     frm.blnwhatapp = true;
@@ -321,7 +324,11 @@ namespace ABM_6.Forms.GInvoice
                     savefile.Title = "Save PDF Files";
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
-                        path = savefile.FileName + ".pdf";
+                        path = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = path;
                     frm.blnwhatapp = true;
@@ -367,7 +374,11 @@ namespace ABM_6.Forms.GInvoice
                     savefile.Title = "Save PDF Files";
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
-                        path = savefile.FileName + ".pdf";
+                        path = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = path;
                     frm.blnwhatapp = true;
@@ -768,8 +779,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     strIds1 = strIds1.Substring(0, strIds1.Length - 1);
                 }
-                // FillDate is always "" at this point, so the number lookup gets an empty key.
-                MobileNo = Program.ObjAccountDL.Get_WhatsAppNumber(FillDate);
+                // The WhatsApp number is the one btnPrintNew_Click found for the ticked customer.
+                MobileNo = WhatsAppNo;
                 string Header = "Y";
                 if (ChkWithAddress.Checked == true)
                 {
@@ -831,7 +842,11 @@ namespace ABM_6.Forms.GInvoice
                     savefile.Title = "Save PDF Files";
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
-                        path = savefile.FileName + ".pdf";
+                        path = savefile.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefile.FileName : savefile.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = path;
                     frm.blnwhatapp = true;
