@@ -397,7 +397,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (Convert.ToBoolean(dataGridView1[0, i].Value))
                     {
-                        ids = ids + dataGridView1["IM_Id", i].Value.ToString();
+                        ids = ids + (ids == "" ? "" : ",") + dataGridView1["IM_Id", i].Value.ToString();
                         if (whatsApp)
                         {
                             // The same-customer rule is applied only when sharing on WhatsApp and
@@ -762,6 +762,8 @@ namespace ABM_6.Forms.GInvoice
                             InvoiceTransaction ObjInvoiceTran = ObjTransactionList[j];
 
                             int SrNo = ObjInvoiceTran.SrNo__IT_SrNo;
+                            double OrigRate = ObjInvoiceTran.Rate__IT_Rate;
+                            ObjTransactionList1 = new List<InvoiceTransaction>();
 
 
 
@@ -791,15 +793,15 @@ namespace ABM_6.Forms.GInvoice
                                 // number of the line before it was split, so each split line can
                                 // be traced back to its source.
                                 ObjInvoiceTran.ItemId1__IT_ItemId1 = ObjTransactionList[j].ItemId__IT_ItemId;
-                                ObjInvoiceTran.RGAmt__IT_RGAmt = ObjTransactionList[j].Rate__IT_Rate;
+                                ObjInvoiceTran.RGAmt__IT_RGAmt = OrigRate;
 
-                                ObjInvoiceTran.SerialNo__IT_SerialNo = ObjTransactionList[j].SrNo__IT_SrNo;
+                                ObjInvoiceTran.SerialNo__IT_SerialNo = SrNo;
 
                                 // The 100 is added to the SrNo already on this transaction object.
                                 // Every pass through the loop adds 100 again on top of the
                                 // previous value.
                                 ObjInvoiceTran.SrNo__IT_SrNo = ObjInvoiceTran.SrNo__IT_SrNo + 100;
-                                ObjTransactionList1.Add(ObjInvoiceTran);
+                                ObjTransactionList1.Add(JsonConvert.DeserializeObject<InvoiceTransaction>(JsonConvert.SerializeObject(ObjInvoiceTran)));
 
                             }
                             // The split lines are saved against the invoice, together with the
@@ -868,7 +870,7 @@ namespace ABM_6.Forms.GInvoice
                 if (ObjInvoiceTran.Remark4__IT_Remark4.Contains("%"))
                 {
                     str = ObjInvoiceTran.Remark4__IT_Remark4.ToString();
-                    updatedStr = str.Replace("=", string.Empty);
+                    updatedStr = str.Replace("=", string.Empty).Replace("%", string.Empty);
 
                     if (updatedStr.Trim().Length > 0)
                     {
@@ -1022,8 +1024,7 @@ namespace ABM_6.Forms.GInvoice
         {
             // Each band adds one more part. Below 1000 the rate stays whole, 1000 to 1899 gives 2
             // parts, and so on up to 6 parts below 5000. Zero and negative rates fail the first
-            // test and fall into the 2-part branch. At 5000 or above no branch matches, so the
-            // one-element array still holds 0.
+            // test and fall into the 2-part branch. At 5000 or above the rate stays whole.
             double[] Rates = new double[1];
 
             // The bands are tested in order, so each upper bound applies only after the earlier
@@ -1051,6 +1052,10 @@ namespace ABM_6.Forms.GInvoice
             else if (rate < 5000)
             {
                 Rates = CalculateItems(rate, 6);
+            }
+            else
+            {
+                Rates[0] = rate;
             }
 
             return Rates;
