@@ -523,7 +523,7 @@ namespace ABM_6.Forms.GInvoice
                     // case.
                     string msg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", msg1);
                     string smsstr=AccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                    bool t=true;
+                    bool t=msg.Contains("@");
                     int cnt=0;
                     // Copies the text up to the next '@', then swaps in the value of the
                     // placeholder that runs up to the next space. For example, "bill no @Invno
@@ -537,8 +537,8 @@ namespace ABM_6.Forms.GInvoice
                         smsstr = smsstr + str;
                         msg = msg.Substring(n);
                         int m = msg.IndexOf(" ");
-                        // m > 0 means a space follows the placeholder. When m is 0 or -1, the
-                        // placeholder is at the end of the template.
+                        // When no space follows, the placeholder runs to the end of the template.
+                        if (m < 0) m = msg.Length;
                         if (m > 0)
                         {
                             str = msg.Substring(0, m);
@@ -557,6 +557,11 @@ namespace ABM_6.Forms.GInvoice
                                 smsstr = smsstr + InvList[i].BillAmt__IM_BillAmt.ToString() + " ";
                                 msg = msg.Substring(m);
                             }
+                            else if (msg != "@Cmpname")
+                            {
+                                smsstr = smsstr + str;
+                                msg = msg.Substring(m);
+                            }
                             if (msg == "@Cmpname")
                             {
                                    msg="";
@@ -572,10 +577,11 @@ namespace ABM_6.Forms.GInvoice
                             }
                         }
                         // The loop ends when no '@' is left. A placeholder that is not recognised
-                        // and is followed by a space leaves msg unchanged.
+                        // is copied as it is.
                         t = msg.Contains("@");
                         cnt++;
                     }
+                    smsstr = smsstr + msg;
                     string name = AppDomain.CurrentDomain.BaseDirectory;
                     if (!System.IO.Directory.Exists(name + "\\SMS"))
                     {
