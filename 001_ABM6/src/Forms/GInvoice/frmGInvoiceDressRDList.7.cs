@@ -140,13 +140,16 @@ namespace ABM_6.Forms.GInvoice
                         string fileName = "";
                         SaveFileDialog fileSave = new SaveFileDialog();
                         fileSave.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, fileName stays empty and the report is
-                        // still handed to Load_Function.
+                        // If the save dialog is cancelled, nothing is produced or sent.
                         if (fileSave.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is always appended, so a name typed with the extension ends
-                            // up as "name.pdf.pdf".
-                            fileName = fileSave.FileName + ".pdf";
+                            // ".pdf" is appended only when the chosen name does not already end
+                            // in it.
+                            fileName = fileSave.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? fileSave.FileName : fileSave.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptInvoice.FileName = fileName;
                         rptInvoice.blnwhatapp = true;
@@ -192,7 +195,11 @@ namespace ABM_6.Forms.GInvoice
                         fileSave.Title = "Save PDF Files";
                         if (fileSave.ShowDialog() == DialogResult.OK)
                         {
-                            fileName = fileSave.FileName + ".pdf";
+                            fileName = fileSave.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? fileSave.FileName : fileSave.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptInvoice.FileName = fileName;
                         rptInvoice.blnwhatapp = true;
@@ -241,7 +248,11 @@ namespace ABM_6.Forms.GInvoice
                         fileSave.Title = "Save PDF Files";
                         if (fileSave.ShowDialog() == DialogResult.OK)
                         {
-                            fileName = fileSave.FileName + ".pdf";
+                            fileName = fileSave.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? fileSave.FileName : fileSave.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptInvoice.FileName = fileName;
                         rptInvoice.blnwhatapp = true;
@@ -740,16 +751,14 @@ namespace ABM_6.Forms.GInvoice
                 {
                     return;
                 }
-                // Portal actions return before the e-mail and WhatsApp checks, so those boxes have
-                // no effect on them. E-way bill printing can still mail from inside
-                // Print_EwayBill_Einvoice, using whatever MailId holds.
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print"
-                    || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // Portal actions other than printing return before the e-mail and WhatsApp checks,
+                // so those boxes have no effect on them. Print actions run after the e-mail check.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
                 }
-                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel")
                 {
                     Generate_EInvoice();
                     return;
@@ -796,6 +805,16 @@ namespace ABM_6.Forms.GInvoice
                         System.Windows.Forms.MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     }
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
+                }
+                if (cmbPrintList.Text == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                    return;
                 }
                 // This block runs in addition to the e-mail block when both are ticked, but
                 // Print_Invoice1 then sends only by e-mail.
