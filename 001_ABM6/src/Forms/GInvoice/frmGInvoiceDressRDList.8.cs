@@ -133,10 +133,13 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always appended, so a typed "bill.pdf" becomes "bill.pdf.pdf".
-                        // If the dialog is cancelled, FileName stays "" and Load_Function still
-                        // runs.
-                        path = saveFileDialog1.FileName + ".pdf";
+                        // ".pdf" is appended only when the chosen name lacks it. If the dialog is
+                        // cancelled, nothing is sent.
+                        path = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     obj.FileName = path;
                     obj.blnwhatapp = true;
@@ -377,7 +380,11 @@ namespace ABM_6.Forms.GInvoice
                 saveFileDialog1.Title = "Save PDF Files";
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    path = saveFileDialog1.FileName + ".pdf";
+                    path = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 obj.FileName = path;
 
@@ -695,7 +702,11 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        path = saveFileDialog1.FileName + ".pdf";
+                        path = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     obj.FileName = path;
                     obj.blnwhatapp = true;
