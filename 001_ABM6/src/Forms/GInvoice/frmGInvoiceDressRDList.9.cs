@@ -49,9 +49,9 @@ namespace ABM_6.Forms.GInvoice
                 String DestfolderSpec = FolderName + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + dd + "_" + InvNo + ".csv";
                 FileStream create1 = new FileStream(DestfolderSpec, FileMode.Create, FileAccess.Write);
                 StreamWriter Writer = new StreamWriter(create1);
-                // Each log line is "number,message". It uses the raw template Desc, not the
-                // filled-in text that was sent, and commas in the text are not quoted.
-                Desc = Number + "," + Desc;
+                // Each log line is "number,message". It uses the filled-in text that was
+                // sent, and commas in the text are not quoted.
+                Desc = Number + "," + lSMSDescription;
                 Writer.WriteLine(Desc);
                 Writer.Close();
             }
