@@ -498,9 +498,10 @@ namespace ABM_6.Forms.GInvoice
                 // defaults. "Challan" sends printing to the delivery challan, and any other value
                 // to the invoice report.
                 string PrintType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // This replaces the Status set by the save result, so whether printing is offered
-                // depends only on the INI value. "F", the default, skips it.
-                Status = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, the INI value decides whether printing is offered.
+                // "F", the default, skips it.
+                if (Status != "F")
+                    Status = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (Status != "F")
                 {
