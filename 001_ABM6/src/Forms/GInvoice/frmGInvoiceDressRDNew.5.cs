@@ -17,12 +17,14 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressRDNew : Form
     {
+        private bool IsFormActivated = false;
 
 
 
         /// <summary>
-        /// Runs on every activation, not once at load, so the grid columns, group, rate-list and
-        /// unit combos are rebuilt and the entry controls cleared each time the form regains focus.
+        /// Runs on every activation and reapplies the theme, rights and settings; the grid columns,
+        /// group, rate-list and unit combos are built and the entry controls cleared only on the
+        /// first activation, so an invoice being entered or edited is kept when the form regains focus.
         /// The order matters: columns are added before the combos are filled, and Clear_Controls
         /// runs last so it works on the freshly loaded lists.
         /// </summary>
@@ -36,22 +38,27 @@ namespace ABM_6.Forms.GInvoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Fill_ComboItemGrp();
-                fill_comboRateList();
-                Fill_ComboUnit();
-                Clear_Controls();
+                bool blnFirstActivation = !IsFormActivated;
+                IsFormActivated = true;
+                if (blnFirstActivation)
+                {
+                    AddColumns();
+                    Fill_ComboItemGrp();
+                    fill_comboRateList();
+                    Fill_ComboUnit();
+                    Clear_Controls();
+                }
 
                 // Only an empty sales-account list does anything here. One or several accounts are
-                // accepted as they are, and zero accounts shows a message asking for a Sales (GST
-                // and TAX Invoice) account to be created.
+                // accepted as they are, and zero accounts shows a message, on the first activation
+                // only, asking for a Sales (GST and TAX Invoice) account to be created.
                 if (cmbSales.Items.Count == 1)
                 {
                 }
                 else if (cmbSales.Items.Count > 1)
                 {
                 }
-                else if (cmbSales.Items.Count == 0)
+                else if (cmbSales.Items.Count == 0 && blnFirstActivation)
                 {
                     System.Windows.Forms.MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
                 }
@@ -925,6 +932,9 @@ namespace ABM_6.Forms.GInvoice
                 int TotalRow = dataGridView1.Rows.Count;
                 int SelectedColumnIndex = cell.ColumnIndex;
                 int SelectedRowIndex = cell.RowIndex;
+
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // Column 10 is read with ToString before any null check. A null mark raises an
                 // exception, which the catch below reports and logs.
