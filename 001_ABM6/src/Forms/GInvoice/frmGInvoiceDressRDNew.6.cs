@@ -85,8 +85,8 @@ namespace ABM_6.Forms.GInvoice
                 objfrmlist.ShowDialog();
                 objselcus = objfrmlist.SelItem;
 
-                // SelItem is read with no null check, so closing the list without a pick throws
-                // and ends in the catch below.
+                // Closing the list without a pick gives a SelItem with empty text, which clears
+                // the delivery box.
                 txtDeliveryBy.Text = objselcus.Text;
                 // Sends Tab to move focus past the delivery box once a name is filled in.
                 System.Windows.Forms.SendKeys.Send("{TAB}");
@@ -172,7 +172,7 @@ namespace ABM_6.Forms.GInvoice
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && e.KeyChar != 61) && e.KeyChar != 37)
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && ((e.KeyChar != 61 && e.KeyChar != 37) || txtDiscper.Text.Contains('%') || txtDiscper.Text.Contains('=')))
                 {
                     e.Handled = true;
                 }
@@ -290,6 +290,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             ddispar = double.Parse(xx.ToString());
                             ddisamt = denterAmt * ddispar / 100;
+                            ddisamt = Math.Round(ddisamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
