@@ -414,16 +414,16 @@ namespace ABM_6.Forms.GInvoice
         }
 
         /// <summary>
-        /// The allowed keys depend on what txtDiscper already holds. Digits and backspace are
-        /// always allowed. After "=" or "%", only "." can be added. After ".", "=" or "%" can be
-        /// added. With none of these, ".", "=" and "%" are all allowed.
+        /// The allowed keys depend on what txtRD already holds. Digits and backspace are
+        /// always allowed. After "=" or "%", only "." can be added, and only if none is present.
+        /// After ".", "=" or "%" can be added. With none of these, ".", "=" and "%" are all allowed.
         /// </summary>
         private void txtRD_KeyPress(object sender, KeyPressEventArgs e)
         {
             /////////////////////////////////////////
             ////////  txtRD discount ////////////////
             /////////////////////////////////////////      
-            if (txtDiscper.Text.Contains('.'))
+            if (txtRD.Text.Contains('.') && !txtRD.Text.Contains('=') && !txtRD.Text.Contains('%'))
             {
                 if (((e.KeyChar < 48) || (e.KeyChar > 57)) && ((e.KeyChar != 8) && (e.KeyChar != '=')) && (e.KeyChar != '%'))
                 {
@@ -434,9 +434,9 @@ namespace ABM_6.Forms.GInvoice
                     e.Handled = false;
                 }
             }
-            else if (txtDiscper.Text.Contains('='))
+            else if (txtRD.Text.Contains('='))
             {
-                if (((e.KeyChar < 48) || (e.KeyChar > 57)) && (e.KeyChar != 8) && (e.KeyChar != '.'))
+                if (((e.KeyChar < 48) || (e.KeyChar > 57)) && (e.KeyChar != 8) && (e.KeyChar != '.' || txtRD.Text.Contains('.')))
                 {
                     e.Handled = true;
                 }
@@ -445,9 +445,9 @@ namespace ABM_6.Forms.GInvoice
                     e.Handled = false;
                 }
             }
-            else if (txtDiscper.Text.Contains('%'))
+            else if (txtRD.Text.Contains('%'))
             {
-                if (((e.KeyChar < 48) || (e.KeyChar > 57)) && (e.KeyChar != 8) && (e.KeyChar != '.'))
+                if (((e.KeyChar < 48) || (e.KeyChar > 57)) && (e.KeyChar != 8) && (e.KeyChar != '.' || txtRD.Text.Contains('.')))
                 {
                     e.Handled = true;
                 }
