@@ -119,6 +119,7 @@ namespace ABM_6.Forms.GInvoice
 
                 ObjList.ShowDialog();
                 SelItem = ObjList.SelItem;
+                ObjList.Dispose();
                 // SelItem is read without a check. If the list closes with no selection, any
                 // resulting error is caught by the handler below.
                 txtTransport.Text = SelItem.Text;
@@ -850,13 +851,16 @@ namespace ABM_6.Forms.GInvoice
                         string FilePath = "";
                         SaveFileDialog SF = new SaveFileDialog();
                         SF.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, FilePath stays empty and the viewer
-                        // still runs with an empty file name.
+                        // If the save dialog is cancelled, the method stops without sending.
                         if (SF.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is added to whatever name the dialog returns. A name the user
-                            // already ended in ".pdf" becomes "name.pdf.pdf".
-                            FilePath = SF.FileName + ".pdf";
+                            // ".pdf" is added when the name the dialog returns lacks it. A name
+                            // the user already ended in ".pdf" is kept as it is.
+                            FilePath = SF.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SF.FileName : SF.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptViewer.FileName = FilePath;
 
@@ -898,7 +902,11 @@ namespace ABM_6.Forms.GInvoice
                         SF.Title = "Save PDF Files";
                         if (SF.ShowDialog() == DialogResult.OK)
                         {
-                            FilePath = SF.FileName + ".pdf";
+                            FilePath = SF.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SF.FileName : SF.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptViewer.FileName = FilePath;
 
