@@ -260,13 +260,16 @@ namespace ABM_6.Forms.GInvoice
                     string PdfFile = "";
                     SaveFileDialog saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
                     saveFileDialog1.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, PdfFile stays empty and Load_Function is
-                    // still called with that empty name.
+                    // If the save dialog is cancelled, nothing is sent.
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        // ".pdf" is always added to the chosen name, so "march" becomes
-                        // "march.pdf". A name that already ends in .pdf gets a second extension.
-                        PdfFile = saveFileDialog1.FileName + ".pdf";
+                        // ".pdf" is added when the chosen name lacks it, so "march" becomes
+                        // "march.pdf". A name that already ends in .pdf is kept as it is.
+                        PdfFile = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     rpt.FileName = PdfFile;
                     rpt.blnwhatapp = true;
@@ -442,7 +445,11 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        PdfFile = saveFileDialog1.FileName + ".pdf";
+                        PdfFile = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     rpt.FileName = PdfFile;
                     rpt.blnwhatapp = true;
