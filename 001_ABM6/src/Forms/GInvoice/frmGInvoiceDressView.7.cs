@@ -236,13 +236,16 @@ namespace ABM_6.Forms.GInvoice
                     string filename = "";
                     SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                     saveFileDialog1.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, filename stays "" and is still passed to
-                    // the viewer.
+                    // If the save dialog is cancelled, nothing is sent.
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        // ".pdf" is always appended, so a name typed with the extension ends in
-                        // ".pdf.pdf".
-                        filename = saveFileDialog1.FileName + ".pdf";
+                        // ".pdf" is appended when the name lacks it, so a name typed with the
+                        // extension is kept as it is.
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objRptViewer.FileName = filename;
                     objRptViewer.blnwhatapp = true;
@@ -285,7 +288,11 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        filename = saveFileDialog1.FileName + ".pdf"; 
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objRptViewer.FileName = filename;
                     objRptViewer.blnwhatapp = true;
@@ -328,7 +335,11 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        filename = saveFileDialog1.FileName + ".pdf"; 
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objRptViewer1.FileName = filename;
                     objRptViewer1.blnwhatapp = true;
@@ -472,8 +483,9 @@ namespace ABM_6.Forms.GInvoice
                     // Rows[0] assumes the account read returns at least one row for accountId.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(accountId, ref dt3);
 
-                    // MailId is only assigned when AD_Email has text, so the check below tests
-                    // whatever MailId already holds.
+                    // MailId is cleared first and only assigned when AD_Email has text, so the
+                    // check below tests this customer's address.
+                    MailId = "";
                     if (dt3.Rows[0]["AD_Email"] != null && dt3.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dt3.Rows[0]["AD_Email"].ToString();
@@ -771,7 +783,11 @@ namespace ABM_6.Forms.GInvoice
                 saveFileDialog1.Title = "Save PDF Files";
                 if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    filename = saveFileDialog1.FileName + ".pdf";
+                    filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 objRptViewer.FileName = filename;
                 objRptViewer.blnwhatapp = true;
