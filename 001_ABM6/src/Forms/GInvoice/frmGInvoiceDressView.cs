@@ -350,7 +350,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                frmdt = "01" + "/" + Mon + "/" + Year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(frmdt);
+                            amPeriod.FromDate = DateTime.ParseExact(frmdt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
                         }
                         cmbCashCredit.Items.Clear();
