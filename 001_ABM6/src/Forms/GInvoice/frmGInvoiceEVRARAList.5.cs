@@ -378,13 +378,13 @@ namespace ABM_6.Forms.GInvoice
                     System.Data.DataTable objdt = new System.Data.DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(AccHead, ref objdt);
 
+                    MailId = "";
                     // Rows[0] assumes the account lookup returned a row; an empty table throws and
                     // is caught below.
                     if (objdt.Rows[0]["AD_Email"] != null && objdt.Rows[0]["AD_Email"].ToString() != "")
                     {
-                        // MailId keeps its earlier value when this customer has no email, so the
-                        // emptiness check can pass with another customer's address left from a
-                        // previous send.
+                        // MailId is cleared first, so a customer with no email leaves it empty and
+                        // the emptiness check below stops the send.
                         MailId = objdt.Rows[0]["AD_Email"].ToString();
                     }
                     if (MailId.ToString().Trim().Length == 0)
