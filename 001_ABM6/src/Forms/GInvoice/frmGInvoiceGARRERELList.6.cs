@@ -594,18 +594,19 @@ namespace ABM_6.Forms.GInvoice
                         string fullMsg = "";
                         fullMsg = allAcc[m].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool MsgRead = true;
+                        bool MsgRead = invSMS.Contains("@");
                         // Walks the template one placeholder at a time. The text before each '@'
                         // is copied as it is. The word after the '@', up to the next space, is
                         // replaced with invoice data. "@Cmpname" is only recognised when it is all
                         // that is left of the template, so it must come last. For example, "Due
-                        // @Cmpname" ends as "Due " followed by the company name.
+                        // @Cmpname" ends as "Due " followed by the company name. Any other word
+                        // after an '@' is copied as it stands, and the text after the last
+                        // placeholder is added once the walk ends.
                         for (int ii = 0; MsgRead == true; ii++)
                         {
                             string nextReadVar = "";
-                            // IndexOf returns -1 when there is no '@'. The loop only runs again
-                            // while an '@' remains, so the first pass needs a template with at
-                            // least one '@'.
+                            // The loop only runs while an '@' remains, so IndexOf always finds
+                            // one here.
                             int nextVar = invSMS.IndexOf("@");
                             nextReadVar = invSMS.Substring(0, nextVar);
                             fullMsg = fullMsg + nextReadVar;
@@ -636,6 +637,11 @@ namespace ABM_6.Forms.GInvoice
                                     fullMsg = fullMsg + lstInvoice[m].BillAmt__IM_BillAmt.ToString() + " ";
                                     invSMS = invSMS.Substring(nextVar1);
                                 }
+                                else
+                                {
+                                    fullMsg = fullMsg + nextReadVar;
+                                    invSMS = invSMS.Substring(nextVar1);
+                                }
                                 // Checked again after a replacement so that a template ending in
                                 // "... @Cmpname" is finished on the same pass.
                                 if (invSMS == "@Cmpname")
@@ -651,10 +657,16 @@ namespace ABM_6.Forms.GInvoice
                                     invSMS = "";
                                     fullMsg = fullMsg + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    fullMsg = fullMsg + invSMS;
+                                    invSMS = "";
+                                }
                             }
 
                             MsgRead = invSMS.Contains("@");
                         }
+                        fullMsg = fullMsg + invSMS;
 
 
                         string myDocPath = AppDomain.CurrentDomain.BaseDirectory;
