@@ -312,6 +312,17 @@ namespace ABM_6.Forms.GInvoice
                     objReport.ToNumber = WhatsAppNo;
                     objReport.Load_Function();
                 }
+                else if (chkwhatsappnew.Checked)
+                {
+                    objReport.ExportFlag = "T";
+                    objReport.UploadFlag = "T";
+                    objReport.blnwhatapp = false;
+                    objReport.Load_Function();
+                    if (!string.IsNullOrEmpty(WhatsAppNo))
+                    {
+                        Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", objReport.strAdress, objReport.strfileName);
+                    }
+                }
                 else
                 {
                     objReport.Show();
@@ -361,6 +372,17 @@ namespace ABM_6.Forms.GInvoice
                     objReport.blnwhatapp = true;
                     objReport.ToNumber = WhatsAppNo;
                     objReport.Load_Function();
+                }
+                else if (chkwhatsappnew.Checked)
+                {
+                    objReport.ExportFlag = "T";
+                    objReport.UploadFlag = "T";
+                    objReport.blnwhatapp = false;
+                    objReport.Load_Function();
+                    if (!string.IsNullOrEmpty(WhatsAppNo))
+                    {
+                        Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", objReport.strAdress, objReport.strfileName);
+                    }
                 }
                 else
                 {
@@ -506,10 +528,11 @@ namespace ABM_6.Forms.GInvoice
                     // Reads Rows[0] without a count check, so the account is expected to exist.
                     // Any failure here falls through to the catch below.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(IMcustId, ref objDataTable);
+                    MailId = "";
                     if (objDataTable.Rows[0]["AD_Email"] != null && objDataTable.Rows[0]["AD_Email"].ToString() != "")
                     {
-                        // MailId is only overwritten when the account has an address. Otherwise
-                        // the check below sees whatever value the field already held.
+                        // MailId is cleared first and only set when the account has an address,
+                        // so the check below sees this customer's address or nothing.
                         MailId = objDataTable.Rows[0]["AD_Email"].ToString();
                     }
                     if (MailId.ToString().Trim().Length == 0)
