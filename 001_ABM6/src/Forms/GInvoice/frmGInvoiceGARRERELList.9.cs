@@ -467,15 +467,15 @@ namespace ABM_6.Forms.GInvoice
                 {
                     System.IO.Directory.CreateDirectory(strFilePath + "\\SMS\\Outbox");
                 }
-                // The timestamp has the form yyyyMMdd_HHmmss, for example 20240105_093007. Because
-                // of seconds resolution, two sends for the same invoice within one second produce
-                // the same name, and FileMode.Create overwrites the first file.
+                // The timestamp has the form yyyyMMdd_HHmmss, for example 20240105_093007. Two
+                // sends for the same invoice within one second share the name, and FileMode.Append
+                // adds the second line to the first file.
                 strFilename = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 // This path relies on BaseDirectory ending in a backslash, while the directory
                 // checks above add their own.
                 strFilename = strFilePath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + strFilename + "_" + InvNo + ".csv";
-                System.IO.FileStream fs = new System.IO.FileStream(strFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream fs = new System.IO.FileStream(strFilename, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter objSWriter = new System.IO.StreamWriter(fs);
                 // The file holds the unfilled template (Desc), not strTemplateTemp's filled-in
                 // text.
