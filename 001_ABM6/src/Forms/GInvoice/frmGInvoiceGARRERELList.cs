@@ -480,9 +480,8 @@ namespace ABM_6.Forms.GInvoice
                             string StrFormDate;
                             if (i > Key_ValPeriodDays)
                             {
-                                // The date is built as day/month/year text. Convert.ToDateTime
-                                // parses it with the current culture, so this depends on a
-                                // day-first date format.
+                                // The date is built as day/month/year text and is parsed below
+                                // with that exact day/month/year pattern.
                                 StrFormDate = (i - Key_ValPeriodDays) + "/" + Month + "/" + Year;
                             }
                             else
@@ -490,7 +489,7 @@ namespace ABM_6.Forms.GInvoice
                                 StrFormDate = "01/" + Month + "/" + Year;
 
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(StrFormDate);
+                            amPeriod.FromDate = DateTime.ParseExact(StrFormDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
 
                         }
