@@ -68,6 +68,7 @@ namespace ABM_6.Forms.GInvoice
                 oFrm.ShowDialog();
 
                 Weldano.AmisysItem oForwarding = oFrm.SelItem;
+                oFrm.Dispose();
                 // Takes the item left in SelItem after the dialog closes; if none is set, the
                 // exception is caught below.
                 txtSalesType.Text = oForwarding.Text;
