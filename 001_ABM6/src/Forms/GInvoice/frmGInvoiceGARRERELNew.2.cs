@@ -300,7 +300,8 @@ namespace ABM_6.Forms.GInvoice
 
                         // AD_Discount is loaded first. When the selected category equals
                         // Program.oGlobal.CategoryId and AD_Discount2 has a value, AD_Discount2
-                        // replaces it. An empty column leaves Discount at its previous value.
+                        // replaces it. An empty column leaves Discount at 0.
+                        Discount = 0;
                         if (dtcustomer.Rows[0]["AD_Discount"] != null && dtcustomer.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(dtcustomer.Rows[0]["AD_Discount"].ToString());
@@ -317,11 +318,13 @@ namespace ABM_6.Forms.GInvoice
                             }
                         }
 
+                        ClosingBal = 0;
                         if (dtcustomer.Rows[0]["AB_Closing"] != null && dtcustomer.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dtcustomer.Rows[0]["AB_Closing"].ToString());
                         }
 
+                        CreaditLimit = 0;
                         if (dtcustomer.Rows[0]["AD_CreditLimit"] != null && dtcustomer.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dtcustomer.Rows[0]["AD_CreditLimit"].ToString());
