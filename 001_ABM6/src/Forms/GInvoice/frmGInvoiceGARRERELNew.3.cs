@@ -596,8 +596,9 @@ namespace ABM_6.Forms.GInvoice
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
                 // Flag is reread from the same PrintFlag key with "F" as the default. Printing is
                 // offered only when that key is present and not "F". The "F" set after a failed
-                // save is replaced at this point.
-                Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // save is kept, so no print is offered.
+                if (Flag != "F")
+                    Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     DialogResult Result = MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
