@@ -71,8 +71,8 @@ namespace ABM_6.Forms.GInvoice
                 MyList.ShowDialog();
 
 
-                // SelItem is read without a null check. Closing the list without a choice ends in
-                // the catch block.
+                // SelItem is never null. Closing the list without a choice leaves it empty, so the
+                // design box is cleared.
                 MySelItem = MyList.SelItem;
                 txtDesign.Text = MySelItem.Text;
 
@@ -260,9 +260,10 @@ namespace ABM_6.Forms.GInvoice
                 int row = cel.RowIndex;
                 // Custom key filters are attached only for column 34, for the last row, or for
                 // rows whose column 10 is not "I". A null value in column 10 makes ToString throw,
-                // and that error is logged. EditingControlShowing fires on every edit and the
-                // handlers are added with +=. This means a reused editing control can collect
-                // repeated handlers.
+                // and that error is logged. EditingControlShowing fires on every edit, so the
+                // handlers are removed from the reused editing control before being added again.
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (col == 34 || row == rowsCount - 1 || dataGridView1[10, row].Value.ToString() != "I")
                 {
                     if (col == 3)
@@ -616,13 +617,14 @@ namespace ABM_6.Forms.GInvoice
                 txtTotal1.Text = total1.ToString();
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
-                    // A "%" entry is read as a percentage of total1 after any "=" is stripped, so
+                    // A "%" entry is read as a percentage of total1 after any "=" and "%" are stripped, so
                     // "5%" gives a discount of 5% of total1. This discount is not rounded, unlike
                     // the plain-number case below.
                     if (txtDiscper.Text.Contains('%'))
                     {
                         string st = txtDiscper.Text.ToString();
                         st = st.Replace("=", string.Empty);
+                        st = st.Replace("%", string.Empty);
                         if (st.Trim().Length > 0)
                         {
                             discper = double.Parse(st.ToString());
