@@ -241,10 +241,10 @@ namespace ABM_6.Forms.GInvoice
                         {
                             // The price is compared after the discount. A rate of 1000 with a 10
                             // discount percentage checks the bands against 900. An empty discount
-                            // box makes Convert throw, and the catch swallows the error silently,
-                            // leaving the rates at 0.
+                            // box counts as no discount; other text that is not a number makes
+                            // Convert throw, and the catch reports the error, leaving the rates at 0.
                             dAmount = Convert.ToDouble(txtRate.Text.ToString());
-                            dValDiscper = Convert.ToDouble(txtDiscper.Text.ToString());
+                            if (txtDiscper.Text.Trim() != string.Empty) { dValDiscper = Convert.ToDouble(txtDiscper.Text.ToString()); }
                             dAmount = dAmount - ((dAmount * dValDiscper) / 100);
                         }
 
@@ -318,6 +318,9 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
