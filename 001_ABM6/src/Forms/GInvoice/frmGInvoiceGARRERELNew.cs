@@ -293,7 +293,7 @@ namespace ABM_6.Forms.GInvoice
                     ((ABM6_Invoice.BaseInvoice)ObjInvoice).EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ((ABM6_Invoice.BaseInvoice)ObjInvoice).Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ((ABM6_Invoice.BaseInvoice)ObjInvoice).Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ((ABM6_Invoice.BaseInvoice)ObjInvoice).Date__IM_Date.ToString() + " ,";
 
                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).HasteId__IM_HasteId = System.Convert.ToInt32(alstHaste.SelId.ToString());
@@ -309,14 +309,14 @@ namespace ABM_6.Forms.GInvoice
                     ((ABM6_Invoice.BaseInvoice)ObjInvoice).NoOFBale__IM_NoOfBale = System.Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                  MasterLogString = MasterLogString + ((ABM6_Invoice.BaseInvoice)ObjInvoice).ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).LRDate__IM_LRDate = dtpLrDate.Value.Date;
                  // The log records the full picker value, time included, while the stored LR date
                  // has no time part.
                  MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
-                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                  ((ABM6_Invoice.BaseInvoice)ObjInvoice).AgentId__IM_AgentId = alstAgent.SelId;
                  MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
