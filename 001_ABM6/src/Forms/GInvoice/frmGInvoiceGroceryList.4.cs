@@ -205,9 +205,9 @@ namespace ABM_6.Forms.GInvoice
                 ABM_6.Reports.Master.rptViewer Objviewer = new Reports.Master.rptViewer();
                 List<AmisysItem> itemlist = new List<AmisysItem>();
 
-                // Length > 1 holds for any non-empty list, since one id already has at least one
+                // Length > 0 holds for any non-empty list, since one id already has at least one
                 // digit after the trailing comma is removed.
-                if (strId.Length >1)
+                if (strId.Length > 0)
                 {
                     Objviewer.ReportName = ReportName;
                     Objviewer.ReportPath = Program.oGlobal.RptPath;
