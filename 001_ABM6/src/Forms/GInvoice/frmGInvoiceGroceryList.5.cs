@@ -347,9 +347,14 @@ namespace ABM_6.Forms.GInvoice
                         while (boolcon == true)
                         {
                             string Output = "";
-                            // Each pass assumes an '@' is still present. The loop condition below
-                            // ends the walk once none is left.
+                            // A pass with no '@' left copies the rest of the text as is and ends
+                            // the walk.
                             int index = strtempSMS.IndexOf("@");
+                            if (index < 0)
+                            {
+                                SMSfile = SMSfile + strtempSMS;
+                                break;
+                            }
                             Output = strtempSMS.Substring(0, index);
                             SMSfile = SMSfile + Output;
                             strtempSMS = strtempSMS.Substring(index);
@@ -402,7 +407,7 @@ namespace ABM_6.Forms.GInvoice
                                     strtempSMS = "";
                                 }
                             }
-                            boolcon = strtempSMS.Contains("@");
+                            boolcon = strtempSMS != "";
                         }
                         //Create DIrectory 
                         string BaseURL = AppDomain.CurrentDomain.BaseDirectory;
