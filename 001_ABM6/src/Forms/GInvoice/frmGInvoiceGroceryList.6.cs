@@ -595,10 +595,9 @@ namespace ABM_6.Forms.GInvoice
                             if (dataGridView1.Rows[i].Visible == true)
                             {
 
-                                // This check compares against "Agent summaryNew", while the report
-                                // choice below compares against "Agent Summary". The two names
-                                // differ in wording and case.
-                                if (rpt == "Agent summaryNew")
+                                // This check compares against "Agent Summary", the same name the
+                                // report choice below uses.
+                                if (rpt == "Agent Summary")
                                 {
                                     if (dataGridView1[5, i].Value != null)
                                     {
