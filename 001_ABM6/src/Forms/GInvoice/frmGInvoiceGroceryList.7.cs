@@ -292,8 +292,9 @@ namespace ABM_6.Forms.GInvoice
                     // The first returned account row is read, so the customer must have an account
                     // record.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(xCustId, ref dtEmailVal_Account);
-                    // MailId is replaced only when the account holds an address, so an empty
-                    // address leaves the previous value in place.
+                    // MailId is cleared first and replaced only when the account holds an
+                    // address, so an empty address stops the mailing below.
+                    MailId = "";
                     if (dtEmailVal_Account.Rows[0]["AD_Email"] != null && dtEmailVal_Account.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dtEmailVal_Account.Rows[0]["AD_Email"].ToString();
