@@ -410,15 +410,18 @@ namespace ABM_6.Forms.GInvoice
                     {
                         string strPdfPath = "";
 
-                        // If the dialog is cancelled the path stays empty, and Load_Function still
-                        // runs with an empty FileName.
+                        // If the dialog is cancelled nothing is exported and the method returns
+                        // without clearing the selection.
                         SaveFileDialog saveFileDialog = new SaveFileDialog();
                         saveFileDialog.Title = "Save PDF Files";
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is always appended, so a chosen name that already ends in
-                            // .pdf becomes "x.pdf.pdf".
-                            strPdfPath = saveFileDialog.FileName + ".pdf";
+                            // ".pdf" is appended unless the chosen name already ends with it.
+                            strPdfPath = saveFileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog.FileName : saveFileDialog.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         r.FileName = strPdfPath;
@@ -466,7 +469,11 @@ namespace ABM_6.Forms.GInvoice
                         saveFileDialog.Title = "Save PDF Files";
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            strPdfPath = saveFileDialog.FileName + ".pdf";
+                            strPdfPath = saveFileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog.FileName : saveFileDialog.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         r.FileName = strPdfPath;
@@ -482,7 +489,7 @@ namespace ABM_6.Forms.GInvoice
 
                 }
 
-                // Clears the selection even when the dialog was cancelled or nothing was sent.
+                // Clears the selection once the reports have been shown or sent.
                 chkSelectAll.Checked = false;
                 for (int k = 0; k < dataGridView1.Rows.Count; k++)
                 {
