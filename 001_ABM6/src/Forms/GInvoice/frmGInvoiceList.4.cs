@@ -481,7 +481,7 @@ namespace ABM_6.Forms.GInvoice
                         // comma, followed by the message text.
                         string SMSContent = AccData[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool blnFlag = true;
+                        bool blnFlag = SMSdtl.Contains('@');
 
                         int ControlCount = 0;
                         while (blnFlag == true)
@@ -505,8 +505,8 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 strVar = SMSdtl.Substring(0, index2);
                                 // Each placeholder found is replaced with a value and a trailing
-                                // space. A placeholder name that matches none of these three is
-                                // not consumed here.
+                                // space. A placeholder name that matches none of these is copied
+                                // into the message as it stands.
                                 if (strVar == "@Invno")
                                 {
                                     SMSContent = SMSContent + InvData[i].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -522,10 +522,20 @@ namespace ABM_6.Forms.GInvoice
                                     SMSContent = SMSContent + InvData[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMSdtl = SMSdtl.Substring(index2);
                                 }
+                                else if (strVar == "@Cmpname")
+                                {
+                                    SMSContent = SMSContent + Program.CmpName.ToString() + " ";
+                                    SMSdtl = SMSdtl.Substring(index2);
+                                }
+                                else
+                                {
+                                    SMSContent = SMSContent + strVar;
+                                    SMSdtl = SMSdtl.Substring(index2);
+                                }
 
-                                // @Cmpname is recognised only when it is the whole remaining
-                                // template, that is, the last word with nothing after it. Clearing
-                                // SMSdtl ends the loop.
+                                // @Cmpname as the whole remaining template, that is, the last word
+                                // with nothing after it, is also handled here. Clearing SMSdtl
+                                // ends the loop.
                                 if (SMSdtl == "@Cmpname")
                                 {
                                     SMSdtl = "";
@@ -535,11 +545,17 @@ namespace ABM_6.Forms.GInvoice
                             else
                             {
                                 // No space is left, so the remainder is a single word. Only
-                                // @Cmpname is substituted here.
+                                // @Cmpname is substituted here; any other word is copied into the
+                                // message as it stands.
                                 if (SMSdtl == "@Cmpname")
                                 {
                                     SMSdtl = "";
                                     SMSContent = SMSContent + Program.CmpName.ToString(); 
+                                }
+                                else
+                                {
+                                    SMSContent = SMSContent + SMSdtl;
+                                    SMSdtl = "";
                                 }
                             }
                             // The loop repeats while any '@' is left in the remaining template.
@@ -548,6 +564,7 @@ namespace ABM_6.Forms.GInvoice
 
                         } 
 
+                        SMSContent = SMSContent + SMSdtl;
                         string SysPath = System.AppDomain.CurrentDomain.BaseDirectory;
                         if (!System.IO.Directory.Exists(SysPath + "\\SMS"))
                         {
