@@ -131,17 +131,20 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else if (chkWhatsapp.Checked == true)
                 {
-                    // If the save dialog is cancelled, the path stays empty and Load_Function is
-                    // still called with it.
+                    // If the save dialog is cancelled, the print is abandoned.
                     string path = "";
                     SaveFileDialog dialog = new SaveFileDialog();
                     dialog.Title = "Save PDF Files";
-                    if (dialog.ShowDialog() == DialogResult.OK)
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    else
                     {
                         
-                            // ".pdf" is always appended, so a name the user already ended in .pdf
-                            // gets the extension twice.
-                            path = dialog.FileName + ".pdf";
+                            // ".pdf" is appended only when the chosen name does not already end
+                            // in it.
+                            path = dialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dialog.FileName : dialog.FileName + ".pdf";
                         
                     }
                     objReport.FileName = path;
@@ -290,10 +293,14 @@ namespace ABM_6.Forms.GInvoice
                     SaveFileDialog dialog = new SaveFileDialog();
                     dialog.Title = "Save PDF Files";
                 
-                    if (dialog.ShowDialog() == DialogResult.OK)
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    else
                     {
 
-                        path = dialog.FileName + ".pdf";
+                        path = dialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dialog.FileName : dialog.FileName + ".pdf";
 
                     }
                     objReport.FileName = path;
