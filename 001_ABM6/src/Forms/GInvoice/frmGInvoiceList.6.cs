@@ -257,10 +257,12 @@ namespace ABM_6.Forms.GInvoice
                     string path = "";
                     SaveFileDialog sf = new SaveFileDialog();
                     sf.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, path stays empty and Load_Function still
-                    // runs with WhatsApp set.
+                    // If the save dialog is cancelled, nothing is exported or sent. ".pdf" is
+                    // appended unless the chosen name already ends with it.
                     if (sf.ShowDialog() == DialogResult.OK)
-                        path = sf.FileName + ".pdf";
+                        path = sf.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sf.FileName : sf.FileName + ".pdf";
+                    else
+                        return;
                     rpt.FileName = path;
                     rpt.blnwhatapp = true;
                     rpt.ToNumber= WhatsappNo;
@@ -303,7 +305,9 @@ namespace ABM_6.Forms.GInvoice
                     SaveFileDialog sf = new SaveFileDialog();
                     sf.Title = "Save PDF Files";
                     if (sf.ShowDialog() == DialogResult.OK)
-                        path = sf.FileName + ".pdf";
+                        path = sf.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sf.FileName : sf.FileName + ".pdf";
+                    else
+                        return;
                     rpt.FileName = path;
                     rpt.blnwhatapp = true;
                     rpt.ToNumber = WhatsappNo;
@@ -351,7 +355,9 @@ namespace ABM_6.Forms.GInvoice
                     SaveFileDialog sf = new SaveFileDialog();
                     sf.Title = "Save PDF Files";
                     if (sf.ShowDialog() == DialogResult.OK)
-                        path = sf.FileName + ".pdf";
+                        path = sf.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sf.FileName : sf.FileName + ".pdf";
+                    else
+                        return;
                     rpt.FileName = path;
                     rpt.blnwhatapp = true;
                     rpt.ToNumber = WhatsappNo;
@@ -592,7 +598,8 @@ namespace ABM_6.Forms.GInvoice
                     // lookup must return at least one row.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(intID, ref dt1);
 
-                    // A blank address leaves MailId unchanged rather than clearing it.
+                    // A blank address leaves MailId empty.
+                    MailId = "";
                     if (dt1.Rows[0]["AD_Email"] != null && dt1.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dt1.Rows[0]["AD_Email"].ToString();
@@ -812,7 +819,9 @@ namespace ABM_6.Forms.GInvoice
                 SaveFileDialog sf = new SaveFileDialog();
                 sf.Title = "Save PDF Files";
                 if (sf.ShowDialog() == DialogResult.OK)
-                    path = sf.FileName + ".pdf";
+                    path = sf.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sf.FileName : sf.FileName + ".pdf";
+                else
+                    return;
                 rpt.FileName = path;
                 rpt.blnwhatapp = true;
                 rpt.ToNumber = WhatsappNo;
