@@ -188,8 +188,13 @@ namespace ABM_6.Forms.GInvoice
                 saveFile1.Title = "Save PDF Files";
                 if (saveFile1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    // ".pdf" is always appended to the chosen name, e.g. "inv" becomes "inv.pdf".
-                    strFullPath = saveFile1.FileName + ".pdf";
+                    // ".pdf" is appended unless the chosen name already ends with it, e.g. "inv"
+                    // becomes "inv.pdf".
+                    strFullPath = saveFile1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFile1.FileName : saveFile1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 rViewer.FileName = strFullPath;
                 rViewer.blnwhatapp = true;
@@ -375,9 +380,9 @@ namespace ABM_6.Forms.GInvoice
                 // "CmpCode_timestamp_InvNo.csv".
                 date = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 filepath = CurrentPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + date + "_" + InvNo + ".csv";
-                // FileMode.Create replaces an existing file, so a second send for the same invoice
-                // within the same second overwrites the first copy.
-                System.IO.FileStream aFile = new System.IO.FileStream(filepath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                // FileMode.Append adds to an existing file, so a second send for the same invoice
+                // within the same second adds a line after the first copy.
+                System.IO.FileStream aFile = new System.IO.FileStream(filepath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(aFile);
 
                 // The file line is "number,template text", holding the template rather than the
