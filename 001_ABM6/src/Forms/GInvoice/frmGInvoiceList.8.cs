@@ -174,10 +174,9 @@ namespace ABM_6.Forms.GInvoice
                         mesg += "*" + (Color == "T" ? Program.CmpName : Color) + "*";
                     }
 
-                    // The message goes into a URL query, so line breaks become %0a; no other
-                    // characters are encoded, so any other URL-special character in the text
-                    // passes through as is.
-                    mesg = mesg.Replace("\r\n", "%0a");
+                    // The message goes into a URL query, so it is percent-encoded and line
+                    // breaks become %0a.
+                    mesg = Uri.EscapeDataString(mesg).Replace("%0D%0A", "%0a");
                     string pdfDoc = "";
 
                     int i = 0;
