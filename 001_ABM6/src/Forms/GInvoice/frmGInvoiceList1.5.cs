@@ -229,12 +229,15 @@ namespace ABM_6.Forms.GInvoice
                     string path = "";
                     SaveFileDialog sfd1 = new SaveFileDialog();
                     sfd1.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, path stays empty and is still passed to the
-                    // viewer. ".pdf" is always added to the chosen name, so a name that already
-                    // ends in .pdf becomes "x.pdf.pdf".
+                    // If the save dialog is cancelled, nothing is sent. ".pdf" is added when the
+                    // chosen name lacks it, so a name that already ends in .pdf is kept as it is.
                     if (sfd1.ShowDialog() == DialogResult.OK)
                     {
-                        path = sfd1.FileName + ".pdf";
+                        path = sfd1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd1.FileName : sfd1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     objViewer.FileName = path;
@@ -396,7 +399,11 @@ namespace ABM_6.Forms.GInvoice
                     sfd1.Title = "Save PDF Files";
                     if (sfd1.ShowDialog() == DialogResult.OK)
                     {
-                        path = sfd1.FileName + ".pdf";
+                        path = sfd1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd1.FileName : sfd1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     objViewer.FileName = path;
