@@ -226,13 +226,16 @@ namespace ABM_6.Forms.GInvoice
 
                     SaveFileDialog save = new SaveFileDialog();
                     save.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, path stays empty and is still handed to the
-                    // viewer.
+                    // If the save dialog is cancelled, nothing is sent.
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        // The extension is appended even when the chosen name already ends in
-                        // ".pdf".
-                        path = save.FileName + ".pdf";
+                        // The extension is appended only when the chosen name does not already
+                        // end in ".pdf".
+                        path = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                  
                     obj.FileName = path;
@@ -278,7 +281,11 @@ namespace ABM_6.Forms.GInvoice
                     save.Title = "Save PDF Files";
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        path = save.FileName + ".pdf";
+                        path = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     obj.FileName = path;
@@ -326,7 +333,11 @@ namespace ABM_6.Forms.GInvoice
                     save.Title = "Save PDF Files";
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        path = save.FileName + ".pdf";
+                        path = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     obj.FileName = path;
@@ -462,7 +473,8 @@ namespace ABM_6.Forms.GInvoice
                         DataTable dttable = new DataTable();
                         Program.ObjAccountDL.ReadAccountNew_DataTable(lngcustid, ref dttable);
                         // This reads row 0 without checking that the table has rows. If the
-                        // customer has no e-mail, MailId keeps whatever it held before.
+                        // customer has no e-mail, MailId is left empty.
+                        MailId = "";
                         if (dttable.Rows[0]["AD_Email"] != null && dttable.Rows[0]["AD_Email"].ToString() != "")  //Email
                         {
                             MailId = dttable.Rows[0]["AD_Email"].ToString();
