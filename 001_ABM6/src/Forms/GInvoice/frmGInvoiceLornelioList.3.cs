@@ -78,6 +78,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     Amt = Convert.ToDouble(dataGridView1["IM_BillAmt", intRow].Value.ToString());
                 }
+                Editchalanno = "";
                 if (dataGridView1["IM_ChallanNo", intRow].Value != null && dataGridView1["IM_ChallanNo", intRow].Value.ToString() != "")
                 {
                     Editchalanno = dataGridView1["IM_ChallanNo", intRow].Value.ToString();
@@ -119,9 +120,8 @@ namespace ABM_6.Forms.GInvoice
                 frm.Show();
 
                 // A challan number that contains a comma selects the direct-invoice fill, for
-                // example "12,15". Any other value uses the normal fill. Editchalanno is a field
-                // that is only overwritten when the cell has a value, so an empty cell keeps the
-                // previous invoice's number.
+                // example "12,15". Any other value uses the normal fill. Editchalanno is cleared
+                // before the cell is read, so an empty cell gives an empty challan number.
                 if (Editchalanno.Contains(","))
                 {
                     frm.Fill_ControlsWithDataForDirectInvoice(GvId);
@@ -212,6 +212,7 @@ namespace ABM_6.Forms.GInvoice
                         else { return; }
                     }
                 }
+                Editchalanno = "";
                 if (dataGridView1["IM_ChallanNo", intRow].Value != null && dataGridView1["IM_ChallanNo", intRow].Value.ToString() != "")
                 {
                     Editchalanno = dataGridView1["IM_ChallanNo", intRow].Value.ToString();
@@ -417,7 +418,7 @@ namespace ABM_6.Forms.GInvoice
 
                 if (LstAcount.Count > 0)
                 {
-                    for (int intLoop = 0; intLoop < LstAcount.Count - 1; intLoop++)
+                    for (int intLoop = 0; intLoop < LstAcount.Count; intLoop++)
                     {
                         cmbSales.Items.Add(new Weldano.AmisysItem(LstAcount[intLoop].Name__AM_AccName.ToString(),
                                             LstAcount[intLoop].Id__AM_AccId));
