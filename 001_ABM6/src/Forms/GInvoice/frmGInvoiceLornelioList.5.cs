@@ -357,11 +357,16 @@ namespace ABM_6.Forms.GInvoice
                         }
 
 
-                        // Date, LR date and amount are parsed from the cell text. An empty or
-                        // non-date cell throws, and the catch below handles it.
+                        // Date, LR date and amount are parsed from the cell text. An empty LR date
+                        // is left unset; any other empty or non-date cell throws, and the catch
+                        // below handles it.
                         ClsVariable.InvDate = Convert.ToDateTime(dataGridView1["IM_Date", row].Value.ToString());
                         ClsVariable.LrNo = dataGridView1["IM_LRNo", row].Value.ToString();
-                        ClsVariable.LrDate = Convert.ToDateTime(dataGridView1["IM_LRDate", row].Value.ToString());
+                        string strLrDate = dataGridView1["IM_LRDate", row].Value.ToString();
+                        if (strLrDate.Trim() != "")
+                        {
+                            ClsVariable.LrDate = Convert.ToDateTime(strLrDate);
+                        }
                         ClsVariable.Amount = Convert.ToDouble(dataGridView1["IM_BillAmt", row].Value.ToString());
                         ClsVariable.TransportName = dataGridView1["IM_Transport", row].Value.ToString();
 
@@ -417,9 +422,9 @@ namespace ABM_6.Forms.GInvoice
                         msg_Value = msg_Value + (s_footer == "*T*" ? "*" + Program.CmpName + "*" : s_footer);
                     }
 
-                    // The message travels in the URL query, where line breaks must be %0a. Any
-                    // other special characters in the text are passed unencoded.
-                    msg_Value = msg_Value.Replace("\r\n", "%0a");
+                    // The message travels in the URL query, so the whole text is percent-encoded
+                    // and line breaks become %0A.
+                    msg_Value = Uri.EscapeDataString(msg_Value.Replace("\r\n", "\n"));
 
                     //WhatsApp Code
                     String w_url = "";
@@ -641,16 +646,16 @@ namespace ABM_6.Forms.GInvoice
                 // Gives a stamp of the form yyyyMMdd_HHmmss. A message sent at 14:23:05 on 31
                 // January gives "..0131_142305".
                 string Temp_FileName =  DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
-                // The file is named "<company code>_<stamp>_<invoice no>.csv". FileMode.Create
-                // overwrites an earlier file with the same name, such as a second mobile on the
+                // The file is named "<company code>_<stamp>_<invoice no>.csv". FileMode.Append
+                // adds a line to an earlier file with the same name, such as a second mobile on the
                 // same invoice within the same second.
                 string filePath = exeFolderPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + Temp_FileName + "_" + InvNo + ".csv";
 
-                FileStream x = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+                FileStream x = new FileStream(filePath, FileMode.Append, FileAccess.Write);
                 StreamWriter dmap = new StreamWriter(x);
 
                 // Write To File
-                Desc = Number + "," + Desc;
+                Desc = Number + "," + strMessage;
                 dmap.WriteLine(Desc);
                 dmap.Close();
             }
