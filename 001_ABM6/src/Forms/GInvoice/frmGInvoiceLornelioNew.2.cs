@@ -245,7 +245,7 @@ namespace ABM_6.Forms.GInvoice
                 PrintAfterSave = ClassLibrary1.INIAccess.INIRead(IniPath, "SalesGInvoiceNewLornelio", "PrintAfterSave", "T");
                 PrintFlag = ClassLibrary1.INIAccess.INIRead(IniPath, "SalesGInvoiceNewLornelio", "PrintFlag ", "InvoiceD");
 
-              if (PrintAfterSave == "T")
+              if (PrintAfterSave == "T" && ret_invoice_No > 0)
                 {
                     switch (MessageBox.Show("Do you Want To Print Invoice", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
