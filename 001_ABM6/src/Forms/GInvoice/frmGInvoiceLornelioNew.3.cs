@@ -79,22 +79,20 @@ namespace ABM_6.Forms.GInvoice
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now; ;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time part; the parse uses
-                // the current culture, so it only round-trips when the culture reads day-first
-                // dates.
-                ObjInvoice.Date__IM_Date = System.Convert.ToDateTime(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part, whatever the current culture.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLRDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtporderdate.Value.Date;
                 // An empty payment days box leaves PymtDays at its previous value instead of zero.
                 if (txtPaymtDays.Text != "")
                 {
                     ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtPaymtDays.Text);
                 }
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpPymtDueDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpPymtDueDate.Value.Date;
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = txtPymtterms.Text;
                 // "----" is the placeholder entry of the combo boxes; any other text means a real
@@ -132,11 +130,10 @@ namespace ABM_6.Forms.GInvoice
                             if (Convert.ToDouble(dataGridView1[28, i].Value.ToString()) != 0 || Convert.ToBoolean(dataGridView1[56, i].Value.ToString()))
                             {
                                 string challanid = dataGridView1[8, i].Value.ToString();
-                                // Contains is a substring test, so an id that appears inside one
-                                // already listed (for example 12 inside "112,") is not added
-                                // again. strchallanid is a field and is not reset here, so ids
-                                // from an earlier call stay in it.
-                                if (strchallanid.Contains(challanid.ToString()))
+                                // The test matches whole comma-separated ids, so 12 is still added
+                                // after "112,". strchallanid is a field and is not reset here, so
+                                // ids from an earlier call stay in it.
+                                if (("," + strchallanid + ",").Contains("," + challanid.ToString() + ","))
                                 {
                                 }
                                 else
