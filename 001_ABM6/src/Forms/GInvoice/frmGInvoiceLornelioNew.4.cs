@@ -218,7 +218,7 @@ namespace ABM_6.Forms.GInvoice
 
                     // to populate GroupNo
                      l_intGroupNo = Convert.ToInt32(oItem.GroupNo__IM_GrpNo.ToString());
-                    dataGridView1[eColumnsSalesGInvoiceNewLornelio.GroupNo.GetHashCode(), i + 1].Value = l_itemId;
+                    dataGridView1[eColumnsSalesGInvoiceNewLornelio.GroupNo.GetHashCode(), i + 1].Value = l_intGroupNo;
                     dataGridView1[eColumnsSalesGInvoiceNewLornelio.GroupName.GetHashCode(), i + 1].Value = oItem.GroupName;
 
                     dataGridView1[eColumnsSalesGInvoiceNewLornelio.ItemId.GetHashCode(), i + 1].Value = ListInvoiceTransaction[i].ItemId__IT_ItemId;
