@@ -355,12 +355,12 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 // Empty text or "0" resets the due date to today. Any other value adds that many
-                // days to the date currently in the picker, not to the invoice date. Typing "3"
-                // and then "30" adds 3 days and later 30 more, giving 33 days. Text that is not a
-                // number throws in int.Parse, and the catch block reports it.
+                // days to the invoice date, so each keystroke recomputes the due date from that
+                // date. Text that is not a number throws in int.Parse, and the catch block
+                // reports it.
                 if (txtPaymtDays.Text != "" && txtPaymtDays.Text != "0")
                 {
-                    DateTime Dt = Convert.ToDateTime(dtpPymtDueDate.Text);
+                    DateTime Dt = dtpInvoiceDate.Value.Date;
                     int Days = int.Parse(txtPaymtDays.Text);
                     dtpPymtDueDate.Text = Dt.AddDays(Days).ToShortDateString();
                 }
@@ -655,9 +655,8 @@ namespace ABM_6.Forms.GInvoice
                     int ItemId = Convert.ToInt32(ObjInvTrans[i].ItemId__IT_ItemId.ToString());
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     int GroupId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
-                    // Column 2 gets the item id here, while SetAddItem puts the group id in this
-                    // column. GroupId is read but never used.
-                    dataGridView1[2, i + 1].Value = ItemId;
+                    // Column 2 gets the group id, as in SetAddItem.
+                    dataGridView1[2, i + 1].Value = GroupId;
                     dataGridView1[3, i + 1].Value = ObjItem.GroupName;
                     dataGridView1[4, i + 1].Value = ObjInvTrans[i].ItemId__IT_ItemId;
                     dataGridView1[5, i + 1].Value = ObjInvTrans[i].ItemName;
