@@ -79,7 +79,7 @@ namespace ABM_6.Forms.GInvoice
                     dataGridView1[1, i + 1].Value = alstCustomer.SelId;
                     int ItemId = Convert.ToInt32(objTransactionList[i].ItemId__IT_ItemId.ToString());
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
-                    dataGridView1[2, i + 1].Value = ItemId;
+                    dataGridView1[2, i + 1].Value = objItem.GroupNo__IM_GrpNo;
                     dataGridView1[3, i + 1].Value = objItem.GroupName;
                     dataGridView1[4, i + 1].Value = objTransactionList[i].ItemId__IT_ItemId;
                     dataGridView1[5, i + 1].Value = objTransactionList[i].ItemName;
@@ -395,7 +395,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (txtDiscper.Text.Contains('.'))
+            if (txtDiscper.Text.Contains('.') && !txtDiscper.Text.Contains('=') && !txtDiscper.Text.Contains('%'))
             {
                 if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 8)
                 && (e.KeyChar != '=') && e.KeyChar != '%')
