@@ -26,6 +26,7 @@ namespace ABM_6.Forms.GInvoice
         public string InvSuffix;
         public string stringKeyValue = "";
         private bool blnGridChanged = false;
+        private bool blnActivatedOnce = false;
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         IxveRix.Defination.Order ObjOrder = new IxveRix.Defination.Order();
         ABM6_Challan.DataLayer.ChallanDL ObjChallanDL = new ABM6_Challan.DataLayer.ChallanDL(Program.MyCmp2, Program.oGlobal);
@@ -221,13 +222,16 @@ namespace ABM_6.Forms.GInvoice
             }
         }
         /// <summary>
-        /// Runs on every activation, not just once, so returning to the form resets the grid
-        /// columns, clears entries and reloads combos.
+        /// Runs on the first activation only, setting up the grid columns, clearing entries and
+        /// loading combos.
         /// </summary>
         private void frmGInvoiceLornelioNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivatedOnce)
+                    return;
+                blnActivatedOnce = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
@@ -535,14 +539,11 @@ namespace ABM_6.Forms.GInvoice
                 Clear_GridText();
                 if (alstCustomer.SelId > 0)
                 {
-                    ABM6_Account.Account oAcc = new ABM6_Account.Account();
+                    ABM6_Account.Account oAcc = Program.ObjAccountDL.ReadAccountNew((long)alstCustomer.SelId);
                     if (SaveFlag == "New")
                     {
-                        // Account details are read only for a new invoice; in Edit or View mode
-                        // oAcc stays a fresh Account, so the credit days written below come from
-                        // that empty object.
-                        oAcc = Program.ObjAccountDL.ReadAccountNew((long)alstCustomer.SelId);
-
+                        // Header fields from the account are filled only for a new invoice; the
+                        // credit days written below come from the account in every mode.
                         txtTransport.Text = oAcc.AccDetails.Transport__AD_Transport.ToString();
                         txtCity.Text = oAcc.AccDetails.City__AD_City;
                         txtGStateCode.Text = oAcc.AccDetails.GStateCode__AD_GStateCode;
@@ -675,22 +676,20 @@ namespace ABM_6.Forms.GInvoice
                 cmbGroup.Items.Add(new AmisysItem("---All---", 0));
                 if (lstItemGrp.Count > 0)
                 {
+                    // "---All---" is selected first, so it stays selected unless a group matches
+                    // the configured default; with no groups it keeps only the "---All---" entry
+                    // and no text is set.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
                         if (lstItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
-                            // When a group matches the configured default it is selected here, but
-                            // the unconditional assignment after the loop always resets the box to
-                            // "---All---"; index i + 1 is used because "---All---" occupies slot
-                            // 0.
+                            // When a group matches the configured default it is selected here;
+                            // index i + 1 is used because "---All---" occupies slot 0.
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // This runs after the loop, so the combo always ends on "---All---" whenever
-                    // any group exists; with no groups it keeps only the "---All---" entry and no
-                    // text is set.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
 
             }
