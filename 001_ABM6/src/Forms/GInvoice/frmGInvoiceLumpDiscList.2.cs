@@ -95,14 +95,14 @@ namespace ABM_6.Forms.GInvoice
                     intRow = dataGridView1.CurrentRow.Index;
                     GvId = Int64.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
-                // In checkbox mode intRow is not set here, so it holds the value from an earlier
-                // action. The LightYellow prior-year mark is compared through the colour names.
+                // In checkbox mode Get_Selected_Invoices has set intRow to the ticked row. The
+                // LightYellow prior-year mark is compared through the colour names.
                 if (dataGridView1[1, intRow].Style.BackColor.ToString() == Color.LightYellow.ToString())
                 {
                     MessageBox.Show("You can not edit this Record.");
                     return;
                 }
-                if ((this.dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.Green))
+                if ((this.dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.YellowGreen))
                 {
                     MessageBox.Show(" You can not  Edit This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -312,9 +312,8 @@ namespace ABM_6.Forms.GInvoice
                                 dataGridView1.Rows[i].Cells["CustName"].Style.ForeColor = Color.White;
                             }
                         }
-                        // btnEdit_Click blocks editing when the AgentName cell's colour is Green,
-                        // but this method paints it YellowGreen. That rule therefore does not
-                        // match a row coloured here. btnDelete_Click checks AgentCommId directly
+                        // btnEdit_Click blocks editing when the AgentName cell has this
+                        // YellowGreen colour. btnDelete_Click checks AgentCommId directly
                         // instead.
                         if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
                         {
