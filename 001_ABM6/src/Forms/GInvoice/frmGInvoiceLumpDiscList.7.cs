@@ -600,6 +600,7 @@ namespace ABM_6.Forms.GInvoice
                         // Reads the customer's account. Row 0 is expected to exist for any id
                         // taken from the grid.
                         Program.ObjAccountDL.ReadAccountNew_DataTable(lcust, ref dt1);
+                        MailId = "";
 
                         if (dt1.Rows[0]["AD_Email"] != null && dt1.Rows[0]["AD_Email"].ToString() != "")
                         {
