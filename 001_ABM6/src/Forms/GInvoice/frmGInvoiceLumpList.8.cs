@@ -263,10 +263,13 @@ namespace ABM_6.Forms.GInvoice
                             sFD.Title = "Save PDF Files";
                             if (sFD.ShowDialog() == DialogResult.OK)
                             {
-                                // ".pdf" is always added to the chosen name. If the dialog is
-                                // cancelled, the name stays empty and Load_Function still runs
-                                // with it.
-                                strDestinationAddress = sFD.FileName + ".pdf";
+                                // ".pdf" is added unless the chosen name already ends with it.
+                                // If the dialog is cancelled, nothing is exported or sent.
+                                strDestinationAddress = sFD.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sFD.FileName : sFD.FileName + ".pdf";
+                            }
+                            else
+                            {
+                                return;
                             }
 
 
@@ -276,6 +279,20 @@ namespace ABM_6.Forms.GInvoice
                             vRptTest.ToNumber = WhatsAppNo;
                             vRptTest.Load_Function();
 
+                        }
+                        else if (chkwhatsappnew.Checked)
+                        {
+                            strDestinationAddress = "";
+
+                            vRptTest.ExportFlag = "T";
+                            vRptTest.UploadFlag = "T";
+                            vRptTest.blnwhatapp = false;
+
+                            vRptTest.Load_Function();
+                            if (!string.IsNullOrEmpty(WhatsAppNo))
+                            {
+                                Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", vRptTest.strAdress, vRptTest.strfileName);
+                            }
                         }
                         else
                         {
@@ -333,7 +350,11 @@ namespace ABM_6.Forms.GInvoice
                             sFD.Title = "Save PDF Files";
                             if (sFD.ShowDialog() == DialogResult.OK)
                             {
-                                strDestinationAddress = sFD.FileName + ".pdf";
+                                strDestinationAddress = sFD.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sFD.FileName : sFD.FileName + ".pdf";
+                            }
+                            else
+                            {
+                                return;
                             }
 
 
@@ -412,7 +433,11 @@ namespace ABM_6.Forms.GInvoice
                             sFD.Title = "Save PDF Files";
                             if (sFD.ShowDialog() == DialogResult.OK)
                             {
-                                strDestinationAddress = sFD.FileName + ".pdf";
+                                strDestinationAddress = sFD.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sFD.FileName : sFD.FileName + ".pdf";
+                            }
+                            else
+                            {
+                                return;
                             }
 
 
@@ -421,6 +446,20 @@ namespace ABM_6.Forms.GInvoice
                             vRptTest.blnwhatapp = true;
                             vRptTest.ToNumber = WhatsAppNo;
                             vRptTest.Load_Function();
+                        }
+                        else if (chkwhatsappnew.Checked)
+                        {
+                            strDestinationAddress = "";
+
+                            vRptTest.ExportFlag = "T";
+                            vRptTest.UploadFlag = "T";
+                            vRptTest.blnwhatapp = false;
+
+                            vRptTest.Load_Function();
+                            if (!string.IsNullOrEmpty(WhatsAppNo))
+                            {
+                                Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", vRptTest.strAdress, vRptTest.strfileName);
+                            }
                         }
                         else
                         {
@@ -554,7 +593,11 @@ namespace ABM_6.Forms.GInvoice
                     sFD.Title = "Save PDF Files";
                     if (sFD.ShowDialog() == DialogResult.OK)
                     {
-                        strDestinationAddress = sFD.FileName + ".pdf";
+                        strDestinationAddress = sFD.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sFD.FileName : sFD.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
 
@@ -915,7 +958,11 @@ namespace ABM_6.Forms.GInvoice
                     sFD.Title = "Save PDF Files";
                     if (sFD.ShowDialog() == DialogResult.OK)
                     {
-                        strDestinationAddress = sFD.FileName + ".pdf";
+                        strDestinationAddress = sFD.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sFD.FileName : sFD.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
 
