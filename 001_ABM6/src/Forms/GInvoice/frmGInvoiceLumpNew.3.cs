@@ -313,7 +313,8 @@ namespace ABM_6.Forms.GInvoice
                 // challan prints. Any other value, such as "InvoiceD", prints the invoice.
                 String PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (Flag != "F")
+                    Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     DialogResult DurRel = MessageBox.Show("Do You want to Print  ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
