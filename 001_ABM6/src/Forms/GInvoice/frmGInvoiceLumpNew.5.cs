@@ -162,6 +162,7 @@ namespace ABM_6.Forms.GInvoice
                 // The picker is modal; the selection is read only after it closes.
                 frm.ShowDialog();
                 AmisysItem item = frm.SelItem;
+                frm.Dispose();
                 // If the picker returns no selection, reading its text throws and the catch below
                 // shows and logs the error.
                 txtTransport.Text = item.Text;
@@ -545,6 +546,9 @@ namespace ABM_6.Forms.GInvoice
                 int m = _activeCell.ColumnIndex;
                 int l = _activeCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
+
                 // Column 10 must hold a value; a null there throws on ToString and the catch
                 // reports it.
                 if (m == 34 || l == rowCount - 1 || dataGridView1[10, l].Value.ToString() != "I")
@@ -552,7 +556,7 @@ namespace ABM_6.Forms.GInvoice
                     if (m == 3)
                     {
                         // Handlers are added each time an editor is shown; grid editors are
-                        // reused, so repeated edits stack the same handler on one control.
+                        // reused, so earlier handlers are removed above before adding.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
 
                     }
