@@ -560,8 +560,8 @@ namespace ABM_6.Forms.GInvoice
                         string str2pdf = "";
                         System.Windows.Forms.SaveFileDialog saveFileDialog = new SaveFileDialog();
                         saveFileDialog.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, str2pdf stays empty, yet the viewer is
-                        // still loaded with that empty FileName.
+                        // If the save dialog is cancelled, str2pdf stays empty and the viewer is
+                        // not loaded.
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
                             // ".pdf" is appended to whatever name was chosen. A name already
@@ -572,7 +572,7 @@ namespace ABM_6.Forms.GInvoice
                         newvw.FileName = str2pdf;
                         newvw.blnwhatapp = true;
                         newvw.ToNumber = WhatsAppNo;
-                        newvw.Load_Function();
+                        if (str2pdf.Length > 0) newvw.Load_Function();
                     }
                     else
                     {
@@ -611,7 +611,7 @@ namespace ABM_6.Forms.GInvoice
                         newvw.FileName = str2pdf;
                         newvw.blnwhatapp = true;
                         newvw.ToNumber = WhatsAppNo;
-                        newvw.Load_Function();
+                        if (str2pdf.Length > 0) newvw.Load_Function();
                     }
                     else
                     {
@@ -658,14 +658,14 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 selid =long.Parse(dataGridView1["IM_Id", i].Value.ToString());
                                 intRefid[selcount1] = selid;
-                                strids = strids + selid.ToString() + ",";
+                                strRefids = strRefids + selid.ToString() + ",";
                                 selcount1 = selcount1 + 1;
                             }
                             else
                             {
                                 selid =long.Parse(dataGridView1["IM_Id", i].Value.ToString());
                                 intid[selcount] = selid;
-                                strRefids = strRefids + selid.ToString() + ",";
+                                strids = strids + selid.ToString() + ",";
                                 selcount = selcount + 1;
                             }
                         }
