@@ -744,8 +744,8 @@ namespace ABM_6.Forms.GInvoice
 
         /// <summary>
         /// Newer summary print that passes ids as report parameters. The "reference" check here
-        /// compares against "Agent summaryNew", while the report choice below compares against
-        /// "Agent Summary".
+        /// and the report choice below both treat "Agent summaryNew" and "Agent Summary" as the
+        /// agent summary.
         /// </summary>
         private void Print_AgentWiseCustSumaryNew()
         {
@@ -761,7 +761,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             if (dataGridView1.Rows[li_Row_03].Visible == true)
                             {
-                                if ((ls_PrintListName_05 == "Agent summaryNew") && (dataGridView1[5, li_Row_03].Value != null) && (dataGridView1[5, li_Row_03].Value.ToString() == "reference"))
+                                if (((ls_PrintListName_05 == "Agent summaryNew") || (ls_PrintListName_05 == "Agent Summary")) && (dataGridView1[5, li_Row_03].Value != null) && (dataGridView1[5, li_Row_03].Value.ToString() == "reference"))
                                 {
                                     MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
@@ -808,8 +808,9 @@ namespace ABM_6.Forms.GInvoice
                 { lsHeaderVisible = "N"; }
 
                 rptViewer frm_rptViewer = new rptViewer();
-                // Any print-list text other than "Agent Summary" opens AgentCustSummary1.rpt.
-                if (ls_PrintListName_05 == "Agent Summary")
+                // Any print-list text other than "Agent summaryNew" or "Agent Summary" opens
+                // AgentCustSummary1.rpt.
+                if ((ls_PrintListName_05 == "Agent summaryNew") || (ls_PrintListName_05 == "Agent Summary"))
                 {
                     frm_rptViewer.ReportName = "AgentSummary1.rpt";
                 }
