@@ -273,9 +273,12 @@ namespace ABM_6.Forms.GInvoice
                         oDialog.Title = "Save PDF Files";
                         if (oDialog.ShowDialog() == DialogResult.OK)
                         {
-                            // When the save dialog is cancelled, FileToUpload stays an empty
-                            // string and the viewer is still loaded with it.
+                            // When the save dialog is cancelled, nothing is loaded or sent.
                             FileToUpload = oDialog.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         Invoice.FileName = FileToUpload;
                         Invoice.blnwhatapp = true;
@@ -343,10 +346,25 @@ namespace ABM_6.Forms.GInvoice
                         {
                             FileToUpload = oDialog.FileName + ".pdf";
                         }
+                        else
+                        {
+                            return;
+                        }
                         Invoice.FileName = FileToUpload;
                         Invoice.blnwhatapp = true;
                         Invoice.ToNumber = WhatsAppNo;
                         Invoice.Load_Function();
+                    }
+                    else if (chkwhatsappnew.Checked == true)
+                    {
+                        Invoice.ExportFlag = "T";
+                        Invoice.UploadFlag = "T";
+                        Invoice.blnwhatapp = false;
+                        Invoice.Load_Function();
+                        if (!string.IsNullOrEmpty(WhatsAppNo))
+                        {
+                            Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", Invoice.strAdress, Invoice.strfileName);
+                        }
                     }
                     else
                     {
@@ -354,9 +372,8 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                    
-                    // The second report repeats the delivery route, so e-mail or WhatsApp sends
-                    // two separate outputs. The new-WhatsApp route has no branch in this
-                    // two-report case and falls through to Show.
+                    // The second report repeats the delivery route, so e-mail, WhatsApp or
+                    // new-WhatsApp sends two separate outputs.
                     Invoice = new ABM_6.Reports.Master.rptViewer();
                     Invoice.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                     Invoice.ReportPath = Program.oGlobal.RptPath;
@@ -397,10 +414,25 @@ namespace ABM_6.Forms.GInvoice
                         {
                             FileToUpload = oDialog.FileName + ".pdf";
                         }
+                        else
+                        {
+                            return;
+                        }
                         Invoice.FileName = FileToUpload;
                         Invoice.blnwhatapp = true;
                         Invoice.ToNumber = WhatsAppNo;
                         Invoice.Load_Function();
+                    }
+                    else if (chkwhatsappnew.Checked == true)
+                    {
+                        Invoice.ExportFlag = "T";
+                        Invoice.UploadFlag = "T";
+                        Invoice.blnwhatapp = false;
+                        Invoice.Load_Function();
+                        if (!string.IsNullOrEmpty(WhatsAppNo))
+                        {
+                            Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", Invoice.strAdress, Invoice.strfileName);
+                        }
                     }
                     else
                     {
@@ -542,14 +574,15 @@ namespace ABM_6.Forms.GInvoice
                     }
                     DataTable dtEmail = new DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(customerid, ref dtEmail);
+                    MailId = "";
                     // Reads row 0 without checking the count, so a customer lookup that returns no
                     // rows throws, and the catch below reports it.
                     if (dtEmail.Rows[0]["AD_Email"] != null && dtEmail.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = dtEmail.Rows[0]["AD_Email"].ToString();
                     }
-                    // MailId is a form field, so if this customer has no address, an address kept
-                    // from an earlier send is used instead.
+                    // MailId is cleared before the lookup, so a customer with no address stops
+                    // here.
                     if (MailId.ToString().Trim().Length == 0)
                     {
                         MessageBox.Show("Add E-Mail Id In This Customer ");
