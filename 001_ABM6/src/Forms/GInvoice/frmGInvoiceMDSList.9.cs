@@ -146,7 +146,7 @@ namespace ABM_6.Forms.GInvoice
                         FillGV(ObjInvoiceFilter);
                         if (lintResult > 0)
                         {
-                            MessageBox.Show("E-Invoice Generation Process Completed");
+                            MessageBox.Show("E-Invoice Cancellation Process Completed");
                         }
                     }
                 }
