@@ -270,9 +270,10 @@ namespace ABM_6.Forms.GInvoice
                 // chooses the report, and "F" turns printing off. Any other value for the key
                 // turns printing on.
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // This overwrites the "F" set by a failed save, so the print prompt can still
-                // appear when nothing was saved.
-                strPrint = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // A failed save keeps its "F", so the print prompt appears only when something
+                // was saved.
+                if (strPrint != "F")
+                    strPrint = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strPrint != "F")
                 {
 
