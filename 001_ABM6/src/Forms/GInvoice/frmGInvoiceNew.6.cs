@@ -88,10 +88,10 @@ namespace ABM_6.Forms.GInvoice
                         if (TempDisc.Trim().Length > 0)
                         {
                             intDiscPer = double.Parse(TempDisc.ToString());
-                            // Unlike the bare-number branch, the "%" discount is not rounded, so
-                            // the taxable amount can carry more than two decimals, for example
-                            // 25.13 - 2.513 = 22.617.
+                            // As in the bare-number branch, the "%" discount is rounded to two
+                            // places, for example 25.13 - 2.51 = 22.62.
                             intDiscAmt = intAmt * intDiscPer / 100;
+                            intDiscAmt = Math.Round(intDiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
