@@ -217,9 +217,12 @@ namespace ABM_6.Forms.GInvoice
                 SaveFileDialog SaveFileDialog1 = new SaveFileDialog();
                 SaveFileDialog1.Title = "Save PDF Files";
                 if (SaveFileDialog1.ShowDialog() == DialogResult.OK) {
-                    // ".pdf" is added to whatever name the user types, so "bill" becomes
-                    // "bill.pdf". If the dialog is cancelled, wSaveFile stays empty.
-                    wSaveFile = SaveFileDialog1.FileName + ".pdf";
+                    // ".pdf" is added when the name the user types lacks it, so "bill" becomes
+                    // "bill.pdf". If the dialog is cancelled, nothing is sent.
+                    wSaveFile = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                }
+                else {
+                    return;
                 }
 
                 MyPreview.FileName = wSaveFile;
