@@ -488,7 +488,9 @@ namespace ABM_6.Forms.GInvoice
 
                             Account.frmPassword frm = new Account.frmPassword();
                             frm.ShowDialog();
-                            if (frm.StrPassword != INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "CancelEInvoicePassword", ""))
+                            string strEnteredPassword = frm.StrPassword;
+                            frm.Dispose();
+                            if (strEnteredPassword != INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "CancelEInvoicePassword", ""))
                             {
                                 return;
                             }
