@@ -515,10 +515,10 @@ namespace ABM_6.Forms.GInvoice
                     System.IO.Directory.CreateDirectory(strCurrentDir + "\\" + @"SMS\Outbox");
                 }
                 // Timestamp to the second, e.g. 20240105_093007; two sends for the same invoice
-                // within one second share a file name and the later overwrites the earlier.
+                // within one second share a file name and the later is appended to the earlier.
                 string strDate = String.Concat(DateTime.Now.Date.Year, DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00"));
                 sFolder = strCurrentDir + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strDate + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(sFolder, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                FileStream fs = new FileStream(sFolder, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 StreamWriter m_streamWriter = new StreamWriter(fs);
                 // The CSV line is number then message description, e.g. "9800000000,Invoice text".
                 Desc = Number + "," + Desc;
@@ -673,14 +673,20 @@ namespace ABM_6.Forms.GInvoice
                         this.txtBarCode.SelectAll();
                         return;
                     }
+                    int barGroupId = int.Parse(dt.Rows[0]["IM_GrpNo"].ToString());
+                    int barItemId = int.Parse(dt.Rows[0]["IM_ItemId"].ToString());
                     alstItem.SelText = dt.Rows[0]["IM_ItemName"].ToString();
-                    alstItem.SelGroupId = int.Parse(dt.Rows[0]["IM_GrpNo"].ToString());
-                    alstItem.SelId = int.Parse(dt.Rows[0]["IM_ItemId"].ToString());
+                    alstItem.SelGroupId = barGroupId;
+                    alstItem.SelId = barItemId;
                 }
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
         #endregion Exit
         // other ...
