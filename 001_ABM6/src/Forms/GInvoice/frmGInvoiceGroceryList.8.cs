@@ -209,16 +209,15 @@ namespace ABM_6.Forms.GInvoice
 
                 // The name follows yyyyMMdd_HHmmss. With company code 3 and invoice 105 the file
                 // is "3_yyyyMMdd_HHmmss_105.csv". Two sends for the same invoice in the same
-                // second share a name, and FileMode.Create replaces the first file.
+                // second share a name, and FileMode.Append adds each send's line to that file.
                 String filename = String.Concat(DateTime.Now.Date.Year, DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00"));
                 string opFile = SMSDir + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + filename + "_" + InvNo + ".csv";
 
-                FileStream fsMsg = new FileStream(opFile, FileMode.Create, FileAccess.Write);
+                FileStream fsMsg = new FileStream(opFile, FileMode.Append, FileAccess.Write);
                 StreamWriter oSWMsg = new StreamWriter(fsMsg);
 
-                // The outbox line stores the number and the template description, not the composed
-                // message text.
-                string oMsg = Number + "," + Desc;
+                // The outbox line stores the number and the message text that was sent.
+                string oMsg = Number + "," + Message;
                 oSWMsg.WriteLine(oMsg);
 
                 oSWMsg.Close();
@@ -231,6 +230,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
         {
+            Forms.Invoice.frmsmsNew objSMS = null;
             try
             {
                 DataGridViewRow dgr = new DataGridViewRow();
@@ -241,7 +241,7 @@ namespace ABM_6.Forms.GInvoice
                 // row.
                 if (dataGridView1["IM_Id", intRow].Value == null) { return; }
 
-                Forms.Invoice.frmsmsNew objSMS = new Forms.Invoice.frmsmsNew();
+                objSMS = new Forms.Invoice.frmsmsNew();
 
                 bool ReturnRet = false;
 
@@ -348,6 +348,10 @@ namespace ABM_6.Forms.GInvoice
                                     + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (objSMS != null) { objSMS.Dispose(); }
             }
         }
 
