@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using ClassLibrary1;
 using ObbeNix;
@@ -344,9 +345,8 @@ namespace ABM_6.Forms.GInvoice
                             // The default start is the given number of days before today, without
                             // going back past the 1st of this month. For example, with day 20 and
                             // PeriodDays 7 the start is the 13th; with day 5 the start is the 1st.
-                            // The string is day/month/year and is read by Convert.ToDateTime with
-                            // the current culture, so it only gives the intended date where the
-                            // culture reads day before month.
+                            // The string is day/month/year and is read with that exact layout,
+                            // whatever the current culture.
                             if (Day >intPreviousDays)
                             {
                                 strFromDate = (Day - intPreviousDays) + "/" + Month + "/" + Year;
@@ -355,7 +355,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 strFromDate ="01/" + Month + "/" + Year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -563,14 +563,16 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.InvoiceNo = strInvNoSNo;
                 }
                 // The one list box serves either customers or the other party type, depending on
-                // cmbFilter. Its selected id goes into CustId or HasteId.
+                // cmbFilter. Its selected id goes into CustId or HasteId, and the other is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
                 if (txtLrNo.Text.Length > 0)
