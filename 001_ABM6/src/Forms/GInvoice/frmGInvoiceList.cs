@@ -309,10 +309,9 @@ namespace ABM_6.Forms.GInvoice
                             else
                                 StrStartDate = "01/" + StrMonth + "/" + StrYear;
 
-                            // The start date is built as day/month/year text, so
-                            // Convert.ToDateTime reads it with the current culture; a month-first
-                            // culture would swap day and month or fail.
-                            amPeriod.FromDate = Convert.ToDateTime(StrStartDate);
+                            // The start date is built as day/month/year text and is read
+                            // with that exact format, whatever the current culture.
+                            amPeriod.FromDate = DateTime.ParseExact(StrStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
