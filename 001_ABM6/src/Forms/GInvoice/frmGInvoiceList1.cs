@@ -354,9 +354,9 @@ namespace ABM_6.Forms.GInvoice
                         string datefr;
                         if (d > PDay)
                         {
-                            // The date is built as day/month/year text and parsed with the current
-                            // culture. Example: on day 20 with PeriodDays 7 the range starts on
-                            // day 13 of this month.
+                            // The date is built as day/month/year text and parsed in that order
+                            // whatever the culture. Example: on day 20 with PeriodDays 7 the range
+                            // starts on day 13 of this month.
                             datefr = (d - PDay) + "/" + mon + "/" + yr;
                         }
                         else
@@ -367,7 +367,7 @@ namespace ABM_6.Forms.GInvoice
                             datefr = "01/" + mon + "/" + yr;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(datefr);
+                        amPeriod.FromDate = DateTime.ParseExact(datefr, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
