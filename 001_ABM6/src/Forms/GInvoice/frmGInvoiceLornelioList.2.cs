@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Globalization;
 using Weldano;
 using ObbeNix;
 
@@ -115,15 +116,15 @@ namespace ABM_6.Forms.GInvoice
                         // day 3; on day 5 it starts on the 1st.
                         if (d > intDays)
                         {
-                            // The date is built as day/month/year text, so Convert.ToDateTime
-                            // reads it correctly only under a culture that puts the day first.
+                            // The date is built as day/month/year text and read back with that
+                            // exact layout.
                             strFrmDate = (d - intDays) + "/" + m + "/" + y;
                         }
                         else
                         {
                             strFrmDate = "01/" + m + "/" + y;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(strFrmDate);
+                        amPeriod.FromDate = DateTime.ParseExact(strFrmDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -649,11 +650,14 @@ namespace ABM_6.Forms.GInvoice
                 }
                 if (alstCustomer.SelText != "")
                 {
-                    // If a customer name is shown but its id is 0, CustId keeps the value left
-                    // from the previous search.
+                    // If a customer name is shown but its id is 0, CustId is cleared to 0.
                     if (alstCustomer.SelId != 0)
                     {
                         ObjInvoiceFilter.CustId = alstCustomer.SelId;
+                    }
+                    else
+                    {
+                        ObjInvoiceFilter.CustId = 0;
                     }
                 }
                 else
