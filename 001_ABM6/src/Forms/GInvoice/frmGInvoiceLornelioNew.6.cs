@@ -216,13 +216,13 @@ namespace ABM_6.Forms.GInvoice
                     dataGridView1[1, iRow + 1].Value = alstCustomer.SelId;
 
                     // The line's item id is read into Grpid and used to look up the item. The
-                    // group number comes back in Invid, but column 2 stores Grpid.
+                    // group number comes back in Invid, which column 2 stores.
                     Grpid = Convert.ToInt32(objItem[iRow].ItemId__IT_ItemId.ToString());
                     ItemObj = Program.ObjItemDL.ReadItem(Grpid);
 
                     Invid = Convert.ToInt32(ItemObj.GroupNo__IM_GrpNo.ToString());
 
-                    dataGridView1[2, iRow + 1].Value = Grpid;
+                    dataGridView1[2, iRow + 1].Value = Invid;
                     dataGridView1[3, iRow + 1].Value = ItemObj.GroupName;
                     dataGridView1[4, iRow + 1].Value = objItem[iRow].ItemId__IT_ItemId;
                     dataGridView1[5, iRow + 1].Value = objItem[iRow].ItemName;
