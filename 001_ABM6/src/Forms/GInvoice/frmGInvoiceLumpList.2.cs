@@ -244,16 +244,15 @@ namespace ABM_6.Forms.GInvoice
                             // 01/month/year.
                             if (date > intPeriod)
                             {
-                                // The string is built as day/month/year, so Convert.ToDateTime
-                                // reads it correctly only under a culture whose short date order
-                                // is day first.
+                                // The string is built as day/month/year and is read with that
+                                // exact format below, whatever the current culture.
                                 FrDate = (date - intPeriod).ToString() + "/" + month + "/" + year;
                             }
                             else
                             {
                                 FrDate = "01/" + month + "/" + year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(FrDate);
+                            amPeriod.FromDate = DateTime.ParseExact(FrDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -595,8 +594,8 @@ namespace ABM_6.Forms.GInvoice
 
                 #endregion Amount Search
 
-                // strDiscounted is assigned only for the two specific choices, so choosing
-                // "--ALL--" leaves whatever an earlier search set.
+                // strDiscounted is "T" or "F" for the two specific choices and empty for
+                // "--ALL--".
                 if (cmbDiscount.Text == "Discounted")
                 {
                     ObjInvoiceFilter.strDiscounted = "T";
@@ -604,6 +603,10 @@ namespace ABM_6.Forms.GInvoice
                 else if (cmbDiscount.Text == "Non Discounted")
                 {
                     ObjInvoiceFilter.strDiscounted = "F";
+                }
+                else
+                {
+                    ObjInvoiceFilter.strDiscounted = "";
                 }
                 if (cmbRegisterd.Text == "--ALL--")
                 {
