@@ -814,9 +814,14 @@ namespace ABM_6.Forms.GInvoice
                         dSave.Title = "Save PDF Files";
                         if (dSave.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is always added to the chosen name, so "C:\out\list" becomes
-                            // "C:\out\list.pdf". If the dialog is cancelled, FileName stays empty.
-                            strImage = dSave.FileName.ToString() + ".pdf";
+                            // ".pdf" is added unless the chosen name already ends with it, so
+                            // "C:\out\list" becomes "C:\out\list.pdf". If the dialog is cancelled,
+                            // nothing is exported or sent.
+                            strImage = dSave.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dSave.FileName : dSave.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         Rpt.FileName = strImage;
                         Rpt.blnwhatapp = true;
@@ -854,7 +859,11 @@ namespace ABM_6.Forms.GInvoice
                         dSave.Title = "Save PDF Files";
                         if (dSave.ShowDialog() == DialogResult.OK)
                         {
-                            strImage = dSave.FileName.ToString() + ".pdf";
+                            strImage = dSave.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dSave.FileName : dSave.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         Rpt.FileName = strImage;
                         Rpt.blnwhatapp = true;
@@ -916,14 +925,14 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 intValue = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                                 lngRefArray[j] = intValue;
-                                strIds = strIds + intValue.ToString() + ",";
+                                strRefIds = strRefIds + intValue.ToString() + ",";
                                 j++;
                             }
                             else
                             {
                                 intValue = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                                 lngArray[i] = intValue;
-                                strRefIds = strRefIds + intValue.ToString() + ",";
+                                strIds = strIds + intValue.ToString() + ",";
                                 i++;
                             }
                         }
