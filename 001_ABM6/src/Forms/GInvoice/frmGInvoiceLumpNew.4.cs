@@ -326,16 +326,21 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, not only on first show. Every return
-        /// to the form therefore rebuilds the columns, clears the controls and resets the
-        /// print-preview box.
+        /// Activated fires each time the form regains focus, not only on first show. The columns,
+        /// controls and print-preview box are set up on the first activation only, so a return to
+        /// the form keeps what was entered.
         /// </summary>
         private void frmGInvoiceLumpNew_Activated(object sender, EventArgs e)
         {
 
             try
             {
+                if (blnActivatedOnce)
+                    return;
+                blnActivatedOnce = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
