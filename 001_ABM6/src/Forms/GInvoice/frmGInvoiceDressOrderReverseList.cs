@@ -334,16 +334,15 @@ namespace ABM_6.Forms.GInvoice
                             // it is clamped to the 1st of the current month.
                             if (MyDay > strPeroidNo)
                             {
-                                // The date string is built as day/month/year and parsed with the
-                                // current culture, so a culture that expects month first would
-                                // read it differently.
+                                // The date string is built as day/month/year and parsed with that
+                                // exact layout, whatever the current culture.
                                 MyDate = (MyDay - strPeroidNo) + "/" + MyMonth + "/" + MyYear;
                             }
                             else
                             {
                                 MyDate = "01/" + MyMonth + "/" + MyYear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(MyDate);
+                            amPeriod.FromDate = DateTime.ParseExact(MyDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -584,13 +583,14 @@ namespace ABM_6.Forms.GInvoice
                 //Customer or haste
                 if (cmbFilter.Text == "Customer")
                 {
-                    // Only the id for the chosen mode is set. The other id keeps whatever value it
-                    // had from an earlier fill on this same filter object.
+                    // Only the id for the chosen mode is set; the other id is cleared.
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
 
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
