@@ -280,13 +280,16 @@ namespace ABM_6.Forms.GInvoice
                         string strFileName = "";
                         SaveFileDialog sfd = new SaveFileDialog();
                         sfd.Title = "Save PDF Files";                        
-                        // If the save dialog is cancelled, FileName stays empty and Load_Function
-                        // is still called.
+                        // If the save dialog is cancelled, nothing is sent.
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
-                            // The ".pdf" extension is always added to the chosen name, even when
-                            // the user already typed it.
-                            strFileName = sfd.FileName + ".pdf";
+                            // The ".pdf" extension is added to the chosen name only when the user
+                            // did not type it.
+                            strFileName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         rptViewer.FileName = strFileName;
@@ -328,7 +331,11 @@ namespace ABM_6.Forms.GInvoice
                         sfd.Title = "Save PDF Files";
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
-                            strFileName = sfd.FileName + ".pdf";
+                            strFileName = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         rptViewer.FileName = strFileName;
