@@ -410,9 +410,8 @@ namespace ABM_6.Forms.GInvoice
                         // day 1 of the month.
                         if (day > PerioDays)
                         {
-                            // The date is built as a d/M/yyyy string, so Convert.ToDateTime
-                            // depends on the thread culture reading day first. On a month-first
-                            // culture the day and month are swapped or the parse fails.
+                            // The date is built as a d/M/yyyy string and parsed with that
+                            // exact format, so the thread culture does not matter.
                             FromDateafer = (day - PerioDays) + "/" + MonthNuber + "/" + Year;
                         }
                         else
@@ -421,7 +420,7 @@ namespace ABM_6.Forms.GInvoice
 
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(FromDateafer);
+                        amPeriod.FromDate = DateTime.ParseExact(FromDateafer, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
 
                     }
@@ -666,14 +665,16 @@ namespace ABM_6.Forms.GInvoice
                 #endregion InvoiceNo
 
                 // The one picker feeds either CustId or HasteId, depending on cmbFilter. The other
-                // id keeps whatever it held from an earlier load.
+                // id is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
 
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
