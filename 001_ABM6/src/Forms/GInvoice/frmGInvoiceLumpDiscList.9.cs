@@ -116,9 +116,8 @@ namespace ABM_6.Forms.GInvoice
                         SendString += (footer == "*T*" ? "*" + Program.CmpName + "*" : footer);
                     }
                     // WhatsApp web reads the text from the URL query, so each CRLF pair is turned
-                    // into the encoded line feed %0a; a lone \n or \r is left as it is, and other
-                    // characters are not URL-encoded.
-                    SendString = SendString.Replace("\r\n", "%0a");
+                    // into a line feed and the whole text is URL-encoded.
+                    SendString = Uri.EscapeDataString(SendString.Replace("\r\n", "\n"));
 
 
                     string tempString = "";
@@ -473,10 +472,10 @@ namespace ABM_6.Forms.GInvoice
                 // sends for the same invoice within one second map to the same file.
                 FileDate = (DateTime.Now.Date.Year).ToString() + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory normally ends with a separator, so it is joined here without a
-                // backslash. FileMode.Create overwrites an existing file, which means the same
-                // invoice sent to several numbers in one second keeps only the last number.
+                // backslash. FileMode.Append adds to an existing file, so the same invoice sent to
+                // several numbers in one second keeps one line per number.
                 string Path = chkdir + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + FileDate + "_" + InvNo + ".csv";
-                FileStream objFStream = new FileStream(Path, FileMode.Create, FileAccess.Write);
+                FileStream objFStream = new FileStream(Path, FileMode.Append, FileAccess.Write);
                 StreamWriter objStreamWriter = new StreamWriter(objFStream);
                 // The log line holds the raw template, not the built msg, and commas inside the
                 // template are not quoted, so they split the CSV fields.
