@@ -748,8 +748,8 @@ namespace ABM_6.Forms.GInvoice
 
                 #region party discount flag
 
-                // With "--ALL--" selected, strDiscounted is left unchanged, so it keeps the value
-                // from the last Discounted or Non Discounted run.
+                // strDiscounted is "T" or "F" for the two specific choices and empty for
+                // "--ALL--", which adds no discount condition.
                 if (cmbDiscount.Text == "Discounted")
                 {
                     ObjInvoiceFilter.strDiscounted = "T";
@@ -757,6 +757,10 @@ namespace ABM_6.Forms.GInvoice
                 else if (cmbDiscount.Text == "Non Discounted")
                 {
                     ObjInvoiceFilter.strDiscounted = "F";
+                }
+                else
+                {
+                    ObjInvoiceFilter.strDiscounted = "";
                 }
 
                 #endregion
