@@ -821,6 +821,7 @@ namespace ABM_6.Forms.GInvoice
                     cmbInvoiceType.Visible = true;
 
                     string inivalue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     // InvoiceTypeCount must be an integer no larger than 10, the size of the
                     // array; a blank value throws and the invoice type combo stays empty.
                     for (int i = 0; i < int.Parse(inivalue.ToString()); i++)
