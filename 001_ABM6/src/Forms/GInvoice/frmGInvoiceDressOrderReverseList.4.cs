@@ -444,8 +444,8 @@ namespace ABM_6.Forms.GInvoice
                         if (SaveFileDialog_New.ShowDialog() == DialogResult.OK)
                         {
                             // If the dialog is cancelled nothing is sent. Otherwise ".pdf" is
-                            // appended to whatever name the user entered.
-                            String_FileName = SaveFileDialog_New.FileName + ".pdf";
+                            // appended when the name the user entered lacks it.
+                            String_FileName = SaveFileDialog_New.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog_New.FileName : SaveFileDialog_New.FileName + ".pdf";
                             frmPopup.FileName = String_FileName;
                             frmPopup.blnwhatapp = true;
                             frmPopup.ToNumber = WhatsAppNo;
@@ -484,7 +484,7 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog_New.Title = "Save PDF Files";
                         if (SaveFileDialog_New.ShowDialog() == DialogResult.OK)
                         {
-                            String_FileName = SaveFileDialog_New.FileName + ".pdf";
+                            String_FileName = SaveFileDialog_New.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog_New.FileName : SaveFileDialog_New.FileName + ".pdf";
                             frmPopup.FileName = String_FileName;
                             frmPopup.blnwhatapp = true;
                             frmPopup.ToNumber = WhatsAppNo;

@@ -333,9 +333,8 @@ namespace ABM_6.Forms.GInvoice
                     strInvoiceIds = strInvoiceIds.Substring(0, (strInvoiceIds.Length - 1));                   
                 }
 
-                // strAccIds is never filled above, so the lookup is always called with an empty
-                // string.
-                WhatsNumstr = Program.ObjAccountDL.Get_WhatsAppNumber(strAccIds);
+                // The WhatsApp number is the one btnPrintNew_Click found for the ticked customer.
+                WhatsNumstr = WhatsAppNo;
 
 
 
@@ -394,9 +393,13 @@ namespace ABM_6.Forms.GInvoice
                     oSaveDialog.Title = "Save PDF Files";
                     if (oSaveDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is appended to the chosen name; if the dialog is cancelled
-                        // PdfPath stays empty and the send still proceeds.
-                        PdfPath = oSaveDialog.FileName + ".pdf";
+                        // ".pdf" is appended only when the chosen name lacks it; if the dialog
+                        // is cancelled, nothing is sent.
+                        PdfPath = oSaveDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? oSaveDialog.FileName : oSaveDialog.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     oView.FileName = PdfPath;
                     oView.blnwhatapp = true;

@@ -96,9 +96,9 @@ namespace ABM_6.Forms.GInvoice
             // Drops the trailing comma. For example, with rows 12 and 15 checked, "12,15," becomes
             // "12,15", which is the list the report receives as strIds1.
             strIds = strIds.Substring(0, strIds.Length - 1);
-            // CustId is still empty here, so the lookup is made without a customer id. Whatever
-            // number comes back is used only on the WhatsApp branch.
-            WhatsAppNumber = Program.ObjAccountDL.Get_WhatsAppNumber(CustId);
+            // The WhatsApp number is the one btnPrintNew_Click found for the ticked customer. It
+            // is used only on the WhatsApp branch.
+            WhatsAppNumber = WhatsAppNo;
 
             // The report always receives a fixed second id list of "1". Neither RptIds nor strIds2
             // depends on the selection.
@@ -151,13 +151,15 @@ namespace ABM_6.Forms.GInvoice
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                 saveFileDialog1.Title = "Save PDF Files";
 
-                // If the save dialog is cancelled, FileName stays empty, yet the viewer is still
-                // told to produce the WhatsApp PDF.
+                // If the save dialog is cancelled, nothing is sent.
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    // ".pdf" is always appended, so a name the user already typed with .pdf ends
-                    // as ".pdf.pdf".
-                    datafileStorage = saveFileDialog1.FileName + ".pdf";
+                    // ".pdf" is appended only when the chosen name does not already end in it.
+                    datafileStorage = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 objRptViewer.FileName = datafileStorage;
                 objRptViewer.blnwhatapp = true;
@@ -359,7 +361,7 @@ namespace ABM_6.Forms.GInvoice
             }
             // Removes the trailing comma. For example, "7,9," becomes "7,9".
             strIds = strIds.Substring(0, strIds.Length - 1);
-            WhatsAppNumber = Program.ObjAccountDL.Get_WhatsAppNumber(CustId);
+            WhatsAppNumber = WhatsAppNo;
 
             rptViewer objRptViewer = new rptViewer();
             objRptViewer.ReportName = "DeliveryChallanReport.Rpt";         //Set Reportname in Invoice Print Master 
@@ -475,7 +477,11 @@ namespace ABM_6.Forms.GInvoice
 
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    datafileStorage = saveFileDialog1.FileName + ".pdf";
+                    datafileStorage = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 objRptViewer.FileName = datafileStorage;
                 objRptViewer.blnwhatapp = true;

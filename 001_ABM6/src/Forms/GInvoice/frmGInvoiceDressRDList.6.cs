@@ -247,12 +247,15 @@ namespace ABM_6.Forms.GInvoice
                     SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                     saveFileDialog1.Title = "Save PDF Files";
 
-                    // If the save dialog is cancelled, the path stays empty and the WhatsApp send
-                    // still runs with no file name. When a name is chosen, ".pdf" is added to it
-                    // even if it already has that extension.
+                    // If the save dialog is cancelled, nothing is sent. When a name is chosen,
+                    // ".pdf" is added to it unless it already has that extension.
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        saveFilePath = saveFileDialog1.FileName + ".pdf";
+                        saveFilePath = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     myF.FileName = saveFilePath;
                     myF.blnwhatapp = true;
