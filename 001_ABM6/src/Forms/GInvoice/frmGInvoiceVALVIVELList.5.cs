@@ -63,12 +63,12 @@ namespace ABM_6.Forms.GInvoice
                         // comma, and the filled-in message follows.
                         string s3 = objAccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool Process = true;
+                        bool Process = S2.Contains("@");
                         Int32 x = 0;
                         // Each pass copies the literal text up to the next '@' and then replaces
-                        // one placeholder. @Invno, @Invdate and @invamt are only found when a
-                        // space follows them, and @Cmpname is only found when it is the very last
-                        // text in the template.
+                        // one placeholder, which runs up to the next space or to the end of the
+                        // template. @Cmpname is only found when it is the very last text in the
+                        // template; any other unknown placeholder is copied as it stands.
                         while (Process)
                         {
                             String s4 = "";
@@ -78,6 +78,7 @@ namespace ABM_6.Forms.GInvoice
                             s3 = s3 + s4;
                             S2 = S2.Substring(y);
                             Int32 y1 = S2.IndexOf(" ");
+                            if (y1 < 0) y1 = S2.Length;
                             if (y1 > 0)
                             {
                                 s4 = S2.Substring(0, y1);
@@ -100,6 +101,11 @@ namespace ABM_6.Forms.GInvoice
                                     s3 = s3 + objInvList[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     S2 = S2.Substring(y1);
                                 }
+                                else if (S2 != "@Cmpname")
+                                {
+                                    s3 = s3 + s4;
+                                    S2 = S2.Substring(y1);
+                                }
                                 // Picks up @Cmpname when it is all that is left after the
                                 // placeholder above was removed.
                                 if (S2 == "@Cmpname")
@@ -118,10 +124,12 @@ namespace ABM_6.Forms.GInvoice
                                     s3 = s3 + Program.CmpName.ToString();
                                 }
                             }
-                            // Loops again while any '@' remains in the template text.
+                            // Loops again while any '@' remains in the template text; the text
+                            // after the last placeholder is added below.
                             Process = S2.Contains("@");
                             x++;
                         }
+                        s3 = s3 + S2;
                         string Path;
                         Path = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is only created together with SMS. If SMS already exists, a
