@@ -561,14 +561,16 @@ namespace ABM_6.Forms.GInvoice
 
 
                 // One selector serves both customer and broker. Only the id matching cmbFilter is
-                // set, and the other keeps its value from the last load.
+                // set, and the other is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
                 

@@ -548,14 +548,16 @@ namespace ABM_6.Forms.GInvoice
 
                 
                 // The same picker, alstFilter, holds either a customer or a haste id depending on
-                // cmbFilter. Only the matching filter field is written.
+                // cmbFilter. The matching filter field is written and the other is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
 

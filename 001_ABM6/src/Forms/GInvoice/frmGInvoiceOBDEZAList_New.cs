@@ -512,14 +512,16 @@ namespace ABM_6.Forms.GInvoice
 
 
                 // One picker feeds either CustId or HasteId, depending on cmbFilter. The other id
-                // keeps whatever value it had from earlier runs.
+                // is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
 
                 ObjInvoiceFilter.AgentId = alstagent.SelId;

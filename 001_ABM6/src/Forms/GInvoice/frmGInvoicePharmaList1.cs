@@ -420,12 +420,18 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.InvoiceNo = strInvoiceNo;
                 }
 
-                // Only the id that matches the chosen filter type is set. The other id keeps
-                // whatever value an earlier call left in the shared filter object.
+                // The id that matches the chosen filter type is set and the other id is
+                // cleared.
                 if (cmbFilter.Text == "Customer")
+                {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
+                }
                 else
+                {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
+                }
 
                 if (cmbPaidType.Text == "----All Bills----")
                     ObjInvoiceFilter.BillType = "";

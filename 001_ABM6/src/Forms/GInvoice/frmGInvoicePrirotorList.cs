@@ -578,14 +578,16 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // One picker serves both filters. The id is given to CustId or HasteId according
-                // to cmbFilter, and the other id is not touched here.
+                // to cmbFilter, and the other id is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
 
                 ObjInvoiceFilter.AgentId = alstagent.SelId;

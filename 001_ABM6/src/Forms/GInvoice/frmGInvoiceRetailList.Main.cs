@@ -509,14 +509,16 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 // The shared picker alstFilter filters either customers or haste accounts,
-                // depending on cmbFilter. Only the matching id field is set here.
+                // depending on cmbFilter. The matching id field is set and the other is cleared.
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
 

@@ -544,10 +544,12 @@ namespace ABM_6.Forms.GInvoice
                 if (cmbFilter.Text == "Customer")
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.HasteId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.HasteId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
 
                 ObjInvoiceFilter.AgentId = alstagent.SelId;

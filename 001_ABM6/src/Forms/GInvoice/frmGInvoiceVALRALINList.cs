@@ -604,14 +604,16 @@ namespace ABM_6.Forms.GInvoice
 					ObjInvoiceFilter.InvoiceNo = text3;
 				}
 				// alstFilter supplies either the customer id or the haste id, depending on the
-				// cmbFilter choice; the other id is left as set by earlier filters.
+				// cmbFilter choice; the other id is cleared.
 				if (cmbFilter.Text == "Customer")
 				{
 					ObjInvoiceFilter.CustId = alstFilter.SelId;
+					ObjInvoiceFilter.HasteId = 0;
 				}
 				else
 				{
 					ObjInvoiceFilter.HasteId = alstFilter.SelId;
+					ObjInvoiceFilter.CustId = 0;
 				}
 				ObjInvoiceFilter.AgentId = alstagent.SelId;
 				if (cmbRegisterd.Text == "--ALL--")
