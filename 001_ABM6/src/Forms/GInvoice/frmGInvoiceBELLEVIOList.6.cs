@@ -338,8 +338,9 @@ namespace ABM_6.Forms.GInvoice
         
 
         /// <summary>
-        /// Routes the print combo choice to one method. E-way bill and e-invoice choices return
-        /// before the email check, so they never run the same-customer check or the MailId lookup.
+        /// Routes the print combo choice to one method. E-way bill and e-invoice choices other than
+        /// printing return before the email check, so they never run the same-customer check or
+        /// the MailId lookup; their print choices run after it.
         /// </summary>
         private void btnPrintNew_Click(object sender, EventArgs e)
         {
@@ -350,12 +351,12 @@ namespace ABM_6.Forms.GInvoice
                 {
                     return;
                 }
-                else if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                else if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
                 }
-                else if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                else if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel")
                 {
                     Generate_EInvoice();
                     return;
@@ -403,6 +404,16 @@ namespace ABM_6.Forms.GInvoice
                         System.Windows.Forms.MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     }
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
+                }
+                if (cmbPrintList.Text == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                    return;
                 }
 
 

@@ -600,7 +600,7 @@ namespace ABM_6.Forms.GInvoice
                 {
 
                 }
-                else if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                else if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                 }
@@ -649,6 +649,11 @@ namespace ABM_6.Forms.GInvoice
                             MessageBox.Show("Add E-Mail Id In This Customer ");
                             return;
                         }
+                    }
+                    if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                    {
+                        Generate_EwayBill();
+                        return;
                     }
                     string PrintItem = cmbPrintList.Text.ToString();
                     if (PrintItem == "Invoice" || PrintItem == "Invoice4")

@@ -858,9 +858,9 @@ namespace ABM_6.Forms.GInvoice
             {
                 // The dashed entry is a separator in the list and prints nothing.
                 if (cmbPrintList.Text == "-------------") { return; }
-                // E-way bill entries are handled before the e-mail checks, so the E-mail box has
-                // no effect on them.
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // E-way bill entries other than printing are handled before the e-mail checks, so
+                // the E-mail box has no effect on them. Printing runs after the e-mail check.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
@@ -907,6 +907,11 @@ namespace ABM_6.Forms.GInvoice
                         MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     }
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
                 }
                 string strPrint = cmbPrintList.Text;
                 // "Invoice" and "Invoice1" through "Invoice4" all go to Print_Invoice1. The

@@ -701,14 +701,13 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                // For EWayBill
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF"
-                    || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // For EWayBill; the print actions run after the e-mail check below.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
                 }
-                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel")
                 {
                     Generate_EInvoice();
                     return;
@@ -767,6 +766,16 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 #endregion
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
+                }
+                if (cmbPrintList.Text == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                    return;
+                }
                 #region 
                 // WhatsApp modes apply the same one-customer rule. The number fetched here is used
                 // by the print routines.

@@ -417,9 +417,10 @@ namespace ABM_6.Forms.GInvoice
                 // The separator entry in the list does nothing.
                 if (cmbPrintList.Text == "-------------")
                     return;
-                // E-way bill entries are handled before the e-mail and messaging checks, so those
-                // checks never apply to them.
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text=="E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // E-way bill entries other than printing are handled before the e-mail and
+                // messaging checks, so those checks never apply to them. Printing runs after the
+                // e-mail check.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text=="E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
@@ -464,6 +465,11 @@ namespace ABM_6.Forms.GInvoice
                         MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     } 
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
                 }
                 // Messaging has the same one-customer rule as e-mail. The number is looked up by
                 // customer id.

@@ -321,7 +321,8 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
                 #region E-Way Bill
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // Printing runs after the e-mail check below.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
@@ -373,6 +374,11 @@ namespace ABM_6.Forms.GInvoice
                         MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     }
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
                 }
                 // "Invoice" to "Invoice4" share one method, which uses the option text to pick the
                 // dialog flag.

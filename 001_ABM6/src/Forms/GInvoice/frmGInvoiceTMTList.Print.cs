@@ -21,16 +21,14 @@ namespace ABM_6.Forms.GInvoice
                 {
                     return;
                 }
-                // Portal actions return before the e-mail and WhatsApp checks, so those boxes have
-                // no effect on them. E-way bill printing can still mail from inside
-                // Print_EwayBill_Einvoice, using whatever MailId holds.
-                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF" || cmbPrintList.Text == "E-WayBill-Print"
-                    || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                // Portal actions other than printing return before the e-mail and WhatsApp checks,
+                // so those boxes have no effect on them. Print actions run after the e-mail check.
+                if (cmbPrintList.Text == "E-WayBill-Gen" || cmbPrintList.Text == "E-WayBill-Cancel" || cmbPrintList.Text == "E-WayBill-GeneratePDF")
                 {
                     Generate_EwayBill();
                     return;
                 }
-                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel")
                 {
                     Generate_EInvoice();
                     return;
@@ -77,6 +75,16 @@ namespace ABM_6.Forms.GInvoice
                         System.Windows.Forms.MessageBox.Show("Add E-Mail Id In This Customer ");
                         return;
                     }
+                }
+                if (cmbPrintList.Text == "E-WayBill-Print" || cmbPrintList.Text == "E-WayBill(ShipTo)-Print")
+                {
+                    Generate_EwayBill();
+                    return;
+                }
+                if (cmbPrintList.Text == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                    return;
                 }
                 // This block runs in addition to the e-mail block when both are ticked, but
                 // Print_Invoice1 then sends only by e-mail.
