@@ -648,9 +648,9 @@ namespace ABM_6.Forms.GInvoice
 
                 System.IO.FileStream _f = new System.IO.FileStream(_fNPath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 System.IO.StreamWriter _fWr = new System.IO.StreamWriter(_f);
-                // Writes one CSV line of number,template description. The description is the
-                // template passed in, not the built message text.
-                Desc = Number + "," + Desc;
+                // Writes one CSV line of number,message, with the built message text that was
+                // sent.
+                Desc = Number + "," + Message;
                 _fWr.WriteLine(Desc);
                 _fWr.Close();
             }
