@@ -913,9 +913,10 @@ namespace ABM_6.Forms.GInvoice
 
                 // strPrintFlag and f are both read from SalesInvoiceNew/PrintFlag, with different
                 // defaults. If the key is missing, strPrintFlag is "InvoiceD" and f is "F", so
-                // nothing prints.
+                // nothing prints. A failed save keeps its "F", so nothing prints either.
                 string strPrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni,"SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                f = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (f != "F")
+                    f = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (f != "F")
                 {

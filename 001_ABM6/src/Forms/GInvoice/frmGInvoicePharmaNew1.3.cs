@@ -193,14 +193,15 @@ namespace ABM_6.Forms.GInvoice
                 #region Print
 
                 // After a successful save, NewMId is the id of the stored invoice and is passed as
-                // the report id. On failure IsPrint is set to F, but it is not read again, so the
-                // print prompt below still appears.
+                // the report id. On failure IsPrint is set to F and PrintFlag keeps its "F", so
+                // the print prompt below does not appear.
                 Int64 RefId = NewMId;
                 string SetBillFormatFlag = "", PrintFlag = "F";
                 // Both values are read from the same ini key, PrintFlag. They differ only in their
                 // defaults: when the key is missing the format is InvoiceD and printing is off.
                 SetBillFormatFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD").ToString();
-                PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F").ToString();
+                if (IsPrint != "F")
+                    PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F").ToString();
                 // Any value other than F turns on the print prompt.
                 if (PrintFlag != "F")
                 {

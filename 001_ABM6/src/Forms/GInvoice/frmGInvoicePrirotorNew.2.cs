@@ -451,9 +451,10 @@ namespace ABM_6.Forms.GInvoice
 
                 // Both values come from the same PrintFlag key with different defaults. When the
                 // key is missing, InvoiceFormat becomes "InvoiceD" and aIsOk becomes "F", so
-                // nothing prints.
+                // nothing prints. A failed save keeps its "F", so nothing prints either.
                 string InvoiceFormat = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                aIsOk = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (aIsOk != "F")
+                    aIsOk = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 // Any PrintFlag value other than "F" turns on the print prompt. The value
                 // "Challan" chooses the challan print instead of the invoice print.

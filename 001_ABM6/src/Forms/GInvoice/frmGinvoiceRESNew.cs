@@ -296,10 +296,11 @@ namespace ABM_6.Forms.GInvoice
                 long J1 = lngSavedId;
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // This overwrites the "F" set when a save fails. Whether to offer printing comes
-                // only from PrintFlag in the SalesInvoiceNew section, which defaults to "F" when
+                // A failed save keeps its "F". After a successful save, whether to offer printing
+                // comes from PrintFlag in the SalesInvoiceNew section, which defaults to "F" when
                 // the key is absent.
-                strRefIds = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (strRefIds != "F")
+                    strRefIds = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (strRefIds !="F")
                 {
