@@ -144,8 +144,7 @@ namespace ABM_6.Forms.GInvoice
 				if (txtDiscper.Text.ToString().Trim() != "")
 				{
 					// A "%" entry is a percent of the total. For example, "10%" on 37.04 gives
-					// 3.704. This branch does not round, so the taxable amount and taxes can carry
-					// more than two decimals.
+					// 3.704, rounded to 3.70 as in the plain-number branch.
 					if (txtDiscper.Text.Contains("%"))
 					{
 						string strPer = txtDiscper.Text.ToString();
@@ -157,6 +156,7 @@ namespace ABM_6.Forms.GInvoice
 						{
 							iDiscPer = double.Parse(strPer.ToString());
 							dDiscAmt = (dTotalAmt * iDiscPer) / 100; // Discount amount calculation.
+							dDiscAmt = Math.Round(dDiscAmt, 2, MidpointRounding.AwayFromZero);
 						}
 					}
 

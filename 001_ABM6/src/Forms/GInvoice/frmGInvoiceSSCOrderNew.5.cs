@@ -182,9 +182,8 @@ namespace ABM_6.Forms.GInvoice
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
                     string blnDiscPar;
-                    // In the "%" form the discount amount is not rounded, while the plain-number
-                    // form rounds it to two places, so the two forms can differ in the last
-                    // decimals.
+                    // In the "%" form and the plain-number form the discount amount is rounded to
+                    // two places.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         blnDiscPar = txtDiscper.Text.ToString();
@@ -193,6 +192,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             cal_DiscPer = double.Parse(blnDiscPar.ToString());
                             cal_DiscAmt = (cal_SubTotal * cal_DiscPer) / 100;
+                            cal_DiscAmt = Math.Round(cal_DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
 
                     }

@@ -679,7 +679,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Disc = double.Parse(ValidateDiscType.ToString());
                             discamt = itemtotal * Disc / 100;
-                            
+                            discamt = Math.Round(discamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))

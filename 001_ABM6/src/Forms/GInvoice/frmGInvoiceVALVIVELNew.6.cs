@@ -303,7 +303,7 @@ namespace ABM_6.Forms.GInvoice
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
                     // A "%" anywhere marks a percentage: "10%" on 250.00 gives a discount of 25.
-                    // This branch does not round, so a fractional result is shown unrounded.
+                    // As in the plain-number branch, the result is rounded to two places.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         string vDisc = txtDiscper.Text.ToString();
@@ -314,6 +314,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Discper = Double.Parse(vDisc.ToString());
                             Discamt = Total1 * Discper / 100;
+                            Discamt = Math.Round(Discamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))

@@ -473,7 +473,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // With "%", for example "5%", the discount is a percentage of the amount: 5%
                     // of 1000 gives 50. With "=", for example "=50", it is a flat amount. A bare
-                    // number is also a percentage, but only that case is rounded to 2 places here.
+                    // number is also a percentage; both percentage forms are rounded to 2 places.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         string s = txtDiscper.Text.ToString();
@@ -482,6 +482,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             discper = double.Parse(s.ToString());
                             discamt = rate1 * discper / 100;
+                            discamt = Math.Round(discamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
