@@ -629,8 +629,8 @@ namespace ABM_6.Forms.GInvoice
             DataTable dtAccountMst = new DataTable();
             Program.ObjAccountDL.ReadAccountNew_DataTable(CustId, ref dtAccountMst);
 
-            // MailId is not cleared first, so an account with no email keeps the address from the
-            // last mail sent.
+            // MailId is cleared first, so an account with no email leaves it empty.
+            MailId = "";
             if (dtAccountMst.Rows[0]["AD_Email"] != null && dtAccountMst.Rows[0]["AD_Email"].ToString() != "")
             {
                 MailId = dtAccountMst.Rows[0]["AD_Email"].ToString();

@@ -416,8 +416,8 @@ namespace ABM_6.Forms.GInvoice
             Program.ObjAccountDL.ReadAccountNew_DataTable(CustomerId, ref dt);
 
             // Reads only the first row, so the account lookup must return at least one row. When
-            // the e-mail is blank MailId is not reset, so a value left from an earlier call is
-            // kept.
+            // the e-mail is blank MailId stays empty.
+            MailId = "";
             if (dt.Rows[0]["AD_Email"] != null && dt.Rows[0]["AD_Email"].ToString() != "")
                 MailId = dt.Rows[0]["AD_Email"].ToString();
 

@@ -455,7 +455,8 @@ namespace ABM_6.Forms.GInvoice
                     System.Data.DataTable DtAcId = new DataTable();
                     Program.ObjAccountDL.ReadAccountNew_DataTable(intCustId, ref DtAcId);
                     // The address comes from the first row returned for the customer. A blank
-                    // AD_Email leaves MailId as it was.
+                    // AD_Email leaves MailId empty.
+                    MailId = "";
                     if (DtAcId.Rows[0]["AD_Email"] != null && DtAcId.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = DtAcId.Rows[0]["AD_Email"].ToString();

@@ -199,15 +199,15 @@ namespace ABM_6.Forms.GInvoice
                         {
                             DataTable dt = new DataTable();
                             Program.ObjAccountDL.ReadAccountNew_DataTable(intCustId, ref dt);
+                            MailId = "";
                             // Rows[0] assumes the customer account lookup returns at least one
                             // row.
                             if (dt.Rows[0]["AD_Email"] != null && dt.Rows[0]["AD_Email"].ToString() != "")
                             {
                                 MailId = dt.Rows[0]["AD_Email"].ToString();
                             }
-                            // MailId keeps the value from an earlier run when this customer has no
-                            // email, so the empty check only fires if no earlier address was ever
-                            // stored.
+                            // A customer with no email leaves MailId empty, and the check below
+                            // stops the send.
                             if (MailId.ToString().Trim().Length == 0)
                             {
                                 MessageBox.Show("Add E-Mail Id In This Customer ");
@@ -296,6 +296,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         DataTable dt = new DataTable();
                         Program.ObjAccountDL.ReadAccountNew_DataTable(intCustId, ref dt);
+                        MailId = "";
                         if (dt.Rows[0]["AD_Email"] != null && dt.Rows[0]["AD_Email"].ToString() != "")
                         {
                             MailId = dt.Rows[0]["AD_Email"].ToString();

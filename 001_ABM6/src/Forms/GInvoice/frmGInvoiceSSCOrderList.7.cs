@@ -364,7 +364,8 @@ namespace ABM_6.Forms.GInvoice
                     // The customer's account record supplies the address. Rows[0] assumes the
                     // lookup returns at least one row.
                     Program.ObjAccountDL.ReadAccountNew_DataTable(IMCusId1, ref objOut);
-                    // MailId is only overwritten when the account has a non-empty AD_Email.
+                    // MailId is cleared first, so an account with no AD_Email leaves it empty.
+                    MailId = "";
                     if (objOut.Rows[0]["AD_Email"] != null && objOut.Rows[0]["AD_Email"].ToString() != "")
                     {
                         MailId = objOut.Rows[0]["AD_Email"].ToString();
