@@ -423,9 +423,12 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private bool blnActivated = false;
+
         /// <summary>
         /// Runs on every activation, not only the first. The columns are added and the controls
-        /// cleared each time the form regains focus.
+        /// cleared only on the first activation, so an invoice being entered or edited is kept
+        /// when the form regains focus.
         /// </summary>
         private void frmGInvoiceNew_Activated(object sender, EventArgs e)
         {
@@ -437,10 +440,15 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
 
-                AddColumns();
-                Clear_Controls();
+                bool blnFirstActivation = !blnActivated;
+                blnActivated = true;
+                if (blnFirstActivation)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                }
 
-                if (cmbSales.Items.Count == 0)
+                if (cmbSales.Items.Count == 0 && blnFirstActivation)
                 {
                     MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
                 }

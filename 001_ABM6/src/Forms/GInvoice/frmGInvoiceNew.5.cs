@@ -605,6 +605,8 @@ namespace ABM_6.Forms.GInvoice
                 int rowCount = dataGridView1.Rows.Count;
                 int curCol = curCell.ColumnIndex;
                 int curRow = curCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // If column 10 of the row is null, ToString throws and the catch block reports it.
                 if (curCol == 34 || curRow == (rowCount - 1) || dataGridView1[10, curRow].Value.ToString() != "I")
                 {
