@@ -867,9 +867,9 @@ namespace ABM_6.Forms.GInvoice
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                // Once a "." is present, another "." is blocked, but "=" and "%" are still
-                // allowed.
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && e.KeyChar != 61) && e.KeyChar != 37)
+                // Once a "." is present, another "." is blocked, and "=" or "%" is allowed only
+                // while the text holds neither.
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && ((e.KeyChar != 61 && e.KeyChar != 37) || txtDiscper.Text.Contains('%') || txtDiscper.Text.Contains('=')))
                 {
                     e.Handled = true;
                 }
