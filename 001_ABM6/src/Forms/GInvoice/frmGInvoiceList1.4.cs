@@ -279,12 +279,16 @@ namespace ABM_6.Forms.GInvoice
 
                         SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                         saveFileDialog1.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, the file name stays empty and the
-                        // report is still sent. A ".pdf" suffix is always added, so "inv" becomes
-                        // "inv.pdf". A name that already ends in ".pdf" gets a second suffix.
+                        // If the save dialog is cancelled, nothing is sent. A ".pdf" suffix is
+                        // added when the name lacks it, so "inv" becomes "inv.pdf". A name that
+                        // already ends in ".pdf" is kept as it is.
                         if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            fileName12 = saveFileDialog1.FileName + ".pdf";
+                            fileName12 = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         frm.FileName = fileName12;
                         frm.blnwhatapp = true;
@@ -325,7 +329,11 @@ namespace ABM_6.Forms.GInvoice
                         saveFileDialog1.Title = "Save PDF Files";
                         if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            fileName12 = saveFileDialog1.FileName + ".pdf";
+                            fileName12 = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         frm.FileName = fileName12;
                         frm.blnwhatapp = true;

@@ -127,10 +127,13 @@ namespace ABM_6.Forms.GInvoice
 				string filepath = "";
 				System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
 				saveFileDialog.Title = "Save PDF Files";
-				// ".pdf" is always added to the chosen name. If the dialog is cancelled, filepath
-				// stays empty and the viewer is still loaded with it.
+				// ".pdf" is added when the chosen name lacks it. If the dialog is cancelled,
+				// nothing is sent.
 				if (saveFileDialog.ShowDialog() == DialogResult.OK) {
-					filepath = saveFileDialog.FileName + ".pdf";
+					filepath = saveFileDialog.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog.FileName : saveFileDialog.FileName + ".pdf";
+				}
+				else {
+					return;
 				}
 				frmViewer.FileName = filepath;
 				frmViewer.blnwhatapp = true;
