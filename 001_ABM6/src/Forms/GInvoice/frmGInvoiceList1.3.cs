@@ -434,6 +434,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrmList.EnterKeyPressed = false;
                 ofrmList.ShowDialog();
                 SelItem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 // The chosen name replaces the text box contents, then focus moves on.
                 txtTransport.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
