@@ -402,6 +402,7 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.ShowDialog();
 
                 alItem = objfrmList.SelItem;
+                objfrmList.Dispose();
 
                 // SelItem is read without a null check, so closing the list without a choice can
                 // throw, and that is only logged by the catch.
