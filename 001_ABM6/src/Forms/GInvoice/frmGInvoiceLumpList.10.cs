@@ -118,9 +118,9 @@ namespace ABM_6.Forms.GInvoice
                         CompanyFooter = "*" + (CompanyFooter == "T" ? Program.CmpName : CompanyFooter) + "*";
                         Msg += CompanyFooter;
                     }
-                    // Line breaks are sent to the URL as %0a so that they show as new lines in the
-                    // chat. Other characters in the message go into the query string unescaped.
-                    Msg = Msg.Replace("\r\n", "%0a");
+                    // The message goes into a URL query, so it is percent-encoded and line breaks
+                    // become %0a, which show as new lines in the chat.
+                    Msg = Uri.EscapeDataString(Msg).Replace("%0D%0A", "%0a");
                     string sAppURL = "";
                     int cntr = 0;
                     // One browser window opens for each of the first three contact mobiles whose
