@@ -428,13 +428,13 @@ namespace ABM_6.Forms.GInvoice
                 StreamWriter stwrite;
                 // The timestamp has the form yyyyMMdd_HHmmss, for example 20240105_093007. Two
                 // sends for the same invoice within one second produce the same file name, and
-                // FileMode.Create overwrites the earlier file.
+                // FileMode.Append adds the later line to that file.
                 strDate = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory ends with a path separator, so no separator is added before "SMS"
                 // here.
                 strFullPath = strPath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + strDate + "_" + InvNo + ".csv";
 
-                fp = new FileStream(strFullPath, FileMode.Create, FileAccess.Write);
+                fp = new FileStream(strFullPath, FileMode.Append, FileAccess.Write);
                 stwrite = new StreamWriter(fp);
                 // The template text (Desc) is logged, not the filled-in message strMsgDesc.
                 Desc = Number + "," + Desc;
