@@ -544,12 +544,16 @@ namespace ABM_6.Forms.GInvoice
                     string path = "";
                     SaveFileDialog sfd = new SaveFileDialog();
                     sfd.Title = "Save PDF Files";
-                    // If the dialog is cancelled, path stays empty and the viewer gets an empty
-                    // FileName. ".pdf" is always appended, so the name "inv" becomes "inv.pdf".
+                    // If the dialog is cancelled, nothing is exported or sent. ".pdf" is appended
+                    // unless the name already ends with it, so the name "inv" becomes "inv.pdf".
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         //Get the path of specified file
-                        path = sfd.FileName + ".pdf";
+                        path = sfd.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     ofrmRptViewer.FileName = path;
 
