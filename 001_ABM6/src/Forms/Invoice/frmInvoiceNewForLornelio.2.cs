@@ -254,15 +254,13 @@ namespace ABM_6.Forms.Invoice
                 // PrintFlag is read here and then used by printInvoice as the report file name, so
                 // printing from here depends on this read.
                 PrintFlag = INIAccess.INIRead(IniPath, "SalesInvoiceNewLornelio", "PrintFlag ", "InvoiceD").ToString();
-                if (PrintAfterSave == "T")
+                if (PrintAfterSave == "T" && lngInsertedId > 0)
                 {
                     DialogResult dr = MessageBox.Show("Do you Want To Print Invoice", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     switch (dr)
                     {
                         case DialogResult.Yes:
                             {
-                                // On a failed save lngInsertedId is 0 or 9. printInvoice skips
-                                // filling the report table for ids of 0 or less.
                                 printInvoice(lngInsertedId);
                                 break;
                             }
