@@ -345,19 +345,17 @@ namespace ABM_6.Forms.GInvoice
                 cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGrp.Count > 0)
                 {
+                    // "--ALL--" is selected first and stays selected unless a group matches the
+                    // configured default. With no groups, "--ALL--" is added but left unselected.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
                         if (lstItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
-                            // This selection is always overwritten by the "--ALL--" assignment
-                            // after the loop.
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // Only runs when at least one group exists. With no groups, "--ALL--" is added
-                    // but left unselected.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
