@@ -38,6 +38,7 @@ namespace ABM_6.Forms.GInvoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
                     string Count = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     // Each key "InvoiceType0" … "InvoiceType{Count-1}" holds "text,value". The
                     // split is at the first comma. For example, "Retail,R,X" gives the text

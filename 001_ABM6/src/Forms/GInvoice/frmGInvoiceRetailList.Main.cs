@@ -785,6 +785,7 @@ namespace ABM_6.Forms.GInvoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
                     Tax = INIAccess.INIRead(Program.oGlobal.CompanyIni, @"DBSalesGInvoiceList", @"InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     for (int count = 0; count < int.Parse(Tax.ToString()); count++)
                     {
                         strKey = "InvoiceType" + count.ToString();

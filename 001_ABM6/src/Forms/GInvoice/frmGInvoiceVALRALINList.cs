@@ -826,6 +826,7 @@ namespace ABM_6.Forms.GInvoice
 				lblInvoiceType.Visible = true;
 				cmbInvoiceType.Visible = true;
 				string text2 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
+				cmbInvoiceType.Items.Clear();
 				int _val = int.Parse(text2.ToString());
 				for (int i = 0; i < _val; i++)
 				{

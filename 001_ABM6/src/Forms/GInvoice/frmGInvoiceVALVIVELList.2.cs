@@ -382,6 +382,7 @@ namespace ABM_6.Forms.GInvoice
                     lblInvoiceType.Visible = true;
                     this.cmbInvoiceType.Visible = true;
                     intLen = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvoiceTypeCount", "");
+                    this.cmbInvoiceType.Items.Clear();
                     // Each InvoiceType<i> entry has the form "text,report". The part before the
                     // first comma is shown, and the rest is used as the report file name without
                     // ".rpt". The array holds 10 entries, so a count above 10 throws and no types
