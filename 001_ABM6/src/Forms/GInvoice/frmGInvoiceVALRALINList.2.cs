@@ -71,9 +71,9 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                // An AgentName cell coloured Green blocks editing; the colour is the only marker
-                // checked here.
-                if (dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.Green)
+                // An AgentName cell coloured YellowGreen, the mark of a generated agent
+                // commission, blocks editing; the colour is the only marker checked here.
+                if (dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.YellowGreen)
                 {
                     MessageBox.Show(" You can not  Edit This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

@@ -495,15 +495,15 @@ namespace ABM_6.Forms.GInvoice
                 }
 
 
-                // A light yellow first cell and a green AgentName cell mark rows that are locked
-                // for editing and deleting. These colours are set when the grid is coloured, so a
-                // check here is only as reliable as that colouring.
+                // A light yellow first cell and a yellow-green AgentName cell mark rows that are
+                // locked for editing and deleting. These colours are set when the grid is coloured,
+                // so a check here is only as reliable as that colouring.
                 if (dataGridView1[1, intRow].Style.BackColor.ToString() == Color.LightYellow.ToString())
                 {
                     System.Windows.Forms.MessageBox.Show("You can not edit this Record.");
                     return;
                 }
-                if (dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.Green)
+                if (dataGridView1.Rows[intRow].Cells["AgentName"].Style.BackColor == Color.YellowGreen)
                 {
                     System.Windows.Forms.MessageBox.Show(" You can not  Edit This Record", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     return;
