@@ -493,7 +493,7 @@ namespace ABM_6.Forms.GInvoice
                 strFileName = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 string strFilePathStr = strPath + "SMS" + "\\Outbox\\" + Program.CmpCode.ToString() + "_" + strFileName + "_" + InvNo + ".csv";
-                FileStream objFilestream = new FileStream(strFilePathStr, FileMode.Create, FileAccess.Write);
+                FileStream objFilestream = new FileStream(strFilePathStr, FileMode.Append, FileAccess.Write);
                 StreamWriter objStreanWriter = new StreamWriter((Stream)objFilestream);
                 // The line written is the number followed by the template text passed in, not the
                 // built message.
@@ -763,9 +763,9 @@ namespace ABM_6.Forms.GInvoice
                     if (WeldanoCompanyFooter != "*F*")
                         Messages += (WeldanoCompanyFooter == "*T*" ? "*" + Program.CmpName + "*" : WeldanoCompanyFooter);
 
-                    // Line breaks are turned into URL-encoded newlines so the text survives in the
-                    // query string. No other characters are encoded.
-                    Messages = Messages.Replace("\r\n", "%0a");
+                    // Line breaks are turned into newlines and the whole text is URL-encoded so it
+                    // survives in the query string.
+                    Messages = Uri.EscapeDataString(Messages.Replace("\r\n", "\n"));
 
                     int strRow = 0;
 
