@@ -319,8 +319,12 @@ namespace ABM_6.Forms.GInvoice
                     if (save1.ShowDialog() == DialogResult.OK)
                     {
                         // ".pdf" is appended to the chosen name. If the save dialog is cancelled,
-                        // the file name stays empty and the viewer still loads.
+                        // nothing is loaded or sent.
                         fileName = save1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm1.FileName = fileName;
                     frm1.blnwhatapp = true;
@@ -351,8 +355,7 @@ namespace ABM_6.Forms.GInvoice
             else
             {
                 // Two-layout path: the first layout is handled here and the second in a fresh
-                // viewer below. The second path has no upload option, so when chkwhatsappnew is
-                // ticked the report falls through to the viewer.
+                // viewer below, each by the same delivery route as a single layout.
                 frm1.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked)
                 {
@@ -386,10 +389,25 @@ namespace ABM_6.Forms.GInvoice
                     {
                         fileName = save1.FileName + ".pdf";
                     }
+                    else
+                    {
+                        return;
+                    }
                     frm1.FileName = fileName;
                     frm1.blnwhatapp = true;
                     frm1.ToNumber = WhatsAppNo;
                     frm1.Load_Function();
+                }
+                else if (chkwhatsappnew.Checked == true)
+                {
+                    frm1.ExportFlag = "T";
+                    frm1.UploadFlag = "T";
+                    frm1.blnwhatapp = false;
+                    frm1.Load_Function();
+                    if (!string.IsNullOrEmpty(WhatsAppNo))
+                    {
+                        Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", frm1.strAdress, frm1.strfileName);
+                    }
                 }
                 else
                 {
@@ -434,10 +452,25 @@ namespace ABM_6.Forms.GInvoice
                         {
                             fileName = save1.FileName + ".pdf";
                         }
+                        else
+                        {
+                            return;
+                        }
                         frm1.FileName = fileName;
                         frm1.blnwhatapp = true;
                         frm1.ToNumber = WhatsAppNo;
                         frm1.Load_Function();
+                    }
+                    else if (chkwhatsappnew.Checked == true)
+                    {
+                        frm1.ExportFlag = "T";
+                        frm1.UploadFlag = "T";
+                        frm1.blnwhatapp = false;
+                        frm1.Load_Function();
+                        if (!string.IsNullOrEmpty(WhatsAppNo))
+                        {
+                            Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", frm1.strAdress, frm1.strfileName);
+                        }
                     }
                     else
                 {
