@@ -571,7 +571,7 @@ namespace ABM_6.Forms.GInvoice
                         FillGV(ObjInvoiceFilter);
                         if (intResult > 0)
                         {
-                            MessageBox.Show("E-Invoice Generation Process Completed");
+                            MessageBox.Show("E-Invoice Cancellation Process Completed");
                         }
                     }
                 }
