@@ -1058,8 +1058,8 @@ namespace ABM_6.Forms.GInvoice
 
                         var fileDialog = new SaveFileDialog();
                         fileDialog.Title = "Save PDF Files";
-                        // If the save dialog is cancelled, Paths stays empty and the send still
-                        // proceeds with no file name.
+                        // If the save dialog is cancelled, Paths stays empty and the viewer is
+                        // not loaded.
                         if (fileDialog.ShowDialog() == DialogResult.OK)
                         {
                             // ".pdf" is always appended, so a name already ending in .pdf becomes
@@ -1069,7 +1069,7 @@ namespace ABM_6.Forms.GInvoice
                         rpt.FileName = Paths;
                         rpt.blnwhatapp = true;
                         rpt.ToNumber = WhatsAppNo;
-                        rpt.Load_Function();
+                        if (Paths.Length > 0) rpt.Load_Function();
 
                     }
                     else
@@ -1114,7 +1114,7 @@ namespace ABM_6.Forms.GInvoice
                         rpt.FileName = Paths;
                         rpt.blnwhatapp = true;
                         rpt.ToNumber = WhatsAppNo;
-                        rpt.Load_Function();
+                        if (Paths.Length > 0) rpt.Load_Function();
 
                     }
                     else
