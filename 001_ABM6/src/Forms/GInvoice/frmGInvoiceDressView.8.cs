@@ -445,9 +445,12 @@ namespace ABM_6.Forms.GInvoice
 
                 DataGridViewRow intRow = new DataGridViewRow();
                 intRow = dataGridView1.CurrentRow;
+                // With no current row (nothing listed), or one without an invoice id, nothing happens.
+                if (intRow == null) {
+                    return;
+                }
                 this.intRow = intRow.Index;
 
-                // The current row must carry an invoice id, or nothing happens.
                 if (dataGridView1["IM_Id", this.intRow].Value == null) {
                     return;
                 }

@@ -398,6 +398,10 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow row = new DataGridViewRow();
                 row = dataGridView1.CurrentRow;
+                if (row == null)
+                {
+                    return;
+                }
                 intRow = row.Index;
                 if (dataGridView1["IM_Id", intRow].Value == null)
                 {

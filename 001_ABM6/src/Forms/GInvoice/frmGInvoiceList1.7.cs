@@ -344,6 +344,9 @@ namespace ABM_6.Forms.GInvoice
                 intGetCurrentrow = dataGridView1.CurrentRow;
                 // The current row is only checked to be a non-empty invoice row. The customer for
                 // the dialog comes from the first checked row below.
+                if (intGetCurrentrow == null) {
+                    return;
+                }
                 intRow = intGetCurrentrow.Index;
                 if (dataGridView1["IM_Id", intRow].Value == null) {
                     return;
