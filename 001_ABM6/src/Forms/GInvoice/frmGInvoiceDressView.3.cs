@@ -444,7 +444,7 @@ namespace ABM_6.Forms.GInvoice
                             dataGridView1[0, i].Value = 0;
                         }
                         dataGridView1.Focus();
-                        dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
+                        if (dataGridView1.CurrentRow != null) dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
 
                         return;
                     }

@@ -22,6 +22,10 @@ namespace ABM_6.Forms.GInvoice
                 //----------------------------------------
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
+                if (dr == null)
+                {
+                    return;
+                }
                 intRow = dr.Index;
 
                 // The last grid row is skipped, as in the other loops that treat it as not a bill.

@@ -43,7 +43,8 @@ namespace ABM_6.Forms.GInvoice
                 List<long> rlist = new List<long>();
                 DataGridViewRow k = new DataGridViewRow();
                 k = dataGridView1.CurrentRow;
-                intRow = k.Index;
+                if (k != null)
+                    intRow = k.Index;
 
                 // The report table is emptied before anything is added, so both inserts below add
                 // to the same fresh set. If nothing is selected, the table is still left empty by
@@ -203,10 +204,11 @@ namespace ABM_6.Forms.GInvoice
                 string b = "";
                 List<long> rlist = new List<long>();
                 DataGridViewRow k = new DataGridViewRow();
-                // CurrentRow is null when the grid has no current cell. In that case k.Index
-                // throws and the handler ends in the catch block.
+                // CurrentRow is null when the grid has no current cell; intRow then stays as it
+                // is and the selection check below asks for a record.
                 k = dataGridView1.CurrentRow;
-                intRow = k.Index;
+                if (k != null)
+                    intRow = k.Index;
                 strInvno = "";
                 y = 0;
 
@@ -800,7 +802,7 @@ namespace ABM_6.Forms.GInvoice
                             dataGridView1[0, i].Value = 0;
                         }
                         dataGridView1.Focus();
-                        dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
+                        if (dataGridView1.CurrentRow != null) dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
                         return;
                     }
                 }
@@ -904,7 +906,8 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow c = new DataGridViewRow();
                 c = dataGridView1.CurrentRow;
-                intRow = c.Index;
+                if (c != null)
+                    intRow = c.Index;
                 
                 if (txtAgnetCommPer.Text == "")
                 {
@@ -992,7 +995,8 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow c = new DataGridViewRow();
                 c = dataGridView1.CurrentRow;
-                intRow = c.Index;
+                if (c != null)
+                    intRow = c.Index;
                 if (alstagent.SelId == 0)
                 {
                     MessageBox.Show("Please Filter by any agent First", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -24,6 +24,10 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow row = new DataGridViewRow();
                 row = (DataGridViewRow)dataGridView1.CurrentRow;
+                if (row == null)
+                {
+                    return;
+                }
                 intRow = row.Index;
 
                 // The last grid row is skipped, so GvId keeps its previous value there; it is

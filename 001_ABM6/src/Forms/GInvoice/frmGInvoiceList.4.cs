@@ -785,9 +785,10 @@ namespace ABM_6.Forms.GInvoice
                 DataGridViewRow DGVRow = new DataGridViewRow();
 
                 DGVRow = dataGridView1.CurrentRow;
-                // intRow follows the current row. A null CurrentRow throws here and is caught
-                // below.
-                intRow = DGVRow.Index;
+                // intRow follows the current row; with no current row (nothing listed) it stays
+                // as it is and the checks below ask for an agent and a record.
+                if (DGVRow != null)
+                    intRow = DGVRow.Index;
 
                 // SelId 0 means no agent has been chosen in the filter.
                 if (alstagent.SelId == 0)

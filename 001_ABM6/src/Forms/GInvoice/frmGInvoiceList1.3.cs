@@ -353,6 +353,10 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow dgr = new DataGridViewRow();
                 dgr = dataGridView1.CurrentRow;
+                if (dgr == null)
+                {
+                    return;
+                }
                 intRow = dgr.Index;
                 // The last grid row is treated as having no invoice id. On that row GvId keeps its
                 // previous value, which is 0 after any earlier update because it is reset below.
