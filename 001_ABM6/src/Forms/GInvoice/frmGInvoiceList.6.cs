@@ -642,7 +642,7 @@ namespace ABM_6.Forms.GInvoice
                         return;
                     }
 
-                    WhatsAppNo = Program.ObjAccountDL.Get_WhatsAppNumber(intID.ToString());
+                    WhatsappNo = Program.ObjAccountDL.Get_WhatsAppNumber(intID.ToString());
                    
                 }
 
