@@ -377,8 +377,11 @@ namespace ABM_6.Forms.GInvoice
                     cmbtaxtype.SelectedValue = 10;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
                 
             }
