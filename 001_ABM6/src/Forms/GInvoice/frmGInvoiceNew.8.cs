@@ -156,11 +156,10 @@ namespace ABM_6.Forms.GInvoice
                 // characters, for example 20240105_093007.
                 string strDate = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // The file name is built from the company code, the timestamp and the invoice
-                // number only. Two numbers on the same invoice sent within the same second produce
-                // the same name. FileMode.Create then overwrites the first file, so one log
-                // survives.
+                // number only. Two numbers on the same invoice sent within the same second share
+                // the name, and FileMode.Append adds each send's line to that file.
                 string file_Name = fname + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strDate + "_" + InvNo.ToString() + ".csv";
-                FileStream filestream = new FileStream(file_Name, FileMode.Create, FileAccess.Write);
+                FileStream filestream = new FileStream(file_Name, FileMode.Append, FileAccess.Write);
                 StreamWriter streamwriter = new StreamWriter(filestream);
                 // The logged line is the number followed by the description passed in, not the
                 // composed message text.
