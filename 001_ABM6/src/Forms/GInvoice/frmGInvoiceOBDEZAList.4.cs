@@ -536,14 +536,13 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                // Every ticked row is sent, including rows hidden by a filter.
-                // Read_InvoiceData_ToPrintNew skips hidden rows.
+                // Only visible ticked rows are sent, as in Read_InvoiceData_ToPrintNew.
                 int rcount = dataGridView1.Rows.Count;
                 string SelectId = "";
                 int count = 0;
                 for (int k = 0; k < rcount; k++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, k].Value) == true)
+                    if (Convert.ToBoolean(dataGridView1[0, k].Value) == true && dataGridView1.Rows[k].Visible == true)
                     {
 
                         long xId = 0;
@@ -584,16 +583,19 @@ namespace ABM_6.Forms.GInvoice
                             string Sub;
                             // The template is consumed token by token: text up to the next '@' is
                             // copied, then the token up to the next space is replaced. A template
-                            // with no '@' at all makes IndexOf return -1 and Substring throw, so
-                            // the configured SMS1 text must hold at least one placeholder.
+                            // with no '@' at all is copied whole.
                             int secInd = MainMessage.IndexOf('@');
+                            if (secInd < 0)
+                            {
+                                MobMessage = MobMessage + MainMessage;
+                                break;
+                            }
                             Sub = MainMessage.Substring(0, secInd);
                             MobMessage = MobMessage + Sub;
                             MainMessage = MainMessage.Substring(secInd);
                             // A token is only recognised when a space follows it, so "@Invno," or
                             // a token at the very end of the template (other than @Cmpname) is not
-                            // matched. An unmatched token leaves MainMessage unchanged and the
-                            // loop repeats forever.
+                            // matched. An unmatched token is copied as it stands.
                             int getspaceindex = MainMessage.IndexOf(" ");
                             if ((getspaceindex > 0))
                             {
@@ -613,8 +615,18 @@ namespace ABM_6.Forms.GInvoice
                                     MobMessage = MobMessage + _lstinvoice[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     MainMessage = MainMessage.Substring(getspaceindex);
                                 }
-                                // @Cmpname is only substituted when it is the whole remaining
-                                // text, so it must be the last word of the template. Example: "Due
+                                else if (Sub == "@Cmpname")
+                                {
+                                    MobMessage = MobMessage + Program.CmpName.ToString() + " ";
+                                    MainMessage = MainMessage.Substring(getspaceindex);
+                                }
+                                else
+                                {
+                                    MobMessage = MobMessage + Sub;
+                                    MainMessage = MainMessage.Substring(getspaceindex);
+                                }
+                                // @Cmpname followed by a space is substituted above; as the whole
+                                // remaining text it is substituted here. Example: "Due
                                 // @Cmpname" becomes "Due " plus the company name.
                                 if (MainMessage == @"@Cmpname")
                                 {
@@ -628,6 +640,11 @@ namespace ABM_6.Forms.GInvoice
                                 {
                                     MainMessage = "";
                                     MobMessage = MobMessage + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    MobMessage = MobMessage + MainMessage;
+                                    MainMessage = "";
                                 }
                             }
                             // The loop ends once no '@' remains. Every branch above must therefore
@@ -861,7 +878,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = this.dataGridView1.CurrentRow;
-                intRow = dr.Index;
+                if (dr != null) { intRow = dr.Index; }
                 if (txtAgnetCommPer.Text == "")
                 {
                     MessageBox.Show("Add to Per First.");
