@@ -768,7 +768,7 @@ namespace ABM_6.Forms.GInvoice
                 popPrint.ReportPath = Program.oGlobal.RptPath;
                 List<Weldano.AmisysItem> myParameters = new List<Weldano.AmisysItem>();
                 myParameters.Add(new Weldano.AmisysItem("HeaderVisible",   0, HeaderFlag,      0));
-                myParameters.Add(new Weldano.AmisysItem("strIds1",         0, strRefIds,       0));
+                myParameters.Add(new Weldano.AmisysItem("strIds1",         0, strIds,          0));
                 myParameters.Add(new Weldano.AmisysItem("PymtDaysFlag",    0, PymtDaysFlag,    0));
                 myParameters.Add(new Weldano.AmisysItem("OrderBy",         0, "D",             0));
                 myParameters.Add(new Weldano.AmisysItem("CurrentYear",     0, Program.CurrentYear, 0));
