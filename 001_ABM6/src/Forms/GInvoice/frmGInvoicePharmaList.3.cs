@@ -823,7 +823,7 @@ namespace ABM_6.Forms.GInvoice
 
                         bool iCont = true;
                         int j = 0;
-                        // The loop runs while the remaining format still holds an '@'. Each known
+                        // The loop runs while the remaining format still holds an '@'. Each
                         // token is taken off the front, so the format gets shorter on every pass.
                         while (iCont == true)
                         {
@@ -832,11 +832,17 @@ namespace ABM_6.Forms.GInvoice
                             // that runs up to the next space. With the default format, "Your bill
                             // no " is copied and "@Invno" becomes the invoice number plus a space.
                             int iWord = SMSFormat.IndexOf(@"@");
+                            if (iWord < 0)
+                            {
+                                datatransfer = datatransfer + SMSFormat;
+                                break;
+                            }
                             newWord = SMSFormat.Substring(0, iWord);
                             datatransfer = datatransfer + newWord;
                             SMSFormat = SMSFormat.Substring(iWord);
 
                             int iWord1 = SMSFormat.IndexOf(" ");
+                            if (iWord1 < 0) iWord1 = SMSFormat.Length;
 
                             if (iWord1 > 0)
                             {
@@ -856,12 +862,21 @@ namespace ABM_6.Forms.GInvoice
                                     datatransfer = datatransfer + lstinvoice[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMSFormat = SMSFormat.Substring(iWord1);
                                 }
+                                else if (newWord == "@Cmpname")
+                                {
+                                    datatransfer = datatransfer + Program.CmpName.ToString();
+                                    SMSFormat = SMSFormat.Substring(iWord1);
+                                }
+                                else
+                                {
+                                    // Any other word is copied as it is.
+                                    datatransfer = datatransfer + newWord;
+                                    SMSFormat = SMSFormat.Substring(iWord1);
+                                }
 
 
-                                // "@Cmpname" is matched only when it is the whole remaining text,
-                                // so it must be the last token and have nothing after it. It is
-                                // then replaced by the company name and the format is emptied,
-                                // which ends the loop.
+                                // A format that is only "@Cmpname" at this point is filled with
+                                // the company name here and emptied, which ends the loop.
                                 if (SMSFormat == "@Cmpname")
                                 {
                                     SMSFormat = "";
