@@ -46,6 +46,7 @@ namespace ABM_6.Forms.GInvoice
 
                 obj.StartPosition = FormStartPosition.CenterParent;
                 obj.ShowDialog();
+                obj.Dispose();
             }
             catch (System.Exception ex)
             {
