@@ -172,6 +172,7 @@ namespace ABM_6.Forms.GInvoice
 
                 f.ShowDialog();
                 itemNew = f.SelItem;
+                f.Dispose();
 
                 // If the lookup returns no item, reading Text throws and the catch reports it. In
                 // that case the box keeps its old text.
