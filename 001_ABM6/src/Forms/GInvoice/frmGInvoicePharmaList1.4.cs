@@ -632,12 +632,18 @@ namespace ABM_6.Forms.GInvoice
                             // Each pass needs an '@' still in SMS1; the loop stops as soon as none
                             // is left.
                             int StrLeft = SMS1.IndexOf("@"); //FIND WHERE (@) SIGN OCCURS
+                            if (StrLeft < 0)
+                            {
+                                csv = csv + SMS1;
+                                break;
+                            }
                             SMS_Name = SMS1.Substring(0, StrLeft); //SUBSTRING WITH THE WORDS LEFT OF THE (@) SIGN
                             csv = csv + SMS_Name; //CONCATS SELEECTED FROM SMS1 STRING.
                             SMS1 = SMS1.Substring(StrLeft); //PASSING STRING FROM THE LAST FINDS (@) UNTILL END SPACE.
                             // A placeholder ends at the next space, so a placeholder needs a space
                             // after it unless it is the last word.
                             int SpaceIndex = SMS1.IndexOf(" ");
+                            if (SpaceIndex < 0) SpaceIndex = SMS1.Length;
                             if (SpaceIndex > 0)
                             {
                                 SMS_Name = SMS1.Substring(0, SpaceIndex); //FIND VARIABLE AFTER (@) SIGN UNTIL NEXT SPACE.
@@ -659,8 +665,18 @@ namespace ABM_6.Forms.GInvoice
                                     csv = csv + dtl[i].BillAmt__IM_BillAmt.ToString() + " "; //CONCATS THE COLLECTED VARIABLE
                                     SMS1 = SMS1.Substring(SpaceIndex); //FORWARD VARIABLE POINTER
                                 }
-                                // @Cmpname is recognised only when it is all that remains of the
-                                // template, so it has to be the last word.
+                                else if (SMS_Name == "@Cmpname")
+                                {
+                                    csv += Program.CmpName.ToString(); //CONCATS COMPANY NAME WITH VARIABLES.
+                                    SMS1 = SMS1.Substring(SpaceIndex); //FORWARD VARIABLE POINTER
+                                }
+                                else
+                                {
+                                    csv = csv + SMS_Name; //UNKNOWN WORD IS COPIED AS IT IS.
+                                    SMS1 = SMS1.Substring(SpaceIndex); //FORWARD VARIABLE POINTER
+                                }
+                                // A template that is only @Cmpname at this point is filled
+                                // with the company name here.
                                 if (SMS1 == "@Cmpname") //IF PERONSALIZE.
                                 {
                                     // Emptying SMS1 leaves no '@', which ends the loop.
