@@ -171,7 +171,8 @@ namespace ABM_6.Forms.GInvoice
         }
         /// <summary>
         /// Returns true to tell the caller to stop: nothing is ticked, an account has no mobile
-        /// number, or an exception was caught. Returns false when every number was attempted.
+        /// number, the gateway refused a message, or an exception was caught. Returns false when
+        /// every number was sent.
         /// </summary>
         public bool sendSMS(string SMSDesc, string strFlag)
         {
@@ -179,6 +180,7 @@ namespace ABM_6.Forms.GInvoice
             {
 
                 bool blnSendSMS = false;
+                strSMSError = "";
 
                 int myrow = dataGridView1.Rows.Count;
 
@@ -317,6 +319,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError);
+                    return true;
+                }
                 return blnSendSMS;
             }
             catch (Exception ex)
@@ -328,9 +335,12 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private string strSMSError = "";
+
         /// <summary>
         /// Builds the message from the template and sends it through the gateway. Only a reply of
-        /// exactly "OK" writes the outbox file; any other reply is dropped without notice.
+        /// exactly "OK" writes the outbox file; any other reply is kept for sendSMS, which shows
+        /// it once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
         {
@@ -360,11 +370,11 @@ namespace ABM_6.Forms.GInvoice
 
                 // Timestamp as yyyyMMdd_HHmmss, e.g. 5 Mar at 09:07:03 in year Y gives
                 // "Y0305_090703". Two sends for the same invoice within one second share a name,
-                // and FileMode.Create overwrites the first.
+                // and FileMode.Append adds to the same file.
                 datetimevalue = DateTime.Now.Date.Year + "" + (DateTime.Now.Date.Month).ToString("00") + "" + (DateTime.Now.Date.Day).ToString("00") + "_" + (DateTime.Now.Hour).ToString("00") + "" + (DateTime.Now.Minute).ToString("00") + "" + (DateTime.Now.Second).ToString("00") + "";
                 FileName = slashText + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + datetimevalue + "_" + InvNo + ".csv";
 
-                System.IO.FileStream objStream = new System.IO.FileStream(FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream objStream = new System.IO.FileStream(FileName, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter objExportFile = new System.IO.StreamWriter(objStream);
                 // The outbox line holds the number and the raw template, not the filled message
                 // that was sent.
@@ -372,6 +382,10 @@ namespace ABM_6.Forms.GInvoice
                 objExportFile.WriteLine(Desc);
                 objExportFile.Close();
 
+            }
+            else
+            {
+                strSMSError = strSMSRetureErrorDesc;
             }
 
 
@@ -534,9 +548,9 @@ namespace ABM_6.Forms.GInvoice
                     }
 
 
-                    // Line breaks become %0a so they survive in the URL. Other characters are not
-                    // encoded, so an '&' or '#' in the text cuts the message short.
-                    WhatsappText = WhatsappText.Replace("\r\n", "%0a");
+                    // Line breaks become %0A and other special characters are encoded so the
+                    // text survives in the URL.
+                    WhatsappText = Uri.EscapeDataString(WhatsappText.Replace("\r\n", "\n"));
                     string query = "";
                     int NoofMobileNumber = 0;
 
