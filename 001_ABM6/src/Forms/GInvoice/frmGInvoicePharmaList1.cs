@@ -228,7 +228,7 @@ namespace ABM_6.Forms.GInvoice
                                 strFromDate = ((strDay - PeriodDays) + "/" + strMonth + "/" + strYear);
                             else
                                 strFromDate = ("01/" + strMonth + "/" + strYear);
-                            amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -449,7 +449,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountFrom = -1;
+                        ObjInvoiceFilter.AmountFrom = txtAmountFrom.Text == "." ? -1 : Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                     else
                     {
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountTo = -1;
+                        ObjInvoiceFilter.AmountTo = txtAmountTo.Text == "." ? -1 : Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                     else
                     {
@@ -760,9 +760,9 @@ namespace ABM_6.Forms.GInvoice
                 {
                     DialogResult dlgres = MessageBox.Show("Amount Received against this bill." + Environment.NewLine
                                                           + "  You Want Edit This Record", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    // Answering No continues to the edit and Yes cancels it, which is the reverse
-                    // of what the question reads as. Check this before changing the branch.
-                    if (dlgres == DialogResult.No)
+                    // Answering Yes continues to the edit and No cancels it, as the question reads.
+                    // Check this before changing the branch.
+                    if (dlgres == DialogResult.Yes)
                     {
 
                     }
