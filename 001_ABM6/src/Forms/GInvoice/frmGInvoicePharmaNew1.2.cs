@@ -40,6 +40,9 @@ namespace ABM_6.Forms.GInvoice
                         {
                             txtpymtdays.Text = oTable.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (oTable.Rows[0]["AD_Discount"] != null && oTable.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(oTable.Rows[0]["AD_Discount"].ToString());
@@ -271,7 +274,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                if (cmbbatch.Items.Count == 0 && cmbbatch.SelectedValue == null)
+                if (cmbbatch.Items.Count == 0 || cmbbatch.SelectedItem == null)
                 {
                     MessageBox.Show("Please select batch", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     cmbbatch.Focus();
@@ -332,9 +335,9 @@ namespace ABM_6.Forms.GInvoice
                             SplitOrNot = "T";
                             TotalQty = 0;
                             if (!string.IsNullOrEmpty(dataGridView1[14, i].Value.ToString()))
-                                TotalQty = TotalQty + Convert.ToInt64(dataGridView1[14, i].Value.ToString());
+                                TotalQty = TotalQty + Convert.ToDouble(dataGridView1[14, i].Value.ToString());
                             if (!string.IsNullOrEmpty(dataGridView1[15, i].Value.ToString()))
-                                TotalQty = TotalQty + Convert.ToInt64(dataGridView1[15, i].Value.ToString());
+                                TotalQty = TotalQty + Convert.ToDouble(dataGridView1[15, i].Value.ToString());
                         }
                     }
                 }
