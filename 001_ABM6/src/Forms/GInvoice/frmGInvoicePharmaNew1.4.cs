@@ -157,10 +157,11 @@ namespace ABM_6.Forms.GInvoice
                     if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                     {
                         pcs = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
-                        // A zero quantity is shown as "1" in the cell, but pcs itself stays 0 for
+                        // A zero quantity is shown as "1" in the cell, and pcs is set to 1 for
                         // the rest of this calculation.
                         if (pcs == 0)
                         {
+                            pcs = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
                     }
@@ -302,9 +303,8 @@ namespace ABM_6.Forms.GInvoice
                 // The row is the one being deleted, e.Row.
                 int rowindex = e.Row.Index;
                 string str = "";
-                // A null in column 10 throws here and lands in the catch with a message, so no
-                // delete happens.
-                if (dataGridView1[10, rowindex].Value.ToString() == "I")
+                // A null in column 10 is treated as a non-item row, so no delete happens.
+                if (dataGridView1[10, rowindex].Value != null && dataGridView1[10, rowindex].Value.ToString() == "I")
                 {
                     str = "T";
                 }
@@ -413,14 +413,20 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedOnce = false;
         /// <summary>
-        /// This runs on every activation, not just the first one. Columns are added and the
-        /// controls are cleared each time the form regains focus.
+        /// This runs on the first activation only. Columns are added and the controls are
+        /// cleared once; later activations return at once.
         /// </summary>
         private void frmGInvoicePharmaNew1_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivatedOnce)
+                {
+                    return;
+                }
+                blnActivatedOnce = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -551,6 +557,7 @@ namespace ABM_6.Forms.GInvoice
                 frmList4.H_Height = 350;
                 frmList4.ShowDialog();
                 SelItem = frmList4.SelItem;
+                frmList4.Dispose();
                 // If the list returns no selection, reading Text throws and the error is shown.
                 // The box then keeps its old value.
                 txtTransport.Text = SelItem.Text;
@@ -593,6 +600,7 @@ namespace ABM_6.Forms.GInvoice
                 frmList3.H_Height = 350;
                 frmList3.ShowDialog();
                 SelItem = frmList3.SelItem;
+                frmList3.Dispose();
                 // With no selection this throws as well, and the delivery box keeps its old value.
                 txtDeliveryAt.Text = SelItem.Text;
 
