@@ -233,6 +233,7 @@ namespace ABM_6.Forms.GInvoice
                 // throws and goes to the catch.
                 ofrm.ShowDialog();
                 oitem = ofrm.SelItem;
+                ofrm.Dispose();
                 txtTransport.Text = oitem.Text;
                 // TAB moves focus to the next control after a pick.
                 SendKeys.Send("{TAB}");
@@ -429,6 +430,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrm.EnterKeyPressed = false;
                 ofrm.ShowDialog();
                 oitem = ofrm.SelItem;
+                ofrm.Dispose();
                 txtDeliveryAt.Text = oitem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -598,6 +600,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrm.EnterKeyPressed = false;
                 ofrm.ShowDialog();
                 oitem = ofrm.SelItem;
+                ofrm.Dispose();
                 txtDeliveryBy.Text = oitem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -743,6 +746,21 @@ namespace ABM_6.Forms.GInvoice
                 if (txtRate.Text.ToString().Trim() != "")
                 {
                     TotalRate = Double.Parse(txtRate.Text.ToString());
+                }
+
+                if (txtcgstper.Text.ToString().Trim() != "")
+                {
+                    cgstPer = Double.Parse(txtcgstper.Text.ToString());
+                }
+
+                if (txtsgstper.Text.ToString().Trim() != "")
+                {
+                    sgstPer = Double.Parse(txtsgstper.Text.ToString());
+                }
+
+                if (txtIgstPer.Text.ToString().Trim() != "")
+                {
+                    igstPer = Double.Parse(txtIgstPer.Text.ToString());
                 }
 
                 Totalamtbeforetaxandfinaldiscount = TotalQty * TotalRate;
