@@ -285,19 +285,19 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
-                // The error is shown and logged but not rethrown. The caller continues with a
-                // partly filled invoice record and has no return value to detect the failure.
+                // The error is logged, then rethrown so the save stops with one message instead of
+                // going on with a partly filled invoice record.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         //==================Set Charges Perc In Invoice
         private String SetChargesPerc(int intRow)
         {
             // The return value is "SeqNo,Functional,Perc,Name,Option". For example, column 31 "3",
-            // column 5 "1", column 34 "18%" and column 2 "Name" give "3,1,18,Name,%". It returns
-            // null on any failure.
+            // column 5 "1", column 34 "18%" and column 2 "Name" give "3,1,18,Name,%". It throws
+            // to the caller on any failure.
             try
             {
                 String strSeqNo;
@@ -307,7 +307,7 @@ namespace ABM_6.Forms.GInvoice
                 String strTaxCode;
               
                 // Columns 31 and 2 are read without a null check. A blank sequence or name cell
-                // throws and yields null.
+                // throws to the caller.
                 strSeqNo = this.dataGridView1[31, intRow].Value.ToString();
 
                 if (this.dataGridView1[5, intRow].Value == null)
@@ -351,8 +351,8 @@ namespace ABM_6.Forms.GInvoice
                     if (strTest == "*" | strTest == "x" | strTest == "X" | strTest == "%" | strTest == "=") // Check  for the last char of the string
                     {
                         strOption = strTest;
-                        // The part before the suffix must parse as a number. "x%" or "%%" throws,
-                        // and the method returns null.
+                        // The part before the suffix must parse as a number. "x%" or "%%" throws
+                        // to the caller.
                         dblPerc = double.Parse(strPerc.Substring(0, strPerc.Length - 1));
                     }
                     else 
@@ -364,7 +364,7 @@ namespace ABM_6.Forms.GInvoice
                 else if (strPerc.Length == 1)
                 {
                     // A single character must be a digit. A lone "%" or "*" fails to parse and the
-                    // method returns null instead of treating it as a suffix.
+                    // method throws instead of treating it as a suffix.
                     dblPerc =double.Parse(strPerc);
                     strOption = "#";
                 }
@@ -383,11 +383,10 @@ namespace ABM_6.Forms.GInvoice
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // The null return is assigned straight into the invoice Perc property by the
-                // caller.
-                return null;
+                // The error is logged and rethrown so no partial value reaches the invoice Perc
+                // property.
+                throw;
             }
         }
         #endregion

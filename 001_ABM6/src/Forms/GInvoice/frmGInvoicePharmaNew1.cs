@@ -61,8 +61,8 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
                 // These int.Parse calls throw when a combo has no selected value or a non-numeric
-                // text box is empty; the catch block then shows and logs the error, leaving the
-                // invoice only partly filled.
+                // text box is empty; the catch block then logs the error and rethrows it, so the
+                // save stops.
                 ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
@@ -331,9 +331,11 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception ex)
             {
+                // The error is logged and rethrown, so btnSave_Click shows it once and saves
+                // nothing.
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
