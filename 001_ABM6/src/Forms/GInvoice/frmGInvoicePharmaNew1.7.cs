@@ -506,6 +506,7 @@ namespace ABM_6.Forms.GInvoice
             frmBatch.PItemId = alstItem.SelId;
             frmBatch.PFlag = "T";
             frmBatch.ShowDialog();
+            frmBatch.Dispose();
 
             // Reloads the batch list after the dialog closes, so a batch added in it shows up. The
             // list is rebuilt even if the dialog was cancelled.
