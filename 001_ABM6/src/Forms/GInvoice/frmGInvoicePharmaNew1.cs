@@ -117,10 +117,9 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = dtpCreatedOn.Value;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing back drops the time of day; the parse
-                // follows the current culture's date order, so it depends on that order matching
-                // the format.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day and does not depend on the current
+                // culture's date order.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString () + " ,";
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 // An empty bales box leaves the count as it was and writes nothing to the log
