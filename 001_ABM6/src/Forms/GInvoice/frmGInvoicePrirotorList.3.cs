@@ -373,11 +373,14 @@ namespace ABM_6.Forms.GInvoice
                 DataGridViewRow rw = new DataGridViewRow();
                 rw = dataGridView1.CurrentRow;
                 intRow = rw.Index;
-                // The last row is treated as the blank new-row, so selecting it keeps the earlier
-                // GvId, which is 0 after any previous update.
+                // The last row is treated as the blank new-row, so selecting it opens nothing.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 frmUpdateLRNo obj = new frmUpdateLRNo();
                 obj.SaveFlag = "Edit";
@@ -453,6 +456,7 @@ namespace ABM_6.Forms.GInvoice
                 else ofrm.EnterKeyPressed = false;
                 ofrm.ShowDialog();
                 item = ofrm.SelItem;
+                ofrm.Dispose();
                 // item is read from SelItem with no null check, so closing the list without a
                 // choice would throw. The catch then shows and logs the error.
                 txtTransport.Text = item.Text;
