@@ -534,11 +534,11 @@ namespace ABM_6.Forms.GInvoice
                         // the fallback. Placeholders are matched case-sensitively.
                         string LstMsg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", msg1);
                         string strMsg = values0[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool flag = true;
-                        // Copies the text before each "@" as it is, then swaps in the token.
-                        // @Invno, @Invdate and @invamt are recognised only when a space follows
-                        // them. @Cmpname is replaced only when it is the last thing left in the
-                        // template.
+                        bool flag = LstMsg.Contains("@");
+                        // Copies the text before each "@" as it is, then swaps in the token, which
+                        // runs up to the next space or to the end of the template. @Cmpname is
+                        // replaced only when it is the last thing left in the template; any other
+                        // unknown token is copied as it stands.
                         while (flag == true)
                         {
                             String SBuild;
@@ -547,6 +547,7 @@ namespace ABM_6.Forms.GInvoice
                             strMsg = strMsg + SBuild;
                             LstMsg = LstMsg.Substring(Inival);
                             int Space = LstMsg.IndexOf(" ");
+                            if (Space < 0) Space = LstMsg.Length;
                             // For example, "@Invno dated ..." has its space at 6, so SBuild is
                             // "@Invno". The remainder, starting at the space, keeps that space for
                             // the next segment.
@@ -568,6 +569,11 @@ namespace ABM_6.Forms.GInvoice
                                     strMsg = strMsg + values1[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     LstMsg = LstMsg.Substring(Space);
                                 }
+                                else if (LstMsg != "@Cmpname")
+                                {
+                                    strMsg = strMsg + SBuild;
+                                    LstMsg = LstMsg.Substring(Space);
+                                }
                                 // Checked again after a replacement so that a trailing company
                                 // name right after the last token is taken in the same pass.
                                 if (LstMsg == "@Cmpname")
@@ -584,8 +590,11 @@ namespace ABM_6.Forms.GInvoice
                                     strMsg = strMsg + Program.CmpName.ToString();
                                 }
                             }
+                            // Loops again while any "@" remains; the text after the last token is
+                            // added below.
                             flag = LstMsg.Contains("@");
                         }
+                        strMsg = strMsg + LstMsg;
                         string exePath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only in the same pass that creates SMS. The file
                         // itself is written straight into SMS.
