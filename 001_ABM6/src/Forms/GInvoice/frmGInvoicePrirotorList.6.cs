@@ -827,7 +827,7 @@ namespace ABM_6.Forms.GInvoice
         }
         /// <summary>
         /// Parameter-based agent summaries. The "reference" check applies only when reference rows
-        /// are shown and the list type text is exactly "Agent summaryNew".
+        /// are shown and the list type text is exactly "Agent Summary".
         /// </summary>
         private void Print_AgentWiseCustSumaryNew()
         {
@@ -846,7 +846,7 @@ namespace ABM_6.Forms.GInvoice
 
                             if (dataGridView1.Rows[i].Visible)
                             {
-                                if ((listype == "Agent summaryNew"))
+                                if ((listype == "Agent Summary"))
                                 {
                                     if (dataGridView1[5, i].Value != null)
                                     {
