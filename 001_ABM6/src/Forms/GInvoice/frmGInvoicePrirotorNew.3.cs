@@ -303,7 +303,7 @@ namespace ABM_6.Forms.GInvoice
      }
      num9 = (num3 * num8 / 100.0);
      num9 = Math.Round(num9, 2, MidpointRounding.AwayFromZero);
-     this.dataGridView1[50, rowindex].Value = num9.ToString();
+     this.dataGridView1[51, rowindex].Value = num9.ToString();
      // The tax total adds the already-rounded parts and is rounded again. CGST 25.00 plus SGST
      // 25.00 gives 50.00 in column 52, and the line total in column 55 is 1050.00.
      double num19 = num5 + num7 + num9;
@@ -315,8 +315,12 @@ namespace ABM_6.Forms.GInvoice
      this.blnGridChanged = true;
     }
    }
-   catch (Exception)
+   catch (Exception ex)
    {
+    this.blnGridChanged = true;
+    this.LogMessage = "Err ~ " + base.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+    MessageBox.Show(this.LogMessage);
+    Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
    }
   }
   private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -463,9 +467,11 @@ namespace ABM_6.Forms.GInvoice
     Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
    }
   }
+  private bool blnFormActivated;
   /// <summary>
-  /// This runs on every activation, not only the first. Each time, it reapplies the theme and
-  /// rights, re-adds the columns and clears the controls.
+  /// This runs on every activation and reapplies the theme, rights and settings. The columns are
+  /// added, the controls cleared and the sales-account prompt shown on the first activation only,
+  /// so an invoice being entered or edited is kept when the form regains focus.
   /// </summary>
   private void frmGInvoicePrirotorNew_Activated(object sender, EventArgs e)
   {
@@ -475,10 +481,15 @@ namespace ABM_6.Forms.GInvoice
     AmiTheme2016.ApplyTheme(this);
     Program.oGlobal.UserStatus(this, Program.LstUserRights);
     base.CancelButton = this.btnCancel;
-    this.AddColumns();
-    this.Clear_Controls();
-    // An empty sales list only raises a prompt; the form still opens.
-    if (this.cmbSales.Items.Count == 0)
+    bool blnFirstActivation = !this.blnFormActivated;
+    this.blnFormActivated = true;
+    if (blnFirstActivation)
+    {
+     this.AddColumns();
+     this.Clear_Controls();
+    }
+    // An empty sales list only raises a prompt, on the first activation; the form still opens.
+    if (this.cmbSales.Items.Count == 0 && blnFirstActivation)
     {
      MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
     }
