@@ -160,7 +160,12 @@ namespace ABM_6.Forms.GInvoice
                             alstAgent.SelId = int.Parse(dt.Rows[0]["AD_AgentId1"].ToString());
                             alstAgent.SelText = dt.Rows[0]["SubAgent"].ToString(); ;
                         }
-                        alstTransport.SelId = int.Parse(dt.Rows[0]["AD_TransportId"].ToString());
+                        else
+                        {
+                            alstAgent.SelId = 0;
+                            alstAgent.SelText = "";
+                        }
+                        alstTransport.SelId = dt.Rows[0]["AD_TransportId"].ToString() != "" ? int.Parse(dt.Rows[0]["AD_TransportId"].ToString()) : 0;
                         alstTransport.SelText = dt.Rows[0]["TransportName"].ToString();
                         txtTransport.Text = dt.Rows[0]["AD_Transport"].ToString();
                         txtDeliveryAt.Text = "";
@@ -175,6 +180,10 @@ namespace ABM_6.Forms.GInvoice
                         {
                             txtAgentComPer.Text = dt.Rows[0]["AD_Comm"].ToString();
                         }
+                        else
+                        {
+                            txtAgentComPer.Text = "";
+                        }
                         if (dt.Rows[0]["AD_CreditDays"] != null && dt.Rows[0]["AD_CreditDays"].ToString() != "")
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
@@ -185,18 +194,29 @@ namespace ABM_6.Forms.GInvoice
                         chkIsIGST.Checked = Convert.ToBoolean(dt.Rows[0]["AD_IsExportIGST"].ToString());
                         if (dt.Rows[0]["AD_Discount"]!=null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit keep their old values when the
-                            // field is empty, so values from the previously picked customer can
-                            // carry over.
+                            // Discount, ClosingBal and CreaditLimit fall back to zero when the
+                            // field is empty.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
+                        }
+                        else
+                        {
+                            Discount = 0;
                         }
                         if (dt.Rows[0]["AB_Closing"] != null && dt.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dt.Rows[0]["AB_Closing"].ToString());
                         }
+                        else
+                        {
+                            ClosingBal = 0;
+                        }
                         if (dt.Rows[0]["AD_CreditLimit"] != null && dt.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dt.Rows[0]["AD_CreditLimit"].ToString());
+                        }
+                        else
+                        {
+                            CreaditLimit = 0;
                         }
                         cmbRegisterd.Text = dt.Rows[0]["AD_GSTType"].ToString();
                         txtDiscper.Text = Discount.ToString();
