@@ -336,6 +336,7 @@ namespace ABM_6.Forms.GInvoice
                         txtPcs.Text = frm.lstInvoiceTran[0].Pcs__IT_Pcs.ToString();
                     }
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -409,9 +410,9 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataTable dt = new DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable(alstcustomerNew.SelId, ref dt);
+                if (dt.Rows.Count == 0) return;
                 String str;
-                // This reads row 0 without checking the row count, so an account id with no detail
-                // row throws, and the event handler has no catch.
+                // Row 0 is read only when the account has a detail row.
                 str = (dt.Rows[0]["AD_Remarks"].ToString());
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
@@ -430,6 +431,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 DataTable dt = new DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable(alstAgent.SelId, ref dt);
+                if (dt.Rows.Count == 0) return;
                 String str;
                 str = (dt.Rows[0]["AD_Remarks"].ToString());
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
