@@ -344,8 +344,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -360,7 +363,7 @@ namespace ABM_6.Forms.GInvoice
             
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != 8 && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != 8 && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
@@ -463,6 +466,7 @@ namespace ABM_6.Forms.GInvoice
                 if (alstItem.SelGroupId.ToString() == Program.oGlobal.GSTChargesGroup.ToString())
                 {
                     pcs = 1;
+                    mtrs = 1;
                 }
                 // "PCS" multiplies the rate by pieces. Any other unit multiplies it by metres. For
                 // example, rate 12.5 and 3 pieces give 37.50. The result is rounded to 2 places,
