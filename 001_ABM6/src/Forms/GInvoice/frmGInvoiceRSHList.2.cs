@@ -761,7 +761,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     DialogResult result = MessageBox.Show("Amount Received against this bill." +
                         System.Environment.NewLine + "  You Want Edit This Record", "Question", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
-                    if (result == DialogResult.No)
+                    if (result == DialogResult.Yes)
                     {
                     }
                     else
