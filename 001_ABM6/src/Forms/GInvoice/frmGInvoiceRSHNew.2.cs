@@ -87,19 +87,19 @@ namespace ABM_6.Forms.GInvoice
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
                 if (ObjInvoice.ChallanNo__IM_ChallanNo.ToString().Trim() != "")
                 {
-                    // The challan date is formatted as dd/MM/yyyy and parsed back, which drops the
+                    // The challan date keeps only the date part, which drops the
                     // time of day. It is set only when a challan number is entered; otherwise the
                     // earlier value stays.
-                    ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString()+ " ,";
                 }
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 // The LR date is stored only when an LR number is given, by the same date-only
-                // round trip as the challan date.
+                // step as the challan date.
                 if (ObjInvoice.LRNo__IM_LRNo.ToString().Trim() != "")
                 {
-                    ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                 }
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
@@ -141,7 +141,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = alstQuality.SelId;
@@ -248,26 +248,26 @@ namespace ABM_6.Forms.GInvoice
                         {
                             objInvoiceDetail.Desc4__IT_Desc4 = dataGridView1[23, i].Value.ToString();
                         }
-                        if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != " ")
+                        if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString().Trim() != "")
                         {
                             objInvoiceDetail.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         }
                         // Cut and Mtrs are both filled from column 29, so the two always hold the
                         // same value for a line built here.
-                        if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != " ")
+                        if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString().Trim() != "")
                         {
                             objInvoiceDetail.Cut__IT_Cut = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                             objInvoiceDetail.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
-                        if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString() != " ")
+                        TransactionLogString = TransactionLogString + " PCS : " + Convert.ToString(dataGridView1[28, i].Value) + " ,";
+                        if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString().Trim() != "")
                         {
                             objInvoiceDetail.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
                         // Rate type and the total in column 35 are read with no empty check, so
                         // each item row needs values in them.
                         objInvoiceDetail.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
-                        if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != " ")
+                        if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString().Trim() != "")
                         {
                             objInvoiceDetail.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         }
