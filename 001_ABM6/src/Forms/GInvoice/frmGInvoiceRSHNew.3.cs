@@ -208,7 +208,7 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
                 alstcustomerNew.Focus();
-                Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
+                Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception Ex)
             {
@@ -641,6 +641,8 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 IntRow = -1;
+                Flag = "N";
+                btnAdd.Text = "&Add";
                 txtPcs.Text = "";
                 alstItem.Clear();
                 txtMtrs.Text = "";
