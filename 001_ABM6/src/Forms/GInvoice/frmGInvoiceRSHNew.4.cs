@@ -383,7 +383,7 @@ namespace ABM_6.Forms.GInvoice
                         this.txtInvNo.Focus();
                         return;
                     }
-                    else if (longNewId > 1)
+                    else if (longNewId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -425,7 +425,10 @@ namespace ABM_6.Forms.GInvoice
                 string strPrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "InvoiceD");
                 // The print prompt appears only when the PrintFlag setting is anything other than
                 // "F". With no setting at all the default is "F", so nothing is printed.
-                Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                if (Flag != "F")
+                {
+                    Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                }
                 if (Flag != "F")
                 {
                     dlgResult = MessageBox.Show("Do You want to Print Invoice ? ", " ", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
