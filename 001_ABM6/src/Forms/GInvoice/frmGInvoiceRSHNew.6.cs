@@ -703,9 +703,11 @@ namespace ABM_6.Forms.GInvoice
                 int rowIndex = oCell.RowIndex;
                 // Key filters are attached only when the column is 34, the row is the last one, or
                 // column 10 is not "I". Column 3 accepts any key, and column 34 accepts digits
-                // through CheckKeyDigitForInvoice. Each time the editor is shown, another handler
-                // is added to the reused editing control. Column 10 must not be null on other
+                // through CheckKeyDigitForInvoice. Handlers added to the reused editing control
+                // are removed first each time the editor is shown. Column 10 must not be null on other
                 // rows, or ToString throws.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if ((columIndex == 34 || rowIndex == iRows - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I"))
                 {
                     if (columIndex == 3)
@@ -837,7 +839,7 @@ namespace ABM_6.Forms.GInvoice
             // list.
             alstQuality.GrpNo = Program.oGlobal.BagGroup + "," + Program.oGlobal.ProductGroup;
             alstQuality.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstQuality.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
         /// <summary>
