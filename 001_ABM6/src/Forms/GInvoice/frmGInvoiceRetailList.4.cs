@@ -482,9 +482,9 @@ namespace ABM_6.Forms.GInvoice
                 // The name is made from the company code, a timestamp to the second and the
                 // invoice number, e.g. "1_20240105_093012_55.csv". Two sends for the same invoice
                 // within one second, for instance to two mobiles, produce the same name and
-                // FileMode.Create overwrites the first file.
+                // FileMode.Append adds the second line to that file.
                 string file = strPath + "SMS" + "\\Outbox" + "\\" + Program.CmpCode.ToString() + "_" + strfileName + "_" + InvNo+".csv";
-                FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(file, FileMode.Append, FileAccess.Write);
                 StreamWriter m_streamWriter = new StreamWriter(fs);
                 #endregion
                 Desc = Number + "," + Desc;
