@@ -300,11 +300,14 @@ namespace ABM_6.Forms.GInvoice
                     if (GvId > 0)
                     {
                         DataRow[] R1 = dt.Select("IM_Id = " + GvId.ToString() + "");
-                        // Select returns an empty array if the id is no longer in the table. Any
-                        // exception in this method ends it silently through the empty catch,
-                        // leaving later rows uncoloured and totals unset.
-                        intRow = dt.Rows.IndexOf(R1[0]);
-                        dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        // Select returns an empty array if the id is no longer in the table; the
+                        // selection is then not restored. Any other exception in this method ends
+                        // it through the catch below, which shows and logs the error.
+                        if (R1.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(R1[0]);
+                            dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -313,8 +316,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
