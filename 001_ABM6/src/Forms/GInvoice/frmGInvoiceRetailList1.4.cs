@@ -508,7 +508,7 @@ namespace ABM_6.Forms.GInvoice
                         withAddress = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if ((PrintFlag == "Invoice") && (reportname == "T"))
                     {
                         // One staging row is inserted per copy type (for example Original and
                         // Duplicate) for each invoice, so the report prints each copy.
@@ -542,9 +542,13 @@ namespace ABM_6.Forms.GInvoice
                         frmrptView.ReportName = "ChallanNew.rpt";
                         reportname = "ChallanNew.rpt";
                     }
+                    else if ((PrintFlag == "Invoice") && (reportname != "T"))
+                    {
+                            frmrptView.ReportName = reportname;
+                    }
                     else
                     {
-                            // For invoices the report file always comes from ReportNameInvoice[0],
+                            // Otherwise the report file comes from ReportNameInvoice[0],
                             // which is set by the multi-type dialog, in this call or an earlier
                             // one.
                             frmrptView.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
@@ -822,7 +826,7 @@ namespace ABM_6.Forms.GInvoice
                             // space, so "@Invno dated" yields "@Invno".
                             int isp = Fileptah.IndexOf(" ");
 
-                            // A placeholder must be followed by a space to be recognised. The
+                            // A placeholder followed by a space is handled here. The
                             // space is kept in Fileptah and becomes the start of the next literal
                             // piece.
                             if (isp > 0)
@@ -843,8 +847,17 @@ namespace ABM_6.Forms.GInvoice
                                     action = action + objinvoiceL[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     Fileptah = Fileptah.Substring(isp);
                                 }
-                                // The company name is only recognised as the final token, with
-                                // nothing after it, because this compares the whole remainder.
+                                else if (temp == "@Cmpname")
+                                {
+                                    action = action + Program.CmpName.ToString() + " ";
+                                    Fileptah = Fileptah.Substring(isp);
+                                }
+                                else
+                                {
+                                    action += temp;
+                                    Fileptah = Fileptah.Substring(isp);
+                                }
+                                // A company name that is the whole remainder is substituted here.
                                 if (Fileptah == "@Cmpname")
                                 {
                                     Fileptah = "";
@@ -853,12 +866,32 @@ namespace ABM_6.Forms.GInvoice
                             }
                             else
                             {
-                                // With no space left, the remainder is substituted only when it is
-                                // exactly "@Cmpname". Any other trailing token stays in Fileptah.
+                                // With no space left, the remainder is the final token. A known
+                                // placeholder is substituted and any other text is copied as it is.
                                 if (Fileptah == "@Cmpname")
                                 {
                                     Fileptah = "";
                                     action += Program.CmpName.ToString();
+                                }
+                                else if (Fileptah == "@Invno")
+                                {
+                                    Fileptah = "";
+                                    action += objinvoiceL[i].InvoiceNumber__IM_InvoiceNo.ToString();
+                                }
+                                else if (Fileptah == "@Invdate")
+                                {
+                                    Fileptah = "";
+                                    action += objinvoiceL[i].Date__IM_Date.ToShortDateString();
+                                }
+                                else if (Fileptah == "@invamt")
+                                {
+                                    Fileptah = "";
+                                    action += objinvoiceL[i].BillAmt__IM_BillAmt.ToString();
+                                }
+                                else
+                                {
+                                    action += Fileptah;
+                                    Fileptah = "";
                                 }
                             }
 
