@@ -470,15 +470,15 @@ namespace ABM_6.Forms.GInvoice
                 string _FileDat1, fullpath;
                 // The timestamp is to the second, e.g. 20240105_143207. Two texts for the same
                 // invoice sent within one second, such as to two numbers, share a file name, and
-                // FileMode.Create lets the later one overwrite the earlier.
+                // FileMode.Append adds the later line to that file.
                 _FileDat1 = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory already ends with a separator, which is why this path leaves out
                 // the leading backslash used in the directory checks above.
                 fullpath = _BasePath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + _FileDat1 + "_" + InvNo + ".csv";
 
-                System.IO.FileStream fs = new System.IO.FileStream(fullpath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream fs = new System.IO.FileStream(fullpath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter m_streamWriter = new System.IO.StreamWriter(fs);
-                // One CSV line per file: the number, then the template text as passed in, not the
+                // One CSV line per send: the number, then the template text as passed in, not the
                 // expanded message.
                 Desc = Number + "," + Desc;
                 m_streamWriter.WriteLine(Desc);
@@ -767,9 +767,9 @@ namespace ABM_6.Forms.GInvoice
                     {
                         strMsg2 += (amicompanyfooter == "*T*" ? "*" + Program.CmpName + "*" : amicompanyfooter);
                     }
-                    // CRLF becomes %0a so the line breaks survive inside the URL. No other
-                    // characters are encoded, so text with & or # would cut the message short.
-                    strMsg2 = strMsg2.Replace("\r\n", "%0a");
+                    // CRLF becomes an encoded line feed so the line breaks survive inside the URL,
+                    // and the whole text is encoded as a URL parameter value.
+                    strMsg2 = Uri.EscapeDataString(strMsg2.Replace("\r\n", "\n"));
                     string strSMSWhatAspp = "";
                     int cntm = 0;
                     // Only numbers flagged 'T' on the account get a chat, and only the first
