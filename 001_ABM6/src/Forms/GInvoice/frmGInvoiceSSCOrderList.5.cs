@@ -113,7 +113,7 @@ namespace ABM_6.Forms.GInvoice
 
                     // For invoices, one report row set is inserted per chosen copy type. For
                     // example, 2 invoices with Original and Duplicate selected make 4 inserts.
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && Name.ToString() == "T")
                     {
                         for (int x = 0; x < itemType.Length; x++)
                         {
@@ -149,11 +149,14 @@ namespace ABM_6.Forms.GInvoice
                         objReport.ReportName = "ChallanNew.rpt";
                         path = "ChallanNew.rpt";
                     }
+                    else if (PrintFlag == "Invoice" && Name.ToString() != "T")
+                    {
+                        objReport.ReportName = path;
+                    }
                     else
                     {
                         // Any other PrintFlag uses the first report name, which comes from the
-                        // copy-type dialog. In the combo-box branch, ReportNameInvoice keeps
-                        // whatever value it held before.
+                        // copy-type dialog. The combo-box branch keeps the path chosen above.
                         objReport.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         path = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -421,12 +424,17 @@ namespace ABM_6.Forms.GInvoice
                         // The template is consumed left to right. Each pass copies the literal
                         // text up to the next "@" into msg, then replaces one placeholder token
                         // with its invoice value and drops that token from the template. The loop
-                        // ends once no "@" is left in what remains.
+                        // ends once the template is used up; text with no "@" left is copied as it is.
                         while (loop == true)
                         {
                             console = "";
                             int ind;
                             ind = sms.IndexOf("@");
+                            if (ind < 0)
+                            {
+                                msg = msg + sms;
+                                break;
+                            }
                             console = sms.Substring(0, ind);
                             msg = msg + console;
                             sms = sms.Substring(ind);
@@ -452,6 +460,11 @@ namespace ABM_6.Forms.GInvoice
                                     msg = msg + l1[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     sms = sms.Substring(ind1);
                                 }
+                                else if (console == "@Cmpname")
+                                {
+                                    msg = msg + Program.CmpName.ToString() + " ";
+                                    sms = sms.Substring(ind1);
+                                }
                                 // After a middle token is replaced, the rest of the template may
                                 // be just "@Cmpname". It is checked here so the company name is
                                 // appended in the same pass and the loop can stop.
@@ -469,7 +482,12 @@ namespace ABM_6.Forms.GInvoice
                                     msg = msg + Program.CmpName.ToString();
                                 }
                             }
-                            loop = sms.Contains("@");
+                            if (sms.Length > 0 && sms[0] == '@')
+                            {
+                                msg = msg + sms.Substring(0, 1);
+                                sms = sms.Substring(1);
+                            }
+                            loop = sms != "";
                         }
                         
                         string path = AppDomain.CurrentDomain.BaseDirectory;
@@ -622,7 +640,7 @@ namespace ABM_6.Forms.GInvoice
 
                 string strYesNo = "";
                 // The flag value is read from the grid row intRow. In the ticked-row branch,
-                // intRow is not set here and keeps its earlier value.
+                // Get_Selected_Invoices set intRow to the row of the ticked invoice.
                 strYesNo = dataGridView1["IM_RcvdChallan", intRow].Value.ToString();
                 // The current value of the flag is passed to the update, not a toggled one.
                 Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId,  strYesNo);
