@@ -147,9 +147,9 @@ namespace ABM_6.Forms.GInvoice
                         txtInvNo.Focus();
                         return;
                     }
-                    // An update counts as successful only when Save returns more than 1. A return
-                    // value of 1 falls into the failure message.
-                    if (RId > 1)
+                    // An update counts as successful only when Save returns more than 0. A return
+                    // value of 0 falls into the failure message.
+                    if (RId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -185,9 +185,9 @@ namespace ABM_6.Forms.GInvoice
                 // "Challan-Double" choose the challan layouts, and any other value prints the
                 // invoice.
                 string ChPrint = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "InvoiceD");// PrintFlag => Print1 & Print2
-                // This overwrites StrPrn from the save result. Whether the print prompt appears
-                // depends only on the INI value, and the default "F" means no prompt.
-                StrPrn = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F");
+                // After a successful save, StrPrn is replaced by the INI value. The print prompt
+                // then depends on the INI value, and the default "F" means no prompt.
+                if (StrPrn != "F") { StrPrn = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "F"); }
                 if (StrPrn != "F")
                 {
                     drst = MessageBox.Show("Do You want to Print  ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
