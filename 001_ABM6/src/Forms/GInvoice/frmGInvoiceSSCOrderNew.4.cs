@@ -14,9 +14,11 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceSSCOrderNew : Form
     {
+        private bool blnColumnsAdded = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first, so the columns, cleared controls and focus
-        /// are applied again each time the form comes back to the front.
+        /// Runs on every activation. The columns are added and the controls cleared only on the
+        /// first; the rest, including focus, is applied again each time the form comes back to the front.
         /// </summary>
         private void frmGInvoiceSSCOrderNew_Activated(object sender, EventArgs e)
         {
@@ -26,8 +28,12 @@ namespace ABM_6.Forms.GInvoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnColumnsAdded)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnColumnsAdded = true;
+                }
                 Fill_PrintPreview_CheckBox();
                 // CustmoreFlag "T" locks the customer while editing, so an existing invoice cannot
                 // move to another customer. New invoices always start on the customer list.
