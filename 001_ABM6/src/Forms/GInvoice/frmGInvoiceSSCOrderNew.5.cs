@@ -78,8 +78,11 @@ namespace ABM_6.Forms.GInvoice
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
@@ -125,6 +128,11 @@ namespace ABM_6.Forms.GInvoice
                     cmbSales.DisplayMember = "AM_AccName";
                     cmbSales.ValueMember = "AM_AccId";
                     cmbSales.DataSource = Db2;
+                }
+                else
+                {
+                    cmbSales.DataSource = null;
+                    return;
                 }
 
                 // A configured default GST sales account is preferred. If no such account is set,
