@@ -508,6 +508,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrmAList.EnterKeyPressed = false;
                 ofrmAList.ShowDialog();
                 oitem = ofrmAList.SelItem;
+                ofrmAList.Dispose();
 
                 // If the list closes with no selection and SelItem is null, this throws. The catch
                 // then shows the error and the text is left unchanged.
@@ -576,6 +577,7 @@ namespace ABM_6.Forms.GInvoice
                     ofrmAList.EnterKeyPressed = false;
                 ofrmAList.ShowDialog();
                 oitem = ofrmAList.SelItem;
+                ofrmAList.Dispose();
 
                 // As with the party list, a null selection reaches the catch and leaves the text
                 // unchanged.
