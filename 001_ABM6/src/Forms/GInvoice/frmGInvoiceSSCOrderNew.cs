@@ -263,10 +263,10 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
             }
             ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-            // The date is formatted as dd/MM/yyyy and parsed back, so only the date part is kept.
+            // Only the date part of the picker value is kept.
             // For example, 14:35 on a given day becomes midnight of that day. The challan, LR and
             // order dates below are stripped the same way.
-            ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+            ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
             MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
             // The haste Id text is converted to an int here. The haste name is copied along with
             // it for logging and display.
@@ -275,11 +275,11 @@ namespace ABM_6.Forms.GInvoice
             ObjInvoice.HasteName = alstHaste.SelText.ToString();
             MasterLogString = MasterLogString + " Haste Name : " + ObjInvoice.HasteName + " ,";
             ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text.ToString();
-            ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+            ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
             MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-            ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+            ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
             MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
-            ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+            ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
             ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
             MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
             // A blank commission field leaves the commission value as it already was on
