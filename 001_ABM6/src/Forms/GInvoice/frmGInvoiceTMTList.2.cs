@@ -298,7 +298,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 D = "01" + "/" + Mon + "/" + Yer;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(D);
+                            amPeriod.FromDate = DateTime.ParseExact(D, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -695,7 +695,7 @@ namespace ABM_6.Forms.GInvoice
                 // April-to-March year. The first four characters of Year1 give the start year, and
                 // characters 5 to 8 of CurrentYear give the end year. A Year value that is not a
                 // number throws.
-                int d1 = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "F"));
+                int d1 = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "1"));
                 if (d1 == 1)
                 {
                     dtF = amPeriod.FromDate;
