@@ -78,8 +78,8 @@ namespace ABM_6.Forms.GInvoice
 
 
                    
-                    // The footer defaults to "T" when the key is missing, and that value is then
-                    // appended as footer text; only "F" turns the footer off.
+                    // The footer defaults to "T" when the key is missing, which appends the company
+                    // name; only "F" turns the footer off, and any other value is appended as is.
                     string IncFooterData = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "amicompanyfooter", "T");
                     if (IncFooterData != "F")
                         sendWHatsappMsg = sendWHatsappMsg + "*" + (IncFooterData == "T" ? Program.CmpName : IncFooterData) + "*";
@@ -304,11 +304,11 @@ namespace ABM_6.Forms.GInvoice
                 string CrDate = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // The name is company code, stamp and invoice number. Two sends for the same
                 // invoice within one second, such as its several mobile numbers, share a name, and
-                // FileMode.Create leaves only the last one.
+                // FileMode.Append keeps each of them as its own line.
                 string filePath = OutBoxPath + @"SMS\" + @"Outbox\" + Program.CmpCode.ToString() + "_" + CrDate + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
-                // The single CSV line is the number followed by the template text.
+                // Each CSV line is the number followed by the template text.
                 Desc = Number + "," + Desc;
                 sw.WriteLine(Desc);
                 sw.Close();
