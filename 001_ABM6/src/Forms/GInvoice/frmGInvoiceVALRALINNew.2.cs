@@ -202,8 +202,11 @@ namespace ABM_6.Forms.GInvoice
                     cmbtaxtype.SelectedValue = CompID;
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
