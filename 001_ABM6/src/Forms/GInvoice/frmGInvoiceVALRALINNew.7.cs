@@ -34,8 +34,8 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
         {
-            // Any failure is swallowed, so the boxes keep whatever was set before it, at worst the
-            // zeros below.
+            // Any failure is shown and logged, and the boxes keep whatever was set before it, at
+            // worst the zeros below.
             try
             {
                 // All three rates start at zero, so a tax code with no matching band, or no
@@ -103,8 +103,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage); ;
             }
         }
 
