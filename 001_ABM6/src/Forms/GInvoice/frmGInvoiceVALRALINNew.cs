@@ -140,9 +140,8 @@ namespace ABM_6.Forms.GInvoice
 				}
 
 				ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-				// Formatting to "dd/MM/yyyy" and parsing back drops the time of day. The parse
-				// uses the current culture, so it relies on the culture reading day before month.
-				ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+				// Taking only the date part drops the time of day.
+				ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 			    
@@ -162,9 +161,9 @@ namespace ABM_6.Forms.GInvoice
 					MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
 				}           
 
-				ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+				ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 				MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-				ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+				ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 				MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 				ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
 				MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -300,7 +299,7 @@ namespace ABM_6.Forms.GInvoice
 							objTransaction.StockQty__IT_StockQty = objTransaction.Mtrs__IT_Mtrs;
 
 							objTransaction.RateType__IT_RateType = "M";
-							if (dataGridView1[34, rowIndex].Value != null && dataGridView1[34, rowIndex].Value.ToString() != " ")
+							if (dataGridView1[34, rowIndex].Value != null && dataGridView1[34, rowIndex].Value.ToString() != "")
 							{
 								objTransaction.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, rowIndex].Value.ToString());
 							}
