@@ -122,9 +122,8 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to a date string and parsing it back keeps only the date and drops
-                // the time of day.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part keeps only the date and drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -142,9 +141,9 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -239,7 +238,7 @@ namespace ABM_6.Forms.GInvoice
                             }
                             // The cut is always stored as 4.5, whatever the grid holds.
                             objInvoiceTransaction.Cut__IT_Cut = 4.5;
-                            TransactionLogString += " PCS : " + dataGridView1[28, j].Value.ToString() + " ,";
+                            TransactionLogString += " PCS : " + Convert.ToString(dataGridView1[28, j].Value) + " ,";
                             if (dataGridView1[33, j].Value != null && dataGridView1[33, j].Value.ToString() != " ")
                             {
                                 objInvoiceTransaction.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, j].Value.ToString());
@@ -248,7 +247,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 objInvoiceTransaction.StockQty__IT_StockQty = Convert.ToDouble(dataGridView1[32, j].Value.ToString());
                             }
-                            TransactionLogString += " Qty : " + dataGridView1[33, j].Value.ToString() + " ,";
+                            TransactionLogString += " Qty : " + Convert.ToString(dataGridView1[33, j].Value) + " ,";
                             objInvoiceTransaction.RateType__IT_RateType = dataGridView1[31, j].Value.ToString();
                             if (dataGridView1[34, j].Value != null && dataGridView1[34, j].Value.ToString() != " ")
                             {
