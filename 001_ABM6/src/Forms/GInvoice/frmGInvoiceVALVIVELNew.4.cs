@@ -366,6 +366,10 @@ namespace ABM_6.Forms.GInvoice
                 alstcustomerNew.Focus();
 
 
+                if (result1 <= 0)
+                {
+                    return;
+                }
                 // The value returned by Save is passed on as the id of the invoice to print.
                 long Id = result1;
                 string strShowMsg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "PrintFlag", "InvoiceD");
