@@ -99,8 +99,10 @@ namespace ABM_6.Forms.GInvoice
                 int rowCount = dataGridView1.Rows.Count;
                 int columnIndex = currentCell.ColumnIndex;
                 int rowIndex = currentCell.RowIndex;
-                // DataGridView reuses one editing control, so each += adds another KeyPress
-                // handler on top of those added before.
+                // DataGridView reuses one editing control, so the KeyPress handlers added before
+                // are removed first.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (columnIndex == 34 || rowIndex == rowCount - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
                     if (columnIndex == 3)
