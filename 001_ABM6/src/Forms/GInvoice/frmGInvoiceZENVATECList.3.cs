@@ -201,12 +201,15 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog SD1;
                         SD1 = new SaveFileDialog();
                         SD1.Title = "Save PDF Files";
-                        // If the dialog is cancelled, FileName stays empty and the report is still
-                        // sent with that empty name. When it is accepted, ".pdf" is always
-                        // appended, so a name that already ends in ".pdf" gets it twice.
+                        // If the dialog is cancelled, nothing is sent. When it is accepted, ".pdf" is
+                        // appended unless the name already ends with it.
                         if (SD1.ShowDialog() == DialogResult.OK)
                         {
-                            leFileName1 = SD1.FileName + ".pdf";
+                            leFileName1 = SD1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SD1.FileName : SD1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objReport.FileName = leFileName1;
                         objReport.blnwhatapp = true;
@@ -247,7 +250,11 @@ namespace ABM_6.Forms.GInvoice
                         SD1.Title = "Save PDF Files";
                         if (SD1.ShowDialog() == DialogResult.OK)
                         {
-                            leFileName1 = SD1.FileName + ".pdf";
+                            leFileName1 = SD1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SD1.FileName : SD1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objReport.FileName = leFileName1;
                         objReport.blnwhatapp = true;
