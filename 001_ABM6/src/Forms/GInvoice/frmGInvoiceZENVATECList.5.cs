@@ -55,9 +55,9 @@ namespace ABM_6.Forms.GInvoice
             {
                 Report.InvoiceFlag = "0";
             }
-            // This if/else is separate from the check above, so any text other than
+            // This if/else continues the check above, so any text other than "Invoice" or
             // "ExportInvoice" ends up in the else branch and gets the flag set there.
-            if (cmbPrintList.Text == "ExportInvoice")
+            else if (cmbPrintList.Text == "ExportInvoice")
             {
                 Report.InvoiceFlag = "ExportInvoice";
             }
@@ -175,10 +175,13 @@ namespace ABM_6.Forms.GInvoice
                     ss1.Title = "Save PDF Files";
                     if (ss1.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always added to the chosen name, so typing "bill.pdf" gives
-                        // "bill.pdf.pdf". If the dialog is cancelled, the path stays empty and is
-                        // still passed to the viewer.
-                        path = ss1.FileName + ".pdf";
+                        // ".pdf" is added to the chosen name unless it already ends with it. If
+                        // the dialog is cancelled, nothing is sent.
+                        path = ss1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? ss1.FileName : ss1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     Invoice_Invoice.FileName = path;
                     Invoice_Invoice.blnwhatapp = true;
@@ -228,7 +231,11 @@ namespace ABM_6.Forms.GInvoice
                     ss1.Title = "Save PDF Files";
                     if (ss1.ShowDialog() == DialogResult.OK)
                     {
-                        path = ss1.FileName + ".pdf";
+                        path = ss1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? ss1.FileName : ss1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     Invoice_Invoice.FileName = path;
                     Invoice_Invoice.blnwhatapp = true;
@@ -279,7 +286,11 @@ namespace ABM_6.Forms.GInvoice
                     ss1.Title = "Save PDF Files";
                     if (ss1.ShowDialog() == DialogResult.OK)
                     {
-                        path = ss1.FileName + ".pdf";
+                        path = ss1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? ss1.FileName : ss1.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     Invoice_Invoice.FileName = path;
                     Invoice_Invoice.blnwhatapp = true;
@@ -582,7 +593,11 @@ namespace ABM_6.Forms.GInvoice
                 ss1.Title = "Save PDF Files";
                 if (ss1.ShowDialog() == DialogResult.OK)
                 {
-                    path = ss1.FileName + ".pdf";
+                    path = ss1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? ss1.FileName : ss1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 Revised_Challan.FileName = path;
                 Revised_Challan.blnwhatapp = true;
