@@ -142,9 +142,13 @@ namespace ABM_6.Forms.GInvoice
                     file.Title = "Save PDF Files";
                     if (file.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always appended to the chosen name. A cancelled dialog leaves
-                        // FileName empty and still goes on to the WhatsApp send.
-                        filePath = file.FileName + ".pdf";
+                        // ".pdf" is appended unless the chosen name already ends with it. A
+                        // cancelled dialog stops here without sending.
+                        filePath = file.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? file.FileName : file.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     frmRpt.FileName = filePath;
 
@@ -296,7 +300,11 @@ namespace ABM_6.Forms.GInvoice
                         file.Title = "Save PDF Files";
                         if (file.ShowDialog() == DialogResult.OK)
                         {
-                            filePath = file.FileName + ".pdf";
+                            filePath = file.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? file.FileName : file.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         frmRpt.FileName = filePath;
 
@@ -560,12 +568,13 @@ namespace ABM_6.Forms.GInvoice
             dgRow = dataGridView1.CurrentRow;
             intRow = dgRow.Index;
 
-            // On the trailing new-entry row GvId is not read from the grid and keeps whatever
-            // value it already had.
+            // The trailing row holds no invoice, so nothing is opened there.
             if (intRow != (dataGridView1.Rows.Count - 1))
             {
             GvId = Int64.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
             }
+            else
+            { return; }
 
             ABM_6.Forms.Invoice.frmUpdateLRNo objfrmUpdateLRNo = new ABM_6.Forms.Invoice.frmUpdateLRNo();
             objfrmUpdateLRNo.SaveFlag = "Edit";
