@@ -557,12 +557,20 @@ namespace ABM_6.Forms.GInvoice
                         {
                             DetSms.CustRefNo = dataGridView1["IM_CustRefNo", i].Value.ToString();
                         }
-                        // Date, LR and amount cells are parsed with no guard, so a blank LR date
-                        // or amount throws and ends up in the catch below.
+                        // The invoice date is parsed directly; a blank LR date or amount is left
+                        // at its default value.
                         DetSms.InvDate = Convert.ToDateTime(dataGridView1["IM_Date", i].Value.ToString());
-                        DetSms.LrNo = dataGridView1["IM_LRNo", i].Value.ToString();
-                        DetSms.LrDate = Convert.ToDateTime(dataGridView1["IM_LRDate", i].Value.ToString());
-                        DetSms.Amount = Convert.ToDouble(dataGridView1["IM_BillAmt", i].Value.ToString());
+                        DetSms.LrNo = Convert.ToString(dataGridView1["IM_LRNo", i].Value);
+                        string strLrDate = Convert.ToString(dataGridView1["IM_LRDate", i].Value).Trim();
+                        if (strLrDate != "")
+                        {
+                            DetSms.LrDate = Convert.ToDateTime(strLrDate);
+                        }
+                        string strBillAmt = Convert.ToString(dataGridView1["IM_BillAmt", i].Value).Trim();
+                        if (strBillAmt != "")
+                        {
+                            DetSms.Amount = Convert.ToDouble(strBillAmt);
+                        }
                         DetSms.TransportName = dataGridView1["IM_Transport", i].Value.ToString();
                         if (dataGridView1.Columns.Contains("CustName") == true)
                         {
@@ -612,9 +620,9 @@ namespace ABM_6.Forms.GInvoice
                         strInvoiceDescription = strInvoiceDescription + (MessageFooter == "*T*" ? "*" + Program.CmpName + "*" : MessageFooter);
                     }
 
-                    // Line breaks become %0a so they live through being passed in the URL text
-                    // parameter.
-                    strInvoiceDescription = strInvoiceDescription.Replace("\r\n", "%0a");
+                    // Line breaks become %0A and the other reserved characters are percent-encoded
+                    // too, so they live through being passed in the URL text parameter.
+                    strInvoiceDescription = Uri.EscapeDataString(strInvoiceDescription.Replace("\r\n", "\n"));
 
                     string SendToWhatsapp = "";
                     int RowCount = 0;
