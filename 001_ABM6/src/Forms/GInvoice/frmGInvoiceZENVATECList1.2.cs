@@ -231,6 +231,11 @@ namespace ABM_6.Forms.GInvoice
                                 dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridView1["Flag", i].Value = "P";
                             }
+                            else
+                            {
+                                dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
+                                dataGridView1["Flag", i].Value = "F";
+                            }
 
                        }
                         else
