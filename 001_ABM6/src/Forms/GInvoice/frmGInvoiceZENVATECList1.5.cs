@@ -109,12 +109,14 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is always added to the chosen name, so typing "bill.pdf"
-                            // gives "bill.pdf.pdf".
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            // ".pdf" is added to the chosen name unless it already ends with it.
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
                         }
-                        // If the dialog is cancelled, path stays "" and Load_Function is still
-                        // called with that empty name.
+                        else
+                        {
+                            // If the dialog is cancelled, nothing is exported or sent.
+                            return;
+                        }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
                         fpt.ToNumber = WhatsAppNo;
@@ -149,7 +151,11 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
@@ -190,7 +196,11 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
@@ -237,15 +247,15 @@ namespace ABM_6.Forms.GInvoice
 
             Forms.Invoice.frmInvoiceMultiTypeNew fpnt = new Forms.Invoice.frmInvoiceMultiTypeNew();
             fpnt.SectionName = "DBSalesGInvoiceList";
-            // The if/else below sets the final value. Only "ExportInvoice" keeps its own flag.
-            // Every other choice, "Invoice" included, ends up with the last character of strFlag,
-            // so strFlag "GST1" gives "1".
+            // The if/else below sets the final value. "Invoice" and "ExportInvoice" keep their own
+            // flags. Every other choice ends up with the last character of strFlag, so strFlag
+            // "GST1" gives "1".
             fpnt.InvoiceFlag = "OLD";
             if (cmbPrintList.Text == "Invoice")
             {
                 fpnt.InvoiceFlag = "0";
             }
-            if (cmbPrintList.Text == "ExportInvoice")
+            else if (cmbPrintList.Text == "ExportInvoice")
             {
                 fpnt.InvoiceFlag = "ExportInvoice";
             }
@@ -344,7 +354,11 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
@@ -387,7 +401,11 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
@@ -430,7 +448,11 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            path = SaveFileDialog1.FileName + ".pdf";
+                            path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         fpt.FileName = path;
                         fpt.blnwhatapp = true;
@@ -740,7 +762,11 @@ namespace ABM_6.Forms.GInvoice
                 SaveFileDialog1.Title = "Save PDF Files";
                 if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    path = SaveFileDialog1.FileName + ".pdf";
+                    path = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
+                }
+                else
+                {
+                    return;
                 }
                 fpt.FileName = path;
                 fpt.blnwhatapp = true;
