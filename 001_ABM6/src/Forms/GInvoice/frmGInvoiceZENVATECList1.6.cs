@@ -224,7 +224,7 @@ namespace ABM_6.Forms.GInvoice
                 rptViewer1.ParameterList = listParam;
 
                 // In WhatsApp mode the report is exported to a PDF and sent instead of being
-                // shown. If the save dialog is cancelled, the file name stays empty.
+                // shown. If the save dialog is cancelled, nothing is sent.
                 if (chkWhatsapp.Checked == true)
                 {
                      string filename = "";
@@ -235,9 +235,13 @@ namespace ABM_6.Forms.GInvoice
                      if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         filename = dlg.FileName;
-                        // The ".pdf" extension is always appended, so a name typed as "bill.pdf"
-                        // becomes "bill.pdf.pdf".
-                        filename = filename + ".pdf";
+                        // The ".pdf" extension is appended unless the name typed already ends
+                        // with it.
+                        filename = filename.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? filename : filename + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     rptViewer1.FileName = filename;
                     rptViewer1.blnwhatapp = true;
@@ -372,7 +376,11 @@ namespace ABM_6.Forms.GInvoice
                         if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             filename = dlg.FileName;
-                            filename = filename + ".pdf";
+                            filename = filename.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? filename : filename + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         rptViewer.FileName = filename;
                         rptViewer.blnwhatapp = true;
@@ -615,7 +623,7 @@ namespace ABM_6.Forms.GInvoice
         }
 
         /// <summary>
-        /// If the current row is the last one, GvId keeps its earlier value, which may be 0.
+        /// If the current row is the last one, it holds no invoice and nothing is opened.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -627,6 +635,8 @@ namespace ABM_6.Forms.GInvoice
             {
                 GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
             }
+            else
+            { return; }
 
             ABM_6.Forms.Invoice.frmUpdateLRNo newfrmUpdateLrNo = new ABM_6.Forms.Invoice.frmUpdateLRNo ();
 
