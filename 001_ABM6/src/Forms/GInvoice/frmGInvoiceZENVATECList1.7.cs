@@ -406,12 +406,20 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         // The date, LR and amount columns are read without a Columns.Contains
-                        // check, so the grid must always have them. A null or unparseable value
-                        // throws, and the catch block handles it.
+                        // check, so the grid must always have them. A blank LR date or amount is
+                        // left at its default value.
                         sv.InvDate = Convert.ToDateTime(dataGridView1["IM_Date", i].Value.ToString());
-                        sv.LrNo = dataGridView1["IM_LRNo", i].Value.ToString();
-                        sv.LrDate = Convert.ToDateTime(dataGridView1["IM_LRDate", i].Value.ToString());
-                        sv.Amount = Convert.ToDouble(dataGridView1["IM_BillAmt", i].Value.ToString());
+                        sv.LrNo = Convert.ToString(dataGridView1["IM_LRNo", i].Value);
+                        string strLrDate = Convert.ToString(dataGridView1["IM_LRDate", i].Value).Trim();
+                        if (strLrDate != "")
+                        {
+                            sv.LrDate = Convert.ToDateTime(strLrDate);
+                        }
+                        string strBillAmt = Convert.ToString(dataGridView1["IM_BillAmt", i].Value).Trim();
+                        if (strBillAmt != "")
+                        {
+                            sv.Amount = Convert.ToDouble(strBillAmt);
+                        }
                         sv.TransportName = dataGridView1["IM_Transport", i].Value.ToString();
                         if (dataGridView1.Columns.Contains("CustName"))
                         {
@@ -460,9 +468,9 @@ namespace ABM_6.Forms.GInvoice
                         foot = "*" + (foot == "T" ? Program.CmpName : foot) + "*";
                         textMessage = textMessage + foot;
                     }
-                    // Line breaks are written as %0a so they survive in the URL's text parameter.
-                    // No other characters in the message are encoded.
-                    textMessage = textMessage.Replace("\r\n", "%0a");
+                    // Line breaks are written as %0A so they survive in the URL's text parameter.
+                    // All other reserved characters in the message are percent-encoded as well.
+                    textMessage = Uri.EscapeDataString(textMessage.Replace("\r\n", "\n"));
 
                     string url = "";
                     int urlCount = 0;
