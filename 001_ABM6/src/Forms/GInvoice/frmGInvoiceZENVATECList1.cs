@@ -338,15 +338,15 @@ namespace ABM_6.Forms.GInvoice
                         // into the previous month.
                         if (iDays > iPerioddays)
                         {
-                            // The date is built as day/month/year text and then read back by
-                            // Convert.ToDateTime, which uses the current culture's date order.
+                            // The date is built as day/month/year text and then read back with a
+                            // fixed day/month/year format, whatever the current culture is.
                             sDate = (iDays - iPerioddays) + "/" + sMonth + "/" + sYear;
                         }
                         else
                         {
                             sDate = "01" + "/" + sMonth + "/" + sYear;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(sDate);
+                        amPeriod.FromDate = DateTime.ParseExact(sDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -429,6 +429,8 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.CMenuStrip.Items.Add("&RcvdForm", global::ABM_6.Properties.Resources.Rcvd, this.btnRcvdForm_Click);
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
+                dataGridView1.GotFocus -= new EventHandler(dg_GotFocus);
+                dataGridView1.LostFocus -= new EventHandler(dg_LostFocus);
                 dataGridView1.GotFocus += new EventHandler(dg_GotFocus);
                 dataGridView1.LostFocus += new EventHandler(dg_LostFocus);
             }
@@ -623,7 +625,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(this.txtAmountFrom.Text.ToString());
                     }
@@ -654,7 +656,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if(txtAmountTo.Text.Length>0)
+                    if(txtAmountTo.Text.Length>0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(this.txtAmountTo.Text.ToString());
                     }
