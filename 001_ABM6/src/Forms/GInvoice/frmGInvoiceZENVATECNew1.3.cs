@@ -314,14 +314,14 @@ namespace ABM_6.Forms.GInvoice
                     {
                         #region If condition: Customer Changed
                         // This applies only when editing an invoice tied to an order and the
-                        // customer now differs. Answering Yes returns early and the new customer's
-                        // details are not loaded. Answering No unlinks the order and clears the
+                        // customer now differs. Answering No returns early and the new customer's
+                        // details are not loaded. Answering Yes unlinks the order and clears the
                         // grid.
                         if (SelectedOrderId > 0 && EditCustId != alstcustomerNew.SelId)
                         {
                             if (MessageBox.Show("This Bill Is against Order..order booked by " + EditCustName + " " + Environment.NewLine +
                                 "  Are you sure you want to Change Customer Name ?? "
-                                , "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                                , "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                             {
                                 return;
                             }
