@@ -282,12 +282,15 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedOnce = false;
         private void frmGInvoiceZENVATECNew1_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce) return;
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // Activation reloads the columns and combos and clears the entry fields.
+                // The first activation loads the columns and combos and clears the entry fields.
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -506,11 +509,11 @@ namespace ABM_6.Forms.GInvoice
                                 // Stored "0"/"1" values are turned into booleans before the flip,
                                 // so the flip below always sees a bool. Example: a cell holding
                                 // "0" becomes false here, then true after the flip.
-                                if (dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value.ToString() == "0")
+                                if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value) == "0")
                                 {
                                     dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value = false;
                                 }
-                                if (dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value.ToString() == "1")
+                                if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value) == "1")
                                 {
                                     dataGridView1[dataGridView1.ColumnCount - 1, CurrIndex].Value = true;
                                 }
