@@ -442,6 +442,7 @@ namespace ABM_6.Forms.GInvoice
                 alstItem.SelId = 0;
                 alstItem.SelText = "";
                 ordersrNo = 0;
+                lstInvoiceTran = new List<OrderTransaction>();
                 List<InvoiceTransaction> Templsttransaction = new List<InvoiceTransaction>();
                 ABM_6.Forms.Order.frmPendingOrderTranZENVATEC INV = new ABM_6.Forms.Order.frmPendingOrderTranZENVATEC();
                 DataTable dt = new DataTable();
