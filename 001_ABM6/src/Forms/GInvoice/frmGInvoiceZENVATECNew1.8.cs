@@ -340,7 +340,7 @@ namespace ABM_6.Forms.GInvoice
         {
             if (txtDiscper.Text.ToString().Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b' && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b' && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.ToString().Contains('=') || txtDiscper.Text.ToString().Contains('%')))
                 {
                     e.Handled = true;
                 }
