@@ -373,8 +373,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     double dblS = 0, dblM = 0, dblL = 0, dblXL = 0, dbl2XL = 0, dbl3XL = 0, dbl4XL = 0, dbl5XL = 0, dblX = 0, dbl6XL = 0, dbl7XL = 0, dbl8XL = 0, dbl9XL = 0, dbl10XL = 0, dblTOTAL = 0;
 
-                    // Blank or whitespace cells count as 0. Non-numeric text throws, and the empty
-                    // catch at the end then drops the whole recalculation silently.
+                    // Blank or whitespace cells count as 0. Non-numeric text throws, and the catch
+                    // at the end then reports the error and skips the recalculation.
                     if (dataGridView1["S", i].Value != null && dataGridView1["S", i].Value.ToString().Trim() != "")
                     {
                         dblS = Convert.ToDouble(dataGridView1["S", i].Value.ToString());
@@ -477,9 +477,11 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -676,8 +678,16 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         // The summary is read into dtStockIn, and only its first row is used
-                        // below.
-                        Program.ObjItemDL.ReadAll_Item_StockSummary_Res(ref dtStockIn, startDate, ItemId, 0);
+                        // below. A row with a colour reads that colour's stock; one without reads
+                        // the whole item's.
+                        if (ColorId > 0)
+                        {
+                            Program.ObjItemDL.ReadAll_Item_StockSummary_ZENVATEC(ref dtStockIn, startDate, ItemId, 0, ColorId);
+                        }
+                        else
+                        {
+                            Program.ObjItemDL.ReadAll_Item_StockSummary_Res(ref dtStockIn, startDate, ItemId, 0);
+                        }
                         
 
 
@@ -897,6 +907,7 @@ namespace ABM_6.Forms.GInvoice
 
                     string colorIds1 = "";
                     string colorS1 = "";
+                    double groupPcs = 0;
 
                     for (i = 0; i < dataGridView1.Rows.Count - 1; i++)
                     {
@@ -987,17 +998,22 @@ namespace ABM_6.Forms.GInvoice
                                 colorS1 = colorS1 + dataGridView1["Color", i].Value.ToString() + ",";
                             }
 
+                            if (dataGridView1["Total", i].Value != null && dataGridView1["Total", i].Value.ToString().Trim() != "")
+                            {
+                                groupPcs = groupPcs + Convert.ToDouble(dataGridView1["Total", i].Value.ToString());
+                            }
+
 
                            
                         }
                     }
 
-                    // Every group's Pcs and TotalQty come from the totals row, which is the total
-                    // over all rows and not the group's own total.
+                    // Each group's Pcs is the total of its own rows. TotalQty comes from the totals
+                    // row, which is the total over all rows.
+                    objOrderTran.Pcs__IT_Pcs = groupPcs;
                     if (dataGridView1["Total", dataGridView1.Rows.Count - 1].Value != null && dataGridView1["Total", dataGridView1.Rows.Count - 1].Value.ToString().Trim() != "")
                     {
-                        objOrderTran.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1["Total", dataGridView1.Rows.Count - 1].Value.ToString());
-                        TotalQty = objOrderTran.Pcs__IT_Pcs;
+                        TotalQty = Convert.ToDouble(dataGridView1["Total", dataGridView1.Rows.Count - 1].Value.ToString());
                     }
 
                     // This assumes the group has at least one row with a colour id. Otherwise
