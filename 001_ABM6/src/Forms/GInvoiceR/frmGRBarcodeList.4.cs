@@ -284,12 +284,12 @@ namespace ABM_6.Forms.GInvoiceR
                 int strSmsInvCount = 0;
                 for (int i = 0; i < R; i++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible)
                     {
                         long LongId = 0;
                         LongId = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
-                        // Builds a comma list of ids. Unlike the print paths, hidden rows are
-                        // included here.
+                        // Builds a comma list of ids. As in the print paths, hidden rows are
+                        // left out.
                         strSmsInvIds = strSmsInvIds + LongId.ToString() + ",";
                         strSmsInvCount = strSmsInvCount + 1;
 
@@ -325,12 +325,17 @@ namespace ABM_6.Forms.GInvoiceR
 
                         // Walks the template placeholder by placeholder. The text before each "@"
                         // is copied as is. A placeholder ends at the next space and is replaced by
-                        // its value plus one space. @Cmpname is expected as the last word, with
-                        // nothing after it. The loop runs while any "@" remains.
+                        // its value plus one space; an unknown one is copied as it stands. A
+                        // template with no "@" is copied whole. The loop runs while any "@" remains.
                         for (int j = 0; cond; j++)
                         {
                             string firstCharctr = "";
                             int atPlace = smsInv.IndexOf("@");
+                            if (atPlace < 0)
+                            {
+                                txtOut = txtOut + smsInv;
+                                break;
+                            }
                             firstCharctr = smsInv.Substring(0, atPlace);
                             txtOut = txtOut + firstCharctr;
                             smsInv = smsInv.Substring(atPlace);
@@ -355,6 +360,16 @@ namespace ABM_6.Forms.GInvoiceR
                                     txtOut = txtOut + listOfInvoice[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     smsInv = smsInv.Substring(firstSpace);
                                 }
+                                else if (firstCharctr == "@Cmpname")
+                                {
+                                    txtOut = txtOut + Program.CmpName.ToString() + " ";
+                                    smsInv = smsInv.Substring(firstSpace);
+                                }
+                                else
+                                {
+                                    txtOut = txtOut + firstCharctr;
+                                    smsInv = smsInv.Substring(firstSpace);
+                                }
 
                                 // Checked after a substitution so that a template ending in "
                                 // @Cmpname" finishes in the same pass.
@@ -371,6 +386,11 @@ namespace ABM_6.Forms.GInvoiceR
                                 {
                                     smsInv = "";
                                     txtOut = txtOut + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    txtOut = txtOut + smsInv;
+                                    smsInv = "";
                                 }
                             }
                             // For example, "Your bill no @Invno dated" after @Invno gives "Your
@@ -626,7 +646,10 @@ namespace ABM_6.Forms.GInvoiceR
                 List<long> lngInvoiceIdToPrint = new List<long>();
                 DataGridViewRow row = new DataGridViewRow();
                 row = this.dataGridView1.CurrentRow;
-                intRow = row.Index;
+                if (row != null)
+                {
+                    intRow = row.Index;
+                }
                 string AckNo = "";
                 int n = 0;
                 int i1 = 0;
