@@ -261,10 +261,10 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             if (dataGridView1.Rows[i].Visible == true)
                             {
-                                // This test matches only the exact text "Agent summaryNew"; the
+                                // This test matches only the exact text "Agent Summary"; the
                                 // case of the words must agree with the combo entry for the block
                                 // to take effect.
-                                if (strType == "Agent summaryNew" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
+                                if (strType == "Agent Summary" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
                                 {
                                     MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     return;
