@@ -469,9 +469,8 @@ namespace ABM_6.Forms.GInvoiceR
 
 
 
-                        // Number holds whatever the last checked contact set, so the warning below
-                        // appears only when the last selected contact's number is blank or no
-                        // contact is selected, even if an earlier contact was texted.
+                        // Number holds whatever the last checked contact set; the warning below
+                        // appears only when no selected contact has a number.
                         string Number = "";
 
                         if (oAccount.AccDetails.CtChk1__AD_CtChk1 == 'T')
@@ -519,7 +518,11 @@ namespace ABM_6.Forms.GInvoiceR
                             }
 
                         }
-                        if (Number == "")
+                        if (!(oAccount.AccDetails.CtChk1__AD_CtChk1 == 'T' && oAccount.AccDetails.CtMob1__AD_CtMob1 != "")
+                            && !(oAccount.AccDetails.CtChk2__AD_CtChk2 == 'T' && oAccount.AccDetails.CtMob2__AD_CtMob2 != "")
+                            && !(oAccount.AccDetails.CtChk3__AD_CtChk3 == 'T' && oAccount.AccDetails.CtMob3__AD_CtMob3 != "")
+                            && !(oAccount.AccDetails.CtChk4__AD_CtChk4 == 'T' && oAccount.AccDetails.CtMob4__AD_CtMob4 != "")
+                            && !(oAccount.AccDetails.CtChk5__AD_CtChk5 == 'T' && oAccount.AccDetails.CtMob5__AD_CtMob5 != ""))
                         {
                             MessageBox.Show("Mobile No Not Found in " + clsVariable.InvoiceNo);
                         }
@@ -541,8 +544,8 @@ namespace ABM_6.Forms.GInvoiceR
         }
 
         /// <summary>
-        /// Sends one message and, only when the gateway replies "OK", keeps a one-line CSV copy of
-        /// it under SMS\Outbox in the application folder.
+        /// Sends one message and, only when the gateway replies "OK", appends a CSV line for it to
+        /// a file under SMS\Outbox in the application folder.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, Weldano.SmsVariable clsVariable)
         {
@@ -579,10 +582,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // BaseDirectory already ends with a backslash, so no separator is added here. Two
                 // sends for the same invoice within the same second get the same file name, and
-                // FileMode.Create overwrites the earlier copy.
+                // each send appends its line to that file.
                 string sFile = DirPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() +
-                   "_" + strDateTime + "_" + InvNo + ".csv";
-                System.IO.FileStream fileStream_1 = new System.IO.FileStream(sFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                   "_" + strDateTime + "_" + string.Join("_", InvNo.Split(System.IO.Path.GetInvalidFileNameChars())) + ".csv";
+                System.IO.FileStream fileStream_1 = new System.IO.FileStream(sFile, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter fileWrt = new System.IO.StreamWriter(fileStream_1);
 
                 // Each saved line is the number, a comma, then the message text. A comma inside
