@@ -175,9 +175,9 @@ namespace ABM_6.Forms.GInvoiceR
                 cmbRegisterd.Text = ObjInvoice.Remarks3__IM_Remarks3;
                 txtDocNo.Text = ObjInvoice.Note3__IM_Note3;
                 txtRefNo.Text = ObjInvoice.OtherRef__IM_OtherRef;
-                // A GR date that formats as "01/01/0001", the default DateTime value, is treated
+                // A GR date on 01/01/0001, the default DateTime value, is treated
                 // as unset, and the reference date falls back to the bill date.
-                if (ObjInvoice.GRDate__IM_GRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice.GRDate__IM_GRDate.Date != DateTime.MinValue.Date)
                 {
                     dtpRefDate.Value = ObjInvoice.GRDate__IM_GRDate;
                 }
