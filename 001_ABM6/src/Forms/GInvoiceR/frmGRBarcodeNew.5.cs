@@ -507,11 +507,11 @@ namespace ABM_6.Forms.GInvoiceR
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Keys 61 "=" and 37 "%" choose the discount form. Once text holds "." the only extra
-            // keys allowed are "=" and "%". Once it holds "=" or "%", only a "." is allowed, so at
-            // most one marker is typed through the keyboard.
+            // keys allowed are "=" and "%", while no marker is present. Once it holds "=" or "%",
+            // only a "." is allowed, so at most one marker is typed through the keyboard.
             if (txtDiscper.Text.Contains("."))
             {
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && e.KeyChar != 61 && e.KeyChar != 37)
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && ((e.KeyChar != 61 && e.KeyChar != 37) || txtDiscper.Text.Contains("=") || txtDiscper.Text.Contains("%")))
                 {
                     e.Handled = true;
                 }
