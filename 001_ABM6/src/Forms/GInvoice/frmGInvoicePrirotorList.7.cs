@@ -254,7 +254,7 @@ namespace ABM_6.Forms.GInvoice
                     lstParameter = new List<AmisysItem>();
                     lstParameter.Add(new AmisysItem("HeaderVisible", 0, strPrintsubAddress, 0));
                     lstParameter.Add(new AmisysItem("strIds1", 0, strValues, 0));
-                    lstParameter.Add(new AmisysItem("strIds2", 0, strId2, 0));
+                    lstParameter.Add(new AmisysItem("strIds2", 0, strId2.Split(',')[0], 0));
                     lstParameter.Add(new AmisysItem("DMFactor", 0, dMFactor, 0));
                     lstParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     lstParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GInvoice
                     lstParameter = new List<AmisysItem>();
                     lstParameter.Add(new AmisysItem("HeaderVisible", 0, strPrintsubAddress, 0));
                     lstParameter.Add(new AmisysItem("strIds1", 0, strValues, 0));
-                    lstParameter.Add(new AmisysItem("strIds2", 0, strId2, 0));
+                    lstParameter.Add(new AmisysItem("strIds2", 0, strId2.Substring(strId2.IndexOf(',') + 1), 0));
                     lstParameter.Add(new AmisysItem("DMFactor", 0, dMFactor, 0));
                     lstParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     lstParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
