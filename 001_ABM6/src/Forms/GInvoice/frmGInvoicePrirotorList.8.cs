@@ -354,10 +354,10 @@ namespace ABM_6.Forms.GInvoice
                 // The time stamp follows the pattern yyyyMMdd_HHmmss. Month, day, hour, minute and
                 // second are padded to two digits so that file names sort by time.
                 today1 = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
-                // FileMode.Create overwrites an existing file. Two sends for the same invoice
-                // within the same second therefore leave only the later line.
+                // FileMode.Append adds to an existing file. Two sends for the same invoice
+                // within the same second therefore both keep their lines.
                 string outFilename = outbox + @"SMS\Outbox\" + Program.CmpCode + "_" + today1 + "_" + InvNo + @".csv";
-                System.IO.FileStream outputFile = new System.IO.FileStream(outFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream outputFile = new System.IO.FileStream(outFilename, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter writerFile = new System.IO.StreamWriter(outputFile);
                 // The CSV line is the number followed by the template text, not the filled-in
                 // message.
@@ -373,6 +373,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
         {
+            ABM_6.Forms.Invoice.frmsmsNew ofrmsms = null;
             try
             {
                
@@ -391,7 +392,7 @@ namespace ABM_6.Forms.GInvoice
                 string[] Desc;
                 string[] DescSelf;
                 string[] DescAgent;
-                ABM_6.Forms.Invoice.frmsmsNew ofrmsms = new ABM_6.Forms.Invoice.frmsmsNew();
+                ofrmsms = new ABM_6.Forms.Invoice.frmsmsNew();
                 bool isError = false;
                 
                 long CustId = 0;
@@ -485,6 +486,13 @@ namespace ABM_6.Forms.GInvoice
                 + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (ofrmsms != null)
+                {
+                    ofrmsms.Dispose();
+                }
             }
         }
         /// <summary>
@@ -667,9 +675,9 @@ namespace ABM_6.Forms.GInvoice
                         tmpDesc = tmpDesc + linetxt;
                     }
 
-                    // Line breaks become "%0a" so that they survive inside the URL's text
-                    // parameter.
-                    tmpDesc = tmpDesc.Replace("\r\n", "%0a");
+                    // The message goes into a URL query, so it is percent-encoded and line breaks
+                    // become "%0a", which survive inside the URL's text parameter.
+                    tmpDesc = Uri.EscapeDataString(tmpDesc).Replace("%0D%0A", "%0a");
 
                     string customURL = "";
 
