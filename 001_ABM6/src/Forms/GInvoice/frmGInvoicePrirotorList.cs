@@ -23,6 +23,7 @@ namespace ABM_6.Forms.GInvoice
         public string Originaldup;
         public string UpdateFlag;
         public string UpdateAFlag = "T";
+        private bool FormBuilt = false;
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         public string[] itemType;
         public string[] ReportNameInvoice;
@@ -311,14 +312,13 @@ namespace ABM_6.Forms.GInvoice
                 // FilterFlag stays "F" while the combos and the period are filled. It is set back
                 // to "T" once the grid has been loaded.
                 FilterFlag = "F";
-                // "T" means every combo, column, period and print option is rebuilt. Any other
-                // value reloads the grid only, and the flag is restored to "T" so the next
-                // activation rebuilds everything.
-                if (UpdateAFlag == "T")
+                AmiTheme2016.ApplyTheme(this);
+                Program.oGlobal.UserStatus(this, Program.LstUserRights);
+                // "T" on the first activation means every combo, column, period and print option
+                // is built. Later activations, or any other value, reload the grid only with the
+                // filters as the user left them, and the flag is restored to "T".
+                if (UpdateAFlag == "T" && !FormBuilt)
                 {
-                    AmiTheme2016.ApplyTheme(this);
-                    Program.oGlobal.UserStatus(this, Program.LstUserRights);
-
                     AddColumns();
 
                     cmbFilter.Items.Clear();
@@ -365,9 +365,9 @@ namespace ABM_6.Forms.GInvoice
                         {
                             fromday = "01/" + CurrentMonth + "/" + CurrentYear;
                         }
-                        // The string is built as day/month/year and parsed with the current
-                        // culture, so it only reads as intended under a day-first date format.
-                        amPeriod.FromDate = Convert.ToDateTime(fromday);
+                        // The string is built as day/month/year and parsed with that exact
+                        // format, whatever the current culture.
+                        amPeriod.FromDate = DateTime.ParseExact(fromday, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
                     cmbCashCredit.Items.Clear();
@@ -426,6 +426,7 @@ namespace ABM_6.Forms.GInvoice
 
                     Fill_InviceGridView();
                     FilterFlag = "T";
+                    FormBuilt = true;
                 }
                 else
                 {
@@ -693,7 +694,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
                 // The upper bound follows the same rules as the lower one. With From 500 and To
-                // 100, both messages appear and neither bound is assigned.
+                // 100, the lower-bound check has already returned before this point.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
