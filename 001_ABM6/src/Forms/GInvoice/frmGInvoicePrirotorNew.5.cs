@@ -16,13 +16,14 @@ namespace ABM_6.Forms.GInvoice
 		#region Allow only %,=,. and  numeric value in discount precent textbox
 		/// <summary>
 		/// Key codes: 48-57 are digits, 8 is backspace, 46 is '.', 61 is '=' and 37 is '%'. Once
-		/// the text holds a '.', a second '.' is refused but '%' or '=' may still follow.
+		/// the text holds a '.', a second '.' is refused, and '%' or '=' may follow only while the
+		/// text holds neither.
 		/// </summary>
 		private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (txtDiscper.Text.Contains("."))
 			{
-				if ((((e.KeyChar < 48) || (e.KeyChar > 57)) && ((e.KeyChar != 8) && (e.KeyChar != 61))) && (e.KeyChar != 37)) // allow only numeric, % and = sign
+				if (((e.KeyChar < 48) || (e.KeyChar > 57)) && (e.KeyChar != 8) && (((e.KeyChar != 61) && (e.KeyChar != 37)) || txtDiscper.Text.Contains("%") || txtDiscper.Text.Contains("="))) // allow only numeric, % and = sign
 				{
 					e.Handled = true;
 				}
