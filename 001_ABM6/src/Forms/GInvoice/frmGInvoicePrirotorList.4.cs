@@ -261,14 +261,14 @@ namespace ABM_6.Forms.GInvoice
                         String AttachmentFilePath = "";
                         SaveFileDialog savefiledialog1 = new SaveFileDialog();
                         savefiledialog1.Title = "Save PDF Files";
-                        // If the dialog is cancelled, FileName stays empty and the WhatsApp send
-                        // still runs.
+                        // If the dialog is cancelled, nothing is exported or sent.
                         if (savefiledialog1.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is always appended, so a typed name of "list.pdf" becomes
-                            // "list.pdf.pdf".
-                            AttachmentFilePath = savefiledialog1.FileName + ".pdf";
+                            // ".pdf" is appended unless the chosen name already ends with it.
+                            AttachmentFilePath = savefiledialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefiledialog1.FileName : savefiledialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv1.FileName = AttachmentFilePath;
                         rv1.blnwhatapp = true;
                         rv1.ToNumber = WhatsAppNo;
@@ -307,8 +307,10 @@ namespace ABM_6.Forms.GInvoice
                         savefiledialog1.Title = "Save PDF Files";
                         if (savefiledialog1.ShowDialog() == DialogResult.OK)
                         {
-                            AttachmentFilePath = savefiledialog1.FileName + ".pdf";
+                            AttachmentFilePath = savefiledialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? savefiledialog1.FileName : savefiledialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv1.FileName = AttachmentFilePath;
                         rv1.blnwhatapp = true;
                         rv1.ToNumber = WhatsAppNo;

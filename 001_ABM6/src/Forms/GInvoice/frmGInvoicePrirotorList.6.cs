@@ -230,14 +230,14 @@ namespace ABM_6.Forms.GInvoice
                     string filename = "";
                     SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                     saveFileDialog1.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, filename stays empty and the viewer
-                    // receives an empty file name.
+                    // If the save dialog is cancelled, nothing is exported or sent.
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is added to whatever the dialog returns. A name already ending in
-                        // .pdf becomes "x.pdf.pdf".
-                        filename = saveFileDialog1.FileName + ".pdf";
+                        // ".pdf" is appended unless the chosen name already ends with it.
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
                     }
+                    else
+                        return;
                     f.FileName = filename;
                     f.blnwhatapp = true;
                     f.ToNumber = WhatsAppNo;
@@ -385,8 +385,10 @@ namespace ABM_6.Forms.GInvoice
                     saveFileDialog1.Title = "Save PDF Files";
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        filename = saveFileDialog1.FileName + ".pdf";
+                        filename = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
                     }
+                    else
+                        return;
                     f.FileName = filename;
                     f.blnwhatapp = true;
                     f.ToNumber = WhatsAppNo;

@@ -233,10 +233,12 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            // A cancelled dialog leaves filePath empty. Otherwise ".pdf" is
-                            // appended to whatever name the user typed.
-                            filePath = SaveFileDialog1.FileName + ".pdf";
+                            // ".pdf" is appended unless the chosen name already ends with it. A
+                            // cancelled dialog exports and sends nothing.
+                            filePath = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv.FileName = filePath;
                         rv.blnwhatapp = true;
                         rv.ToNumber = WhatsAppNo;
@@ -275,8 +277,10 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            filePath = SaveFileDialog1.FileName + ".pdf";
+                            filePath = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv.FileName = filePath;
                         rv.blnwhatapp = true;
                         rv.ToNumber = WhatsAppNo;
@@ -317,8 +321,10 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            filePath = SaveFileDialog1.FileName + ".pdf";
+                            filePath = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv.FileName = filePath;
                         rv.blnwhatapp = true;
                         rv.ToNumber = WhatsAppNo;
@@ -720,8 +726,10 @@ namespace ABM_6.Forms.GInvoice
                         SaveFileDialog1.Title = "Save PDF Files";
                         if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            filePath = SaveFileDialog1.FileName + ".pdf";
+                            filePath = SaveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog1.FileName : SaveFileDialog1.FileName + ".pdf";
                         }
+                        else
+                            return;
                         rv.FileName = filePath;
                         rv.blnwhatapp = true;
                         rv.ToNumber = WhatsAppNo;
