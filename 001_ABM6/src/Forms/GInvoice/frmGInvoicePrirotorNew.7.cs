@@ -460,15 +460,15 @@ namespace ABM_6.Forms.GInvoice
                 var dt1 = DateTime.Now.Date;
                 // The timestamp has the form yyyyMMdd_HHmmss. For example, 5 Mar 2024 at 09:07:03
                 // gives "20240305_090703". Two sends of the same invoice number in the same second
-                // use the same file name, and FileMode.Create overwrites the earlier file.
+                // use the same file name, and FileMode.Append keeps the earlier line.
                 string str = dt1.Year + dt1.Month.ToString("00") + dt1.Day.ToString("00") + "_" +
                                     DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 string strFileName = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + str + "_" + InvNo + ".csv";
 
-                FileStream LogFile = new FileStream(strFileName, FileMode.Create, FileAccess.Write);
+                FileStream LogFile = new FileStream(strFileName, FileMode.Append, FileAccess.Write);
                 StreamWriter LogWriter = new StreamWriter(LogFile);
-                // Each file holds one CSV line: the number followed by the raw template text, not
+                // Each send adds one CSV line: the number followed by the raw template text, not
                 // the merged message.
                 Desc = Number + "," + Desc;
                 LogWriter.WriteLine(Desc);
