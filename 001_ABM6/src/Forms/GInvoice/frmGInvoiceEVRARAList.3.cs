@@ -254,11 +254,11 @@ namespace ABM_6.Forms.GInvoice
                         // Each CSV line is "mobile,message", built in str1 from the customer's
                         // first mobile number.
                         string str1 = ACCList[i].AccDetails.Mobile1__AD_Mobile1 + ",";
-                        bool flag = true;
+                        bool flag = StrDesc.Contains("@");
 
                         // Each pass appends the literal text up to the next '@', then one token;
-                        // the loop ends when no '@' is left. A template with no '@' makes IndexOf
-                        // return -1 and Substring throw before anything is written.
+                        // the loop ends when no '@' is left, and the text after the last token is
+                        // added below. A template with no '@' is written as it stands.
                         for (int j = 0; flag; j++)
                         {
                             string s_frst;
@@ -270,13 +270,11 @@ namespace ABM_6.Forms.GInvoice
                             str1 += s_frst;
                             StrDesc = StrDesc.Substring(ss);
 
-                            // A token is read up to the next space, so "@Invno" must be followed
-                            // by a space to be replaced. Only "@Cmpname" is matched when it is the
-                            // very last text of the template.
+                            // A token is read up to the next space or to the end of the template.
+                            // Only "@Cmpname" is matched when it is the very last text of the
+                            // template; any other unknown token is copied as it stands.
                             sss = StrDesc.IndexOf(" ");
-                            // When sss is 0 or -1 and the rest is not exactly "@Cmpname", StrDesc
-                            // still holds '@' unchanged, so the loop repeats the same pass and
-                            // never ends.
+                            if (sss < 0) sss = StrDesc.Length;
                             if (sss > 0)
                             {
                                 s_frst = StrDesc.Substring(0, sss);
@@ -293,6 +291,11 @@ namespace ABM_6.Forms.GInvoice
                                 else if (s_frst == "@invamt")
                                 {
                                     str1 += InmstList[i].BillAmt__IM_BillAmt + " ";
+                                    StrDesc = StrDesc.Substring(sss);
+                                }
+                                else if (StrDesc != "@Cmpname")
+                                {
+                                    str1 += s_frst;
                                     StrDesc = StrDesc.Substring(sss);
                                 }
                                 // "@Cmpname" is checked right after another token so a template
@@ -313,6 +316,7 @@ namespace ABM_6.Forms.GInvoice
                             }
                             flag = StrDesc.Contains("@");
                         }
+                        str1 += StrDesc;
 
                         string strDir;
 
