@@ -215,16 +215,15 @@ namespace ABM_6.Forms.GInvoice
                         // 13/m/y. On day 5 it is 01/m/y.
                         if (i > intDday)
                         {
-                            // SDate is built in day/month/year order. Convert.ToDateTime reads it
-                            // using the current culture, so the result depends on the machine's
-                            // date format.
+                            // SDate is built in day/month/year order and read back in that exact
+                            // order, whatever the machine's date format is.
                             SDate = (i - intDday) + "/" + strmonth + "/" + stryear;
                         }
                         else
                         {
                             SDate = "01/" + strmonth + "/" + stryear;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(SDate);
+                        amPeriod.FromDate = DateTime.ParseExact(SDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
                     }
 
@@ -322,9 +321,10 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.CMenuStrip.Items.Add("&RcvdForm", global::ABM_6.Properties.Resources.Rcvd, new System.EventHandler(btnRcvdForm_Click));
 
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
-                // These handlers are added on every activation and are never removed here, so each
-                // activation adds one more subscription. Because both handlers only set a static
-                // flag, the repeats give the same result.
+                // These handlers are removed and added again on every activation, so each stays
+                // subscribed once.
+                dataGridView1.GotFocus -= new System.EventHandler(dg_GotFocus);
+                dataGridView1.LostFocus -= new System.EventHandler(dg_LostFocus);
                 dataGridView1.GotFocus += new System.EventHandler(dg_GotFocus);
                 dataGridView1.LostFocus += new System.EventHandler(dg_LostFocus);
             }
@@ -540,7 +540,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // With only one bound, the missing side becomes -1, which means no limit on
                     // that side.
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -572,7 +572,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
