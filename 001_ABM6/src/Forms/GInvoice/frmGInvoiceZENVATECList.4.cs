@@ -483,10 +483,13 @@ namespace ABM_6.Forms.GInvoice
                         saveFileDialog1.Title = "Save PDF Files";
                         if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is appended to whatever name was chosen, so a name already
-                            // ending in .pdf becomes "x.pdf.pdf". If the dialog is cancelled,
-                            // fileName stays empty and is still passed on.
-                            fileName = saveFileDialog1.FileName + ".pdf";
+                            // ".pdf" is appended unless the chosen name already ends with it. If
+                            // the dialog is cancelled, nothing is sent.
+                            fileName = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         RptForm.FileName = fileName;
                         RptForm.blnwhatapp = true;

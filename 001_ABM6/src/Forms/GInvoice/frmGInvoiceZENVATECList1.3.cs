@@ -202,10 +202,13 @@ namespace ABM_6.Forms.GInvoice
                         myDlg.Title = "Save PDF Files";
                         if (myDlg.ShowDialog() == DialogResult.OK)
                         {
-                            // ".pdf" is appended to whatever name the dialog returns. If the
-                            // dialog is cancelled, FileName stays empty and Load_Function is still
-                            // called with the chat-message flag set.
-                            strFilename = myDlg.FileName + ".pdf";
+                            // ".pdf" is appended unless the name the dialog returns already ends
+                            // with it. If the dialog is cancelled, nothing is sent.
+                            strFilename = myDlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? myDlg.FileName : myDlg.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objInvoiceList_r1.FileName = strFilename;
                         objInvoiceList_r1.blnwhatapp = true;
@@ -239,7 +242,11 @@ namespace ABM_6.Forms.GInvoice
                         myDlg.Title = "Save PDF Files";
                         if (myDlg.ShowDialog() == DialogResult.OK)
                         {
-                            strFilename = myDlg.FileName + ".pdf";
+                            strFilename = myDlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? myDlg.FileName : myDlg.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objInvoiceList_r1.FileName = strFilename;
                         objInvoiceList_r1.blnwhatapp = true;
@@ -386,7 +393,11 @@ namespace ABM_6.Forms.GInvoice
                     myDlg.Title = "Save PDF Files";
                     if (myDlg.ShowDialog() == DialogResult.OK)
                     {
-                        strFilename = myDlg.FileName + ".pdf";
+                        strFilename = myDlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? myDlg.FileName : myDlg.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objInvoiceList_r1.FileName = strFilename;
                     objInvoiceList_r1.blnwhatapp = true;
@@ -495,7 +506,11 @@ namespace ABM_6.Forms.GInvoice
                     myDlg.Title = "Save PDF Files";
                     if (myDlg.ShowDialog() == DialogResult.OK)
                     {
-                        strFilename = myDlg.FileName + ".pdf";
+                        strFilename = myDlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? myDlg.FileName : myDlg.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objInvoiceList_r1.FileName = strFilename;
                     objInvoiceList_r1.blnwhatapp = true;
@@ -574,7 +589,11 @@ namespace ABM_6.Forms.GInvoice
                         myDlg.Title = "Save PDF Files";
                         if (myDlg.ShowDialog() == DialogResult.OK)
                         {
-                            strFilename = myDlg.FileName + ".pdf";
+                            strFilename = myDlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? myDlg.FileName : myDlg.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objInvoiceList_r1.FileName = strFilename;
                         objInvoiceList_r1.blnwhatapp = true;

@@ -325,13 +325,15 @@ namespace ABM_6.Forms.GInvoice
                     string FileName = "";
                     SaveFileDialog sdl = new SaveFileDialog();
                     sdl.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, FileName stays empty, yet the viewer is
-                    // still loaded for the WhatsApp number.
+                    // If the save dialog is cancelled, nothing is sent.
                     if (sdl.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always appended, so a name typed with the extension gets it
-                        // twice.
-                        FileName = sdl.FileName + ".pdf";
+                        // ".pdf" is appended unless the name typed already ends with it.
+                        FileName = sdl.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sdl.FileName : sdl.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objInv.FileName =FileName;
                     objInv.blnwhatapp = true;
@@ -470,7 +472,11 @@ namespace ABM_6.Forms.GInvoice
                     sdl.Title = "Save PDF Files";
                     if (sdl.ShowDialog() == DialogResult.OK)
                     {
-                        FileName = sdl.FileName + ".pdf";
+                        FileName = sdl.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sdl.FileName : sdl.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     viewer.FileName = FileName;
                     viewer.blnwhatapp = true;
@@ -678,7 +684,11 @@ namespace ABM_6.Forms.GInvoice
                     sdl.Title = "Save PDF Files";
                     if (sdl.ShowDialog() == DialogResult.OK)
                     {
-                        FileName = sdl.FileName + ".pdf";
+                        FileName = sdl.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sdl.FileName : sdl.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                    viewer.FileName = FileName;
                    viewer.blnwhatapp = true;
@@ -799,7 +809,11 @@ namespace ABM_6.Forms.GInvoice
                     sdl.Title = "Save PDF Files";
                     if (sdl.ShowDialog() == DialogResult.OK)
                     {
-                        FileName = sdl.FileName + ".pdf";
+                        FileName = sdl.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sdl.FileName : sdl.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     objInv.FileName=FileName;
                     objInv.blnwhatapp = true;
@@ -908,7 +922,11 @@ namespace ABM_6.Forms.GInvoice
                     sdl.Title = "Save PDF Files";
                     if (sdl.ShowDialog() == DialogResult.OK)
                     {
-                        FileName = sdl.FileName + ".pdf";
+                        FileName = sdl.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? sdl.FileName : sdl.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
                     viewer.FileName = FileName;
                     viewer.blnwhatapp = true;
