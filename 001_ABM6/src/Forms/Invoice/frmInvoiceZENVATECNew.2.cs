@@ -29,13 +29,13 @@ namespace ABM_6.Forms.Invoice
                         EditCustId = alstcustomerNew.SelId;
                     }
                     // In edit mode, changing the customer on a bill linked to an order asks first.
-                    // Yes returns at once, without clearing the order or loading the new
-                    // customer's details. No unlinks the order and rebuilds the grid.
+                    // No returns at once, without clearing the order or loading the new
+                    // customer's details. Yes unlinks the order and rebuilds the grid.
                     if (SaveFlag == "Edit")
                     {
                         if (SelectedOrderId > 0 && EditCustId != alstcustomerNew.SelId)
                         {
-                            if (MessageBox.Show("This Bill Is again Order..order booked by " + EditCustName + " " + Environment.NewLine + "  Are you sure you want to Change Customer Name ?? " , "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            if (MessageBox.Show("This Bill Is again Order..order booked by " + EditCustName + " " + Environment.NewLine + "  Are you sure you want to Change Customer Name ?? " , "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                             {
                                 return;
                             }
