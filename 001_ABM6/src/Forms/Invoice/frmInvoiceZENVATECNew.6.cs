@@ -18,8 +18,11 @@ namespace ABM_6.Forms.Invoice
 
         #region Events and Functions
 
+        private bool blnActivatedOnce = false;
         private void frmInvoiceZENVATECNew_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce) return;
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -27,8 +30,8 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
               
-                // AddColumns and Clear_Controls run on every activation, so switching back to this
-                // window rebuilds the grid and clears any entry made so far.
+                // AddColumns and Clear_Controls run on the first activation only, so switching
+                // back to this window keeps the entry made so far.
                 AddColumns(); // Add items in Grid
 
 
@@ -80,9 +83,7 @@ namespace ABM_6.Forms.Invoice
                 alstcustomerNew.Focus();
                 Set_Color();
 
-                // These handlers are added each time the form is activated, so one grid can end up
-                // with several copies of them. Because they only set a flag, the repeats change
-                // nothing.
+                // These handlers are added once, on the first activation.
                 dataGridView1.GotFocus += dg_GotFocus;
                 dataGridView1.LostFocus += dg_LostFocus;
             }
@@ -276,14 +277,14 @@ namespace ABM_6.Forms.Invoice
                             && dataGridView1[10, iRow].Value.ToString() == "I"
                             )
                         {
-                            if (dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value.ToString() == "0")
+                            if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value) == "0")
                             {
                                 // A stored "0" or "1" is first turned into a real boolean, so the
                                 // toggle below flips it; without this step Convert.ToBoolean would
                                 // throw on the digit text.
                                 dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value = false;
                             }
-                            if (dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value.ToString() == "1")
+                            if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value) == "1")
                             {
                                 dataGridView1[dataGridView1.ColumnCount - 1, iRow].Value = true;
                             }
