@@ -495,6 +495,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.SelId = 0;
                 alstItem.SelText = "";
                 ordersrNo = 0;
+                lstInvoiceTran = new List<IxveRix.Defination.OrderTransaction>();
                 List<InvoiceTransaction> lst = new List<InvoiceTransaction>();
                 ABM_6.Forms.Order.frmPendingOrderTranZENVATEC OrderTran = new Order.frmPendingOrderTranZENVATEC();
                 DataTable dt = new DataTable();
