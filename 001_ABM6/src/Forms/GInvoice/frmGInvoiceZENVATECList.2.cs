@@ -117,6 +117,11 @@ namespace ABM_6.Forms.GInvoice
                                 this.dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                                 this.dataGridView1["Flag", i].Value = "P";
                             }
+                            else
+                            {
+                                this.dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
+                                this.dataGridView1["Flag", i].Value = "F";
+                            }
                         }
                         else
                         {
