@@ -342,12 +342,14 @@ namespace ABM_6.Forms.GInvoice
                     if(GvId > 0)
                     {
                         DataRow[] foundRows;
-                        // This assumes the invoice is still in dt. If it is not, foundRows is
-                        // empty, foundRows[0] throws, and the empty catch below swallows the
-                        // error, so the selection is not restored.
+                        // If the invoice is no longer in dt, foundRows is empty and the selection
+                        // is not restored.
                         foundRows = dt.Select("IM_Id = " + GvId.ToString());
-                        intRow = dt.Rows.IndexOf(foundRows[0]);
-                        dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        if (foundRows.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(foundRows[0]);
+                            dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -356,8 +358,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
