@@ -267,10 +267,9 @@ namespace ABM_6.Forms.GInvoice
                                 sFomDate = @"01/" + MonthName + @"/" + YrYear;
                             }
 
-                            // The string is built as day/month/year and read with the current
-                            // culture, so it parses correctly only when that culture reads day
-                            // first.
-                            amPeriod.FromDate = Convert.ToDateTime(sFomDate);
+                            // The string is built as day/month/year and read with that exact
+                            // pattern, so it parses the same under any culture.
+                            amPeriod.FromDate = DateTime.ParseExact(sFomDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
