@@ -540,8 +540,9 @@ namespace ABM_6.Forms.GInvoice
                         withAddres = 'N';
                     }
 
-                    // Each invoice is inserted once for each copy type in itemType.
-                    if (PrintFlag == "Invoice")
+                    // With the type dialog, each invoice is inserted once for each copy type in
+                    // itemType.
+                    if (PrintFlag == "Invoice" && Ischkrpttypeoption.ToString() == "T")
                     {
                         for (int irow = 0; irow < itemType.Length; irow++)
                         {
@@ -573,6 +574,10 @@ namespace ABM_6.Forms.GInvoice
                     {
                         rptobj.ReportName = "ChallanNew.rpt";
                         My_Reportname = "ChallanNew.rpt";
+                    }
+                    else if (PrintFlag == "Invoice" && Ischkrpttypeoption.ToString() != "T")
+                    {
+                        rptobj.ReportName = My_Reportname;
                     }
                     else
                     {
