@@ -852,8 +852,7 @@ namespace ABM_6.Forms.GInvoice
 
                         SMS_Tamplate_Format = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname";
                         // An SMS1 template in the INI file overrides the built-in one. Its
-                        // placeholders are @Invno, @Invdate and @invamt, each followed by a space,
-                        // and @Cmpname, which is matched only when it is all that remains.
+                        // placeholders are @Invno, @Invdate, @invamt and @Cmpname.
                         SMS_Tamplate2 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", SMS_Tamplate_Format);
 
                         // The output line starts with the mobile number and a comma, followed by
@@ -891,8 +890,17 @@ namespace ABM_6.Forms.GInvoice
                                     Smsnumber = Smsnumber + oInvoicelist[k].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
                                 }
-                                // @Cmpname is filled only when it is the whole remaining template,
-                                // which is why it has to come last.
+                                else if (SMS_Word == "@Cmpname")
+                                {
+                                    Smsnumber = Smsnumber + Program.CmpName.ToString() + " ";
+                                    SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
+                                }
+                                else
+                                {
+                                    Smsnumber = Smsnumber + SMS_Word;
+                                    SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
+                                }
+                                // A company name that is the whole remainder is filled here.
                                 if (SMS_Tamplate2 == "@Cmpname")
                                 {
                                     SMS_Tamplate2 = "";
@@ -901,10 +909,32 @@ namespace ABM_6.Forms.GInvoice
                             }
                             else
                             {
+                                // With no space left, the remainder is the last placeholder. A
+                                // known one is filled and any other text is copied as it is.
                                 if (SMS_Tamplate2 == "@Cmpname")
                                 {
                                     SMS_Tamplate2 = "";
                                     Smsnumber = Smsnumber + Program.CmpName.ToString();
+                                }
+                                else if (SMS_Tamplate2 == "@Invno")
+                                {
+                                    SMS_Tamplate2 = "";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].InvoiceNumber__IM_InvoiceNo.ToString();
+                                }
+                                else if (SMS_Tamplate2 == "@Invdate")
+                                {
+                                    SMS_Tamplate2 = "";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].Date__IM_Date.ToShortDateString();
+                                }
+                                else if (SMS_Tamplate2 == "@invamt")
+                                {
+                                    SMS_Tamplate2 = "";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].BillAmt__IM_BillAmt.ToString();
+                                }
+                                else
+                                {
+                                    Smsnumber = Smsnumber + SMS_Tamplate2;
+                                    SMS_Tamplate2 = "";
                                 }
                             }
                             // The loop ends once no '@' is left in the template.
