@@ -722,10 +722,9 @@ namespace ABM_6.Forms.GInvoice
 
                     }
 
-                    // Line breaks are turned into %0a so that they survive in the text query
-                    // parameter. No other characters are escaped, so a "&" or "#" in the message
-                    // would cut the text short in the URL.
-                    sAllData = sAllData.Replace("\r\n", "%0a");
+                    // Line breaks are turned into newlines and the whole text is URL-encoded, so
+                    // it survives in the text query parameter.
+                    sAllData = Uri.EscapeDataString(sAllData.Replace("\r\n", "\n"));
 
                     string Url = "";
                     int intSendWatsupCount = 0;
