@@ -52,6 +52,7 @@ namespace ABM_6.Forms.GInvoice
         ToolTip DescTip = new ToolTip();
 
         public string FilterFlag = "F";
+        private bool blnSetupDone = false;
 
         public DateTime SDate;
         public DateTime EDate;
@@ -323,10 +324,11 @@ namespace ABM_6.Forms.GInvoice
                     // FilterFlag stays "F" while combos are being filled and is set to "T" once
                     // setup ends.
                     FilterFlag = "F";
-                    // "T" asks for the full rebuild: columns, all combos and the default period.
-                    // Any other value skips setup once and refills the grid with the current
-                    // filters, then resets itself to "T".
-                    if (UpdateAFlag == "T")
+                    // "T" asks for the full rebuild on the first activation: columns, all combos
+                    // and the default period. Later activations, or any other value, skip setup
+                    // and refill the grid with the current filters; a value other than "T" then
+                    // resets itself to "T".
+                    if (UpdateAFlag == "T" && !blnSetupDone)
                     {
                         AmiTheme2016.ApplyTheme(this);
                         Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -374,9 +376,9 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 Date = "01/" + Months + "/" + Years;
                             }
-                            // The day/month/year string is parsed with the current culture's date
-                            // format.
-                            amPeriod.FromDate = Convert.ToDateTime(Date);
+                            // The day/month/year string is parsed in that order, whatever the
+                            // culture.
+                            amPeriod.FromDate = DateTime.ParseExact(Date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -433,6 +435,7 @@ namespace ABM_6.Forms.GInvoice
 
                         FilterFlag = "T";
                         Fill_PrintPreview_CheckBox();
+                        blnSetupDone = true;
                     }
                     else
                     {
