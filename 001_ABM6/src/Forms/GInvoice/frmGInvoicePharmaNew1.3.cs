@@ -238,9 +238,8 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
                 #endregion
 
-                // Reaching this line means the save went through. The early returns above skip it,
-                // so the form stays open for correction.
-                if (DirectFlag == "T")
+                // A failed save leaves IsPrint "F", so the form then stays open for correction.
+                if (DirectFlag == "T" && IsPrint != "F")
                 {
                     Close();
                 }
