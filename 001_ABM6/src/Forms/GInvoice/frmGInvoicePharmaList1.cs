@@ -20,6 +20,7 @@ namespace ABM_6.Forms.GInvoice
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         ToolTip DescTip = new ToolTip();
         public string FilterFlag = "F";
+        private bool blnSetupDone = false;
         System.Data.DataTable dt = new System.Data.DataTable();
 
         public frmGInvoicePharmaList1()
@@ -173,10 +174,10 @@ namespace ABM_6.Forms.GInvoice
                 else
                 {
                     FilterFlag = "F";
-                    // With UpdateAFlag "T", every combo, default and period is rebuilt from the
-                    // ini file. Any other value only re-runs the query with the current filters
-                    // and resets the flag to "T" for the next activation.
-                    if (UpdateAFlag == "T")
+                    // With UpdateAFlag "T", the first activation builds every combo, default and
+                    // period from the ini file. Later activations, or any other value, only re-run
+                    // the query with the current filters; any other value is then reset to "T".
+                    if (UpdateAFlag == "T" && !blnSetupDone)
                     {
                         Weldano.AmiTheme2016.ApplyTheme(this);
                         Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -277,6 +278,7 @@ namespace ABM_6.Forms.GInvoice
                         // it do not query during setup. It becomes "T" once the grid is loaded.
                         FilterFlag = "T";
                         Fill_PrintPreview_CheckBox();
+                        blnSetupDone = true;
                     }
                     else
                     {
