@@ -693,7 +693,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountFrom = -1;
+                        ObjInvoiceFilter.AmountFrom = txtAmountFrom.Text == "." ? -1 : Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                     else
                     {
@@ -726,7 +726,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountTo = -1;
+                        ObjInvoiceFilter.AmountTo = txtAmountTo.Text == "." ? -1 : Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                     else
                     {
