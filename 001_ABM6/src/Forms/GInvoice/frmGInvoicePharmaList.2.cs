@@ -350,6 +350,7 @@ namespace ABM_6.Forms.GInvoice
 
                 Formlist.ShowDialog();
                 TmpItem = Formlist.SelItem;
+                Formlist.Dispose();
                 txtTransport.Text = TmpItem.Text;
                 // Moves on to the next control once a transport is picked.
                 System.Windows.Forms.SendKeys.Send("{TAB}");
