@@ -294,7 +294,8 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Sends one SMS per filled mobile number for each checked bill. strFlag "C" reads customer
         /// numbers; any other value reads agent numbers. Returns true when the caller should stop
-        /// sending, after an error, an empty selection or an account with no number.
+        /// sending, after an error, an empty selection, an account with no number or a message
+        /// the gateway refused.
         /// </summary>
         public bool sendSMS(string SMSDesc, string strFlag)
         {
@@ -303,6 +304,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 bool ret_Flag=false;
+                strSMSError = "";
                 // This loop runs over every row, the placeholder row included, unlike the print
                 // and mail loops.
                 int Count = dataGridView1.Rows.Count;
@@ -410,6 +412,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError);
+                    return true;
+                }
                 return ret_Flag;
             }
             catch (Exception Ex)
@@ -421,10 +428,12 @@ namespace ABM_6.Forms.GInvoice
             }
             #endregion
         }
+        private string strSMSError = "";
+
         /// <summary>
         /// Builds the message text for the company and the bill, sends it through the gateway, and
         /// on an "OK" reply writes the number and template to a csv file in SMS\Outbox under the
-        /// application folder.
+        /// application folder; any other reply is kept for sendSMS, which shows it once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
         {
@@ -445,16 +454,20 @@ namespace ABM_6.Forms.GInvoice
 
                 // Time stamp as yyyyMMdd_HHmmss, for example 20240305_091502; two sends for the
                 // same company and bill in the same second write the same file name, and
-                // FileMode.Create overwrites the first.
+                // FileMode.Append adds to the first.
                 string strTime = "" + DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + "";
                 string file = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strTime + "_" + InvNo + ".csv";
-                FileStream file1 = new FileStream(file, FileMode.Create, FileAccess.Write);
+                FileStream file1 = new FileStream(file, FileMode.Append, FileAccess.Write);
                 StreamWriter strmwrt = new StreamWriter(file1);
                 // The csv line holds the number and the raw template Desc, not the text built from
                 // it.
                 Desc = Number + "," + Desc;
                 strmwrt.WriteLine(Desc);
                 strmwrt.Close();
+            }
+            else
+            {
+                strSMSError = strReturn;
             }
         }
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
