@@ -753,9 +753,9 @@ namespace ABM_6.Forms.GInvoice
                         SMSTEXT += (strdisplayFooter == "*T*" ? "*" + Program.CmpName + "*" : strdisplayFooter);
                     }
 
-                    // Line breaks become %0a so they survive in the URL; no other character is
-                    // encoded, so a '&' or '#' in the text cuts the message short.
-                    SMSTEXT = SMSTEXT.Replace("\r\n", "%0a");
+                    // The text is URL-encoded, and each line break becomes %0a, so '&', '#' and
+                    // '%' reach the message as typed.
+                    SMSTEXT = Uri.EscapeDataString(SMSTEXT).Replace("%0D%0A", "%0a");
                     string url = "";
                     int iCnt = 0;
                     // A number gets its own browser message only when its tick flag is 'T' and it
