@@ -703,9 +703,9 @@ namespace ABM_6.Forms.GInvoice
                     {
                         str = str + "*" + (strCompanyFooter == "T" ? Program.CmpName : strCompanyFooter) + "*";
                     }
-                    // Replaces CR/LF line breaks with %0a so the line breaks survive inside the
-                    // URL's text parameter. The rest of the text is not encoded.
-                    str = str.Replace("\r\n", "%0a");
+                    // URL-encodes the text and turns each CR/LF line break into %0a, so the text
+                    // and its line breaks survive inside the URL's text parameter.
+                    str = Uri.EscapeDataString(str).Replace("%0D%0A", "%0a");
 
                     string sUrl = "";
 
