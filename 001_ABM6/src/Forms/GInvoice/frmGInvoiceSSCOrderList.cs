@@ -331,8 +331,8 @@ namespace ABM_6.Forms.GInvoice
                             MM = DateTime.Now.Month.ToString();
                             string Date;
 
-                            // The start date is built as text and parsed by Convert.ToDateTime
-                            // with the current culture, so the text is laid out day first. If
+                            // The start date is built as day/month/year text and parsed in that
+                            // layout, whatever the machine's culture. If
                             // today is past the first PeriodDays days of the month, the list
                             // starts PeriodDays days back. For example, on the 20th with
                             // PeriodDays 7 it starts on the 13th. Otherwise it starts on the 1st,
@@ -346,7 +346,7 @@ namespace ABM_6.Forms.GInvoice
                                 Date = "01/" + MM + "/" + YY;
                             }
 
-                            amPeriod.FromDate = Convert.ToDateTime(Date);
+                            amPeriod.FromDate = DateTime.ParseExact(Date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -716,8 +716,8 @@ namespace ABM_6.Forms.GInvoice
             if (chkshowLastyer.Checked)
             {
                 // A Year value of 1 keeps the picker's own dates. Any other number switches to a
-                // whole April-to-March financial year. The default "F" is not a number and throws.
-                int yr = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "F"));
+                // whole April-to-March financial year. A missing key counts as 1.
+                int yr = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "1"));
                 if (yr == 1)
                 {
                     dtF = amPeriod.FromDate;
