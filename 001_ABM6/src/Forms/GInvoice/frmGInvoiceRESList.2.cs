@@ -249,9 +249,9 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Edate = "01/" + month + "/" + year;
                         }
-                        // The string is built day first and parsed with the current culture, so
-                        // the machine's date format has to read it as day/month/year.
-                        this.amPeriod.FromDate = Convert.ToDateTime(Edate);
+                        // The string is built day first and parsed as day/month/year whatever
+                        // the machine's date format is.
+                        this.amPeriod.FromDate = DateTime.ParseExact(Edate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = DateTime.Now;
                     }
                     this.cmbCashCredit.Items.Clear();
