@@ -837,6 +837,7 @@ namespace ABM_6.Forms.GInvoice
                 mylist.H_Height = 350;
                 mylist.ShowDialog();
                 myitem = mylist.SelItem;
+                mylist.Dispose();
                 txtCity.Text = myitem.Text;
                 SendKeys.Send("{TAB}");
             }
