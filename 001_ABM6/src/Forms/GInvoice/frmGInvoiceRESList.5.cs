@@ -115,13 +115,15 @@ namespace ABM_6.Forms.GInvoice
                     string strPdfPath = "";
                     SaveFileDialog save = new SaveFileDialog();
                     save.Title = "Save PDF Files";
-                    // If the save dialog is cancelled, strPdfPath stays empty and the send still
-                    // goes ahead with an empty file name.
+                    // If the save dialog is cancelled, nothing is sent.
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is always appended, so a chosen name that already ends in .pdf
-                        // becomes "name.pdf.pdf".
-                        strPdfPath = save.FileName + ".pdf";
+                        // ".pdf" is added when the chosen name lacks it.
+                        strPdfPath = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     frm.FileName = strPdfPath;
@@ -438,7 +440,11 @@ namespace ABM_6.Forms.GInvoice
                     save.Title = "Save PDF Files";
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        strPdfPath = save.FileName + ".pdf";
+                        strPdfPath = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     frm.FileName = strPdfPath;
@@ -592,7 +598,11 @@ namespace ABM_6.Forms.GInvoice
                     save.Title = "Save PDF Files";
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        strPdfPath = save.FileName + ".pdf";
+                        strPdfPath = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     frm.FileName = strPdfPath;
@@ -918,7 +928,11 @@ namespace ABM_6.Forms.GInvoice
                     save.Title = "Save PDF Files";
                     if (save.ShowDialog() == DialogResult.OK)
                     {
-                        strPdfPath = save.FileName + ".pdf";
+                        strPdfPath = save.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? save.FileName : save.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     frm.FileName = strPdfPath;
