@@ -435,13 +435,20 @@ namespace ABM_6.Forms.GInvoice
             }
         }
         /// <summary>
-        /// Runs on every activation, not just on the first load. Each time, it rebuilds the
-        /// columns, clears the entry controls and resets the combo lists and INI-driven defaults.
+        /// Runs its setup on the first activation only. It rebuilds the columns, clears the entry
+        /// controls and resets the combo lists and INI-driven defaults, so lines and fields already
+        /// entered are kept when the form is activated again.
         /// </summary>
+        private bool blnFormActivated;
         private void frmGInvoiceRSHNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
                 AmiTheme2016.ApplyTheme(this);
