@@ -160,10 +160,11 @@ namespace ABM_6.Forms.GInvoice
                         if (sss.Trim().Length > 0)
                         {
                             TDiscPer = double.Parse(sss.ToString());
-                            // The "%" form is not rounded, unlike the plain-number form below. For
-                            // example, 7.5% of 123.45 leaves a discount of 9.25875 and a taxable
-                            // amount of 114.19125.
+                            // The "%" form is rounded like the plain-number form below. For
+                            // example, 7.5% of 123.45 leaves a discount of 9.26 and a taxable
+                            // amount of 114.19.
                             TDiscAmt = amt * TDiscPer / 100.0;
+                            TDiscAmt = Math.Round(TDiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
