@@ -252,7 +252,7 @@ namespace ABM_6.Forms.GInvoice
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (lngSavedId > 1)
+                    else if (lngSavedId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -581,16 +581,21 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
+        private bool blnActivatedDone;
+
         /// <summary>
-        /// Runs every time the form becomes active, not only once. Each time it rebuilds the
-        /// columns, clears the controls, refills the combos and adds another pair of focus handlers
-        /// to the grid.
+        /// Runs its setup only the first time the form becomes active. It rebuilds the
+        /// columns, clears the controls, refills the combos and adds the pair of focus handlers
+        /// to the grid, so a bill being entered or opened for edit is kept when the form is
+        /// activated again.
         /// </summary>
         private void frmGInvoiceRESNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 #region"INITIALIZATION & ADD COLUMN"
+                if (blnActivatedDone) return;
+                blnActivatedDone = true;
                 
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
@@ -646,8 +651,7 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
                 alstcustomerNew.Focus();
 
-                // These handlers are added again on each activation, so they pile up; since they
-                // only set a flag, running them twice gives the same result.
+                // These handlers are added once, on the first activation; they only set a flag.
                 dataGridView1.GotFocus += new EventHandler(dg_GotFocus);
                 dataGridView1.LostFocus += new EventHandler(dg_LostFocus);
             }
@@ -811,11 +815,11 @@ namespace ABM_6.Forms.GInvoice
                             // The check column may hold "0" or "1" instead of a boolean. These are
                             // turned into false or true first, so the toggle below flips the real
                             // value: "1" becomes true, then false.
-                            if(dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value.ToString() == "0")
+                            if(Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value) == "0")
                             {
                                 dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value = false;
                             }
-                            if (dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value.ToString()  == "1")
+                            if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value)  == "1")
                             {
                                 dataGridView1[dataGridView1.ColumnCount - 1, rowindex].Value = true;
                             }
