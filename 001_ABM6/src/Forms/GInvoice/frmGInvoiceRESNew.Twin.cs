@@ -551,12 +551,12 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.OrderId__IM_OrderId = txtOrderNo.Text != "" ? SelectedOrderId : 0;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 ObjInvoice.NoOFBale__IM_NoOfBale = txtNoOfBales.Text != "" ? int.Parse(txtNoOfBales.Text.ToString()) : 0;
                 ObjInvoice.CommFlag__IM_CommFlag = 'R';
@@ -573,7 +573,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
                 ObjInvoice.AgentCommPer__IM_AgentCommPer = txtAgentComPer.Text != "" ? Convert.ToDouble(txtAgentComPer.Text.ToString()) : 0;
