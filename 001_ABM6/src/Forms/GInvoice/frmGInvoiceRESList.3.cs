@@ -679,7 +679,11 @@ namespace ABM_6.Forms.GInvoice
                         saveFileDialog1.Title = "Save PDF Files";
                         if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            fname = saveFileDialog1.FileName + ".pdf";
+                            fname = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objViewer.FileName = fname;
                         objViewer.blnwhatapp = true;
@@ -717,7 +721,11 @@ namespace ABM_6.Forms.GInvoice
                         saveFileDialog1.Title = "Save PDF Files";
                         if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            fname = saveFileDialog1.FileName + ".pdf";
+                            fname = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                        }
+                        else
+                        {
+                            return;
                         }
                         objViewer.FileName = fname;
                         objViewer.blnwhatapp = true;

@@ -403,10 +403,14 @@ namespace ABM_6.Forms.GInvoice
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        // ".pdf" is appended to whatever name was chosen. If the dialog is
-                        // cancelled, FileName is passed on empty.
-                        strFileName = dlg.FileName + ".pdf";
+                        // ".pdf" is added when the chosen name lacks it. If the dialog is
+                        // cancelled, nothing is sent.
+                        strFileName = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".pdf";
 
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = strFileName;
                     frm.blnwhatapp = true;
@@ -580,8 +584,12 @@ namespace ABM_6.Forms.GInvoice
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        strFileName = dlg.FileName + ".pdf";
+                        strFileName = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".pdf";
 
+                    }
+                    else
+                    {
+                        return;
                     }
                     frm.FileName = strFileName;
                     frm.blnwhatapp = true;
@@ -969,8 +977,12 @@ namespace ABM_6.Forms.GInvoice
 
                             if (dlg.ShowDialog() == DialogResult.OK)
                             {
-                                strFileName = dlg.FileName + ".pdf";
+                                strFileName = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".pdf";
 
+                            }
+                            else
+                            {
+                                return;
                             }
                             f.FileName = strFileName;
                             f.blnwhatapp = true;
@@ -1022,8 +1034,12 @@ namespace ABM_6.Forms.GInvoice
 
                             if (dlg.ShowDialog() == DialogResult.OK)
                             {
-                                strFileName = dlg.FileName + ".pdf";
+                                strFileName = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".pdf";
 
+                            }
+                            else
+                            {
+                                return;
                             }
                             f.FileName = strFileName;
                             f.blnwhatapp = true;
@@ -1078,8 +1094,12 @@ namespace ABM_6.Forms.GInvoice
 
                             if (dlg.ShowDialog() == DialogResult.OK)
                             {
-                                strFileName = dlg.FileName + ".pdf";
+                                strFileName = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".pdf";
 
+                            }
+                            else
+                            {
+                                return;
                             }
                             f.FileName = strFileName;
                             f.blnwhatapp = true;
