@@ -397,8 +397,8 @@ namespace ABM_6.Forms.GPurchase
             {
                 DataTable dt = new DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable(alstcustomerNew.SelId, ref dt);
-                // This assumes the account read returns at least one row. If it returns none,
-                // Rows[0] throws, and there is no catch block in this handler.
+                // Row 0 is read only when the account read returns a row.
+                if (dt.Rows.Count == 0) return;
                 string Strs = dt.Rows[0]["AD_Remarks"].ToString();
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
@@ -417,6 +417,7 @@ namespace ABM_6.Forms.GPurchase
             {
                 DataTable dt = new DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable(alstAgent.SelId, ref dt);
+                if (dt.Rows.Count == 0) return;
                 string Strs = dt.Rows[0]["AD_Remarks"].ToString();
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {

@@ -275,6 +275,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 System.Data.DataTable dtt = new System.Data.DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable((long)alstcustomerNew.SelId, ref dtt);
+                if (dtt.Rows.Count == 0) return;
                 string desc = dtt.Rows[0]["AD_Remarks"].ToString();
                 // "T" marks a blacklisted account. The remarks are shown with a warning, and focus
                 // is sent back, but the selection itself is not cleared.
@@ -293,6 +294,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 System.Data.DataTable dtt = new System.Data.DataTable();
                 Program.ObjAccountDL.ReadAccountNew_DataTable((long)alstAgent.SelId, ref dtt);
+                if (dtt.Rows.Count == 0) return;
                 string desc = dtt.Rows[0]["AD_Remarks"].ToString();
                 // The agent list uses the same blacklist flag and remarks as customers.
                 if (dtt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
