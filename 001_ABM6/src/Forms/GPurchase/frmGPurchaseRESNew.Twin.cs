@@ -38,10 +38,14 @@ namespace ABM_6.Forms.GPurchase
             }
         }
 
+        private bool blnActivatedDone;
+
         private void frmGPurchaseRESNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivatedDone) return;
+                blnActivatedDone = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);

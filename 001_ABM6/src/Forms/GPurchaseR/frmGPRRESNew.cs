@@ -408,15 +408,18 @@ namespace ABM_6.Forms.GPurchaseR
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedDone;
         /// <summary>
         /// Activated fires every time the form regains focus. AddColumns, Clear_Controls and the
-        /// focus handler subscriptions therefore repeat on each activation, and any unsaved entry
-        /// is cleared.
+        /// focus handler subscriptions run on the first activation only, so an unsaved entry is
+        /// kept when the form is activated again.
         /// </summary>
         private void frmGPRRESNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivatedDone) return;
+                blnActivatedDone = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
