@@ -440,6 +440,7 @@ namespace ABM_6.Forms.GPurchase
                 if (alstItem.SelGroupId.ToString() == Program.oGlobal.GSTChargesGroup.ToString())
                 {
                     pcs = 1;
+                    mtr = 1;
                 }
 
                 // Any unit text other than "PCS" is priced by metres.

@@ -460,11 +460,12 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     mrpx = double.Parse(txtRate.Text.ToString());
                 }
-                // Items in the GST charges group are counted as one piece, so in PCS mode the
-                // taxable amount equals the rate. In metre mode the metres still apply.
+                // Items in the GST charges group are counted as one piece and one metre, so the
+                // taxable amount equals the rate in either mode.
                 if (alstItem.SelGroupId.ToString() == Program.oGlobal.GSTChargesGroup.ToString())
                 {
                     noqx = 1;
+                    qtyx = 1;
                 }
 
                 // Any unit text other than exactly "PCS" is priced by metres. For example, 10 pcs
