@@ -511,13 +511,13 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string filename3 = null;
                 // The file name stamp has one-second resolution, for example 20240105_093007.
-                // FileMode.Create overwrites an earlier file with the same company, stamp and
+                // FileMode.Append adds to an earlier file with the same company, stamp and
                 // invoice number, such as two numbers of one bill sent within the same second.
                 string filename2 = global::System.DateTime.Now.Date.Year + "" + global::System.DateTime.Now.Date.Month.ToString("00") + "" + global::System.DateTime.Now.Date.Day.ToString("00") + '_' + global::System.DateTime.Now.Hour.ToString("00") + "" + global::System.DateTime.Now.Minute.ToString("00") + "" + global::System.DateTime.Now.Second.ToString("00");
                 filename3 = path1 + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + filename2 + "_" + InvNo + ".csv";
-                FileStream fs2 = new FileStream(filename3, FileMode.Create, FileAccess.Write);
+                FileStream fs2 = new FileStream(filename3, FileMode.Append, FileAccess.Write);
                 StreamWriter m_streamWriter = new StreamWriter(fs2);
-                // Each outbox file holds one line: the number, then the template.
+                // Each send adds one line: the number, then the template.
                 Desc = Number + "," + Desc;
                 m_streamWriter.WriteLine(Desc);
                 m_streamWriter.Close();
