@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
+using System.Globalization;
 using Weldano;
 using ClassLibrary1;
 using ABM6_Account;
@@ -256,15 +257,15 @@ namespace ABM_6.Forms.GInvoice
                         // range starts on the 1st of this month instead.
                         if (dd > i)
                         {
-                            // The date is built as day/month/year text, so Convert.ToDateTime
-                            // reads it with the current culture's date order.
+                            // The date is built as day/month/year text and is read below with
+                            // that fixed order.
                             PeriodDate = (dd - i) + "/" + Month + "/" + Year;
                         }
                         else
                         {
                             PeriodDate = "01/" + Month + "/" + Year;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(PeriodDate);
+                        amPeriod.FromDate = DateTime.ParseExact(PeriodDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
 
                     }
