@@ -867,10 +867,14 @@ namespace ABM_6.Forms.GInvoiceR
                 currentRow = dataGridView1.CurrentRow;
                 intRow = currentRow.Index;
 
-                // On the totals row GvId is not read from the grid, so it keeps its prior value.
+                // The totals row has no invoice behind it, so nothing is edited.
                 if (!(intRow == dataGridView1.Rows.Count - 1))
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
 
                 frmUpdateLRNo objFrm = new frmUpdateLRNo();
