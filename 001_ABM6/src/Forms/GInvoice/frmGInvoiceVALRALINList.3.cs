@@ -903,7 +903,7 @@ namespace ABM_6.Forms.GInvoice
                         // has to fill both lists in matching order and length.
                         string strmobNos = lstacc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                  
-                        bool smsflag = true;
+                        bool smsflag = smsconfig.Contains("@");
                         int cntcheck = 0;
 
                         while (smsflag == true)
@@ -912,25 +912,23 @@ namespace ABM_6.Forms.GInvoice
                             // Builds the message in strmobNos, which starts as "mobile," so each
                             // file line is the number, a comma, then the text. Each pass copies
                             // the literal text before the next "@" and then handles one
-                            // placeholder. The template must keep each placeholder followed by a
-                            // space, except the last.
+                            // placeholder.
                             int indx = smsconfig.IndexOf("@");
                             strins = smsconfig.Substring(0, indx);
                             strmobNos = strmobNos + strins;
                             smsconfig = smsconfig.Substring(indx);
 
-                            // The placeholder ends at the first space after "@". A template ending
-                            // in "@Invno", "@Invdate" or "@invamt" has no space after it, so
-                            // nothing is consumed, "@" is still present and the loop repeats with
-                            // no progress.
+                            // The placeholder ends at the first space after "@", or at the end of
+                            // the template.
                             int spceind = smsconfig.IndexOf(" ");
+                            if (spceind < 0) spceind = smsconfig.Length;
                             if (spceind > 0)
                             {
                                 strins = smsconfig.Substring(0, spceind);
 
                                 // Placeholder names are matched case-sensitively, so "@invamt"
                                 // must stay lower-case and "@Invno" and "@Invdate" capitalised.
-                                // Any other "@" word is not consumed and keeps the loop running.
+                                // Any other "@" word is copied as it stands.
                                 if (strins == "@Invno")
                                 {
                                     strmobNos = strmobNos + lstinvs[i].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -946,9 +944,14 @@ namespace ABM_6.Forms.GInvoice
                                     strmobNos = strmobNos + lstinvs[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     smsconfig = smsconfig.Substring(spceind);
                                 }
+                                else if (smsconfig != "@Cmpname")
+                                {
+                                    strmobNos = strmobNos + strins;
+                                    smsconfig = smsconfig.Substring(spceind);
+                                }
                                 // "@Cmpname" is replaced only when it is the whole remaining
-                                // template. It must therefore be the last token, or the loop
-                                // cannot finish.
+                                // template, so it must be the last token; elsewhere it is copied
+                                // as it stands.
                                 if (smsconfig == "@Cmpname")
                                 {
                                     smsconfig = "";
@@ -964,11 +967,13 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
 
-                            // The loop ends only once no "@" is left. cntcheck is counted but
-                            // never limits the loop.
+                            // The loop ends only once no "@" is left; the text after the last
+                            // placeholder is added below. cntcheck is counted but never limits
+                            // the loop.
                             smsflag = smsconfig.Contains("@");
                             cntcheck++;
                         }
+                        strmobNos = strmobNos + smsconfig;
 
                         string currDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
