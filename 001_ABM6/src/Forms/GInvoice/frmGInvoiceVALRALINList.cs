@@ -387,8 +387,8 @@ namespace ABM_6.Forms.GInvoice
 							// clamped to the 1st. Example: day 20 with PeriodDays 7 gives
 							// 13/month/year, day 5 gives 01/month/year, so the start never crosses
 							// into the previous month. The string is built day-first and parsed
-							// with Convert.ToDateTime, so the result depends on the current
-							// culture reading day/month order.
+							// with that fixed day/month/year format, whatever the current
+							// culture.
 							if (day > num)
 							{
 								value = day - num + "/" + text2 + "/" + text3;
@@ -397,7 +397,7 @@ namespace ABM_6.Forms.GInvoice
 							{
 								value = "01/" + text2 + "/" + text3;
 							}
-							amPeriod.FromDate = Convert.ToDateTime(value);
+							amPeriod.FromDate = DateTime.ParseExact(value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 							amPeriod.ToDate = DateTime.Now;
 						}
 						cmbCashCredit.Items.Clear();
