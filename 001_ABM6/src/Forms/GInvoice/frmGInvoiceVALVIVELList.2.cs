@@ -140,12 +140,17 @@ namespace ABM_6.Forms.GInvoice
                     strInvoiceNo = "";
                     ObjInvoiceFilter.InvoiceNo = strInvoiceNo;
                 }
-                // Only one of CustId and HasteId is set on each fill. The other keeps the value
-                // from an earlier fill on this filter object.
+                // Only one of CustId and HasteId is set on each fill. The other is reset to 0.
                 if (this.cmbFilter.Text == "Customer")
+                {
                     this.ObjInvoiceFilter.CustId = (long)alstFilter.SelId;
+                    this.ObjInvoiceFilter.HasteId = 0;
+                }
                 else
+                {
                     this.ObjInvoiceFilter.HasteId = (long)alstFilter.SelId;
+                    this.ObjInvoiceFilter.CustId = 0;
+                }
 
                 this.ObjInvoiceFilter.AgentId = (long)this.alstagent.SelId;
 
@@ -208,7 +213,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -240,7 +245,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
