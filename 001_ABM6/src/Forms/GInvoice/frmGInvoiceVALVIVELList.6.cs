@@ -837,7 +837,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> stritems = new List<Weldano.AmisysItem>();
                 // The main report receives the invoice ids, the period header, the to-date as
                 // yyyy-MM-dd, the bank and cash account ids, and the commission account.
-                if (strSelected.Length > 1)
+                if (strSelected.Length > 0)
                 {
                     viewer.ReportName = strReportName;
                     viewer.ReportPath = Program.oGlobal.RptPath;
