@@ -10,6 +10,8 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceVALVIVELNew : Form
     {
+        private readonly System.Drawing.Font fntEditBold = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
+
         #region DataGridView Part
 
         /// <summary>
@@ -214,8 +216,8 @@ namespace ABM_6.Forms.GInvoice
                 this.txtP.ReadOnly = false;
                 this.txtP.ForeColor = Color.Maroon;
 
-                this.txtP.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
-                this.txtTotal.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
+                this.txtP.Font = fntEditBold;
+                this.txtTotal.Font = fntEditBold;
                 this.txtTotal.TextAlign = HorizontalAlignment.Right;
 
 
@@ -581,6 +583,7 @@ namespace ABM_6.Forms.GInvoice
                 frmList.ShowDialog();
 
                 selItem = frmList.SelItem;
+                frmList.Dispose();
 
 
                 // SelItem must be set when the list closes. If it is null, this throws and the
@@ -766,6 +769,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) frmList.EnterKeyPressed = true; else frmList.EnterKeyPressed = false;
                 frmList.ShowDialog();
                 selItem = frmList.SelItem;
+                frmList.Dispose();
 
                 this.txtDesign.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
@@ -820,6 +824,7 @@ namespace ABM_6.Forms.GInvoice
                 frmList.ShowDialog();
 
                 selItem = frmList.SelItem;
+                frmList.Dispose();
 
                 this.txtDeliveryAt.Text = selItem.Text;
 
@@ -891,6 +896,7 @@ namespace ABM_6.Forms.GInvoice
                     frmList.ShowDialog();
 
                     selItem = frmList.SelItem;
+                    frmList.Dispose();
 
 
 
@@ -952,6 +958,7 @@ namespace ABM_6.Forms.GInvoice
                     frmList.ShowDialog();
 
                     selItem = frmList.SelItem;
+                    frmList.Dispose();
 
 
 
