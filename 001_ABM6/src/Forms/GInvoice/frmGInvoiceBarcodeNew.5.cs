@@ -314,7 +314,7 @@ namespace ABM_6.Forms.GInvoice
 
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != ((char)Keys.Back) && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != ((char)Keys.Back) && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }

@@ -491,15 +491,14 @@ namespace ABM_6.Forms.GInvoiceR
         }
         /// <summary>
         /// Which characters are allowed depends on what the box already holds. Once "." is present,
-        /// another "." is blocked but "=" or "%" may follow. Once "=" or "%" is present, "." is
-        /// allowed but neither marker is. The "." check comes first, so text holding both "." and a
-        /// marker follows the first rule.
+        /// another "." is blocked but "=" or "%" may follow while neither is there. Once "=" or "%"
+        /// is present, "." is allowed but neither marker is.
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != '\b') && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != '\b') && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }

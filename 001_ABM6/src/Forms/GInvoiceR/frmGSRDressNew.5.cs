@@ -659,15 +659,15 @@ namespace ABM_6.Forms.GInvoiceR
         
         /// <summary>
         /// Which keys are allowed depends on what is already typed. Once "." is present, "=" and
-        /// "%" may still follow. Once "=" or "%" is present, only digits, backspace and "." are
-        /// taken. Empty text also allows ".", "=" and "%".
+        /// "%" may still follow while neither is there. Once "=" or "%" is present, only digits,
+        /// backspace and "." are taken. Empty text also allows ".", "=" and "%".
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (txtDiscper.Text.Contains("."))
             {
                 // (char)8 is backspace, so deleting is always allowed.
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8 && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8 && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains("=") || txtDiscper.Text.Contains("%")))
                 {
                     e.Handled = true;
                 }

@@ -28,10 +28,10 @@ namespace ABM_6.Forms.GInvoiceR
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             // A decimal point has already been typed, so a second '.' is refused. The '=' or '%'
-            // marker may still follow the digits.
+            // marker may still follow the digits while neither is there.
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 8 && e.KeyChar != '=' ) && (e.KeyChar != '%' ))
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != 8 && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
