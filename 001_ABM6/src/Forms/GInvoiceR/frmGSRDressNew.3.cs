@@ -185,9 +185,9 @@ namespace ABM_6.Forms.GInvoiceR
 				txtRefNo.Text = ObjInvoice.OtherRef__IM_OtherRef;
 				cmbParcelStatus.Text = ObjInvoice.Courier__IM_Courier;
 
-				// An unset reference date, shown as 01/01/0001, falls back to the invoice date
+				// An unset reference date, 01/01/0001, falls back to the invoice date
 				// instead of showing year 1.
-				if (ObjInvoice.GRDate__IM_GRDate.ToShortDateString() != "01/01/0001")
+				if (ObjInvoice.GRDate__IM_GRDate.Date != DateTime.MinValue.Date)
 				{
 					dtpRefDate.Value = ObjInvoice.GRDate__IM_GRDate;
 				}
