@@ -416,16 +416,16 @@ namespace ABM_6.Forms.GInvoiceR
                 string filename;
                 // Builds a timestamp of the form yyyyMMdd_HHmmss, for example 20240305_091502. Two
                 // sends for the same invoice within the same second get the same file name, and
-                // FileMode.Create overwrites the earlier file.
+                // FileMode.Append adds each send's line to that file.
                 s = DateTime.Now.Date.Year + "" + DateTime.Now.Date.Month.ToString("00") + "" + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + "" + (DateTime.Now).Minute.ToString("00") + "" + DateTime.Now.Second.ToString("00");
                 // appPath comes from BaseDirectory, which ends in a separator, so "SMS\\" is
                 // joined here without a leading backslash. The Directory checks above add an extra
                 // "\\", which Windows tolerates.
                 filename = appPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + s + "_" + InvNo + ".csv";
                 //Now open file here...
-                FileStream objFS = new FileStream(filename, FileMode.Create, FileAccess.Write);
+                FileStream objFS = new FileStream(filename, FileMode.Append, FileAccess.Write);
                 StreamWriter objSW = new StreamWriter(objFS);
-                // Each outbox file holds a single CSV line: the number, then the message text,
+                // Each send adds a single CSV line: the number, then the message text,
                 // with no quoting. A comma inside the message therefore splits it into extra
                 // fields.
                 strDesc = Number + "," + strDesc;

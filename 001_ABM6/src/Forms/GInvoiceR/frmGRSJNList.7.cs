@@ -639,15 +639,15 @@ namespace ABM_6.Forms.GInvoiceR
                 string strData;
                 // The stamp has one-second resolution, for example 20240105_093007. Two sends for
                 // the same invoice within one second, such as two mobile numbers, produce the same
-                // file name, and FileMode.Create overwrites the earlier copy.
+                // file name, and FileMode.Append adds each send's line to that file.
                 strData = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory already ends with a path separator, so the file name appends
                 // "SMS\\Outbox\\" with no leading slash. The folder checks above use a leading
                 // slash, giving a doubled separator that Windows accepts.
                 string strFilename = strFilepath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strData + "_" + InvNo + ".csv";
-                FileStream obj = new FileStream(strFilename, FileMode.Create, FileAccess.Write);
+                FileStream obj = new FileStream(strFilename, FileMode.Append, FileAccess.Write);
                 StreamWriter ostram = new StreamWriter(obj);
-                // Each file holds one line, "number,message". A comma inside the message text
+                // Each send adds one line, "number,message". A comma inside the message text
                 // becomes an extra CSV field.
                 Desc = Number + "," + Desc;
                 ostram.WriteLine(Desc);

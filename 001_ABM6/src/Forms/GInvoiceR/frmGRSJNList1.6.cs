@@ -603,9 +603,9 @@ namespace ABM_6.Forms.GInvoiceR
                 // invoice within one second map to the same path.
                 string path = a + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + DateFile + "_" + InvNo.ToString() + ".csv";
 
-                // FileMode.Create replaces an existing file of the same name, so a later send in
-                // the same second overwrites the earlier record.
-                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
+                // FileMode.Append adds to an existing file of the same name, so a later send in
+                // the same second keeps the earlier record.
+                FileStream fs = new FileStream(path, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
                 // Each outbox line is the number followed by the message description. The text
                 // saved is the description passed in, not the transformed message sent to the

@@ -542,11 +542,11 @@ namespace ABM_6.Forms.GInvoiceR
                 // digits. For example, 9 March at 07:05:03 gives ...0309_070503.
                 Filedatetime = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // File name is company code_timestamp_invoice number.csv. Several numbers for the
-                // same invoice within one second share a name, and FileMode.Create keeps only the
-                // last.
+                // same invoice within one second share a name, and FileMode.Append adds each
+                // send's line to it.
                 filename = AppPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + Filedatetime + "_" + InvNo + ".csv" ;
 
-                System.IO.FileStream file = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream file = new System.IO.FileStream(filename, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter w = new System.IO.StreamWriter(file);
                 message=Number + "," + message;
                 w.WriteLine(message);

@@ -603,11 +603,11 @@ namespace ABM_6.Forms.GInvoiceR {
                 // invoice CN10, the file is named "3_<stamp>_CN10.csv".
                 string str = string.Concat(new[] { DateTime.Now.Date.Year.ToString(), DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00") });
                 string path = str4 + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + str.ToString() + "_" + InvNo + ".csv";
-                // FileMode.Create replaces an existing file. Two numbers texted for the same
-                // invoice within one second share a name, and only the last line remains.
-                System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                // FileMode.Append adds to an existing file. Two numbers texted for the same
+                // invoice within one second share a name, and both lines remain.
+                System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter writer = new System.IO.StreamWriter(stream);
-                // The single CSV line is "number,message". A comma inside the message adds extra
+                // Each CSV line is "number,message". A comma inside the message adds extra
                 // fields to that line.
                 mMsgContent = Number + "," + mMsgContent;
                 writer.WriteLine(mMsgContent);

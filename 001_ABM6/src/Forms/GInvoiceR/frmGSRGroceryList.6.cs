@@ -484,14 +484,14 @@ namespace ABM_6.Forms.GInvoiceR
                 String sIndex = DateTime.Now.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
 
                 // The name carries company code, stamp and invoice number. Sends for the same
-                // invoice within one second get the same name, and FileMode.Create overwrites the
-                // earlier copy.
+                // invoice within one second get the same name, and FileMode.Append adds each
+                // send's line to that file.
                 String Filename = AppDir + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + sIndex + "_" + InvNo + ".csv";
 
-                System.IO.FileStream Outbox = new System.IO.FileStream(Filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream Outbox = new System.IO.FileStream(Filename, System.IO.FileMode.Append, System.IO.FileAccess.Write);
 
                 System.IO.StreamWriter OutboxWriter = new System.IO.StreamWriter(Outbox);
-                // Each stored line is "number,message", one per file.
+                // Each stored line is "number,message", one per send.
                 sMessageBody = Number + "," + sMessageBody;
                 OutboxWriter.WriteLine(sMessageBody);
 

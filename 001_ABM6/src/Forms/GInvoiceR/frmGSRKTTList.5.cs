@@ -79,9 +79,9 @@ namespace ABM_6.Forms.GInvoiceR
                 // already ends with a separator here, unlike the folder checks above that add
                 // "\\".
                 FFfileName = p + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + sCreatednow + "_" + InvNo + ".csv";
-                // FileMode.Create replaces an existing file. Two sends for the same invoice in the
-                // same second keep only the last one.
-                fs = new System.IO.FileStream(FFfileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                // FileMode.Append adds to an existing file. Two sends for the same invoice in the
+                // same second keep both lines.
+                fs = new System.IO.FileStream(FFfileName, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 objReader = new System.IO.StreamWriter(fs);
                 // The record line is "Number,Desc". Commas inside Desc are not escaped, so they
                 // add CSV fields.

@@ -544,10 +544,10 @@ namespace ABM_6.Forms.GInvoiceR
                 // it.
                 string Datestr = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // The file is named CompanyCode_stamp_InvNo.csv. Two sends for the same invoice
-                // within the same second share a name, and FileMode.Create overwrites the earlier
-                // file.
+                // within the same second share a name, and FileMode.Append adds each send's line
+                // to that file.
                 string filePath = AppPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + Datestr + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
                 // The line written is the number, then a comma, then the description passed in.
                 // The formatted message text is not written.

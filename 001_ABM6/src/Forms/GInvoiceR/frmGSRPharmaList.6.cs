@@ -576,18 +576,18 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // The file name is stamped to the second, as yyyyMMdd_HHmmss, for example
                 // 20240105_093007. Two sends for the same invoice within one second, such as a
-                // second mobile number, give the same name, and FileMode.Create overwrites the
-                // earlier file.
+                // second mobile number, give the same name, and FileMode.Append adds each send's
+                // line to that file.
                 string strFileName = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 // BaseDirectory normally ends in a separator, so "SMS\\Outbox" is appended with no
                 // leading slash. The directory checks above use "\\SMS", and Windows accepts the
                 // doubled separator.
                 string strCustomFile = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strFileName + "_" + InvNo + ".csv";
 
-                FileStream mActStream = new FileStream(strCustomFile, FileMode.Create, FileAccess.Write);
+                FileStream mActStream = new FileStream(strCustomFile, FileMode.Append, FileAccess.Write);
                 StreamWriter objStreamWriter = new StreamWriter(mActStream);
 
-                // Each CSV line is "number,description", one line per file. It holds the message
+                // Each CSV line is "number,description", one line per send. It holds the message
                 // description passed in, not the built message text.
                 Desc = Number + "," + Desc;
                 objStreamWriter.WriteLine(Desc);

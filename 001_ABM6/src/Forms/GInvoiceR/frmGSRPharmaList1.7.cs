@@ -594,14 +594,14 @@ namespace ABM_6.Forms.GInvoiceR
                      DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") +
                                DateTime.Now.Second.ToString("00");
 
-                // The file name is company code, stamp and invoice number. FileMode.Create
-                // overwrites the file when the same invoice is texted twice within one second,
-                // such as to a second mobile number.
+                // The file name is company code, stamp and invoice number. FileMode.Append adds
+                // to the file when the same invoice is texted twice within one second, such as to
+                // a second mobile number.
                 string str1 = dir + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" +
                     str2 +"_"+InvNo+ ".csv";
                 FileStream fs;
                 StreamWriter sw;
-                fs = new FileStream(str1, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                fs = new FileStream(str1, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 sw = new StreamWriter(fs);
 
                 // The line holds the number and the description template name, not the message
