@@ -297,6 +297,9 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
