@@ -63,6 +63,7 @@ namespace ABM_6.Forms.GInvoice
                 else Objcmds.EnterKeyPressed = false;
                 Objcmds.ShowDialog();
                 item = Objcmds.SelItem;
+                Objcmds.Dispose();
                 txtTransport.Text = item.Text;
                 // Tab moves focus to the next field once a value has been picked.
                 SendKeys.Send("{TAB}");
@@ -273,6 +274,7 @@ namespace ABM_6.Forms.GInvoice
                 else Objcmds.EnterKeyPressed = false;
                 Objcmds.ShowDialog();
                 item = Objcmds.SelItem;
+                Objcmds.Dispose();
                 txtDeliveryAt.Text = item.Text;
                 SendKeys.Send("{TAB}");
 
@@ -558,6 +560,7 @@ namespace ABM_6.Forms.GInvoice
                 else Objcmds.EnterKeyPressed = false;
                 Objcmds.ShowDialog();
                 item = Objcmds.SelItem;
+                Objcmds.Dispose();
                 txtCategory.Text = item.Text;
                 SendKeys.Send("{TAB}");
 
