@@ -618,6 +618,11 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
 
+                // A save that returns no id neither closes the form nor offers to print.
+                if (ItemId <= 0)
+                {
+                    return;
+                }
                 if (DirectFlag == "T")
                 {
                     this.Close();
