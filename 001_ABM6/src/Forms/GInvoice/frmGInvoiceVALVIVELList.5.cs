@@ -923,9 +923,9 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else
                             frm = "01/" + frommonth + "/" + fromyear;
-                        // The day/month/year string is parsed with the current culture, so it only
-                        // works where that culture reads day first.
-                        amPeriod.FromDate = Convert.ToDateTime(frm);
+                        // The day/month/year string is read with that fixed format, whatever the
+                        // current culture.
+                        amPeriod.FromDate = DateTime.ParseExact(frm, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
                 }

@@ -635,15 +635,15 @@ namespace ABM_6.Forms.GInvoice
                             // it is the 1st.
                             if (date > TDate_Period_Days)
                             {
-                                 // This builds a day/month/year string for Convert.ToDateTime, so
-                                 // it only parses as intended under a day-first culture.
+                                 // This builds a day/month/year string, read back with that fixed
+                                 // format whatever the current culture.
                                  SDate_4 = (date - TDate_Period_Days) + "/" + getmonth + "/" + getyear;
                             }
                             else
                             {
                                  SDate_4 = "01" + "/" + getmonth + "/" + getyear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(SDate_4);
+                            amPeriod.FromDate = DateTime.ParseExact(SDate_4, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
