@@ -673,7 +673,7 @@ namespace ABM_6.Forms.GInvoice
 						ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
 					}
 				}
-				else if (txtAmountFrom.Text.Length > 0)
+				else if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
 				{
 					ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
 				}
@@ -698,7 +698,7 @@ namespace ABM_6.Forms.GInvoice
 						ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
 					}
 				}
-				else if (txtAmountTo.Text.Length > 0)
+				else if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
 				{
 					ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
 				}
