@@ -125,10 +125,10 @@ namespace ABM_6.Forms.GInvoice
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             // A decimal point is already present, so another '.' is refused. '=' and '%' may still
-            // follow, as in "12.5%".
+            // follow, as in "12.5%", unless one of them is already there.
             if ((txtDiscper.Text).Contains('.'))
             {
-                if (((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8) && e.KeyChar != '=' && e.KeyChar != '%')
+                if (((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8) && ((e.KeyChar != '=' && e.KeyChar != '%') || (txtDiscper.Text).Contains('=') || (txtDiscper.Text).Contains('%')))
                 {
                     e.Handled = true;
                     return;
