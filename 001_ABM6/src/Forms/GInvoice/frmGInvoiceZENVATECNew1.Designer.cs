@@ -1213,6 +1213,8 @@ namespace ABM_6.Forms.GInvoice
             this.alstItem.ShowList += this.alstItem_ShowList;
             this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstHSNCode.SelIndexChanged += this.alstHSNCode_SelIndexChanged;
             this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
             this.ResumeLayout(false);
         }
