@@ -56,6 +56,31 @@ namespace ABM6.Tests
             finally { form.Close(); form.Dispose(); }
         }
 
+        /// <summary>ZENVATEC GST entry 1: a customer picked reaches the screen, an HSN picked gives the line the GST of its rate band.</summary>
+        [Fact]
+        public void Zenvatec_gst_entry_customer_and_hsn_picked_reach_the_screen()
+        {
+            FormsDriver.Open_Company();
+            const long Hsn = 987352;
+            TestDb.Exec("delete from g_hsn_transaction where HT_Id = @p0", Hsn);
+            TestDb.Exec("delete from g_hsn_master where HM_Id = @p0", Hsn);
+            TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode, HM_DeleteFlag) values (@p0, '6110', 'F')", Hsn);
+            TestDb.Exec("insert into g_hsn_transaction (HT_Id, HT_StartRate, HT_EndRate, HT_CGST, HT_SGST, HT_IGST) values (@p0, 0, 0, 6, 6, 12)", Hsn);
+            var form = new frmGInvoiceZENVATECNew1();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmGInvoiceZENVATECNew1_Activated");
+                Program.oGlobal.SelectedCustomerId = 0;
+                FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstcustomerNew").SelId = 4243;
+                Assert.Equal(4243, (long)Program.oGlobal.SelectedCustomerId);
+                FormsDriver.Get<ObbeNix.ObbeNixHSN>(form, "alstHSNCode").SelId = Hsn;
+                Assert.Equal(6.0, double.Parse(FormsDriver.Get<TextBox>(form, "txtcgstper").Text));
+            }
+            finally { form.Close(); form.Dispose(); }
+        }
+
         /// <summary>
         /// Invoice > Sales Invoice > Invoice New (frmNewInvoice): typing in Customer hands its list
         /// the company and the customer group (obbeNixGrid1_ShowList), so the list is read.
