@@ -267,9 +267,8 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // Formatting as dd/MM/yyyy and parsing it back drops the time of day. The parse
-                // reads the text using the current culture.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -286,27 +285,34 @@ namespace ABM_6.Forms.GInvoiceR
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
-                // Agent commission and payment days are only set when their boxes are filled, so
-                // empty boxes keep whatever the invoice object already held.
+                // Agent commission and payment days are set to 0 when their boxes are empty.
                 if (txtAgentComPer.Text != null && txtAgentComPer.Text.ToString() != "")
                 {
 
                     ObjInvoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(txtAgentComPer.Text.ToString());
+                }
+                else
+                {
+                    ObjInvoice.AgentCommPer__IM_AgentCommPer = 0;
                 }
                 ObjInvoice.DeliverdBy__IM_DeliverdBy = txtDeliveryBy.Text.ToString();
 
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
                 {
                     ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                }
+                else
+                {
+                    ObjInvoice.PymtDays__IM_PymtDays = 0;
                 }
 
 
@@ -320,7 +326,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 ObjInvoice.Note3__IM_Note3= txtDocNo.Text.ToString();
                 ObjInvoice.OtherRef__IM_OtherRef = txtRefNo.Text.ToString();
-                ObjInvoice.GRDate__IM_GRDate = System.DateTime.Parse(dtpRefDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.GRDate__IM_GRDate = dtpRefDate.Value.Date;
                 // NetAmt takes the value of ReceivedAmount as it stands here, before
                 // SetChargesAndTotal runs.
                 ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
@@ -568,7 +574,7 @@ namespace ABM_6.Forms.GInvoiceR
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstcustomerNew.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
@@ -610,7 +616,10 @@ namespace ABM_6.Forms.GInvoiceR
                                 ObjreferenceM.Clear__R_Clear = "F";
                             }
                             Set_reference_transactionData(ref ObjreferenceM, i);
-                            ObjreferenceMLst.Add(ObjreferenceM);
+                            if (ObjreferenceM != null)
+                            {
+                                ObjreferenceMLst.Add(ObjreferenceM);
+                            }
                         }
                     }
                 }
@@ -665,6 +674,7 @@ namespace ABM_6.Forms.GInvoiceR
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                ObjreferenceM = null;
             }
         }
 
