@@ -244,7 +244,6 @@ namespace ABM_6.Forms.GInvoiceR
                     this.Update_FillGV();
                     this.GvId = 0;
                     this.intRow = -1;
-                    return;
                 }
                 else
                 {
@@ -297,7 +296,7 @@ namespace ABM_6.Forms.GInvoiceR
                             {
                                 DtString = "01/" + getMon + "/" + getYear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(DtString);
+                            amPeriod.FromDate = DateTime.ParseExact(DtString, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
                         }
                         cmbCashCredit.Items.Clear();
@@ -483,9 +482,13 @@ namespace ABM_6.Forms.GInvoiceR
                 // than the to value, or a message is shown instead of setting it.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
-                    if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
+                    if (txtAmountFrom.Text == ".")
                     {
                         ObjInvoiceFilter.AmountFrom = -1;
+                    }
+                    else if (txtAmountTo.Text == ".")
+                    {
+                        ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                     else
                     {
@@ -493,6 +496,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -503,7 +507,7 @@ namespace ABM_6.Forms.GInvoiceR
                 else
                 {
                     // With only one box filled, that side is set directly and the other gets -1.
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -514,9 +518,13 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
-                    if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
+                    if (txtAmountTo.Text == ".")
                     {
                         ObjInvoiceFilter.AmountTo = -1;
+                    }
+                    else if (txtAmountFrom.Text == ".")
+                    {
+                        ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                     else
                     {
@@ -533,7 +541,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
