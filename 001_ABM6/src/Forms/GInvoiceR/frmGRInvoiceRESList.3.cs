@@ -106,16 +106,15 @@ namespace ABM_6.Forms.GInvoiceR
                     dataGridView1["IM_BillAmt", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_BillAmt)", "");
                 }
                 // Pieces and metres are summed only when the grid shows those columns. The dt sum
-                // is still computed first and throws if dt lacks the column, which the catch then
-                // hides.
-                if (dt.Compute("Sum(IM_PCS)", "") != null && dt.Compute("Sum(IM_PCS)", "").ToString() != "")
+                // is computed only when dt carries the column.
+                if (dt.Columns.Contains("IM_PCS") && dt.Compute("Sum(IM_PCS)", "") != null && dt.Compute("Sum(IM_PCS)", "").ToString() != "")
                 {
                     if (dataGridView1.Columns.Contains("IM_PCS"))
                     {
                         dataGridView1["IM_PCS", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_PCS)", "");
                     }
                 }
-                if (dt.Compute("Sum(IM_MTRS)", "") != null && dt.Compute("Sum(IM_MTRS)", "").ToString() != "")
+                if (dt.Columns.Contains("IM_MTRS") && dt.Compute("Sum(IM_MTRS)", "") != null && dt.Compute("Sum(IM_MTRS)", "").ToString() != "")
                 {
                     if (dataGridView1.Columns.Contains("IM_MTRS"))
                     {
@@ -389,6 +388,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         frmInvoiceType ObjfrmInvoice = new frmInvoiceType();     //New Form
                         ObjfrmInvoice.ShowDialog();
+                        ObjfrmInvoice.Dispose();
                         Originaldup = Program.oGlobal.InvoiceType;
                         InvoiceType = Program.oGlobal.ReportName;
                         if (Originaldup == ("") && (InvoiceType == "")) { return; }
@@ -851,7 +851,7 @@ namespace ABM_6.Forms.GInvoiceR
 
         /// <summary>
         /// Opens the LR-number editor for the current row and then refreshes only that row. On the
-        /// totals row GvId is left as it was, which may be 0.
+        /// totals row nothing is opened.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -864,12 +864,17 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
+                else
+                {
+                    return;
+                }
 
                 frmUpdateLRNo objOpeBal = new frmUpdateLRNo();
                 objOpeBal.SaveFlag = "Edit";
                 objOpeBal.Flag = "N";
                 objOpeBal.ItemId = Convert.ToInt64(GvId.ToString());
                 objOpeBal.ShowDialog();
+                objOpeBal.Dispose();
 
                 Update_FillGV();
                 GvId = 0;
@@ -910,6 +915,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
+                if (!(e.KeyValue >= 65 && e.KeyValue <= 90) && e.KeyCode != Keys.Return) return;
                 string X = txtTransport.Text.ToString();
                 AmisysItem MyItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
@@ -939,6 +945,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 frm.ShowDialog();
                 MyItem = frm.SelItem;
+                frm.Dispose();
 
                 txtTransport.Text = MyItem.Text;
                 SendKeys.Send("{TAB}");
