@@ -263,7 +263,7 @@ namespace ABM_6.Forms.GInvoiceR
                 strPrint = cmbPrintList.Text.ToString();
                 int rowCOunts = dataGridView1.Rows.Count - 1;
                 // When reference rows are shown, any checked, visible row whose column 5 reads
-                // "reference" blocks the print under "Agent summaryNew". This check runs before
+                // "reference" blocks the print under "Agent Summary". This check runs before
                 // any ids are collected.
                 if (chkShowreference.Checked == true)
                 {
@@ -273,7 +273,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             if (dataGridView1.Rows[myRow].Visible == true)
                             {
-                                if (strPrint == "Agent summaryNew" && dataGridView1[5, myRow].Value != null && dataGridView1[5, myRow].Value.ToString() == "reference")
+                                if (strPrint == "Agent Summary" && dataGridView1[5, myRow].Value != null && dataGridView1[5, myRow].Value.ToString() == "reference")
                                 {
                                     MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
