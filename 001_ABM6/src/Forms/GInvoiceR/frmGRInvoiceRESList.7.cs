@@ -291,12 +291,14 @@ namespace ABM_6.Forms.GInvoiceR
         /// <summary>
         /// For each ticked row, sends the credit-note text to every customer mobile slot (1–5) that
         /// is flagged 'T' and not blank, so one customer can get up to five messages for one
-        /// invoice. The account is reloaded for every row.
+        /// invoice. The account is reloaded for every row. A message the gateway refused is shown
+        /// once at the end instead of "Done".
         /// </summary>
         private void btnsms_Click(object sender, EventArgs e)
         {
             try
             {
+                strSMSError = "";
                 ABM6_Account.Account objCustDetail = new ABM6_Account.Account();
                 for (int iRow = 0; iRow < dataGridView1.Rows.Count - 1; iRow++)
                 {
@@ -373,16 +375,26 @@ namespace ABM_6.Forms.GInvoiceR
                                 Send_Message(smsdesc, CustNumber, objsms.InvoiceNo, objsms);
                             }
                         }
-                        // CustNumber only holds the value from the last flagged slot. So the
-                        // warning appears when the last flagged slot is blank or no slot is
-                        // flagged at all, even if an earlier slot was already sent.
-                        if (CustNumber == "")
+                        // The warning appears only when no flagged slot has a number, so nothing
+                        // was sent.
+                        if (!((objCustDetail.AccDetails.CtChk1__AD_CtChk1 == 'T' && objCustDetail.AccDetails.CtMob1__AD_CtMob1 != "")
+                            || (objCustDetail.AccDetails.CtChk2__AD_CtChk2 == 'T' && objCustDetail.AccDetails.CtMob2__AD_CtMob2 != "")
+                            || (objCustDetail.AccDetails.CtChk3__AD_CtChk3 == 'T' && objCustDetail.AccDetails.CtMob3__AD_CtMob3 != "")
+                            || (objCustDetail.AccDetails.CtChk4__AD_CtChk4 == 'T' && objCustDetail.AccDetails.CtMob4__AD_CtMob4 != "")
+                            || (objCustDetail.AccDetails.CtChk5__AD_CtChk5 == 'T' && objCustDetail.AccDetails.CtMob5__AD_CtMob5 != "")))
                         {
                             MessageBox.Show("Mobile No Not Found in " + objsms.InvoiceNo);
                         }
                     }
                 }
-                MessageBox.Show("Done");
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    MessageBox.Show("Done");
+                }
             }
             catch (Exception ex)
             {
@@ -392,9 +404,10 @@ namespace ABM_6.Forms.GInvoiceR
             }
 
         }
+        private string strSMSError = "";
         /// <summary>
         /// Only a gateway reply of exactly "OK" writes a record to the outbox. Any other reply is
-        /// silently dropped, with no retry and no message to the user.
+        /// logged and kept for btnsms_Click, which shows it once, with no retry.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
         {
@@ -431,6 +444,11 @@ namespace ABM_6.Forms.GInvoiceR
                 strDesc = Number + "," + strDesc;
                 objSW.WriteLine(strDesc);
                 objSW.Close();
+            }
+            else
+            {
+                strSMSError = "SMS Not Sent to " + Number + " for " + InvNo + " : " + returnValue;
+                Program.oGlobal.objLog.WriteLog(strSMSError);
             }
         }
 
