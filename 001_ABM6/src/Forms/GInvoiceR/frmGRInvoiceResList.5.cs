@@ -299,28 +299,29 @@ namespace ABM_6.Forms.GInvoiceR
                         string Message = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname";
                         string MessageSMS = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", Message);
                         string numberCountry = ((ABM6_Account.baseAccount)acc[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool con = true;
+                        bool con = MessageSMS.Contains('@');
                         // Each pass copies the literal text before the next "@", then replaces one
                         // token. For example, "Bill @Invno is Due @Cmpname" becomes "Bill 123 is
                         // Due " followed by the company name. The loop ends when no "@" is left in
-                        // the remaining text.
+                        // the remaining text, which is then added as it stands.
                         while (con)
                         {
                             string s = "";
                             int loc = MessageSMS.IndexOf("@");
-                            // The template must contain an "@" when it is first read. With no "@",
-                            // IndexOf returns -1 and Substring throws, which lands in the catch
-                            // block.
                             s = MessageSMS.Substring(0, loc);
                             numberCountry += s;
                             MessageSMS = MessageSMS.Substring(loc);
                             int locSpace = MessageSMS.IndexOf(" ");
+                            if (locSpace < 0)
+                            {
+                                locSpace = MessageSMS.Length;
+                            }
                             if (locSpace > 0)
                             {
                                 s = MessageSMS.Substring(0, locSpace);
                                 // Only @Invno, @Invdate and @invamt are recognised, and they are
-                                // case-sensitive. Any other word starting with "@" is not
-                                // consumed, so the remaining text still begins with "@".
+                                // case-sensitive. Any other word starting with "@" is copied
+                                // as it is.
                                 if (s == "@Invno")
                                 {
                                     numberCountry = numberCountry + ((ABM6_Invoice.BaseInvoice)inv[i]).InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -336,9 +337,13 @@ namespace ABM_6.Forms.GInvoiceR
                                     numberCountry = numberCountry + ((ABM6_Invoice.BaseInvoice)inv[i]).BillAmt__IM_BillAmt.ToString() + " ";
                                     MessageSMS = MessageSMS.Substring(locSpace);
                                 }
-                                // @Cmpname is replaced only when it is the whole remaining text,
-                                // so it has to be the last word of the template with nothing after
-                                // it.
+                                else if (MessageSMS != "@Cmpname")
+                                {
+                                    numberCountry += (s == "@Cmpname") ? Program.CmpName.ToString() : s;
+                                    MessageSMS = MessageSMS.Substring(locSpace);
+                                }
+                                // When @Cmpname is the whole remaining text it is replaced here,
+                                // with nothing added after it.
                                 if (MessageSMS == "@Cmpname")
                                 {
                                     MessageSMS = "";
@@ -355,6 +360,7 @@ namespace ABM_6.Forms.GInvoiceR
                             }
                             con = MessageSMS.Contains('@');
                         }
+                        numberCountry += MessageSMS;
                         string physicalPath = AppDomain.CurrentDomain.BaseDirectory;
                         if (!System.IO.Directory.Exists(physicalPath + "\\SMS"))
                         {
