@@ -191,7 +191,7 @@ namespace ABM_6.Forms.GInvoiceR
                 o.ParameterList = ParameterList123;
 
                 // In messaging mode the report is exported instead of shown. If the save dialog is
-                // cancelled, FileName is left as an empty string.
+                // cancelled, nothing is exported or sent.
                 if (chkWhatsapp.Checked)
                 {
                     string folderPath = "";
@@ -201,6 +201,10 @@ namespace ABM_6.Forms.GInvoiceR
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         folderPath = sfd.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     o.FileName = folderPath;
@@ -374,9 +378,9 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             strTemp = "01" + "/" + month + "/" + year;
                         }
-                        // The date string is built in day/month/year order and parsed with the
-                        // current culture.
-                        amPeriod.FromDate = System.Convert.ToDateTime(strTemp);
+                        // The date string is built in day/month/year order and parsed in that
+                        // same order.
+                        amPeriod.FromDate = System.DateTime.ParseExact(strTemp, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
 
@@ -594,6 +598,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
