@@ -101,7 +101,7 @@ namespace ABM_6.Forms.GInvoiceR
                     if (GvId > 0)
                     {
                         // Select returns an empty array if the id is no longer in dt. row[0] then
-                        // throws, and the empty catch below swallows it, so the totals are kept
+                        // throws, and the catch below logs it, so the totals are kept
                         // but the cursor does not move.
                         DataRow[] row = dt.Select("IM_Id = " + GvId.ToString());
                         intRow = dt.Rows.IndexOf(row[0]);
@@ -119,6 +119,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -868,8 +870,7 @@ namespace ABM_6.Forms.GInvoiceR
 
         /// <summary>
         /// Opens the transport receipt number editor for the current return, then refreshes only
-        /// that row. On the totals row GvId is not reassigned, so the value it already holds is
-        /// passed on.
+        /// that row. On the totals row nothing is done.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -882,6 +883,10 @@ namespace ABM_6.Forms.GInvoiceR
                  if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 ABM_6.Forms.Invoice.frmUpdateLRNo objfrmUpdateLRNo = new ABM_6.Forms.Invoice.frmUpdateLRNo();
                 objfrmUpdateLRNo.SaveFlag = "Edit";
@@ -962,6 +967,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 frm.ShowDialog();
                 item = frm.SelItem;
+                frm.Dispose();
                 // SelItem must be set when the list closes. If it is null, the catch reports the
                 // error and the text is left unchanged.
                 txtTransport.Text = item.Text;
