@@ -341,7 +341,7 @@ namespace ABM_6.Forms.GInvoiceR
                         string mMsg = lstAccount[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
                         //-----------Format Message Logic-----//
-                        bool flag = true;
+                        bool flag = iniFormate.Contains("@");
                         int k1 = 0;
                         // Copies the text up to each '@', then replaces the token that runs up to
                         // the next space. For "Bill @Invno is due @Cmpname" this gives "Bill 123
@@ -376,9 +376,19 @@ namespace ABM_6.Forms.GInvoiceR
                                     mMsg = mMsg + lstInvoice[j].BillAmt__IM_BillAmt.ToString() + " ";
                                     iniFormate = iniFormate.Substring(idx);
                                 }
+                                else if (str == "@Cmpname")
+                                {
+                                    mMsg = mMsg + Program.CmpName.ToString() + " ";
+                                    iniFormate = iniFormate.Substring(idx);
+                                }
+                                else
+                                {
+                                    mMsg = mMsg + str;
+                                    iniFormate = iniFormate.Substring(idx);
+                                }
 
-                                // @Cmpname is only recognised when it is the whole remaining text,
-                                // meaning the last token with no trailing space.
+                                // @Cmpname as the whole remaining text, with no trailing space,
+                                // is handled here.
                                 if (iniFormate == "@Cmpname")
                                 {
                                     iniFormate = "";
@@ -392,14 +402,19 @@ namespace ABM_6.Forms.GInvoiceR
                                     iniFormate = "";
                                     mMsg = mMsg + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    mMsg = mMsg + iniFormate;
+                                    iniFormate = "";
+                                }
                             }
 
                             // The loop ends once no '@' is left. A token that matches none of the
-                            // cases leaves iniFormate unchanged, so the loop keeps repeating the
-                            // same step.
+                            // cases is copied into the message as it stands.
                             flag = iniFormate.Contains("@");
                             k1++;
                         }
+                        mMsg = mMsg + iniFormate;
                         //-----------------------------End--------------//
                         //----------Write To File in Outbox-------------//                   
                         String basePath = AppDomain.CurrentDomain.BaseDirectory;
@@ -745,8 +760,8 @@ namespace ABM_6.Forms.GInvoiceR
                 Todt = amPeriod.ToDate;
 
                 int counter = 0;
-                // Sized as rows minus one. This only holds while the totals row is never checked.
-                long[] Ids = new long[RowCnt];
+                // Sized to hold every grid row.
+                long[] Ids = new long[dataGridView1.Rows.Count];
 
 
                 // This loop covers every row, totals row included, unlike the check above.
