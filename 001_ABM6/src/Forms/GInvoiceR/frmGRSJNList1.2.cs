@@ -64,8 +64,8 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     // A pink row means the invoice has an on-account amount above zero; zero or a
                     // negative amount gives white. A null or non-numeric OnAccAmt throws and the
-                    // empty catch below stops the whole method, so totals and reselection are
-                    // skipped too.
+                    // catch below logs it and stops the whole method, so totals and reselection
+                    // are skipped too.
                     if (Convert.ToDouble(dt.Rows[i]["OnAccAmt"].ToString()) > 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
@@ -130,7 +130,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         DataRow[] ArowItem = dt.Select("IM_Id = " + GvId.ToString());
                         // If the id is no longer in the table, ArowItem is empty, indexing it
-                        // throws, and the empty catch swallows it, leaving no current cell set.
+                        // throws into the catch below, leaving no current cell set.
                         intRow = dt.Rows.IndexOf(ArowItem[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
                     }
@@ -141,8 +141,10 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -880,10 +882,14 @@ namespace ABM_6.Forms.GInvoiceR
 
                 DataGridViewRow drSelected = dataGridView1.CurrentRow;
                 intRow = drSelected.Index;
-                // On the totals row GvId is not read, so whatever value it had before is used.
+                // On the totals row there is no invoice to edit, so nothing is done.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 Form frmedit = new ABM_6.Forms.Invoice.frmUpdateLRNo()
                 {
@@ -963,6 +969,7 @@ namespace ABM_6.Forms.GInvoiceR
                     fqList.EnterKeyPressed = false;
                 fqList.ShowDialog();
                 si = fqList.SelItem;
+                fqList.Dispose();
                 // If the picker is closed with nothing selected, si may be null and this line
                 // throws into the catch, so the text is left as it was.
                 txtTransport.Text = si.Text;
