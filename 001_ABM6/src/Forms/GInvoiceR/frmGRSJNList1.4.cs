@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoiceR
                         // Each message line starts with the mobile number and a comma, so the file
                         // reads as one CSV record of number followed by text.
                         String SMS = lstAcc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        Boolean flag = true;
+                        Boolean flag = smsQuote.Contains("@");
                         // The template is rebuilt from left to right: each pass copies the text
                         // before the next '@', then swaps one placeholder only when a space
                         // follows it, and @Cmpname is replaced only when it is the whole remainder
@@ -291,16 +291,17 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             String TextWord = "";
                             // This pass assumes an '@' is present, which the while condition
-                            // re-checks after each pass; a template with no '@' at all would give
-                            // -1 here and throw in Substring.
+                            // checks before each pass; a template with no '@' at all is sent as
+                            // written.
                             Int32 pos = smsQuote.IndexOf("@");
                             TextWord = smsQuote.Substring(0, pos);
                             SMS = SMS + TextWord;
                             smsQuote = smsQuote.Substring(pos);
+                            String pending = smsQuote;
                             Int32 pos1 = smsQuote.IndexOf(" ");
                             // A placeholder that ends the template has no trailing space, so pos1
                             // is -1 and only the @Cmpname case is handled; any other unknown token
-                            // leaves smsQuote unchanged and the loop repeats on it.
+                            // has its '@' copied as plain text and the rest follows as text.
                             if (pos1 > 0)
                             {
                                 TextWord = smsQuote.Substring(0, pos1);
@@ -333,8 +334,14 @@ namespace ABM_6.Forms.GInvoiceR
                                     SMS = SMS + Program.CmpName.ToString();
                                 }
                             }
+                            if (smsQuote == pending)
+                            {
+                                SMS = SMS + "@";
+                                smsQuote = smsQuote.Substring(1);
+                            }
                             flag = smsQuote.Contains("@");
                         }
+                        SMS = SMS + smsQuote;
                         String directory = AppDomain.CurrentDomain.BaseDirectory;
 
                         // The Outbox folder is only created together with the SMS folder; if SMS
