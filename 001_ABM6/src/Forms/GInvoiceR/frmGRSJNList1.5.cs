@@ -295,10 +295,10 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             if (dataGridView1.Rows[i].Visible == true)
                             {
-                                // The check uses "Agent summaryNew", while the report choice below
-                                // uses "Agent Summary". The block only stops the print when the
+                                // The check uses "Agent Summary", the same text as the report
+                                // choice below. The block only stops the print when the
                                 // combo text matches exactly.
-                                if (PrintDesing == "Agent summaryNew" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
+                                if (PrintDesing == "Agent Summary" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
                                 {
                                     MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
