@@ -638,12 +638,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown and the box is focused, but the
-                        // method goes on and the grid is still filled.
+                        // When From exceeds To, a message is shown, the box is focused and the
+                        // grid is not refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
