@@ -304,7 +304,6 @@ namespace ABM_6.Forms.GInvoiceR
                     Update_FillGV();
                     GvId = 0;
                     intRow = -1;
-                    return;
                 }
                 else
                 {
@@ -356,7 +355,7 @@ namespace ABM_6.Forms.GInvoiceR
                             {
                                 strFromDate = "01/" + strMonth + "/" + strYear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -395,9 +394,9 @@ namespace ABM_6.Forms.GInvoiceR
                         UpdateAFlag = "T";
                         Fill_InviceGridView();
                     }
+                    rdall.Checked = true;
+                    amPeriod.Focus();
                 }
-                rdall.Checked = true;
-                amPeriod.Focus();
                 // The context menu is shared through Program.oGlobal. It is rebuilt on each
                 // activation so Edit, Delete and Print call this form's handlers.
                 Program.oGlobal.CMenuStrip.Items.Clear();
@@ -559,12 +558,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // its earlier value. The grid still reloads.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -577,7 +577,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     // When only one box is filled, that bound is used as typed and the other
                     // becomes -1.
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
