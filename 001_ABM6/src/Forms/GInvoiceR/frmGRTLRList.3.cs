@@ -103,6 +103,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -804,11 +806,14 @@ namespace ABM_6.Forms.GInvoiceR
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
                 intRow = dr.Index;
-                // When the current row is the totals row, GvId is not read here and keeps whatever
-                // value it had before.
+                // When the current row is the totals row, it has no IM_Id, so nothing is done.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 ABM_6.Forms.Invoice.frmUpdateLRNo frm = new Forms.Invoice.frmUpdateLRNo();
                 frm.SaveFlag = "Edit";
