@@ -36,9 +36,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
-                // CurrentRow is null when the grid has no current cell, which makes this line
-                // throw into the catch before any selection check runs.
-                intRow = dr.Index;
+                // CurrentRow is null when the grid has no current cell; intRow is then left as it
+                // was and the selection check below still runs.
+                if (dr != null)
+                    intRow = dr.Index;
 
                 string InvoideId ="";
                 int i = 0;
@@ -170,9 +171,9 @@ namespace ABM_6.Forms.GInvoiceR
                   ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
 
                 List<AmisysItem> itemList = new List<AmisysItem>();
-                // A length over one is required before the report is shown; a single-digit id such
-                // as "7" has length one and does not open the report.
-                if (strInvoideId.Length  > 1)
+                // A non-empty id list is required before the report is shown; a single-digit id
+                // such as "7" also opens the report.
+                if (strInvoideId.Length  > 0)
                 {
                     rpt.ReportName = sReportname;
                     rpt.ReportPath = Program.oGlobal.RptPath;
