@@ -306,11 +306,11 @@ namespace ABM_6.Forms.GInvoiceR
                         String chksms = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname", Sms1 = "";
                         Sms1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", chksms);
                         String wrt = "" + Accl[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",", txt;
-                        bool flag = true;
+                        bool flag = Sms1.Contains("@");
                         // Each pass copies the text before the next '@' and then replaces one
-                        // placeholder. @Invno, @Invdate and @invamt must be followed by a space,
-                        // and the match is case-sensitive. @Cmpname is recognised only as the very
-                        // last word of the template.
+                        // placeholder, which runs to the next space or to the end of the text; the
+                        // match is case-sensitive and an unknown placeholder is copied as it
+                        // stands. The text after the last placeholder is added after the loop.
                         while (flag == true)
                         {
                             txt = "";
@@ -318,9 +318,10 @@ namespace ABM_6.Forms.GInvoiceR
                             txt = Sms1.Substring(0, ind);
                             wrt = wrt + txt;
                             Sms1 = Sms1.Substring(ind);
-                            // spc counts from the '@', so a placeholder at the end of the text
-                            // with no trailing space gives -1 and goes to the else branch.
+                            // spc counts from the '@'; a placeholder at the end of the text runs
+                            // to its end.
                             int spc = Sms1.IndexOf(" ");
+                            if (spc < 0) spc = Sms1.Length;
                             if (spc > 0)
                             {
                                 txt = Sms1.Substring(0, spc);
@@ -342,6 +343,11 @@ namespace ABM_6.Forms.GInvoiceR
                                     wrt = wrt + invl[j].BillAmt__IM_BillAmt + " ";
                                     Sms1 = Sms1.Substring(spc);
                                 }
+                                else if (Sms1 != "@Cmpname")
+                                {
+                                    wrt = wrt + (txt == "@Cmpname" ? Program.CmpName.ToString() : txt);
+                                    Sms1 = Sms1.Substring(spc);
+                                }
                                 if (Sms1 == "@Cmpname")
                                 {
                                     Sms1 = "";
@@ -360,6 +366,7 @@ namespace ABM_6.Forms.GInvoiceR
                             // is empty.
                             flag = Sms1.Contains("@");
                         }
+                        wrt = wrt + Sms1;
                         String Path = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only together with a new SMS folder. If SMS already
                         // exists, Outbox is not checked.
