@@ -252,7 +252,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (ObjInvoice.BillAmt__IM_BillAmt == 0)
                 {
                     DialogResult dialogResult = MessageBox.Show("Do You want to  allow Save Zero BillAmt ?", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dialogResult == DialogResult.No)
+                    if (dialogResult == DialogResult.Yes)
                     { }
                     else
                         return;
@@ -496,7 +496,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "CloseWindowProbing", "T") == "T")
                 {
                     DialogResult dialogResult = MessageBox.Show("Do You want to Close the Invoice ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dialogResult == DialogResult.No)
+                    if (dialogResult == DialogResult.Yes)
                     { }
                     else
                         return;
