@@ -255,7 +255,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -297,6 +298,7 @@ namespace ABM_6.Forms.GInvoiceR
                     Opfrm.EnterKeyPressed = false;
                 Opfrm.ShowDialog();
                 sItem = Opfrm.SelItem;
+                Opfrm.Dispose();
                 txtDeliveryAt.Text = sItem.Text;
 
                 // After a choice is made, focus moves on to the next control.
@@ -364,6 +366,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
 
             }
