@@ -367,7 +367,7 @@ namespace ABM_6.Forms.GInvoiceR
             {
                 // Reset first so percentages from an earlier item or slab never survive when no
                 // slab matches or no HSN is selected.
-                this.txtcgstper.Text = "0"; this.txtsgstper.Text = "0"; this.txtIgstPer.Text = "0";
+                this.txtcgstper.Text = "0"; this.txtsgstper.Text = "0"; this.txtIgstPer.Text = "0"; this.txtCessPer.Text = "0";
                 if (this.alstHSNCode.SelId > 0)
                 {
                     Boolean isInterState = true;
@@ -547,10 +547,11 @@ namespace ABM_6.Forms.GInvoiceR
         }
         private void txtRateNetAmt_TextChanged(object sender, EventArgs e)
         {
-            // GST_Fuction runs before the HSN percentages are re-picked for the new rate, so it
-            // sees the percentages from before this change.
+            // GST_Fuction works out the rate from the net amount, the HSN percentages are then
+            // picked for that rate, and GST_Fuction runs again with them.
             this.GST_Fuction();
             this.alstHSNCode_SelIndexChanged();
+            this.GST_Fuction();
         }
         #endregion
         #region Keypress Region
@@ -597,7 +598,7 @@ namespace ABM_6.Forms.GInvoiceR
 
         private void txtMrp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref this.txtcgstper, e);
+            KeyPressValidation(ref this.txtMrp, e);
         }
         #endregion
 
@@ -613,7 +614,7 @@ namespace ABM_6.Forms.GInvoiceR
             if (this.txtPcs.Text.Contains('.'))
             {
                 // 48–57 are '0'–'9', 8 is backspace, 45 is '-' and 46 is '.'.
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && e.KeyChar != 45)) e.Handled = true;
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && (e.KeyChar != 45 || this.txtPcs.Text.Contains('-')))) e.Handled = true;
                 else e.Handled = false;
             }
             else if (this.txtPcs.Text.Contains('-'))
