@@ -109,7 +109,7 @@ namespace ABM_6.Forms.GInvoiceR
                             }
                             else
                             {
-                                if (!(Convert.ToBoolean(DataGridView2[InvRcptPymtGridCN.FPYMT_01, e.RowIndex].Value.ToString())))
+                                if ((DataGridView2[InvRcptPymtGridCN.FPYMT_01, e.RowIndex].Value.ToString() != "1") && !(Convert.ToBoolean(DataGridView2[InvRcptPymtGridCN.FPYMT_01, e.RowIndex].Value.ToString())))
                                 {
                                     if (sBalAmt == 0)
                                     {
