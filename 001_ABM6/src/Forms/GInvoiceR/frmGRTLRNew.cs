@@ -312,10 +312,9 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
               
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting and reparsing drops the time of day. The parse uses the current
-                // culture, so it expects a culture that reads day before month. The same applies
+                // Taking the date part drops the time of day. The same applies
                 // to the challan, LR and reference dates.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -323,24 +322,32 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.HasteName = alstHaste.SelText.ToString();
                 MasterLogString = MasterLogString + " Haste Name : " + ObjInvoice.HasteName + " ,";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
-                // Commission and payment days are only assigned when their text box is not empty.
+                // Commission and payment days are set to 0 when their text box is empty.
                 // Non-numeric text throws into the catch below, which then reports column 0.
                 if (txtAgentComPer.Text != null && txtAgentComPer.Text.ToString() != "")
                 {
                     ObjInvoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(txtAgentComPer.Text.ToString());
                 }
+                else
+                {
+                    ObjInvoice.AgentCommPer__IM_AgentCommPer = 0;
+                }
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
                 {
                     ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                }
+                else
+                {
+                    ObjInvoice.PymtDays__IM_PymtDays = 0;
                 }
 
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
@@ -633,8 +640,8 @@ namespace ABM_6.Forms.GInvoiceR
         }
         /// <summary>
         /// This rebuilds ObjreferenceMLst from DataGridView2. Rows 0 to 2 and the last row are
-        /// never read. With 10 rows, rows 3 to 8 are used. Errors are shown and logged here but not
-        /// rethrown, so Set_DataObject still returns true and the list may be incomplete.
+        /// never read. With 10 rows, rows 3 to 8 are used. Errors are logged here and then
+        /// rethrown, so Set_DataObject shows them and returns false.
         /// </summary>
         public void Set_TransactionData()
         {
@@ -676,7 +683,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = (long)alstcustomerNew.SelId;
 
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
@@ -729,8 +736,8 @@ namespace ABM_6.Forms.GInvoiceR
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
@@ -776,8 +783,8 @@ namespace ABM_6.Forms.GInvoiceR
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion
