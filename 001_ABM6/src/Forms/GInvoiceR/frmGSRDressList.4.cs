@@ -466,21 +466,21 @@ namespace ABM_6.Forms.GInvoiceR
                         // expected to fill both lists in matching order and with at least as many
                         // accounts as invoices.
                         String s = lstAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        Boolean flag = true;
+                        Boolean flag = SMS.Contains("@");
                         // Placeholders are matched only when followed by a space, so "@Invno," or
-                        // "@Invdate." is not recognised and the loop keeps the same text; only
+                        // "@Invdate." is not recognised and is copied as plain text; only
                         // "@Cmpname" may end the template, and only as its whole remaining tail.
                         while (flag)
                         {
                             String temp = "";
                             int first, second;
-                            // The template must contain '@' on every pass; IndexOf returns -1
-                            // otherwise and Substring(0, -1) throws, which the catch reports after
-                            // any earlier files were already written.
+                            // The loop runs only while the text holds an '@', so IndexOf finds
+                            // one on every pass.
                             first = SMS.IndexOf("@");
                             temp = SMS.Substring(0, first);
                             s = s + temp;
                             SMS = SMS.Substring(first);
+                            String start = SMS;
                             // second is the position of the first space after the '@', so temp is
                             // the whole token; for "@Invno dated" second is 6 and temp is
                             // "@Invno".
@@ -520,8 +520,14 @@ namespace ABM_6.Forms.GInvoiceR
                                     s = s + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS == start)
+                            {
+                                s = s + "@";
+                                SMS = SMS.Substring(1);
+                            }
                             flag = SMS.Contains("@");
                         }
+                        s = s + SMS;
                         String folderZip = AppDomain.CurrentDomain.BaseDirectory;
 
                         // Outbox is only created when SMS itself was missing; an existing SMS
