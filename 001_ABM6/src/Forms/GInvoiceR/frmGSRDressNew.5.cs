@@ -419,6 +419,8 @@ namespace ABM_6.Forms.GInvoiceR
                 int iRows = this.dataGridView1.Rows.Count;
                 int iCell = SelCell.ColumnIndex;
                 int iRow = SelCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if(iCell == 34 || iRow==iRows-1 ||  dataGridView1[10,iRow].Value.ToString() != "I")
                 {
                     if (iCell == 3)
@@ -810,6 +812,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             dDiscper = Double.Parse(s.ToString());
                             dDiscAmt = dAmount * dDiscper / 100;
+                            dDiscAmt = Math.Round(dDiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                         
                     }
