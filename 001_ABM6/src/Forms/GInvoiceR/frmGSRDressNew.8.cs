@@ -213,6 +213,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // has picked.
                 ofrmListSRType.ShowDialog();
                 pItem = ofrmListSRType.SelItem;
+                ofrmListSRType.Dispose();
                 txtSRType.Text = pItem.Text;
                 // The Tab keystroke moves focus to the next control once a value is chosen.
                 System.Windows.Forms.SendKeys.Send("{TAB}");
@@ -260,6 +261,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ofrmList.EnterKeyPressed = false;
                 ofrmList.ShowDialog();
                 pItem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 txtItemRemarks.Text = pItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
 
