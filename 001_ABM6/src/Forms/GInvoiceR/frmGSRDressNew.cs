@@ -61,10 +61,9 @@ namespace ABM_6.Forms.GInvoiceR
                 refM.MacId__R_MacId = Program.oGlobal.MacId;
                 refM.UserId__R_UserId = Program.UserId;
                 refM.Year__R_Year = Program.CurrentYear;
-                refM.No__R_No = txtInvNo.Text.ToString();
-                // The date is formatted to day, month and year and parsed back, so the time of day
-                // is dropped.
-                refM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                refM.No__R_No = txtInvoiceNo.Text.ToString();
+                // Only the date part is kept, so the time of day is dropped.
+                refM.Date__R_Date = dtpDate.Value.Date;
                 refM.AccId__R_AccId = alstcustomerNew.SelId;
                 double taxAmt = 0.0;
                 double Amt = 0.0;
@@ -157,7 +156,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId +" ,";
                 ObjInvoice.HasteName = alstHaste.SelText.ToString();
@@ -172,11 +171,11 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
                 if (txtAgentComPer.Text != null && txtAgentComPer.Text.ToString() != "")
@@ -199,7 +198,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.Note3__IM_Note3 = txtDocNo.Text.ToString();
 
                 ObjInvoice.OtherRef__IM_OtherRef = txtRefNo.Text.ToString();
-                ObjInvoice.GRDate__IM_GRDate = DateTime.Parse(dtpRefDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.GRDate__IM_GRDate = dtpRefDate.Value.Date;
                 ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
                 // The reference checkbox sets both DeliveryPaidFlag and ReferenceFlag to the same
                 // "T" or "F". It also decides below whether the customer entry is added.
@@ -441,7 +440,7 @@ namespace ABM_6.Forms.GInvoiceR
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstcustomerNew.SelId;
 
 
