@@ -328,7 +328,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                         // Each output line is the customer's first mobile number, a comma, then
                         // the filled-in message.
-                        string Phone1 = ((ABM6_Account.baseAccount)RecAcnt[count]).AccDetails.Mobile1__AD_Mobile1.ToString() + ","; bool found = true;
+                        string Phone1 = ((ABM6_Account.baseAccount)RecAcnt[count]).AccDetails.Mobile1__AD_Mobile1.ToString() + ","; bool found = msg.Contains("@");
                         // Each pass copies the template text up to the next '@' into the output,
                         // then replaces the placeholder word that runs up to the next space. With
                         // the default template, invoice 123 and bill amount 4500 give
@@ -361,6 +361,11 @@ namespace ABM_6.Forms.GInvoiceR
                                     Phone1 = Phone1 + ((ABM6_Invoice.BaseInvoice)RecInvoice[count]).BillAmt__IM_BillAmt.ToString() + " ";
                                     msg = msg.Substring(index1);
                                 }
+                                else
+                                {
+                                    Phone1 += tempmsg;
+                                    msg = msg.Substring(index1);
+                                }
 
                                 // @Cmpname is replaced only when it is all that remains of the
                                 // template, so it must be the last word with nothing after it.
@@ -382,9 +387,15 @@ namespace ABM_6.Forms.GInvoiceR
                                     msg = "";
                                     Phone1 += Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    Phone1 += msg;
+                                    msg = "";
+                                }
                             }
                             found = msg.Contains("@");
                         }
+                        Phone1 += msg;
 
                         string ExportDir;
                         string strdt;
