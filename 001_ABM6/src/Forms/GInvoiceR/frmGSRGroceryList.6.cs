@@ -428,9 +428,12 @@ namespace ABM_6.Forms.GInvoiceR
                             }
                         }
                         // Number keeps the mobile of the last flagged contact. The warning shows
-                        // when no contact is flagged, or when the last flagged contact has no
-                        // mobile, even if earlier contacts were texted.
-                        if (Number == "")
+                        // only when no flagged contact has a mobile, so nothing was texted.
+                        if (!((clsAccCustomer.AccDetails.CtChk1__AD_CtChk1 == 'T' && clsAccCustomer.AccDetails.CtMob1__AD_CtMob1 != "")
+                            || (clsAccCustomer.AccDetails.CtChk2__AD_CtChk2 == 'T' && clsAccCustomer.AccDetails.CtMob2__AD_CtMob2 != "")
+                            || (clsAccCustomer.AccDetails.CtChk3__AD_CtChk3 == 'T' && clsAccCustomer.AccDetails.CtMob3__AD_CtMob3 != "")
+                            || (clsAccCustomer.AccDetails.CtChk4__AD_CtChk4 == 'T' && clsAccCustomer.AccDetails.CtMob4__AD_CtMob4 != "")
+                            || (clsAccCustomer.AccDetails.CtChk5__AD_CtChk5 == 'T' && clsAccCustomer.AccDetails.CtMob5__AD_CtMob5 != "")))
                         {
                             MessageBox.Show("Mobile No Not Found in " + clsVariable.InvoiceNo);
                         }
