@@ -419,8 +419,8 @@ namespace ABM_6.Forms.GInvoiceR
                             // The default period goes back PeriodDays days from today but never
                             // crosses into the previous month. For example, on the 20th with 7
                             // days it starts on the 13th, and on the 5th it starts on the 1st. The
-                            // date string is built as d/M/yyyy and read by Convert.ToDateTime, so
-                            // the result depends on the current culture's date order.
+                            // date string is built as d/M/yyyy and read with that exact format, so
+                            // the result does not depend on the current culture's date order.
                             if (dd > iPeriodDays)
                             {
                                 result = (dd - iPeriodDays).ToString() + "/" + toMonth + "/" + toYear;
@@ -430,7 +430,7 @@ namespace ABM_6.Forms.GInvoiceR
                                 result = "01/" + toMonth + "/" + toYear;
                             }
 
-                            amPeriod.FromDate = Convert.ToDateTime(result);
+                            amPeriod.FromDate = DateTime.ParseExact(result, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -653,13 +653,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown but AmountFrom is not
-                        // assigned. It keeps the value left on the shared filter object from the
-                        // previous run, and the grid is still refilled with it.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             System.Windows.Forms.MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -679,8 +679,8 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
                 
-                // This block repeats the pair check for the upper bound, so a reversed pair shows
-                // a second message and leaves AmountTo at its previous value as well.
+                // This block repeats the pair check for the upper bound; a reversed pair has
+                // already stopped above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
