@@ -161,7 +161,10 @@ namespace ABM_6.Forms.GInvoiceR
                             // gives 34567. Two invoices whose ids end in the same five digits get
                             // the same RecordId.
                             string rId = objRptInvoice.Id__IM_Id.ToString();
-                            rId = rId.Substring(rId.Length - 5);
+                            if (rId.Length > 5)
+                            {
+                                rId = rId.Substring(rId.Length - 5);
+                            }
                             objRptInvoice.RecordId__IM_RecId = int.Parse(rId.ToString());
 
                             if (dataGridView1["InvoiceNo", i].Value != null && dataGridView1["InvoiceNo", i].Value.ToString() != "")
@@ -587,6 +590,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // SelItem is read straight after the dialog closes. If the list returns no item,
                 // reading Text throws and the catch block reports it.
                 SelItem = frmL.SelItem;
+                frmL.Dispose();
 
                 txtCity.Text = SelItem.Text; //Text is Property in Amisys, Here Actually LabelText in formList is Set
 
@@ -680,11 +684,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // In this branch itemType and ReportNameInvoice are not set here, so the
-                        // insert loop and the report loop below use whatever those fields already
-                        // hold.
+                        // In this branch itemType and ReportNameInvoice are set from the selected
+                        // invoice type, so the insert loop and the report loop below use that one
+                        // type.
                         this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         strReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.itemType = new string[] { this.Originaldup };
+                        this.ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -908,6 +914,8 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         strReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.itemType = new string[] { this.Originaldup };
+                        this.ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
