@@ -34,7 +34,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // Only the gateway channel shows the user a result. Any reply starting with
                     // "OK" shows just "OK"; any other reply is shown in full.
                     x = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                    if (x.Length > 0)
+                    if (x.Length > 1)
                     {
                         // This takes only the first two characters for the popup. The outbox
                         // record below still needs x to equal "OK" exactly, so a gateway reply
@@ -73,8 +73,9 @@ namespace ABM_6.Forms.GInvoiceR
                 System.IO.StreamWriter objReader;
                 // Builds the stamp yyyyMMdd_HHmmss. For example, 5 March 2024 at 09:07:03 gives
                 // "20240305_090703".
-                sCreatednow = Convert.ToString(DateTime.Now.Date.Year) + (DateTime.Now.Date.Month.ToString("00")) + (DateTime.Now.Date.Day.ToString("00")) + "_" +
-              (DateTime.Now.Hour.ToString("00")) + (DateTime.Now.Minute.ToString("00")) + (DateTime.Now.Second.ToString("00"));
+                DateTime dtNow = DateTime.Now;
+                sCreatednow = Convert.ToString(dtNow.Date.Year) + (dtNow.Date.Month.ToString("00")) + (dtNow.Date.Day.ToString("00")) + "_" +
+              (dtNow.Hour.ToString("00")) + (dtNow.Minute.ToString("00")) + (dtNow.Second.ToString("00"));
                 // The name is CmpCode_stamp_InvNo.csv, for example "3_20240305_090703_45.csv". p
                 // already ends with a separator here, unlike the folder checks above that add
                 // "\\".
