@@ -20,6 +20,7 @@ namespace ABM_6.Forms.GInvoiceR
 
         public string FilterFlag = "F";
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
+        private Font CellBoldFont = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
 
         public frmGSRKTTList()
         {
@@ -226,8 +227,8 @@ namespace ABM_6.Forms.GInvoiceR
                         cmbsales.Items.Add(new AmisysItem(LstItemList[i].Name__AM_AccName.ToString(), LstItemList[i].Id__AM_AccId));
                         index++;
                     }
-                    cmbsales.Text = cmbsales.Items[0].ToString();
                 }
+                cmbsales.Text = cmbsales.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -292,12 +293,12 @@ namespace ABM_6.Forms.GInvoiceR
                             // 1st, so the range never reaches back into the previous month.
                             if (currentdate > Days)
                             {
-                                // The date string is built as day/month/year before it is parsed.
-                                newfrmdate = Convert.ToDateTime((currentdate - Days) + "/" + Month + "/" + Year);
+                                // The date is built from its year, month and day parts.
+                                newfrmdate = new DateTime(int.Parse(Year), int.Parse(Month), currentdate - Days);
                             }
                             else
                             {
-                                newfrmdate = Convert.ToDateTime("01/" + Month + "/" + Year);
+                                newfrmdate = new DateTime(int.Parse(Year), int.Parse(Month), 1);
                             }
                             amPeriod.FromDate = Convert.ToDateTime(newfrmdate);
                             amPeriod.ToDate = DateTime.Now;
@@ -438,12 +439,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // whatever value it held from the last refresh.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -462,8 +464,7 @@ namespace ABM_6.Forms.GInvoiceR
                         ObjInvoiceFilter.AmountFrom = -1;
                     }
                 }
-                // This is the same check for the upper bound. A reversed pair leaves AmountTo at
-                // its previous value.
+                // This is the same check for the upper bound.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -595,6 +596,7 @@ namespace ABM_6.Forms.GInvoiceR
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
 
+                    cmbInvoiceType.Items.Clear();
                     counts = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     // Each entry reads "Name,Mark", so "Retail,R" adds the text Retail with the
                     // value R. The array holds 10 entries, and a count above 10 throws and is
@@ -827,13 +829,13 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = System.Drawing.Color.Green;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = System.Drawing.Color.LightSkyBlue;
-                            dataGridView1.Rows[i].Cells[3].Style.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
+                            dataGridView1.Rows[i].Cells[3].Style.Font = CellBoldFont;
                         }
                         else if (RcvdMtrs > 0)  //Balances than color
                         {
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = System.Drawing.Color.Black;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = System.Drawing.Color.LightSkyBlue;
-                            dataGridView1.Rows[i].Cells[3].Style.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
+                            dataGridView1.Rows[i].Cells[3].Style.Font = CellBoldFont;
                         }
                     }
                 }
