@@ -653,8 +653,7 @@ namespace ABM_6.Forms.GInvoiceR
         #region Fill_TransactionINvoice
         /// <summary>
         /// This fills the grid from the item details of every challan in the list. AddColumns runs
-        /// before each item row is inserted, which clears the grid, so only the last item of the
-        /// last challan remains.
+        /// once before the first item row is inserted, which clears the grid.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -665,11 +664,11 @@ namespace ABM_6.Forms.GInvoiceR
                 ItemGroup oItemGroup = new ItemGroup();
                 ABM6_Item.Item oItem = new ABM6_Item.Item();
                 int a = ObjlstChallanTran.Count;
+                AddColumns();
                 for (int j = 0; j < a; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        AddColumns();
                         // Row indexes restart at 1 for each challan because i is the position
                         // within that challan's item details.
                         dataGridView1.Rows.Insert(i + 1, 1);
@@ -694,10 +693,8 @@ namespace ABM_6.Forms.GInvoiceR
                         dataGridView1[32, i + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, i + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, i + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 first receives the metres value converted to an int, then the
-                        // text "Mtrs.", and the text is what remains.
-                        dataGridView1[29, i + 1].Value = System.Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        // Column 29 receives the metres value.
+                        dataGridView1[29, i + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
                         dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
                         dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
