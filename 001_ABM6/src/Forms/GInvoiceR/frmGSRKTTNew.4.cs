@@ -292,9 +292,9 @@ namespace ABM_6.Forms.GInvoiceR
                         txtInvNo.Focus();
                         return;
                     }
-                    // An update counts as done only when the returned Id is above 1. A return of 9
+                    // An update counts as done only when the returned Id is above 0. A return of 9
                     // is handled just above, so it never reaches this branch.
-                    if (Id > 1)// Record Update successfully.                       
+                    if (Id > 0)// Record Update successfully.                       
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
