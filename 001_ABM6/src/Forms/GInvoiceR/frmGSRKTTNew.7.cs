@@ -124,6 +124,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmList.ShowDialog();
 
                 selItem = frmList.SelItem;
+                frmList.Dispose();
                 txtTransport.Text = selItem.Text;
                 // Focus moves to the next control once a choice is made.
                 SendKeys.Send("{TAB}");
@@ -248,6 +249,7 @@ namespace ABM_6.Forms.GInvoiceR
                     frmList.ShowDialog();
 
                     selItem = frmList.SelItem;
+                    frmList.Dispose();
                     txtRemarks.Text = selItem.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -325,6 +327,8 @@ namespace ABM_6.Forms.GInvoiceR
                 int RowCount = dataGridView1.Rows.Count;
                 int ColumnIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // The key handlers are attached only for the rate column, the new row, or rows
                 // that are not item rows.
                 if ((ColumnIndex == 34 || RowIndex == RowCount - 1) || dataGridView1[10, RowIndex].Value.ToString() != "I")
@@ -337,8 +341,8 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else if (ColumnIndex == 34)
                     {
-                        // The handler is added again every time a cell starts editing, since the
-                        // editing control is not detached here.
+                        // Handlers from earlier edits are detached above before this one is
+                        // added to the shared editing control.
                         e.Control.KeyPress += new System.Windows.Forms.KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                     }    
                 }
@@ -608,8 +612,8 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                // A rate of exactly "0" is refused; an empty rate passes this check.
-                if (txtRate.Text == "0" && txtRate.Text.ToString() != "")
+                // A rate of exactly "0" or an empty rate is refused.
+                if (txtRate.Text == "0" || txtRate.Text.ToString() == "")
                 {
                     MessageBox.Show("Add Sales Rate First...");
                     return;
@@ -700,9 +704,11 @@ namespace ABM_6.Forms.GInvoiceR
                     cmbInvType.SelectedValue = 2;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
