@@ -219,8 +219,8 @@ namespace ABM_6.Forms.GInvoiceR
                     cmbsales.DisplayMember = "AM_AccName";
                     cmbsales.ValueMember = "AM_AccId";
                     cmbsales.DataSource = dtAccount;
+                    cmbsales.SelectedIndex = intSelectedIndex;
                 }
-                cmbsales.SelectedIndex = intSelectedIndex;
             }
             catch (Exception ex)
             {
@@ -291,14 +291,13 @@ namespace ABM_6.Forms.GInvoiceR
                         // The default start date goes back PeriodDays from today but never before
                         // the 1st of the current month. With PeriodDays 7: on day 20 it is
                         // 13/month/year, and on day 5 it is 01/month/year. The text is built day
-                        // first, so Convert.ToDateTime reads it with the current culture's date
-                        // order.
+                        // first, and it is parsed with that fixed day/month/year order.
                         if (intDay > intPeriodDays)
                         { strLesserDate = (intDay - intPeriodDays) + "/" + strMonth + "/" + strYear; }
                         else 
                         { strLesserDate = "01/" + strMonth + "/" + strYear; }
  
-                        amPeriod.FromDate = Convert.ToDateTime(strLesserDate);
+                        amPeriod.FromDate = DateTime.ParseExact(strLesserDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
 
@@ -505,13 +504,13 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From is greater than To, the user is warned and AmountFrom is not
-                        // assigned. The filter keeps whatever AmountFrom held from the previous
-                        // search.
+                        // When From is greater than To, the user is warned and the search does
+                        // not run.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -567,8 +566,8 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // SalesId comes from the sales combo's bound value, so fill_comboSales1 must have
                 // run first. This holds on the first activation, where it is called before the
-                // grid is filled.
-                ObjInvoiceFilter.SalesId = long.Parse(cmbsales.SelectedValue.ToString());
+                // grid is filled. With no account bound it is 0, meaning all sales accounts.
+                ObjInvoiceFilter.SalesId = Convert.ToInt64(cmbsales.SelectedValue);
 
                 if (txtTransport.Text.Length > 0)
                 {
