@@ -40,9 +40,9 @@ namespace ABM_6.Forms.GInvoiceR
                 for (int i = 0; i < Rcount; i++)
                 {
                     // Returns with an OnAccAmt above zero are shown in light pink. The value is
-                    // parsed through its text, so an empty or DBNull cell throws and skips all
-                    // totals below.
-                    if (Convert.ToDouble(dt.Rows[i]["OnAccAmt"].ToString()) > 0)
+                    // parsed through its text; an empty or DBNull cell counts as not above zero.
+                    string strOnAccAmt = dt.Rows[i]["OnAccAmt"].ToString();
+                    if (strOnAccAmt != "" && Convert.ToDouble(strOnAccAmt) > 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
                     }
@@ -99,10 +99,13 @@ namespace ABM_6.Forms.GInvoiceR
                         DataRow[] results;
                         // The current row is found again by IM_Id, because sorting and re-binding
                         // change row positions. If the id is no longer in dt, results is empty and
-                        // the exception is swallowed by the empty catch below.
+                        // the cursor is left where it is.
                         results = dt.Select("IM_Id = " + GvId.ToString());
-                        intRow = dt.Rows.IndexOf(results[0]);
-                        this.dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        if (results.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(results[0]);
+                            this.dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -111,8 +114,10 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
+                this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + er.Message + " Source : " + er.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
@@ -760,10 +765,14 @@ namespace ABM_6.Forms.GInvoiceR
                 DataGridViewRow cr = new DataGridViewRow();
                 cr = dataGridView1.CurrentRow;
                 intRow = cr.Index;
-                // On the totals row, GvId keeps whatever value it already had.
+                // The totals row holds no return, so nothing is opened for it.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     this.GvId = Int64.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
 
                 ABM_6.Forms.Invoice.frmUpdateLRNo frmInvobj = new ABM_6.Forms.Invoice.frmUpdateLRNo();
