@@ -173,8 +173,8 @@ namespace ABM_6.Forms.GInvoiceR
                 ABM_6.Reports.Master.rptViewer frmRpt = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> AL = new List<AmisysItem>();
                 // ReportName here is the comma-joined id list, not a file name. A single id such
-                // as "7" has length 1 and skips the report entirely.
-                if (ReportName.Length > 1)
+                // as "7" has length 1 and still opens the report.
+                if (ReportName.Length > 0)
                 {
                     frmRpt.ReportName = rptFile;
                     frmRpt.ReportPath = Program.oGlobal.RptPath;
@@ -798,9 +798,9 @@ namespace ABM_6.Forms.GInvoiceR
 
                 for (int i = 0; i < rowCnt; i++)
                 {
-                    // Unlike the other list methods, this loop does not check Rows[i].Visible.
-                    // Ticked rows hidden by a filter are still printed.
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                    // Like the other list methods, this loop checks Rows[i].Visible.
+                    // Ticked rows hidden by a filter are not printed.
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible)
                     {
                         intSalesId.Add(long.Parse(dataGridView1["IM_Id", i].Value.ToString()));
                     }
