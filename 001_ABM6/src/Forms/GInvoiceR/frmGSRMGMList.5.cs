@@ -276,11 +276,13 @@ namespace ABM_6.Forms.GInvoiceR
                         // Each line starts with the customer's first mobile number and a comma,
                         // followed by the message text.
                         string message = account.AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool hasToken = true;
+                        bool hasToken = template.Contains("@");
                         // Tokens start with '@' and end at the next space. Text before each token
                         // is copied as-is, and the token is replaced by its value plus one space.
                         // For "bill no @Invno dated", the message gets "bill no ", then the
-                        // invoice number and " ", and the template continues at " dated".
+                        // invoice number and " ", and the template continues at " dated". An
+                        // unknown token, or one that ends the template other than @Cmpname, is
+                        // copied as it stands.
                         while (hasToken)
                         {
                             int tokenStart = template.IndexOf("@");
@@ -305,9 +307,16 @@ namespace ABM_6.Forms.GInvoiceR
                                     message = message + invoice.BillAmt__IM_BillAmt.ToString() + " ";
                                     template = template.Substring(tokenEnd);
                                 }
-                                // @Cmpname is recognised only when it is the entire remaining
-                                // template. It therefore works only as the last word, with nothing
-                                // after it.
+                                else if (token == "@Cmpname")
+                                {
+                                    message = message + Program.CmpName.ToString() + " ";
+                                    template = template.Substring(tokenEnd);
+                                }
+                                else
+                                {
+                                    message += token;
+                                    template = template.Substring(tokenEnd);
+                                }
                                 if (template == "@Cmpname")
                                 {
                                     template = "";
@@ -319,8 +328,14 @@ namespace ABM_6.Forms.GInvoiceR
                                 template = "";
                                 message += Program.CmpName.ToString();
                             }
+                            else
+                            {
+                                message += template;
+                                template = "";
+                            }
                             hasToken = template.Contains("@");
                         }
+                        message += template;
                         string baseDir = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only on the run that first creates SMS. If SMS already
                         // exists, a missing Outbox stays missing. The reminder files themselves go
