@@ -252,10 +252,10 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             if (!dataGridView1.Rows[i].Visible) continue;
 
-                            // The text compared here differs from the Agent Summary text checked
-                            // when choosing the report name below, so the two tests do not always
-                            // match the same selection.
-                            if (TypeName == "Agent summaryNew" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
+                            // The text compared here is the same Agent Summary text checked
+                            // when choosing the report name below, so the two tests match the
+                            // same selection.
+                            if (TypeName == "Agent Summary" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
                             {
                                 MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
