@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoiceR
                         txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
 
                         // Each optional account field is copied only when present and non-empty,
-                        // so an earlier customer's agent, commission, discount or limit can stay
+                        // so an earlier customer's agent or commission can stay
                         // on screen when the new one has none.
                         if (dt.Rows[0]["AD_AgentId1"] != null && dt.Rows[0]["AD_AgentId1"].ToString() != "")
                         {
@@ -300,18 +300,21 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit are fields, not reset here, so
-                            // a value from a previously picked customer carries over when this
-                            // one's column is empty.
+                            // Discount, ClosingBal and CreaditLimit are fields, reset to 0 first so
+                            // a value from a previously picked customer does not carry over when
+                            // this one's column is empty.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
                       
+                        ClosingBal = 0;
                         if (dt.Rows[0]["AB_Closing"] != null && dt.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dt.Rows[0]["AB_Closing"].ToString());
                         }                      
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_CreditLimit"] != null && dt.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dt.Rows[0]["AD_CreditLimit"].ToString());
@@ -449,10 +452,8 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
             }
-            catch (System.Exception)
-            {
-
-            }
+            catch (System.Exception ex)
+            { LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source; Program.oGlobal.objLog.WriteExceptionLog(LogMessage); }
         }
         public void Fill_CmbInvType1()
         {
@@ -474,10 +475,8 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
             }
-            catch (System.Exception)
-            {
-
-            }
+            catch (System.Exception ex)
+            { LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source; Program.oGlobal.objLog.WriteExceptionLog(LogMessage); }
         }
         public void fill_comboSales1()
         {
@@ -499,13 +498,11 @@ namespace ABM_6.Forms.GInvoiceR
                     cmbSales.DataSource = dt1;
 
                 }
-                // Setting index 0 on an empty list throws, and the empty catch hides it.
+                // Setting index 0 on an empty list throws, and the catch logs it.
                 cmbSales.SelectedIndex = ind;
             }
-            catch (System.Exception)
-            {
-
-            }
+            catch (System.Exception ex)
+            { LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source; Program.oGlobal.objLog.WriteExceptionLog(LogMessage); }
         }
         #endregion
         #region Changed AlsControl ShowList
