@@ -497,14 +497,16 @@ namespace ABM_6.Forms.GInvoiceR
                 int iCol = oCell.ColumnIndex;
                 int iRow = oCell.RowIndex;
 
-                // This throws into the catch if RowType is null on a non-last row, because
-                // ToString is called without a null check.
-                if (iCol == (int)Item_Indices.Qty || iRow == iRowCount - 1 || dataGridView1[(int)Item_Indices.RowType, iRow].Value.ToString() != "I")
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
+                // A null RowType is read as an empty string here.
+                if (iCol == (int)Item_Indices.Qty || iRow == iRowCount - 1 || Convert.ToString(dataGridView1[(int)Item_Indices.RowType, iRow].Value) != "I")
                 {
                     if (iCol == (int)Item_Indices.Remarks)
                     {
                         // The handler is added each time an editor is shown. The grid reuses
-                        // editing controls, so handlers can pile up across edits.
+                        // editing controls, so earlier handlers are removed first.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (iCol == (int)Item_Indices.Qty)
