@@ -254,9 +254,8 @@ namespace ABM_6.Forms.GInvoiceR
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse must
-                // read the text in day-first order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -272,9 +271,9 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -397,7 +396,7 @@ namespace ABM_6.Forms.GInvoiceR
                         Objinv.StockQty__IT_StockQty = Objinv.Mtrs__IT_Mtrs;
                         Objinv.RateType__IT_RateType = "M";
 
-                        if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != " ")
+                        if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
                         {
                             Objinv.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         }
@@ -545,7 +544,7 @@ namespace ABM_6.Forms.GInvoiceR
                             // The reference carries the bill number from column 4 as InvoiceNo and
                             // this return's number as No, so both documents can be traced.
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = Convert.ToInt32(alstcustomerNew.SelId);
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
@@ -558,20 +557,20 @@ namespace ABM_6.Forms.GInvoiceR
                             // column 8 = 1000, column 9 = 600 and column 11 = 400 give 1000, so
                             // the bill is marked cleared. With column 11 = 300 it stays "F".
                             double ttlAmt = 0d;
-                            // If column 9 or column 11 is empty, ttlAmt stays 0, so only a column
-                            // 8 value of exactly 0 would count as cleared.
+                            // An empty column 9 or column 11 counts as 0 in the sum.
                             if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
                             {
-                                if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
-                                {
-                                    ttlAmt = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[11, i].Value.ToString());
-                                }
+                                ttlAmt = Convert.ToDouble(DataGridView2[9, i].Value.ToString());
+                            }
+                            if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
+                            {
+                                ttlAmt = ttlAmt + Convert.ToDouble(DataGridView2[11, i].Value.ToString());
                             }
                             if (DataGridView2[8, i].Value != null && DataGridView2[11, i].Value != null)
                             {
-                                // This is an exact double comparison, so the sum must match column
-                                // 8 to the last digit.
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == ttlAmt)
+                                // Both sides are rounded to paise, so the sum must match column
+                                // 8 to two decimal places.
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(ttlAmt, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -625,7 +624,7 @@ namespace ABM_6.Forms.GInvoiceR
                             // 1 and column 18 gives 8.
                             ObjreferenceT.SrNo__R_SrNo = j - 10;
                             // The cash account id must convert to an int. A value that does not
-                            // throws and ends the loop for this row.
+                            // throws, and the caller stops before adding this row's reference.
                             ObjreferenceT.AccId__R_AccId = int.Parse(Program.oGlobal.cashAcc.ToString());
                             ObjreferenceT.Flag__R_Flag = "SR";
                             if (DataGridView2[j, i].Value != null)
@@ -646,8 +645,8 @@ namespace ABM_6.Forms.GInvoiceR
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
     }
