@@ -22,7 +22,10 @@ namespace ABM_6.Forms.GInvoiceR
                 List<long> myItemId = new List<long>();
                 DataGridViewRow SelectRow = new DataGridViewRow();
                  SelectRow = dataGridView1.CurrentRow;
-                intRow = SelectRow.Index;
+                if (SelectRow != null)
+                {
+                    intRow = SelectRow.Index;
+                }
                 string Ids;
                 int iIndex = 0;
                    // iIndex comes back as the number of selected invoices, and a value of zero or
@@ -702,6 +705,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmitem.H_Height = 350;
                 frmitem.ShowDialog();
                 item = frmitem.SelItem;
+                frmitem.Dispose();
                 txtCity.Text = item.Text;
                 // Tab moves focus off the city box once a city has been chosen.
                 SendKeys.Send("{TAB}");
