@@ -356,16 +356,15 @@ namespace ABM_6.Forms.GInvoiceR
                             sendSMS = sendSMS + SMS3;
                             SMS2 = SMS2.Substring(charIndex);
                             // The token ends at the next space. If the last token is not
-                            // "@Cmpname" and has no trailing space, Length is -1, the remainder is
-                            // never consumed, and the loop keeps finding the same '@'.
+                            // "@Cmpname" and has no trailing space, Length is -1, and the
+                            // remainder is copied as literal text.
                             int Length = SMS2.IndexOf(" ");
                             if (Length > 0)
                             {
                                 SMS3 = SMS2.Substring(0, Length);
                                 // Token names are case-sensitive: "@Invno" and "@Invdate" are
                                 // capitalised, but "@invamt" is lower case. A token that matches
-                                // none of these is not consumed, and the loop finds it again on
-                                // the next pass.
+                                // none of these is copied as literal text.
                                 if (SMS3 == "@Invno")
                                 {
                                     sendSMS = sendSMS + invoicelist[b].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
@@ -398,6 +397,12 @@ namespace ABM_6.Forms.GInvoiceR
                                     SMS2 = "";
                                     sendSMS = sendSMS + Program.CmpName.ToString();
                                 }
+                            }
+                            if (SMS2.StartsWith("@"))
+                            {
+                                int tokenEnd = Length > 0 ? Length : SMS2.Length;
+                                sendSMS = sendSMS + SMS2.Substring(0, tokenEnd);
+                                SMS2 = SMS2.Substring(tokenEnd);
                             }
                             flag = SMS2.Contains("@");
                             index++;
