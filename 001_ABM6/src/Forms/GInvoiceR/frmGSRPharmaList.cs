@@ -291,7 +291,7 @@ namespace ABM_6.Forms.GInvoiceR
             dtT = amPeriod.ToDate;
             if (chkshowLastyer.Checked == true)
             {
-                int intYear = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "F"));
+                int intYear = int.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "1"));
                 if (intYear == 1)
                 {
                     dtF = amPeriod.FromDate;
@@ -472,7 +472,7 @@ namespace ABM_6.Forms.GInvoiceR
                         string strFromDate;
                         // Goes back PeriodDays days but never before the 1st of the month. Day 20
                         // with 7 gives the 13th. Day 5 with 7 gives the 1st. The string is
-                        // day/month/year and is parsed with the current culture.
+                        // day/month/year and is parsed in that fixed order.
                         if (dbday > intPeriodDays)
                         {
                             strFromDate = (dbday - intPeriodDays) + "/" + strMonth + "/" + strYear;
@@ -482,7 +482,7 @@ namespace ABM_6.Forms.GInvoiceR
                             strFromDate = "01" + "/" + strMonth + "/" + strYear;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                        amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -603,7 +603,7 @@ namespace ABM_6.Forms.GInvoiceR
                         if (idx1 > 0) t1 = temp.Substring(0, idx1);
                         if (len != (idx1 + 1)) t2 = temp.Substring(idx1 + 1);
                         string tt = "";
-                        if (long.Parse(t1) > int.Parse(t2))
+                        if (long.Parse(t1) > long.Parse(t2))
                         {
                             tt = t1;
                             t1 = t2;
@@ -683,12 +683,12 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown and AmountFrom is not assigned
-                        // on this pass.
+                        // When From exceeds To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -738,9 +738,8 @@ namespace ABM_6.Forms.GInvoiceR
                         ObjInvoiceFilter.AmountTo = -1;
                     }
                 }
-                // Requires the sales account combo to be bound, because a null SelectedValue
-                // throws here.
-                ObjInvoiceFilter.SalesId = long.Parse(cmbsales.SelectedValue.ToString());
+                // An empty sales account combo gives 0, which filters on no account.
+                ObjInvoiceFilter.SalesId = Convert.ToInt64(cmbsales.SelectedValue);
 
                 if (txtTransport.Text.Length > 0)
                 {
@@ -902,7 +901,8 @@ namespace ABM_6.Forms.GInvoiceR
                     cmbsales.ValueMember = "AM_AccId";
                     cmbsales.DataSource = dtSales;
                 }
-                cmbsales.SelectedIndex = intIndex;
+                if (cmbsales.Items.Count > 0)
+                    cmbsales.SelectedIndex = intIndex;
             }
             catch (Exception Ex)
             {
