@@ -189,7 +189,8 @@ namespace ABM_6.Forms.GInvoiceR {
                     cmbsales.ValueMember = "AM_AccId";
                     cmbsales.DataSource = dt;
                 }
-                cmbsales.SelectedIndex = ACntrl;
+                if (cmbsales.Items.Count > 0)
+                    cmbsales.SelectedIndex = ACntrl;
             }
             catch (Exception ex) {
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
@@ -255,9 +256,8 @@ namespace ABM_6.Forms.GInvoiceR {
                             sDate = (CurrentDay - PeriodDays) + "/" + CurrentMonth + "/" + CurrentYear;
                         else
                             sDate = "01" + "/" + CurrentMonth + "/" + CurrentYear;
-                        // The string is built as day/month/year, so Convert.ToDateTime reads it
-                        // correctly only under a culture that parses dates in that order.
-                        amPeriod.FromDate = System.Convert.ToDateTime(sDate);
+                        // The string is built as day/month/year and is parsed in that fixed order.
+                        amPeriod.FromDate = DateTime.ParseExact(sDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.Convert.ToDateTime(DateTime.Now);
                     }
 
@@ -348,7 +348,7 @@ namespace ABM_6.Forms.GInvoiceR {
                         string strxchng = "";
                         // A reversed range is swapped, so "250-100" searches 100 to 250. "100-"
                         // ends up as 0 to 100 after the swap.
-                        if (long.Parse(strInvoiceNoFrom) > int.Parse(strInvoiceNoTo)) {
+                        if (long.Parse(strInvoiceNoFrom) > long.Parse(strInvoiceNoTo)) {
                             strxchng = strInvoiceNoFrom; strInvoiceNoFrom = strInvoiceNoTo; strInvoiceNoTo = strxchng;
                         }
 
@@ -404,6 +404,7 @@ namespace ABM_6.Forms.GInvoiceR {
                         if (System.Convert.ToDouble(txtAmountFrom.Text.ToString()) > System.Convert.ToDouble(txtAmountTo.Text.ToString())) {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                             ObjInvoiceFilter.AmountFrom = System.Convert.ToDouble(txtAmountFrom.Text.ToString());
@@ -441,7 +442,7 @@ namespace ABM_6.Forms.GInvoiceR {
 
 
                 //SALES FILTER
-                ObjInvoiceFilter.SalesId = long.Parse(cmbsales.SelectedValue.ToString());
+                ObjInvoiceFilter.SalesId = System.Convert.ToInt64(cmbsales.SelectedValue);
 
                 //TRANSPORT F
                 if (txtTransport.Text.Length > 0)
@@ -475,7 +476,7 @@ namespace ABM_6.Forms.GInvoiceR {
             if (chkshowLastyer.Checked) {
                 // Year 1 keeps the chosen period. Any other value widens it to a full
                 // April-to-March span.
-                int Year = int.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "F"));
+                int Year = int.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year", "1"));
                 if (Year == 1) {
                     dtF = amPeriod.FromDate;
                     dtT = amPeriod.ToDate;
