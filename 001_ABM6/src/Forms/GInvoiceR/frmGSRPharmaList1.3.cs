@@ -945,6 +945,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
+                else
+                {
+                    return;
+                }
                 ABM_6.Forms.Invoice.frmUpdateLRNo Form1 = new ABM_6.Forms.Invoice.frmUpdateLRNo()
                  {
                      SaveFlag = "Edit",
