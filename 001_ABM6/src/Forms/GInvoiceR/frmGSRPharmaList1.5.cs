@@ -326,6 +326,7 @@ namespace ABM_6.Forms.GInvoiceR
                             str = sms.Substring(0, j1);
                             smsout += str;
                             sms = sms.Substring(j1);
+                            string rest = sms;
                             int j2 = sms.IndexOf(" ");
                             if (j2 > 0)
                             {
@@ -360,6 +361,13 @@ namespace ABM_6.Forms.GInvoiceR
                                     sms = "";
                                     smsout += Program.CmpName.ToString();
                                 }
+                            }
+                            // Text starting with an unknown placeholder is copied as it is.
+                            if (sms == rest)
+                            {
+                                int j3 = j2 > 0 ? j2 : sms.Length;
+                                smsout += sms.Substring(0, j3);
+                                sms = sms.Substring(j3);
                             }
                             Flag = sms.Contains("@");
                         }
