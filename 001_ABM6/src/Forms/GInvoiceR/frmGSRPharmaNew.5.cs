@@ -26,6 +26,7 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRPharmaNew : Form
     {
+        private bool columnsAdded = false;
         private void frmGSRPharmaNew_Activated(object sender, EventArgs e)
         {
             try
@@ -36,9 +37,13 @@ namespace ABM_6.Forms.GInvoiceR
                 CancelButton = btnCancel;
 
                 // Activated fires every time the form regains focus, so columns are added and the
-                // controls cleared each time the user switches back to it.
-                AddColumns();
-                Clear_Controls();
+                // controls cleared only on the first activation.
+                if (!columnsAdded)
+                {
+                    columnsAdded = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
 
                 // An empty sales combo means no sales account exists yet, and Get_InvNo cannot
                 // number an invoice without one; the warning is shown but the form stays open.
@@ -156,6 +161,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // SelItem is used without a null check, so closing the list without a choice ends
                 // up in the error handler.
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = SelectedItem.Text;
             }
             catch (Exception ex)
@@ -187,6 +193,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = SelectedItem.Text;
             }
             catch (Exception ex)
@@ -414,6 +421,7 @@ namespace ABM_6.Forms.GInvoiceR
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 // SelItem is read without a null check; if the list closes without a pick, this
                 // throws and the error handler reports it.
                 txtTransport.Text = SelectedItem.Text;
@@ -640,6 +648,7 @@ namespace ABM_6.Forms.GInvoiceR
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = SelectedItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -704,10 +713,9 @@ namespace ABM_6.Forms.GInvoiceR
 
                 int rows = cell1.RowIndex;
 
-                // Column 10 is read with ToString without a null check, so a row whose kind cell
-                // is empty throws here unless the column is 34 or the row is the last one, because
-                // those conditions are checked first.
-                if (cols == 34 || rows == w - 1 || this.dataGridView1[10, rows].Value.ToString() != "I")
+                // Column 10 is read through Convert.ToString, so a row whose kind cell is empty
+                // is treated as not being an item row.
+                if (cols == 34 || rows == w - 1 || Convert.ToString(this.dataGridView1[10, rows].Value) != "I")
                 {
                     // The handlers are added with += on every editing session, and the grid can
                     // hand back the same editing control, so one control may end up carrying more
@@ -868,6 +876,7 @@ namespace ABM_6.Forms.GInvoiceR
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryBy.Text = SelectedItem.Text;
                 SendKeys.Send("{TAB}");
             }
