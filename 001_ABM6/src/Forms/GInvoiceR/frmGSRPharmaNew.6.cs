@@ -163,6 +163,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             dblDiscPer = double.Parse(strDisccount.ToString());
                             dblDiscAmt = (dblTotal1 * dblDiscPer) / 100;
+                            dblDiscAmt = Math.Round(dblDiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
