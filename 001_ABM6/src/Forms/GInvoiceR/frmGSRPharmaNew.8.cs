@@ -259,6 +259,7 @@ namespace ABM_6.Forms.GInvoiceR
             ofrmBatchNew.PItemId = alstItem.SelId;
             ofrmBatchNew.PFlag = "T";
             ofrmBatchNew.ShowDialog();
+            ofrmBatchNew.Dispose();
             // The batch list is reloaded after the dialog closes, so a batch added there becomes
             // available here.
             Fill_ComboBatch(alstItem.SelId);
@@ -420,7 +421,7 @@ namespace ABM_6.Forms.GInvoiceR
                             DataGridView2[1, e.RowIndex].Value = true;
                             flag = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (SoAmt == 0)
                             {
