@@ -266,9 +266,8 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to a date-only string and parsing it back drops the time part. The
-                // parse uses the current culture, so the dd/MM order must match it.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time part.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + ObjInvoice.Date__IM_Date + " ,";
 
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
@@ -288,11 +287,11 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     this.MasterLogString = this.MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-               ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+               ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
               
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 this.MasterLogString = this.MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -567,7 +566,7 @@ namespace ABM_6.Forms.GInvoiceR
                             // The entry carries this return's invoice number and date. The earlier
                             // bill's number is held in InvoiceNo.
                             objreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            objreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            objreferenceM.Date__R_Date = dtpDate.Value.Date;
                             objreferenceM.AccId__R_AccId = (long)alstcustomerNew.SelId;
                             if(DataGridView2[11,i].Value != null && DataGridView2[11,i].Value.ToString() != "")
                             { 
@@ -588,11 +587,11 @@ namespace ABM_6.Forms.GInvoiceR
                             }
                             // The bill is marked cleared only when column 8 exactly equals column
                             // 9 plus column 11. For example, 1000 against 600 + 400 gives T, while
-                            // 1000 against 600 + 399.99 gives F. The comparison is on doubles,
-                            // with no tolerance.
+                            // 1000 against 600 + 399.99 gives F. The comparison is on doubles
+                            // rounded to two decimals.
                             if (DataGridView2[8, i].Value != null && DataGridView2[11, i].Value != null)
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == amt1)
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(amt1, 2))
                                 {
                                     objreferenceM.Clear__R_Clear = "T";
                                 }
@@ -608,7 +607,10 @@ namespace ABM_6.Forms.GInvoiceR
                             // Adds the detail lines before the master is added to the list, so
                             // each master goes into the list already holding its details.
                             Set_reference_transactionData(ref objreferenceM, i);
-                            ObjreferenceMLst.Add(objreferenceM);
+                            if (objreferenceM != null)
+                            {
+                                ObjreferenceMLst.Add(objreferenceM);
+                            }
                         }
                     }
                 }
@@ -665,6 +667,7 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception e1)
             {
+                ObjreferenceM = null;
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + " " + " : " + "  " + e1.Message + " Source : " + e1.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
