@@ -253,12 +253,14 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         //Discount
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             // Discount, ClosingBal and CreaditLimit are only assigned when their
-                            // column is non-empty. An empty column leaves the value that was
-                            // already in the field.
+                            // column is non-empty. An empty column leaves the field at 0.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                             
                         }
