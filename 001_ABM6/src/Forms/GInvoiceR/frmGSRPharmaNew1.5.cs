@@ -21,9 +21,10 @@ namespace ABM_6.Forms.GInvoiceR
 {
     partial class frmGSRPharmaNew1
     {
+        private bool blnActivatedOnce = false;
         /// <summary>
-        /// Runs every time the form becomes active, not only on first show, so the grid columns are
-        /// rebuilt and the controls cleared on each activation.
+        /// Runs every time the form becomes active, not only on first show; the grid columns are
+        /// built and the controls cleared on the first activation only.
         /// </summary>
         private void frmGSRPharmaNew1_Activated(object sender, EventArgs e)
         {
@@ -43,7 +44,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // AddColumns must run before Clear_Controls and before any grid handler, because
                 // the cell handlers below address columns by fixed index (10, 28, 34, 40 and so
                 // on).
-                AddColumns(); Clear_Controls();
+                if (!blnActivatedOnce) { AddColumns(); Clear_Controls(); }
 
                 // Only an empty sales account list has an effect here. With one or more sales
                 // accounts nothing happens, and with none the user is told to create one.
@@ -55,11 +56,12 @@ namespace ABM_6.Forms.GInvoiceR
                 {
 
                 }
-                else
+                else if (!blnActivatedOnce)
                 {
                     MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
 
                 }
+                blnActivatedOnce = true;
 
 
                 Fill_PrintPreview_CheckBox();
@@ -184,6 +186,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmTransport.H_Height = 350;
                 frmTransport.ShowDialog();
                 SelTrns = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtTransport.Text = SelTrns.Text;
             }
             catch (Exception ex)
@@ -228,6 +231,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmTransport.H_Height = 350;
                 frmTransport.ShowDialog();
                 SelTrns = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtDeliveryAt.Text = SelTrns.Text;
             }
             catch (Exception ex)
@@ -540,6 +544,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (e.KeyCode == Keys.Enter) frmTransport.EnterKeyPressed = true; else frmTransport.EnterKeyPressed = false;
                 frmTransport.ShowDialog();
                 SelTrns = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtTransport.Text = SelTrns.Text;
 
                 // Moves focus on once a value has been chosen, as Enter does elsewhere on the
@@ -777,6 +782,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (e.KeyCode == Keys.Enter) frmTransport.EnterKeyPressed = true; else frmTransport.EnterKeyPressed = false;
                 frmTransport.ShowDialog();
                 SelTrns = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtDeliveryAt.Text = SelTrns.Text;
                 SendKeys.Send("{TAB}");
 
@@ -820,7 +826,7 @@ namespace ABM_6.Forms.GInvoiceR
                 e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Column 34, the new row, and any row not marked "I" get a filter. Column 3
                 // accepts any key and column 34 accepts invoice digits; other columns get none.
-                if (intColumnIndex == 34 || intRowIndex == RowIndex - 1 || dataGridView1[10, intRowIndex].Value.ToString() != "I")
+                if (intColumnIndex == 34 || intRowIndex == RowIndex - 1 || Convert.ToString(dataGridView1[10, intRowIndex].Value) != "I")
                 {
                     if (intColumnIndex == 3 )
                     {
@@ -988,6 +994,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (e.KeyCode == Keys.Enter) frmTransport.EnterKeyPressed = true; else frmTransport.EnterKeyPressed = false;
                 frmTransport.ShowDialog();
                 SelTrns = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtDeliveryBy.Text = SelTrns.Text;
 
                 SendKeys.Send("{TAB}");
