@@ -281,7 +281,7 @@ namespace ABM_6.Forms.GInvoiceR
                         }
 
                         // double.Parse throws on a null or empty band value; the catch below then
-                        // keeps whatever rates were set so far.
+                        // logs it and keeps whatever rates were set so far.
                         startRate = double.Parse(dt.Rows[x]["HT_StartRate"].ToString());
                         endRate = double.Parse(dt.Rows[x]["HT_EndRate"].ToString());
 
@@ -317,7 +317,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception Ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
