@@ -97,11 +97,9 @@ namespace ABM_6.Forms.GInvoiceR
                 if (this.SaveFlag == "New")
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 this.ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so only the
-                // calendar date is stored. DateTime.Parse reads the text with the current culture,
-                // so the day and month order depends on the machine's regional settings. The
-                // challan, LR and order dates below follow the same rule.
-                this.ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the calendar date is
+                // stored. The challan, LR and order dates below follow the same rule.
+                this.ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 this.ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
 
@@ -117,12 +115,12 @@ namespace ABM_6.Forms.GInvoiceR
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
 
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
@@ -368,7 +366,7 @@ namespace ABM_6.Forms.GInvoiceR
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
                             // This uses the same date-only conversion as the invoice date, so the
                             // reference carries the invoice date.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = this.dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstcustomerNew.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                                 ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[11, i].Value.ToString());
