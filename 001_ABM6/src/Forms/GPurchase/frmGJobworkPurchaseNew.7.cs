@@ -434,10 +434,9 @@ namespace ABM_6.Forms.GPurchase
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     strSingleInvoiceNo = dt1.Rows[i]["IM_InvoiceNo"].ToString();
-                    // An invoice number is added only if the joined text does not already contain
-                    // it; this is a substring test, so a number held inside a longer one already
-                    // added (such as "12" within "112") is left out.
-                    if (strInvoiceNo.Contains(strSingleInvoiceNo) == false)
+                    // An invoice number is added only if the joined text does not already hold it
+                    // as a whole comma-separated entry, so only exact repeats are left out.
+                    if (("," + strInvoiceNo).Contains("," + strSingleInvoiceNo + ",") == false)
                     {
                         strInvoiceNo = strInvoiceNo + strSingleInvoiceNo + ",";
                     }
@@ -612,7 +611,7 @@ namespace ABM_6.Forms.GPurchase
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     strSingleInvoiceNo = dt1.Rows[i]["IM_InvoiceNo"].ToString();
-                    if (strInvoiceNo.Contains(strSingleInvoiceNo) == false)
+                    if (("," + strInvoiceNo).Contains("," + strSingleInvoiceNo + ",") == false)
                     {
                         strInvoiceNo = strInvoiceNo + strSingleInvoiceNo + ",";
                     }
