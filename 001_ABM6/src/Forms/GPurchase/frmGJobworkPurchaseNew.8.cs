@@ -24,7 +24,7 @@ namespace ABM_6.Forms.GPurchase
             // Grid-change tracking is off while the footer cells are written and back on just
             // before the recalculation, so these writes are not treated as user edits.
             blnGridChanged = false;
-            if (this.cmbTDS.Items.Count > 0)
+            if (this.cmbTDS.Items.Count > 0 && this.cmbTDS.SelectedItem != null)
             {
                TDSPer1 = ((AmisysItem)this.cmbTDS.SelectedItem).Text2.ToString();
                TDSFlag = ((AmisysItem)this.cmbTDS.SelectedItem).Value.ToString();
