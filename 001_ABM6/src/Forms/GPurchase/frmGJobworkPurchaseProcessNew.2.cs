@@ -250,8 +250,9 @@ namespace ABM_6.Forms.GPurchase
                             txtpymtdays.Text = (dt.Rows[0]["AD_CreditDays"].ToString());
                         }
 
-                        // Discount, ClosingBal and CreaditLimit keep their earlier values when the
-                        // new account has these fields empty. They are never reset here.
+                        // Discount, ClosingBal and CreaditLimit are reset to 0 first, so an empty
+                        // field in the new account does not keep the earlier value.
+                        Discount = 0; ClosingBal = 0; CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
@@ -425,6 +426,9 @@ namespace ABM_6.Forms.GPurchase
 
                 if (lstItemGroup.Count > 0)
                 {
+                    // "--ALL--" is selected first, so the configured group found in the loop
+                    // replaces it.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
@@ -433,9 +437,6 @@ namespace ABM_6.Forms.GPurchase
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // This runs after the loop, so the selection always ends on "--ALL--",
-                    // whatever line 386 picked.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
