@@ -372,9 +372,9 @@ namespace ABM_6.Forms.GPurchase
                         txtInvNo.Focus();
                         return;
                     }
-                    // An update counts as done only for a result above 1. Otherwise the form stays
+                    // An update counts as done for any result above 0. Otherwise the form stays
                     // open with its data.
-                    if (Id > 1)
+                    if (Id > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
