@@ -390,6 +390,7 @@ namespace ABM_6.Forms.GPurchase
             {
                         // Typing in a grid cell editor is routed through the shared
                         // CheckKeyDigitForRCPT handler.
+                        e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForRCPT);
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception Ex)
