@@ -371,8 +371,9 @@ namespace ABM_6.Forms.GPurchase
             {
 
                 // Reset first, so no selection or a rate matching no slab leaves zero rates. Cess
-                // percent is not reset here and keeps its earlier value.
+                // percent is reset as well.
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
                 if (alstHSNCode.SelId > 0)
@@ -459,6 +460,9 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
