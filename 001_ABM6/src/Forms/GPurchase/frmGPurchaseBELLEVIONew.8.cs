@@ -596,12 +596,12 @@ namespace ABM_6.Forms.GPurchase
         }
         private void txtCessAmt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref txtIgstPer, e);
+            KeyPressValidation(ref txtCessAmt, e);
         }
 
         private void txtCessPer_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref txtIgstPer, e);
+            KeyPressValidation(ref txtCessPer, e);
         }
         /// <summary>
         /// Grid version of rate mode for one row. Only rows whose column 10 holds "I" are
