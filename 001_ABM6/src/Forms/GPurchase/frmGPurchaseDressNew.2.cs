@@ -210,10 +210,8 @@ namespace ABM_6.Forms.GPurchase
                     }
 
 
-                    // Edit success is tested with greater than 1, while New success above uses
-                    // greater than 0. A return value of exactly 1 from Save in edit mode is
-                    // therefore reported as not updated.
-                    if (lintReturnVal > 1)
+                    // Edit success is tested with greater than 0, the same as New success above.
+                    if (lintReturnVal > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
