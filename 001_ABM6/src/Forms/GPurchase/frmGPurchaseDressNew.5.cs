@@ -140,11 +140,14 @@ namespace ABM_6.Forms.GPurchase
                 ExTCS = ExTCS.Replace("=", "%");
                 ExTCS = ExTCS.Replace("-", "+");
                 ExTCS = ExTCS.Replace("Charges_11", "TCS");
-                // This only turns TCS on when an amount exists. It never sets "No", so an earlier
-                // "Yes" survives reloading a bill without TCS.
+                // TCS is on when an amount exists, and off otherwise.
                 if (ObjInvoice.Charges11Amt__IM_Charges11Amt > 0)
                 {
                     cmbtcs.Text = "Yes";
+                }
+                else
+                {
+                    cmbtcs.Text = "No";
                 }
 
                 dataGridView1[3, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Desc__IM_Charges11Desc.ToString();
@@ -245,8 +248,7 @@ namespace ABM_6.Forms.GPurchase
 
         /// <summary>
         /// Resets the GST percentages, then picks them from the chosen HSN code's price bands. Any
-        /// failure, such as non-numeric rate or discount text, is swallowed and leaves all three at
-        /// 0.
+        /// failure, such as non-numeric rate text, is logged and leaves all three at 0.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
         {
@@ -265,14 +267,15 @@ namespace ABM_6.Forms.GPurchase
                     }
 
                     double dblItemPerc = 0;
-                    if (txtDiscper.Text != "")
+                    if (txtDiscper.Text != "" && !txtDiscper.Text.Contains("="))
                     {
 
-                        dblItemPerc = System.Convert.ToDouble(txtDiscper.Text.ToString());
+                        dblItemPerc = System.Convert.ToDouble(txtDiscper.Text.Replace("%", string.Empty));
                     }
 
                     // Bands are matched on the rate after item discount. For example, rate 1000
-                    // with a 5% discount gives 950.
+                    // with a 5% discount gives 950. A fixed amount ("=") is not a percentage, so
+                    // the bands are then matched on the rate itself.
                     double dblNewRate = dblRate - ((dblRate * dblItemPerc) / 100);
 
                     bool IsGstApply = true;
@@ -328,9 +331,10 @@ namespace ABM_6.Forms.GPurchase
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
