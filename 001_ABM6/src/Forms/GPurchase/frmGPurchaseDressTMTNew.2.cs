@@ -254,10 +254,11 @@ namespace ABM_6.Forms.GPurchase
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
 
+                        // Discount, ClosingBal and CreaditLimit are reset to 0 first, so an empty
+                        // field of the new supplier does not keep the previous supplier's value.
+                        Discount = 0; ClosingBal = 0; CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit keep their previous values
-                            // when the supplier's field is empty. They are not reset to zero.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
 
@@ -470,6 +471,9 @@ namespace ABM_6.Forms.GPurchase
                 cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGroup.Count > 0)
                 {
+                    // This runs before the loop, so "--ALL--" stays selected only when no group
+                    // matches the configured default.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
@@ -479,9 +483,6 @@ namespace ABM_6.Forms.GPurchase
                         }
 
                     }
-                    // This runs after the loop, so the combo always ends on "--ALL--" whenever any
-                    // group exists.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
