@@ -435,8 +435,8 @@ namespace ABM_6.Forms.GPurchase
                         txtInvNo.Focus();
                         return;
                     }
-                    // An edit counts as successful only when the returned value is greater than 1.
-                    if (gvId > 1)
+                    // An edit counts as successful only when the returned value is greater than 0.
+                    if (gvId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
