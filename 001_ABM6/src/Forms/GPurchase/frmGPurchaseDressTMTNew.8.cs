@@ -549,6 +549,7 @@ namespace ABM_6.Forms.GPurchase
             ofrmList.ShowDialog();
             // If the list closes without a selection and SelItem is null, reading its text throws.
             MyItem = ofrmList.SelItem;
+            ofrmList.Dispose();
             this.txtTrnasBaleNo.Text = MyItem.Text;
             // Tab moves focus on to the next field after a pick.
             SendKeys.Send("{TAB}");
@@ -579,6 +580,7 @@ namespace ABM_6.Forms.GPurchase
 
             ofrmList.ShowDialog();
             MyItem = ofrmList.SelItem;
+            ofrmList.Dispose();
             this.txtItemRemarks.Text = MyItem.Text;
             SendKeys.Send("{TAB}");
         }
