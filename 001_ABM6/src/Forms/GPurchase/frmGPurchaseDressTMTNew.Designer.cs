@@ -392,7 +392,9 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         public void fill_comboSales1()
@@ -424,7 +426,9 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion Methods
