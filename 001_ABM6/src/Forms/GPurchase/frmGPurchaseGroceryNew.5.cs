@@ -280,9 +280,9 @@ namespace ABM_6.Forms.GPurchase
                 }
                 else
                 {
-                    // This branch adds the amount times -1.0 to LessAmt, so a stored 4.00 lowers
+                    // This branch adds the amount as stored to LessAmt, so a stored 4.00 raises
                     // LessAmt by 4.00.
-                    ObjInvoice.LessAmt__IM_LessAmt += -1.0 * ObjInvoice.Charges11Amt__IM_Charges11Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt += ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
             if (ObjInvoice.Charges12Amt__IM_Charges12Amt != 0.0)
