@@ -298,9 +298,8 @@ namespace ABM_6.Forms.GPurchase
         }
 
         /// <summary>
-        /// An empty box counts as invoice number 0. Non-numeric text makes Convert.ToInt32 throw,
-        /// and this handler has no catch. The formatted invoice number depends on both the number
-        /// and the invoice date.
+        /// An empty box or non-numeric text counts as invoice number 0. The formatted invoice
+        /// number depends on both the number and the invoice date.
         /// </summary>
         private void txtInvNo_TextChanged(object sender, EventArgs e)
         {
@@ -308,7 +307,7 @@ namespace ABM_6.Forms.GPurchase
             int invno = 0;
             if (txtInvNo.Text.Length > 0)
             {
-                invno = System.Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out invno);
             }
             txtInvoiceNo.Text = ObjPurchaseDL.GetInvoiceNumber(invno, "PurchaseGInvoiceNew", dtpDate.Value);
         }
