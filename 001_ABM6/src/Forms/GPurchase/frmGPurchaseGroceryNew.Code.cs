@@ -135,6 +135,9 @@ namespace ABM_6.Forms.GPurchase
                         {
                             txtpymtdays.Text = dtCustomer.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dtCustomer.Rows[0]["AD_Discount"] != null && dtCustomer.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(dtCustomer.Rows[0]["AD_Discount"].ToString());
@@ -187,10 +190,9 @@ namespace ABM_6.Forms.GPurchase
                             }
                         }
 
-                        // A supplier TCS rate of zero falls back to the company-wide rate. This
-                        // column is converted without a blank check, so an empty value throws and
-                        // ends the method in the catch block.
-                        TcsPer = Convert.ToDouble(dtCustomer.Rows[0]["AD_TCSPer"].ToString());
+                        // A supplier TCS rate of zero falls back to the company-wide rate. A
+                        // blank value is treated as zero.
+                        TcsPer = dtCustomer.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(dtCustomer.Rows[0]["AD_TCSPer"].ToString());
                         if (TcsPer == 0)
                         {
                             TcsPer = Program.oGlobal.TcsPer;
