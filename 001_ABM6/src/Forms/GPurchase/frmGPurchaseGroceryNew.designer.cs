@@ -103,6 +103,8 @@ namespace ABM_6.Forms.GPurchase
                 strper = strper.Replace("Charges_11", "TCS");
                 if (ObjInvoice.Charges11Amt__IM_Charges11Amt > 0)
                     cmbtcs.Text = "Yes";
+                else
+                    cmbtcs.Text = "No";
                 dataGridView1[3, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Desc__IM_Charges11Desc.ToString();
                 ReversSetChargesPerc(dataGridView1.Rows.Count - 8, strper);
                 dataGridView1[55, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Amt__IM_Charges11Amt.ToString();
@@ -232,7 +234,12 @@ namespace ABM_6.Forms.GPurchase
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
 
         }
 
