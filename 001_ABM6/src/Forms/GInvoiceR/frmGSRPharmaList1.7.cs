@@ -682,7 +682,12 @@ namespace ABM_6.Forms.GInvoiceR
 
                 }
 
-                // Shown only when every run returned false.
+                if ((strNumber == null || strNumber.Length == 0) && (strNumberA == null || strNumberA.Length == 0))
+                {
+                    return;
+                }
+
+                // Shown only when at least one run took place and every run returned false.
                 MessageBox.Show("OK");
 
             }
