@@ -324,6 +324,7 @@ namespace ABM_6.Forms.GInvoiceR
                         if (dblQty == 0)
                         {
                             dataGridView1[28, rowindex].Value = "1";
+                            dblQty = 1;
                         }
                     }
 
@@ -402,6 +403,7 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception)
             {
+                blnGridChanged = true;
             }
         }
 
