@@ -850,8 +850,7 @@ namespace ABM_6.Forms.GInvoiceR
         }
 
         /// <summary>
-        /// On the totals row GvId is not read and keeps whatever value it held before, which is
-        /// passed to the receipt number dialog.
+        /// On the totals row nothing is opened.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -863,6 +862,10 @@ namespace ABM_6.Forms.GInvoiceR
                 if (intRow != this.dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
 
                 ABM_6.Forms.Invoice.frmUpdateLRNo objLRNo = new ABM_6.Forms.Invoice.frmUpdateLRNo();
