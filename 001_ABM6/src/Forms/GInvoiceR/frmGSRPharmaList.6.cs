@@ -651,6 +651,11 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
 
+                // With no template chosen nothing was sent, so no "OK" is shown.
+                if (((arrCustCode == null) || (arrCustCode.Length == 0)) && ((arrAgentCode == null) || (arrAgentCode.Length == 0)))
+                {
+                    return;
+                }
 
                 MessageBox.Show("OK");
                 
