@@ -559,10 +559,11 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                     {
-                        // On a reversed range the message is shown but AmountFrom keeps its
-                        // earlier value, and the grid still reloads below.
+                        // On a reversed range the message is shown and the grid is not
+                        // reloaded.
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {

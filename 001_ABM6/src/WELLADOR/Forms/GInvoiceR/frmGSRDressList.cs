@@ -642,12 +642,12 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown and AmountFrom is not assigned
-                        // in this call.
+                        // When From exceeds To, a message is shown and the grid is not filled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
