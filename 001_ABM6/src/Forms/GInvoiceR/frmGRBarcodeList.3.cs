@@ -774,6 +774,7 @@ namespace ABM_6.Forms.GInvoiceR
                 f.ShowDialog();
                 // The picker's SelItem is used right away. Its Text becomes the city.
                 item = f.SelItem;
+                f.Dispose();
                 txtCity.Text = item.Text;
                 // The TAB moves focus out of the city box once a city is chosen.
                 SendKeys.Send("{TAB}");

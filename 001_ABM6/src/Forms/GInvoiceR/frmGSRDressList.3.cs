@@ -831,6 +831,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmListObj.H_Height = 350;
                 frmListObj.ShowDialog();
                 repItem = ((Weldano.AmisysItem)(frmListObj.SelItem));
+                frmListObj.Dispose();
                 txtCity.Text = repItem.Text;
                 SendKeys.Send("{TAB}");
             }

@@ -805,6 +805,7 @@ namespace ABM_6.Forms.GInvoiceR
                 f1.H_Height = 350;
                 f1.ShowDialog();
                 amsitem = f1.SelItem;
+                f1.Dispose();
                 // Setting Text raises txtCity_TextChanged, which refills the grid. The TAB that
                 // follows moves focus off the field.
                 txtCity.Text = amsitem.Text;
