@@ -872,7 +872,7 @@ namespace ABM_6.Forms.GInvoiceR
 
         /// <summary>
         /// Opens the transport receipt editor for the current invoice, then refreshes only that
-        /// row. If the current row is the totals row, GvId keeps whatever value it already had.
+        /// row. The totals row has no invoice behind it, so nothing is edited there.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -884,6 +884,10 @@ namespace ABM_6.Forms.GInvoiceR
                 if (!(intRow == (dataGridView1.Rows.Count) - 1))
                 {
                     GvId = System.Int64.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
 
                 Forms.Invoice.frmUpdateLRNo Obj = new Forms.Invoice.frmUpdateLRNo();
