@@ -214,7 +214,8 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     // The flag is cleared while this method writes back into the grid, so the
                     // CellValueChanged handler does not run a full-grid recalculation for each
-                    // write. It is set back to true only at the end of the item branch.
+                    // write. It is set back to true at the end of the item branch, or by the
+                    // catch when a cell does not parse.
                     blnGridChanged = false;
                     double Qty = 0;
                     double Amt = 0;
@@ -228,10 +229,11 @@ namespace ABM_6.Forms.GInvoiceR
                     if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                     {
                         Qty = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
-                        // A zero quantity is replaced by "1" in the cell. Qty keeps the value it
-                        // was read with, and that value is the one used for Amt below.
+                        // A zero quantity is replaced by "1" in the cell and in Qty, and that
+                        // value is the one used for Amt below.
                         if (Qty == 0)
                         {
+                            Qty = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
 
@@ -311,7 +313,7 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception)
             {
-
+                blnGridChanged = true;
             }
 
         }
@@ -483,6 +485,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
         }
 
+        private bool blnFirstActivation = true;
+
         private void frmGSRDressNew_Activated(object sender, EventArgs e)
         {
             try
@@ -491,10 +495,14 @@ namespace ABM_6.Forms.GInvoiceR
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;                
-                // This runs on every activation, not just the first, so the columns are added and
-                // the controls are cleared each time the form regains focus.
-                AddColumns();
-                Clear_Controls();                
+                // The columns are added and the controls are cleared only on the first
+                // activation, so later activations keep the user's entry.
+                if (blnFirstActivation)
+                {
+                    blnFirstActivation = false;
+                    AddColumns();
+                    Clear_Controls();
+                }
                
                 // An empty sales account list is only warned about, and the form stays usable.
                 if (cmbSales.Items.Count == 0)
