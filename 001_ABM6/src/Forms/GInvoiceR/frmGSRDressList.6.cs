@@ -565,10 +565,13 @@ namespace ABM_6.Forms.GInvoiceR {
                                 Send_Message(str5, mobileNo, variable.InvoiceNo, variable);
                             }
                         }
-                        // mobileNo holds whatever the last flagged contact set. The warning
-                        // appears when no contact is flagged or when the last flagged one has no
-                        // number, even if an earlier contact was texted.
-                        if (mobileNo == "") {
+                        // The warning appears only when no flagged contact has a number, so
+                        // nothing was texted.
+                        if (!((o.AccDetails.CtChk1__AD_CtChk1 == 'T' && o.AccDetails.CtMob1__AD_CtMob1 != "")
+                            || (o.AccDetails.CtChk2__AD_CtChk2 == 'T' && o.AccDetails.CtMob2__AD_CtMob2 != "")
+                            || (o.AccDetails.CtChk3__AD_CtChk3 == 'T' && o.AccDetails.CtMob3__AD_CtMob3 != "")
+                            || (o.AccDetails.CtChk4__AD_CtChk4 == 'T' && o.AccDetails.CtMob4__AD_CtMob4 != "")
+                            || (o.AccDetails.CtChk5__AD_CtChk5 == 'T' && o.AccDetails.CtMob5__AD_CtMob5 != ""))) {
                             MessageBox.Show("Mobile No Not Found in " + variable.InvoiceNo);
                         }
                     }
