@@ -339,9 +339,8 @@ namespace ABM_6.Forms.GInvoiceR
                             // days, the start is 01/m/y.
                             if (d1 > iData)
                             {
-                                // The string is built day/month/year and read back by
-                                // Convert.ToDateTime, so the result depends on the current culture
-                                // reading that order.
+                                // The string is built day/month/year and read back with that
+                                // exact format, whatever the current culture.
                                 FromDate = (d1 - iData) + "/" + m1 + "/" + y1;
                             }
                             else
@@ -349,7 +348,7 @@ namespace ABM_6.Forms.GInvoiceR
                                 FromDate = "01" + "/" + m1 + "/" + y1;
                             }
                                                        
-                            this.amPeriod.FromDate = Convert.ToDateTime(FromDate);
+                            this.amPeriod.FromDate = DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             this.amPeriod.ToDate = DateTime.Now;
                         }
                         
