@@ -333,7 +333,6 @@ namespace ABM_6.Forms.GInvoiceR
                             int atPlace = smsInv.IndexOf("@");
                             if (atPlace < 0)
                             {
-                                txtOut = txtOut + smsInv;
                                 break;
                             }
                             firstCharctr = smsInv.Substring(0, atPlace);
@@ -397,6 +396,9 @@ namespace ABM_6.Forms.GInvoiceR
                             // bill no 12 " and leaves " dated".
                             cond = smsInv.Contains("@");
                         }
+                        // The text after the last placeholder, or the whole of a template with
+                        // no "@", is kept.
+                        txtOut = txtOut + smsInv;
 
                         //write a file for sms
                         string strPath = AppDomain.CurrentDomain.BaseDirectory;
