@@ -372,9 +372,11 @@ namespace ABM_6.Forms.GInvoiceR
       }
     }
 
+    private bool blnFirstActivation = true;
+
     /// <summary>
-    /// Runs each time the form is activated, not only on first load. Columns are added and the
-    /// controls are cleared on every activation.
+    /// Runs each time the form is activated. Columns are added and the controls are cleared only
+    /// on the first activation, so later activations keep the user's entry.
     /// </summary>
     private void frmGRBarcodeNew_Activated(object sender, EventArgs e)
     {
@@ -384,8 +386,12 @@ namespace ABM_6.Forms.GInvoiceR
         AmiTheme2016.ApplyTheme((Form) this);
         Program.oGlobal.UserStatus((Form)this, Program.LstUserRights);
         this.CancelButton = (IButtonControl) this.btnCancel;
-        this.AddColumns();
-        this.Clear_Controls();
+        if (this.blnFirstActivation)
+        {
+          this.blnFirstActivation = false;
+          this.AddColumns();
+          this.Clear_Controls();
+        }
         // Only the case of no sales account gets a message. Having several is accepted without
         // comment.
         if (this.cmbSales.Items.Count != 1)
