@@ -507,8 +507,8 @@ namespace ABM_6.Forms.GPurchase
                     {
                         // blnGridChanged is off while this method writes cells, so
                         // CellValueChanged does not run the grid-wide recalculation for each
-                        // write. It is turned back on only at the end, so an exception part-way
-                        // leaves it off.
+                        // write. It is turned back on at the end, or in the catch block when an
+                        // exception occurs part-way.
                         blnGridChanged = false;
                         double pcs;
                         double amount;
@@ -525,9 +525,11 @@ namespace ABM_6.Forms.GPurchase
                         if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                         {
                             pcs = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
-                            // A zero piece count is written back to the cell as "1".
+                            // A zero piece count is written back to the cell as "1", and pcs is set
+                            // to 1 for the rest of this pass.
                             if (pcs == 0)
                             {
+                                pcs = 1;
                                 dataGridView1[28, rowindex].Value = "1";
                             }
                         }
@@ -612,9 +614,12 @@ namespace ABM_6.Forms.GPurchase
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
@@ -785,9 +790,12 @@ namespace ABM_6.Forms.GPurchase
             
         }
 
+        private bool blnColumnsAdded = false;
+
         /// <summary>
-        /// Runs every time the form is activated, not only on first show. Because of that, the
-        /// columns are rebuilt and the controls cleared each time focus returns to the form.
+        /// Runs every time the form is activated, not only on first show. The columns are built,
+        /// the controls cleared and the commission modes filled only on the first activation, so
+        /// an entry is kept when focus returns to the form.
         /// </summary>
         private void frmGJobworkPurchaseNew_Activated(object sender, EventArgs e)
         {
@@ -798,8 +806,17 @@ namespace ABM_6.Forms.GPurchase
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = this.btnCancel;
-                this.AddColumns();
-                Clear_Controls();
+                if (!blnColumnsAdded)
+                {
+                    this.AddColumns();
+                    Clear_Controls();
+                    cmbComm.Items.Clear();
+                    cmbComm.Items.Add("Rate");
+                    cmbComm.Items.Add("Qty");
+                    // The first commission mode, "Rate", is the default.
+                    cmbComm.Text = cmbComm.Items[0].ToString();
+                    blnColumnsAdded = true;
+                }
                 // Only an empty sales-account list has an effect: a prompt to create the account.
                 // One or more accounts need no action.
                 if (cmbSales.Items.Count == 1)
@@ -822,11 +839,6 @@ namespace ABM_6.Forms.GPurchase
                 txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
                 txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
                 txtTotal.TextAlign = HorizontalAlignment.Right;
-                cmbComm.Items.Clear();
-                cmbComm.Items.Add("Rate");
-                cmbComm.Items.Add("Qty");
-                // The first commission mode, "Rate", is the default.
-                cmbComm.Text = cmbComm.Items[0].ToString();
                 // StockSaveFlag is read from the company INI on each activation and defaults to
                 // "T" when the key is missing.
                 ProcessStockSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchasejobworkNew", "StockSaveFlag", "T");
