@@ -334,15 +334,15 @@ namespace ABM_6.Forms.GPurchase
                             objTransaction.InvQty__IT_InvQty = System.Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
 
+                        objTransaction.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (objTransaction.RateType__IT_RateType == "M")
                         {
                             objTransaction.StockQty__IT_StockQty = objTransaction.Mtrs__IT_Mtrs;
                         }
                         else
                         {
-                            objTransaction.InvQty__IT_InvQty = objTransaction.Pcs__IT_Pcs;
+                            objTransaction.StockQty__IT_StockQty = objTransaction.Pcs__IT_Pcs;
                         }
-                        objTransaction.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
 
                         if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
                         {
