@@ -152,8 +152,8 @@ namespace ABM_6.Forms.GPurchase
                 if ((dataGridView1[10, rowindex].Value != null && dataGridView1[10, rowindex].Value.ToString() == "I"))
                 {
                     // blnGridChanged is cleared while cells are written so that CellValueChanged
-                    // does not rerun the whole-grid calculation on each write; it is set back only
-                    // on success.
+                    // does not rerun the whole-grid calculation on each write; it is set back at
+                    // the end, also when a value cannot be read.
                     blnGridChanged = false;
 
                     double Pcs = 0, A = 0, B = 0, C = 0, D = 0, E = 0, F = 0, TaxPerc = 0, gstPerc2 = 0 , totalGstPerc;
@@ -163,10 +163,11 @@ namespace ABM_6.Forms.GPurchase
                         // out 0 for that row.
                         Pcs = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
 
-                        // A zero piece count is shown as 1 in the cell, but the local Pcs stays 0
-                        // for the rest of this pass.
+                        // A zero piece count is shown as 1 in the cell, and the local Pcs is set
+                        // to 1 for the rest of this pass.
                         if (Pcs == 0)
                         {
+                            Pcs = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
                     }
@@ -232,10 +233,9 @@ namespace ABM_6.Forms.GPurchase
 
                     F = (A * gstPerc2) / 100;
                     F = Math.Round(F, 2, MidpointRounding.AwayFromZero);
-                    // Column 50 is both read as the SGST rate and written back as the SGST amount,
-                    // unlike IGST and CGST, which keep their rates in 46 and 48 and get their
-                    // amounts in 47 and 49.
-                    dataGridView1[50, rowindex].Value = F.ToString();
+                    // Like IGST and CGST, which keep their rates in 46 and 48 and get their
+                    // amounts in 47 and 49, SGST keeps its rate in 50 and gets its amount in 51.
+                    dataGridView1[51, rowindex].Value = F.ToString();
               
                     // The total tax is rounded again because adding three already-rounded doubles
                     // can leave tiny floating-point error.
@@ -252,8 +252,13 @@ namespace ABM_6.Forms.GPurchase
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   "
+                + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -432,9 +437,11 @@ namespace ABM_6.Forms.GPurchase
             }
         }
 
+        private bool blnFormInitialised = false;
+
         /// <summary>
-        /// Activated runs every time the form gets focus, not only once, so columns are added and
-        /// controls cleared again each time it is reactivated.
+        /// Activated runs every time the form gets focus, not only once, so columns are added,
+        /// controls cleared and the commission modes filled only on the first activation.
         /// </summary>
         private void frmGJobworkPurchaseProcessNew_Activated(object sender, EventArgs e)
         {
@@ -444,8 +451,16 @@ namespace ABM_6.Forms.GPurchase
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnFormInitialised)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    cmbComm.Items.Clear();
+                    cmbComm.Items.Add("Rate");
+                    cmbComm.Items.Add("Qty");
+                    cmbComm.Text = cmbComm.Items[0].ToString();
+                    blnFormInitialised = true;
+                }
 
                 if (cmbSales.Items.Count == 1)
                 {
@@ -476,10 +491,6 @@ namespace ABM_6.Forms.GPurchase
                 txtTotal.TextAlign = HorizontalAlignment.Right;
 
 
-                cmbComm.Items.Clear();
-                cmbComm.Items.Add("Rate");
-                cmbComm.Items.Add("Qty");
-                cmbComm.Text = cmbComm.Items[0].ToString();
                 // The stock save flag is read from the company INI file, section
                 // "PurchasejobworkNew", and is "T" when the key is absent.
                 ProcessStockSaveFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchasejobworkNew", "StockSaveFlag", "T");
