@@ -904,7 +904,7 @@ namespace ABM_6.Forms.GPurchase
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
                     // In the "%" form a lone "%" leaves the discount at zero. This percent result
-                    // is not rounded, unlike the plain-number form further down.
+                    // is rounded like the plain-number form further down.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         string txt = txtDiscper.Text.ToString();
@@ -913,6 +913,7 @@ namespace ABM_6.Forms.GPurchase
                         {
                             DisPP = double.Parse(txt.ToString());
                             WeightAmt = Total1 * DisPP / 100;
+                            WeightAmt = Math.Round(WeightAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
