@@ -388,17 +388,17 @@ namespace ABM_6.Forms.GPurchase
 
                             // Stock Qty PCS & Mtrs Wise
 
+                            ObjInvoiceDetail.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                             if (ObjInvoiceDetail.RateType__IT_RateType == "M")
                             {
                                 ObjInvoiceDetail.StockQty__IT_StockQty = ObjInvoiceDetail.Mtrs__IT_Mtrs;
                             }
                             else
                             {
-                                ObjInvoiceDetail.InvQty__IT_InvQty = ObjInvoiceDetail.Pcs__IT_Pcs;
+                                ObjInvoiceDetail.StockQty__IT_StockQty = ObjInvoiceDetail.Pcs__IT_Pcs;
                             }
 
 
-                            ObjInvoiceDetail.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                             if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
                             {
                                 ObjInvoiceDetail.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());  //Rate:
