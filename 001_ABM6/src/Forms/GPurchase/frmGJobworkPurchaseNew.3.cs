@@ -966,9 +966,10 @@ namespace ABM_6.Forms.GPurchase
                         if (tt.Trim().Length > 0)
                         {
                             DiscountPer = Convert.ToDouble(tt.ToString());
-                            // Unlike the plain-number form below, the "%" form is not rounded, so
-                            // 3.333% of 100 stays 3.333 here.
+                            // Like the plain-number form below, the "%" form is rounded, so
+                            // 3.333% of 100 gives 3.33 here.
                             DisAmt = (TotalAmt * DiscountPer) / 100;
+                            DisAmt = Math.Round(DisAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
