@@ -227,7 +227,7 @@ namespace ABM_6.Forms.GPurchase
                 // Grid change handling is switched off while footer cells are written and switched
                 // back on before the single recalculation at the end.
                 this.blnGridChanged = false;
-                if (cmbTDS.Items.Count > 0)
+                if (cmbTDS.Items.Count > 0 && cmbTDS.SelectedItem != null)
                 {
                     TDSPer = ((Weldano.AmisysItem)(cmbTDS.SelectedItem)).Text2.ToString();
                     TDSHSNCode = ((Weldano.AmisysItem)(cmbTDS.SelectedItem)).Value.ToString();
