@@ -429,7 +429,7 @@ namespace ABM_6.Forms.GPurchase
                 }
                 else
                 {
-                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + (-1 * ObjInvoice.Charges11Amt__IM_Charges11Amt);
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
 
