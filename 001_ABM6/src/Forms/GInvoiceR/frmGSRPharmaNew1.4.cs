@@ -157,10 +157,9 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                // The button caption is changed before loading. It reads "Edit" even if the
-                // current row is not an item row and nothing was loaded.
-                btnAdd.Text = "Edit";
+                // The button caption reads "Edit" only when a row was loaded for editing.
                 Fill_Controls_From_GridView();
+                if (Flag == "E") btnAdd.Text = "Edit";
             }
             catch (Exception ex)
             {
@@ -364,8 +363,8 @@ namespace ABM_6.Forms.GInvoiceR
                 if (dataGridView1[10, rowindex].Value != null && dataGridView1[10, rowindex].Value.ToString() == "I")
                 {
                     // blnGridChanged is cleared while cells are written, so that each write does
-                    // not trigger the CellValueChanged recalculation. It is set back only after
-                    // all the writes succeed.
+                    // not trigger the CellValueChanged recalculation. It is set back after the
+                    // writes, or in the catch if one of them fails.
                     blnGridChanged = false;
                     double qty = 0.0; double TaxableAmt = 0.0; double cgstAmt = 0.0; double cgstPer = 0.0;
                     double sgstAmt = 0.0; double sgstPer = 0.0; double igstAmt = 0.0; double igstPer = 0.0; double TotalAmt = 0.0;
@@ -374,11 +373,10 @@ namespace ABM_6.Forms.GInvoiceR
                     if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                     {
                         qty = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
-                        // A zero quantity is written back as "1" in the cell, but the local qty
-                        // stays 0. For this pass the taxable amount, the taxes and the total
-                        // therefore all come out as 0.
+                        // A zero quantity is written back as "1" in the cell and used as 1.
                         if (qty == 0)
                         {
+                            qty = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
                     }
@@ -457,13 +455,15 @@ namespace ABM_6.Forms.GInvoiceR
                     dataGridView1[52, rowindex].Value = tempGstAmt.ToString();
                     dataGridView1[55, rowindex].Value = TotalAmt.ToString();
 
-                    // If anything above throws, the empty catch leaves blnGridChanged false. Later
-                    // cell edits will then skip the grid recalculation in CellValueChanged.
                     blnGridChanged = true;
                 } 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -548,6 +548,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
+                e.Row.Visible = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -561,8 +563,8 @@ namespace ABM_6.Forms.GInvoiceR
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // Recalculation happens only when blnGridChanged is true, so a failed
-                        // Calculate that left the flag false skips it.
+                        // Recalculation happens only when blnGridChanged is true, so it is
+                        // skipped while cells are being written.
                         if (blnGridChanged)
                         {
                             AmiGridView.InvoiceGridCalculate_NoGST_Final(ref dataGridView1, "", "");
