@@ -956,7 +956,7 @@ namespace ABM_6.Forms.GPurchase
                     if (txtDiscper.Text.Contains("%"))
                     {
                         string results = txtDiscper.Text.ToString();
-                        results = results.Replace("=", string.Empty);
+                        results = results.Replace("%", string.Empty);
                         if (results.Trim().Length > 0)
                         {
                             PerDisc = double.Parse(results.ToString());
