@@ -394,10 +394,7 @@ namespace ABM_6.Forms.GPurchase
                 }
                 else
                 {
-                    // This slot is multiplied by -1 on the deduct side, so its stored amount is
-                    // flipped in sign before being added to LessAmt. For example, -20 adds 20 to
-                    // LessAmt.
-                    this.ObjInvoice.LessAmt__IM_LessAmt += this.ObjInvoice.Charges11Amt__IM_Charges11Amt * -1;
+                    this.ObjInvoice.LessAmt__IM_LessAmt += this.ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
             if (this.ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)
