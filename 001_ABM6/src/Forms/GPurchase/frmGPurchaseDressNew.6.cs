@@ -319,12 +319,11 @@ namespace ABM_6.Forms.GPurchase
         private void txtInvNo_TextChanged(object sender, EventArgs e)
         {
 
-            // An empty box maps to revision 0. Non-numeric text throws from Convert.ToInt32,
-            // because this handler has no catch.
+            // An empty box or non-numeric text maps to revision 0.
             int revno = 0;
             if (txtInvNo.Text.Length > 0)
             {
-                revno = System.Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out revno);
             }
 
             // The displayed invoice number is rebuilt from the revision number and the invoice
