@@ -338,8 +338,9 @@ namespace ABM_6.Forms.GPurchase
                                 MessageBox.Show(message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             }
                         }
-                        // A supplier TCS percent of 0 falls back to the global TcsPer.
-                        TcsPer = Convert.ToDouble(Dt.Rows[0]["AD_TCSPer"].ToString());
+                        // A supplier TCS percent of 0, or a blank one, falls back to the global
+                        // TcsPer.
+                        TcsPer = Dt.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(Dt.Rows[0]["AD_TCSPer"].ToString());
                         if (TcsPer == 0)
                         {
                             TcsPer = Program.oGlobal.TcsPer;

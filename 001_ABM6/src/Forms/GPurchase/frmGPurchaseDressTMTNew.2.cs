@@ -313,7 +313,8 @@ namespace ABM_6.Forms.GPurchase
                             }
                         }
 
-                        TcsPer = Convert.ToDouble(dt.Rows[0]["AD_TCSPer"].ToString());
+                        // A blank AD_TCSPer counts as 0.
+                        TcsPer = dt.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(dt.Rows[0]["AD_TCSPer"].ToString());
                         // A TCS percentage of 0 on the account falls back to the company-wide
                         // TcsPer.
                         if (TcsPer == 0)

@@ -142,10 +142,9 @@ namespace ABM_6.Forms.GPurchase
                             }
                         }
 
-                        // This conversion has no empty check, unlike the fields above; a null or
-                        // blank TCS value throws here. A percentage of 0 falls back to the global
-                        // default.
-                        TcsPer = Convert.ToDouble(reader.Rows[0]["AD_TCSPer"].ToString());
+                        // A null or blank TCS value counts as 0. A percentage of 0 falls back to
+                        // the global default.
+                        TcsPer = reader.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(reader.Rows[0]["AD_TCSPer"].ToString());
 
                         if (TcsPer == 0)
                         {

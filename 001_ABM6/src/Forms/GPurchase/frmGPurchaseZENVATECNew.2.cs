@@ -204,9 +204,8 @@ namespace ABM_6.Forms.GPurchase
                                 MessageBox.Show(strerrormsg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
-                        // Unlike the other fields, AD_TCSPer and salesamt are converted without an
-                        // empty check, so a blank value throws and skips the rest of this block.
-                        TcsPer = Convert.ToDouble(dta.Rows[0]["AD_TCSPer"].ToString());
+                        // A blank AD_TCSPer counts as 0.
+                        TcsPer = dta.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(dta.Rows[0]["AD_TCSPer"].ToString());
                         // A supplier TCS percentage of zero falls back to the global TCS
                         // percentage.
                         if (TcsPer == 0)

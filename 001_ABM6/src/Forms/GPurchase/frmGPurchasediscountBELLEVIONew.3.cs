@@ -106,9 +106,9 @@ namespace ABM_6.Forms.GPurchase
                                 MessageBox.Show(strMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
-                        TcsPer = Convert.ToDouble(dt1.Rows[0]["AD_TCSPer"].ToString());
-                        // A zero rate on the account falls back to the global rate, so an account
-                        // cannot hold 0% apart from the default.
+                        TcsPer = dt1.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(dt1.Rows[0]["AD_TCSPer"].ToString());
+                        // A zero or blank rate on the account falls back to the global rate, so an
+                        // account cannot hold 0% apart from the default.
                         if (TcsPer == 0) TcsPer = Program.oGlobal.TcsPer;
                         double sales_amt = Convert.ToDouble(dt1.Rows[0]["salesamt"].ToString());
                         // Only "Y" gives "Yes". Any other value, including empty, gives "No".
