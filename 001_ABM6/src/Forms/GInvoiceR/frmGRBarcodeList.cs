@@ -250,11 +250,9 @@ namespace ABM_6.Forms.GInvoiceR
                     cmbsales.ValueMember = "AM_AccId";
                     cmbsales.DataSource = dtAcList;
 
+                    // Picks the first account.
+                    cmbsales.SelectedIndex = SelInd;
                 }
-
-                // Picks the first account. If nothing was bound, this throws and the catch reports
-                // it.
-                cmbsales.SelectedIndex = SelInd;
             }
             catch (Exception ex)
             {
