@@ -358,14 +358,17 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             txtpymtdays.Text = objDT.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
                         if (objDT.Rows[0]["AD_Discount"] != null && objDT.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(objDT.Rows[0]["AD_Discount"].ToString());
                         }
+                        ClosingBal = 0;
                         if (objDT.Rows[0]["AB_Closing"] != null && objDT.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(objDT.Rows[0]["AB_Closing"].ToString());
                         }
+                        CreaditLimit = 0;
                         if (objDT.Rows[0]["AD_CreditLimit"] != null && objDT.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(objDT.Rows[0]["AD_CreditLimit"].ToString());

@@ -285,18 +285,21 @@ namespace ABM_6.Forms.GInvoiceR
                             txtpymtdays.Text = dataTable.Rows[0]["AD_CreditDays"].ToString();
                         }
 
+                        Discount = 0;
                         if (dataTable.Rows[0]["AD_Discount"] != null && dataTable.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, closing balance and credit limit are class fields. A blank
-                            // column keeps the value from the previously selected customer.
+                            // Discount, closing balance and credit limit are class fields, reset to
+                            // 0 first so a blank column does not keep the previous customer's value.
                             Discount = Convert.ToDouble(dataTable.Rows[0]["AD_Discount"].ToString());
                         }
 
+                        ClosingBal = 0;
                         if (dataTable.Rows[0]["AB_Closing"] != null && dataTable.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dataTable.Rows[0]["AB_Closing"].ToString());
                         }
 
+                        CreaditLimit = 0;
                         if (dataTable.Rows[0]["AD_CreditLimit"] != null && dataTable.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dataTable.Rows[0]["AD_CreditLimit"].ToString());

@@ -336,17 +336,20 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit change only when the account
-                            // has a value for them. An empty column keeps whatever the fields held
-                            // for the previous customer.
+                            // Discount, ClosingBal and CreaditLimit are reset to 0 first, so an
+                            // empty column does not keep what the fields held for the previous
+                            // customer.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
+                        ClosingBal = 0;
                         if (dt.Rows[0]["AB_Closing"] != null && dt.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(dt.Rows[0]["AB_Closing"].ToString());
                         }
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_CreditLimit"] != null && dt.Rows[0]["AD_CreditLimit"].ToString() != "")
                         {
                             CreaditLimit = Convert.ToDouble(dt.Rows[0]["AD_CreditLimit"].ToString());
