@@ -288,11 +288,13 @@ namespace ABM_6.Forms.GInvoiceR
 
                 int noofrows = dataGridView1.Rows.Count;
                 int colindx = currCell.ColumnIndex; int rowindx = currCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // Edit handlers are attached only for the column 34 editor, the last row, or rows
-                // whose column 10 value is not "I". A null in column 10 throws before this check.
-                // The handlers are added each time an editor is shown, so a reused editor control
-                // can end up with the same handler more than once.
-                if (colindx == 34 || rowindx == noofrows - 1 || dataGridView1[10, rowindx].Value.ToString() != "I")
+                // whose column 10 value is not "I"; a null in column 10 is read as an empty string.
+                // The grid reuses editor controls, so earlier handlers are removed first.
+                if (colindx == 34 || rowindx == noofrows - 1 || Convert.ToString(dataGridView1[10, rowindx].Value) != "I")
                 {
                     if (colindx == 3)
                     {
