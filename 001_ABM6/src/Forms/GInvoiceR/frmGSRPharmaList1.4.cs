@@ -178,7 +178,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                     // The report opens only if at least one id was collected; otherwise no viewer
                     // is shown.
-                    if (strSelids.Length > 1)
+                    if (strSelids.Length > 0)
                     {
                         rptViewerNew.ReportName = Selrptfilename;
                         rptViewerNew.ReportPath = Program.oGlobal.RptPath;
