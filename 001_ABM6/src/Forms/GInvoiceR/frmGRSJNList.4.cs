@@ -166,8 +166,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                     frmReport.ParameterList = Items;
                     // With WhatsApp ticked the report is loaded for sending instead of being
-                    // shown; if the save dialog is cancelled the file name stays empty and
-                    // Load_Function still runs.
+                    // shown; if the save dialog is cancelled nothing is loaded or sent.
                     if (chkWhatsapp.Checked == true)
                     {
                         string path = "";
@@ -179,6 +178,10 @@ namespace ABM_6.Forms.GInvoiceR
                             // becomes "name.pdf.pdf".
                             path = (dlgSaveFile.FileName + ".pdf");
 
+                        }
+                        else
+                        {
+                            return;
                         }
                         frmReport.FileName = path;
 
@@ -372,10 +375,10 @@ namespace ABM_6.Forms.GInvoiceR
                 List<Int64> ids = new List<Int64>();
 
                 DataGridViewRow oRow = new DataGridViewRow();
-                // CurrentRow is null when the grid has no current cell, and reading Index then
-                // throws before any selection check runs.
+                // CurrentRow is null when the grid has no current cell, so Index is read only
+                // when a row is current.
                 oRow = dataGridView1.CurrentRow;
-                intRow = oRow.Index + 0;
+                intRow = oRow != null ? oRow.Index + 0 : intRow;
 
                 // Clears the report table before either pass fills it, so rows from an earlier
                 // print do not mix into this one.
@@ -750,6 +753,7 @@ namespace ABM_6.Forms.GInvoiceR
                 oListDialog.H_Height = 350;
                 oListDialog.ShowDialog();
                 Select_Item = oListDialog.SelItem;
+                oListDialog.Dispose();
                 // If the dialog closes with nothing selected, SelItem may be null and reading Text
                 // then throws into the catch block.
                 txtCity.Text = Select_Item.Text;
