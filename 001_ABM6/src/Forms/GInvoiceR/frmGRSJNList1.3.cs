@@ -696,6 +696,7 @@ namespace ABM_6.Forms.GInvoiceR
             objfrm.H_Height = 350;
             objfrm.ShowDialog();
             Citem = objfrm.SelItem;
+            objfrm.Dispose();
             // Setting the text here fires TextChanged, which refills the grid for the picked city.
             txtCity.Text = Citem.Text;
             // Sending TAB moves focus off the city box after the pick.
