@@ -585,7 +585,7 @@ namespace ABM_6.Forms.GInvoiceR
             {
                 string a = AppDomain.CurrentDomain.BaseDirectory;
 
-                if (!Directory.Exists(a + @"\SMS"))
+                if (!Directory.Exists(a + @"\SMS\Outbox"))
                 {
                     Directory.CreateDirectory(a + @"\SMS");
 
