@@ -506,9 +506,8 @@ namespace ABM_6.Forms.InquiryNew
                         MessageBox.Show(Response);
                         String AddSDKOutBoxPath;
                         AddSDKOutBoxPath = AppDomain.CurrentDomain.BaseDirectory;
-                        // Outbox is created only together with a new SMS folder; if SMS already
-                        // exists, Outbox is assumed to exist too.
-                        if (!System.IO.Directory.Exists(AddSDKOutBoxPath + @"\SMS"))
+                        // The SMS and Outbox folders are created when Outbox is missing.
+                        if (!System.IO.Directory.Exists(AddSDKOutBoxPath + @"\SMS\Outbox"))
                         {
                             System.IO.Directory.CreateDirectory(AddSDKOutBoxPath + @"\SMS");
                             if (!System.IO.Directory.Exists(AddSDKOutBoxPath + @"\SMS\Outbox"))

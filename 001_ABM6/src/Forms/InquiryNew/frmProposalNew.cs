@@ -1098,9 +1098,8 @@ namespace ABM_6.Forms.InquiryNew
                         string appPath;
                         appPath = AppDomain.CurrentDomain.BaseDirectory;
 
-                        // The Outbox folder is only created together with the SMS folder. If SMS
-                        // already exists, Outbox is not created here.
-                        if (!Directory.Exists(appPath + @"\SMS"))
+                        // The SMS and Outbox folders are created when Outbox is missing.
+                        if (!Directory.Exists(appPath + @"\SMS\Outbox"))
                         {
                             Directory.CreateDirectory(appPath + @"\SMS");
                             if (!Directory.Exists(appPath + @"\SMS\Outbox"))
