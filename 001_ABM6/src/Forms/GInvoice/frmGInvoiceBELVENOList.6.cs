@@ -478,7 +478,7 @@ namespace ABM_6.Forms.GInvoice
                 result = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Gateway replies start with a two-letter status. Only "OK" shows as a short
                 // prompt; anything else shows the full reply.
-                if (result.Length > 0)
+                if (result.Length > 1)
                 {
                     ss = result.Substring(0, 2);
                 }

@@ -550,7 +550,7 @@ namespace ABM_6.Forms.GInvoice
             else if (Program.oGlobal.smsFlag == "G")
             {
                 ResultStrMsg = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (ResultStrMsg.Length > 0)
+                if (ResultStrMsg.Length > 1)
                 {
                     // Only the gateway reports back to the user, showing "OK" or the full reply
                     // text. The other channels stay silent.

@@ -880,7 +880,7 @@ namespace ABM_6.Forms.GInvoice
                 y = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Only the first two characters of a gateway reply are compared, so a reply that
                 // starts with "OK" shows just "OK".
-                if (y.Length > 0)
+                if (y.Length > 1)
                 {
                     strTemp = y.Substring(0, 2);
                 }

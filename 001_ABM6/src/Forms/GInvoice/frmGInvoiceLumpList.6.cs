@@ -797,9 +797,8 @@ namespace ABM_6.Forms.GInvoice
             {
                 stResult = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
 
-                // A reply shorter than two characters would make Substring(0, 2) throw. This
-                // method has no catch, so the exception goes to the caller's handler.
-                if (stResult.Length > 0)
+                // A reply shorter than two characters is shown whole.
+                if (stResult.Length > 1)
                 {
                     response = stResult.Substring(0, 2);
                 }

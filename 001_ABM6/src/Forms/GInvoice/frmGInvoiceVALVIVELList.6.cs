@@ -556,7 +556,7 @@ namespace ABM_6.Forms.GInvoice
                 SendSMS = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Only the gateway path reports back to the user. The first two characters of the
                 // reply decide whether to show "OK" or the whole reply.
-                if (SendSMS.Length > 0)
+                if (SendSMS.Length > 1)
                 {
                     str1 = SendSMS.Substring(0, 2);
                 }

@@ -487,7 +487,7 @@ namespace ABM_6.Forms.Invoice
             else if (Program.oGlobal.smsFlag == "G")
             {
                 FinalSt = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (FinalSt.Length > 0)
+                if (FinalSt.Length > 1)
                 {
                     // Only the first two characters are compared for the gateway, so replies that
                     // start with "OK" and carry more text are shown as plain "OK".

@@ -701,8 +701,8 @@ namespace ABM_6.Forms.Invoice
            {
                Flag = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                // Only the first two characters are checked, because the gateway reply can carry
-               // more text after "OK". A reply shorter than two characters makes Substring throw.
-               if (Flag.Length > 0)
+               // more text after "OK".
+               if (Flag.Length > 1)
                {
                    tst = Flag.Substring(0, 2);
                }

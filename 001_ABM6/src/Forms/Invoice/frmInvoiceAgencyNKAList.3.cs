@@ -341,7 +341,7 @@ namespace ABM_6.Forms.Invoice
             {
                 amessageReturn = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Only gateway replies are shown to the user. The other channels return silently.
-                if (amessageReturn.Length > 0)
+                if (amessageReturn.Length > 1)
                 {
                     aStr = amessageReturn.Substring(0, 2);
                 }

@@ -202,7 +202,7 @@ namespace ABM_6.Forms.Invoice
                 replyMessages = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // The gateway reply counts as a success when its first two characters are "OK".
                 // Any other reply is shown to the user in full.
-                if (replyMessages.Length > 0)
+                if (replyMessages.Length > 1)
                     strresult = replyMessages.Substring(0, 2);
                 if (strresult == "OK")
                 {

@@ -981,9 +981,8 @@ namespace ABM_6.Forms.Invoice
                 errMsg = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
 
                 // Only the first two characters are compared, so a gateway reply that starts with
-                // "OK" counts as success for the popup. A reply shorter than two characters makes
-                // Substring throw.
-                if (errMsg.Length > 0)
+                // "OK" counts as success for the popup.
+                if (errMsg.Length > 1)
                 { gateway_response = errMsg.Substring(0, 2); }
 
                 // Every gateway send shows a popup, so a batch shows one box per invoice.

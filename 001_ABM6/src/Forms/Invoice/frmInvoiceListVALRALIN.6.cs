@@ -574,11 +574,10 @@ namespace ABM_6.Forms.Invoice
             {
                 result = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 string mystring = "";
-                if (result.Length > 0)
+                if (result.Length > 1)
                 {
                     // Shows a popup for every gateway send, with either its status or the full
-                    // response. A batch of many invoices therefore raises one popup per text. A
-                    // gateway reply shorter than two characters makes Substring throw.
+                    // response. A batch of many invoices therefore raises one popup per text.
                     mystring = result.Substring(0, 2);
 
                 }

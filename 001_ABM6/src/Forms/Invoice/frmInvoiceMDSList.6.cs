@@ -590,10 +590,9 @@ namespace ABM_6.Forms.Invoice
             else if (Program.oGlobal.smsFlag == "G")
             {
                 output = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (output.Length > 0)
+                if (output.Length > 1)
                 {
-                    // A gateway reply is treated as a success when it starts with "OK". A reply
-                    // shorter than two characters throws here.
+                    // A gateway reply is treated as a success when it starts with "OK".
                     StatusStr = output.Substring(0, 2);
                 }
 

@@ -343,7 +343,7 @@ namespace ABM_6.Forms.Invoice
                 // Only the gateway path shows its result. The first two characters are checked, so
                 // a status such as "OK:123" still shows just "OK". That same status would not
                 // equal "OK" below, so no outbox file is written for it.
-                if (status.Length > 0)
+                if (status.Length > 1)
                 {
                     FilePath = status.Substring(0, 2);
                 }

@@ -160,7 +160,7 @@ namespace ABM_6.Forms.Invoice
             else if (Program.oGlobal.smsFlag == "G")
             {
                 strInitFlag = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (strInitFlag.Length > 0)
+                if (strInitFlag.Length > 1)
                 { strSubStr = strInitFlag.Substring(0, 2); }
                 if (strSubStr == "OK")
                 { MessageBox.Show(strSubStr); }

@@ -320,10 +320,8 @@ namespace ABM_6.Forms.Invoice
                   flag = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                   // Only the gateway route shows a message box. It shows "OK" when the reply
                   // starts with those two letters, and the full reply otherwise.
-                  if (flag.Length > 0)
+                  if (flag.Length > 1)
                   {
-                      // Substring(0, 2) needs at least two characters, so a one-character reply
-                      // throws here.
                       res = flag.Substring(0, 2);
                   }
                   if (res == "OK")

@@ -702,7 +702,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // Only the gateway path reports back to the user. A reply beginning with "OK"
                 // shows just "OK", and anything else shows the full reply.
-                if (FinalRes.Length > 0)
+                if (FinalRes.Length > 1)
                 {
                     Status = FinalRes.Substring(0, 2);
                 }

@@ -566,7 +566,7 @@ namespace ABM_6.Forms.Invoice
                 strXml = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // The gateway reply is shown to staff. Its first two characters are compared with
                 // "OK", so a reply of "OK" shows just "OK", and any other reply is shown whole.
-                if (strXml.Length > 0)
+                if (strXml.Length > 1)
                 {
                     getRestream = strXml.Substring(0, 2);
                 }
