@@ -693,8 +693,12 @@ namespace ABM_6.Forms.GInvoiceR
                     if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         // ".pdf" is added to whatever name was chosen. If the dialog is cancelled,
-                        // path stays empty.
+                        // nothing is sent.
                         path = saveFileDialog.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     ReportForm.FileName = path;
@@ -735,6 +739,10 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         path = saveFileDialog.FileName + ".pdf";
                     }
+                    else
+                    {
+                        return;
+                    }
 
                     ReportForm.FileName = path;
                     ReportForm.blnwhatapp = true;
@@ -773,6 +781,10 @@ namespace ABM_6.Forms.GInvoiceR
                     if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         path = saveFileDialog.FileName + ".pdf";
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     ReportForm.FileName = path;
