@@ -204,7 +204,7 @@ namespace ABM_6.Forms.GInvoiceR
         }
         /// <summary>
         /// Picks GST rates for the selected HSN from its rate slabs. All three percentages are
-        /// reset to 0 first, so no match, no selection, or any exception swallowed below leaves
+        /// reset to 0 first, so no match, no selection, or any exception logged below leaves
         /// zeros. A blank state code, or one equal to the company state, gives CGST and SGST. Any
         /// other state gives IGST only.
         /// </summary>
@@ -229,8 +229,8 @@ namespace ABM_6.Forms.GInvoiceR
                         double dblStartRate = 0;
                         double dblEndRate = 0;
                         double dblRate = 0;
-                        // A blank rate counts as 0. A non-numeric rate throws into the silent
-                        // catch, leaving the zeros set above.
+                        // A blank rate counts as 0. A non-numeric rate throws into the catch,
+                        // which logs it, leaving the zeros set above.
                         if (txtRate.Text != "")
                         {
                             dblRate = Convert.ToDouble(txtRate.Text.ToString());
@@ -273,6 +273,8 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
@@ -328,7 +330,7 @@ namespace ABM_6.Forms.GInvoiceR
         }
         /// <summary>
         /// Depends on both the tax-type and invoice-type combos holding values. Any parse failure
-        /// is swallowed.
+        /// is logged; an empty account list is told on activation.
         /// </summary>
         public void fill_comboSales1()
         {
@@ -348,12 +350,14 @@ namespace ABM_6.Forms.GInvoiceR
 
 
                 // Always selects the first account, which in turn raises Get_InvNo. On an empty,
-                // unbound combo, index 0 is out of range and the exception is swallowed.
+                // unbound combo, index 0 is out of range and the exception is logged.
                 cmbSales.SelectedIndex = intAccId;
 
             }
             catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #region frmInvoice related
