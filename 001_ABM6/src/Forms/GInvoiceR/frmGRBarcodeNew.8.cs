@@ -137,6 +137,7 @@ namespace ABM_6.Forms.GInvoiceR
                 objList.ShowDialog();
 
                 selItem = objList.SelItem;
+                objList.Dispose();
                 // If SelItem comes back null, this throws, and the catch shows and logs the error.
                 txtsize.Text = selItem.Text;
 
@@ -214,6 +215,7 @@ namespace ABM_6.Forms.GInvoiceR
                 objList.ShowDialog();
 
                 selItem = objList.SelItem;
+                objList.Dispose();
 
                 string strBranch = selItem.Text;
                 if (selItem.Text != null && strBranch.Contains(")"))
