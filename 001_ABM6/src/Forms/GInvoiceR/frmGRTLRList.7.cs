@@ -411,12 +411,14 @@ namespace ABM_6.Forms.GInvoiceR
         
         /// <summary>
         /// For every ticked row, looks up the customer account and sends one SMS to each of the
-        /// five contact slots whose check flag is 'T' and whose mobile number is not empty.
+        /// five contact slots whose check flag is 'T' and whose mobile number is not empty. A
+        /// message the gateway refused is shown once at the end instead of "Done".
         /// </summary>
         private void btnsms_Click(object sender, EventArgs e)
         {
             try
             {
+                strSMSError = "";
                 ABM6_Account.Account objAcc = new ABM6_Account.Account();
                 // The last grid row is skipped, the same as the other selection loops.
                 for (int i = 0; i < dataGridView1.Rows.Count-1; i++)
@@ -450,9 +452,8 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             sm.DocNo = "";
                         }
-                        // Number keeps the value from the last checked slot. The warning below
-                        // shows only when no slot is checked or when the last checked slot has no
-                        // number. Earlier numbers that were sent do not prevent it.
+                        // The warning below shows only when no checked slot has a number, so
+                        // nothing was sent.
                         string Number="";
                         if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T')
                         {
@@ -494,7 +495,11 @@ namespace ABM_6.Forms.GInvoiceR
                                 Send_Message(SmsText, Number, sm.InvoiceNo,sm);
                             }
                         }
-                        if (Number == "")
+                        if (!((objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
+                            || (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
+                            || (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
+                            || (objAcc.AccDetails.CtChk4__AD_CtChk4 == 'T' && objAcc.AccDetails.CtMob4__AD_CtMob4 != "")
+                            || (objAcc.AccDetails.CtChk5__AD_CtChk5 == 'T' && objAcc.AccDetails.CtMob5__AD_CtMob5 != "")))
                         {
                             MessageBox.Show("Mobile No Not Found in " + sm.InvoiceNo);
                         }
@@ -502,7 +507,14 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 // "Done" is shown even when some rows got no SMS. An exception in any row stops
                 // the rows after it.
-                MessageBox.Show("Done");
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    MessageBox.Show("Done");
+                }
             }
             catch (Exception ex)
             {
@@ -512,9 +524,11 @@ namespace ABM_6.Forms.GInvoiceR
             }
 
         }
+        private string strSMSError = "";
         /// <summary>
         /// Sends one SMS through the gateway. Only when the gateway returns exactly "OK" is a
-        /// one-line CSV of "number,message" written to SMS\Outbox under the application folder.
+        /// CSV line of "number,message" written to SMS\Outbox under the application folder; any
+        /// other reply is logged and kept for btnsms_Click, which shows it once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo,SmsVariable clsVariable)
         {
@@ -551,6 +565,11 @@ namespace ABM_6.Forms.GInvoiceR
                 message=Number + "," + message;
                 w.WriteLine(message);
                 w.Close();
+            }
+            else
+            {
+                strSMSError = "SMS Not Sent to " + Number + " for " + InvNo + " : " + strError;
+                Program.oGlobal.objLog.WriteLog(strSMSError);
             }
             
             
@@ -830,10 +849,14 @@ namespace ABM_6.Forms.GInvoiceR
                     return;
                 }
 
-                // An existing target is deleted first because File.Copy without overwrite throws
-                // when the target exists.
+                // An existing target is deleted first, once the user agrees, because File.Copy
+                // without overwrite throws when the target exists.
                 if (System.IO.File.Exists(targetpath))
                 {
+                    if (MessageBox.Show(targetpath + " already exists. Do you want to replace it?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    {
+                        return;
+                    }
                     System.IO.File.Delete(targetpath);
                     System.IO.File.Copy(sourcepath, targetpath);
                 }
