@@ -144,7 +144,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (this.blnGridChanged == true)
                 {
                     // A change to a header cell gives RowIndex -1. Calculate then throws on the
-                    // indexer and its catch swallows the error silently.
+                    // indexer and its catch logs the error.
                     Calculate(e.RowIndex);
                     // Totals are recalculated after the row's rate, so the GST pass sees the new
                     // value in column 34.
@@ -169,8 +169,8 @@ namespace ABM_6.Forms.GInvoiceR
         /// Back-calculates the pre-tax rate of an item row from its tax-inclusive amount. The rate
         /// is column 13 divided by 1 plus the sum of the percentages in columns 46, 48, 50 and 53.
         /// Example: amount 1180, column 46 = 9, column 48 = 9, others blank gives 1180 / 1.18 =
-        /// 1000 in column 34. Only rows whose column 10 is "I" are touched. Any error is swallowed
-        /// without a message.
+        /// 1000 in column 34. Only rows whose column 10 is "I" are touched. Any error is logged, and
+        /// blnGridChanged is set back to true so later changes still recalculate.
         /// </summary>
         public void Calculate(int rowindex)
         {
@@ -181,8 +181,8 @@ namespace ABM_6.Forms.GInvoiceR
                     if (dataGridView1[10, rowindex].Value.ToString() == "I")
                     {
                         // Held false for the writes below so the form's CellValueChanged handler
-                        // does not recurse. It is set back to true only at the end of the success
-                        // path.
+                        // does not recurse. It is set back to true at the end, or in the catch
+                        // when an error occurs.
                         this.blnGridChanged = false;
                         double D_multyby_Qty = 0;
                         double D_devideby_qty = 0;
@@ -266,7 +266,9 @@ namespace ABM_6.Forms.GInvoiceR
             }
             catch (Exception ex)
             {
-                
+                this.blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -400,9 +402,12 @@ namespace ABM_6.Forms.GInvoiceR
         #endregion
         #region GridHandle
 
+        private bool blnActivated = false;
+
         /// <summary>
-        /// Activated fires every time the form regains focus, not only on first show. Everything
-        /// here therefore repeats then, including AddColumns and Clear_Controls.
+        /// Activated fires every time the form regains focus, not only on first show. AddColumns
+        /// and Clear_Controls run on the first activation only, so a return being entered or
+        /// opened for edit is kept; the rest repeats each time.
         /// </summary>
         private void frmGRTLRNew_Activated(object sender, EventArgs e)
         {
@@ -416,8 +421,12 @@ namespace ABM_6.Forms.GInvoiceR
 
                 //Set Cancel Button
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivated)
+                {
+                    blnActivated = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 // chkPrintPreview is set from the INI further down, so that value wins for this
                 // checkbox.
                 Fill_PrintPreview_CheckBox(); // Printpreview
