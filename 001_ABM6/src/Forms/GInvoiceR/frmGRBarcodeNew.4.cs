@@ -214,13 +214,15 @@ namespace ABM_6.Forms.GInvoiceR
         double num31 = Math.Round(num30, 2, MidpointRounding.AwayFromZero);
         this.dataGridView1[52, rowindex].Value = (object) num29.ToString();
         this.dataGridView1[55, rowindex].Value = (object) num31.ToString();
-        // This is reached only when every step succeeds. If any conversion above throws, the empty
-        // catch leaves the flag false, and CellValueChanged then skips all grid recalculation
-        // until something sets it back to true.
+        // This is reached only when every step succeeds. If any conversion above throws, the
+        // catch sets the flag back to true and logs the error, so later edits still recalculate.
         this.blnGridChanged = true;
       }
       catch (Exception ex)
       {
+        this.blnGridChanged = true;
+        this.LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+        Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
       }
     }
 
