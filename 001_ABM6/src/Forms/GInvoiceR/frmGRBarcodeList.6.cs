@@ -425,6 +425,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
+                strSMSError = "";
 
                   
                 ABM6_Account.Account oAccount = new ABM6_Account.Account();
@@ -530,9 +531,15 @@ namespace ABM_6.Forms.GInvoiceR
 
                 }
 
-                // This shows after the loop whether or not any message was sent; a failed send is
-                // not reported here.
-                MessageBox.Show("Done");
+                // A message the gateway refused is shown once here instead of "Done".
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    MessageBox.Show("Done");
+                }
 
             }
             catch (Exception ex)
@@ -543,9 +550,11 @@ namespace ABM_6.Forms.GInvoiceR
             }
         }
 
+        private string strSMSError = "";
         /// <summary>
         /// Sends one message and, only when the gateway replies "OK", appends a CSV line for it to
-        /// a file under SMS\Outbox in the application folder.
+        /// a file under SMS\Outbox in the application folder; any other reply is logged and kept
+        /// for btnsms_Click, which shows it once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, Weldano.SmsVariable clsVariable)
         {
@@ -597,6 +606,11 @@ namespace ABM_6.Forms.GInvoiceR
 
 
                 fileWrt.Close();
+            }
+            else
+            {
+                strSMSError = "SMS Not Sent to " + Number + " for " + InvNo + " : " + stz;
+                Program.oGlobal.objLog.WriteLog(strSMSError);
             }
         }
     }
