@@ -950,10 +950,10 @@ namespace ABM_6.Forms.GPurchase
                         if (Dper.Trim().Length > 0)
                         {
                             discper = double.Parse(Dper.ToString());
-                            // This percentage path is not rounded, unlike the bare-number path
-                            // below, so "12.5%" on 99.99 leaves a discount of 12.49875 and a
-                            // taxable amount with more than two decimals.
+                            // Like the bare-number path below, the discount is rounded to 2
+                            // places, so "12.5%" on 99.99 gives 12.50.
                             discountamt = (grossamt * discper / 100);
+                            discountamt = Math.Round(discountamt, 2, MidpointRounding.AwayFromZero);
                         }
 
                     }
