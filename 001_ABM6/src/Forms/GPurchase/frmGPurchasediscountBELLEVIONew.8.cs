@@ -873,12 +873,12 @@ namespace ABM_6.Forms.GPurchase
 
         private void txtCessAmt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref txtIgstPer, e);
+            KeyPressValidation(ref txtCessAmt, e);
         }
 
         private void txtCessPer_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref txtIgstPer, e);
+            KeyPressValidation(ref txtCessPer, e);
         }
 
 
