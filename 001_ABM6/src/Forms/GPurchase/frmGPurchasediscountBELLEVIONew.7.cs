@@ -372,13 +372,15 @@ namespace ABM_6.Forms.GPurchase
 
         /// <summary>
         /// Picks GST percentages for the chosen HSN code from its rate slabs, then recalculates.
-        /// CGST, SGST and IGST are zeroed first, so a code with no matching slab leaves them at 0.
+        /// CGST, SGST, IGST and cess are zeroed first, so a code with no matching slab leaves them
+        /// at 0.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
         {
             try
             {
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
                 if (alstHSNCode.SelId > 0)
@@ -399,7 +401,7 @@ namespace ABM_6.Forms.GPurchase
                         double dblRateTo = 0;
                         double dblInvoiceRate = 0;
                         // A blank rate is treated as 0. A rate that doesn't parse throws before
-                        // the recalculation below, and the catch ends the method quietly.
+                        // the recalculation below, and the catch reports it.
                         if (txtRate.Text != "")
                         {
                             dblInvoiceRate = Convert.ToDouble(txtRate.Text.ToString());
@@ -453,7 +455,9 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception e1)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e1.Message + " Source : " + e1.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         private void alstAgent_SelIndexChanged()

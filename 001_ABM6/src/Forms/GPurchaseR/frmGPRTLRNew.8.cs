@@ -326,9 +326,10 @@ namespace ABM_6.Forms.GPurchaseR
         {
             try
             {
-                // All three rates are reset first, so when no slab matches the item they stay at
-                // 0. Cess is written only when a slab matches.
+                // All three rates and cess are reset first, so when no slab matches the item
+                // they stay at 0.
                 txtcgstper.Text = "0";
+                txtCessPer.Text = "0";
                 txtsgstper.Text = "0";
                 txtIgstPer.Text = "0";
                 if (alstHSNCode.SelId > 0)
@@ -353,7 +354,7 @@ namespace ABM_6.Forms.GPurchaseR
                         double EndRate = 0;
                         double intUnitRate = 0;
                         // An empty rate counts as 0. A non-numeric rate throws inside the loop and
-                        // is swallowed, leaving the rates at the reset value of 0.
+                        // is reported, leaving the rates at the reset value of 0.
                         if (txtRate.Text != "")
                         {
                             intUnitRate = Convert.ToDouble(txtRate.Text.ToString());
@@ -394,6 +395,9 @@ namespace ABM_6.Forms.GPurchaseR
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         private void alstAgent_SelIndexChanged()
