@@ -408,6 +408,7 @@ namespace ABM_6.Forms.GPurchase
             {
                 
                 // Typed cell input is checked by AmiGridView's digit handler.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception err)

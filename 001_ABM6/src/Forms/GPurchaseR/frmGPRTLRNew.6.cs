@@ -445,6 +445,7 @@ namespace ABM_6.Forms.GPurchaseR
 
                 // Every cell editor shown gets this key filter, so grid input goes through
                 // CheckKeyDigitForRCPT.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
 
                 
