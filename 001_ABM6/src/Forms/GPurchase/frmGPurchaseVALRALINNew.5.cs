@@ -729,8 +729,9 @@ namespace ABM_6.Forms.GPurchase
                         if (strpercentage.Trim().Length > 0)
                         {
                             decDiscper = Convert.ToDouble(strpercentage.ToString());
-                            // Unlike the bare-number form below, this result is not rounded here.
+                            // As in the bare-number form below, the result is rounded to 2 places.
                             decDisc = TAmount * decDiscper / 100;
+                            decDisc = Math.Round(decDisc, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))

@@ -923,10 +923,10 @@ namespace ABM_6.Forms.GPurchase
                         if (strdiscper.Trim().Length > 0)
                         {
                             DiscPer = double.Parse(strdiscper.ToString());
-                            // Example: a total of 129.16 with "10%" gives 12.916. This branch does
-                            // not round the result, so the taxable value can carry more than 2
-                            // decimals.
+                            // Example: a total of 129.16 with "10%" gives 12.916, rounded to 12.92
+                            // as in the bare-number form below.
                             DiscAmt = Total1 * DiscPer / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
 

@@ -792,10 +792,10 @@ namespace ABM_6.Forms.GPurchase
                         if (st.Trim().Length > 0)
                         {
                             DIsper = double.Parse(st.ToString());
-                            // In the "%" form the discount is not rounded, unlike in the
-                            // bare-number form below. So 12.5% of 33.33 stays 4.16625, and the
-                            // taxable amount carries those extra decimals.
+                            // In the "%" form the discount is rounded to 2 places, as in the
+                            // bare-number form below. So 12.5% of 33.33 gives 4.17.
                             DisAmt = Amt * DIsper / 100;
+                            DisAmt = Math.Round(DisAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))

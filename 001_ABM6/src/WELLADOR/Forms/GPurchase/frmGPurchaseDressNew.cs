@@ -931,10 +931,10 @@ namespace ABM_6.Forms.GPurchase
                         if (txtDisc.Trim().Length > 0)
                         {
                             DiscPer = Double.Parse(txtDisc.ToString());
-                            // The "%" form is not rounded here, unlike the bare-number form, so
-                            // the taxable and tax values can carry more than two decimals.
-                            // Example: 333.33 at 7.5% gives a discount of 24.99975.
+                            // The "%" form is rounded to 2 places, as the bare-number form is.
+                            // Example: 333.33 at 7.5% gives 24.99975, rounded to 25.
                             DiscAmt = (Amount * DiscPer) / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
