@@ -319,8 +319,9 @@ namespace ABM_6.Forms.GPurchase
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
-                        // Discount, closing balance and credit limit keep the previous supplier's
-                        // values when these columns are blank.
+                        // Discount, closing balance and credit limit are reset to 0 first, so a
+                        // blank column does not keep the previous supplier's value.
+                        Discount = 0; ClosingBal = 0; CreaditLimit = 0;
                         if ((dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != ""))
                         {
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
@@ -525,6 +526,9 @@ namespace ABM_6.Forms.GPurchase
                 cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if ((ListobjItem.Count > 0))
                 {
+                    // This runs before the loop, so "--ALL--" stays selected only when no group
+                    // matches the configured default.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < ListobjItem.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(ListobjItem[i].Name__IM_ItemName.ToString(), ListobjItem[i].Id__IM_ItemId));
@@ -534,9 +538,6 @@ namespace ABM_6.Forms.GPurchase
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // After the loop, the text is always set back to "--ALL--" when any group
-                    // exists. This replaces the match made above.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
 
             }

@@ -148,11 +148,11 @@ namespace ABM_6.Forms.GPurchase
                         {
                             txtpymtdays.Text = dta.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        // Discount, ClosingBal and CreaditLimit are reset to 0 first, so an empty
+                        // column does not keep the value from the previous supplier.
+                        Discount = 0; ClosingBal = 0; CreaditLimit = 0;
                         if (dta.Rows[0]["AD_Discount"] != null && dta.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit are assigned only when the
-                            // column has a value, so an empty column leaves the value from the
-                            // previous supplier in place.
                             Discount = Convert.ToDouble(dta.Rows[0]["AD_Discount"].ToString());
                         }
 
