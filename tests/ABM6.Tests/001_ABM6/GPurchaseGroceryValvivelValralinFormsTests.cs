@@ -117,6 +117,25 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Grocery_line_takes_a_discount_typed_with_its_percent_sign()
+        {
+            var form = Open<ABM_6.Forms.GPurchase.frmGPurchaseGroceryNew>("frmGPurchaseGroceryNew_Activated");
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "10";
+                FormsDriver.Get<TextBox>(form, "txtMtrs").Text = "10";
+                FormsDriver.Get<TextBox>(form, "txtRateNetAmt").Text = "100";
+                FormsDriver.Said();
+                FormsDriver.Get<TextBox>(form, "txtDiscper").Text = "10%";
+                FormsDriver.Call(form, "GST_Fuction");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("100", FormsDriver.Get<TextBox>(form, "txtDiscAmt").Text);
+                Assert.Equal("900", FormsDriver.Get<TextBox>(form, "txtTaxableAmt").Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Valvivel_purchase_is_saved_and_only_the_charge_percentage_is_typed_into()
         {
             var form = Open<ABM_6.Forms.GPurchase.frmGPurchaseVALVIVELNew>("frmGPurchaseVALVIVELNew_Activated");

@@ -111,6 +111,26 @@ namespace ABM6.Tests
             Assert.Equal("D-7", Convert.ToString(grid[design.Index, 1].Value));
         }
 
+        [Fact]
+        public void Gst_jobwork_bill_keeps_its_line_and_remarks_when_it_is_activated_again()
+        {
+            var entry = Open(new frmGJobworkPurchaseNew { SaveFlag = "New", Flag = "N" }, "frmGJobworkPurchaseNew_Activated");
+            FormsDriver.Said();
+            FormsDriver.Pick(FormsDriver.Get<ComboBox>(entry, "cmbGroup"), ItemGrp);
+            var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(entry, "alstItem");
+            item.SelId = (int)Item; item.SelText = "PE Cloth";
+            FormsDriver.Get<ComboBox>(entry, "cmbPCSMtrs").Text = "PCS";
+            FormsDriver.Get<TextBox>(entry, "txtPcs").Text = "4";
+            FormsDriver.Get<TextBox>(entry, "txtRate").Text = "25";
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(FormsDriver.Get<Button>(entry, "btnAdd"), new object[] { EventArgs.Empty });
+            FormsDriver.Get<TextBox>(entry, "txtRemarks").Text = "half entered";
+            // the user comes back to the bill from another window
+            FormsDriver.Click(entry, "frmGJobworkPurchaseNew_Activated");
+            var grid = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
+            Assert.Equal(Item.ToString(), Convert.ToString(grid[4, 1].Value));
+            Assert.Equal("half entered", FormsDriver.Get<TextBox>(entry, "txtRemarks").Text);
+        }
+
         /// <summary>A purchase bill of one line on the HSN, as the GST screens save it.</summary>
         static void Insert_Bill(long id, string suffix, DateTime? date = null)
         {
