@@ -9,6 +9,7 @@ namespace ABM_6.Forms.GPurchase
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
     using System.Reflection;
     using System.Windows.Forms;
 
@@ -1335,9 +1336,9 @@ namespace ABM_6.Forms.GPurchase
                                 MessageBox.Show("Update Record Saved Successfully .");
                                 for (int i = 0; i < (this.dataGridView1.Rows.Count - 1); i++)
                                 {
-                                    // Only ticked, visible rows are updated on screen; the totals
-                                    // row is excluded by the loop bound.
-                                    if (Convert.ToBoolean(this.dataGridView1[0, i].Value) && this.dataGridView1.Rows[i].Visible)
+                                    // Only ticked, visible rows whose agent cell is not Green are
+                                    // updated on screen; the totals row is excluded by the loop bound.
+                                    if (Convert.ToBoolean(this.dataGridView1[0, i].Value) && this.dataGridView1.Rows[i].Visible && (this.dataGridView1.Rows[i].Cells["AgentName"].Style.BackColor != Color.Green))
                                     {
                                         this.dataGridView1["IM_AgentCommPer", i].Value = this.txtAgnetCommPer.Text.ToString();
                                     }
@@ -1942,10 +1943,10 @@ namespace ABM_6.Forms.GPurchase
                             // The from-date goes back PeriodDays days (7 by default) but is
                             // clamped to the 1st of the current month. For example, on day 20 with
                             // 7 days it becomes 13/month/year; on day 5 it becomes 01/month/year.
-                            // The string is day/month/year and is parsed by Convert.ToDateTime
-                            // with the current culture.
+                            // The string is day/month/year and is parsed with that exact
+                            // format, independent of the current culture.
                             string s = (day > num2) ? (day - num2) + "/" + str2 + "/" + str3 : "01/" + str2 + "/" + str3;
-                            this.amPeriod.FromDate = Convert.ToDateTime(s);
+                            this.amPeriod.FromDate = DateTime.ParseExact(s, "d/M/yyyy", CultureInfo.InvariantCulture);
                             this.amPeriod.ToDate = DateTime.Now;
                         }
                         this.chkPrintPreview.Checked = true;
@@ -2954,8 +2955,7 @@ namespace ABM_6.Forms.GPurchase
 
         /// <summary>
         /// An empty search box gets its prompt text back and the grid is rebound to a view of the
-        /// full table. That rebind clears the row colours and the totals row, since the colouring
-        /// is not run again here.
+        /// full table. The row colours and the totals row are then applied again.
         /// </summary>
         private void txtSerch_Leave(object sender, EventArgs e)
         {
@@ -2967,6 +2967,7 @@ namespace ABM_6.Forms.GPurchase
                     DataView dataSource = new DataView(this.dt);
                     this.dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     this.dataGridView1.DataSource = dataSource;
+                    this.Set_Color_CalculateTotal();
                 }
             }
             catch (Exception exception)
