@@ -633,6 +633,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) frmKeyword.EnterKeyPressed = true; else frmKeyword.EnterKeyPressed = false;
                 frmKeyword.ShowDialog();
                 AmisysItem myitem = frmKeyword.SelItem;
+                frmKeyword.Dispose();
                 // The chosen item is copied into the box, and the TAB that follows moves focus to
                 // the next field once a transport has been picked.
                 txtTransport.Text = myitem.Text;
@@ -671,7 +672,7 @@ namespace ABM_6.Forms.GPurchase
                     // Only rows whose column 10 is "I" are item lines. The tax amounts, the tax
                     // total and the gross are recalculated for those rows, and every other row is
                     // left as it is.
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    if (dataGridView1[10, i].Value != null && dataGridView1[10, i].Value.ToString() == "I")
                     {
 
                         double NetAmt = 0;
