@@ -192,7 +192,7 @@ namespace ABM_6.Forms.GPurchase
                 // The totals are read from the last grid row, which is the summary row. This
                 // assumes the grid holds at least one row.
                 int GridRow = dataGridView1.Rows.Count;
-                txtP.Text = dataGridView1[28, GridRow - 1].Value.ToString();
+                txtP.Text = dataGridView1[29, GridRow - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[55, GridRow - 1].Value.ToString();
 
             }
