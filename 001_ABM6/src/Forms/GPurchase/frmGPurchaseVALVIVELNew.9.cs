@@ -248,11 +248,10 @@ namespace ABM_6.Forms.GPurchase
         {
             int CompId = 0;
 
-            // An empty box means company id 0. Non-numeric text throws from Convert.ToInt32,
-            // because there is no catch here.
+            // An empty box, or text that is not a whole number, means company id 0.
             if (txtInvNo.Text.Length > 0)
             {
-                CompId = Convert.ToInt32(this.txtInvNo.Text);
+                int.TryParse(this.txtInvNo.Text, out CompId);
             }
             // The invoice number depends on both the company id and the invoice date, so changing
             // the date alone does not regenerate it from this handler.
