@@ -271,23 +271,23 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception ex)
             {
-                // The error is both shown to the user and written to the exception log. Execution
-                // continues with the invoice partly filled.
+                // The error is written to the exception log and passed on to the caller, so the
+                // save stops with one message instead of going on with a partly filled invoice.
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
         /// Builds the comma-joined text "Type,Value,Rate,ExpDesc,ExpType" for one summary row. It
-        /// returns null if any step throws.
+        /// passes the exception on to the caller if any step throws.
         /// </summary>
         private string SetChargesPerc(int intRow)
         {
 
             try
             {
-                // Column 31 must be non-null, or the method returns null.
+                // Column 31 must be non-null, or the method throws.
                 string Type = dataGridView1[31, intRow].Value.ToString();
                 double Value;
                 // A null value in column 5 is treated as 0. Non-numeric text throws.
@@ -329,7 +329,7 @@ namespace ABM_6.Forms.GPurchase
                     {
                         ExpType = LastChar;
                         // A symbol with nothing numeric before it, such as "a%", makes
-                        // double.Parse throw, and the method returns null.
+                        // double.Parse throw, and the method passes the exception on.
                         Rate = double.Parse(Unit.Substring(0, Unit.Length - 1));
                     }
                     else
@@ -361,11 +361,9 @@ namespace ABM_6.Forms.GPurchase
             {
 
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // Callers receive null in place of the rate text after an error has been shown and
-                // logged.
-                return null;
+                // Callers receive the exception after it has been logged.
+                throw;
             }
         }
 

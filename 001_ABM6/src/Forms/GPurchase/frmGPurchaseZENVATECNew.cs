@@ -206,8 +206,8 @@ namespace ABM_6.Forms.GPurchase
 
         /// <summary>
         /// Copies the header controls and every grid line marked "I" into ObjInvoice so it is ready
-        /// to save. Any exception is caught below, shown and logged, and ObjInvoice may then be
-        /// left partly filled.
+        /// to save. Any exception is logged below and passed on, so btnSave_Click shows it once and
+        /// saves nothing.
         /// </summary>
         public void Set_DataObject()
         {
@@ -229,7 +229,7 @@ namespace ABM_6.Forms.GPurchase
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
                 // int.Parse on SelectedValue throws when a combo has no selection; the catch below
-                // turns that into a message box.
+                // logs it and passes it on.
                 ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
@@ -547,8 +547,8 @@ namespace ABM_6.Forms.GPurchase
             catch (Exception e3)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + e3.Message + " Source : " + e3.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
