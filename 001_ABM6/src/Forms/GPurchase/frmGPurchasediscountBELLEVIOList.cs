@@ -215,6 +215,7 @@ namespace ABM_6.Forms.GPurchase
                               // This consumes the "F" set by commission generation, so only the
                               // one activation after it skips the full reset.
                               UpdateAFlag = "T";
+                              FilterFlag = "T";
 
                               
                               Fill_InvoiceGridView();
@@ -536,8 +537,8 @@ namespace ABM_6.Forms.GPurchase
                     }
 
                     // A lone "." in either box turns that bound off (-1), because it cannot be
-                    // parsed as a number. If From is greater than To, a message is shown, but the
-                    // previous AmountFrom value is kept and the query still runs.
+                    // parsed as a number. If From is greater than To, a message is shown and the
+                    // query is not run.
                     if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                     {
                          if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -550,6 +551,7 @@ namespace ABM_6.Forms.GPurchase
                               {
                                    MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                                    txtAmountFrom.Focus();
+                                   return;
                               }
                               else
                               {
@@ -678,8 +680,8 @@ namespace ABM_6.Forms.GPurchase
                          ObjInvoiceFilter.LocalOutStation = "";
                     }
 
-                    // If cmbComm is left at its "----All---" item, CommFlag is not reset, and the
-                    // previous Rate or Qty choice carries into this query.
+                    // If cmbComm is left at its "----All---" item, CommFlag is cleared, so no
+                    // commission type filter applies.
                     if (cmbComm.Text != "----All---")
                     {
                          if (cmbComm.Text == "Rate")
@@ -691,6 +693,10 @@ namespace ABM_6.Forms.GPurchase
                               ObjInvoiceFilter.CommFlag = "Q";
                          }
 
+                    }
+                    else
+                    {
+                         ObjInvoiceFilter.CommFlag = "";
                     }
 
                     // The tick boxes on the old rows disappear when the grid is rebound, so
@@ -1077,6 +1083,7 @@ namespace ABM_6.Forms.GPurchase
                     frm.H_Height = 350;
                     frm.ShowDialog();
                     ai = frm.SelItem;
+                    frm.Dispose();
                     txtTransport.Text = ai.Text;
                }
                catch (Exception ex)
@@ -1117,6 +1124,7 @@ namespace ABM_6.Forms.GPurchase
                     frm.H_Height = 350;
                     frm.ShowDialog();
                     ai = frm.SelItem;
+                    frm.Dispose();
                     txtCity.Text = ai.Text;
 
                     SendKeys.Send("{TAB}");
@@ -1331,6 +1339,7 @@ namespace ABM_6.Forms.GPurchase
                          DataView dv = new DataView(dt);
                          dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                          dataGridView1.DataSource = dv;
+                         Set_Color_CalculateTotal();
                     }
                }
                catch (Exception ex)
@@ -1778,12 +1787,11 @@ namespace ABM_6.Forms.GPurchase
                               {
                                    if (Convert.ToBoolean(dataGridView1[0, iRow].Value))
                                    {
-                                        if (dataGridView1.Rows[iRow].Visible == true)
+                                        if (dataGridView1.Rows[iRow].Visible == true && dataGridView1.Rows[iRow].Cells["AgentName"].Style.BackColor != Color.Green)
                                         {
-                                             // The grid is updated in place, not re-queried. This
-                                             // loop does not skip Green rows, so those rows
-                                             // display the new rate even though their stored value
-                                             // was not changed.
+                                             // The grid is updated in place, not re-queried. Green
+                                             // rows are skipped, as in Get_Selected_Invoices, since
+                                             // their stored value is not changed.
                                              dataGridView1["IM_AgentCommPer", iRow].Value = txtAgnetCommPer.Text.ToString();
                                         }
                                    }
