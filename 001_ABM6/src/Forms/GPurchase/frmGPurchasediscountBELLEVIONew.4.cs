@@ -192,9 +192,9 @@ namespace ABM_6.Forms.GPurchase
                         return;
                     }
 
-                    // An edit counts as updated only when Save_BELLEVIO returns more than 1. A return
-                    // of exactly 1 takes the not-updated branch.
-                    if (lRetValue > 1)
+                    // An edit counts as updated when Save_BELLEVIO returns more than 0. A return
+                    // of 0 or less takes the not-updated branch.
+                    if (lRetValue > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
