@@ -46,8 +46,8 @@ namespace ABM_6.Forms.GPurchase
         #region Methods.
         /// <summary>
         /// Copies the header fields, charges and every item row of the grid into ObjInvoice, ready
-        /// to be saved. Failures are shown and logged rather than rethrown, so fields set before a
-        /// failure stay on ObjInvoice.
+        /// to be saved. Failures are logged and rethrown, so btnSave_Click shows them once and saves
+        /// nothing.
         /// </summary>
         public void Set_DataObject()
         {
@@ -397,11 +397,11 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception ex)
             {
-                // The error is shown and logged here and not passed on; the caller continues as if
-                // the build ended.
+                // The error is logged here and passed on, so the caller stops instead of saving a
+                // partly built invoice.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>

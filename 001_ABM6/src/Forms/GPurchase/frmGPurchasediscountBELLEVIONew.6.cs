@@ -246,11 +246,12 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception exception)
             {
-                // The same text is shown to the user and written to the exception log. It names
-                // the form, the method, the message and the exception source.
+                // The text is written to the exception log and the error passed on, so the save
+                // stops with one message. It names the form, the method, the message and the
+                // exception source.
                 LogMessage = "Err ~ " + Name.ToString() + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name.ToString() + "()  :   " + exception.Message.ToString() + " Source : " + exception.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -319,12 +320,10 @@ namespace ABM_6.Forms.GPurchase
             catch (Exception exception)
             {
                 LogMessage = "Err ~ " + Name.ToString() + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name.ToString() + "()  :   " + exception.Message.ToString() + " Source : " + exception.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // On any failure the error is shown and logged and null is returned. The caller's
-                // Perc field is then set to null, and SetChargesAndTotal goes on with the next row
-                // instead of stopping.
-                return null;
+                // On any failure the error is logged and then rethrown, so SetChargesAndTotal
+                // stops the copy instead of storing an empty Perc value.
+                throw;
             }
         }
     }
