@@ -299,8 +299,7 @@ namespace ABM_6.Forms.GPurchaseR
                     {
                         txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         // Optional fields are applied only when they are non-empty. Discount,
-                        // closing balance and credit limit otherwise keep the values left over
-                        // from the previously selected account.
+                        // closing balance and credit limit otherwise fall back to 0.
                         if (dt.Rows[0]["AD_AgentId1"] != null && dt.Rows[0]["AD_AgentId1"].ToString() != "")
                         {
                             alstAgent.SelId = int.Parse(dt.Rows[0]["AD_AgentId1"].ToString());
@@ -317,6 +316,9 @@ namespace ABM_6.Forms.GPurchaseR
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
@@ -494,6 +496,9 @@ namespace ABM_6.Forms.GPurchaseR
 
                 if (objIGL.Count > 0)
                 {
+                    // "--ALL--" is selected first, and a group matching the configured item group
+                    // replaces it.
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < objIGL.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(objIGL[i].Name__IM_ItemName.ToString(), objIGL[i].Id__IM_ItemId));
@@ -502,9 +507,6 @@ namespace ABM_6.Forms.GPurchaseR
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // Index 0 ("--ALL--") is set after the loop, so it always ends up selected and
-                    // replaces any match found against the configured item group.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
