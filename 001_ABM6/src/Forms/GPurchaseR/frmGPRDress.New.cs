@@ -18,7 +18,7 @@ namespace ABM_6.Forms.GPurchaseR
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                if (((e.KeyChar < '0') || (e.KeyChar > '9')) && ((e.KeyChar != 8) && (e.KeyChar != '=')) && e.KeyChar != '%')
+                if (((e.KeyChar < '0') || (e.KeyChar > '9')) && (e.KeyChar != 8) && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
@@ -154,6 +154,7 @@ namespace ABM_6.Forms.GPurchaseR
                         {
                             DiscPer = double.Parse(sDiscPer.ToString());
                             DiscAmt = Total1 * DiscPer / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
