@@ -397,6 +397,10 @@ namespace ABM_6.Forms.GPurchaseR
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
 
+                        // An empty discount, closing balance or credit limit counts as 0.
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = System.Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
@@ -720,9 +724,11 @@ namespace ABM_6.Forms.GPurchaseR
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    // This runs after the loop, so the combo ends on "--ALL--" whenever any groups
-                    // exist.
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
+                    // When no group matches the default item group, the combo ends on "--ALL--".
+                    if (!ObjItemGrp.Any(g => g.Id__IM_ItemId == Program.oGlobal.ItemGroup))
+                    {
+                        cmbGroup.Text = cmbGroup.Items[0].ToString();
+                    }
                 }
 
             }
