@@ -669,7 +669,7 @@ namespace ABM_6.Forms.GPurchaseR
                         return;
                     }
 
-                    if (Invoice_Id > 1)
+                    if (Invoice_Id > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
