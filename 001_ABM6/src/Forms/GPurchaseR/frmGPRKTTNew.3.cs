@@ -309,8 +309,8 @@ namespace ABM_6.Forms.GPurchaseR
                     }
 
                     // A save in edit mode counts as successful only when the returned id is
-                    // greater than 1. Any smaller value, including 1, is reported as not updated.
-                    if (RetId > 1)
+                    // greater than 0. Any smaller value is reported as not updated.
+                    if (RetId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
