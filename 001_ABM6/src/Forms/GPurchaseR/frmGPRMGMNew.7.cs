@@ -64,7 +64,7 @@ namespace ABM_6.Forms.GPurchaseR
                             DataGridView2[1, e.RowIndex].Value = true;
                             strTemp = "T";
                         }
-                        else if (System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (dblRowBalAmt == 0) return;
                             DataGridView2[1, e.RowIndex].Value = true;
