@@ -17,8 +17,9 @@ namespace ABM_6.Forms.GPurchaseR
             if (txtDiscper.Text.Contains("."))
             {
                 // Once a "." is present, a second one is refused, but "=" or "%" may still be
-                // typed to mark the mode.
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 0x8 && e.KeyChar != '=') && e.KeyChar != '%')
+                // typed to mark the mode if no marker is present yet.
+                bool hasMarker = txtDiscper.Text.Contains("=") || txtDiscper.Text.Contains("%");
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 0x8 && (hasMarker || (e.KeyChar != '=' && e.KeyChar != '%')))
                     e.Handled = true;
                 else
                     e.Handled = false;
@@ -97,7 +98,7 @@ namespace ABM_6.Forms.GPurchaseR
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
                     // With a "%" marker the discount is a percentage of Total1, for example "10%"
-                    // on 250 gives 25. This branch does not round the result, unlike the
+                    // on 250 gives 25. The result is rounded to two places, as in the
                     // plain-number branch.
                     if (txtDiscper.Text.Contains("%"))
                     {
@@ -109,6 +110,7 @@ namespace ABM_6.Forms.GPurchaseR
                         {
                             DiscPer = Double.Parse(sDisc.ToString());
                             DiscAmt = (Total1 * DiscPer) / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
