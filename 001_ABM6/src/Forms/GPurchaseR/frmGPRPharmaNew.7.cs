@@ -294,6 +294,9 @@ namespace ABM_6.Forms.GPurchaseR
             }
             catch (Exception ex)
             {
+                // Logged only: a rate that does not read fails GST_Fuction too, which shows it.
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -368,10 +371,16 @@ namespace ABM_6.Forms.GPurchaseR
                     cmbInvType.DataSource = dtInvType;
                     cmbInvType.SelectedValue = 2;
                 }
+                else
+                {
+                    cmbInvType.DataSource = null;
+                    cmbSales.DataSource = null;
+                }
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -393,10 +402,13 @@ namespace ABM_6.Forms.GPurchaseR
                     cmbSales.DisplayMember = "AM_AccName";
                     cmbSales.ValueMember = "AM_AccId";
                     cmbSales.DataSource = dtSales;
+                    // Index 0 is set only when rows came back; otherwise the list is cleared.
+                    cmbSales.SelectedIndex = index;
                 }
-                // Index 0 is set even when no rows came back; on an empty combo this throws and
-                // the silent catch hides it.
-                cmbSales.SelectedIndex = index;
+                else
+                {
+                    cmbSales.DataSource = null;
+                }
             }
             catch (Exception ex)
             {
