@@ -298,7 +298,8 @@ namespace ABM_6.Forms.GPurchaseR
                         }
 
                         // Discount, ClosingBal and CreaditLimit are form fields. When a column is
-                        // empty they keep the value from the previously selected supplier.
+                        // empty they are set to 0.
+                        Discount = 0; ClosingBal = 0; CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
