@@ -686,6 +686,7 @@ namespace ABM_6.Forms.GPurchaseR
                 objfrmlst.ShowDialog();
 
                 objItem = objfrmlst.SelItem;
+                objfrmlst.Dispose();
                 txtTransport.Text = objItem.Text;
                 // Tab moves focus to the next control once a choice is made.
                 SendKeys.Send("{TAB}");
