@@ -177,9 +177,8 @@ namespace ABM_6.Forms.GPurchaseR
                         txtInvNo.Focus();
                         return;
                     }
-                    // An edit counts as updated only for results above 1, so a result of 1 is
-                    // reported as not updated.
-                    if (lngInvoiceID > 1)
+                    // An edit counts as updated for any positive result.
+                    if (lngInvoiceID > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
