@@ -49,6 +49,8 @@ namespace ABM_6.Forms.GVoucher
                             txtpymtdays.Text = DtAcData.Rows[0]["AD_CreditDays"].ToString();
                         }
 
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (DtAcData.Rows[0]["AB_Closing"] != null && DtAcData.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(DtAcData.Rows[0]["AB_Closing"].ToString());
@@ -89,8 +91,8 @@ namespace ABM_6.Forms.GVoucher
                             AddColumns();
                         }
                         // A limit of zero or less means no limit is checked. ClosingBal and
-                        // CreaditLimit are not reset here, so an empty column keeps the previous
-                        // supplier's value.
+                        // CreaditLimit are reset to 0 before reading, so an empty column counts
+                        // as zero.
                         if (CreaditLimit > 0)
                         {
                             if (ClosingBal > CreaditLimit)
