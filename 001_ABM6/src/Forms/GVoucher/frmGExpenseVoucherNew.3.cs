@@ -468,9 +468,8 @@ namespace ABM_6.Forms.GVoucher
                     // Writing cells below raises CellValueChanged. That handler only recalculates
                     // the whole grid while blnGridChanged is true, so clearing it here keeps the
                     // handler from running on each cell this method writes. It is set back to true
-                    // only at the end of a successful pass. If an exception is swallowed by the
-                    // empty catch, the flag stays false and later cell edits do not recalculate
-                    // until something sets it again.
+                    // at the end of a successful pass, or by the catch below after an exception
+                    // has been logged.
                     blnGridChanged = false;
 
                     double Qty = 0;
@@ -492,6 +491,7 @@ namespace ABM_6.Forms.GVoucher
                         // recalculation.
                         if(Qty == 0)
                         {
+                            Qty = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
                     }
@@ -578,9 +578,11 @@ namespace ABM_6.Forms.GVoucher
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + er.Message + " Source : " + er.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnGridChanged = true;
             }
         }
 
@@ -768,10 +770,12 @@ namespace ABM_6.Forms.GVoucher
         #region  METHODS
 
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
         /// Activated is raised each time the form becomes the active window, not only when it first
-        /// opens. The grid rebuild, the control reset and the account warning below run again on
-        /// every activation.
+        /// opens. The grid rebuild and the control reset run only on the first activation; the
+        /// account warning below runs again on every activation.
         /// </summary>
         private void frmGExpenseVoucherNew_Activated(object sender, EventArgs e)
         {
@@ -782,8 +786,12 @@ namespace ABM_6.Forms.GVoucher
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
               
-                AddColumns();
-                Clear_Controls();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
 
                 if (this.cmbSales.Items.Count == 1)
                 {
