@@ -515,6 +515,8 @@ namespace ABM_6.Forms.GVoucher
                 int rowCount = dataGridView1.Rows.Count;
                 int clmIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 if (clmIndex == 34 || rowIndex == rowCount - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
