@@ -499,8 +499,11 @@ namespace ABM_6.Forms.GVoucher
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
 
