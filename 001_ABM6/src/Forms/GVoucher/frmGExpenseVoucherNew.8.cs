@@ -245,7 +245,7 @@ namespace ABM_6.Forms.GVoucher
             // number, the voucher kind and the voucher date.
             if (txtInvNo.Text.Length > 0)
             {
-                InvNo = Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out InvNo);
             }
             txtInvoiceNo.Text = ObjPurchaseDL.GetInvoiceNumber(InvNo, "ExpenseGInvoiceNew", dtpDate.Value);
         }
