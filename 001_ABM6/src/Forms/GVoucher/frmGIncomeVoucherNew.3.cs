@@ -486,6 +486,8 @@ namespace ABM_6.Forms.GVoucher
                 int ColIndex = cell.ColumnIndex;                  // current column index
                 int RowIndex = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (ColIndex == 34 || RowIndex == rowCount - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColIndex == 3)
@@ -776,6 +778,7 @@ namespace ABM_6.Forms.GVoucher
                         {
                             Discper = Double.Parse(Testdata.ToString());
                             Discamt = (Amount * Discper) / 100.0;
+                            Discamt = Math.Round(Discamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
