@@ -582,7 +582,7 @@ namespace ABM_6.Forms.GVoucher
             long Invno = 0;
             if (txtInvNo.Text.Length > 0)
             {
-                Invno = Convert.ToInt32(txtInvNo.Text);
+                long.TryParse(txtInvNo.Text, out Invno);
             }
             txtInvoiceNo.Text = ObjInvoiceDL.GetInvoiceNumber(Invno, "IncomeGInvoiceNew", dtpDate.Value);
         }
