@@ -152,6 +152,7 @@ namespace ABM_6.Forms.GVoucher
 
                 myList.ShowDialog();
                 Selitem = myList.SelItem;
+                myList.Dispose();
                 txtItemRemarks.Text = Selitem.Text;
                 // After a pick, focus moves on to the next control.
                 SendKeys.Send("{TAB}");
