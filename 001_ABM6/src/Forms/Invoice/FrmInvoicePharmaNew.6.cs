@@ -491,14 +491,14 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
                 DataGridViewRow dr = new DataGridViewRow();
-                dr = dataGridView1.CurrentRow;
+                dr = e.Row;
                 int intRow;
                 intRow = dr.Index;
                 long cnt = dataGridView1.Rows.Count;
                 string strSpecial = "";
                 // Only item rows (column 10 "I") may be deleted; footer and other rows are always
                 // kept.
-                if (dataGridView1[10, dr.Index].Value.ToString() == "I")
+                if (Convert.ToString(dataGridView1[10, dr.Index].Value) == "I")
                 {
                     strSpecial = "T";
                 }
