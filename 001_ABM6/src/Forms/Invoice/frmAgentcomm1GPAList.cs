@@ -209,7 +209,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Runs each time the form gains focus. When an edit set GvId and intRow, it only reloads
-        /// the grid and clears both. Otherwise it resets filters, columns and combos to defaults.
+        /// the grid and clears both. Otherwise, until the first load has set FilterFlag to "T", it
+        /// resets filters, columns and combos to defaults.
         /// </summary>
         private void frmAgentcomm1GPAList_Activated(object sender, EventArgs e)
         {
@@ -222,7 +223,7 @@ namespace ABM_6.Forms.Invoice
                     this.intRow = -1;
                     this.GvId = 0;
                 }
-                else
+                else if (this.FilterFlag != "T")
                 {
                     AmiTheme2016.ApplyTheme(this);
                     // Keeps combo-change handlers from reloading the grid while the combos below
@@ -274,10 +275,10 @@ namespace ABM_6.Forms.Invoice
                             lStringDate = "01/" + lStringMonth + "/" + lStringYear;
                         }
 
-                        this.amPeriod.FromDate = Convert.ToDateTime(lStringDate);
+                        this.amPeriod.FromDate = DateTime.ParseExact(lStringDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = System.DateTime.Now;
 
-                        this.weldanoPeriod1.FromDate = Convert.ToDateTime(lStringDate);
+                        this.weldanoPeriod1.FromDate = DateTime.ParseExact(lStringDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.weldanoPeriod1.ToDate = System.DateTime.Now;
                     }
                     this.Fill_ComboPrint();
@@ -403,7 +404,7 @@ namespace ABM_6.Forms.Invoice
                 else { this.ObjInvoiceFilter.BillType = this.cmbPaidType.Text.ToString(); }
 
                 // Both amount boxes are filled. A lone "." in either box counts as no bound (-1).
-                // If From exceeds To, a message is shown and AmountFrom keeps its previous value.
+                // If From exceeds To, a message is shown and the grid is not reloaded.
                 if (this.txtAmountFrom.Text.Length > 0 && this.txtAmountTo.Text.Length > 0)
                 {
                     if (this.txtAmountFrom.Text == "." || this.txtAmountTo.Text == ".")
@@ -416,6 +417,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             this.txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -431,8 +433,8 @@ namespace ABM_6.Forms.Invoice
                     else { this.ObjInvoiceFilter.AmountFrom = -1; }
                 }
 
-                // Same rules as the From bound, applied to AmountTo. The reversed-range message is
-                // shown a second time here.
+                // Same rules as the From bound, applied to AmountTo. A reversed range has already
+                // returned above.
                 if (this.txtAmountFrom.Text.Length > 0 && this.txtAmountTo.Text.Length > 0)
                 {
                     if (this.txtAmountFrom.Text == "." || this.txtAmountTo.Text == ".")
@@ -1408,7 +1410,7 @@ namespace ABM_6.Forms.Invoice
                     obj1.Show();
                 }
 
-                this.chkSelectAll.Checked = true;
+                this.chkSelectAll.Checked = false;
                 int lcount = this.dataGridView1.Rows.Count;
                 for (int i = 0; i < lcount; i++)
                 {
@@ -2073,12 +2075,12 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// The success message is shown whatever sendWhatsup returns.
+        /// The success message is shown only when sendWhatsup returns false.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
-            sendWhatsup();
-            MessageBox.Show("Sent Successfully");
+            if (!sendWhatsup())
+                MessageBox.Show("Sent Successfully");
         }
 
 
