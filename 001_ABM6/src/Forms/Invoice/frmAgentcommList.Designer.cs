@@ -856,7 +856,7 @@ namespace ABM_6.Forms.Invoice
                     intRow = -1;
                     GvId = 0;
                 }
-                else
+                else if (FilterFlag != "T")
                 {
                     Weldano.AmiTheme2016.ApplyTheme(this);
                     FilterFlag = "F";
@@ -894,7 +894,7 @@ namespace ABM_6.Forms.Invoice
                             strdate = "01/" + strm + "/" + stry;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(strdate);
+                        amPeriod.FromDate = DateTime.ParseExact(strdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
 
                     }
@@ -1043,6 +1043,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -2109,7 +2110,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                chkSelectAll.Checked = true;
+                chkSelectAll.Checked = false;
                 int count2 = dataGridView1.Rows.Count;
                 for (int cn = 0; cn < count2; cn++)
                 {
