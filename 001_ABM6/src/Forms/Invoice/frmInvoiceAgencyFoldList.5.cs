@@ -168,6 +168,11 @@ namespace ABM_6.Forms.Invoice
                                     Message = Message + System.Environment.NewLine;
                                     FinalMessage = FinalMessage.Substring(st);
                                 }
+                                else
+                                {
+                                    Message = Message + Ext;
+                                    FinalMessage = FinalMessage.Substring(st);
+                                }
                                 // After a token is cut at its space, the remainder keeps its
                                 // leading space, so the company-name tail is matched here as "
                                 // @Cmpname.". It must be the last text in the template, including
@@ -186,6 +191,11 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     FinalMessage = "";
                                     Message = Message + " ~ " + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    Message = Message + FinalMessage;
+                                    FinalMessage = "";
                                 }
                             }
                             // The loop ends once no '@' remains. Any text after the last token is
@@ -343,6 +353,11 @@ namespace ABM_6.Forms.Invoice
                                     Mob = Mob + System.Environment.NewLine;
                                     FinalMessage = FinalMessage.Substring(st);
                                 }
+                                else
+                                {
+                                    Mob = Mob + Ext;
+                                    FinalMessage = FinalMessage.Substring(st);
+                                }
                                 // Unlike the transport-receipt variant, this compares without a
                                 // leading space. A " @Cmpname." tail left after a token therefore
                                 // stays in the text, and the next pass handles it through the
@@ -359,6 +374,11 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     FinalMessage = "";
                                     Mob = Mob + " ~ " + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    Mob = Mob + FinalMessage;
+                                    FinalMessage = "";
                                 }
                             } 
                             bl = FinalMessage.Contains("@");
@@ -510,6 +530,11 @@ namespace ABM_6.Forms.Invoice
                                     Message = Message + System.Environment.NewLine;
                                     FinalMessage = FinalMessage.Substring(st);
                                 }
+                                else
+                                {
+                                    Message = Message + Ext;
+                                    FinalMessage = FinalMessage.Substring(st);
+                                }
                                 if (FinalMessage == " @Cmpname.")
                                 {
                                     FinalMessage = "";
@@ -522,6 +547,11 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     FinalMessage = "";
                                     Message = Message + " ~ " + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    Message = Message + FinalMessage;
+                                    FinalMessage = "";
                                 }
                             }
                             bl = FinalMessage.Contains("@");
@@ -673,6 +703,11 @@ namespace ABM_6.Forms.Invoice
                                     Mob = Mob + System.Environment.NewLine;
                                     FinalMessage = FinalMessage.Substring(st);
                                 }
+                                else
+                                {
+                                    Mob = Mob + Ext;
+                                    FinalMessage = FinalMessage.Substring(st);
+                                }
                                 if (FinalMessage == "@Cmpname.")
                                 {
                                     FinalMessage = "";
@@ -685,6 +720,11 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     FinalMessage = "";
                                     Mob = Mob + " ~ " + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    Mob = Mob + FinalMessage;
+                                    FinalMessage = "";
                                 }
                             }
                             bl = FinalMessage.Contains("@");
@@ -807,6 +847,7 @@ namespace ABM_6.Forms.Invoice
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
                 selitem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 // Setting the text raises TextChanged, which refills the grid for the chosen city.
                 txtSuppCity.Text = selitem.Text;
                 // Moves focus to the next control after a pick.
