@@ -318,8 +318,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.LRNo = "";
                 }
                 // A lone "." counts as "no bound" (-1), so a partly typed decimal does not throw.
-                // When From is greater than To, the warning is shown but AmountFrom keeps its
-                // value from the fresh filter, and loading still goes on.
+                // When From is greater than To, the warning is shown and loading stops.
                 if ((txtAmountFrom.Text.Length > 0) && (txtAmountTo.Text.Length > 0))
                 {
                     if ((txtAmountFrom.Text == ".") || (txtAmountTo.Text == "."))
@@ -330,6 +329,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
@@ -641,7 +641,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1["IM_InvoiceNo", k].Style.BackColor = Color.LightYellow;
                         }
 
-                        // A returned amount turns the first eight cells dark blue with white text.
+                        // A returned amount turns the first eight cells dark blue with white text,
+                        // except that a light-yellow cell 1 keeps its colours.
                         // These are cell styles, so they stay visible over the row colour set just
                         // below.
                         if (dGRAmt > 0)
