@@ -191,7 +191,7 @@ namespace ABM_6.Forms.Invoice
                     // When lblrate reads "SubTotal", the typed figure is the line amount and the
                     // rate is derived from it. For example, 1000 over 40 metres gives a rate of
                     // 25.00, stored in column 34, while the 1000 goes to column 35.
-                    double aNewRate = aRATE / aQTY;
+                    double aNewRate = aQTY != 0 ? aRATE / aQTY : 0;
                     aNewRate = Math.Round(aNewRate, 2);
 
                     dataGridView1[34, ROWPOS].Value = aNewRate;
