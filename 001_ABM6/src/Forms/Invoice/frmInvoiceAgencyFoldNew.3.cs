@@ -296,13 +296,13 @@ namespace ABM_6.Forms.Invoice
                 }
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                // From charges 14 on, the amount is converted with no empty check. Rows Count-5 to
-                // Count-1 must therefore hold a number, or the conversion throws before the bill
-                // amount is set.
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                // Charges 14 and 15 store an empty amount as 0. From subtotal 6 on, the amount is
+                // converted with no empty check. Rows Count-3 to Count-1 must therefore hold a
+                // number, or the conversion throws before the bill amount is set.
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "") ? 0 : System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "") ? 0 : System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
                 // Subtotal 6, round-off and bill amount are the last three rows, and they are read
                 // with no fallback to 0.
                 ObjInvoice.TotalAmt06__IM_TotalAmt06 = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
@@ -334,10 +334,9 @@ namespace ABM_6.Forms.Invoice
                 string sAccountId = dataGridView1[31, intRow].Value.ToString();
                 double
                 dblPerc;
-                // An empty percent cell counts as 0. A null cell throws on ToString before the
-                // null test is reached.
-                if (((dataGridView1[5, intRow].Value.ToString() == "") 
-                            || (dataGridView1[5, intRow].Value == null)))
+                // An empty percent cell counts as 0. A null cell counts as 0 too.
+                if (((dataGridView1[5, intRow].Value == null) 
+                            || (dataGridView1[5, intRow].Value.ToString() == "")))
                 {
                     dblPerc = 0;
                 }
@@ -349,7 +348,7 @@ namespace ABM_6.Forms.Invoice
                 string sValue;
                 // When the percent cell is empty, the value text in column 34 is ignored and the
                 // value becomes 0 with type "#". A null column 34 gives the same result.
-                if (((dataGridView1[5, intRow].Value.ToString() == "") 
+                if (((System.Convert.ToString(dataGridView1[5, intRow].Value) == "") 
                             || (dataGridView1[34, intRow].Value == null)))
                 {
                     sValue = "";
