@@ -382,6 +382,7 @@ namespace ABM_6.Forms.Invoice
                     DR = dataGridView1.CurrentRow;
                     int i = DR.Index;
                     GvId = Convert.ToInt64(dataGridView1[0, DR.Index].Value.ToString());
+                    txtBale.Text = "";
 
                     GrpId = int.Parse(dataGridView1[2, DR.Index].Value.ToString());
                     string ItemGroup = dataGridView1[3, DR.Index].Value.ToString();
@@ -425,6 +426,7 @@ namespace ABM_6.Forms.Invoice
                     DR = dataGridView1.CurrentRow;
                     int i = DR.Index;
                     GvId = Convert.ToInt64(dataGridView1[0, DR.Index].Value.ToString());
+                    txtBale.Text = "";
                     GrpId = int.Parse(dataGridView1[2, DR.Index].Value.ToString());
                     string ItemGroup = dataGridView1[3, DR.Index].Value.ToString();
                     cmbGroup.Text = ItemGroup.ToString(); // read group text
