@@ -86,14 +86,14 @@ namespace ABM_6.Forms.Invoice
                 this.CancelButton = btnCancel;
                 // Activated fires every time this MDI child regains focus. A stored row and
                 // invoice id mean the user is coming back from an opened invoice, so only the grid
-                // is refreshed and the markers are reset to 0. Any other activation rebuilds the
-                // filters and reloads the grid.
+                // is refreshed and the markers are reset to 0. The first activation builds the
+                // filters and loads the grid; later ones keep the user's filters and ticks.
                 if (intRow >= 0 && GvId > 0)
                 {
                     Update_FillGV();
                     intRow = 0; GvId = 0;
                 }
-                else
+                else if (FilterFlag != "T")
                 {
                     chkWithPymtDays.Checked = true;
                     //----
@@ -507,6 +507,7 @@ namespace ABM_6.Forms.Invoice
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 AmisysItem Sel = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = Sel.Text;
                 // After a pick, TAB moves focus to the next control.
                 SendKeys.Send("{TAB}");
@@ -564,7 +565,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Invoice.Defination.Invoice InvIdno = new ABM6_Invoice.Defination.Invoice();
                 for (int i = 0; i < SelInvIds.Count; i++)
                 {
-                    InvIdno = Program.ObjInvoiceDL.Read_Invoice_Agency(Convert.ToInt64(sno));
+                    InvIdno = Program.ObjInvoiceDL.Read_Invoice_Agency(SelInvIds[i]);
                     Program.ObjInvoiceDL.Print_InvoiceList(InvIdno, "", 'Y', "");
                 }
                 ReportName = "InvoiceListAgency.rpt";
