@@ -127,13 +127,12 @@ namespace ABM_6.Forms.Invoice
                         // is trimmed and appended, then the token up to the next space is
                         // replaced. Trimming drops the spaces around literal text, so the only
                         // spaces in the result are the ones a replacement adds itself.
-                        bool Valid = true;
+                        bool Valid = Desc.Contains("@");
                         while (Valid == true)
                         {
                             string Replace = "";
                             // The loop runs only while Desc still holds an '@', so IndexOf never
-                            // returns -1 here. The first pass relies on the template holding at
-                            // least one '@'.
+                            // returns -1 here.
                             int count = Desc.IndexOf("@");
                             Replace = Desc.Substring(0, count);
                             Desc_Full = Desc_Full + Replace.Trim();
@@ -184,6 +183,11 @@ namespace ABM_6.Forms.Invoice
                                     Desc = Desc.Substring(count1);
 
                                 }
+                                else
+                                {
+                                    Desc_Full = Desc_Full + Replace;
+                                    Desc = Desc.Substring(count1);
+                                }
                                 // "@Cmpname." is only recognised as the very last text of the
                                 // template, with its trailing period. It is rendered as " ~ "
                                 // followed by the company name. Clearing Desc ends the loop.
@@ -195,13 +199,17 @@ namespace ABM_6.Forms.Invoice
                             }
                             else
                             {
-                                // This branch handles a Desc with no space left. That happens when
-                                // "@Cmpname." is reached as the final token without a space in
-                                // front of it.
+                                // This branch handles a Desc with no space left, a final token
+                                // with no space after it. "@Cmpname." ends the loop; any other
+                                // token gets a space, so the next pass replaces or copies it.
                                 if (Desc == "@Cmpname.")
                                 {
                                     Desc = "";
                                     Desc_Full = Desc_Full + " ~ " + Program.CmpName.ToString();
+                                }
+                                else
+                                {
+                                    Desc = Desc + " ";
                                 }
                             }
                             // For example, "Hi @CustName @Cmpname." appends "Hi" and the customer
@@ -209,6 +217,8 @@ namespace ABM_6.Forms.Invoice
                             // and the loop stops.
                             Valid = Desc.Contains("@");
                         }
+                        // The text after the last token, or a template with no '@', is kept.
+                        Desc_Full = Desc_Full + Desc.Trim();
                         Send_Message(Desc_Full, Desc_Num, l[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -318,7 +328,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool Valid = true;
+                        bool Valid = Desc_Full.Contains("@");
                         while (Valid == true)
                         {
                             string Replace = "";
@@ -327,7 +337,7 @@ namespace ABM_6.Forms.Invoice
                             // holds the built message.
                             int count = Desc_Full.IndexOf("@");
                             Replace = Desc_Full.Substring(0, count);
-                            Descfull = Descfull + Replace.Trim();
+                            Descfull = Descfull + Replace;
                             Desc_Full = Desc_Full.Substring(count);
                             int count1 = Desc_Full.IndexOf(" ");
                             if (count1 > 0)
@@ -371,6 +381,11 @@ namespace ABM_6.Forms.Invoice
                                     Desc_Full = Desc_Full.Substring(count1);
 
                                 }
+                                else
+                                {
+                                    Descfull = Descfull + Replace;
+                                    Desc_Full = Desc_Full.Substring(count1);
+                                }
 
                                 // Here the tail is compared without a leading space, unlike the LR
                                 // senders. A replacement leaves a leading space on Desc_Full, so
@@ -390,10 +405,16 @@ namespace ABM_6.Forms.Invoice
                                     Descfull = Descfull + " ~ " + Program.CmpName.ToString();
 
                                 }
+                                else
+                                {
+                                    Desc_Full = Desc_Full + " ";
+                                }
                             }
                             Valid = Desc_Full.Contains("@");
 
                         }
+                        // The text after the last token, or a template with no '@', is kept.
+                        Descfull = Descfull + Desc_Full.TrimEnd();
                         Send_Message(Descfull, Desc_Num, l[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -503,7 +524,7 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool Valid = true;
+                        bool Valid = Desc.Contains("@");
                         while (Valid == true)
                         {
                             string Replace = "";
@@ -551,6 +572,11 @@ namespace ABM_6.Forms.Invoice
                                     Desc = Desc.Substring(count1);
                                     
                                 }
+                                else
+                                {
+                                    Desc_Full = Desc_Full + Replace;
+                                    Desc = Desc.Substring(count1);
+                                }
                                 if (Desc == " @Cmpname.")
                                 {
                                     Desc = "";
@@ -564,9 +590,15 @@ namespace ABM_6.Forms.Invoice
                                     Desc = "";
                                     Desc_Full = Desc_Full + " ~ " + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    Desc = Desc + " ";
+                                }
                             }
                             Valid = Desc.Contains("@");
                         }
+                        // The text after the last token, or a template with no '@', is kept.
+                        Desc_Full = Desc_Full + Desc.Trim();
                         Send_Message(Desc_Full, Desc_Num, l[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -672,13 +704,13 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool Valid = true;
+                        bool Valid = Desc_Full.Contains("@");
                         while (Valid == true)
                         {
                             string Replace = "";
                             int count = Desc_Full.IndexOf("@");
                             Replace = Desc_Full.Substring(0, count);
-                            Descfull = Descfull + Replace.Trim();
+                            Descfull = Descfull + Replace;
                             Desc_Full = Desc_Full.Substring(count);
                             int count1 = Desc_Full.IndexOf(" ");
                             if (count1 > 0)
@@ -720,6 +752,11 @@ namespace ABM_6.Forms.Invoice
                                     Desc_Full = Desc_Full.Substring(count1);
 
                                 }
+                                else
+                                {
+                                    Descfull = Descfull + Replace;
+                                    Desc_Full = Desc_Full.Substring(count1);
+                                }
 
                                 if (Desc_Full == "@Cmpname.")
                                 {
@@ -735,10 +772,16 @@ namespace ABM_6.Forms.Invoice
                                     Descfull = Descfull + " ~ " + Program.CmpName.ToString();
 
                                 }
+                                else
+                                {
+                                    Desc_Full = Desc_Full + " ";
+                                }
                             }
                             Valid = Desc_Full.Contains("@");
 
                         }
+                        // The text after the last token, or a template with no '@', is kept.
+                        Descfull = Descfull + Desc_Full.TrimEnd();
                         Send_Message(Descfull, Desc_Num, l[i].InvNo__IM_InvNo.ToString());
                     }
                 }
