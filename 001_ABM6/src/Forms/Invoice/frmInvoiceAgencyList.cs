@@ -256,8 +256,8 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 // An amount bound of -1 means no limit. A lone "." in either box counts as no
-                // limit. When both are filled and From is greater than To, a message is shown, the
-                // bound is not assigned, and the grid is still refilled.
+                // limit. When both are filled and From is greater than To, a message is shown and
+                // the grid is not refilled.
                 if (this.txtAmountFrom.Text.Length > 0 && this.txtAmountTo.Text.Length > 0)
                 {
                     if (this.txtAmountFrom.Text == "." || this.txtAmountTo.Text == ".")
@@ -268,6 +268,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -277,7 +278,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (this.txtAmountFrom.Text.Length > 0)
+                    if (this.txtAmountFrom.Text.Length > 0 && this.txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(this.txtAmountFrom.Text.ToString());
                     }
@@ -307,7 +308,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (this.txtAmountTo.Text.Length > 0)
+                    if (this.txtAmountTo.Text.Length > 0 && this.txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(this.txtAmountTo.Text.ToString());
                     }
