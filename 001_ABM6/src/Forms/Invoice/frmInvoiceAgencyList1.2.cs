@@ -504,7 +504,7 @@ namespace ABM_6.Forms.Invoice
                 for (int i = 0; i < SelInvIds.Count; i++)
                 {
                     long lInvoiceId = Convert.ToInt64(SelInvIds[i].ToString());
-                    objInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(iMacId);
+                    objInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(lInvoiceId);
 
                     iRet = Program.ObjInvoiceDL.Print_InvoiceList(objInvoice, "", 'Y', "");
 
