@@ -228,8 +228,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The two amount fields are validated together only when both are filled. A lone
                 // "." in either field leaves the lower bound unset, which is -1. When From is
-                // greater than To, only a message is shown, and AmountFrom keeps whatever value it
-                // had before.
+                // greater than To, a message is shown and the search is not run.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -240,6 +239,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
@@ -604,7 +604,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     dataGridView1["IM_GrAmt", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_GrAmt)", "");
                 }
-                if (dt.Compute("Sum(IM_DeliveryCharges)", "") != null && dt.Compute("Sum(IM_DeliveryCharges)", "").ToString() != "")
+                if (dataGridView1.Columns.Contains("IM_DeliveryCharges") && dt.Compute("Sum(IM_DeliveryCharges)", "") != null && dt.Compute("Sum(IM_DeliveryCharges)", "").ToString() != "")
                 {
                     dataGridView1["IM_DeliveryCharges", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_DeliveryCharges)", "");
                 }
