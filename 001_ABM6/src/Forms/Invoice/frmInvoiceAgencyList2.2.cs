@@ -118,6 +118,8 @@ namespace ABM_6.Forms.Invoice
 
                 int intMaxRows = 0;
                 sl = Get_Selected_Invoices(ref intMaxRows);
+                if (sl == null)
+                    return;
 
                 if (sl == "")
                 {
@@ -196,6 +198,8 @@ namespace ABM_6.Forms.Invoice
                 string sl = "";
                 int intMaxRows = 0;
                 sl = Get_Selected_Invoices(ref intMaxRows);
+                if (sl == null)
+                    return;
 
                 if (sl == "")
                 {
@@ -327,6 +331,8 @@ namespace ABM_6.Forms.Invoice
 
                 int intMaxRows = 0;
                 sl = Get_Selected_Invoices(ref intMaxRows);
+                if (sl == null)
+                    return;
 
                 if (sl == "")
                 {
@@ -444,6 +450,7 @@ namespace ABM_6.Forms.Invoice
                 // SelItem is read straight after the dialog closes. Its Text is then copied into
                 // txtCity.
                 Item = objfrmlist.SelItem;
+                objfrmlist.Dispose();
 
                 // Setting txtCity.Text also raises txtCity_TextChanged, which reloads the grid on
                 // its own. So the grid can be filled twice for one pick.
@@ -1125,6 +1132,8 @@ namespace ABM_6.Forms.Invoice
 
                 int intMaxRows = 0;
                 sl = Get_Selected_Invoices(ref intMaxRows);
+                if (sl == null)
+                    return;
 
                 if (sl == "")
                 {
@@ -1202,6 +1211,8 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 sl = Get_Selected_Invoices(ref SelRecs);
+                if (sl == null)
+                    return;
 
                 // Rejects an empty selection only after the reference check, so a refusal because
                 // of a reference row comes first.
