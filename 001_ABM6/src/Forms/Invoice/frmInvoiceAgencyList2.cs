@@ -749,7 +749,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     Int64 iCNId = Convert.ToInt64(GvSelId[i].ToString());
 
-                    objItem = Program.ObjInvoiceDL.Read_Invoice_Agency(iMacID);
+                    objItem = Program.ObjInvoiceDL.Read_Invoice_Agency(iCNId);
 
                     RecCnt = Program.ObjInvoiceDL.Print_InvoiceList(objItem, "", 'Y', "");
                 }
@@ -860,6 +860,8 @@ namespace ABM_6.Forms.Invoice
                 // The selected invoices come back as one string. An empty string means nothing was
                 // ticked.
                 GvSelIds = Get_Selected_Invoices(ref SelCount);
+                if (GvSelIds == null)
+                    return;
 
                 if (GvSelIds == "")
                 {
