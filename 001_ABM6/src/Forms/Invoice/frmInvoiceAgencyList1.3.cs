@@ -74,6 +74,7 @@ namespace ABM_6.Forms.Invoice
                 // If the list returns no selection, reading item.Text throws, and the catch below
                 // logs it.
                 item = frm.SelItem;
+                frm.Dispose();
                 txtCity.Text = item.Text;
                 // The grid is reloaded before the TAB is sent, so the new city filter applies
                 // before focus moves on.
