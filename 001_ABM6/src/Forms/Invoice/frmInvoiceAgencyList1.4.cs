@@ -508,9 +508,9 @@ namespace ABM_6.Forms.Invoice
 
                 FinalSt = Weldano.sms.SendSMS_WayToSMS(Program.oGlobal.userName, Program.oGlobal.passWord, Desc, Number);
             }
-            // The outbox file is written only when the whole reply is exactly "OK"; a gateway
-            // reply with extra text after "OK" is shown as success but not logged.
-            if (FinalSt == "OK")
+            // The outbox file is written when the reply is exactly "OK", or when a gateway reply
+            // starts with "OK".
+            if (FinalSt == "OK" || ReturnSt == "OK")
             {
                 string serverPath = AppDomain.CurrentDomain.BaseDirectory;
                 if (!System.IO.Directory.Exists(serverPath + "\\SMS"))
