@@ -129,7 +129,8 @@ namespace ABM_6.Forms.GPurchase
                 {
                     // blnGridChanged is cleared while cells are written so the CellValueChanged
                     // handler does not rerun the whole-grid calculation for every cell set here.
-                    // It is set back to true only on the success path.
+                    // It is set back to true at the end, or by the catch when a cell does not
+                    // parse.
                     blnGridChanged = false;
                     double Qty = 0;
 
@@ -138,11 +139,12 @@ namespace ABM_6.Forms.GPurchase
                     if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                     {
                         Qty = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
-                        // A quantity of zero is replaced in the cell with 1, but the local Qty
-                        // used below keeps the value that was read.
+                        // A quantity of zero is replaced with 1, both in the cell and in the local
+                        // Qty used below.
                         if (Qty == 0)
                         {
                             dataGridView1[28, rowindex].Value = "1";
+                            Qty = 1;
                         }
                     }
 
@@ -221,7 +223,7 @@ namespace ABM_6.Forms.GPurchase
 
                     IGST = ((amount * IGSTPerc) / 100);
                     IGST = (Math.Round(IGST, 2, MidpointRounding.AwayFromZero));
-                    dataGridView1[50, rowindex].Value = IGST.ToString();
+                    dataGridView1[51, rowindex].Value = IGST.ToString();
 
                     // With both parts at 18.00, totalGST is 36.00 and NetAmount is 200 + 36 =
                     // 236.00.
@@ -248,7 +250,9 @@ namespace ABM_6.Forms.GPurchase
             }
             catch (Exception en)
             {
-
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + en.Message + " Source : " + en.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
