@@ -213,6 +213,7 @@ namespace ABM_6.Forms.GPurchase
                     objList.EnterKeyPressed = false;
                 objList.ShowDialog();
                 ObjSelItem = objList.SelItem;
+                objList.Dispose();
                 // Here SelItem is used without a null check. If the list can close with nothing
                 // chosen, this throws and the error handler reports it.
                 txtTransport.Text = ObjSelItem.Text;
@@ -328,6 +329,7 @@ namespace ABM_6.Forms.GPurchase
                     objList.EnterKeyPressed = false;
                 objList.ShowDialog();
                 ObjSelItem = objList.SelItem;
+                objList.Dispose();
                 txtDesign.Text = ObjSelItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -408,6 +410,7 @@ namespace ABM_6.Forms.GPurchase
                     objList.EnterKeyPressed = false;
                 objList.ShowDialog();
                 ObjSelItem = objList.SelItem;
+                objList.Dispose();
                 txtDeliveryAt.Text = ObjSelItem.Text;
                 SendKeys.Send("{TAB}");
             }
