@@ -857,12 +857,12 @@ namespace ABM_6.Forms.GPurchase
                 GetTotalGSTAmt = GetCGSTAmt + GetSGSTAmt + GetIGSTAmt + GetCessAmt;
                 txtTotalGST.Text = GetTotalGSTAmt.ToString();
 
-                if (txtTotal1.Text.ToString().Trim() != "")
+                if (txtTaxableAmt.Text.ToString().Trim() != "")
                 {
-                    GetTotalAmt = double.Parse(txtTotal1.Text.ToString());
+                    GetTotalAmt = double.Parse(txtTaxableAmt.Text.ToString());
                 }
 
-                // Net is txtTotal1 plus the summed tax amounts.
+                // Net is txtTaxableAmt plus the summed tax amounts.
                 GetNetAmt = GetTotalAmt + GetTotalGSTAmt;
                 txtNetAmt.Text = GetNetAmt.ToString();
 
