@@ -489,10 +489,13 @@ namespace ABM_6.Forms.GPurchaseR
         }
         #endregion
         #region Standard Events and Functions ===================
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// This runs on every activation, not just once. Each time the form regains focus, the
-        /// columns are added again, the controls are cleared, and the txtP and txtTotal styling is
-        /// reset.
+        /// This runs on every activation, not just once. The columns, the clearing, the sales
+        /// account warning and the commission list are set on the first activation only, so the
+        /// lines entered stay when the form regains focus; the txtP and txtTotal styling is reset
+        /// each time.
         /// </summary>
         private void frmELTANODressNew_Activated(object sender, EventArgs e)
         {
@@ -503,12 +506,21 @@ namespace ABM_6.Forms.GPurchaseR
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
                
-                AddColumns();
-                Clear_Controls();
-                // An empty sales account list is only reported. The form still opens.
-                if (this.cmbSales.Items.Count == 0)
+                if (!this.blnFirstActivationDone)
                 {
-                    MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    this.blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                    // An empty sales account list is only reported. The form still opens.
+                    if (this.cmbSales.Items.Count == 0)
+                    {
+                        MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    }
+                    this.cmbComm.Items.Clear();
+                    this.cmbComm.Items.Add("Rate");
+                    this.cmbComm.Items.Add("Qty");
+                    // The commission basis defaults to the first entry, "Rate".
+                    this.cmbComm.Text = this.cmbComm.Items[0].ToString();
                 }
 
                 this.alstcustomerNew.Focus();
@@ -522,11 +534,6 @@ namespace ABM_6.Forms.GPurchaseR
                 this.txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
                 this.txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
                 this.txtTotal.TextAlign =  HorizontalAlignment.Right;
-                this.cmbComm.Items.Clear();
-                this.cmbComm.Items.Add("Rate");
-                this.cmbComm.Items.Add("Qty");
-                // The commission basis defaults to the first entry, "Rate".
-                this.cmbComm.Text = this.cmbComm.Items[0].ToString();
 
                 this.cmbStock.Visible = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
