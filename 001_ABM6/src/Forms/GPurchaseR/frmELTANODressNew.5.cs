@@ -605,9 +605,9 @@ namespace ABM_6.Forms.GPurchaseR
 
         /// <summary>
         /// Attaches a key filter to the editor: free text in column 3 and invoice digits in column
-        /// 34. The handler is added on every edit, so one editor control may end up with several
-        /// copies. A null column 10 throws here unless the current cell is column 34 or the last
-        /// row, because those tests run first.
+        /// 34. Filters from an earlier edit are removed first, since the editor control is reused.
+        /// A null column 10 throws here unless the current cell is column 34 or the last row,
+        /// because those tests run first.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -780,14 +780,14 @@ namespace ABM_6.Forms.GPurchaseR
 
         /// <summary>
         /// Allows digits and backspace, plus one marker that selects the discount mode. After a "."
-        /// only "=" or "%" may follow; after "=" or "%" only a decimal point. A second marker of
-        /// the same kind is refused, but pasting can still put any text here.
+        /// "=" or "%" may follow only while no marker is there; after "=" or "%" only a decimal
+        /// point. A second marker is refused, but pasting can still put any text here.
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (txtDiscper.Text.Contains("."))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != 8 && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != 8 && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains("=") || txtDiscper.Text.Contains("%")))
                 {
                     e.Handled = true;
                 }
@@ -916,9 +916,8 @@ namespace ABM_6.Forms.GPurchaseR
                         if (repl.Trim().Length > 0)
                         {
                             perper = double.Parse(repl.ToString());
-                            // Unlike the plain-number branch, the percent branch is not rounded
-                            // here, so "12.5%" on 10.10 shows 1.2625 as the discount.
                             _discAmt = (_total1 * perper / 100);
+                            _discAmt = Math.Round(_discAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
