@@ -399,15 +399,14 @@ namespace ABM_6.Forms.GPurchaseR
         }
 
         /// <summary>
-        /// An empty box becomes invoice number 0. Non-digit text makes Convert.ToInt32 throw here,
-        /// since there is no catch.
+        /// An empty box, or text that is not a whole number, becomes invoice number 0.
         /// </summary>
         private void txtInvNo_TextChanged(object sender, EventArgs e)
         {
             int intInvno = 0;
             if (txtInvNo.Text.Length > 0)
             {
-                intInvno = Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out intInvno);
             }
             txtInvoiceNo.Text = ObjPurchaseDL.GetInvoiceNumber(intInvno, "PurchaseJobworkGNew", dtpDate.Value);
         }
