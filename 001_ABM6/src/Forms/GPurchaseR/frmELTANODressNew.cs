@@ -485,6 +485,7 @@ namespace ABM_6.Forms.GPurchaseR
                             ObjInvoiceTransaction.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
 
+                        ObjInvoiceTransaction.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (ObjInvoiceTransaction.RateType__IT_RateType == "M")
                         {
                             ObjInvoiceTransaction.StockQty__IT_StockQty = ObjInvoiceTransaction.Mtrs__IT_Mtrs;
@@ -500,7 +501,6 @@ namespace ABM_6.Forms.GPurchaseR
                             ObjInvoiceTransaction.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
 
-                        ObjInvoiceTransaction.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
                         {
                             ObjInvoiceTransaction.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
