@@ -19,13 +19,15 @@ namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRDressNew : Form
     {
+        private bool blnFirstActivationDone = false;
 
         #region Form Events 
 
         /// <summary>
         /// Activated is raised every time the form becomes active again, including after a modal
-        /// lookup list closes, not only on first show. Everything in this handler runs again on
-        /// each activation.
+        /// lookup list closes, not only on first show. Column setup, clearing, the sales-account
+        /// warning and the commission list run on the first activation only; the rest runs again
+        /// on each activation.
         /// </summary>
         private void frmGPRDressNew_Activated(object sender, EventArgs e)
         {
@@ -35,13 +37,22 @@ namespace ABM_6.Forms.GPurchaseR
                 Weldano.AmiTheme2016.ApplyTheme((Form)this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                // An empty sales-account list only produces a warning and setup continues.
-                // Get_InvNo needs a selected sales account to build a number.
-                if (cmbSales.Items.Count == 0)
+                if (!blnFirstActivationDone)
                 {
-                    MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                    // An empty sales-account list only produces a warning and setup continues.
+                    // Get_InvNo needs a selected sales account to build a number.
+                    if (cmbSales.Items.Count == 0)
+                    {
+                        MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    }
+                    // "Rate" is the default commission basis.
+                    cmbComm.Items.Clear();
+                    cmbComm.Items.Add("Rate");
+                    cmbComm.Items.Add("Qty");
+                    cmbComm.Text = cmbComm.Items[0].ToString();
                 }
               
                  
@@ -58,12 +69,6 @@ namespace ABM_6.Forms.GPurchaseR
                 txtP.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
                 txtTotal.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
                 txtTotal.TextAlign = HorizontalAlignment.Right;
-                // The list is rebuilt from scratch so repeated activations never duplicate the two
-                // entries. "Rate" is the default.
-                cmbComm.Items.Clear();
-                cmbComm.Items.Add("Rate");
-                cmbComm.Items.Add("Qty");
-                cmbComm.Text = cmbComm.Items[0].ToString();
 
                 // Godown controls appear only when the global flag is exactly "T". Any other
                 // value, including empty, hides them.
