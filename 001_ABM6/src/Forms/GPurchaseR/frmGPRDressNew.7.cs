@@ -413,10 +413,10 @@ namespace ABM_6.Forms.GPurchaseR
         private void txtInvNo_TextChanged(object sender, EventArgs e)
         {
             int lngNo = 0;
-            // Empty text maps to number 0 before the formatted invoice number is built for the
-            // current date.
+            // Empty text, or text that is not a whole number, maps to number 0 before the
+            // formatted invoice number is built for the current date.
             if (txtInvNo.Text.Length > 0)
-                lngNo = Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out lngNo);
             txtInvoiceNo.Text = ObjPurchaseDL.GetInvoiceNumber(lngNo, "PurchaseGInvoiceNew", dtpDate.Value);
            
         
