@@ -287,9 +287,12 @@ namespace ABM_6.Forms.GPurchaseR
         #endregion
 
         #region Form Events
+        private bool blnActivatedInit = false;
+
         /// <summary>
-        /// This runs on every activation, not just the first, so columns are re-added and the
-        /// controls cleared each time the form regains focus.
+        /// Activated fires each time the form regains focus. Everything after the theme, rights
+        /// and cancel button, including AddColumns and Clear_Controls, runs on the first
+        /// activation only.
         /// </summary>
         private void frmGPRKTTNew_Activated(object sender, EventArgs e)
         {
@@ -299,6 +302,8 @@ namespace ABM_6.Forms.GPurchaseR
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
 
                 AddColumns();
 
@@ -403,6 +408,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // If SelItem is null, reading Text throws and the catch reports it, leaving
                 // txtTransport unchanged.
                 var Item = oFrm.SelItem;
+                oFrm.Dispose();
                 txtTransport.Text = Item.Text;
             }
             catch (Exception Ex)
