@@ -67,6 +67,7 @@ namespace ABM_6.Forms.GPurchaseR
                     frmListObj.EnterKeyPressed = false;
                 frmListObj.ShowDialog();
                 itemKeyValue = frmListObj.SelItem;
+                frmListObj.Dispose();
                 #endregion
                 // Focus moves on to the next field once a value is taken.
                 txtTransport.Text = itemKeyValue.Text;
@@ -185,7 +186,7 @@ namespace ABM_6.Forms.GPurchaseR
                     AmisysItem itemKeyValue;
                     MDI.frmList frmListObj = new MDI.frmList();
                     frmListObj.strKeyCode = "Remarks";
-                    frmListObj.intKeyNo = 15;
+                    frmListObj.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmListObj.InputText = e.KeyCode.ToString();
@@ -713,7 +714,8 @@ namespace ABM_6.Forms.GPurchaseR
 
         /// <summary>
         /// Loads the purchase-group accounts for the chosen tax and invoice type and selects the
-        /// first one. This raises the account change event, which renumbers the return.
+        /// first one. This raises the account change event, which renumbers the return. With no
+        /// matching account the list is cleared.
         /// </summary>
         public void fill_comboSales1()
         {
@@ -729,13 +731,18 @@ namespace ABM_6.Forms.GPurchaseR
                     cmbSales.DisplayMember = "AM_AccName";
                     cmbSales.ValueMember = "AM_AccId";
                     cmbSales.DataSource = rs;
+                    cmbSales.SelectedIndex = intSelectSales;
                 }
-                // Runs even when no rows came back. On an empty combo, index 0 throws, and the
-                // exception is swallowed here.
-                cmbSales.SelectedIndex = intSelectSales;
+                else
+                {
+                    // No matching accounts, so the earlier list is cleared.
+                    cmbSales.DataSource = null;
+                }
             }
-            catch 
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
