@@ -313,14 +313,14 @@ namespace ABM_6.Forms.GPurchaseR
         /// <summary>
         /// The discount text allows digits and backspace (codes 48-57 and 8), plus at most one
         /// decimal point and one marker, "=" or "%". The branches are checked in order. Once a "."
-        /// is present, another "." is refused but "=" and "%" are still accepted. If "=" or "%"
-        /// comes first, only "." remains allowed besides digits.
+        /// is present, another "." is refused and "=" or "%" is accepted only while no marker is.
+        /// If "=" or "%" comes first, only "." remains allowed besides digits.
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && e.KeyChar != '=' && e.KeyChar != '%')
+                if (((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && e.KeyChar != '=' && e.KeyChar != '%') || ((e.KeyChar == '=' || e.KeyChar == '%') && (txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%'))))
                 {
                     e.Handled = true;
                 }
