@@ -389,8 +389,8 @@ namespace ABM_6.Forms.GPurchaseR
                     // Writes to the grid below raise CellValueChanged. Clearing this flag stops
                     // that handler from running the whole-grid recalculation on every cell while
                     // this row is being rebuilt. It is set back to true only after the last cell
-                    // is written. If any step throws, the empty catch leaves it false and edits
-                    // stop triggering recalculation.
+                    // is written. If any step throws, the catch logs the error and sets it back
+                    // to true so edits keep triggering recalculation.
                     blnGridChanged = false;
 
 
@@ -406,12 +406,13 @@ namespace ABM_6.Forms.GPurchaseR
 
 
                     // An empty quantity cell leaves the quantity at zero. A zero quantity is shown
-                    // as "1" in the cell.
+                    // as "1" in the cell and priced as 1.
                     if (dataGridView1[28, rowindex].Value != null && dataGridView1[28, rowindex].Value.ToString() != "")
                     {
                         strQty = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
                         if (strQty == 0)
                         {
+                            strQty = 1;
                             dataGridView1[28, rowindex].Value = "1";
                         }
 
@@ -525,8 +526,11 @@ namespace ABM_6.Forms.GPurchaseR
 
 
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
 
