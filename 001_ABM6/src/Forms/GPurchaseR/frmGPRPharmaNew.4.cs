@@ -13,9 +13,12 @@ namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRPharmaNew : Form
     {
+        private bool bColumnsAdded = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first one, so columns, clear-down, theme and
-        /// focus are all reapplied each time the form regains focus.
+        /// Runs on every activation; columns, clear-down and the missing-account warning run on
+        /// the first one only, while theme and focus are reapplied each time the form regains
+        /// focus.
         /// </summary>
         private void frmGPRPharmaNew_Activated(object sender, EventArgs e)
         {
@@ -26,22 +29,14 @@ namespace ABM_6.Forms.GPurchaseR
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                // A message appears only when there are no sales accounts; one or more accounts
-                // needs no action.
-                if (cmbSales.Items.Count == 1)
+                if (!bColumnsAdded)
                 {
-
-                }
-
-                else
-                {
-                    if (cmbSales.Items.Count > 1)
-                    {
-
-                    }
-                    else
+                    bColumnsAdded = true;
+                    AddColumns();
+                    Clear_Controls();
+                    // A message appears only when there are no sales accounts; one or more
+                    // accounts needs no action.
+                    if (cmbSales.Items.Count == 0)
                     {
                         MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
                     }
@@ -649,6 +644,7 @@ namespace ABM_6.Forms.GPurchaseR
                 else f.EnterKeyPressed = false;
                 f.ShowDialog();
                 SelItem = f.SelItem;
+                f.Dispose();
                 txtDeliveryAt.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -702,8 +698,8 @@ namespace ABM_6.Forms.GPurchaseR
 
         /// <summary>
         /// Attaches a key filter to the editing control. Column 3 accepts any key and column 34
-        /// goes through the invoice digit check. Column 10 is read on the current row, so a null
-        /// there throws unless the column is 34 or the row is the last one.
+        /// goes through the invoice digit check. Column 10 is read on the current row, and a null
+        /// there counts as not "I".
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -716,7 +712,7 @@ namespace ABM_6.Forms.GPurchaseR
                 e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                 e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (MyColumnIndex == 34 ||
-                   MyRowIndex == Q - 1 || dataGridView1[10, MyRowIndex].Value.ToString() != "I")
+                   MyRowIndex == Q - 1 || Convert.ToString(dataGridView1[10, MyRowIndex].Value) != "I")
                 {
                     if (MyColumnIndex == 3)
                     {
