@@ -153,13 +153,16 @@ namespace ABM_6.Forms.GPurchaseR
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
-                // Commission and payment days are set only when their boxes have text. When a box
-                // is left empty, the value from any earlier call on this reused object stays in
-                // place.
+                // Commission and payment days are read from their boxes. When a box is left
+                // empty, the value is set to zero on this reused object.
                 if (txtAgentComPer.Text != null && txtAgentComPer.Text.ToString() != "")
                     ObjInvoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(txtAgentComPer.Text.ToString());
+                else
+                    ObjInvoice.AgentCommPer__IM_AgentCommPer = 0;
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
                     ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                else
+                    ObjInvoice.PymtDays__IM_PymtDays = 0;
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
                 MasterLogString = MasterLogString + txtDeliveryAt.Text.ToString() + " ,";
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
@@ -466,11 +469,11 @@ namespace ABM_6.Forms.GPurchaseR
                             }
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
-                                // The row is cleared when column 8 exactly equals netCr. For
-                                // example, 1000 in column 8, 600 in column 9 and 400 in column 19
-                                // give "T". Because the comparison is exact, 999.99 against 1000
-                                // gives "F".
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == netCr)
+                                // The row is cleared when column 8 equals netCr, both rounded to
+                                // two places. For example, 1000 in column 8, 600 in column 9 and
+                                // 400 in column 19 give "T", and so do 1000.30 against 500.10 plus
+                                // 500.20; 999.99 against 1000 gives "F".
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(netCr, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = Convert.ToString("T");
                                 }
