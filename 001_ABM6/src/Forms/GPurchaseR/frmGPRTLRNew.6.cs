@@ -370,6 +370,7 @@ namespace ABM_6.Forms.GPurchaseR
                 objwork.ShowDialog();
 
                 AmisysItem oItem = objwork.SelItem;
+                objwork.Dispose();
                 // The chosen city is copied back and Tab moves on, so the user never types into
                 // this box directly.
                 txtDeliveryAt.Text = oItem.Text;
