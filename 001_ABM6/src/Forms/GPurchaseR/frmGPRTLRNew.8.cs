@@ -268,7 +268,8 @@ namespace ABM_6.Forms.GPurchaseR
             }
             catch (Exception Ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
