@@ -447,9 +447,9 @@ namespace ABM_6.Forms.GPurchaseR
                 totalgstper = cgstper + sgstper + igstper + CessPer;
 
                 taxableAmt = RateNetAmt;                     // Taxable Amount      
-                // Pcs is zero when its field is empty, "." or "-". Double division then gives NaN
-                // or Infinity without an exception, and that text is written to txtRate.
-                Rate = taxableAmt / Pcs;
+                // Pcs is zero when its field is empty, "." or "-". The rate is then left at zero,
+                // since double division by zero would give NaN or Infinity.
+                Rate = Pcs != 0 ? taxableAmt / Pcs : 0;
                 cgstAmt = (taxableAmt * cgstper) / 100;          // CGST Amount
                 sgstAmt = (taxableAmt * sgstper) / 100;          // SGST Amount
                 igstAmt = (taxableAmt * igstper) / 100;          // IGST Amount
@@ -607,9 +607,9 @@ namespace ABM_6.Forms.GPurchaseR
                 sgstAmt = (netAmt * sgstper) / (100 + totalgstper);          // SGST Amount
                 igstAmt = (netAmt * igstper) / (100 + totalgstper);          // IGST Amount
                 CessAmt = (netAmt * CessPer) / (100 + totalgstper);          // Cess Amount
-                // Pcs is zero when its field is empty, "." or "-". Double division does not throw,
-                // so the rate becomes NaN or Infinity, and that text is written to txtRate.
-                Rate = taxableAmt / Pcs;
+                // Pcs is zero when its field is empty, "." or "-". The rate is then left at zero,
+                // since double division by zero would give NaN or Infinity.
+                Rate = Pcs != 0 ? taxableAmt / Pcs : 0;
                 //    End
 
                 txtRate.Text = Rate.ToString();                    // Rate
@@ -1115,9 +1115,9 @@ namespace ABM_6.Forms.GPurchaseR
                     totalgstper = cgstper + sgstper + igstper + CessPer;
 
                     taxableAmt = RateNetAmt;                   // Taxable Amount      
-                    // An empty or null pieces cell leaves Pcs at zero. The division then gives NaN
-                    // or Infinity, which is written to column 34 without an exception.
-                    Rate = taxableAmt / Pcs;
+                    // An empty or null pieces cell leaves Pcs at zero. The rate is then left at
+                    // zero, since double division by zero would give NaN or Infinity.
+                    Rate = Pcs != 0 ? taxableAmt / Pcs : 0;
 
                     cgstAmt = (taxableAmt * cgstper) / 100;          // CGST Amount
 
@@ -1233,9 +1233,9 @@ namespace ABM_6.Forms.GPurchaseR
                     sgstAmt = (netAmt * sgstper) / (100 + totalgstper);          // SGST Amount
                     igstAmt = (netAmt * igstper) / (100 + totalgstper);          // IGST Amount
                     CessAmt = (netAmt * CessPer) / (100 + totalgstper);          // Cess Amount
-                    // An empty or null pieces cell leaves Pcs at zero. The division then gives NaN
-                    // or Infinity, which is written to column 34 without an exception.
-                    Rate = taxableAmt / Pcs;
+                    // An empty or null pieces cell leaves Pcs at zero. The rate is then left at
+                    // zero, since double division by zero would give NaN or Infinity.
+                    Rate = Pcs != 0 ? taxableAmt / Pcs : 0;
                     //    End
 
                     dataGridView1[34, rowindex].Value = Rate.ToString();                // Rate
