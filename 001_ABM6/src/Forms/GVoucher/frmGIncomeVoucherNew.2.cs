@@ -385,7 +385,7 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
             {
                 // The flag is cleared while this method writes rate, tax and net cells, so those
                 // writes do not set off the grid-wide recalculation in CellValueChanged. It is set
-                // again only once every write has succeeded.
+                // again once the writes are done, or by the catch below when one of them fails.
                 blnGridChanged = false;
 
                 double pcs = 0;
@@ -394,6 +394,7 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
                     pcs = System.Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
                     if (pcs == 0)
                     {
+                        pcs = 1;
                         dataGridView1[28, rowindex].Value = "1";
                     }
                 }
@@ -454,8 +455,11 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
                 blnGridChanged = true;
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            blnGridChanged = true;
         }
     }
     #endregion
@@ -627,9 +631,11 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
     #endregion
 
 
+    private bool blnActivatedOnce = false;
+
     /// <summary>
-    /// Activated fires each time the form becomes active, so the columns are rebuilt and the
-    /// controls cleared on every activation.
+    /// Activated fires each time the form becomes active, for instance when a list or a message
+    /// box closes, so the columns are built and the controls cleared only the first time.
     /// </summary>
     private void frmGIncomeVoucherNew_Activated(object sender, EventArgs e)
     {
@@ -641,8 +647,12 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
             Program.oGlobal.UserStatus(this, Program.LstUserRights);
             this.CancelButton = btnCancel;
 
-            AddColumns();
-            Clear_Controls();
+            if (!blnActivatedOnce)
+            {
+                blnActivatedOnce = true;
+                AddColumns();
+                Clear_Controls();
+            }
 
             // An empty sales account list only warns, and the form stays open.
             if (cmbSales.Items.Count == 0)
