@@ -50,6 +50,7 @@ namespace ABM_6.Forms.Invoice
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 oSelItem = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = oSelItem.Text;
                 // TAB moves focus on after the pick. An empty choice puts the earlier text back.
                 SendKeys.Send("{TAB}");
@@ -234,6 +235,7 @@ namespace ABM_6.Forms.Invoice
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 oSelItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = oSelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -282,6 +284,7 @@ namespace ABM_6.Forms.Invoice
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 oSelItem = frm.SelItem;
+                frm.Dispose();
                 txtfrom.Text = oSelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtfrom.Text.Length == 0)
@@ -364,11 +367,13 @@ namespace ABM_6.Forms.Invoice
                 // The key filters match the editable cells from dataGridView1_CellEnter. Column 3
                 // accepts any key, and column 34 goes through the invoice digit check. A null in
                 // column 10 throws and ends in the catch block.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (cc == 34 || cl == c - 1 || dataGridView1[10, cl].Value.ToString() != "I")
                 {
                     if (cc == 3)
                     {
-                        // Each time an editor is shown, another handler is attached to it.
+                        // The editor is reused, so the filters attached before are detached above.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (cc == 34)
@@ -497,9 +502,8 @@ namespace ABM_6.Forms.Invoice
                     txtfrom.Text = oItemData.Rows[0]["AD_City"].ToString();
                     txtCommPer.Text = oItemData.Rows[0]["AD_Comm"].ToString();
                     txtSuppGStateCode.Text = oItemData.Rows[0]["AD_GStateCode"].ToString();
-                    // AD_TCSPer must parse as a number. An empty value throws, and this handler
-                    // has no catch block.
-                    TcsPer =Convert.ToDouble( oItemData.Rows[0]["AD_TCSPer"].ToString());
+                    // An empty AD_TCSPer counts as 0, which takes the global TCS percent below.
+                    TcsPer = oItemData.Rows[0]["AD_TCSPer"].ToString().Trim() == "" ? 0 : Convert.ToDouble(oItemData.Rows[0]["AD_TCSPer"].ToString());
                     if (TcsPer==0)
                     {
                         TcsPer = Program.oGlobal.TcsPer;
