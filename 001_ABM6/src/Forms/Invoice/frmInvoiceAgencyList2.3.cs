@@ -730,9 +730,8 @@ namespace ABM_6.Forms.Invoice
 
 
 
-           // Only an exact "OK" saves a copy. A gateway reply with text after "OK" shows the
-           // message box but writes no outbox file.
-           if (Flag == "OK")
+           // An exact "OK", or a gateway reply that starts with "OK", saves a copy.
+           if (Flag == "OK" || tst == "OK")
            {
 
 
