@@ -17,7 +17,7 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Recomputes one item row from its tax-inclusive rate (column 13), its quantity (column
         /// 28) and its CGST, SGST and IGST percentages (columns 46, 48 and 50). It writes the base
-        /// rate to column 34, the tax amounts to columns 47, 49 and 50, the tax total to column 52
+        /// rate to column 34, the tax amounts to columns 47, 49 and 51, the tax total to column 52
         /// and the gross amount to column 55. Any exception is swallowed silently.
         /// </summary>
         public void Calculate(int rowindex)
@@ -134,10 +134,9 @@ namespace ABM_6.Forms.GInvoice
                         }
                         IgstAmt = amt * igstper / 100;
                         IgstAmt = Math.Round(IgstAmt, 2, MidpointRounding.AwayFromZero);
-                        // The IGST amount is written into column 50, the same column the IGST
-                        // percentage was read from. A later run of this method will therefore read
-                        // the amount back as the percentage.
-                        dataGridView1[50, rowindex].Value = IgstAmt.ToString();
+                        // The IGST amount goes to column 51, so the IGST percentage read from
+                        // column 50 is kept for the next run of this method.
+                        dataGridView1[51, rowindex].Value = IgstAmt.ToString();
 
                         // The total is the sum of the tax amounts after each was rounded, so it
                         // can differ by a paisa from rounding the combined rate once. Example:

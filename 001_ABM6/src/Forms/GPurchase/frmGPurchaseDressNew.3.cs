@@ -247,7 +247,7 @@ namespace ABM_6.Forms.GPurchase
                         }
                         Igst = Amt * GrossAmt / 100;
                         Igst = Math.Round(Igst, 2, MidpointRounding.AwayFromZero);
-                        dataGridView1[50, rowindex].Value = Igst.ToString();
+                        dataGridView1[51, rowindex].Value = Igst.ToString();
                         //calculation of gst value
                         double GSTAmt1 = Math.Round(Cgst + Sgst + Igst, 2, MidpointRounding.AwayFromZero);
                         // Line total is the base amount plus the tax. For example, 300.00 + 15.00
