@@ -552,9 +552,11 @@ namespace ABM_6.Forms.GPurchase
             }
         }
         #endregion
+        private bool blnFirstActivation = true;
+
         /// <summary>
-        /// Lays out the item grid and clears the entry on each activation, as the other GST
-        /// purchase entries do; Edit and View fill the bill in after Show.
+        /// Lays out the item grid and clears the entry on the first activation only, so a return
+        /// to the screen keeps the entry; Edit and View fill the bill in after Show.
         /// </summary>
         private void frmGPurchasediscountBELLEVIONew_Activated(object sender, EventArgs e)
         {
@@ -564,9 +566,13 @@ namespace ABM_6.Forms.GPurchase
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                alstcustomerNew.Focus();
+                if (blnFirstActivation)
+                {
+                    blnFirstActivation = false;
+                    AddColumns();
+                    Clear_Controls();
+                    alstcustomerNew.Focus();
+                }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
