@@ -281,11 +281,13 @@ namespace ABM_6.Forms.GInvoice
                         {
                             txtpymtdays.Text = dt.Rows[0]["AD_CreditDays"].ToString();
                         }
+                        // Discount, ClosingBal and CreaditLimit fall back to 0 when the column is
+                        // empty.
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit are only set when the column
-                            // has a value. Otherwise they keep whatever the previously selected
-                            // customer left in them.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
 

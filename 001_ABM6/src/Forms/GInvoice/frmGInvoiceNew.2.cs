@@ -148,11 +148,13 @@ namespace ABM_6.Forms.GInvoice
                         // "True" or "False", which ends the method in the catch block before the
                         // remaining defaults load.
                         this.chkIsIGST.Checked = Convert.ToBoolean(dt.Rows[0]["AD_IsExportIGST"].ToString());
+                        // Discount, ClosingBal and CreaditLimit fall back to 0 when the column is
+                        // empty.
+                        this.Discount = 0;
+                        this.ClosingBal = 0;
+                        this.CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
 						{
-							// Discount, ClosingBal and CreaditLimit are only overwritten when the
-							// column has a value, so an empty column keeps the previous customer's
-							// figure unless Clear_Controls has reset it to 0.
 							this.Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
 						}
                         if (dt.Rows[0]["AB_Closing"] != null && dt.Rows[0]["AB_Closing"].ToString() != "")

@@ -191,11 +191,11 @@ namespace ABM_6.Forms.GInvoice
                         double CreLimit = 0;
                         double outstanding = 0;
 
+                        // Discount is a form field, not a local variable. When this column is
+                        // blank, it falls back to 0 before it is copied into txtDiscper below.
+                        Discount = 0;
                         if(dt.Rows[0]["AD_Discount"]!=null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount is a form field, not a local variable. When this column is
-                            // blank, the previous customer's discount stays and is copied into
-                            // txtDiscper below.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
 

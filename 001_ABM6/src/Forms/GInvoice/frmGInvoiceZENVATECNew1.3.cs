@@ -366,8 +366,9 @@ namespace ABM_6.Forms.GInvoice
                     {
                         txtAgentComPer.Text = dt.Rows[0]["AD_Comm"].ToString();
                     }
-                    // Discount is a field, so a blank AD_Discount keeps the previous customer's
-                    // value, and that value is then shown in txtDiscper.
+                    // Discount is a field, so a blank AD_Discount falls back to 0 before it is
+                    // shown in txtDiscper.
+                    Discount = 0;
                     if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                     {
                         Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
