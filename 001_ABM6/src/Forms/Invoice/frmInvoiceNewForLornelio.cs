@@ -650,6 +650,7 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Add(new AmisysItem("---All---", 0));
                 if (List.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < List.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(List[i].Name__IM_ItemName.ToString(), List[i].Id__IM_ItemId));
@@ -661,7 +662,6 @@ namespace ABM_6.Forms.Invoice
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
 

@@ -588,6 +588,7 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGroup.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
@@ -598,7 +599,6 @@ namespace ABM_6.Forms.Invoice
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }                    
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
