@@ -190,10 +190,10 @@ namespace ABM_6.Forms.InvoiceP
                     frmList F1 = new frmList();
 
                     F1.strKeyCode = "Remarks";
-                    // The list is tagged with key number 15 but is filled from keyword group 16.
+                    // The list is tagged with keyword group 16, the group it is filled from.
                     // Unlike the transport list, it keeps no copy of the old text, so an empty
                     // selection clears the remarks.
-                    F1.intKeyNo = 15;
+                    F1.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         F1.InputText = e.KeyCode.ToString();
