@@ -532,6 +532,7 @@ namespace ABM_6.Forms.GPurchaseR
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 mySl = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = (string)mySl.Text;
             }
             catch (Exception ex)
@@ -842,6 +843,7 @@ namespace ABM_6.Forms.GPurchaseR
 
                 frm.ShowDialog();
                 mySl = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = (string)mySl.Text;
 
                 // After a choice, focus moves on to the next control.
