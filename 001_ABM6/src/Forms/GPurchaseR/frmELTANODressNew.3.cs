@@ -529,10 +529,9 @@ namespace ABM_6.Forms.GPurchaseR
                         return;
                     }
 
-                    // Edit success is tested with RetId > 1, unlike new saves, which use > 0.
-                    // Results of 0 and 1 both count as not updated. After the duplicate check, 9
-                    // cannot reach this point.
-                    if (RetId > 1)
+                    // Edit success is tested with RetId > 0, as for new saves. A result of 0 counts
+                    // as not updated. After the duplicate check, 9 cannot reach this point.
+                    if (RetId > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

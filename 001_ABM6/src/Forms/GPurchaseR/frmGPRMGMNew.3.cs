@@ -448,9 +448,9 @@ namespace ABM_6.Forms.GPurchaseR
                         MessageBox.Show(StrBillno);
                         txtInvNo.Focus(); return; 
                     }
-                    // An update counts as successful only when the result is greater than 1. A
-                    // result of exactly 1 falls through to the "not updated" message.
-                    if (Result > 1)
+                    // An update counts as successful for any positive result. A result of 0 falls
+                    // through to the "not updated" message.
+                    if (Result > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

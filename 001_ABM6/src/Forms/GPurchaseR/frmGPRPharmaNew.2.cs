@@ -599,9 +599,9 @@ namespace ABM_6.Forms.GPurchaseR
                         txtInvNo.Focus();
                         return;
                     }
-                    // For an update, success needs a result greater than 1; a result of 1 or 0 is
-                    // reported as not updated. On success the form closes.
-                    if (intResutl > 1)
+                    // For an update, as for a new record, any positive result counts as success;
+                    // 0 is reported as not updated. On success the form closes.
+                    if (intResutl > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -286,7 +286,7 @@ namespace ABM_6.Forms.GPurchaseR
                     // This limits the update to the row whose IM_Id matches the loaded record.
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     CreatedId = ObjPurchaseDL.Save_PurchaseReturn(ObjInvoice, ObjreferenceMLst);
-                    if (CreatedId > 1)
+                    if (CreatedId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
