@@ -427,9 +427,9 @@ namespace ABM_6.Forms.GPurchaseR
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
                                 // The bill is marked cleared only when the received-plus-settled
-                                // total exactly equals the bill amount in column 8. An exact
-                                // equality on doubles treats 999.999 as still open.
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == totalamt)
+                                // total equals the bill amount in column 8, both rounded to two
+                                // places, so 500.10 plus 500.20 clears a bill of 1000.30.
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(totalamt, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }

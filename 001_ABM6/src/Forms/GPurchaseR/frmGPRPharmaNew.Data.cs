@@ -238,7 +238,7 @@ namespace ABM_6.Forms.GPurchaseR
                     {
                         totalamt = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                     }
-                    ObjreferenceM.Clear__R_Clear = DataGridView2[8, i].Value != null && Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == totalamt ? "T" : "F";
+                    ObjreferenceM.Clear__R_Clear = DataGridView2[8, i].Value != null && Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(totalamt, 2) ? "T" : "F";
                     Set_reference_transactionData(ref ObjreferenceM, i);
                     ObjreferenceMLst.Add(ObjreferenceM);
                 }

@@ -1090,9 +1090,9 @@ namespace ABM_6.Forms.GPurchaseR
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
                                 // The bill is marked cleared only when its amount in column 8
-                                // equals x exactly. Because this is a double comparison, rounding
-                                // differences leave it uncleared.
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == x)
+                                // equals x, both rounded to two places, so 500.10 plus 500.20
+                                // clears a bill of 1000.30.
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(x, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
