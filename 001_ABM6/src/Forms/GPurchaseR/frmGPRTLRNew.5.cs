@@ -454,10 +454,12 @@ namespace ABM_6.Forms.GPurchaseR
         }
        
 
+        private bool blnActivated = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, not only on first show. So the columns
-        /// are added, the controls cleared and the company defaults applied again on every
-        /// activation.
+        /// Activated fires each time the form regains focus, not only on first show. The columns
+        /// are added and the controls cleared on the first activation only, so a return being
+        /// entered is kept; the company defaults are applied again on every activation.
         /// </summary>
         private void frmGPRTLRNew_Activated(object sender, EventArgs e)
         {
@@ -468,9 +470,12 @@ namespace ABM_6.Forms.GPurchaseR
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
-               AddColumns();
-
-                Clear_Controls();
+                if (!blnActivated)
+                {
+                    blnActivated = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 alstcustomerNew.Focus();
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
