@@ -653,11 +653,11 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Once a '.' is present, a second '.' is blocked, but a '%' or '=' may still follow,
-            // as in "2.5%".
+            // Once a '.' is present, a second '.' is blocked, but a '%' or '=' may still follow
+            // while neither is there, as in "2.5%".
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < 48 || e.KeyChar > 57) && (e.KeyChar != 8 && e.KeyChar!= 61) && e.KeyChar!=37)
+                if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && ((e.KeyChar != 61 && e.KeyChar != 37) || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
@@ -786,9 +786,10 @@ namespace ABM_6.Forms.GInvoice
                         if (val.Trim().Length > 0)
                         {
                             Disc_Percent = Double.Parse(val.ToString());
-                            // In this "%" branch the discount is not rounded. 10% of 33.33 stays
-                            // 3.333 here, while the bare-number branch gives 3.33.
+                            // Rounded to two places as in the bare-number branch, so 10% of
+                            // 33.33 gives 3.33.
                             Disc_Amount = Totalamtbeforetaxandfinaldiscount * Disc_Percent / 100;
+                            Disc_Amount = Math.Round(Disc_Amount, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))

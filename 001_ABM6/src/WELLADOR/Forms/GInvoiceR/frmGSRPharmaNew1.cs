@@ -28,10 +28,10 @@ namespace ABM_6.Forms.GInvoiceR
         {
             // The discount box accepts a number followed by either "%" (percent) or "=" (fixed
             // amount). Once the text holds a '.', another '.' is refused, but a suffix is still
-            // allowed.
+            // allowed while neither suffix is there.
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)Keys.Back && e.KeyChar != '=' && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)Keys.Back && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
@@ -136,8 +136,8 @@ namespace ABM_6.Forms.GInvoiceR
                 if (txtDiscper.Text.ToString().Trim() != "")
                 {
                     string discountper;
-                    // "%" suffix: percent of the line total. This amount is not rounded, unlike
-                    // the plain-number case. For example, 10% of 33.33 stays 3.333.
+                    // "%" suffix: percent of the line total, rounded to two places as in the
+                    // plain-number case. For example, 10% of 33.33 gives 3.33.
                     if (txtDiscper.Text.Contains("%"))
                     {
                         discountper = txtDiscper.Text.ToString();
@@ -146,6 +146,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             DisPer1 = Double.Parse(discountper.ToString());
                             DisAmt = ((TotalAmt * DisPer1) / 100);
+                            DisAmt = Math.Round(DisAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
