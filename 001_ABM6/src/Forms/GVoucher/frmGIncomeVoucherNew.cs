@@ -121,9 +121,10 @@ namespace ABM_6.Forms.GVoucher
                         {
                             txtpymtdays.Text = dtbl.Rows[0]["AD_CreditDays"].ToString();
                         }                        
-                        // ClosingBal and CreaditLimit are only assigned when the column has a
-                        // value. Otherwise they keep the previous account's figures until
-                        // Clear_Controls sets them back to zero.
+                        // ClosingBal and CreaditLimit are set back to zero first, so an empty
+                        // column counts as zero rather than as the previous account's figure.
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dtbl.Rows[0]["AB_Closing"] != null && dtbl.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = System.Convert.ToDouble(dtbl.Rows[0]["AB_Closing"].ToString());
