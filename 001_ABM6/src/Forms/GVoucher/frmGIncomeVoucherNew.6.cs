@@ -390,8 +390,8 @@ namespace ABM_6.Forms.GVoucher
                     {
                         double fStartrat = 0, fEndrat = 0, rate = 0;
 
-                        // An empty rate is treated as 0. Non-numeric text throws, the empty catch
-                        // swallows it, and all three rates stay at 0.
+                        // An empty rate is treated as 0. Non-numeric text throws into the catch
+                        // below, which reports it, and all three rates stay at 0.
                         if (txtRate.Text != "")
                         {
                             rate = Convert.ToDouble(txtRate.Text.ToString());
@@ -431,8 +431,11 @@ namespace ABM_6.Forms.GVoucher
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
