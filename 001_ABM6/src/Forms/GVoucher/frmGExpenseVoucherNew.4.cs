@@ -837,6 +837,7 @@ namespace ABM_6.Forms.GVoucher
                         {
                             DiscPer = double.Parse(Str.ToString());
                             DiscAmt = (Total1 * DiscPer) / 100;
+                            DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
@@ -851,8 +852,8 @@ namespace ABM_6.Forms.GVoucher
                     }
                     else
                     {
-                        // This bare-number path rounds the discount to two places before it is
-                        // subtracted.
+                        // Like the "%" form, the bare number's discount is rounded to two places
+                        // before it is subtracted.
                         DiscPer = double.Parse(txtDiscper.Text.ToString());
                         DiscAmt = (Total1 * DiscPer) / 100;
                         DiscAmt = Math.Round(DiscAmt, 2, MidpointRounding.AwayFromZero);
