@@ -365,6 +365,7 @@ namespace ABM_6.Forms.GVoucher
                     list.EnterKeyPressed = false;
                 list.ShowDialog();
                 item = list.SelItem;
+                list.Dispose();
                 // After a pick, focus moves on to the next control.
                 txtItemRemarks.Text = item.Text; SendKeys.Send("{TAB}");
             }
