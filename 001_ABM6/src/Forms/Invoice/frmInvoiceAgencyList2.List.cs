@@ -220,7 +220,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoiceFilter.TransportName = txtTransport.Text;
                 ObjInvoiceFilter.LRNo = txtLrNo.Text;
 
-                // -1 is no limit; a From above To is refused with a message and left unset.
+                // -1 is no limit; a From above To is refused with a message and not filled.
                 ObjInvoiceFilter.AmountFrom = -1;
                 ObjInvoiceFilter.AmountTo = -1;
                 if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
@@ -231,8 +231,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                     txtAmountFrom.Focus();
-                    ObjInvoiceFilter.AmountFrom = -1;
-                    ObjInvoiceFilter.AmountTo = -1;
+                    return;
                 }
 
                 // The first item of CmbPaidType lists every bill.

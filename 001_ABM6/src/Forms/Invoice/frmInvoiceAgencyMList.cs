@@ -194,8 +194,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.LRNo = "";
                 }
                 // Both amount bounds use -1 to mean "no bound". A lone "." in either box clears
-                // it. If From is above To, a message is shown and that bound keeps the -1 from the
-                // new filter object, yet the fill still goes on.
+                // it. If From is above To, a message is shown and the fill stops.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -208,6 +207,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

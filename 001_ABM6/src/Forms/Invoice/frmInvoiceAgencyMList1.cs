@@ -222,6 +222,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             this.txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

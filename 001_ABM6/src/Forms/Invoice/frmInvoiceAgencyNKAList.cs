@@ -331,12 +331,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is above To, the message is shown but AmountFrom is not
-                        // assigned. The fresh filter's value stays, and the grid still loads.
+                        // When From is above To, the message is shown and the grid is not
+                        // loaded.
                         if (System.Convert.ToDouble(txtAmountFrom.Text.ToString()) > System.Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -366,7 +367,6 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // The same reversed range leaves AmountTo unassigned as well.
                         if (System.Convert.ToDouble(txtAmountTo.Text.ToString()) < System.Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

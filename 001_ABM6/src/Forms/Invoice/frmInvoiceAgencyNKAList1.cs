@@ -189,10 +189,9 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown but the search still
-                        // runs. AmountFrom then keeps its default because it is not assigned in
-                        // this branch.
-                        if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString())) { MessageBox.Show("Starting Amount Should Be Less then Ending Amount "); txtAmountFrom.Focus(); }
+                        // When From is greater than To, a message is shown and the search does
+                        // not run.
+                        if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString())) { MessageBox.Show("Starting Amount Should Be Less then Ending Amount "); txtAmountFrom.Focus(); return; }
                         else
                         {
                             ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
@@ -212,8 +211,7 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                // The AmountTo block repeats the same checks as the AmountFrom block. When both
-                // boxes hold reversed values, the user sees two messages before the grid reloads.
+                // The AmountTo block repeats the same checks as the AmountFrom block.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -222,9 +220,6 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-
-                        // Here To is less than From. As with AmountFrom, AmountTo is left
-                        // unassigned and the search is not stopped.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString())) { MessageBox.Show("Ending Amount Should Be Less then Starting Amount "); txtAmountTo.Focus(); }
                         else
                         {

@@ -121,13 +121,12 @@ namespace ABM_6.Forms.Invoice
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".") { ObjInvoiceFilter.AmountFrom = -1; }
                     else
                     {
-                        // When from exceeds to, a message is shown but AmountFrom keeps its -1
-                        // from the new filter object, so the search still runs without a lower
-                        // bound.
+                        // When from exceeds to, a message is shown and the search does not run.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -142,8 +141,7 @@ namespace ABM_6.Forms.Invoice
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".") { ObjInvoiceFilter.AmountTo = -1; }
                     else
                     {
-                        // Mirrors the check above for AmountTo; when the range is reversed the
-                        // upper bound also stays -1, so a reversed range returns every amount.
+                        // Mirrors the check above for AmountTo.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");
