@@ -278,6 +278,12 @@ namespace ABM_6.Forms.Invoice
                                     str1 = str1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (msgstr.StartsWith("@"))
+                            {
+                                int TagEnd = pos1 > 0 ? pos1 : msgstr.Length;
+                                str1 = str1 + msgstr.Substring(0, TagEnd);
+                                msgstr = msgstr.Substring(TagEnd);
+                            }
                             // The loop runs until no '@' is left. Any literal text after the last
                             // placeholder is not copied, because copying only happens for text
                             // that comes before an '@'.
@@ -464,6 +470,12 @@ namespace ABM_6.Forms.Invoice
                                     str1 = str1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (delmsg.StartsWith("@"))
+                            {
+                                int TagEnd = pos1 > 0 ? pos1 : delmsg.Length;
+                                str1 = str1 + delmsg.Substring(0, TagEnd);
+                                delmsg = delmsg.Substring(TagEnd);
+                            }
                             loopcontinue = delmsg.Contains("@");
                         }
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
@@ -643,6 +655,12 @@ namespace ABM_6.Forms.Invoice
                                     str1 = str1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (msgstr.StartsWith("@"))
+                            {
+                                int TagEnd = pos1 > 0 ? pos1 : msgstr.Length;
+                                str1 = str1 + msgstr.Substring(0, TagEnd);
+                                msgstr = msgstr.Substring(TagEnd);
+                            }
                             loopcontinue = msgstr.Contains("@");
                         }
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
@@ -815,6 +833,12 @@ namespace ABM_6.Forms.Invoice
                                     delmsg = "";
                                     str1 = str1 + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (delmsg.StartsWith("@"))
+                            {
+                                int TagEnd = pos1 > 0 ? pos1 : delmsg.Length;
+                                str1 = str1 + delmsg.Substring(0, TagEnd);
+                                delmsg = delmsg.Substring(TagEnd);
                             }
                             loopcontinue = delmsg.Contains("@");
                         }

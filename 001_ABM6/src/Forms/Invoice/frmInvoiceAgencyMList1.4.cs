@@ -1062,6 +1062,12 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (MsgText.StartsWith("@")) {
+                                int TagEnd = strSpace > 0 ? strSpace : MsgText.Length;
+                                MsgList = MsgList + MsgText.Substring(0, TagEnd);
+                                MsgText = MsgText.Substring(TagEnd);
+                            }
+
                             // Check For 
                             bTempValue = MsgText.Contains("@");
                         }

@@ -161,9 +161,8 @@ namespace ABM_6.Forms.Invoice
                             if (p1 > 0)
                             {
                                 // Only exact, case-sensitive names are replaced. Any other "@word"
-                                // still starts with "@", and only the literal text before it moved
-                                // to the output. On the next pass IndexOf finds the same "@" at
-                                // position 0, so nothing advances and the loop never ends.
+                                // is copied as it stands after these checks, so the next pass
+                                // moves on.
                                 strmodify1 = SMSDescription.Substring(0, p1);
                                 if (strmodify1 == "@Invno")
                                 {
@@ -228,15 +227,21 @@ namespace ABM_6.Forms.Invoice
                             }
                             else
                             {
-                                // With no space left, the only ending that clears the remainder is
-                                // "@Cmpname.". Any other trailing "@..." token keeps an "@" in
-                                // place and the loop repeats without progress.
+                                // With no space left, the only ending replaced here is
+                                // "@Cmpname.". Any other trailing "@..." token is copied as it
+                                // stands after this check.
                                 if (SMSDescription == "@Cmpname.")
                                 {
                                     SMSDescription = "";
                                     strSendSms = strSendSms + " ~ " + Program.CmpName.ToString();
                                 }
 
+                            }
+                            if (SMSDescription.StartsWith("@"))
+                            {
+                                int TagEnd = p1 > 0 ? p1 : SMSDescription.Length;
+                                strSendSms = strSendSms + SMSDescription.Substring(0, TagEnd);
+                                SMSDescription = SMSDescription.Substring(TagEnd);
                             }
                             // The loop stops only when no "@" is left. Literal text after the last
                             // placeholder that has no "@" is never appended. For example "@Invno
@@ -450,6 +455,12 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SMSDescription.StartsWith("@"))
+                            {
+                                int TagEnd = p1 > 0 ? p1 : SMSDescription.Length;
+                                strSendSms = strSendSms + SMSDescription.Substring(0, TagEnd);
+                                SMSDescription = SMSDescription.Substring(TagEnd);
+                            }
                             valb = SMSDescription.Contains("@");
                         }
 
@@ -642,6 +653,12 @@ namespace ABM_6.Forms.Invoice
                                     strSendSms = strSendSms + " ~ " + Program.CmpName.ToString();
                                 }
 
+                            }
+                            if (SMSDescription.StartsWith("@"))
+                            {
+                                int TagEnd = p1 > 0 ? p1 : SMSDescription.Length;
+                                strSendSms = strSendSms + SMSDescription.Substring(0, TagEnd);
+                                SMSDescription = SMSDescription.Substring(TagEnd);
                             }
                             valb = SMSDescription.Contains("@");
                         }
