@@ -193,7 +193,7 @@ namespace ABM_6.Forms.Invoice
                     // In SubTotal mode the rate box holds the whole line amount, so the unit rate
                     // is derived from it. For example, 1500 over 12 pieces gives 125.00. The
                     // entered amount goes to InvoicedValue unchanged.
-                    dblBaseOrderValue = dblBaseOrderRate / dblBaseOrderQty;
+                    dblBaseOrderValue = dblBaseOrderQty != 0 ? dblBaseOrderRate / dblBaseOrderQty : 0;
                     dblBaseOrderValue = Math.Round(dblBaseOrderValue, 2); // Apply Round
 					dataGridView1[34, i].Value = dblBaseOrderValue; // Rate
                     dataGridView1[35, i].Value = dblRate; // InvoicedValue
