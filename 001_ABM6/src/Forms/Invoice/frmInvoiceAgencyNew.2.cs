@@ -206,12 +206,11 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "") ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                // There is no blank check here either; an empty cell ends the copy in the catch
-                // block.
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                // Charges 14 and 15 store an empty amount as 0, as the rows above do.
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "") ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 // Count - 3 is the grand total after all charge and tax blocks; a blank cell
                 // throws.

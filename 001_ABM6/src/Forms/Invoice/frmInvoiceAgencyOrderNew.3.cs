@@ -309,14 +309,14 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                // Unlike the rows above, there is no empty-text check here. An empty amount in
-                // this row, or in any of the rows down to the bill amount, throws FormatException
-                // and stops the copy.
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                // Charges 14 and 15 store an empty amount as 0. From TotalAmt06 on there is no
+                // empty-text check: an empty amount there throws FormatException and stops the
+                // copy.
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "") ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "") ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 // The last three rows are TotalAmt06, the round-off and the bill amount, in that
                 // order, ending at the grid's final row.
