@@ -55,6 +55,7 @@ namespace ABM_6.Forms.Invoice
                 // back after the Tab, so the field is never left empty by cancelling. A null
                 // SelItem throws and is logged.
                 SelectedTransport = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtTransport.Text = SelectedTransport.Text;
 
                 // SendKeys moves focus on to the next control after the dialog closes. This works
@@ -268,6 +269,7 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.ShowDialog();
 
                 SelectedTransport = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtDeliveryAt.Text = SelectedTransport.Text;
 
                 SendKeys.Send("{TAB}");
@@ -322,6 +324,7 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.ShowDialog();
 
                 SelectedTransport = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtfrom.Text = SelectedTransport.Text;
 
                 SendKeys.Send("{TAB}");
@@ -420,6 +423,8 @@ namespace ABM_6.Forms.Invoice
                 // The test reads column 10 of the current row, and a null value there throws. That
                 // error is caught and logged. Rows whose column 10 is "I" get no filter unless the
                 // cell is in column 34 or on the last row.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (columnIndex == 34 || rowIndex == RowCount - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
                     if (columnIndex == 3)

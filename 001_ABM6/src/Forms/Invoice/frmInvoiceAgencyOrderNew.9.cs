@@ -86,6 +86,8 @@ namespace ABM_6.Forms.Invoice
 				// Column 34 always gets a key filter. Other columns get one only on the last row
 				// or where column 10 is not "I". A null in column 10 throws and ends up in the
 				// catch below.
+				e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+				e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 				if (iColumn == 34 || iRow == (TotalRows - 1) || dataGridView1[10, iRow].Value.ToString() != "I")
 				{
 					if (iColumn == 3) e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
