@@ -322,6 +322,7 @@ namespace ABM_6.Forms.Invoice
                 frmSearch.H_Height = 350;
                 frmSearch.ShowDialog();
                 MyAmisysItem = frmSearch.SelItem;
+                frmSearch.Dispose();
                 this.txtCity.Text = MyAmisysItem.Text;
                 // TAB moves focus on after the city is filled in. The TextChanged handler has
                 // already refreshed the grid.

@@ -105,6 +105,7 @@ namespace ABM_6.Forms.Invoice
                 ofrmList.H_Height = 350;
                 ofrmList.ShowDialog();
                 AmisysItem = ofrmList.SelItem;
+                ofrmList.Dispose();
 
                 txtCity.Text = AmisysItem.Text;
                 SendKeys.Send("{TAB}");

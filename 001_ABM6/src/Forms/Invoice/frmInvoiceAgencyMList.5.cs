@@ -60,6 +60,7 @@ namespace ABM_6.Forms.Invoice
                 pop.ShowDialog();
                 AmisysItem SelItem;
                 SelItem = pop.SelItem;
+                pop.Dispose();
                 // Setting Text fires TextChanged, which refills the grid with the chosen city.
                 txtSuppCity.Text = SelItem.Text;
 

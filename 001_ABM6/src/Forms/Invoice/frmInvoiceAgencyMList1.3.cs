@@ -60,6 +60,7 @@ namespace ABM_6.Forms.Invoice
                 // If the picker closes with no item chosen, SelItem may be null, and reading its
                 // Text throws into the catch below, which shows and logs the error.
                 item = frr.SelItem;
+                frr.Dispose();
                 txtCity.Text = item.Text;
                 // Moving focus on to the next control after the pick also raises
                 // txtCity_TextChanged through the text change above, which reloads the grid.

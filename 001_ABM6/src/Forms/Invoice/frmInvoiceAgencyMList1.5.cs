@@ -811,6 +811,7 @@ namespace ABM_6.Forms.Invoice
                 n.H_Height = 350;
                 n.ShowDialog();
                 amysouterle = n.SelItem;
+                n.Dispose();
                 // If the picker returns no item, amysouterle is null and this throws. The catch
                 // shows and logs the error and leaves the city text unchanged.
                 txtSuppCity.Text = amysouterle.Text;

@@ -867,6 +867,7 @@ namespace ABM_6.Forms.Invoice
                 frmLst.H_Height = 350;                
                 frmLst.ShowDialog();
                 SelItem = frmLst.SelItem;
+                frmLst.Dispose();
                 txtCity.Text = SelItem.Text;
                 // Choosing a city reloads the grid at once. Choosing a transport does not; the
                 // transport filter applies on the next filter action.

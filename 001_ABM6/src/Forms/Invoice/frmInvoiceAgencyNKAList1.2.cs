@@ -863,6 +863,7 @@ namespace ABM_6.Forms.Invoice
 
                 objKeyList.ShowDialog();
                 objAmisysItem = objKeyList.SelItem;
+                objKeyList.Dispose();
                 // A city choice changes the filter, so the grid is refilled right after the text
                 // is set.
                 txtCity.Text = objAmisysItem.Text;

@@ -48,6 +48,7 @@ namespace ABM_6.Forms.Invoice
                 ofrm.H_Height = 350;
                 ofrm.ShowDialog();
                 oItem = ofrm.SelItem;
+                ofrm.Dispose();
                 // SelItem comes from the list dialog. If the dialog closes with nothing chosen and
                 // SelItem is null, the catch reports the error and the city text stays as it was.
                 txtCity.Text = oItem.Text;

@@ -685,6 +685,7 @@ namespace ABM_6.Forms.Invoice
                 frmObj.H_Height = 350;
                 frmObj.ShowDialog();
                 SelItemData = frmObj.SelItem;
+                frmObj.Dispose();
                 // If the picker closes without a choice, SelItem may be null, and the catch below
                 // would then report it.
                 txtSuppCity.Text = SelItemData.Text;
