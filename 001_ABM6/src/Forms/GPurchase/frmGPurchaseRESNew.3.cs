@@ -246,6 +246,7 @@ namespace ABM_6.Forms.GPurchase
                     frmcollection.H_Height = 350;
                     frmcollection.ShowDialog();
                     Item = frmcollection.SelItem;
+                    frmcollection.Dispose();
                     txtRemarks.Text = Item.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -518,6 +519,7 @@ namespace ABM_6.Forms.GPurchase
             
            
             string strItemName = "";
+            string strOldIds = Ids;
             MDI.MyMultiCheckList SearchItem = new MDI.MyMultiCheckList();
             DataTable dt = new DataTable();
             // With no item selected, nothing is read, so the table stays empty and "No Color
@@ -550,9 +552,9 @@ namespace ABM_6.Forms.GPurchase
                 }
                 SearchItem.Myitems = myitems;
                 SearchItem.ShowDialog();
-                // Only a confirmed dialog changes the result. On cancel, Ids has already been
-                // consumed by the split above and an empty name string is returned.
-                if (SearchItem.CancelFlag == "F")
+                // Only OK changes the result. Otherwise the original Ids and the colour names
+                // already in the box are returned.
+                if (SearchItem.DialogResult == DialogResult.OK)
                 {
                     myitems = SearchItem.Myitems;
                     string strId = "";
@@ -570,11 +572,17 @@ namespace ABM_6.Forms.GPurchase
                         Ids = strId.Substring(0, strId.Length - 1);
                     }
                 }
+                else
+                {
+                    Ids = strOldIds;
+                    strItemName = txtColor.Text;
+                }
             }
             else
             {
                 MessageBox.Show("No Color available");
             }
+            SearchItem.Dispose();
             return strItemName;
             }
             catch (Exception ex)
@@ -916,10 +924,10 @@ namespace ABM_6.Forms.GPurchase
                     e.SuppressKeyPress = true;
                     int i = 1;
                     // Hidden columns are skipped, but the scan never goes past the last column.
-                    while (((col + i) != dataGridView1.Columns.Count - 1) && (dataGridView1.Columns[col + i].Visible == false))
+                    while (((col + i) < dataGridView1.Columns.Count - 1) && (dataGridView1.Columns[col + i].Visible == false))
                         i++;
 
-                    if ((col + i) == dataGridView1.Columns.Count - 1)
+                    if ((col + i) >= dataGridView1.Columns.Count - 1)
                     {
                         int temprowindex = rowindex;
                         // Hidden rows below are skipped, so the jump lands on the first visible
