@@ -113,6 +113,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) lstForm.EnterKeyPressed = true; else lstForm.EnterKeyPressed = false;
                 lstForm.ShowDialog();
                 SelItemTr = lstForm.SelItem;
+                lstForm.Dispose();
 
                 txtTransport.Text = SelItemTr.Text;
                 // Focus moves to the next control before the empty check below, so the restore
@@ -328,6 +329,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) lstForm.EnterKeyPressed = true; else lstForm.EnterKeyPressed = false;
                 lstForm.ShowDialog();
                 SelChl = lstForm.SelItem;
+                lstForm.Dispose();
 
                 txtDeliveryAt.Text = SelChl.Text;
                 SendKeys.Send("{TAB}");
@@ -611,6 +613,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) lstForm.EnterKeyPressed = true; else lstForm.EnterKeyPressed = false;
                 lstForm.ShowDialog();
                 SelCat = lstForm.SelItem;
+                lstForm.Dispose();
 
                 txtCategory.Text = SelCat.Text;
                 SendKeys.Send("{TAB}");
@@ -835,9 +838,9 @@ namespace ABM_6.Forms.GPurchase
             {
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    // A null in column 10, as on the new-row placeholder, throws. The catch then
-                    // ends the loop, so rows after it are not recalculated.
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    // A null in column 10, as on the new-row placeholder, reads as empty and the
+                    // row is skipped.
+                    if (Convert.ToString(dataGridView1[10, i].Value) == "I")
                     {
                         double TaxableAmt = 0;
                         double cgstper = 0;
