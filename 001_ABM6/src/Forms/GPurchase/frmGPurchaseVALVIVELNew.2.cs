@@ -93,6 +93,9 @@ namespace ABM_6.Forms.GPurchase
                         {
                             Discount = Convert.ToDouble(reader.Rows[0]["AD_Discount"].ToString());
                         }
+                        // A blank closing balance or credit limit counts as 0, not as the previous
+                        // supplier's value.
+                        ClosingBal = 0; CreaditLimit = 0;
                         if (reader.Rows[0]["AB_Closing"] != null && reader.Rows[0]["AB_Closing"].ToString() != "")
                         {
                             ClosingBal = Convert.ToDouble(reader.Rows[0]["AB_Closing"].ToString());
