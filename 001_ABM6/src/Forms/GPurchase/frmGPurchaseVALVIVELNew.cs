@@ -324,14 +324,16 @@ namespace ABM_6.Forms.GPurchase
                         ObjInvoiceIetm.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
 
                         // With rate type "M" the stock quantity follows the metres. For any other
-                        // type the invoice quantity is replaced by the pieces, which discards the
-                        // value read from column 33 just above.
+                        // type the stock quantity follows the pieces, and the invoice quantity is
+                        // replaced by the pieces, which discards the value read from column 33 just
+                        // above.
                         if (ObjInvoiceIetm.RateType__IT_RateType == "M")
                         {
                             ObjInvoiceIetm.StockQty__IT_StockQty = ObjInvoiceIetm.Mtrs__IT_Mtrs;
                         }
                         else
                         {
+                            ObjInvoiceIetm.StockQty__IT_StockQty = ObjInvoiceIetm.Pcs__IT_Pcs;
                             ObjInvoiceIetm.InvQty__IT_InvQty = ObjInvoiceIetm.Pcs__IT_Pcs;
                         }
 
