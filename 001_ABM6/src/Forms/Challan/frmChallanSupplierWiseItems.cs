@@ -1987,6 +1987,7 @@ namespace ABM_6.Forms.Challan
                     DataView dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception ex)

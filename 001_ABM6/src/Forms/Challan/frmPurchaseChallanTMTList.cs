@@ -1939,6 +1939,7 @@ namespace ABM_6.Forms.Challan
                     DataView dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
 
             }
