@@ -748,6 +748,7 @@ namespace ABM_6.Forms.GInvoice
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
 
                     dataGridView1.DataSource = VDataSource;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception err)

@@ -600,6 +600,7 @@ namespace ABM_6.Forms.GInvoice
                     dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception oErr_)

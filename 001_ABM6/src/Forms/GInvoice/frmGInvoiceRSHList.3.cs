@@ -853,6 +853,7 @@ namespace ABM_6.Forms.GInvoice
                 DataView dview = new DataView(dt);
                 dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                 dataGridView1.DataSource = dview;
+                Set_Color_CalculateTotal();
             }
         }
 

@@ -565,6 +565,7 @@ namespace ABM_6.Forms.Invoice
                     dvOut = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dvOut;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception ex)

@@ -378,6 +378,7 @@ namespace ABM_6.Forms.Invoice
                     dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception ex)

@@ -396,6 +396,7 @@ namespace ABM_6.Forms.Invoice
                     dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception ex)

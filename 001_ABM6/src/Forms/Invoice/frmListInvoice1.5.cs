@@ -1023,6 +1023,7 @@ namespace ABM_6.Forms.Invoice
                     System.Data.DataView pr = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = pr;
+                    Set_Color_CalculateTotal();
                 }
 
             }

@@ -1169,6 +1169,7 @@ namespace ABM_6.Forms.Invoice
                     DataView dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
 
                 }
             }
