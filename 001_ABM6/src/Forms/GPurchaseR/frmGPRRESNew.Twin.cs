@@ -808,14 +808,15 @@ namespace ABM_6.Forms.GPurchaseR
 
                         TempInvoiceTran.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         TempInvoiceTran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
-                        // Stock quantity defaults to pieces, but when metres are entered they
-                        // replace it. For example, 10 pcs with 25.5 mtrs gives a stock quantity of
-                        // 25.5.
+                        // Stock quantity defaults to pieces, but metres above zero replace it.
+                        // For example, 10 pcs with 25.5 mtrs gives a stock quantity of 25.5, and
+                        // 10 pcs with 0 mtrs gives 10.
                         TempInvoiceTran.StockQty__IT_StockQty = TempInvoiceTran.Pcs__IT_Pcs;
                         if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != "")
                         {
                             TempInvoiceTran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
-                            TempInvoiceTran.StockQty__IT_StockQty = TempInvoiceTran.Mtrs__IT_Mtrs;
+                            if (TempInvoiceTran.Mtrs__IT_Mtrs > 0)
+                                TempInvoiceTran.StockQty__IT_StockQty = TempInvoiceTran.Mtrs__IT_Mtrs;
                         }
                         if (dataGridView1[36, i].Value != null && dataGridView1[36, i].Value.ToString() != "")
                         {
