@@ -454,6 +454,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 String temp_text = "";
+                string OldIds = Ids;
                 MyMultiCheckList frm = new MyMultiCheckList();
 
 
@@ -493,9 +494,9 @@ namespace ABM_6.Forms.GInvoice
 
                     frm.ShowDialog();
 
-                    // Ids and the returned text change only on a confirmed selection; a cancel
-                    // returns an empty string and leaves Ids as consumed by the parse above.
-                    if (frm.CancelFlag == "F")
+                    // Ids and the returned text change only on OK; otherwise the earlier ids and
+                    // the colour names already in the box are returned.
+                    if (frm.DialogResult == DialogResult.OK)
                     {
                         Myitems = frm.Myitems;
                         string CodeIds = "";
@@ -512,6 +513,11 @@ namespace ABM_6.Forms.GInvoice
                             temp_text = temp_text.Substring(0, temp_text.Length - 1);
                             Ids = CodeIds.Substring(0, CodeIds.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        temp_text = txtColor.Text;
                     }
                 }
                 else

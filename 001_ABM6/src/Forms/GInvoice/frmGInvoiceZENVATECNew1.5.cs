@@ -343,13 +343,14 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Shows a multi-select of the item's colours with the current ids pre-ticked. It returns
         /// the chosen names comma-joined and writes the chosen ids back through Ids. If the picker
-        /// is cancelled, it returns "" while Ids keeps a trailing comma from the split below.
+        /// is closed without OK, it returns the names in the box and Ids as it came in.
         /// </summary>
         public string FillGV_Color(ref string Ids, long ItemId)
         {
             try
             {
                 string strNames = "";
+                string OldIds = Ids;
                 MDI.MyMultiCheckList ck = new MDI.MyMultiCheckList();
                 DataTable dt = new DataTable();
                 // With no item selected, the table stays empty and the "No Color available"
@@ -381,7 +382,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     ck.Myitems = li;
                     ck.ShowDialog();
-                    if (ck.CancelFlag == "F")
+                    // Only OK changes the colours; otherwise the earlier ids and names are kept.
+                    if (ck.DialogResult == DialogResult.OK)
                     {
                         li = ck.Myitems;
                         string names = "";
@@ -395,6 +397,11 @@ namespace ABM_6.Forms.GInvoice
                             strNames = strNames.Substring(0, strNames.Length - 1);
                             Ids = names.Substring(0, names.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        strNames = txtColor.Text;
                     }
                 }
                 else

@@ -438,9 +438,9 @@ if(chkcustdis=="T")
         }
         /// <summary>
         /// Ids goes in and comes back as a comma-separated list of colour ids. The return value is
-        /// the matching names. The list is changed only when the dialog ends with CancelFlag "F"
-        /// and at least one colour is picked. With no item (ItemId 0), dt stays empty and the "no
-        /// colour" message is shown.
+        /// the matching names. The list is changed only when the dialog ends with OK and at least
+        /// one colour is picked. With no item (ItemId 0), dt stays empty and the "no colour"
+        /// message is shown.
         /// </summary>
         public string FillGV_Color(ref string Ids, long ItemId)
         {
@@ -449,6 +449,7 @@ if(chkcustdis=="T")
             {
 
                 string txtval = "";
+                string OldIds = Ids;
                 MyMultiCheckList GrpForm = new MyMultiCheckList();
                 DataTable dt = new DataTable();
 
@@ -482,7 +483,8 @@ if(chkcustdis=="T")
                     GrpForm.Myitems = myItems;
                     GrpForm.ShowDialog();
 
-                    if (GrpForm.CancelFlag == "F")
+                    // Only OK changes the colours; otherwise the earlier ids and names are kept.
+                    if (GrpForm.DialogResult == DialogResult.OK)
                     {
                         myItems = GrpForm.Myitems;
                         string Id = "";
@@ -496,6 +498,11 @@ if(chkcustdis=="T")
                             txtval = txtval.Substring(0, txtval.Length - 1);
                             Ids = Id.Substring(0, Id.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        txtval = txtColor.Text;
                     }
                 }
                 else

@@ -287,6 +287,7 @@ namespace ABM_6.Forms.GPurchaseR
             try
             {
                 string ModelNo="";
+                string OldIds = Ids;
                 MDI.MyMultiCheckList MyMultiCheckList = new MDI.MyMultiCheckList();
                 DataTable dtbl = new DataTable();
 
@@ -320,9 +321,9 @@ namespace ABM_6.Forms.GPurchaseR
 
                     MyMultiCheckList.Myitems = lstItem;
                     MyMultiCheckList.ShowDialog();
-                    // Because the parsing loop emptied Ids, a cancelled dialog returns "" for both
-                    // the names and the ids. The caller then clears txtColor and txtColorId.
-                    if (MyMultiCheckList.CancelFlag == "F")
+                    // Only OK changes the colours; otherwise the earlier ids and the names already
+                    // in the box are returned.
+                    if (MyMultiCheckList.DialogResult == DialogResult.OK)
                     {
                         string Item_Ids;
                         lstItem = MyMultiCheckList.Myitems;
@@ -340,6 +341,11 @@ namespace ABM_6.Forms.GPurchaseR
                             ModelNo = ModelNo.Substring(0, ModelNo.Length - 1);
                             Ids = Item_Ids.Substring(0, Item_Ids.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        ModelNo = txtColor.Text;
                     }
 
                 }

@@ -149,13 +149,15 @@ namespace ABM_6.Forms.Order
         /// <summary>
         /// Shows a multi-select list of colors for the item. Ids is passed in and out as a
         /// comma-separated id list. The return value is the matching comma-separated color names,
-        /// or "" when the dialog is cancelled, nothing is picked or an error occurs.
+        /// the names already in the box when the dialog is closed without OK, or "" when nothing
+        /// is picked or an error occurs.
         /// </summary>
         public string FillGV_Color(ref string Ids, long ItemId)
         {
             try
             {
                 string City = "";
+                string OldIds = Ids;
                 ABM_6.MDI.MyMultiCheckList objMultiSel = new ABM_6.MDI.MyMultiCheckList();
                 DataTable dt = new DataTable();
                 // With no item chosen, the table stays empty and the user gets the "No Color
@@ -188,9 +190,9 @@ namespace ABM_6.Forms.Order
                     }
                     objMultiSel.Myitems = items;
                     objMultiSel.ShowDialog();
-                    // On cancel, Ids stays empty because the loop above consumed it. The caller
-                    // then writes "" back to the id box, so earlier selections are lost.
-                    if (objMultiSel.CancelFlag == "F")
+                    // Only OK changes the colours; otherwise the earlier ids and the names
+                    // already in the box are returned.
+                    if (objMultiSel.DialogResult == DialogResult.OK)
                     {
                         items = objMultiSel.Myitems;
                         string strId = "";
@@ -206,6 +208,11 @@ namespace ABM_6.Forms.Order
                             City = City.Substring(0, City.Length - 1);
                             Ids = strId.Substring(0, strId.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        City = txtColor.Text;
                     }
                 }
                 else
