@@ -891,12 +891,12 @@ namespace ABM_6.Forms.GInvoice
                     e.SuppressKeyPress = true;
 
                     int f = 1;
-                    while ((columnindex + f) != dataGridView1.Columns.Count - 1 && dataGridView1.Columns[columnindex + f].Visible != true)
+                    while ((columnindex + f) < dataGridView1.Columns.Count - 1 && dataGridView1.Columns[columnindex + f].Visible != true)
                     {
                         f++;
                     }
 
-                    if ((columnindex + f) == dataGridView1.Columns.Count - 1)
+                    if ((columnindex + f) >= dataGridView1.Columns.Count - 1)
                     {
                         int Rowselect = rowIndex;
                         while ((dataGridView1.Rows[rowIndex + 1].Visible != true))

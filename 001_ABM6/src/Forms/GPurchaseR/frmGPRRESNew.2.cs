@@ -691,9 +691,9 @@ namespace ABM_6.Forms.GPurchaseR
                     // Enter moves to the next visible column. Past the last column, it moves to
                     // column 11 of the next visible row. On the last row the key is left to the
                     // grid.
-                    while (col + iColOffset != this.dataGridView1.Columns.Count - 1 && !this.dataGridView1.Columns[col + iColOffset].Visible)
+                    while (col + iColOffset < this.dataGridView1.Columns.Count - 1 && !this.dataGridView1.Columns[col + iColOffset].Visible)
                         iColOffset++;
-                    if (col + iColOffset == this.dataGridView1.Columns.Count - 1)
+                    if (col + iColOffset >= this.dataGridView1.Columns.Count - 1)
                     {
                         int iRowOffset = rowind;
                         // Hidden rows below are skipped so the cursor lands on the next visible
