@@ -451,7 +451,7 @@ namespace ABM_6.Forms.GPurchase
 
                         objIT.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         // For rate type "M", StockQty takes the meters and InvQty keeps the value
-                        // from column 33. For any other type, InvQty is overwritten with the
+                        // from column 33. For any other type, StockQty and InvQty take the
                         // pieces. For example, 10 pcs and 25.5 mtrs give InvQty 25.5 under type
                         // "M" if column 33 holds 25.5, and InvQty 10 otherwise.
                         if (objIT.RateType__IT_RateType == "M")
@@ -460,6 +460,7 @@ namespace ABM_6.Forms.GPurchase
                         }
                         else
                         {
+                            objIT.StockQty__IT_StockQty = objIT.Pcs__IT_Pcs;
                             objIT.InvQty__IT_InvQty = objIT.Pcs__IT_Pcs;
                         }
 

@@ -278,7 +278,7 @@ namespace ABM_6.Forms.GPurchaseR
                            {
                                TrnObject.StockQty__IT_StockQty = TrnObject.Mtrs__IT_Mtrs;
                            }
-                           else { TrnObject.InvQty__IT_InvQty = TrnObject.Pcs__IT_Pcs; }
+                           else { TrnObject.StockQty__IT_StockQty = TrnObject.Pcs__IT_Pcs; TrnObject.InvQty__IT_InvQty = TrnObject.Pcs__IT_Pcs; }
 
                            // Total is converted without an empty check, so this column must always
                            // hold a number on item rows.
