@@ -48,6 +48,8 @@ namespace ABM_6.Forms.InquiryNew
         /// Set when the channel picker opens and reset when the form closes.
         /// </summary>
         public Boolean ShowDialogflag = false;
+        private bool SetDataOk = true;
+        private bool ControlsLoaded = false;
 
         public frmInquiryNew()
         {
@@ -197,6 +199,9 @@ namespace ABM_6.Forms.InquiryNew
                 txtMobNo2.Text = "";
                 txtMobNo3.Text = "";
                 txtMobNo4.Text = "";
+                txtCode.Text = "";
+                txtArea.Text = "";
+                txtFax.Text = "";
 
                 // A SelId of 0 means no customer is chosen, so nothing is looked up.
                 if (alstCustomer.SelId > 0)
@@ -360,14 +365,15 @@ namespace ABM_6.Forms.InquiryNew
         }
         /// <summary>
         /// Copies the form into the inquiry object and into a matching solution record that is
-        /// saved with it. Any int.Parse on an empty or non-numeric box throws, and the catch only
-        /// reports it.
+        /// saved with it. Any int.Parse on an empty or non-numeric box throws; the catch reports
+        /// it and clears SetDataOk, so btnSave_Click saves nothing.
         /// </summary>
         public void SetDataObject()
         {
 
             try
             {
+                SetDataOk = true;
                 ObjCustComp.UserId__cm_userid = Program.UserId;
                 // Overwritten further down by the selected category id; that later value is the
                 // one saved.
@@ -423,6 +429,7 @@ namespace ABM_6.Forms.InquiryNew
             }
             catch (Exception ex)
             {
+                SetDataOk = false;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -462,7 +469,7 @@ namespace ABM_6.Forms.InquiryNew
                         }
                         else
                         {
-                            Msg = "Dear Customer,Complaint with registration no " + ObjLisrCustomer[i].CompNo__cm_compno + " on  " + ObjLisrCustomer[i].CategoryId__cm_categoryid + " has been resolved. please contact 09000000000 for queries. Thanks";
+                            Msg = "Dear Customer,Complaint with registration no " + ObjLisrCustomer[i].CompNo__cm_compno + " on  " + ObjLisrCustomer[i].Date__cm_date.ToString("dd-MM-yyyy") + " has been resolved. please contact 09000000000 for queries. Thanks";
                         }
                         String Messageto;
                         Messageto = Msg;
@@ -588,6 +595,10 @@ namespace ABM_6.Forms.InquiryNew
                     }
                 }
                 SetDataObject();
+                if (!SetDataOk)
+                {
+                    return;
+                }
                 if (SaveFlag == "New")
                 {
                     ObjCustComp.SaveFlag = "New";
@@ -603,6 +614,7 @@ namespace ABM_6.Forms.InquiryNew
                     else
                     {
                         MessageBox.Show("Record Not Saved");
+                        return;
                     }
                 }
                 else if (SaveFlag == "Edit")
@@ -629,7 +641,7 @@ namespace ABM_6.Forms.InquiryNew
                         Program.oGlobal.objLog.WriteLog("Record Could Not Be Saved. Flag: Edit");
                     }
                 }
-                // Reached after a new save, whether or not it worked, and after a failed edit. The
+                // Reached after a successful new save and after a failed edit. The
                 // form is cleared and given the next free number for another entry.
                 Clear_Controls();
                 GetCompNo();
@@ -762,8 +774,8 @@ namespace ABM_6.Forms.InquiryNew
             }
         }
         /// <summary>
-        /// Runs on every activation, including when focus comes back from a dialog. Each time it
-        /// reloads all lookup combos and clears the entry fields.
+        /// Runs on every activation, including when focus comes back from a dialog. The lookup
+        /// combos are loaded and the entry fields cleared only on the first activation.
         /// </summary>
         private void frmInquiryNew_Activated(object sender, EventArgs e)
         {
@@ -774,8 +786,12 @@ namespace ABM_6.Forms.InquiryNew
                 this.CancelButton = this.btnCancel;
                 // The category fill fires the category change handler, so the prefix, number and
                 // type list are set before Clear_Controls runs.
-                FillCmbCompCategory(); FillCmbEngineer(); FillCmbPriority(); FillCmbStatus();
-                Clear_Controls();
+                if (!ControlsLoaded)
+                {
+                    ControlsLoaded = true;
+                    FillCmbCompCategory(); FillCmbEngineer(); FillCmbPriority(); FillCmbStatus();
+                    Clear_Controls();
+                }
                 if (EditFlagClearBill == "T")
                 {
                     txtprifix.Enabled = false;
@@ -797,6 +813,7 @@ namespace ABM_6.Forms.InquiryNew
                 }
                 alstCustomer.Focus();
                 // The tick handler is attached here, on activation.
+                timer.Tick -= new System.EventHandler(timer_Tick);
                 timer.Tick += new System.EventHandler(timer_Tick);
                 timer.Interval = 120000;
                 timer.Enabled = true;
@@ -919,7 +936,12 @@ namespace ABM_6.Forms.InquiryNew
             {
                 String CompNo;
                 CompNo = "";
-                CompNo = int.Parse(txtNo.Text.ToString()).ToString("000");
+                int Counter;
+                if (!int.TryParse(txtNo.Text.ToString(), out Counter))
+                {
+                    return;
+                }
+                CompNo = Counter.ToString("000");
                 int Month = dtpDate.Value.Month;
                 if (Month < 10)
                 {
@@ -1173,6 +1195,7 @@ namespace ABM_6.Forms.InquiryNew
                 F.H_Height = 350;
                 F.ShowDialog();
                 Si = F.SelItem;
+                F.Dispose();
                 // The chosen keyword replaces the box text, and the Tab moves focus on so the same
                 // key does not open the picker again.
                 txtArea.Text = Si.Text;
@@ -1274,6 +1297,7 @@ namespace ABM_6.Forms.InquiryNew
                 F.H_Height = 350;
                 F.ShowDialog();
                 Si = F.SelItem;
+                F.Dispose();
                 txtChannel.Text = Si.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -1288,6 +1312,7 @@ namespace ABM_6.Forms.InquiryNew
         private void frmInquiryNew_FormClosing(object sender, FormClosingEventArgs e)
         {
             ShowDialogflag = false;
+            timer.Stop();
         }
     }
 }
