@@ -405,7 +405,7 @@ namespace ABM_6.Forms.InquiryNew
                     dataGridView1.Rows[Counter].DefaultCellStyle.BackColor = Color.White;
                 }
 
-                if (dataGridView1["cm_clear", Counter].Value != null && dataGridView1["cm_clear", Counter].ToString() != "{}")
+                if (dataGridView1["cm_clear", Counter].Value != null && dataGridView1["cm_clear", Counter].Value.ToString() != "")
                 {
                     if (Convert.ToBoolean(dataGridView1["cm_clear", Counter].Value.ToString()))
                     {
@@ -431,7 +431,7 @@ namespace ABM_6.Forms.InquiryNew
         /// <summary>
         /// Runs on every activation, including when the user comes back from a child form. A
         /// non-zero GvId means Edit, View or Solution has just been used, so only that row is
-        /// re-read. Otherwise the whole screen is rebuilt.
+        /// re-read. Otherwise the whole screen is built, on the first activation only.
         /// </summary>
         private void frmProposalList_Activated(object sender, System.EventArgs e)
         {
@@ -444,18 +444,18 @@ namespace ABM_6.Forms.InquiryNew
                 if (GvId != 0 && intRow >= 0)
                 {
                     Update_FillGV();
-                    // Reset so the next activation does a full rebuild unless another row is
+                    // Reset so the next activation refreshes nothing unless another row is
                     // opened first.
                     GvId = 0;
                     intRow = -1;
                 }
-                else
+                else if (FilterFlag != "T")
                 {
                     // The default period is the financial year, 1 April of Year1 to 31 March of
-                    // Year2. The strings are parsed with the current culture, so they rely on
-                    // day-first date order.
-                    amisysPeriodL1.FromDate = Convert.ToDateTime("01-04-" + Program.Year1.ToString());
-                    amisysPeriodL1.ToDate = Convert.ToDateTime("31-03-" + Program.Year2.ToString());
+                    // Year2. The strings are parsed as day-month-year whatever the current
+                    // culture.
+                    amisysPeriodL1.FromDate = DateTime.ParseExact("01-04-" + Program.Year1.ToString(), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                    amisysPeriodL1.ToDate = DateTime.ParseExact("31-03-" + Program.Year2.ToString(), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amisysPeriodL1.Period = "DATEWISE";
                     amisysPeriodL1.Period = "MONTHWISE";
                     amisysPeriodL1.Month = "-------All-------";
@@ -614,6 +614,7 @@ namespace ABM_6.Forms.InquiryNew
                 else
                 {
                     MessageBox.Show("Record is not Deleted ");
+                    return;
                 }
 
                 // The row is found in the table by cm_id rather than by grid index, because the
@@ -932,13 +933,13 @@ namespace ABM_6.Forms.InquiryNew
                             ret = Weldano.sms.SendSMS_GateWay_New(phone2, Str2, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                         }
 
-                        // A customer with no mobile at all stops the loop, so customers after it
-                        // in the list get no text.
+                        // A customer with no mobile at all is reported and skipped, and the loop
+                        // goes on to the next customer.
                         if (j == 0)
                         {
                             MessageBox.Show("Mobile Number Is Not Valid..",
                                     "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            return;
+                            continue;
                         }
                         MessageBox.Show(ret);
                         String SmsPath = System.AppDomain.CurrentDomain.BaseDirectory;
@@ -1124,7 +1125,9 @@ namespace ABM_6.Forms.InquiryNew
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ frmProposalList ~ pbOpen_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
@@ -1243,7 +1246,9 @@ namespace ABM_6.Forms.InquiryNew
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ frmProposalList ~ pbOpen1_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
@@ -1265,7 +1270,9 @@ namespace ABM_6.Forms.InquiryNew
             }
             catch (Exception ex)
             {
-
+                LogMessage = "Err ~ frmProposalList ~ pbOpen2_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -1360,14 +1367,17 @@ namespace ABM_6.Forms.InquiryNew
         }
 
         /// <summary>
-        /// Saves each row's cm_tempsrno as its sequence, paired with its cm_id. An empty or
-        /// non-numeric cm_tempsrno makes long.Parse throw, and there is no catch here.
+        /// Saves each row's cm_tempsrno as its sequence, paired with its cm_id. Rows with an empty
+        /// cm_tempsrno are skipped; a non-numeric one makes long.Parse throw, and there is no
+        /// catch here.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
             List<Weldano.AmisysItem> lstAccountId = new List<Weldano.AmisysItem>();
             for (int Counter = 0; Counter < dataGridView1.Rows.Count - 1; Counter++)
             {
+                if (Convert.ToString(dataGridView1["cm_tempsrno", Counter].Value) == "")
+                    continue;
                 Weldano.AmisysItem objTransItem = new Weldano.AmisysItem();
                 objTransItem.Value = long.Parse(dataGridView1["cm_id", Counter].Value.ToString());
                 objTransItem.Value2 = long.Parse(dataGridView1["cm_tempsrno", Counter].Value.ToString());
@@ -1585,8 +1595,8 @@ namespace ABM_6.Forms.InquiryNew
             {
                 if (Convert.ToBoolean(dataGridView1[0, i].Value))
                 {
-                    // This compares the cell object, not its value, with "".
-                    if (dataGridView1["cm_clear", i].Value != null && dataGridView1["cm_clear", i].ToString() != "")
+                    // An empty cm_clear value means no order has been generated yet.
+                    if (dataGridView1["cm_clear", i].Value != null && dataGridView1["cm_clear", i].Value.ToString() != "")
                     {
                         if (Convert.ToBoolean(dataGridView1["cm_clear", i].Value.ToString()))
                         {
