@@ -31,6 +31,7 @@ namespace ABM_6.Forms.InquiryNew
         public string EditFlagClearBill = "F";
         public bool ShowDialogflag = false;
         Timer timer = new Timer();
+        private bool ActivatedOnce = false;
 
         public frmProposalNew()
         {
@@ -769,6 +770,9 @@ namespace ABM_6.Forms.InquiryNew
                 txtMobNo2.Text = "";
                 txtMobNo3.Text = "";
                 txtMobNo4.Text = "";
+                txtCode.Text = "";
+                txtArea.Text = "";
+                txtFax.Text = "";
 
                 if (alstCustomer.SelId > 0)
                 {
@@ -947,6 +951,7 @@ namespace ABM_6.Forms.InquiryNew
         {
             try
             {
+                SetDataFailed = false;
                 ObjCustComp.UserId__cm_userid = Program.UserId;
                 ObjCustComp.CategoryId__cm_categoryid = CompId;
                 ObjCustComp.No__cm_no = int.Parse(txtNo.Text.ToString());
@@ -1011,6 +1016,7 @@ namespace ABM_6.Forms.InquiryNew
             }
             catch (Exception ex)
             {
+                SetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -1019,6 +1025,7 @@ namespace ABM_6.Forms.InquiryNew
         }
 
         public string SaveFlag = "New";
+        private bool SetDataFailed = false;
 
         /// <summary>
         /// Sends one SMS per proposal found for the given id to every ticked contact with a number.
@@ -1049,7 +1056,7 @@ namespace ABM_6.Forms.InquiryNew
                         }
                         else
                         {
-                            msg = "Dear Customer,Complaint with registration no " + ComList[i].CompNo__cm_compno + " on  " + ComList[i].CategoryId__cm_categoryid + " has been resolved. please contact 09000000000 for queries. Thanks";
+                            msg = "Dear Customer,Complaint with registration no " + ComList[i].CompNo__cm_compno + " on  " + ComList[i].Date__cm_date.ToString("dd-MM-yyyy") + " has been resolved. please contact 09000000000 for queries. Thanks";
                         }
                         string msgText = msg;
 
@@ -1190,6 +1197,10 @@ namespace ABM_6.Forms.InquiryNew
                 // SetDataObject must run after validation and the number check. It reads txtNo as
                 // it stands, including any counter that was just raised.
                 SetDataObject();
+                if (SetDataFailed)
+                {
+                    return;
+                }
 
 
                 if (SaveFlag == "New")
@@ -1211,6 +1222,7 @@ namespace ABM_6.Forms.InquiryNew
                     else
                     {
                         MessageBox.Show("Record Not Saved");
+                        return;
                     }
                 }
                 else if (SaveFlag == "Edit")
@@ -1239,8 +1251,8 @@ namespace ABM_6.Forms.InquiryNew
                         Program.oGlobal.objLog.WriteLog("Record Could Not Be Saved. Flag: Edit");
                     }
                 }
-                // Runs after every save attempt, including failed ones, so a failed new entry
-                // clears the typed data and draws a fresh number.
+                // Runs after a successful new save and after a failed edit: the form is cleared
+                // and a fresh number drawn.
                 Clear_Controls();
                 // Draws the next free counter for the next proposal, now that the saved one has
                 // taken its number.
@@ -1372,8 +1384,8 @@ namespace ABM_6.Forms.InquiryNew
         }
 
         /// <summary>
-        /// This runs on every activation, not only the first. Each time the combos are refilled and
-        /// the form is cleared, so anything typed before switching away is lost.
+        /// The combos are filled and the form is cleared on the first activation only, so later
+        /// activations keep anything typed or loaded.
         /// </summary>
         private void frmProposalNew_Activated(object sender, EventArgs e)
         {
@@ -1387,12 +1399,16 @@ namespace ABM_6.Forms.InquiryNew
                 // cmbCmpCateGory_SelectedIndexChanged. That sets the prefix, draws a number and
                 // loads the types, so categories must be filled before anything that relies on the
                 // number.
-                FillCmbCompCategory();
-                FillCmbEngineer();
-                FillCmbPriority();
-                FillCmbStatus();
+                if (!ActivatedOnce)
+                {
+                    ActivatedOnce = true;
+                    FillCmbCompCategory();
+                    FillCmbEngineer();
+                    FillCmbPriority();
+                    FillCmbStatus();
 
-                Clear_Controls();
+                    Clear_Controls();
+                }
 
                 // "T" opens the form read-only for the key fields. The second and third contacts
                 // and the extra mobiles stay editable.
@@ -1418,6 +1434,7 @@ namespace ABM_6.Forms.InquiryNew
 
                 alstCustomer.Focus();
 
+                timer.Tick -= new EventHandler(timer_Tick);
                 timer.Tick += new EventHandler(timer_Tick);
                 // 2 * 60000 ms is 120000 ms, a two-minute tick.
                 timer.Interval = 2 * 60000;
@@ -1602,10 +1619,11 @@ namespace ABM_6.Forms.InquiryNew
 
         private void txtNo_TextChanged(object sender, EventArgs e)
         {
-            if (txtNo.Text != "")
+            int Counter;
+            if (txtNo.Text != "" && int.TryParse(txtNo.Text.ToString(), out Counter))
             {
                 string n = "";
-                n = int.Parse(txtNo.Text.ToString()).ToString("000");
+                n = Counter.ToString("000");
                 // The proposal number is the two-digit month followed by the three-digit counter.
                 // Month 3 with counter 7 gives "03007", and month 11 with counter 42 gives
                 // "11042". This must match the format GetCompNo builds, because this handler
@@ -1874,6 +1892,7 @@ namespace ABM_6.Forms.InquiryNew
                 ObjFilter.ShowDialog();
 
                 ObjData = ObjFilter.SelItem;
+                ObjFilter.Dispose();
                 txtArea.Text = ObjData.Text;
                 // TAB moves focus past the box so the next key does not reopen the list.
                 SendKeys.Send("{TAB}");
@@ -1981,6 +2000,7 @@ namespace ABM_6.Forms.InquiryNew
                 ObjFilter.ShowDialog();
 
                 ObjData = ObjFilter.SelItem;
+                ObjFilter.Dispose();
                 txtChannel.Text = ObjData.Text;
                 SendKeys.Send("{TAB}");
 
@@ -1998,6 +2018,7 @@ namespace ABM_6.Forms.InquiryNew
         {
             // Clears the flag that txtChannel_KeyDown sets while its picker is used.
             ShowDialogflag = false;
+            timer.Stop();
         }
 
         private System.Windows.Forms.GroupBox gbMain;
