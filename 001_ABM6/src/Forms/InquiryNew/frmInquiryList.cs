@@ -437,9 +437,9 @@ namespace ABM_6.Forms.InquiryNew
                 {
                     // The default range runs from 1 April of Year1 to 31 March of Year2. For
                     // example, Year1 2023 and Year2 2024 give 01-04-2023 to 31-03-2024. The
-                    // dd-MM-yyyy text is parsed with the current culture.
-                    amisysPeriodL1.FromDate = Convert.ToDateTime("01-04-" + Program.Year1.ToString());
-                    amisysPeriodL1.ToDate = Convert.ToDateTime("31-03-" + Program.Year2.ToString());
+                    // dd-MM-yyyy text is parsed as such whatever the current culture.
+                    amisysPeriodL1.FromDate = DateTime.ParseExact("01-04-" + Program.Year1.ToString(), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                    amisysPeriodL1.ToDate = DateTime.ParseExact("31-03-" + Program.Year2.ToString(), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amisysPeriodL1.Period = "DATEWISE";
                     // The period is set to DATEWISE first and then MONTHWISE, so MONTHWISE is the
                     // value that remains.
@@ -614,6 +614,7 @@ namespace ABM_6.Forms.InquiryNew
                 else
                 {
                     MessageBox.Show("Record is not Deleted ");
+                    return;
                 }
 
                 // The match is on cm_id, written as a quoted literal in the Select expression.
@@ -955,12 +956,12 @@ namespace ABM_6.Forms.InquiryNew
                             Message = Weldano.sms.SendSMS_GateWay_New(strMobileNo3, strMsg2, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                         }
 
-                        // A customer with no number stops the whole run here. Customers later in
-                        // the list are not sent to.
+                        // A customer with no number is reported and skipped, and the run goes on
+                        // to the next customer.
                         if (intFlag == 0)
                         {
                             MessageBox.Show("Mobile Number Is Not Valid..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            return;
+                            continue;
                         }
 
                         MessageBox.Show(Message);
@@ -1170,7 +1171,11 @@ namespace ABM_6.Forms.InquiryNew
                 System.Diagnostics.Process.Start(strPath);
             }
             catch (Exception ex)
-            { }
+            {
+                LogMessage = "Err ~ frmInquiryList ~ pbOpen_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
@@ -1295,7 +1300,11 @@ namespace ABM_6.Forms.InquiryNew
                 System.Diagnostics.Process.Start(strPath);
             }
             catch (Exception ex)
-            { }
+            {
+                LogMessage = "Err ~ frmInquiryList ~ pbOpen1_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         private void pbOpen2_Click(object sender, EventArgs e)
@@ -1319,7 +1328,11 @@ namespace ABM_6.Forms.InquiryNew
                 System.Diagnostics.Process.Start(strPath);
             }
             catch (Exception ex)
-            { }
+            {
+                LogMessage = "Err ~ frmInquiryList ~ pbOpen2_Click : " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
@@ -1414,8 +1427,8 @@ namespace ABM_6.Forms.InquiryNew
         }
 
         /// <summary>
-        /// Every real row is saved with its cm_id and its cm_tempsrno sequence number. Both must
-        /// parse as long, so an empty sequence cell throws here.
+        /// Every real row with a sequence is saved with its cm_id and its cm_tempsrno sequence
+        /// number; a row with an empty sequence cell is skipped.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -1423,6 +1436,8 @@ namespace ABM_6.Forms.InquiryNew
 
             for (int i = 0; i < dataGridView1.Rows.Count-1; i++)
             {
+                if (Convert.ToString(dataGridView1["cm_tempsrno", i].Value) == "")
+                    continue;
                 AmisysItem objComp = new AmisysItem();
                 objComp.Value = long.Parse(dataGridView1["cm_id", i].Value.ToString());
                 objComp.Value2 = long.Parse(dataGridView1["cm_tempsrno", i].Value.ToString());
