@@ -618,10 +618,9 @@ namespace ABM_6.Forms.Invoice
                 // selection is judged on its own.
                 int row = e.Row.Index;
 
-                // Only item rows ("I" in column 10) may be deleted; footer and other rows are
-                // always kept. A null in column 10 throws here, and the exception is logged
-                // without cancelling the delete.
-                if (dataGridView1[10, row].Value.ToString() == "I")
+                // Only item rows ("I" in column 10) may be deleted; footer and other rows, and
+                // rows with an empty column 10, are always kept.
+                if (Convert.ToString(dataGridView1[10, row].Value) == "I")
                 {
                     lstStatus = "T";
                 }

@@ -474,9 +474,8 @@ namespace ABM_6.Forms.InvoiceP
                 string itemType = "";
                 // The type is read from the row being deleted, e.Row.
                 int Currow = e.Row.Index;
-                // A null column 10 on that row throws. The delete is then not cancelled and the
-                // error is shown.
-                if (dataGridView1[10, Currow].Value.ToString() == "I")
+                // A row with an empty column 10 is kept, as a footer row is.
+                if (Convert.ToString(dataGridView1[10, Currow].Value) == "I")
                 {
                     // "T" here is just an internal marker meaning the row may be deleted.
                     itemType = "T";

@@ -487,7 +487,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Only item rows, column 10 "I", can be deleted. Charge and tax footer rows are
                 // always cancelled, which keeps the fixed 33-row footer that SetChargesAndTotal
                 // reads by offset.
-                if (dataGridView1[10, rowIndex].Value.ToString() == "I")
+                if (Convert.ToString(dataGridView1[10, rowIndex].Value) == "I")
                 {
                     str = "T"; //for Delete Item record
                 }
