@@ -482,10 +482,9 @@ namespace ABM_6.Forms.Invoice
 
         private void button3_Click(object sender, EventArgs e)
         {
-            sendWhatsup();
-            // This message appears after sendWhatsup returns, whatever its return value and even
-            // when nothing was sent.
-            System.Windows.Forms.MessageBox.Show("Sent Successfully");
+            // The success message is shown only when sendWhatsup returns false.
+            if (!sendWhatsup())
+                System.Windows.Forms.MessageBox.Show("Sent Successfully");
         }
 
         /// <summary>
