@@ -493,7 +493,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     long Id = Convert.ToInt64(IMId[j].ToString());
 
-                    InvDtl = Program.ObjInvoiceDL.Read_Invoice_Agency(num);
+                    InvDtl = Program.ObjInvoiceDL.Read_Invoice_Agency(Id);
                     Program.ObjInvoiceDL.Print_InvoiceList(InvDtl, "", 'Y', "");
                 }
 
