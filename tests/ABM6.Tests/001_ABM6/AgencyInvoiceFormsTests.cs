@@ -211,6 +211,32 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>
+        /// The agency bill the lists open, frmInvoiceAgencyFoldNew, keeps its entered line when it
+        /// is activated again (a box or another window closes).
+        /// </summary>
+        [Fact]
+        public void Fold_bill_keeps_its_line_when_activated_again()
+        {
+            var form = new frmInvoiceAgencyFoldNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmInvoiceAgencyFoldNew_Activated");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbGroup"), Group);
+                Sel(form, "alstItem", Item);
+                FormsDriver.Get<TextBox>(form, "txtQty").Text = "5";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "100";
+                FormsDriver.Click(form, "btnAdd_Click");
+                FormsDriver.Click(form, "frmInvoiceAgencyFoldNew_Activated");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int lines = grid.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[10].Value) == "I");
+                Assert.True(lines == 1, lines + " lines " + FormsDriver.Said());
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void A_second_line_with_the_same_bale_is_refused_when_the_company_asks()
         {

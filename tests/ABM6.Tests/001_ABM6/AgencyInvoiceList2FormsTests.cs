@@ -114,6 +114,29 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Agency_list2_prints_the_ticked_bill_in_its_invoice_list()
+        {
+            var list = new frmInvoiceAgencyList2();
+            try
+            {
+                DataGridView grid;
+                int row = Open_At_Bill(list, out grid);
+                Assert.True(row >= 0, FormsDriver.Said());
+                grid[0, row].Value = true;
+                FormsDriver.Click(list, "btnInvoiceList_Click");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                Assert.Equal("A2S12-11", Convert.ToString(TestDb.Scalar("select group_concat(IM_CustRefNo) from rpt_invoice where IM_MacId = @p0", Program.oGlobal.MacId)));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "ABM_6.Reports.Master").ToList())
+                    f.Close();
+                if (!list.IsDisposed) list.Close();
+            }
+        }
+
+        [Fact]
         public void Agency_list2_does_not_delete_a_bill_with_a_receipt()
         {
             TestDb.Exec("insert into reference (R_Id, R_RefType, R_RefId, R_AccId, R_Amt) values (@p0, 'IC', @p0, @p1, 0)", Bill, Customer);

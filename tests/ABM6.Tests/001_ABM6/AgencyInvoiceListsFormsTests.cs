@@ -184,8 +184,8 @@ namespace ABM6.Tests
         }
 
         /// <summary>
-        /// The NKA lists' LR text gets past a placeholder that they do not know: it is sent as it
-        /// stands, and the sending ends.
+        /// The NKA and fold lists' LR text gets past a placeholder that they do not know: it is
+        /// sent as it stands, and the sending ends.
         /// </summary>
         static void Lr_sms_gets_past_an_unknown_placeholder(Form list, string activated, Func<string, bool> send)
         {
@@ -227,6 +227,13 @@ namespace ABM6.Tests
         {
             var list = new frmInvoiceAgencyNKAList1();
             Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyNKAList1_Activated", list.sendSMS_LRNo);
+        }
+
+        [Fact]
+        public void Fold_list_lr_sms_gets_past_an_unknown_placeholder()
+        {
+            var list = new frmInvoiceAgencyFoldList();
+            Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyFoldList_Activated", list.sendSMS_LRNo);
         }
 
         [Fact]

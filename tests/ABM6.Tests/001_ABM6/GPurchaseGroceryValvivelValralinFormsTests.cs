@@ -168,6 +168,31 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Valvivel_line_in_pieces_is_saved_with_its_pieces_as_stock_quantity()
+        {
+            var form = Open<ABM_6.Forms.GPurchase.frmGPurchaseVALVIVELNew>("frmGPurchaseVALVIVELNew_Activated");
+            long id;
+            try
+            {
+                Pick_Supplier(form);
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                item.SelId = (int)Item; item.SelText = "S7 Cloth";
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "10";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "50";
+                FormsDriver.Get<TextBox>(form, "txtTotal1").Text = "500";
+                FormsDriver.Said();
+                FormsDriver.Click(form, "btnAdd_Click");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("P", Convert.ToString(FormsDriver.Get<DataGridView>(form, "dataGridView1")[31, 1].Value));
+                id = Save(form, "S7-VAL2");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+            }
+            finally { form.Close(); }
+            Assert.Equal(10m, Convert.ToDecimal(TestDb.Scalar("select IT_StockQty from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item)));
+        }
+
+        [Fact]
         public void Valralin_purchase_line_goes_back_to_the_entry_fields_and_the_bill_is_saved()
         {
             var form = Open<ABM_6.Forms.GPurchase.frmGPurchaseVALRALINNew>("frmGInvoiceVALRALINNew_Activated");

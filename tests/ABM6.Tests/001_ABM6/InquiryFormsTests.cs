@@ -224,6 +224,28 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from comp_master where cm_custid = @p0", Customer)));
         }
 
+        /// <summary>Focus coming back to the entry, as after a picker or another window, keeps what was typed.</summary>
+        [Fact]
+        public void Inquiry_entry_keeps_its_typed_text_when_activated_again()
+        {
+            frmInquiryNew entry = new frmInquiryNew();
+            entry.Show();
+            Application.DoEvents();
+            FormsDriver.Click(entry, "frmInquiryNew_Activated");
+            FormsDriver.Said();
+            try
+            {
+                ObbeNix.ObbeNixGrid customer = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustomer");
+                customer.SelText = "Test Inq Patel";
+                customer.SelId = (int)Customer;
+                FormsDriver.Get<TextBox>(entry, "txtDesc").Text = "Backup fails at night";
+                FormsDriver.Click(entry, "frmInquiryNew_Activated");
+                Assert.Equal("Backup fails at night", FormsDriver.Get<TextBox>(entry, "txtDesc").Text);
+                Assert.Equal("Test Inq Patel", customer.SelText);
+            }
+            finally { entry.Close(); }
+        }
+
         /// <summary>A new company's inquiry screen opens on the categories, types and priorities
         /// Crete.txt starts it with (Software, the second category, chosen), and the sheet of a
         /// save goes to the folder of its [Common] bugPath setting as AMI.ini gives it.</summary>

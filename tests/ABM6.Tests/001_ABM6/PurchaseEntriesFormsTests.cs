@@ -253,6 +253,29 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Gst_purchase_entry_takes_a_tax_amount_typed_by_hand_on_the_discounted_amount()
+        {
+            var entry = Open(new frmGPurchasediscountBELLEVIONew { SaveFlag = "New", Flag = "N" }, "frmGPurchasediscountBELLEVIONew_Activated");
+            try
+            {
+                FormsDriver.Said();
+                // 3 pieces at 100 with a 10 discount, CGST 9
+                FormsDriver.Get<RadioButton>(entry, "rdRate").Checked = true;
+                FormsDriver.Get<TextBox>(entry, "txtcgstper").Text = "9";
+                foreach (string box in new[] { "txtsgstper", "txtIgstPer", "txtCessPer" })
+                    FormsDriver.Get<TextBox>(entry, box).Text = "0";
+                FormsDriver.Get<TextBox>(entry, "txtDiscper").Text = "10";
+                FormsDriver.Get<TextBox>(entry, "txtPcs").Text = "3";
+                FormsDriver.Get<TextBox>(entry, "txtRateNetAmt").Text = "100";
+                Assert.True("270" == FormsDriver.Get<TextBox>(entry, "txtTaxableAmt").Text, FormsDriver.Said());
+                // the CGST amount typed over by hand
+                FormsDriver.Get<TextBox>(entry, "txtcgstAmt").Text = "25";
+                Assert.Equal("295", FormsDriver.Get<TextBox>(entry, "txtNetAmt").Text);
+            }
+            finally { entry.Close(); }
+        }
+
+        [Fact]
         public void Purchase_return_new_gets_the_return_suffix_and_shows_its_supplier_above_the_grid()
         {
             var entry = Open(new frmPurchaseReturnNew { SaveFlag = "New" }, "frmPurchaseReturnNew_Activated");

@@ -133,6 +133,80 @@ namespace ABM6.Tests
             }
             finally { if (!list.IsDisposed) list.Close(); }
         }
+
+        /// <summary>The agency list frmInvoiceAgencyList, opened on the bills' period.</summary>
+        static DataGridView Open_Agency_List(frmInvoiceAgencyList list)
+        {
+            list.Show();
+            Application.DoEvents();
+            FormsDriver.Click(list, "frmInvoiceAgencyList_Activated");
+            var p = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+            p.Period = "DATEWISE";
+            p.FromDate = new DateTime(2024, 4, 1);
+            p.ToDate = new DateTime(2025, 3, 31);
+            FormsDriver.Call(list, "Fill_InviceGridView");
+            string said = FormsDriver.Said();
+            Assert.True(said == "", said);
+            return FormsDriver.Get<DataGridView>(list, "dataGridView1");
+        }
+
+        /// <summary>The agency list's invoice list prints each of the ticked bills.</summary>
+        [Fact]
+        public void Agency_list_prints_every_ticked_bill_in_its_invoice_list()
+        {
+            var list = new frmInvoiceAgencyList();
+            try
+            {
+                var grid = Open_Agency_List(list);
+                grid[0, Row_Of(grid, Bill)].Value = true;
+                grid[0, Row_Of(grid, Other)].Value = true;
+                grid.CurrentCell = grid["IM_InvoiceNo", Row_Of(grid, Bill)];
+                FormsDriver.Click(list, "btnInvoiceList_Click");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                Assert.Equal("AU12-11,AU12-12", Convert.ToString(TestDb.Scalar("select group_concat(IM_CustRefNo order by IM_CustRefNo) from rpt_invoice where IM_MacId = @p0", Program.oGlobal.MacId)));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "ABM_6.Reports.Master").ToList())
+                    f.Close();
+                if (!list.IsDisposed) list.Close();
+            }
+        }
+
+        /// <summary>
+        /// The agency list's LR text gets past a placeholder that it does not know: it is sent as
+        /// it stands, and the sending ends.
+        /// </summary>
+        [Fact]
+        public void Agency_list_lr_sms_gets_past_an_unknown_placeholder()
+        {
+            TestDb.Exec("update account_detail set AD_CtMob1 = '9800000012', AD_CtChk1 = 'T', AD_CtChk2 = 'F', AD_CtChk3 = 'F', AD_CtChk4 = 'F', AD_CtChk5 = 'F' where AD_AccId between @p0 and @p1", CustParty, Agent);
+            // The customers' read takes every numeric column of the accounts as a number.
+            foreach (string table in new[] { "account_master", "account_detail" })
+            {
+                string cols = Convert.ToString(TestDb.Scalar("set session group_concat_max_len = 100000; select group_concat(concat(column_name, ' = ifnull(', column_name, ', 0)')) from information_schema.columns where table_schema = database() and table_name = @p0 and data_type in ('decimal', 'int', 'tinyint', 'bigint', 'double')", table));
+                TestDb.Exec("update " + table + " set " + cols + " where " + (table == "account_master" ? "AM_AccId" : "AD_AccId") + " between @p0 and @p1", CustParty, Agent);
+            }
+            string flag = Program.oGlobal.smsFlag;
+            var list = new frmInvoiceAgencyList();
+            try
+            {
+                var grid = Open_Agency_List(list);
+                grid[0, Row_Of(grid, Bill)].Value = true;
+                Program.oGlobal.smsFlag = "";
+                bool failed = true;
+                var sending = new System.Threading.Thread(() => failed = list.sendSMS_LRNo("Goods by @Carrier sent @Cmpname.")) { IsBackground = true };
+                sending.Start();
+                Assert.True(sending.Join(10000), "the LR text never ends");
+                Assert.False(failed, FormsDriver.Said());
+            }
+            finally
+            {
+                Program.oGlobal.smsFlag = flag;
+                if (!list.IsDisposed) list.Close();
+            }
+        }
     
         /// <summary>
         /// The agent commission list (menu Invoice > Agent Comm List) finds the agent's commission
