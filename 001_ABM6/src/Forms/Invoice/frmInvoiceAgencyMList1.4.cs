@@ -978,7 +978,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         // for While
-                        bool bTempValue = true;
+                        bool bTempValue = MsgText.Contains("@");
                         // strStartWith is not used.
                         int strStartWith = 0;
 
@@ -993,10 +993,8 @@ namespace ABM_6.Forms.Invoice
                             // never -1 here.
                             string sNewMessage = MsgText.Substring(0, startIndex);
 
-                            // Trim removes the spaces around each literal piece. The words next to
-                            // a token are joined without their spacing, and only the @trana value
-                            // adds a trailing space.
-                            MsgList = MsgList + sNewMessage.Trim();
+                            // Each literal piece is kept with its own spacing.
+                            MsgList = MsgList + sNewMessage;
                             // MsgText now starts at the '@' of the current token.
                             MsgText = MsgText.Substring(startIndex);
 
@@ -1009,9 +1007,9 @@ namespace ABM_6.Forms.Invoice
 
                                 // Get Transport One
                                 if (Message1 == "@trana") {
-                                    MsgList = MsgList + ((BaseInvoice)alstInv3[i]).TransportName__IM_Transport.ToString() + " ";
-                                    // The token is dropped but the space after it stays. The next
-                                    // Trim removes that space.
+                                    MsgList = MsgList + ((BaseInvoice)alstInv3[i]).TransportName__IM_Transport.ToString();
+                                    // The token is dropped but the space after it stays, and is
+                                    // kept with the next literal piece.
                                     MsgText = MsgText.Substring(strSpace);
                                 }
                                 // Get L.R.No
@@ -1071,6 +1069,7 @@ namespace ABM_6.Forms.Invoice
                             // Check For 
                             bTempValue = MsgText.Contains("@");
                         }
+                        MsgList = MsgList + MsgText;
 
                         // Print Send SMS
                         Send_Message(MsgList, strMobileNum, ((BaseInvoice)alstInv3[i]).InvNo__IM_InvNo.ToString());
