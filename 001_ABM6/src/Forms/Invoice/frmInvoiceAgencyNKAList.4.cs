@@ -682,6 +682,7 @@ namespace ABM_6.Forms.Invoice
 
         private void ExportInToExcel()
         {
+            Excel.Application xlApp = null;
             try
             {
                 int intReccount = (this.dataGridView1.Rows.Count) - 1;
@@ -739,9 +740,9 @@ namespace ABM_6.Forms.Invoice
                 SaveFileDialog SaveFileDialog = new SaveFileDialog();
                 if (SaveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // ".xlsx" is always appended to whatever name the dialog returns. A name typed
-                    // with the extension already becomes "name.xlsx.xlsx".
-                    targetPath = SaveFileDialog.FileName + ".xlsx";
+                    // ".xlsx" is appended to the name the dialog returns unless the name already
+                    // ends with it.
+                    targetPath = SaveFileDialog.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? SaveFileDialog.FileName : SaveFileDialog.FileName + ".xlsx";
                 }
                 else
                 {
@@ -762,7 +763,7 @@ namespace ABM_6.Forms.Invoice
                     System.IO.File.Copy(sourcePath, targetPath);
                 }
 
-                Excel.Application xlApp = new Excel.Application();
+                xlApp = new Excel.Application();
                 Excel.Workbooks xlWBs = xlApp.Workbooks;
                 Excel.Workbook xlWB;
                 object missing = System.Reflection.Missing.Value;
@@ -811,6 +812,7 @@ namespace ABM_6.Forms.Invoice
                 xlRange.Cells[2, 1] = "Outstanding from " + fdate.ToShortDateString() + " to " + tdate.ToShortDateString();
                 xlRange.Cells[4, 1] = "Supplier";
                 int Cols = 2;
+                fdate = new DateTime(fdate.Year, fdate.Month, 1);
                 // Writes one month-name header per month from the start date up to the end date,
                 // starting in column 2. For 15-Jan to 20-Mar that is January, February and March
                 // in columns 2, 3 and 4. Cols is left one past the last month, so "Total" lands in
@@ -825,7 +827,7 @@ namespace ABM_6.Forms.Invoice
                 dt = new DataTable();
                 Program.ObjInvoiceDL.Read_outstandingAgeiningForExcel(ref dt, StrIds);
                 
-                Rcount = 5;
+                Rcount = 4;
                 string strName = "";
                 double TotAmt = 0;
                 for (i = 0; i < dt.Rows.Count; i++)
@@ -836,13 +838,14 @@ namespace ABM_6.Forms.Invoice
                     if (strName != dt.Rows[i]["SuppName"].ToString())
                     {
                         TotAmt = 0;
+                        Rcount++;
                     }
                     int Col = 2;
                     DateTime MonthN = Convert.ToDateTime(dt.Rows[i]["IM_Date"].ToString());
                     TotAmt = TotAmt + Convert.ToDouble(dt.Rows[i]["PendingAmt"].ToString());
-                    // The period start is reloaded here because the header loop above moved fdate
-                    // forward to past the end date.
-                    fdate = this.amPeriod.FromDate;
+                    // The first day of the period's start month is reloaded here because the header
+                    // loop above moved fdate forward to past the end date.
+                    fdate = new DateTime(this.amPeriod.FromDate.Year, this.amPeriod.FromDate.Month, 1);
                     // Counts how many month steps from the period start are on or before the
                     // invoice date. With a 01-Jan start and an invoice dated 10-Mar, the loop
                     // passes 01-Jan, 01-Feb and 01-Mar and ends with Col = 5. Col - 1 = 4 is then
@@ -858,13 +861,12 @@ namespace ABM_6.Forms.Invoice
                     // total for the current supplier is written there on every row, so the last
                     // row of a supplier leaves its full sum.
                     xlRange.Cells[Rcount, Cols] = TotAmt;
-                    // A row is added to the sheet only when a new supplier name is seen. The name
-                    // and the Rcount step happen after that row's amounts have been written.
+                    // A row is added to the sheet only when a new supplier name is seen. The Rcount
+                    // step happens before that row's amounts are written, and the name after.
                     if (strName != dt.Rows[i]["SuppName"].ToString())
                     {
                         strName = dt.Rows[i]["SuppName"].ToString();
                         xlRange.Cells[Rcount, 1] = dt.Rows[i]["SuppName"].ToString();
-                        Rcount++;
                     }
                 }
 
@@ -882,6 +884,14 @@ namespace ABM_6.Forms.Invoice
 
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (xlApp != null)
+                {
+                    xlApp.DisplayAlerts = false;
+                    xlApp.Quit();
+                }
             }
         }
     }
