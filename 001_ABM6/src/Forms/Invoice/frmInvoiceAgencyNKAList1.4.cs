@@ -448,6 +448,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         private void ExportInToExcel()
         {
+            Microsoft.Office.Interop.Excel.Application xlApp = null;
             try
             {
                 int intRowCount = dataGridView1.Rows.Count - 1;
@@ -490,9 +491,9 @@ namespace ABM_6.Forms.Invoice
                 string sourcePath = Program.oGlobal.RptPath + "CtPerson_OSReport.xlsx";
                 string destinationPath = "";
                 SaveFileDialog sfd = new SaveFileDialog();                
-                // The dialog returns a name without a forced extension, so ".xlsx" is added; a
-                // name already ending in .xlsx gets a second one.
-                if (sfd.ShowDialog() == DialogResult.OK) { destinationPath = sfd.FileName + ".xlsx"; }
+                // The dialog returns a name without a forced extension, so ".xlsx" is added unless
+                // the name already ends with it.
+                if (sfd.ShowDialog() == DialogResult.OK) { destinationPath = sfd.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? sfd.FileName : sfd.FileName + ".xlsx"; }
                 else { return; }
 
                 // The template is copied over any existing file so the workbook is always filled
@@ -507,7 +508,8 @@ namespace ABM_6.Forms.Invoice
                     File.Copy(sourcePath, destinationPath);
                 }
 
-                Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
+                xlApp = new Microsoft.Office.Interop.Excel.Application();
+                xlApp.DisplayAlerts = false;
                 Microsoft.Office.Interop.Excel.Workbooks workbooks = xlApp.Workbooks;
                 Microsoft.Office.Interop.Excel.Workbook xlWorkbook;
 
@@ -548,6 +550,7 @@ namespace ABM_6.Forms.Invoice
                 // Column 1 is Supplier, so month headings start at column 2; a period from April
                 // to June gives April, May, June in columns 2-4 and Total in column 5.
                 int incNo = 2;
+                from_date = new DateTime(from_date.Year, from_date.Month, 1);
                 while (from_date <= to_date)
                 {
                     // Only the month name is written, so a period longer than a year repeats names
@@ -575,10 +578,10 @@ namespace ABM_6.Forms.Invoice
                     DateTime due = Convert.ToDateTime(dt.Rows[row]["IM_Date"].ToString());
                     chain = chain + Convert.ToDouble(dt.Rows[row]["PendingAmt"].ToString()); ;
 
-                    // Walks month by month from the period start to find the invoice's month
-                    // column: a date in the first month gives rowNo 3, so it is written to column
-                    // 2, and each later month moves one column right.
-                    from_date = amPeriod.FromDate;
+                    // Walks month by month from the first day of the period's start month to find
+                    // the invoice's month column: a date in the first month gives rowNo 3, so it
+                    // is written to column 2, and each later month moves one column right.
+                    from_date = new DateTime(amPeriod.FromDate.Year, amPeriod.FromDate.Month, 1);
                     while (from_date <= due)
                     {
                         rowNo++;
@@ -590,19 +593,22 @@ namespace ABM_6.Forms.Invoice
                     // with the supplier's full pending amount.
                     xlRange2.Cells[outrow, incNo] = chain;
 
-                    // outrow moves on only at the first row of a new supplier, so that supplier's
-                    // later invoices fill month cells on the line below its name; the name is
+                    // outrow moves on only after the last row of a supplier, so all of that
+                    // supplier's invoices fill month cells on the same line as its name; the name is
                     // written after the amounts of that first row.
                     if (supp != dt.Rows[row]["SuppName"].ToString())
                     {
                         supp = dt.Rows[row]["SuppName"].ToString();
                         xlRange2.Cells[outrow, 1] = dt.Rows[row]["SuppName"].ToString();
+                    }
+                    if (row + 1 == dt.Rows.Count || supp != dt.Rows[row + 1]["SuppName"].ToString())
+                    {
                         outrow++;
                     }
                 }
 
-                // The workbook is saved and closed, but the Excel application object created above
-                // is never quit here.
+                // The workbook is saved and closed here; the Excel application object created above
+                // is quit in the finally block.
                 xlWorkbook.Save();
                 workbooks.Close();
 
@@ -613,6 +619,13 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (xlApp != null)
+                {
+                    xlApp.Quit();
+                }
             }
         }
         /// <summary>
