@@ -186,8 +186,8 @@ namespace ABM_6.Forms.Invoice
                 List<InvoiceTransaction> InvoiceSub = new List<InvoiceTransaction>();
                 InvoiceSub = Program.ObjInvoiceDL.ReadInvoiceItem(Id,0);
                 // Turned off so the CurrentCellChanged handler does not recalculate half-loaded
-                // rows. It is turned back on only after the final recalculation. If an exception
-                // occurs inside the loop, it stays false.
+                // rows. It is turned back on after the final recalculation. If an exception
+                // occurs inside the loop, the catch below turns it back on.
                 blnGridChanged = false;
                 for (int i = 0; i < InvoiceSub.Count; i++)
                 {
@@ -246,6 +246,7 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnGridChanged = true;
 
             }
         }
@@ -368,7 +369,7 @@ namespace ABM_6.Forms.Invoice
                     objRow = dataGridView1.CurrentRow;
                     int which = objRow.Index;
                     GvId = Convert.ToInt64(dataGridView1[0, objRow.Index].Value.ToString());
-                    GrpId = (int)(int.Parse(dataGridView1[2, objRow.Index].Value.ToString()));
+                    this.GrpId = (int)(int.Parse(dataGridView1[2, objRow.Index].Value.ToString()));
                     string strGroup = dataGridView1[3, objRow.Index].Value.ToString();
                     cmbGroup.Text = strGroup.ToString();
                     int itemId = (int)(int.Parse(dataGridView1[4, objRow.Index].Value.ToString()));
@@ -407,7 +408,7 @@ namespace ABM_6.Forms.Invoice
                     objRow = dataGridView1.CurrentRow;
                     int which = objRow.Index;
                     GvId = Convert.ToInt64(dataGridView1[0, objRow.Index].Value.ToString());
-                    GrpId = (int)(int.Parse(dataGridView1[2, objRow.Index].Value.ToString()));
+                    this.GrpId = (int)(int.Parse(dataGridView1[2, objRow.Index].Value.ToString()));
                     string strGroup = dataGridView1[3, objRow.Index].Value.ToString();
                     cmbGroup.Text = strGroup.ToString();
                     int itemId = (int)(int.Parse(dataGridView1[4, objRow.Index].Value.ToString()));
