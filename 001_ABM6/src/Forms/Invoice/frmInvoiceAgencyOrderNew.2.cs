@@ -13,10 +13,12 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // An empty item only shows a message; the method does not return here, so the add
-                // still proceeds.
+                // An empty item shows a message and the method returns without adding.
                 if (alstItem.SelText == "")
+                {
                     MessageBox.Show("please enter Item...");
+                    return;
+                }
 
                 if ( SaveFlag=="New"|| SaveFlag == "Edit")
                 {
