@@ -200,7 +200,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[28, i + 1].Value = Convert.ToDouble(lstInvent[i].Pcs__IT_Pcs.ToString());
 
 
-                    { dataGridView1[29, i + 1].Value = Convert.ToDouble(lstInvent[i].Mtrs__IT_Mtrs.ToString()); dataGridView1[29, i + 1].Value = "Mtrs."; }
+                    { dataGridView1[29, i + 1].Value = Convert.ToDouble(lstInvent[i].Mtrs__IT_Mtrs.ToString()); }
 
                     dataGridView1[31, i + 1].Value = "P";
 
