@@ -35,6 +35,7 @@ namespace ABM_6.Forms.Invoice
 
         public string Flag = "N";
         bool blnGridChanged = false;
+        bool blnFirstActivation = true;
 
         ABM6_Invoice.Defination.InvoiceTransaction ObjInvTran = new ABM6_Invoice.Defination.InvoiceTransaction();
         int UpdateSrNo = 0;
@@ -73,12 +74,18 @@ namespace ABM_6.Forms.Invoice
 
                 CancelButton = btnCancel;
 
+                // The set-up below runs on the first activation only, so the lines, choices and
+                // invoice number entered are kept when the form is activated again.
+                if (!blnFirstActivation)
+                {
+                    return;
+                }
+                blnFirstActivation = false;
+
                 Fill_ComboUnit();
                 Fill_ComboItemGrp();
                 blnGridChanged = false;
 
-                // Activation rebuilds the grid from scratch, so item rows entered before the form
-                // lost focus are cleared when it regains focus.
                 dataGridView1.Rows.Clear();
                 dataGridView1.Columns.Clear();
                 AddColumns();
@@ -104,9 +111,6 @@ namespace ABM_6.Forms.Invoice
                 // afterwards.
                 Clear();
                 int Result = 0;
-                // The next invoice number is fetched on every activation, not only on load.
-                // Switching back to this form therefore refreshes txtInvNo and discards a number
-                // typed by hand.
                 Result = Program.ObjInvoiceDL.GetInvNo();
                 txtInvNo.Text = Result.ToString();
 
@@ -271,34 +275,32 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formats with "dd/MM/yyyy" and parses back under the current culture, which drops
-                // the time of day. On a culture that reads month first, a day above 12 fails to
-                // parse and a lower one swaps day and month, e.g. 05/03 becomes 3 May.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Keeps only the date part of the picker value, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
 
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
 
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
 
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
 
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
@@ -311,7 +313,7 @@ namespace ABM_6.Forms.Invoice
                 // give the same value.
                 ObjInvoice.Remarks3__IM_Remarks3 = txtParty.Text;
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
-                ObjInvoice.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpDeliverdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.DeliverDate__IM_DeliverDate = dtpDeliverdate.Value.Date;
                 ObjInvoice.Note3__IM_Note3 = txtBank.Text.ToString();
                 ObjInvoice.Paid__IM_Paid = cmbTypeDis.Text;
 
