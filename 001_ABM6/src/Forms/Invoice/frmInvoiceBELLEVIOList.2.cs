@@ -134,7 +134,7 @@ namespace ABM_6.Forms.Invoice
                     // box. -1 means no lower bound, the same as when the box is empty.
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountFrom = -1;
+                        ObjInvoiceFilter.AmountFrom = txtAmountFrom.Text == "." ? -1 : Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                     else
                     {
@@ -142,6 +142,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -166,7 +167,7 @@ namespace ABM_6.Forms.Invoice
                     // -1 means no upper bound, the same rule as for AmountFrom above.
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountTo = -1;
+                        ObjInvoiceFilter.AmountTo = txtAmountTo.Text == "." ? -1 : Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                     else
                     {
