@@ -1100,9 +1100,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         InvForm = 'N';
                     }
-                    // itemType is only refreshed when the INI option is "T". In other cases this
-                    // loop reuses the copy types left from the last multi-type dialog.
-                    if (PrintFlag == "Invoice")
+                    // itemType is only refreshed when the INI option is "T"; otherwise the copy
+                    // type chosen in the combo is inserted once.
+                    if (PrintFlag == "Invoice" && str.ToString() == "T")
                     {
                         // Every selected invoice is copied once per chosen copy type, so the
                         // report table holds one set of rows for each copy. For example, 2
@@ -1138,6 +1138,10 @@ namespace ABM_6.Forms.Invoice
                     {
                         frmRptViewer.ReportName = "ChallanNew.rpt";
                         ReportForm = "ChallanNew.rpt";
+                    }
+                    else if (PrintFlag == "Invoice" && str.ToString() != "T")
+                    {
+                        frmRptViewer.ReportName = ReportForm;
                     }
                     else
                     {
