@@ -417,7 +417,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Due days are written only for rows with money still pending; settled
                         // rows keep whatever DueDays value the query returned.
-                        if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
+                        if (Convert.ToDouble(ZeroIfEmpty(dataGridView1["PendingAmt", i].Value)) != 0)
                         {
                             // Age is measured from the invoice date to now in whole days; an
                             // invoice dated ten days ago gives Diff_dates.Days = 10.
@@ -428,9 +428,9 @@ namespace ABM_6.Forms.Invoice
                             // 10, 25 days old gives 0. Without it, the full age is used.
                             if (chkWithPymtDays.Checked == true)
                             {
-                                if (Diff_dates.Days > int.Parse(dataGridView1["IM_PymtDays", i].Value.ToString()))
+                                if (Diff_dates.Days > int.Parse(ZeroIfEmpty(dataGridView1["IM_PymtDays", i].Value)))
                                 {
-                                    dueday = Diff_dates.Days - int.Parse(dataGridView1["IM_PymtDays", i].Value.ToString());
+                                    dueday = Diff_dates.Days - int.Parse(ZeroIfEmpty(dataGridView1["IM_PymtDays", i].Value));
                                 }
                                 else
                                 {
@@ -446,7 +446,7 @@ namespace ABM_6.Forms.Invoice
                         // The colour tests run in order and the first match wins: nothing pending
                         // or a cash sale is green "C", then a positive net amount or a positive GR
                         // amount is blue "P", and anything else is pink "F".
-                        if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) == 0)
+                        if (Convert.ToDouble(ZeroIfEmpty(dataGridView1["PendingAmt", i].Value)) == 0)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                             dataGridView1["Flag", i].Value = "C";
@@ -461,7 +461,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1["Flag", i].Value = "P";
                         }
-                        else if (Convert.ToDouble(dataGridView1["IM_GrAmt", i].Value.ToString()) > 0)
+                        else if (Convert.ToDouble(ZeroIfEmpty(dataGridView1["IM_GrAmt", i].Value)) > 0)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1["Flag", i].Value = "P";
@@ -483,7 +483,7 @@ namespace ABM_6.Forms.Invoice
                         // A positive GR amount paints the identifying cells dark blue with white
                         // text. These are cell styles, so they take precedence over the row colour
                         // set above.
-                        if (Convert.ToDouble(dataGridView1["IM_GrAmt", i].Value.ToString()) > 0)
+                        if (Convert.ToDouble(ZeroIfEmpty(dataGridView1["IM_GrAmt", i].Value)) > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
@@ -590,6 +590,15 @@ namespace ABM_6.Forms.Invoice
             catch (Exception)
             {
             }
+        }
+
+        private static string ZeroIfEmpty(object value)
+        {
+            if (value == null || value.ToString().Trim() == "")
+            {
+                return "0";
+            }
+            return value.ToString();
         }
     }
 }
