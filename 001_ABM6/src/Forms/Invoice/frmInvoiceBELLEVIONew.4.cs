@@ -232,6 +232,7 @@ namespace ABM_6.Forms.Invoice
                     qty = Convert.ToDouble(dataGridView1[11, rowindex].Value.ToString());
                     if (qty == 0)
                     {
+                        qty = 1;
                         dataGridView1[28, rowindex].Value = "1";
                         dataGridView1[11, rowindex].Value = "1";
                     }
@@ -520,11 +521,18 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// This runs on every activation of the form, so columns, combos and controls are rebuilt
-        /// each time the form regains focus.
+        /// This runs on every activation of the form, but columns, combos and controls are built
+        /// only on the first one.
         /// </summary>
+        private bool blnFormActivated = false;
+
         private void frmInvoiceBELLEVIONew_Activated(object sender, EventArgs e)
         {
+            if (this.blnFormActivated)
+            {
+                return;
+            }
+            this.blnFormActivated = true;
 
             try
             {
