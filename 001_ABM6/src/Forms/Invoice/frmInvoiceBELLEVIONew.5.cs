@@ -145,7 +145,6 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                txtNetAmt.Text = "0";
                 txtDiscper.Text = "0";
             }
         }
@@ -892,6 +891,7 @@ namespace ABM_6.Forms.Invoice
                 if (pcs == 0)
                 {
                     txtPcs.Text = "1";
+                    pcs = 1;
                 }
 
                 if (txtVatPer.Text != "")
@@ -944,6 +944,10 @@ namespace ABM_6.Forms.Invoice
                 // differ by a paisa from the rounded rate times pieces. For example, 102.1739 × 3
                 // = 306.52, while 102.17 × 3 = 306.51.
                 txtTotal1.Text = Math.Round(totalbeforeTax * pcs,2).ToString();
+                if (bRatemod > 0)
+                {
+                    CalculateTransactionAmt();
+                }
 
             }
             catch (Exception ex)
