@@ -21,6 +21,7 @@ namespace ABM_6.Forms.Invoice
             };
             // Shown modally, so invoice entry waits until the history form is closed.
             objFrm.ShowDialog();
+            objFrm.Dispose();
         }
     }
 }
