@@ -210,10 +210,8 @@ namespace ABM_6.Forms.Invoice
                         txtInvNo.Focus();
                         return;
                     }
-                    // In edit mode success requires a result above 1, while new mode accepts
-                    // anything above 0. A result of exactly 1 is therefore reported as "not
-                    // updated" here.
-                    if (IM_BillRefId > 1)
+                    // In edit mode, as in new mode, any result above 0 counts as success.
+                    if (IM_BillRefId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -221,10 +219,10 @@ namespace ABM_6.Forms.Invoice
                         Clear_Controls();
                         Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~" + " Now Form is Redirect To InvoiceList");
 
-                        // Closing the form in edit mode means the grid reset and print steps below
-                        // still run on the closed form. DirectFlag can then call Close a second
-                        // time.
+                        // Closing the form in edit mode ends the method, so the grid reset and
+                        // print steps below do not run on the closed form.
                         this.Close();
+                        return;
                     }
                     else
                     {
