@@ -640,11 +640,13 @@ namespace ABM_6.Forms.Invoice
                 int grRow = dataGridView1.Rows.Count;
                 int ColIndex = CurCell.ColumnIndex;
                 int rowIndex = CurCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll_ValidateSpecialCharater);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 if (ColIndex == 3)
                 {
-                    // Handlers are added each time an editing control is shown and are never
-                    // removed. A reused editing control can end up holding the same handler more
-                    // than once.
+                    // Handlers are added each time an editing control is shown. The ones added
+                    // for an earlier cell are removed from a reused editing control first.
                     e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll_ValidateSpecialCharater);
 
                 }
@@ -652,12 +654,7 @@ namespace ABM_6.Forms.Invoice
                 // the row is not the last, a null in that cell throws, and the catch reports it.
                 if (ColIndex == 34 || rowIndex == grRow - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
-                    if (ColIndex == 3)
-                    {
-                        e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll_ValidateSpecialCharater);
-
-                    }
-                    else if (ColIndex == 34)
+                    if (ColIndex == 34)
                     {
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
