@@ -15,6 +15,8 @@ namespace ABM_6.Forms.Invoice
         public string MasterLogString = "";
         public string TransactionLogString = "";
         string LogMessage;
+        bool blnSetDataFailed = false;
+        bool blnFormActivated = false;
 
         public frmInvoiceCALRIVIONew()
         {
@@ -26,6 +28,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Set_DataObject()
         {
+            blnSetDataFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -228,6 +231,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -297,6 +301,7 @@ namespace ABM_6.Forms.Invoice
                 // The grand total is read after recalculation. Reading it before would show the
                 // stale footer value.
                 txtTotal.Text = dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString();
+                blnGridChanged = true;
             }
             catch (Exception ex)
             {
@@ -790,6 +795,10 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 Set_DataObject();
+                if (blnSetDataFailed)
+                {
+                    return;
+                }
                 if (ObjInvoice.BillAmt__IM_BillAmt == 0.00)
                 {
                     result = MessageBox.Show("Do You want to  allow Save Zero BillAmt ?", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -1508,7 +1517,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// This runs on every activation, not only the first. AddColumns and Clear_Controls rebuild
-        /// the grid and clear the header each time the form is activated again.
+        /// the grid and clear the header only on the first activation.
         /// </summary>
         private void frmInvoiceCALRIVIONew_Activated(object sender, EventArgs e)
         {
@@ -1519,8 +1528,12 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
                 
-                AddColumns();
-                Clear_Controls();
+                if (!blnFormActivated)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnFormActivated = true;
+                }
                 string strcustmoreflag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
                 if (SaveFlag == "New")
                 {
@@ -1774,6 +1787,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
     }
