@@ -335,7 +335,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // Restores the cursor to the record last worked on; when GvId is set, the row is
                 // looked up by IM_Id because a re-sort can move it. A GvId absent from dt makes dr
-                // empty and the lookup throws, which the empty catch hides.
+                // empty and the lookup throws, which the catch below reports and logs.
                 if (intRow >= 0)
                 {
                     if (GvId > 0)
@@ -354,9 +354,11 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
