@@ -523,9 +523,9 @@ namespace ABM_6.Forms.Invoice
                         chk = 'N';
                     }
 
-                    // For an invoice, one staging set is inserted per chosen copy type. Two types
-                    // over three invoices therefore insert six sets.
-                    if (PrintFlag == "Invoice")
+                    // For an invoice with copy types chosen in the dialog, one staging set is
+                    // inserted per chosen copy type. Two types over three invoices therefore insert six sets.
+                    if (PrintFlag == "Invoice" && Flag.ToString() == "T")
                     {
                         for (int j = 0; j < itemType.Length; j++)
                         {
@@ -564,8 +564,15 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Only the first chosen invoice layout is used here, even when several
                         // copy types were staged.
-                        frm12.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                        if (PrintFlag == "Invoice" && Flag.ToString() != "T")
+                        {
+                            frm12.ReportName = ReportName;
+                        }
+                        else
+                        {
+                            frm12.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                            ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                        }
                     }
 
                     frm12.ReportPath = Program.oGlobal.RptPath;
@@ -830,7 +837,7 @@ namespace ABM_6.Forms.Invoice
                         // expanded message. AccList and InvList are paired by index, so the i-th
                         // account has to belong to the i-th invoice.
                         string SmsLine = AccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool HasTag = true;
+                        bool HasTag = Msg.Contains("@");
 
                         // Each pass copies the text before the next "@", then handles one
                         // placeholder. The loop ends once the remaining template holds no "@".
@@ -895,6 +902,7 @@ namespace ABM_6.Forms.Invoice
 
                             HasTag = Msg.Contains("@");
                         }
+                        SmsLine += Msg;
 
                         string AppPath = AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only in the same pass that creates SMS. If
