@@ -151,9 +151,10 @@ namespace ABM_6.Forms.Invoice
             return flag;
         }
 
+        private string strSMSError = "";
         /// <summary>
         /// Sends one message and writes a record file only when the gateway reply is exactly "OK".
-        /// Any other reply leaves no trace and is not reported to the caller.
+        /// Any other reply is logged and kept for btnSMSSeviceNew_Click, which shows it once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, SmsVariable clsVariable)
         {
@@ -176,15 +177,20 @@ namespace ABM_6.Forms.Invoice
                 string[] textArray1 = new string[] { Convert.ToString((DateTime.Now.Date.Year)), DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00") };
                 string final = string.Concat(textArray1);
                 // A second message for the same invoice within the same second, such as to another
-                // mobile field, overwrites the earlier file because of FileMode.Create.
+                // mobile field, adds its line to the earlier file because of FileMode.Append.
                 string path = str2 + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + final + "_" + InvNo + ".csv";
-                FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write);
+                FileStream stream = new FileStream(path, FileMode.Append, FileAccess.Write);
                 StreamWriter writer = new StreamWriter(stream);
                 // The record line holds the number and the template description, not the final
                 // text returned by Create_Message_Invoice.
                 Desc = Number + "," + Desc;
                 writer.WriteLine(Desc);
                 writer.Close();
+            }
+            else
+            {
+                strSMSError = "SMS Not Sent to " + Number + " for " + InvNo + " : " + cReply;
+                Program.oGlobal.objLog.WriteLog(strSMSError);
             }
         }
 
@@ -209,6 +215,7 @@ namespace ABM_6.Forms.Invoice
                     string[] sMSAgentDescriptionAgent;
                     frmsms sms = new frmsms();
                     bool flag = false;
+                    strSMSError = "";
                     sms.ShowDialog();
                     item = sms.Item;
                     sMSDescription = sms.SMSDescription;
@@ -235,8 +242,12 @@ namespace ABM_6.Forms.Invoice
                                 return;
                         }
                     }
-                    // This is reached only when no sendSMS call returned true.
-                    MessageBox.Show("OK");
+                    // This is reached only when no sendSMS call returned true. A message the
+                    // gateway refused is shown once here instead of "OK".
+                    if (strSMSError != "")
+                        MessageBox.Show(strSMSError, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    else
+                        MessageBox.Show("OK");
                 }
             }
             catch (Exception exception)
