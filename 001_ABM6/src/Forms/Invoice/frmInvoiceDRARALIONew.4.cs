@@ -16,6 +16,7 @@ namespace ABM_6.Forms.Invoice
             {
                 long res = 0;
                 string PrintFlag = "T";
+                bool SaveFailed = false;
                 String SMg = "";
                 if (!MyString.Validate_Date_License(dtpDate.Value, ref SMg))
                 {
@@ -149,6 +150,7 @@ namespace ABM_6.Forms.Invoice
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         PrintFlag = "F";
+                        SaveFailed = true;
                     }
                 }
                 else if (SaveFlag == "Edit")
@@ -194,6 +196,7 @@ namespace ABM_6.Forms.Invoice
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         PrintFlag = "F";
+                        SaveFailed = true;
                     }
                 }
                 blnGridChanged = false;
@@ -216,11 +219,12 @@ namespace ABM_6.Forms.Invoice
                 // stored there. Only "Challan" goes to the delivery challan; any other value goes
                 // to Direct_Print_AfterSave.
                 PrintType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // This read replaces the PrintFlag set by the save branches. A failed save ("F")
-                // does not stop the print prompt once the company file enables printing. The
+                // This read replaces the PrintFlag set by the save branches. After a failed save
+                // ("F") the company file is not read, so no print prompt appears. The
                 // section and key are the same ones read for PrintType, so one stored value drives
                 // both.
-                PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (PrintFlag != "F")
+                    PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (PrintFlag != "F")
                 {
 
@@ -249,9 +253,9 @@ namespace ABM_6.Forms.Invoice
                     alstcustomerNew.Focus();
                 }
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
-                // With DirectFlag "T" the form closes after every save attempt, successful or not.
+                // With DirectFlag "T" the form closes after a save that did not fail.
                 // An edit that succeeds has already closed the form above.
-                if (DirectFlag == "T")
+                if (DirectFlag == "T" && !SaveFailed)
                 {
                     this.Close();
                 }
