@@ -846,7 +846,7 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// Parameter-based version of the summary reports. The "reference" guard applies only when
-        /// reference rows are shown and the combo text is exactly "Agent summaryNew", in that case.
+        /// reference rows are shown and the combo text is exactly "Agent Summary", in that case.
         /// </summary>
         private void Print_AgentWiseCustSumaryNew()
         {
@@ -864,7 +864,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             if (dataGridView1.Rows[x].Visible == true)
                             {
-                                if (strAgentOrCust == "Agent summaryNew")
+                                if (strAgentOrCust == "Agent Summary")
                                 {
                                     if (dataGridView1[5, x].Value != null)
                                     {
