@@ -21,6 +21,9 @@ namespace ABM_6.Forms.Invoice
     /// </summary>
     public partial class frmInvoiceDressList : System.Windows.Forms.Form
     {
+        // Set when the gateway does not reply "OK" for a message during one send run.
+        private bool blnSmsSendFailed;
+
         #region METHODS
 
         /// <summary>
@@ -223,7 +226,7 @@ namespace ABM_6.Forms.Invoice
             ref1 = sms.SendSMS_GateWay_New(Number, mResult, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
 
             // Only a reply of exactly "OK" from the gateway counts as sent. Anything else writes
-            // no outbox file and is not reported.
+            // no outbox file and is reported when the run ends.
             if (ref1 == "OK")
             {
                 string sPath = System.AppDomain.CurrentDomain.BaseDirectory;
@@ -251,10 +254,10 @@ namespace ABM_6.Forms.Invoice
                           + System.DateTime.Now.Second.ToString("00");
 
                 // The name is company code, stamp and invoice number. Several numbers for the same
-                // invoice sent within one second map to one file, and FileMode.Create overwrites
-                // it, so only the last one is kept.
+                // invoice sent within one second map to one file, and FileMode.Append adds each
+                // record to it as a new line.
                 string strFileName = sPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strDate + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(strFileName, FileMode.Append, FileAccess.Write);
                 StreamWriter m_streamWriter = new StreamWriter(fs);
                 // The line holds the number and the raw template, not the built message in
                 // mResult.
@@ -263,6 +266,10 @@ namespace ABM_6.Forms.Invoice
                 // Closing the writer flushes the text and also closes fs. An exception before this
                 // line leaves the file open.
                 m_streamWriter.Close();
+            }
+            else
+            {
+                blnSmsSendFailed = true;
             }
         }
         #endregion SEND METHOD
@@ -290,6 +297,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 
                 bool blnResult = false;
+                blnSmsSendFailed = false;
                 string[] strDesc = null;
                 string[] strDescAgent = null;                
                     
@@ -346,8 +354,11 @@ namespace ABM_6.Forms.Invoice
                 }
                 
                 // This is reached only when no pass returned true. Gateway replies other than "OK"
-                // still end here.
-                MessageBox.Show("OK");
+                // are reported here instead of OK.
+                if (blnSmsSendFailed)
+                    MessageBox.Show("Some messages were not accepted by the gateway.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                else
+                    MessageBox.Show("OK");
             }
             catch (Exception ex)
             {
