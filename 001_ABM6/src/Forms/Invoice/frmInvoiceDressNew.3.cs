@@ -172,7 +172,7 @@ namespace ABM_6.Forms.Invoice
                         return;
                     }
 
-                    if (lngPrimaryId > 1)
+                    if (lngPrimaryId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         System.Windows.Forms.MessageBox.Show(LogMessage, "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -270,6 +270,7 @@ namespace ABM_6.Forms.Invoice
             string[] str_ReportArr;
             string Ids = frmPrintType.Ids;
             str_ReportArr = frmPrintType.ReportNameInvoice;
+            frmPrintType.Dispose();
 
             // If the type picker is closed without choosing anything, the method returns and
             // nothing is printed.
