@@ -486,14 +486,16 @@ namespace ABM_6.Forms.Invoice
                 // This test does not match the one in CellEnter. It passes when any one of its
                 // three parts holds, so the key filters are attached for any column-34 cell.
                 // Column 3 gets them only on the last row or on a row whose column 10 is not "I".
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (col==34 || row == rows - 1 || dataGridView1[10, row].Value.ToString() !="I" )
                 {
                     
                     if (col == 3)
                     {
                         // The handler is added each time an editing control is shown. The grid can
-                        // reuse its editing control, so handlers added earlier stay attached on
-                        // later edits.
+                        // reuse its editing control, so handlers added earlier are detached above
+                        // before any is added.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     if (col == 34)
