@@ -192,11 +192,9 @@ namespace ABM_6.Forms.Invoice
                 // entry date. The modified date is refreshed on every call.
                 if (SaveFlag == "New") ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day.
-                // DateTime.Parse reads the string with the current culture, so the round trip
-                // relies on that culture reading day before month. The same pattern is used for
-                // the challan, LR and order dates below.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, here and for the challan, LR and
+                // order dates below.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId);
@@ -216,11 +214,11 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text + " ,";
                 }
     
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId + " ,";
                 // The commission percentage follows the same rule: it is assigned only when text
@@ -232,9 +230,15 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.PackedBy__IM_PackedBy = txtPackedby.Text;
                 ObjInvoice.DeliverdBy__IM_DeliverdBy = txtDeliveryBy.Text;
 
-                // Payment days are parsed without a guard, so an empty box throws here and the
-                // catch ends the method.
-                ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                // An empty payment days box, as for a customer without credit days, saves 0.
+                if (txtpymtdays.Text != null && txtpymtdays.Text.Trim() != "")
+                {
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                }
+                else
+                {
+                    ObjInvoice.PymtDays__IM_PymtDays = 0;
+                }
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
                 MasterLogString = MasterLogString + txtTransport.Text + " ,";
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text;
