@@ -229,9 +229,9 @@ namespace ABM_6.Forms.Invoice
                                 dt = (Dy - PeriodDay).ToString() + "/" + mn + "/" + yr;
                             }
                             else { dt = "01/" + mn + "/" + yr; }
-                            // The text is built day/month/year and parsed with the current
-                            // culture, so the result depends on that culture's date order.
-                            amPeriod.FromDate = Convert.ToDateTime(dt);
+                            // The text is built day/month/year and parsed with that exact
+                            // order, so the result does not depend on the current culture.
+                            amPeriod.FromDate = DateTime.ParseExact(dt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -511,6 +511,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
