@@ -202,11 +202,11 @@ namespace ABM_6.Forms.Invoice
 
 
                 // Two sends for the same invoice within the same second produce the same name, and
-                // FileMode.Create overwrites the earlier file.
+                // FileMode.Append adds the line to the earlier file.
                 String file_path = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strFileName + "_" + InvNo + ".csv";
 
 
-                FileStream fs = new FileStream(file_path, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(file_path, FileMode.Append, FileAccess.Write);
 
                 StreamWriter writer = new StreamWriter(fs);
 
