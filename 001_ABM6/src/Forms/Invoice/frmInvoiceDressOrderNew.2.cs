@@ -164,7 +164,7 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.PackedBy__IM_PackedBy = txtPackedby.Text.ToString();
                 ObjInvoice.DeliverdBy__IM_DeliverdBy = txtDeliveryBy.Text.ToString();
-                ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                ObjInvoice.PymtDays__IM_PymtDays = txtpymtdays.Text.Trim() == "" ? 0 : int.Parse(txtpymtdays.Text.ToString());
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text.ToString();
                 MasterLogString = MasterLogString + txtTransport.Text.ToString() + " ,";
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
@@ -208,14 +208,13 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(TransactionLogString);
 
                 // Only rows marked "I" in column 10 with a piece count above zero become invoice
-                // lines. Empty cells are checked against a single space, so a cell holding ""
-                // reaches Convert and throws into the catch below.
+                // lines. Cells that are empty or hold only spaces are skipped.
                 for (int Tr = 0; Tr < dataGridView1.Rows.Count; Tr++)
                 {
                     if (dataGridView1[10, Tr].Value.ToString() == "I")
                     {
                         ABM6_Invoice.Defination.InvoiceTransaction T = new ABM6_Invoice.Defination.InvoiceTransaction();
-                        if (dataGridView1[28, Tr].Value != null && dataGridView1[28, Tr].Value.ToString() != " ")
+                        if (dataGridView1[28, Tr].Value != null && dataGridView1[28, Tr].Value.ToString().Trim() != "")
                         {
                             T.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, Tr].Value.ToString());
                         }
@@ -228,20 +227,20 @@ namespace ABM_6.Forms.Invoice
                             T.Remark1__IT_Remark1 = dataGridView1[21, Tr].Value.ToString();
                             T.OrderId__IT_OrderId = SelectedOrderId;
 
-                            if (dataGridView1[28, Tr].Value != null && dataGridView1[28, Tr].Value.ToString() != " ")
+                            if (dataGridView1[28, Tr].Value != null && dataGridView1[28, Tr].Value.ToString().Trim() != "")
                             {
                                 T.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, Tr].Value.ToString());
                             }
-                            if (dataGridView1[29, Tr].Value != null && dataGridView1[29, Tr].Value.ToString() != " ")
+                            if (dataGridView1[29, Tr].Value != null && dataGridView1[29, Tr].Value.ToString().Trim() != "")
                             {
                                 T.Cut__IT_Cut = Convert.ToDouble(dataGridView1[29, Tr].Value.ToString());
                             }
-                            if (dataGridView1[33, Tr].Value != null && dataGridView1[33, Tr].Value.ToString() != " ")
+                            if (dataGridView1[33, Tr].Value != null && dataGridView1[33, Tr].Value.ToString().Trim() != "")
                             {
                                 T.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, Tr].Value.ToString());
                             }
                             T.RateType__IT_RateType = dataGridView1[31, Tr].Value.ToString();
-                            if (dataGridView1[34, Tr].Value != null && dataGridView1[34, Tr].Value.ToString() != " ")
+                            if (dataGridView1[34, Tr].Value != null && dataGridView1[34, Tr].Value.ToString().Trim() != "")
                             {
                                 T.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, Tr].Value.ToString());
                             }
