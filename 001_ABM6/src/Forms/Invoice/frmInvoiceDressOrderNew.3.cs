@@ -652,10 +652,11 @@ namespace ABM_6.Forms.Invoice
                 Int64 SavedId = intRetVal;
                 string PrintOption = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // This read replaces the value set after a failed save, so whether printing is
-                // offered depends only on the INI entry. It reads the same key as PrintOption,
+                // This read is skipped after a failed save, so printing is offered only when the
+                // save succeeded and the INI entry allows it. It reads the same key as PrintOption,
                 // with "F" as its default.
-                FlagForecurrentForm = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (FlagForecurrentForm != "F")
+                    FlagForecurrentForm = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (FlagForecurrentForm != "F")
                 {
                     DialogResult PrintResult;
