@@ -507,8 +507,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Attaches a key filter to the editor that is about to be shown. Column 3 accepts any key,
-        /// and the rate column 34 accepts the invoice digit rules. A handler is added each time an
-        /// editor is shown.
+        /// and the rate column 34 accepts the invoice digit rules. The filters of an earlier edit
+        /// are removed first, as the grid reuses its editor.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -520,6 +520,8 @@ namespace ABM_6.Forms.Invoice
                 int rowCount =dataGridView1.Rows.Count;
                 int col = cell.ColumnIndex;
                 int row = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                     // Column 10 must already have a value here, or ToString() throws and the catch
                     // logs it.
