@@ -14,6 +14,7 @@ using AmisysPeriodL;
 using ABM_6.MDI;
 using ABM_6.Reports.Master;
 using System.Linq;
+using System.Globalization;
 using ClassLibrary1;
  
 namespace ABM_6.Forms.Invoice
@@ -196,16 +197,15 @@ namespace ABM_6.Forms.Invoice
                         // 13th, and on the 5th it starts on the 1st.
                         if (DD > SPeriodDays)
                         {
-                            // This builds a day/month/year string. Convert.ToDateTime reads it
-                            // using the current culture, so on a month-first culture the day and
-                            // month can be swapped or the parse can fail.
+                            // This builds a day/month/year string, which is parsed below with
+                            // that exact pattern whatever the current culture.
                             Somestring = (DD - SPeriodDays) + "/" + strM + "/" + strY;
                         }
                         else
                         {
                             Somestring = "01/" + strM + "/" + strY;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(Somestring);
+                        amPeriod.FromDate = DateTime.ParseExact(Somestring, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -335,8 +335,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoiceFilter.InvType = "SR";
                 // An amount bound of -1 means "no bound". A box holding only "." is treated as
                 // empty. When both bounds are given and From is greater than To, a message is
-                // shown and AmountFrom is not assigned here. It then keeps whatever the shared
-                // filter object held before.
+                // shown and the grid is not refilled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -349,6 +348,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -643,9 +643,9 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Pink marks a row whose OnAccAmt is above zero. The bill amount and piece count are then
-        /// summed into the last grid row, which is the extra row kept by AllowUserToAddRows. Row i
-        /// of dt is matched to row i of the grid, so the colouring assumes the grid shows dt in its
-        /// own order. Sorting by a column header calls this method again.
+        /// summed into the last grid row, which is the extra row kept by AllowUserToAddRows. Each
+        /// grid row is coloured from the data row bound to it, so the colouring follows the grid's
+        /// order. Sorting by a column header calls this method again.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -653,7 +653,7 @@ namespace ABM_6.Forms.Invoice
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (Convert.ToDouble(dt.Rows[i]["OnAccAmt"].ToString()) > 0)
+                    if (Convert.ToDouble(((DataRowView)dataGridView1.Rows[i].DataBoundItem)["OnAccAmt"].ToString()) > 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
                     }
@@ -1806,17 +1806,16 @@ namespace ABM_6.Forms.Invoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            // PrintFlag is overwritten here, so after the loop it holds
-                            // "DBSalesReturnList". The report-name chain below therefore falls
-                            // through to the final branch.
-                            PrintFlag = "DBSalesReturnList";
-                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(iId, Originaldup, strWithRate, PrintFlag, cWithAddress);
+                            // Each staging row is tagged "DBSalesReturnList"; PrintFlag keeps the
+                            // caller's value for the later rows and the report-name chain below.
+                            string strStageFlag = "DBSalesReturnList";
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(iId, Originaldup, strWithRate, strStageFlag, cWithAddress);
                         }
                     }
                     else
                     {
-                        PrintFlag = "DBSalesReturnList";
-                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(iId, Originaldup, strWithRate, PrintFlag, cWithAddress);
+                        string strStageFlag = "DBSalesReturnList";
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(iId, Originaldup, strWithRate, strStageFlag, cWithAddress);
                     }
 
                 }
