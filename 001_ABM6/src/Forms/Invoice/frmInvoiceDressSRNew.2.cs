@@ -101,10 +101,9 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            // The date is formatted as dd/MM/yyyy and parsed back, which drops the
-                            // time part. DateTime.Parse reads it with the current culture, so this
-                            // round trip needs a day-first date format.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part of the picker value is kept, which drops the
+                            // time part.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
@@ -130,11 +129,11 @@ namespace ABM_6.Forms.Invoice
                             // The bill is marked cleared ("T") only when received plus this
                             // adjustment equals the bill amount exactly. For example, a bill of
                             // 1000 with 600 received and 400 adjusted is cleared. A bill with 600
-                            // received and 350 adjusted stays "F". The values are doubles, so an
-                            // amount whose parts sum with rounding error will not match.
+                            // received and 350 adjusted stays "F". Both sides are compared as
+                            // decimals, so rounding error in the double sum does not stop a match.
                             if (DataGridView2[8, i].Value != null && DataGridView2[11, i].Value != null)
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == TotReceived)
+                                if (Convert.ToDecimal(Convert.ToDouble(DataGridView2[8, i].Value.ToString())) == Convert.ToDecimal(TotReceived))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -625,11 +624,11 @@ namespace ABM_6.Forms.Invoice
 
                         DataGridView2.Rows[rCount].DefaultCellStyle.BackColor = Color.Pink;
 
-                        // A bill with adjustment details gets its amount put back in column 11 and
-                        // is shown as checked. With several details, only the last amount is kept.
+                        // A bill with adjustment details gets each amount put back in the column
+                        // given by its SrNo plus 10, and is shown as checked.
                         for (int j = 0; j < lstRec[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, rCount].Value = lstRec[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[Convert.ToInt32(lstRec[i].ItemDetail[j].SrNo__R_SrNo) + 10, rCount].Value = lstRec[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, rCount].Value = true;
                         }
                     }
