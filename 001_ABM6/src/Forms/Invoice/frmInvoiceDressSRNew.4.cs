@@ -459,9 +459,10 @@ namespace ABM_6.Forms.Invoice
                     Set_DataGridView();
                 }
 
-                 // This overwrites the "F" set by a failed save, so whether the print prompt
+                 // Unless a failed save set "F", whether the print prompt
                  // appears depends on the value read from the company INI file.
-                 strFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+                 if (strFlag != "F")
+                     strFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
 
                 if (strFlag != "F")
                 {
