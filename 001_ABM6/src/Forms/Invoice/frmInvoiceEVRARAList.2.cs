@@ -237,16 +237,15 @@ namespace ABM_6.Forms.Invoice
                             // on the 13th. With today the 5th, it starts on the 1st of the month.
                             if (day > NoOfDays)
                             {
-                                // The date is built as day/month/year text and parsed with
-                                // Convert.ToDateTime under the current culture. It only gives the
-                                // intended date where the culture reads the day first.
+                                // The date is built as day/month/year text and parsed in that
+                                // fixed order, whatever the current culture.
                                 fromdate = (day - NoOfDays) + "/" + month + "/" + year;
                             }
                             else
                             {
                                 fromdate = "01/" + month + "/" + year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(fromdate);
+                            amPeriod.FromDate = DateTime.ParseExact(fromdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -492,12 +491,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown. AmountFrom keeps
-                        // its earlier value, and the grid is still reloaded below.
+                        // When From is greater than To, only a message is shown and the grid is
+                        // not reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -716,6 +716,7 @@ namespace ABM_6.Forms.Invoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
                     totalList = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
 
                     // Each InvoiceTypeN entry is read as "Name,Flag". An entry without a comma
@@ -732,7 +733,7 @@ namespace ABM_6.Forms.Invoice
                         strFlag = StrArray[i];
                         cmbInvoiceType.Items.Add(new AmisysItem(StrText1, 0, StrArray[i], 0));
                     }
-                    // Items are added without clearing first, so the list grows on each call.
+                    // The list is cleared before the items are added, so each call rebuilds it.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();
                 }
             }
