@@ -458,6 +458,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                if (e.RowIndex < 0)
+                    return;
                 if (dataGridView1.Rows.Count - 1 == dataGridView1.CurrentRow.Index)
                     return;
                 if (dataGridView1[0, dataGridView1.CurrentRow.Index].Value != null)
