@@ -467,7 +467,7 @@ namespace ABM_6.Forms.Invoice
                 intRow = grdRow.Index;
                 // Rows from an earlier print run are deleted before new ids are inserted, so the
                 // report shows only this selection.
-                int i = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
+                int i = 0;
                 string strIds = "";
 
                 int Count = 0;
@@ -497,6 +497,7 @@ namespace ABM_6.Forms.Invoice
                     strIds = strIds.Substring(0, strIds.Length - 1);
                     // Inserting happens before the empty-selection check below, but only when
                     // something was selected, so an empty run inserts nothing.
+                    i = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                     i = Program.ObjInvoiceDL.Insert_Data_In_RptInvoice(strIds);
                 }
                 else
