@@ -790,7 +790,7 @@ namespace ABM_6.Forms.Invoice
 
                 if ((dataGridView1.Rows.Count - 1) == l_i_Index)
                 {
-
+                    l_new.Dispose();
                     return;
                 }
 
@@ -808,6 +808,7 @@ namespace ABM_6.Forms.Invoice
                 l_new.TableName = "invoice_transaction";
                 l_new.StartPosition = FormStartPosition.CenterParent;
                 l_new.ShowDialog();
+                l_new.Dispose();
             }
             catch (Exception ex)
             {
@@ -873,13 +874,18 @@ namespace ABM_6.Forms.Invoice
             string strReportID = "";
             List<Int64> l_List = new List<Int64>();
 
-            // This loop has no visible-row or "reference" check, so ticked rows hidden by the
-            // search are printed too.
+            // Ticked rows hidden by the search are skipped, and a ticked "reference" row stops
+            // the print.
             for (int i = 0; i < l_i_RowCount; i++)
             {
                 long id = 0;
-                if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible)
                 {
+                    if (dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
+                    {
+                        MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
                     strinvoice = strinvoice + id.ToString() + ",";
                     total++;
@@ -901,6 +907,7 @@ namespace ABM_6.Forms.Invoice
                 itemType = rtd.item;
                 strReportID = rtd.Ids;
                 ReportNameInvoice = rtd.ReportNameInvoice;
+                rtd.Dispose();
                 // An empty item list means the dialog was closed without a choice, and printing
                 // stops.
                 if (itemType.Length == 0)
