@@ -439,10 +439,11 @@ namespace ABM_6.Forms.Invoice
                 // It is used as the record id, not as a row count.
                 long NewId = SaveCount;
                 var strPrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // SaveStr is read again from the PrintFlag key with a default of "F". This
-                // replaces the "F" set above when the save failed, so only this setting decides
-                // whether the print prompt appears.
-                SaveStr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, SaveStr is read again from the PrintFlag key with a
+                // default of "F". The "F" set above when the save failed is kept, so no print
+                // prompt appears then.
+                if (SaveStr != "F")
+                    SaveStr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (SaveStr != "F")
                 {
