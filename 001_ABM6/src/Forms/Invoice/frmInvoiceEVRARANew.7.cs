@@ -194,6 +194,7 @@ namespace ABM_6.Forms.Invoice
                 // empty selection falls back to the text the box held before the key was pressed.
                 list.ShowDialog();
                 item = list.SelItem;
+                list.Dispose();
                 this.txtTransport.Text = item.Text;
                 // Focus moves on before the empty-text fallback below runs, so the fallback only
                 // restores the box's text.
@@ -364,6 +365,7 @@ namespace ABM_6.Forms.Invoice
                     list.EnterKeyPressed = false;
                 list.ShowDialog();
                 item = list.SelItem;
+                list.Dispose();
                 this.txtDesign.Text = item.Text;
                 SendKeys.Send("{TAB}");
                 if (this.txtDesign.Text.Length == 0)
@@ -446,6 +448,7 @@ namespace ABM_6.Forms.Invoice
                     list.EnterKeyPressed = false;
                 list.ShowDialog();
                 item = list.SelItem;
+                list.Dispose();
                 this.txtDeliveryAt.Text = item.Text;
                 SendKeys.Send("{TAB}");
                 if (this.txtDeliveryAt.Text.Length == 0)
@@ -497,6 +500,7 @@ namespace ABM_6.Forms.Invoice
                     list.H_Height = 350;
                     list.ShowDialog();
                     item = list.SelItem;
+                    list.Dispose();
                     this.txtRemarks.Text = item.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -823,6 +827,7 @@ namespace ABM_6.Forms.Invoice
                     list.H_Height = 350;
                     list.ShowDialog();
                     item = list.SelItem;
+                    list.Dispose();
                     this.txtTranRemarks.Text = item.Text;
                     SendKeys.Send("{TAB}");
                 }
