@@ -171,9 +171,9 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() +" ,";
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day, so only the
-                // calendar date is stored. The other date fields below use the same step.
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the calendar date is
+                // stored. The other date fields below take their Date part too.
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 // Only the exact text "Rate" gives 'R'; every other selection, including an empty
                 // one, gives 'Q'.
                 if (cmbComm.Text == "Rate")
@@ -204,7 +204,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -220,9 +220,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt32(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() +" ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() +" ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() +" ,";
