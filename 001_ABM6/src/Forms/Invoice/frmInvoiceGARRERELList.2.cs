@@ -232,7 +232,7 @@ namespace ABM_6.Forms.Invoice
                             if (intDate > intDays)
                             {
                                 // The string is built day first, then month, then year before
-                                // Convert.ToDateTime parses it.
+                                // it is parsed.
                                 StrFromDate = (intDate - intDays + "/" + strMonth + "/" + strYear);
                             }
                             else
@@ -240,7 +240,7 @@ namespace ABM_6.Forms.Invoice
                                 StrFromDate = "01" + "/" + strMonth + "/" + strYear;
                             }
 
-                            amPeriod.FromDate = Convert.ToDateTime(StrFromDate);
+                            amPeriod.FromDate = DateTime.ParseExact(StrFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -823,7 +823,8 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
                     strKeyName = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvoiceTypeCount", "");
                     // A missing or non-numeric InvoiceTypeCount throws here, and the combo is left
-                    // as it was.
+                    // empty.
+                    cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < int.Parse(strKeyName.ToString()); i++)
                     {
                         strKeyValue = "InvoiceType" + i.ToString();
