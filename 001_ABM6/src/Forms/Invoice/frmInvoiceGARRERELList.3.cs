@@ -337,7 +337,7 @@ namespace ABM_6.Forms.Invoice
                         DataRow[] foundRows;
                         foundRows = dt.Select("IM_Id = " + GvId.ToString());
                         // Select on IM_Id is expected to find exactly one row; an empty result
-                        // throws here and is swallowed by the empty catch below.
+                        // throws here and is reported by the catch below.
                         intRow = dt.Rows.IndexOf(foundRows[0]);
                         dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
                     }
@@ -348,8 +348,11 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
