@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Invoice
                         Print_SignStampFlag = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && strMax_MinInv.ToString() == "T")
                     {
                         // Each invoice is staged once for every chosen copy type, for example 3
                         // invoices and 2 types give 6 staged rows.
@@ -658,11 +658,14 @@ namespace ABM_6.Forms.Invoice
 
             
                     }
+                    else if (PrintFlag == "Invoice" && strMax_MinInv.ToString() != "T")
+                    {
+                        rptV.ReportName = ReportName;
+                    }
                     else
                     {
-                        // Only the first chosen report layout is used here. When InvTypeOption is
-                        // not "T", ReportNameInvoice keeps whatever the last dialog run left in
-                        // it.
+                        // Only the first chosen report layout is used here, as left in
+                        // ReportNameInvoice by the last dialog run.
                         rptV.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
@@ -923,7 +926,7 @@ namespace ABM_6.Forms.Invoice
                         // index for index with binvoice_List as ReadAll_SelectedCustomerNum fills
                         // it.
                         CompleteSms = account__List[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        CheckFlag = true;
+                        CheckFlag = Msg.Contains("@");
 
                         while (CheckFlag)
                         {
@@ -980,16 +983,21 @@ namespace ABM_6.Forms.Invoice
                             }
                             else
                             {
-                                // If the last token is not "@Cmpname", Msg still holds an '@' and
-                                // is never shortened. The while loop then runs again on the same
-                                // text without ending.
+                                // If the last token is not "@Cmpname", it is dropped like other
+                                // unknown placeholders.
                                 if (Msg == "@Cmpname")
                                 {
                                     Msg = ""; CompleteSms += Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    Msg = "";
+                                }
                             }
                             CheckFlag = Msg.Contains("@");
                         }
+                        // The text after the last placeholder is kept.
+                        CompleteSms += Msg;
 
                         BaseAppPath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only when SMS itself is missing, so an existing SMS
