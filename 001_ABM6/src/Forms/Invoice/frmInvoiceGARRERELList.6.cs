@@ -50,13 +50,15 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// strFlag "C" loads the selected invoices' customer accounts, and any other value loads
-        /// their agent accounts. SMSDesc is the message template passed on to Send_Message.
+        /// their agent accounts. SMSDesc is the message template passed on to Send_Message. A
+        /// message the gateway refused is shown once, and true is returned so the caller stops.
         /// </summary>
         public bool sendSMS(string SMSDesc, string strFlag)
         {
             try
             {
                 bool f = false;
+                strSMSError = "";
                 Int32 Rows = dataGridView1.Rows.Count;
                 string strIds = "";
                 int t = 0;
@@ -186,6 +188,11 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
+                if (strSMSError != "")
+                {
+                    MessageBox.Show(strSMSError);
+                    return true;
+                }
                 return f;
             }
             catch (Exception ErrorObject)
@@ -200,8 +207,8 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// Builds the message text, sends it through the gateway, and records it only when the
-        /// gateway answers exactly "OK". Any other reply is dropped without a message or a log
-        /// entry.
+        /// gateway answers exactly "OK". Any other reply is kept for sendSMS, which shows it
+        /// once.
         /// </summary>
         public void Send_Message(string Desc, string Number, string InvNo, Weldano.SmsVariable clsVariable)
         {
@@ -239,19 +246,24 @@ namespace ABM_6.Forms.Invoice
                 // number.
                 strFile = strAppDirectory + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strFName + "_" + InvNo + ".csv";
 
-                // FileMode.Create replaces an existing file. Two sends for the same invoice within
-                // the same second, such as several mobiles of one account, therefore leave only
-                // the last one on disk.
-                FileStream objFileStream = new FileStream(strFile, FileMode.Create, FileAccess.Write);
+                // FileMode.Append adds to an existing file. Two sends for the same invoice within
+                // the same second, such as several mobiles of one account, therefore share one
+                // file with one line each.
+                FileStream objFileStream = new FileStream(strFile, FileMode.Append, FileAccess.Write);
 
                 StreamWriter writefile = new StreamWriter(objFileStream);
-                // Each log file holds one line: the number, a comma, then the template text as
+                // Each send writes one line: the number, a comma, then the template text as
                 // passed in, not the filled-in message.
                 Desc = Number + "," + Desc;
                 writefile.WriteLine(Desc);
                 writefile.Close();
             }
+            else
+            {
+                strSMSError = "SMS Not Sent to " + Number + " : " + SMSResult;
+            }
         }
+        private string strSMSError = "";
 
         private void btnSMSSeviceNew_Click(object sender, EventArgs e)
         {
