@@ -413,9 +413,9 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[(int)InvoiceColumns.RATE, row].Value = double.Parse(txtRate.Text);
 
                 // ' Calculation
-                double dblBillGir = Convert.ToDouble(txtPcs.Text);
+                double dblBillGir = Convert.ToDouble(cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? txtCut.Text : txtPcs.Text);
                 double dblRate = Convert.ToDouble(txtRate.Text);
-                // The line amount is always pieces times rate, whatever unit is chosen. For
+                // The line amount is the quantity in the chosen unit times rate. For
                 // example, 10 pcs at 125.5 gives 1255.
                 double dblBillGValue = dblBillGir * dblRate;
                 dataGridView1[(int)InvoiceColumns.BILLAMT, row].Value = dblBillGValue;
