@@ -240,10 +240,11 @@ namespace ABM_6.Forms.Invoice
                 string printflag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
                 // strKeyFlag is overwritten by the same INI key that printflag reads, with default
-                // "F" instead of "InvoiceD". A failed save sets strKeyFlag to "F" above, but that
-                // value is lost here. Whether the print prompt appears depends only on the INI
-                // value, and value may then be 0 or negative.
-                strKeyFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // "F" instead of "InvoiceD". A failed save sets strKeyFlag to "F" above, and that
+                // value is kept. Otherwise whether the print prompt appears depends on the INI
+                // value.
+                if (strKeyFlag != "F")
+                    strKeyFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 #endregion
 
 
