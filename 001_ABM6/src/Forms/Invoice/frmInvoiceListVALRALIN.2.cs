@@ -180,10 +180,9 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = ObjInvoice.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = ObjInvoice.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = ObjInvoice.Chrg4Amt__IM_Chrg4Amt;
-                // This single-row refresh compares ReceivedAmount to the bill amount without
-                // SRAmt, so a row settled partly by SRAmt may be coloured differently here than in
-                // FillGV. It also never sets the column 10 commission colour.
-                if (ObjInvoice.ReceivedAmount == ObjInvoice.BillAmt__IM_BillAmt || ObjInvoice.CashCredit__IM_CashCredit == "Cash")
+                // This single-row refresh adds SRAmt to ReceivedAmount when testing for a settled
+                // row, as FillGV does. It also never sets the column 10 commission colour.
+                if ((ObjInvoice.ReceivedAmount + ObjInvoice.SRAmt) == ObjInvoice.BillAmt__IM_BillAmt || ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
@@ -202,12 +201,11 @@ namespace ABM_6.Forms.Invoice
 
                 DateTime RecDt = ObjInvoice.ReceivedDate;
                 // DateTime.ToString never returns empty, so this test always passes. An unset
-                // date, DateTime.MinValue, is detected by its short-date text. That text depends
-                // on the culture date format, so under another format the minimum date would be
-                // displayed.
+                // date, DateTime.MinValue, is detected by comparing the date itself, whatever the
+                // culture date format.
                 if (ObjInvoice.ReceivedDate.ToString() != "")
                 {
-                    if (ObjInvoice.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.ReceivedDate.Date != DateTime.MinValue.Date)
                     {
                         dataGridView1[27, i].Value = ObjInvoice.ReceivedDate.ToShortDateString();
                     }
