@@ -213,9 +213,8 @@ namespace ABM_6.Forms.Invoice
                     strPara[0] = Program.oGlobal.MacId.ToString();
                     if (!chkPrintPreview.Checked)
                     {
-                        // This direct-print call passes strIds1, which is never assigned in this
-                        // method and is still empty here, rather than ReportName.
-                        Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(strIds1, Program.oGlobal.RptPath, 3, strPara);
+                        // This direct-print call passes the ReportName chosen above.
+                        Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(frmRptViewer.ReportName, Program.oGlobal.RptPath, 3, strPara);
                     }
                     else if (chkPrintPreview.Checked)
                     {
