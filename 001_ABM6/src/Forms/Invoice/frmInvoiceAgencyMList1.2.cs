@@ -428,6 +428,7 @@ namespace ABM_6.Forms.Invoice
                     obj.EnterKeyPressed = false;
                 obj.ShowDialog();
                 SelectedItems = obj.SelItem;
+                obj.Dispose();
                 // Whatever item the dialog returns becomes the text of the box.
                 txtTransport.Text = SelectedItems.Text;
 
