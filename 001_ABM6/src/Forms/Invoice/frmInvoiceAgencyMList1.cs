@@ -542,7 +542,8 @@ namespace ABM_6.Forms.Invoice
                         if (dblSr > 0)
                         {
                             dataGridView1.Rows[j].Cells[0].Style.BackColor = System.Drawing.Color.DarkBlue;
-                            dataGridView1.Rows[j].Cells[1].Style.BackColor = System.Drawing.Color.DarkBlue;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != System.Drawing.Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[2].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[3].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[4].Style.BackColor = System.Drawing.Color.DarkBlue;
@@ -551,7 +552,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[j].Cells[7].Style.BackColor = System.Drawing.Color.DarkBlue;
 
                             dataGridView1.Rows[j].Cells[0].Style.ForeColor = System.Drawing.Color.White;
-                            dataGridView1.Rows[j].Cells[1].Style.ForeColor = System.Drawing.Color.White;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != System.Drawing.Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[2].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[3].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[4].Style.ForeColor = System.Drawing.Color.White;
