@@ -695,7 +695,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1["IM_GrAmt", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_GrAmt)", "");
                 }
 
-                if (dt.Compute("Sum(IM_DeliveryCharges)", "") != null && (dt.Compute("Sum(IM_DeliveryCharges)", "")).ToString() != "")
+                if (dataGridView1.Columns.Contains("IM_DeliveryCharges") && dt.Compute("Sum(IM_DeliveryCharges)", "") != null && (dt.Compute("Sum(IM_DeliveryCharges)", "")).ToString() != "")
                 {
                     dataGridView1["IM_DeliveryCharges", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_DeliveryCharges)", "");
                 }
