@@ -515,6 +515,7 @@ namespace ABM_6.Forms.Invoice
 
                 objKeyList.ShowDialog();
                 objAmisysItem = objKeyList.SelItem;
+                objKeyList.Dispose();
                 // The picked item's text replaces the box text. This fires
                 // txtTransport_TextChanged, which refills the grid.
                 txtTransport.Text = objAmisysItem.Text;
@@ -696,8 +697,10 @@ namespace ABM_6.Forms.Invoice
                 int intSelRecs = 0;
 
                 // An empty string means no visible row is ticked, and printing stops. A null
-                // return, after an exception, is not equal to an empty string and would go on.
+                // return, after an exception that is already shown, stops it too.
                 selInvoices = Get_Selected_Invoices(ref intSelRecs);
+                if (selInvoices == null)
+                    return;
                 if (selInvoices == "")
                 {
                     MessageBox.Show("Select record to Print....");
