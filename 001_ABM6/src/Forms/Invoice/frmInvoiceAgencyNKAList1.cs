@@ -571,10 +571,9 @@ namespace ABM_6.Forms.Invoice
                 {
                     dataGridView1["IM_GrAmt", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_GrAmt)", "");
                 }
-                // IM_DeliveryCharges is written a second time here without the column check. If
-                // the layout lacks that column, this throws and the remaining total and last-row
-                // styling is skipped.
-                if (dt.Compute("Sum(IM_DeliveryCharges)", "") != null && dt.Compute("Sum(IM_DeliveryCharges)", "").ToString() != "")
+                // IM_DeliveryCharges is written a second time here, again only when the layout
+                // includes that column.
+                if (dataGridView1.Columns.Contains("IM_DeliveryCharges") && dt.Compute("Sum(IM_DeliveryCharges)", "") != null && dt.Compute("Sum(IM_DeliveryCharges)", "").ToString() != "")
                 {
                     dataGridView1["IM_DeliveryCharges", dataGridView1.Rows.Count - 1].Value = dt.Compute("Sum(IM_DeliveryCharges)", "");
 
