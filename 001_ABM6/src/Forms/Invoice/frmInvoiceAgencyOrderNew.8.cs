@@ -140,6 +140,7 @@ namespace ABM_6.Forms.Invoice
                 // has picked or left.
                 olist.ShowDialog();
                 MainListItem = olist.SelItem;
+                olist.Dispose();
                 txtTransport.Text = MainListItem.Text;
                 // Moves focus to the next control, so picking from the list also moves on to the
                 // next field.
@@ -578,6 +579,7 @@ namespace ABM_6.Forms.Invoice
                     olist.EnterKeyPressed = false;
                 olist.ShowDialog();
                 MainListItem = olist.SelItem;
+                olist.Dispose();
                 txtDeliveryAt.Text = MainListItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -814,6 +816,7 @@ namespace ABM_6.Forms.Invoice
                     olist.EnterKeyPressed = false;
                 olist.ShowDialog();
                 MainListItem = olist.SelItem;
+                olist.Dispose();
                 txtItemRemarks.Text = MainListItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtItemRemarks.Text.Length == 0)

@@ -212,6 +212,7 @@ namespace ABM_6.Forms.Invoice
 
 				objfrmList.ShowDialog();
 				objSelItem = objfrmList.SelItem;
+				objfrmList.Dispose();
 				// An empty pick from the list puts the earlier text back below, after focus has
 				// already moved on with TAB.
 				txtItemRemarks2.Text = objSelItem.Text;
