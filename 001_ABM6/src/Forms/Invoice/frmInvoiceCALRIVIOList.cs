@@ -179,16 +179,15 @@ namespace ABM_6.Forms.Invoice
                             // and on the 5th the start is the 1st of the month.
                             if (Days > intPeriodDays)
                             {
-                                // The date is built as day/month/year text and parsed by
-                                // Convert.ToDateTime with the current culture. It is only read as
-                                // intended when that culture puts the day first.
+                                // The date is built as day/month/year text and parsed with
+                                // that fixed pattern, so the current culture does not matter.
                                 FDate = (Days - intPeriodDays) + "/" + Month + "/" + Year;                                 
                             }
                             else
                             {
                                 FDate = "01/" + Month + "/" + Year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(FDate);
+                            amPeriod.FromDate = DateTime.ParseExact(FDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -1001,7 +1000,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Opens the LR-number dialog for the current row, then re-reads only that invoice. On the
-        /// totals row GvId is not set and keeps its earlier value.
+        /// totals row nothing is done.
         /// </summary>
         private void btnUpdateLRNo_Click(object sender, EventArgs e)
         {
@@ -1014,6 +1013,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
+                else
+                    return;
 
                 frmUpdateLRNo frm11 = new frmUpdateLRNo();
                 frm11.SaveFlag = "Edit";
@@ -1757,20 +1758,18 @@ namespace ABM_6.Forms.Invoice
                         String msg1 = "Your bill no @Invno dated @Invdate bill ammount @invamt is Due @Cmpname";
                         String SMS_Description = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", msg1);
                         String ToNumber = lstA[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool FormatExit = true;
+                        bool FormatExit = SMS_Description.Contains("@");
                         int x = 0;
                         // The template is handled one placeholder at a time. Text before "@" is
                         // copied, the "@word" up to the next space is replaced, and the loop ends
-                        // when no "@" is left. "@Cmpname" is replaced only when it is the last
-                        // word of the template.
+                        // when no "@" is left; the text after the last placeholder is added then.
                         while (FormatExit == true)
                         {
                             String strNewVar = "";
                             int intIndex1 = SMS_Description.IndexOf("@");
                             strNewVar = SMS_Description.Substring(0, intIndex1);
                             ToNumber = ToNumber + strNewVar;
-                            // A placeholder that is not listed is neither replaced nor cut off, so
-                            // the template stays the same and the loop never ends.
+                            // A placeholder that is not listed is copied as it is.
                             SMS_Description = SMS_Description.Substring(intIndex1);
                             int intIndex2 = SMS_Description.IndexOf(" ");
                             if (intIndex2 > 0)
@@ -1791,6 +1790,16 @@ namespace ABM_6.Forms.Invoice
                                     ToNumber = ToNumber + lstI[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMS_Description = SMS_Description.Substring(intIndex2);
                                 }
+                                else if (strNewVar == "@Cmpname")
+                                {
+                                    ToNumber = ToNumber + Program.CmpName.ToString() + " ";
+                                    SMS_Description = SMS_Description.Substring(intIndex2);
+                                }
+                                else
+                                {
+                                    ToNumber = ToNumber + strNewVar;
+                                    SMS_Description = SMS_Description.Substring(intIndex2);
+                                }
 
                                 if (SMS_Description == "@Cmpname")
                                 {
@@ -1805,10 +1814,16 @@ namespace ABM_6.Forms.Invoice
                                     SMS_Description = "";
                                     ToNumber = ToNumber + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    ToNumber = ToNumber + SMS_Description;
+                                    SMS_Description = "";
+                                }
                             }
                             FormatExit = SMS_Description.Contains("@");
                             x++;
                         }
+                        ToNumber = ToNumber + SMS_Description;
 
                         String SD = System.AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only together with SMS. If SMS already
@@ -3304,6 +3319,7 @@ namespace ABM_6.Forms.Invoice
         {
             if (dataGridView1.Rows.Count > 0)
             {
+                System.IO.StreamWriter excel = null;
                 try
                 {
                     SaveFileDialog saveFileDialog1 = new SaveFileDialog();
@@ -3314,7 +3330,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                         return;
-                    System.IO.StreamWriter excel = new System.IO.StreamWriter(path + ".xls");
+                    excel = new System.IO.StreamWriter(path + ".xls");
                     for (int i = 0; i < dataGridView1.Columns.Count; i++)
                     {
 
@@ -3336,16 +3352,14 @@ namespace ABM_6.Forms.Invoice
                                     if (dataGridView1[j1, i].Value != null)
                                     {
                                         // Dates with the default value show as "01/01/0001" and
-                                        // are left out. The row's later columns then move one
-                                        // place to the left.
+                                        // are written as an empty cell.
                                         if (dataGridView1[j1, i].Value.ToString() == "01/01/0001")
                                         {
+                                            excel.Write("\t");
                                             continue;
                                         }
-                                        // Write(string, object) treats the cell text as a format
-                                        // string. A value that contains braces throws
-                                        // FormatException.
-                                        excel.Write(Convert.ToString(dataGridView1[j1, i].Value) + "\t", j);
+                                        // The cell text is written as it is.
+                                        excel.Write(Convert.ToString(dataGridView1[j1, i].Value) + "\t");
                                         j++;
                                     }
                                 }
@@ -3358,6 +3372,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 catch (Exception ex)
                 {
+                    if (excel != null) excel.Close();
                     MessageBox.Show(ex.Message);
                 }
             }
@@ -3435,8 +3450,11 @@ namespace ABM_6.Forms.Invoice
                 // does nothing.
                 Save_Images(InvoiceId.ToString ());
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -3518,11 +3536,16 @@ namespace ABM_6.Forms.Invoice
                         {
                             Cout++;
                             String str = ChecqDirectory + "\\" + Cout.ToString() + ".jpeg";
+                            while (System.IO.File.Exists(str))
+                            {
+                                Cout++;
+                                str = ChecqDirectory + "\\" + Cout.ToString() + ".jpeg";
+                            }
 
 
                             String pathString = listBox1.Items[im].ToString();
-                            // If a file was removed and the numbers have a gap, the new number can
-                            // clash with an existing file. That file is deleted before the copy.
+                            // The number is moved past any file that already has it, so an
+                            // existing attachment is kept.
                             if (System.IO.File.Exists(str))
                             {
                                 System.IO.File.Delete(str);
@@ -3531,8 +3554,11 @@ namespace ABM_6.Forms.Invoice
                         }
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
