@@ -464,6 +464,7 @@ namespace ABM_6.Forms.Invoice
                 // against every item row.
                 IntRow = -1;
                 txtPcs.Text = "";
+                txtCut.Text = "";
                 alstItem.Clear();
                 txtTrnasBaleNo.Text = "";
                 txtRate.Text = "";
