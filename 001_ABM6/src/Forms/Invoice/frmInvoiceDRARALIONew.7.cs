@@ -517,6 +517,7 @@ namespace ABM_6.Forms.Invoice
                 // The selection is read only after the modal dialog has closed. If SelItem has no
                 // item, the exception is reported by the catch and the text is left unchanged.
                 AmisysItem SelItem = listFrm.SelItem;
+                listFrm.Dispose();
                 txtTransport.Text = SelItem.Text;
             }
             catch (Exception Ex)
@@ -556,6 +557,7 @@ namespace ABM_6.Forms.Invoice
                 listFrm.ShowDialog();
 
                 AmisysItem SelItem = listFrm.SelItem;
+                listFrm.Dispose();
                 txtDeliveryAt.Text = SelItem.Text;
 
             }
