@@ -524,7 +524,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// The list only opens when the INI flag Remarks2 is "T". The items are loaded from keyword
-        /// group 16.
+        /// group 16, the group a remark typed into the list is kept in.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.Invoice
                     Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "Remarks";
-                    frm.intKeyNo = 15;
+                    frm.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frm.InputText = e.KeyCode.ToString();
