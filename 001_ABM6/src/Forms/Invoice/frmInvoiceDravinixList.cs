@@ -253,7 +253,7 @@ namespace ABM_6.Forms.Invoice
                         int CurrentDay = System.DateTime.Now.Day;
 
                         // Start of the date-wise range, built as a day/month/year string and
-                        // parsed with the current culture. For example, on day 20 with PeriodDays
+                        // parsed with that fixed pattern. For example, on day 20 with PeriodDays
                         // 7 it is the 13th of this month. On day 5 it is clamped to the 1st, so
                         // the range never reaches into last month.
                         string strPeroStartDate;
@@ -266,7 +266,7 @@ namespace ABM_6.Forms.Invoice
                             strPeroStartDate = "01" + "/" + strMonth + "/" + strYear;
                         }
 
-                        this.amPeriod.FromDate = Convert.ToDateTime(strPeroStartDate);
+                        this.amPeriod.FromDate = DateTime.ParseExact(strPeroStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = System.DateTime.Now;
 
                     }
@@ -2086,10 +2086,11 @@ namespace ABM_6.Forms.Invoice
                         string strMsg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", stringSMS1);
                         string strIds1 = _a[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool check = true;
+                        bool check = strMsg.Contains("@");
                         int ik = 0;
-                        // The placeholder scan assumes every "@token" except @Cmpname is followed
-                        // by a space and @Cmpname comes last. For example, "Bill @Invno due
+                        // The placeholder scan replaces a known "@token" followed by a space, or
+                        // @Cmpname at the end; other "@" text and the text after the last
+                        // placeholder are copied as they are. For example, "Bill @Invno due
                         // @Cmpname" becomes "Bill 123 due <company>". A template without "@" never
                         // enters the loop, and IndexOf returning -1 there would make Substring
                         // throw.
@@ -2122,8 +2123,17 @@ namespace ABM_6.Forms.Invoice
                                     strIds1 = strIds1 + _i[j].BillAmt__IM_BillAmt.ToString() + " ";
                                     strMsg = strMsg.Substring(kk2);
                                 }
-                                // @Cmpname is matched only when it is the whole remainder, which
-                                // is what ends the loop.
+                                else if (strtemp == "@Cmpname")
+                                {
+                                    strIds1 = strIds1 + Program.CmpName.ToString() + " ";
+                                    strMsg = strMsg.Substring(kk2);
+                                }
+                                else
+                                {
+                                    strIds1 = strIds1 + strtemp;
+                                    strMsg = strMsg.Substring(kk2);
+                                }
+                                // @Cmpname as the whole remainder is what ends the loop.
                                 if (strMsg == "@Cmpname")
                                 {
                                     strMsg = "";
@@ -2137,10 +2147,16 @@ namespace ABM_6.Forms.Invoice
                                     strMsg = "";
                                     strIds1 = strIds1 + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    strIds1 = strIds1 + strMsg;
+                                    strMsg = "";
+                                }
                             }
                             check = strMsg.Contains("@");
                             ik++;
                         }
+                        strIds1 = strIds1 + strMsg;
 
                         string spath;
                         spath = AppDomain.CurrentDomain.BaseDirectory;
@@ -3654,7 +3670,7 @@ namespace ABM_6.Forms.Invoice
                 StreamWriter sw;
                 dates = System.DateTime.Now.Date.Year + System.DateTime.Now.Date.Month.ToString("00") + System.DateTime.Now.Date.Day.ToString("00") + "_" + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
                 d1 = spath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + dates + "_" + InvNo + ".csv";
-                fs = new FileStream(d1, FileMode.Create, FileAccess.Write);
+                fs = new FileStream(d1, FileMode.Append, FileAccess.Write);
                 sw = new StreamWriter(fs);
                 // The logged line is the number, a comma, then the Desc argument.
                 Desc = Number + "," + Desc;
