@@ -69,8 +69,8 @@ namespace ABM_6.Forms.Invoice
         /// Recolours every invoice row, fills DueDays and Flag, writes the column totals into the
         /// last grid row and then restores the selection. The last grid row is the totals row, so
         /// the loop stops one row short of it and never colours or flags it. Any exception is
-        /// caught and dropped without a message, so a bad cell value ends the colouring at that row
-        /// and skips the totals after it.
+        /// caught and written to the exception log, so a bad cell value ends the colouring at that
+        /// row and skips the totals after it.
         /// </summary>
         public void Set_Color_CalculateTotal()
         {
@@ -254,9 +254,10 @@ namespace ABM_6.Forms.Invoice
 
 
             }
-            catch (Exception)
+            catch (Exception exc)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
