@@ -205,9 +205,9 @@ namespace ABM_6.Forms.Invoice
                 if (ItemFlag == "T")
                 {
                     Program.oGlobal.objLog.WriteLog(" Deleting Item Name : " + dataGridView1.CurrentCell.FormattedValue.ToString());
-                    // The confirmation prompt and the recalculation happen in
-                    // Delete_RowFrom_ItemGridView. A "No" answer there cancels the delete through
-                    // the same event args.
+                    // The confirmation prompt happens in Delete_RowFrom_ItemGridView, and the
+                    // recalculation in UserDeletedRow. A "No" answer there cancels the delete
+                    // through the same event args.
                     Delete_RowFrom_ItemGridView(sender, e);
                 }
                 else
@@ -227,9 +227,9 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Asks the user to confirm the delete. On Yes the grid is recalculated with the "F" flag
-        /// while blnGridChanged is set. This runs before the row is removed, so the totals at this
-        /// point still include it. On No the delete is cancelled and the row made visible again.
+        /// Asks the user to confirm the delete. On Yes the row is removed and UserDeletedRow
+        /// recalculates the grid without it. On No the delete is cancelled and the row made
+        /// visible again.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -238,11 +238,6 @@ namespace ABM_6.Forms.Invoice
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        if (blnGridChanged)
-                        {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                        }
-
                         break;
 
                     case DialogResult.No:
@@ -291,13 +286,18 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Runs after the row is gone from the grid, so the numbering leaves no gaps.
+        /// Runs after the row is gone from the grid, so the numbering leaves no gaps and the
+        /// totals, recalculated with the "F" flag while blnGridChanged is set, leave it out.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -308,10 +308,13 @@ namespace ABM_6.Forms.Invoice
         }
 
 
+        private bool blnFormInitialised = false;
+
         /// <summary>
-        /// Runs every time the form becomes active, not only the first time. Theme, user rights,
-        /// columns, cleared controls and print-preview state are all set again each time, and
-        /// Clear_Controls runs on every activation.
+        /// Runs every time the form becomes active, not only the first time. Theme, user rights
+        /// and print-preview state are set again each time; the columns are added and the
+        /// controls cleared on the first activation only, so an entry in progress is kept when a
+        /// dialog closes.
         /// </summary>
         private void frmInvoiceDressNew_Activated(object sender, EventArgs e)
         {
@@ -321,8 +324,12 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnFormInitialised)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnFormInitialised = true;
+                }
                 Fill_PrintPreview_CheckBox();
                 // The custmoreFlag key in the SalesInvoiceNew section defaults to "F". When it is
                 // "T" the customer cannot be changed while editing; otherwise it stays enabled.
