@@ -461,10 +461,9 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // The button text is changed before the row is checked, so it reads "Edit" even
-                // when the clicked row is not an item line and nothing is loaded.
-                btnAdd.Text = "Edit";
+                // The button caption reads "Edit" only when a row was loaded for editing.
                 Fill_Controls_From_GridView();
+                if (Flag == "E") btnAdd.Text = "Edit";
             }
             catch (Exception ex)
             {
