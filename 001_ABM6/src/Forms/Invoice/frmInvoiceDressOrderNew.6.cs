@@ -359,9 +359,11 @@ namespace ABM_6.Forms.Invoice
         }
    
 
+        private bool blnColumnsAdded = false;
+
         /// <summary>
-        /// Runs each time the form is activated, not only once. The theme, the user rights, the
-        /// columns and a cleared set of controls are applied again on every activation.
+        /// Runs each time the form is activated, not only once. The theme and the user rights are
+        /// applied again on every activation; the columns and a cleared set of controls only on the first.
         /// </summary>
         private void frmInvoiceDressOrderNew_Activated(object sender, EventArgs e)
         {
@@ -374,10 +376,14 @@ namespace ABM_6.Forms.Invoice
 
                 this.CancelButton = this.btnCancel;
 
-                AddColumns();
-                // Clear_Controls runs before the settings are read, so the preview box and the
-                // focus set below are not overwritten by it.
-                Clear_Controls();
+                if (!blnColumnsAdded)
+                {
+                    AddColumns();
+                    // Clear_Controls runs before the settings are read, so the preview box and the
+                    // focus set below are not overwritten by it.
+                    Clear_Controls();
+                    blnColumnsAdded = true;
+                }
                 Fill_PrintPreview_CheckBox();
 
                 // custmoreFlag is read from the company ini file and defaults to "F". It matters
@@ -513,6 +519,7 @@ namespace ABM_6.Forms.Invoice
                 frm.ShowDialog();
 
                 TransportItem = frm.SelItem;
+                frm.Dispose();
 
                 // If the picker is closed with nothing chosen and SelItem is null, this throws and
                 // the catch shows and logs the error.
@@ -559,6 +566,7 @@ namespace ABM_6.Forms.Invoice
                 frm.ShowDialog();
 
                 DeliveryAtItem = frm.SelItem;
+                frm.Dispose();
 
                 // A null selection reaches the catch in the same way as in the transport picker.
                 this.txtDeliveryAt.Text = DeliveryAtItem.Text;
