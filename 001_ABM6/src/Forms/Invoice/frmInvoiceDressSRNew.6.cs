@@ -610,14 +610,8 @@ namespace ABM_6.Forms.Invoice
                 switch (Res)
                 {
                     case DialogResult.Yes:
-                        if (blnGridChanged == true)
-                        {
-                            // This recalculation runs while the row being deleted is still in the
-                            // grid, and the customer selection handler is called again afterwards.
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                            alstCustomer_SelIndexChanged();
-                        }
-
+                        // The recalculation and the customer selection handler run in
+                        // UserDeletedRow, once the row has left the grid.
                         break;
                     case DialogResult.No:
 

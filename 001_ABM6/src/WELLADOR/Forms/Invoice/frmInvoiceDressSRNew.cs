@@ -41,8 +41,14 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // The invoice rows are renumbered after a user deletes a row so their sequence
-                // numbers follow the new row positions.
+                // numbers follow the new row positions, and the totals are recalculated without
+                // the deleted row before the customer selection handler runs again.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                    alstCustomer_SelIndexChanged();
+                }
             }
             catch (Exception ex)
             {
