@@ -331,9 +331,11 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
         /// Activated fires every time the form regains focus, not only on first show. Columns are
-        /// added and controls cleared again each time.
+        /// added and controls cleared only on the first activation.
         /// </summary>
         private void frmInvoiceEVRARANew_Activated(object sender, EventArgs e)
         {
@@ -343,8 +345,12 @@ namespace ABM_6.Forms.Invoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnFirstActivationDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnFirstActivationDone = true;
+                }
                 Fill_PrintPreview_CheckBox();
                 String strCustomerAutoFill;
                 // The customer lock setting defaults to "F" when the key is missing. It takes
