@@ -342,9 +342,12 @@ namespace ABM_6.Forms.Invoice
 
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
         /// Activated fires every time the form regains focus, not only on first show. The columns
-        /// are rebuilt, the controls are cleared and the combos are refilled on each activation.
+        /// are rebuilt, the controls are cleared and the combos are refilled on the first
+        /// activation only, so a line entered is kept when a box or picker closes.
         /// </summary>
         private void frmInvoiceGARRERELNew_Activated(object sender, EventArgs e)
         {
@@ -354,6 +357,11 @@ namespace ABM_6.Forms.Invoice
                  AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+                if (blnActivatedOnce)
+                {
+                    return;
+                }
+                blnActivatedOnce = true;
                 AddColumns();
                 Clear_Controls();
                 fill_comboSales();
@@ -387,8 +395,7 @@ namespace ABM_6.Forms.Invoice
                    
                    
                 }
-                // The total boxes are made editable and styled on each activation, after
-                // Clear_Controls.
+                // The total boxes are made editable and styled after Clear_Controls.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = Color.Maroon;
