@@ -20,8 +20,8 @@ namespace ABM_6.Forms.Invoice
         private void SetChargesAndTotal()
         {
             // Fields are assigned in order. If a cell throws, for example a null amount on a row
-            // with no null check, the fields before it keep their new values and the ones after it
-            // keep whatever they held before.
+            // with no null check, the error is logged and rethrown to Set_DataObject, so the save
+            // stops instead of going on with the amounts only partly copied.
             try
             {
                 // Column 35 holds the amount of each footer row and column 3 holds its
@@ -183,8 +183,8 @@ namespace ABM_6.Forms.Invoice
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 

@@ -344,13 +344,12 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
-                // On any failure the message is both shown and logged, and the method returns
-                // normally. Callers get no signal, and ObjInvoice may hold a mix of new and old
-                // values.
+                // On any failure the message is logged and the exception rethrown, so the save
+                // stops with one message instead of going on with a partly filled ObjInvoice.
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
                              " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #region  Set Data
