@@ -192,25 +192,21 @@ namespace ABM_6.Forms.Invoice
                             AddFlag = true;
                             return true;
                         }
-                        bool loopcontinue = true;
+                        bool loopcontinue = msgstr.Contains("@");
 
                         while (loopcontinue)
                         {
 
                             String st1 = "";
                             // The template walk. Each pass copies the text before the next '@'
-                            // with its spaces trimmed off, then reads the token up to the next
-                            // space and replaces it. Only the replacements below add their own
-                            // trailing space, so literal text is joined directly to its
-                            // neighbours. For example, "Dear @CustName your LR @L.R.No " with
-                            // CustName "Ravi" and LRNo 12 gives "DearRavi" after the first pass
-                            // and "DearRaviyour LR12" after the second.
+                            // with its spacing, then reads the token up to the next space and
+                            // replaces it. For example, "Dear @CustName your LR @L.R.No " with
+                            // CustName "Ravi" and LRNo 12 gives "Dear Ravi" after the first pass
+                            // and "Dear Ravi your LR 12" after the second.
                             int pos = msgstr.IndexOf("@");
-                            // The template must contain at least one '@'. When IndexOf finds none
-                            // it returns -1, and Substring throws; the catch then reports the
-                            // error and the method returns true.
+                            // The loop runs only while an '@' remains, so pos is not -1 here.
                             st1 = msgstr.Substring(0, pos);
-                            str1 = str1 + st1.Trim();
+                            str1 = str1 + st1;
                             msgstr = msgstr.Substring(pos);
                             // A token ends at the first space after the '@'. A token at the very
                             // end of the template, with no space after it, reaches the else
@@ -222,10 +218,10 @@ namespace ABM_6.Forms.Invoice
 
                                 if (st1 == "@trana")
                                 {
-                                    str1 = str1 + itemListt[j].TransportName__IM_Transport.ToString() + " ";
+                                    str1 = str1 + itemListt[j].TransportName__IM_Transport.ToString();
                                     // Substring(pos1) keeps the space that ended the token. The
                                     // remainder therefore starts with a space, which the next pass
-                                    // trims off or the " @Cmpname." check below expects.
+                                    // copies or the " @Cmpname." check below expects.
                                     msgstr = msgstr.Substring(pos1);
                                 }
                                 else if (st1 == "@L.R.No")
@@ -286,10 +282,10 @@ namespace ABM_6.Forms.Invoice
                                 msgstr = msgstr.Substring(TagEnd);
                             }
                             // The loop runs until no '@' is left. Any literal text after the last
-                            // placeholder is not copied, because copying only happens for text
-                            // that comes before an '@'.
+                            // placeholder is added once the loop ends.
                             loopcontinue = msgstr.Contains("@");
                         }
+                        str1 = str1 + msgstr;
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -392,18 +388,17 @@ namespace ABM_6.Forms.Invoice
                             AddFlag = true;
                             return true;
                         }
-                        bool loopcontinue = true;
+                        bool loopcontinue = delmsg.Contains("@");
 
                         while (loopcontinue)
                         {
 
                             String st1 = "";
-                            // Same walk as in sendSMS_LRNo. The template must contain an '@', each
-                            // token ends at a space, and text between tokens is trimmed before it
-                            // is appended.
+                            // Same walk as in sendSMS_LRNo. Each token ends at a space, and text
+                            // between tokens is appended as it stands.
                             int pos = delmsg.IndexOf("@");
                             st1 = delmsg.Substring(0, pos);
-                            str1 = str1 + st1.Trim();
+                            str1 = str1 + st1;
                             delmsg = delmsg.Substring(pos);
                             int pos1 = delmsg.IndexOf(" ");
                             if (pos1 > 0)
@@ -413,7 +408,7 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     // @Invno is filled from CustRefNo, not from InvNo. InvNo is
                                     // used only in the outbox file name.
-                                    str1 = str1 + itemListt[j].CustRefNo__IM_CustRefNo.ToString() + " ";
+                                    str1 = str1 + itemListt[j].CustRefNo__IM_CustRefNo.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@Invdate")
@@ -427,12 +422,12 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     // The amount uses the default ToString of the BillAmt type, so
                                     // its format follows the current culture.
-                                    str1 = str1 + itemListt[j].BillAmt__IM_BillAmt.ToString() + " ";
+                                    str1 = str1 + itemListt[j].BillAmt__IM_BillAmt.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@Agent")
                                 {
-                                    str1 = str1 + itemListt[j].AgentName.ToString() + " ";
+                                    str1 = str1 + itemListt[j].AgentName.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@CustName")
@@ -442,7 +437,7 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (st1 == "@SuppName")
                                 {
-                                    str1 = str1 + itemListt[j].SuppName.ToString() + " ";
+                                    str1 = str1 + itemListt[j].SuppName.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@#")
@@ -479,6 +474,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             loopcontinue = delmsg.Contains("@");
                         }
+                        str1 = str1 + delmsg;
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -587,7 +583,7 @@ namespace ABM_6.Forms.Invoice
                             AddFlag = true;
                             return true;
                         }
-                        bool loopcontinue = true;
+                        bool loopcontinue = msgstr.Contains("@");
 
                         while (loopcontinue)
                         {
@@ -595,7 +591,7 @@ namespace ABM_6.Forms.Invoice
                             String st1 = "";
                             int pos = msgstr.IndexOf("@");
                             st1 = msgstr.Substring(0, pos);
-                            str1 = str1 + st1.Trim();
+                            str1 = str1 + st1;
                             msgstr = msgstr.Substring(pos);
                             int pos1 = msgstr.IndexOf(" ");
                             if (pos1 > 0)
@@ -604,7 +600,7 @@ namespace ABM_6.Forms.Invoice
 
                                 if (st1 == "@trana")
                                 {
-                                    str1 = str1 + itemListt[j].TransportName__IM_Transport.ToString() + " ";
+                                    str1 = str1 + itemListt[j].TransportName__IM_Transport.ToString();
                                     msgstr = msgstr.Substring(pos1);
                                 }
                                 else if (st1 == "@L.R.No")
@@ -664,6 +660,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             loopcontinue = msgstr.Contains("@");
                         }
+                        str1 = str1 + msgstr;
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -769,14 +766,14 @@ namespace ABM_6.Forms.Invoice
                             AddFlag = true;
                             return true;
                         }
-                        bool loopcontinue = true;
+                        bool loopcontinue = delmsg.Contains("@");
                         while (loopcontinue)
                         {
 
                             String st1 = "";
                             int pos = delmsg.IndexOf("@");
                             st1 = delmsg.Substring(0, pos);
-                            str1 = str1 + st1.Trim();
+                            str1 = str1 + st1;
                             delmsg = delmsg.Substring(pos);
                             int pos1 = delmsg.IndexOf(" ");
                             if (pos1 > 0)
@@ -784,7 +781,7 @@ namespace ABM_6.Forms.Invoice
                                 st1 = delmsg.Substring(0, pos1);
                                 if (st1 == "@Invno")
                                 {
-                                    str1 = str1 + itemListt[j].CustRefNo__IM_CustRefNo.ToString() + " ";
+                                    str1 = str1 + itemListt[j].CustRefNo__IM_CustRefNo.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@Invdate")
@@ -794,12 +791,12 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (st1 == "@invamt")
                                 {
-                                    str1 = str1 + itemListt[j].BillAmt__IM_BillAmt.ToString() + " ";
+                                    str1 = str1 + itemListt[j].BillAmt__IM_BillAmt.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@Agent")
                                 {
-                                    str1 = str1 + itemListt[j].AgentName.ToString() + " ";
+                                    str1 = str1 + itemListt[j].AgentName.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@CustName")
@@ -809,7 +806,7 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (st1 == "@SuppName")
                                 {
-                                    str1 = str1 + itemListt[j].SuppName.ToString() + " ";
+                                    str1 = str1 + itemListt[j].SuppName.ToString();
                                     delmsg = delmsg.Substring(pos1);
                                 }
                                 else if (st1 == "@#")
@@ -843,6 +840,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             loopcontinue = delmsg.Contains("@");
                         }
+                        str1 = str1 + delmsg;
                         Send_Message(str1, strnos, itemListt[j].InvNo__IM_InvNo.ToString());
                     }
                 }

@@ -138,21 +138,18 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool valb = true;
+                        bool valb = SMSDescription.Contains("@");
                         while (valb == true)
                         {
 
                             string strmodify1 = "";
-                            // The template must hold an "@" here; IndexOf returns -1 otherwise and
-                            // Substring(0, -1) throws, which the catch reports as an error and the
-                            // method returns true. The loop condition below only re-enters while
-                            // an "@" remains, so this holds after the first pass.
+                            // The loop runs only while an "@" remains, so IndexOf does not
+                            // return -1 here.
                             int o1 = SMSDescription.IndexOf("@");
-                            // Text before the placeholder is trimmed before it is appended, so
-                            // spaces next to a placeholder are dropped. With "Dear @CustName your
-                            // bill" the first pass appends "Dear" with no space after it.
+                            // Text before the placeholder is appended with its spacing. With
+                            // "Dear @CustName your bill" the first pass appends "Dear ".
                             strmodify1 = SMSDescription.Substring(0, o1);
-                            strSendSms = strSendSms + strmodify1.Trim();
+                            strSendSms = strSendSms + strmodify1;
                             SMSDescription = SMSDescription.Substring(o1);
                             // A placeholder ends at the first space after the "@". A placeholder
                             // with no following space is only handled when it is exactly
@@ -166,32 +163,29 @@ namespace ABM_6.Forms.Invoice
                                 strmodify1 = SMSDescription.Substring(0, p1);
                                 if (strmodify1 == "@Invno")
                                 {
-                                    strSendSms = strSendSms + list[i].CustRefNo__IM_CustRefNo.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].CustRefNo__IM_CustRefNo.ToString();
                                     // The remainder keeps its leading space (Substring(p1), not p1
-                                    // + 1). The next pass's Trim removes that space, so the added
-                                    // " " after the value is the only gap kept between a value and
-                                    // the following word.
+                                    // + 1), and the next pass copies it after the value.
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
                                 else if (strmodify1 == "@Invdate")
                                 {
-                                    // Some values get a trailing space and others do not, so in
-                                    // the message, text that follows those values is joined to
-                                    // them. For example "@Invdate is" gives "05-03-24is".
+                                    // The space kept after the token separates the value from
+                                    // the next word. For example "@Invdate is" gives "05-03-24 is".
                                     strSendSms = strSendSms + list[i].Date__IM_Date.ToString("dd-MM-yy");
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
                                 else if (strmodify1 == "@invamt")
                                 {
-                                    strSendSms = strSendSms + list[i].BillAmt__IM_BillAmt.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].BillAmt__IM_BillAmt.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
                                 else if (strmodify1 == "@Agent")
                                 {
-                                    strSendSms = strSendSms + list[i].AgentName.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].AgentName.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -203,7 +197,7 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (strmodify1 == "@SuppName")
                                 {
-                                    strSendSms = strSendSms + list[i].SuppName.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].SuppName.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -244,10 +238,10 @@ namespace ABM_6.Forms.Invoice
                                 SMSDescription = SMSDescription.Substring(TagEnd);
                             }
                             // The loop stops only when no "@" is left. Literal text after the last
-                            // placeholder that has no "@" is never appended. For example "@Invno
-                            // thanks" sends only the number and a space.
+                            // placeholder is appended once the loop ends.
                             valb = SMSDescription.Contains("@");
                         }
+                        strSendSms = strSendSms + SMSDescription;
 
                         // One Send_Message call per invoice. With the gateway it shows a message
                         // box each time, so ticking many rows gives many dialogs.
@@ -374,14 +368,14 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool valb = true;
+                        bool valb = SMSDescription.Contains("@");
                         while (valb == true)
                         {
 
                             string strmodify1 = "";
                             int o1 = SMSDescription.IndexOf("@");
                             strmodify1 = SMSDescription.Substring(0, o1);
-                            strSendSms = strSendSms + strmodify1.Trim();
+                            strSendSms = strSendSms + strmodify1;
                             SMSDescription = SMSDescription.Substring(o1);
                             int p1 = SMSDescription.IndexOf(" ");
                             if (p1 > 0)
@@ -389,7 +383,7 @@ namespace ABM_6.Forms.Invoice
                                 strmodify1 = SMSDescription.Substring(0, p1);
                                 if (strmodify1 == "@trana")
                                 {
-                                    strSendSms = strSendSms + list[i].TransportName__IM_Transport.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].TransportName__IM_Transport.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -463,6 +457,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             valb = SMSDescription.Contains("@");
                         }
+                        strSendSms = strSendSms + SMSDescription;
 
                         Send_Message(strSendSms, strSendSms1, list[i].InvNo__IM_InvNo.ToString());
 
@@ -582,14 +577,14 @@ namespace ABM_6.Forms.Invoice
                             return true;
                         }
 
-                        bool valb = true;
+                        bool valb = SMSDescription.Contains("@");
                         while (valb == true)
                         {
 
                             string strmodify1 = "";
                             int o1 = SMSDescription.IndexOf("@");
                             strmodify1 = SMSDescription.Substring(0, o1);
-                            strSendSms = strSendSms + strmodify1.Trim();
+                            strSendSms = strSendSms + strmodify1;
                             SMSDescription = SMSDescription.Substring(o1);
                             int p1 = SMSDescription.IndexOf(" ");
                             if (p1 > 0)
@@ -597,7 +592,7 @@ namespace ABM_6.Forms.Invoice
                                 strmodify1 = SMSDescription.Substring(0, p1);
                                 if (strmodify1 == "@Invno")
                                 {
-                                    strSendSms = strSendSms + list[i].CustRefNo__IM_CustRefNo.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].CustRefNo__IM_CustRefNo.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -609,13 +604,13 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (strmodify1 == "@invamt")
                                 {
-                                    strSendSms = strSendSms + list[i].BillAmt__IM_BillAmt.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].BillAmt__IM_BillAmt.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
                                 else if (strmodify1 == "@Agent")
                                 {
-                                    strSendSms = strSendSms + list[i].AgentName.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].AgentName.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -627,7 +622,7 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (strmodify1 == "@SuppName")
                                 {
-                                    strSendSms = strSendSms + list[i].SuppName.ToString() + " ";
+                                    strSendSms = strSendSms + list[i].SuppName.ToString();
                                     SMSDescription = SMSDescription.Substring(p1);
 
                                 }
@@ -662,6 +657,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             valb = SMSDescription.Contains("@");
                         }
+                        strSendSms = strSendSms + SMSDescription;
 
                         Send_Message(strSendSms, strSendSms1, list[i].InvNo__IM_InvNo.ToString());
 
