@@ -735,6 +735,7 @@ namespace ABM_6.Forms.Invoice
 
                 //Retreive values for display on the main window
                 selItem = oCon.SelItem;
+                oCon.Dispose();
 
                 //Set Text 
                 txtTransport.Text = selItem.Text;

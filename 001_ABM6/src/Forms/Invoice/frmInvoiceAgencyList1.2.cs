@@ -455,6 +455,7 @@ namespace ABM_6.Forms.Invoice
                 // Relies on the picker returning a SelItem after the dialog closes. If it has
                 // none, the exception is caught and logged below.
                 selItem = objList.SelItem;
+                objList.Dispose();
                 txtTransport.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
             }

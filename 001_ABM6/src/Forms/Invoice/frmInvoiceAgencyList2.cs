@@ -691,6 +691,7 @@ namespace ABM_6.Forms.Invoice
                     objfrm.EnterKeyPressed = false;
                 objfrm.ShowDialog();
                 SelectedItem = objfrm.SelItem;
+                objfrm.Dispose();
                 // SelItem is read without a null check. If the dialog closes with nothing chosen,
                 // the resulting exception is caught and shown below.
                 txtTransport.Text = SelectedItem.Text;

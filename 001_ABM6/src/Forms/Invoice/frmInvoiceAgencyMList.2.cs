@@ -469,6 +469,7 @@ namespace ABM_6.Forms.Invoice
                 // reading .Text throws, and the catch below shows and logs the error.
                 _frmList.ShowDialog();
                 SelectedItem = _frmList.SelItem;
+                _frmList.Dispose();
 
                 txtTransport.Text = SelectedItem.Text;
                 // The TAB moves focus on to the next control once a transport is chosen.

@@ -558,6 +558,7 @@ namespace ABM_6.Forms.Invoice
                 frmLst.ShowDialog();
 
                 SelItem = frmLst.SelItem;
+                frmLst.Dispose();
                 txtTransport.Text = SelItem.Text;
 
                 // The tab is sent after the modal list closes, so focus moves on to the next

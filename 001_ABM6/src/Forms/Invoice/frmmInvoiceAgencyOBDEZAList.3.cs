@@ -472,6 +472,7 @@ namespace ABM_6.Forms.Invoice
                     oF.EnterKeyPressed = false;
                 oF.ShowDialog();
                 oA = oF.SelItem;
+                oF.Dispose();
                 txtTransport.Text = oA.Text;
 
                 // After a pick, focus moves on with a TAB, as if the user had tabbed out of the
