@@ -32,6 +32,7 @@ namespace ABM_6.Forms.Invoice
         public string Flag = "N";
         
         private bool blnGridChanged = false;
+        private bool blnFormActivated = false;
 
         public frmInvoiceAgencyNew()
         {
@@ -63,9 +64,14 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
-                // Every time the form is activated, the grid and the fields are cleared and the
-                // next invoice number is fetched again. Switching away and back therefore discards
-                // any entry in progress.
+                // Only the first time the form is activated are the grid and the fields cleared and
+                // the next invoice number fetched. Switching away and back keeps any entry in
+                // progress.
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 AddColumns();
                 Clear();
                 int MaxInvoiceNo = 0;
@@ -200,31 +206,28 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The picker value is formatted as day/month/year and parsed again with the
-                // current culture, which drops the time of day. Under a culture that reads month
-                // first, a day of 13 or more fails to parse, and a day of 12 or less swaps day and
-                // month.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // The picker value is taken without its time of day.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
                 // This overwrites the EntryDate set by the "New" branch above, so the entry picker
                 // always decides the stored entry date.
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
                 // The challan date is taken from the entry-date picker, not from a separate
                 // challan picker.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
