@@ -518,6 +518,7 @@ namespace ABM_6.Forms.Challan
                 {
                     cmbInvoiceType.Visible = true;
                     Data = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < int.Parse(Data.ToString()); i++)
                     {
                         Temp = "InvoiceType" + i.ToString();

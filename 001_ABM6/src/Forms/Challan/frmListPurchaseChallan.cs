@@ -520,6 +520,7 @@ namespace ABM_6.Forms.Challan
                 {
                     this.cmbInvoiceType.Visible = true;
                     invoiceCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    this.cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < int.Parse(invoiceCount.ToString()); i++)
                     {
                         invoiceType = "InvoiceType" + i.ToString();

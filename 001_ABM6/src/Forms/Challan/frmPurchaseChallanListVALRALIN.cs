@@ -501,6 +501,7 @@ namespace ABM_6.Forms.Challan
                 {
                     cmbInvoiceType.Visible = true;
                     strInvoiceCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     // InvoiceTypeCount must not be more than 10, the size of the array. Each entry
                     // is read as "copytype,reportname": the part before the comma becomes the
                     // item's text and the rest becomes its report name in Text2.

@@ -547,6 +547,7 @@ namespace ABM_6.Forms.Challan
                 {
                     cmbInvoiceType.Visible = true;
                     strN = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     // Each INI entry InvoiceTypeN is "display,value". An entry without a comma
                     // makes Substring throw. More than 10 entries overflow invType.

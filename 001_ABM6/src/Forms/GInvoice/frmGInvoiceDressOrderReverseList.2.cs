@@ -38,6 +38,7 @@ namespace ABM_6.Forms.GInvoice
 
                     //Fill Combo Box Details From INI file
                     string SIZEDaTA = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", INIDataPath, "");
+                    this.cmbInvoiceType.Items.Clear();
                     for (int x = 0; x < Int32.Parse(SIZEDaTA.ToString()); x++)
                     {
                         KeyPath = "InvoiceType" + x.ToString();

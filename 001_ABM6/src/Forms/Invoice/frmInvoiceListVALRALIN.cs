@@ -812,6 +812,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     Totalcount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     for (int i = 0; i < int.Parse(Totalcount.ToString()); i++)
                     {

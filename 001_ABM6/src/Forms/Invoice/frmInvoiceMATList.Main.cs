@@ -874,6 +874,7 @@ namespace ABM_6.Forms.Invoice
 
                     //------- 
                     a = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
 
                     //-----

@@ -1363,6 +1363,7 @@ namespace ABM_6.Forms.Invoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
                     value = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     // An empty or missing InvoiceTypeCount makes int.Parse throw before any item
                     // is added.

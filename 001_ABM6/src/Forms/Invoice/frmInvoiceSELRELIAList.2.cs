@@ -790,6 +790,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     strInvTypeOption = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < int.Parse(strInvTypeOption.ToString()); i++)
                     {
                         strSectionName = "InvoiceType" + i.ToString();

@@ -788,6 +788,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     Rowcount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     // Each entry is read as "name,value"; the text before the first comma is shown
                     // and the rest is kept on the item. The array holds only 10 entries, so a

@@ -925,6 +925,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     no = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
 
                     // InvoiceTypeCount must be an integer; a missing key gives "" and throws.

@@ -518,6 +518,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     strInvCount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < int.Parse(strInvCount.ToString()); i++)
                     {
                         STRINV = "InvoiceType" + i.ToString();

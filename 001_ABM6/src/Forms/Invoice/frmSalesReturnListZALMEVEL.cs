@@ -542,6 +542,7 @@ namespace ABM_6.Forms.Invoice
                     // The count must be an integer. An empty value makes int.Parse throw, which
                     // leaves the combo empty.
                     Invcount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     for (int i = 0; i < int.Parse(Invcount.ToString()); i++)
                     {
