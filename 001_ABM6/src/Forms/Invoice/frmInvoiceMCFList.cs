@@ -381,7 +381,12 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception Ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
