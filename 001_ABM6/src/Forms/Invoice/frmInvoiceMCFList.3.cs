@@ -701,9 +701,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         intwithAddress = 'N';
                     }
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && Iniopt.ToString() == "T")
                     {
-                        // Stages one set per chosen type for each invoice, as in
+                        // Stages one set per type chosen in the dialog for each invoice, as in
                         // Read_InvoiceData_ToPrintNew1.
                         for (int v = 0; v < itemType.Length; v++)
                         {
@@ -735,11 +735,15 @@ namespace ABM_6.Forms.Invoice
                         frm.ReportName = "ChallanNew.rpt";
                         ReportName = "ChallanNew.rpt";
                     }
+                    else if (PrintFlag == "Invoice" && Iniopt.ToString() != "T")
+                    {
+                        // When the INI option is not "T" the layout is the one set from
+                        // cmbInvoiceType above.
+                        frm.ReportName = ReportName;
+                    }
                     else
                     {
-                        // Only the first chosen layout is used. ReportNameInvoice is a form field,
-                        // so when the INI option is not "T" it holds whatever the last dialog left
-                        // there. The name set from cmbInvoiceType above is replaced here.
+                        // Only the first layout chosen in the dialog is used.
                         frm.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
