@@ -317,9 +317,8 @@ namespace ABM_6.Forms.Invoice
                                 str3 = d - pDays + "/" + str1 + "/" + str2;
                             else
                                 str3 = "01/" + str1 + "/" + str2;
-                            // Convert.ToDateTime reads the string with the current culture, so the
-                            // day/month/year text must match that culture's order.
-                            amPeriod.FromDate = System.Convert.ToDateTime(str3);
+                            // The string is read as day/month/year whatever the current culture is.
+                            amPeriod.FromDate = System.DateTime.ParseExact(str3, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -594,6 +593,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -808,6 +808,7 @@ namespace ABM_6.Forms.Invoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
 
+                    cmbInvoiceType.Items.Clear();
                     strItemTypeCount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvoiceTypeCount", "");
                     // An empty or non-numeric count makes int.Parse throw, and the combo stays
                     // unfilled.
