@@ -438,10 +438,10 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[33, iCnt].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[34, iCnt].Value = double.Parse(txtRate.Text);
 
-                double qty1 = Convert.ToDouble(txtPcs.Text);
+                double qty1 = Convert.ToDouble(cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? txtCut.Text : txtPcs.Text);
                 double rate = Convert.ToDouble(txtRate.Text);
-                // The line amount is always pieces times rate, whatever the PCS/MTRS choice. For
-                // example, 10 × 250 = 2500.
+                // The line amount is pieces times rate, or metres times rate when the unit is
+                // MTRS. For example, 10 × 250 = 2500.
                 double totalRateInAmount = qty1 * rate;
                 dataGridView1[35, iCnt].Value = totalRateInAmount;
                 dataGridView1[21, iCnt].Value = txtItemRemarks.Text;
