@@ -16,6 +16,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.  SaveFlag : " + SaveFlag);
                 long Retcount = 0;
                 string blnSave = "T", ErrMsg = "";
+                bool SaveFailed = false;
                 string strMsg;
                 strMsg = "";
 
@@ -149,6 +150,7 @@ namespace ABM_6.Forms.Invoice
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         blnSave = "F";
+                        SaveFailed = true;
                     }
                 }
                 else if (SaveFlag == "Edit")
@@ -189,6 +191,7 @@ namespace ABM_6.Forms.Invoice
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         blnSave = "F";
+                        SaveFailed = true;
                     }
                 }
                 // The grid is rebuilt from its columns only when Save returned a positive value.
@@ -211,10 +214,10 @@ namespace ABM_6.Forms.Invoice
                 // selector.
                 string PrintPreview = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // From here blnSave holds the INI PrintFlag value, defaulting to "F". Any "F" set
-                // above for a failed save is replaced. The print prompt below depends on this INI
-                // value.
-                blnSave = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // From here blnSave holds the INI PrintFlag value, defaulting to "F". After a
+                // failed save the INI is not read, so no print prompt appears.
+                if (!SaveFailed)
+                    blnSave = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (blnSave != "F")
                 {
@@ -243,8 +246,9 @@ namespace ABM_6.Forms.Invoice
                     alstcustomerNew.Focus();
                 }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
-                // With DirectFlag "T", the form closes after the save and print steps.
-                if (DirectFlag == "T")
+                // With DirectFlag "T", the form closes after a save that did not fail and the print
+                // steps.
+                if (DirectFlag == "T" && !SaveFailed)
                     this.Close();
             }
             catch (Exception ex)
