@@ -345,10 +345,12 @@ namespace ABM_6.Forms.Invoice
         }
 
       
+        private bool blnActivatedInitDone = false;
+
         /// <summary>
         /// Activated fires every time the form becomes the active window again, not only on first
-        /// show. All of the setup below, including Clear_Controls, therefore runs again on each
-        /// activation.
+        /// show. The columns are built and Clear_Controls runs only on the first activation; the
+        /// rest of the setup below runs again on each one.
         /// </summary>
         private void frmInvoiceMCFNew_Activated(object sender, EventArgs e)
         {
@@ -364,8 +366,12 @@ namespace ABM_6.Forms.Invoice
 
                 // AddColumns runs before Clear_Controls and before the list fills, so those steps
                 // work on a grid that already has its columns.
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnActivatedInitDone = true;
+                }
 
                 fill_comboSales();
 
@@ -540,6 +546,7 @@ namespace ABM_6.Forms.Invoice
                 // The dialog is modal, so SelItem is read only after the list is closed.
                 ofrmList.ShowDialog();
                 myitem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 txtTransport.Text = myitem.Text;
             }
             catch (Exception Ex)
@@ -584,6 +591,7 @@ namespace ABM_6.Forms.Invoice
 
                 ofrmList.ShowDialog();
                 myitem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 txtDeliveryAt.Text = myitem.Text;
             }
             catch (Exception Ex)
