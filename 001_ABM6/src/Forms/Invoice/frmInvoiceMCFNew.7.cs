@@ -560,7 +560,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Controlled by the Remarks2 INI flag. The items shown come from the Remarks1 keyword
-        /// list.
+        /// list, the list a remark typed into it is kept in.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -573,7 +573,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem MyItem;
                     frmList frmcust1 = new frmList();
                     frmcust1.strKeyCode = "Remarks";
-                    frmcust1.intKeyNo = Convert.ToInt64(Keywords.DesignNo);
+                    frmcust1.intKeyNo = Convert.ToInt64(Keywords.Remarks1);
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmcust1.InputText = e.KeyCode.ToString();
@@ -713,9 +713,8 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// Attaches a key filter to the editing control: AllowAll for column 3 and
-        /// CheckKeyDigitForInvoice for column 34. The handlers are added with +=. Because the grid
-        /// can hand back a reused editing control, earlier handlers may still be attached when this
-        /// runs again.
+        /// CheckKeyDigitForInvoice for column 34. Because the grid can hand back a reused editing
+        /// control, the handlers added on an earlier show are removed first.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -725,6 +724,8 @@ namespace ABM_6.Forms.Invoice
                 int RowCount = dataGridView1.Rows.Count;
                 int ColumnIndex = oCurrentCell.ColumnIndex;
                 int RowIndex = oCurrentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (ColumnIndex == 34 || RowIndex == (RowCount - 1) || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColumnIndex == 3)
