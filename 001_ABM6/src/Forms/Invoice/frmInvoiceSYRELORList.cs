@@ -1913,18 +1913,14 @@ namespace ABM_6.Forms.Invoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            // PrintFlag is overwritten with the section name inside the loop.
-                            // After the loop it no longer equals "Challan", "Transport" or
-                            // "Packing Slip", so whenever the loop runs the report name comes from
-                            // ReportNameInvoice.
-                            PrintFlag = "DBSalesReturnList";
-                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, xor, PrintFlag, WithAddress);
+                            // Each staging row is tagged with the section name; PrintFlag keeps
+                            // the caller's value for the later returns and the report choice below.
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, xor, "DBSalesReturnList", WithAddress);
                         }
                     }
                     else
                     {
-                        PrintFlag = "DBSalesReturnList";
-                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, xor, PrintFlag, WithAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, xor, "DBSalesReturnList", WithAddress);
                     }
                 }
 

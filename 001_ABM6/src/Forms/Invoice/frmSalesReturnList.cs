@@ -2658,17 +2658,14 @@ namespace ABM_6.Forms.Invoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            // PrintFlag is reassigned here, so after the loop it never equals
-                            // "Challan", "Transport" or "Packing Slip". The report choice below
-                            // therefore takes the last branch.
-                            PrintFlag = "DBSalesReturnList";
-                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(lInvoiceId, Originaldup, strReportName, PrintFlag, Addrflag);
+                            // Each staging row is tagged "DBSalesReturnList"; PrintFlag keeps the
+                            // caller's value for the later returns and the report choice below.
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(lInvoiceId, Originaldup, strReportName, "DBSalesReturnList", Addrflag);
                         }
                     }
                     else
                     {
-                        PrintFlag = "DBSalesReturnList";
-                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(lInvoiceId, Originaldup, strReportName, PrintFlag, Addrflag);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(lInvoiceId, Originaldup, strReportName, "DBSalesReturnList", Addrflag);
                     }
                 }
                 ABM_6.Reports.Master.rptViewerCustomer frmrpt = new ABM_6.Reports.Master.rptViewerCustomer();
