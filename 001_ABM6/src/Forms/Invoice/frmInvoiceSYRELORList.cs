@@ -710,13 +710,13 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // Indexes dt and dataGridView1 with the same i, so this relies on grid row i
-                // showing table row i. A return whose OnAccAmt is above zero is shaded light pink;
-                // every other row is reset to white, so leftover shading from an earlier load does
-                // not remain.
+                // Each grid row is shaded from the data row bound to it, so the shading follows
+                // the grid's order after a sort. A return whose OnAccAmt is above zero is shaded
+                // light pink; every other row is reset to white, so leftover shading from an
+                // earlier load does not remain.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (Convert.ToDouble(dt.Rows[i]["OnAccAmt"].ToString()) > 0)
+                    if (Convert.ToDouble(((DataRowView)dataGridView1.Rows[i].DataBoundItem)["OnAccAmt"].ToString()) > 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
                     }

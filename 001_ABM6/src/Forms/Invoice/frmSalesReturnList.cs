@@ -1535,13 +1535,13 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // This loop walks dt by position and colors grid rows at the same positions. After
-                // a header-click sort the two orders may differ.
+                // Each grid row is colored from the data row bound to it, so the colors follow
+                // the grid's order after a header-click sort.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // OnAccAmt above 0 turns the row light pink, while 0 or less turns it white. A
                     // DBNull value makes the conversion throw, and the handler catches it.
-                    if ((Convert.ToDouble(dt.Rows[i]["OnAccAmt"].ToString())) > 0)
+                    if ((Convert.ToDouble(((DataRowView)dataGridView1.Rows[i].DataBoundItem)["OnAccAmt"].ToString())) > 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
                     }
