@@ -566,8 +566,9 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                btnAdd.Text = "Edit";
+                // The button caption reads "Edit" only when a row was loaded for editing.
                 Fill_Controls_From_GridView();
+                if (Flag == "E") btnAdd.Text = "Edit";
             }
             catch (Exception ex)
             {
