@@ -640,7 +640,8 @@ namespace ABM_6.Forms.GInvoice
 
         /// <summary>
         /// Attaches per-column key filters to the editing control. Column 3 accepts any key and
-        /// column 34 accepts invoice digits.
+        /// column 34 accepts invoice digits. The filters of an earlier edit are removed first, as
+        /// the grid reuses its editor.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -650,6 +651,8 @@ namespace ABM_6.Forms.GInvoice
                 int TotalRow = dataGridView1.Rows.Count;
                 int ColumnIndex = CurrCell.ColumnIndex;
                 int Rowindex = CurrCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Column 10 must be non-null for every row that reaches here. A null value throws,
                 // and the catch reports it.
                 if (ColumnIndex == 34 || Rowindex == TotalRow - 1 || dataGridView1[10, Rowindex].Value.ToString() != "I")
