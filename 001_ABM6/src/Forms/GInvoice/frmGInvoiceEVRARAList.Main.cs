@@ -284,15 +284,15 @@ namespace ABM_6.Forms.GInvoice
                             // while the 5th gives the 1st, because 5 is not greater than 7.
                             if (CurDay > Days)
                             {
-                                // The start date is built as text in day/month/year order and then
-                                // parsed by Convert.ToDateTime.
+                                // The start date is built as text in day/month/year order and
+                                // parsed in that fixed order, whatever the current culture.
                                 strStartDate = (CurDay - Days) + "/" + Month + "/" + Year;
                             }
                             else
                             {
                                 strStartDate = "01/" + Month + "/" + Year;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(strStartDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
