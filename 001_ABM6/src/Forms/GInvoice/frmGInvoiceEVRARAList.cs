@@ -720,6 +720,8 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
+                if (e.RowIndex < 0)
+                    return;
                 // A click on the totals row never toggles its tick.
                 if (dataGridView1.Rows.Count - 1 == dataGridView1.CurrentRow.Index)
                 {
