@@ -643,9 +643,6 @@ namespace ABM_6.Forms.GInvoice
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
                 intRow = dr.Index;
-                // The staging table is emptied before it is filled. This happens even when nothing
-                // is selected, so cancelling still clears it.
-                hh = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                 String strIds = "";
                 int TotalCount = 0;
                 strIds = "";
@@ -672,16 +669,16 @@ namespace ABM_6.Forms.GInvoice
                 if (strIds.Length > 0)
                 {
                     strIds = strIds.Substring(0, strIds.Length - 1);
-                    // Only the selected invoice ids are copied into the staging table. The report
-                    // reads them from there rather than from a parameter.
+                    // Only the selected invoice ids are copied into the staging table, emptied
+                    // first. The report reads them from there rather than from a parameter.
+                    hh = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                     hh = Program.ObjInvoiceDL.Insert_Data_In_RptInvoice(strIds);
                 }
                 else
                 {
                     strIds = "";
                 }
-                // The check comes after the table has been cleared, so an empty selection leaves
-                // the staging table empty.
+                // With nothing selected, the staging table is left as it was.
                 if (!(TotalCount > 0))
                 {
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
