@@ -824,6 +824,7 @@ namespace ABM_6.Forms.GInvoice
                 ofrmTranaction.TableName = "invoice_transaction";
                 ofrmTranaction.StartPosition = FormStartPosition.CenterParent;
                 ofrmTranaction.ShowDialog();
+                ofrmTranaction.Dispose();
             }
             catch (Exception ex)
             {
