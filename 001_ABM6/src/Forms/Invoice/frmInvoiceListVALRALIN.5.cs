@@ -875,20 +875,18 @@ namespace ABM_6.Forms.Invoice
                         MobNo = "";
                         MobNo = lstAcc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        flag = true;
+                        flag = SMSText2.Contains("@");
                         Charcnt = 0;
                         // Each pass copies the text up to the next '@', then replaces the token
                         // that ends at the next space. @Cmpname is replaced only when it is the
-                        // last thing left in the text. The loop ends once no '@' remains, so a
-                        // template whose remaining text still holds an '@' that this code never
-                        // consumes keeps the loop running.
+                        // last thing left in the text. Any other token is copied as it stands, so
+                        // every pass moves on and the loop ends once no '@' remains.
                         while (flag == true)
                         {
 
                             string item = "";
                             int fromchar = SMSText2.IndexOf("@", 0);
-                            // IndexOf returns -1 when no '@' is left, and Substring then throws.
-                            // The while condition prevents this on every pass after the first.
+                            // The loop runs only while an '@' is left, so IndexOf never returns -1.
                             item = SMSText2.Substring(0, fromchar);
                             MobNo = MobNo + item;
                             SMSText2 = SMSText2.Substring(fromchar);
@@ -925,11 +923,18 @@ namespace ABM_6.Forms.Invoice
                                     MobNo += Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSText2.StartsWith("@"))
+                            {
+                                int TagEnd = Firstspace > 0 ? Firstspace : SMSText2.Length;
+                                MobNo += SMSText2.Substring(0, TagEnd);
+                                SMSText2 = SMSText2.Substring(TagEnd);
+                            }
 
                             flag = SMSText2.Contains("@");
                             Charcnt++;
 
                         }
+                        MobNo += SMSText2;
                         FileName = AppDomain.CurrentDomain.BaseDirectory;
 
                         // The Outbox folder is created only when the SMS folder is missing, and
