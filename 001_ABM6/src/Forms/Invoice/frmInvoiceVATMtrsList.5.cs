@@ -790,11 +790,11 @@ namespace ABM_6.Forms.Invoice
                         // Each output line starts with the mobile number and a comma, followed by
                         // the filled message text, which becomes the second CSV field.
                         string mob = lstAcc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool loop = true;
+                        bool loop = SMS.Contains("@");
                         // Each pass copies the plain text up to the next '@', then replaces the
                         // token that runs up to the next space. For example, "Your bill no @Invno
                         // dated" becomes "Your bill no 12 dated" for invoice 12. The loop ends
-                        // when no '@' is left.
+                        // when no '@' is left, and the text after the last token is kept.
                         while (loop)
                         {
                             string tempStr="";
@@ -805,7 +805,7 @@ namespace ABM_6.Forms.Invoice
                             SMS= SMS.Substring(index);
                             int spc = SMS.IndexOf(" ");
                             // A token with no space after it is only recognised as @Cmpname or
-                            // @Cmpname.; any other trailing token leaves SMS unchanged.
+                            // @Cmpname.; any other token is copied as it stands below.
                             if (spc > 0)
                             {
                                 tempStr = SMS.Substring(0, spc);
@@ -840,11 +840,18 @@ namespace ABM_6.Forms.Invoice
                                     mob += Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = spc > 0 ? spc : SMS.Length;
+                                mob = mob + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
                             loop = SMS.Contains("@");
 
 
 
                         }
+                        mob = mob + SMS;
 
                         string basePath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only in the same call that first creates the SMS
