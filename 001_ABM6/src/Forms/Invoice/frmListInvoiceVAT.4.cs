@@ -867,7 +867,8 @@ namespace ABM_6.Forms.Invoice
                         // next '@', then reads the token up to the next space. @Invno, @Invdate
                         // and @invamt match case-sensitively and are replaced by invoice values.
                         // @Cmpname is replaced only when it ends the template, with or without a
-                        // trailing period. The loop ends once no '@' is left.
+                        // trailing period; any other token is copied as it stands. The loop ends
+                        // once the template is used up, the text after the last token copied.
                         while (cont == true)
                         {
                             string str = "";
@@ -920,9 +921,13 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     msg = msg + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    msg = msg + SendingMsg;
+                                }
                                 SendingMsg = "";
                             }
-                            cont = SendingMsg.Contains("@");
+                            cont = SendingMsg != "";
                             j++;
                         }
                         string path = AppDomain.CurrentDomain.BaseDirectory;
