@@ -863,7 +863,7 @@ namespace ABM_6.Forms.Invoice
                         // AcList is filled by the same call as InvoiceList and is read at the same
                         // index. The two lists are expected to line up, one account per invoice.
                         MobSms = AcList[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        Flag = true; i = 0;
+                        Flag = SendSMS.Contains("@"); i = 0;
                         // Each pass copies the text before the next '@' and then cuts SendSMS at
                         // that '@'. It then replaces the token that runs up to the next space. Any
                         // word after '@' that is not a known token is copied unchanged.
@@ -894,10 +894,11 @@ namespace ABM_6.Forms.Invoice
                                 else { MobSms = MobSms + SendSMS; SendSMS = ""; }
                             }
                             // The loop stops once no '@' is left. Text that remains after the last
-                            // token is added only through the branches above.
+                            // token is added after the loop.
                             Flag = SendSMS.Contains("@");
                             
                         }
+                        MobSms = MobSms + SendSMS;
                         // The base directory ends with a separator, so the file path below joins
                         // "SMS\\" directly. The Exists and Create calls here add their own "\\".
                         OutBoxPath = AppDomain.CurrentDomain.BaseDirectory;
