@@ -918,22 +918,21 @@ namespace ABM_6.Forms.Invoice
                         // Each pass copies the text up to the next '@', then replaces one token
                         // (@Invno, @Invdate or @invamt) with its value plus a space. For example,
                         // "bill no @Invno dated" becomes "bill no 123 " followed by the rest.
-                        bool k = true;
+                        bool k = SMSFormat.Contains("@");
                         while (k == true)
                         {
 
 
                             string aa = "";
-                            // If the template has no '@', IndexOf returns -1 and Substring throws,
-                            // so the template needs at least one token.
+                            // The loop runs only while an '@' is left, so IndexOf never returns -1.
                             int l = SMSFormat.IndexOf("@");
                             aa = SMSFormat.Substring(0, l);
                             msgs = msgs + aa;
 
                             SMSFormat = SMSFormat.Substring(l);
 
-                            // A token is ended by a space. Only the last token can lack a trailing
-                            // space.
+                            // A token is ended by a space, or by the end of the template. Any other
+                            // token is copied as it stands below.
                             int k2 = SMSFormat.IndexOf(" ");
 
                             if (k2 > 0)
@@ -979,11 +978,18 @@ namespace ABM_6.Forms.Invoice
                                     msgs = msgs + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMSFormat.StartsWith("@"))
+                            {
+                                int TagEnd = k2 > 0 ? k2 : SMSFormat.Length;
+                                msgs = msgs + SMSFormat.Substring(0, TagEnd);
+                                SMSFormat = SMSFormat.Substring(TagEnd);
+                            }
 
                             // The loop ends once no '@' is left in the remaining template.
                             k = SMSFormat.Contains("@");
 
                         }
+                        msgs = msgs + SMSFormat;
                         // BaseDirectory ends with a separator, so the extra "\\" in these paths
                         // gives a doubled separator, which Windows accepts.
                         string tmpPath = AppDomain.CurrentDomain.BaseDirectory;
