@@ -812,7 +812,7 @@ namespace ABM_6.Forms.Invoice
                         // return the accounts in the same order and at least as many as the
                         // invoices.
                         string des = ((ABM6_Account.baseAccount)cAccObj[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool flag = true;
+                        bool flag = SMSText.Contains("@");
                         // The loop splits the template at each "@" and copies the plain text
                         // before it; a token counts as ending at the next space, and the
                         // recognised tokens are replaced with values from this invoice.
@@ -859,10 +859,16 @@ namespace ABM_6.Forms.Invoice
                                     des = des + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop runs while any "@" remains, so a token that matches none of
-                            // the names above is never consumed and the loop does not finish.
+                            // A token that matches none of the names above is copied as it stands.
+                            if (SMSText.StartsWith("@"))
+                            {
+                                int TagEnd = pos2 > 0 ? pos2 : SMSText.Length;
+                                des = des + SMSText.Substring(0, TagEnd);
+                                SMSText = SMSText.Substring(TagEnd);
+                            }
                             flag = SMSText.Contains("@");
                         }
+                        des = des + SMSText;
                         string AppFolder = System.AppDomain.CurrentDomain.BaseDirectory;
 
                         // The Outbox folder is created only together with a new SMS folder; the
