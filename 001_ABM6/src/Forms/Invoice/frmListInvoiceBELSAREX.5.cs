@@ -855,17 +855,17 @@ namespace ABM_6.Forms.Invoice
                         // followed by the message text.
                         string SMS3 = ((ABM6_Account.baseAccount)cust[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool flag = true;
+                        bool flag = SMS2.Contains("@");
                         // Each pass copies the text before the next '@', then replaces the
                         // placeholder up to the following space with its value and a space. With
                         // the default template the line reads "<mobile>,Your bill no <no> dated
                         // <date> bill ammount <amt> is Due <company>". The loop runs while the
-                        // template still has an '@'.
+                        // template still has an '@'; any other placeholder is copied as it stands
+                        // and the text after the last one is kept.
                         while (flag)
                         {
                             string words = "";
-                            // The template must contain at least one '@'. With none, IndexOf
-                            // returns -1 and Substring throws.
+                            // The loop runs only while an '@' is left, so IndexOf never returns -1.
                             int a = SMS2.IndexOf("@");
 
                             words = SMS2.Substring(0, a);
@@ -913,9 +913,16 @@ namespace ABM_6.Forms.Invoice
                                     SMS3 = SMS3 + Program.CmpName.ToString();
                                 }
                             }
+                            if (SMS2.StartsWith("@"))
+                            {
+                                int TagEnd = f > 0 ? f : SMS2.Length;
+                                SMS3 = SMS3 + SMS2.Substring(0, TagEnd);
+                                SMS2 = SMS2.Substring(TagEnd);
+                            }
                             flag = SMS2.Contains("@");
 
                         }
+                        SMS3 = SMS3 + SMS2;
 
                         #endregion
 
