@@ -940,7 +940,7 @@ namespace ABM_6.Forms.Invoice
                         string singleSMS = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", mySMS);
 
                         string comData = myAc[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool flag = true;
+                        bool flag = singleSMS.Contains("@");
                         int cnt = 0;
                         // Each pass copies the text up to the next '@', then replaces one
                         // placeholder ending at the next space. For example, "Your bill no @Invno
@@ -955,7 +955,8 @@ namespace ABM_6.Forms.Invoice
                             singleSMS = singleSMS.Substring(index);  //Set the string from @Rate according to example
 
                             // Only the placeholder word up to the next space is compared. A word
-                            // such as "@Invno," keeps its comma and matches none of the names.
+                            // such as "@Invno," keeps its comma, matches none of the names and is
+                            // copied as it stands below.
                             int index1 = singleSMS.IndexOf(" ");
                             if (index1 > 0)
                             {
@@ -993,6 +994,12 @@ namespace ABM_6.Forms.Invoice
                                     comData = comData + Program.CmpName.ToString();
                                 }
                             }
+                            if (singleSMS.StartsWith("@"))
+                            {
+                                int TagEnd = index1 > 0 ? index1 : singleSMS.Length;
+                                comData = comData + singleSMS.Substring(0, TagEnd);
+                                singleSMS = singleSMS.Substring(TagEnd);
+                            }
 
                             // The loop ends only once no '@' is left in the remainder.
                             if (!singleSMS.Contains("@"))//Check the string contain the key word or not true or false 
@@ -1000,6 +1007,7 @@ namespace ABM_6.Forms.Invoice
                                 flag = false;
                             }
                         }
+                        comData = comData + singleSMS;
 
                         // Files go under the application folder, in the SMS subfolder. The Outbox
                         // subfolder is created only together with a new SMS folder, and files are
