@@ -877,7 +877,7 @@ namespace ABM_6.Forms.Invoice
                         // the mobile number and a comma, then the message.
                         string Body = ((ABM6_Account.Account)(Accs[i])).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool loop = true;
+                        bool loop = SmsFormst.Contains("@");
                         int k = 0;
                         while (loop == true)
                         {
@@ -941,11 +941,11 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
                             // The loop stops once no '@' is left. Any text after the last
-                            // placeholder that contains no '@' is appended inside the same
-                            // iteration through the space branch.
+                            // placeholder that contains no '@' is appended after the loop.
                             loop = SmsFormst.Contains("@");
                             k++;
                         }
+                        Body = Body + SmsFormst;
 
                         // The reminder text is built from an SMS format template, so the loop
                         // below relies on every placeholder except the last being followed by a
