@@ -725,13 +725,12 @@ namespace ABM_6.Forms.Invoice
                         string mobileno = "";
                         mobileno = lstacc[ctr].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool chkformatedtr = true;
+                        bool chkformatedtr = Smsformatetr.Contains("@");
                         // This walks the template one placeholder at a time. Text before each '@'
                         // is copied, and a known token up to the next space is swapped for its
-                        // value. An unknown token is not consumed, so the loop does not advance.
-                        // The company name is replaced only as the final token, written either
-                        // with or without a period. A template ending in anything else keeps '@',
-                        // and the loop repeats.
+                        // value. An unknown token is copied as it stands. The company name is
+                        // replaced only as the final token, written either with or without a
+                        // period. The text after the last token is kept.
                         while (chkformatedtr == true)
                         {
                             string tmpstr = "";
@@ -775,8 +774,15 @@ namespace ABM_6.Forms.Invoice
                                     mobileno = mobileno + Program.CmpName.ToString();
                                 }
                             }
+                            if (Smsformatetr.StartsWith("@"))
+                            {
+                                int TagEnd = j > 0 ? j : Smsformatetr.Length;
+                                mobileno = mobileno + Smsformatetr.Substring(0, TagEnd);
+                                Smsformatetr = Smsformatetr.Substring(TagEnd);
+                            }
                             chkformatedtr = Smsformatetr.Contains("@");
                         }
+                        mobileno = mobileno + Smsformatetr;
 
                         string Directorypath = AppDomain.CurrentDomain.BaseDirectory;
 
