@@ -836,14 +836,13 @@ namespace ABM_6.Forms.Invoice
                         // when it is the last token.
                         msg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", msg);
                         string MobNo = BrandCollection[ii].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool replace = true;
+                        bool replace = msg.Contains("@");
                         for (int i = 0; replace; i++)
                         {
                             string strRes = "";
                             // Each pass copies text up to the next '@' and then substitutes one
-                            // placeholder; a template whose last placeholder is not @Cmpname or
-                            // not followed by a space never loses its '@', so the loop does not
-                            // end.
+                            // placeholder; any other placeholder is copied as it stands, so the
+                            // loop always moves on.
                             int iD = msg.IndexOf("@");
                             strRes = msg.Substring(0, iD);
                             MobNo = MobNo + strRes;
@@ -882,8 +881,15 @@ namespace ABM_6.Forms.Invoice
                                     MobNo = MobNo + Program.CmpName.ToString();
                                 }
                             }
+                            if (msg.StartsWith("@"))
+                            {
+                                int TagEnd = iSpace > 0 ? iSpace : msg.Length;
+                                MobNo = MobNo + msg.Substring(0, TagEnd);
+                                msg = msg.Substring(TagEnd);
+                            }
                             replace = msg.Contains("@");
                         }
+                        MobNo = MobNo + msg;
                         string appPath = System.AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is only created together with a new SMS folder; files are written
                         // to SMS itself, not Outbox.
