@@ -729,23 +729,21 @@ namespace ABM_6.Forms.GInvoice
                         // invoice, in the same order and with the same count.
                         string strSMS = CustList[j].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool ChkCond = true;
+                        bool ChkCond = SMS.Contains("@");
 
                         int intXT = 0;
 
                         // Walks the template token by token. Each pass copies the literal text up
                         // to the next '@' into strSMS, then replaces one recognised token with its
                         // invoice value. The loop stops once no '@' is left in the remaining
-                        // template.
+                        // template, and the text after the last token is kept.
                         while (ChkCond == true)
                         {
 
                             string TempStr = "";
 
                             // The loop only runs while SMS contains '@', so intPosOr is never -1
-                            // here. A template with no '@' at all is written out with just the
-                            // mobile number and a comma, because the while body still runs once
-                            // and IndexOf would then return -1 and Substring would throw.
+                            // here.
                             int intPosOr = SMS.IndexOf("@");
 
                             TempStr = SMS.Substring(0, intPosOr);
@@ -805,13 +803,18 @@ namespace ABM_6.Forms.GInvoice
                                     strSMS = strSMS + Program.CmpName.ToString();
                                 }
                             }
-                            // An unknown '@' token that is followed by a space is never consumed,
-                            // so SMS keeps starting with that '@' and the loop repeats without
-                            // making progress. intXT only counts the passes and does not bound
-                            // them.
+                            // An unknown '@' token is copied as it stands, up to its space or the
+                            // end, so every pass moves on. intXT only counts the passes.
+                            if (SMS.StartsWith("@"))
+                            {
+                                int TagEnd = intPosSp > 0 ? intPosSp : SMS.Length;
+                                strSMS = strSMS + SMS.Substring(0, TagEnd);
+                                SMS = SMS.Substring(TagEnd);
+                            }
                             ChkCond = SMS.Contains("@");
                             intXT++;
                         }
+                        strSMS = strSMS + SMS;
 
                         string CurDir = AppDomain.CurrentDomain.BaseDirectory;
 
