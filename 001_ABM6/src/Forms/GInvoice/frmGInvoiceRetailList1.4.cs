@@ -808,7 +808,7 @@ namespace ABM_6.Forms.GInvoice
                         // with the customer's first mobile number and a comma, in CSV form.
                         string action = lstinfo[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool islast = true;
+                        bool islast = Fileptah.Contains("@");
 
                         // The template is consumed left to right. For "Your bill no @Invno dated
                         // @Cmpname", the output is "Your bill no 12 dated ABC" after two passes.
@@ -816,8 +816,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             string temp = "";
                             // Each pass copies the literal text before the next '@' into the
-                            // message. IndexOf returns -1 when no '@' is left, and Substring would
-                            // then throw, so the loop condition must guarantee an '@' exists.
+                            // message. The loop runs only while an '@' is left, so IndexOf never
+                            // returns -1 here.
                             int iend = Fileptah.IndexOf("@");
                             temp = Fileptah.Substring(0, iend);
                             action += temp;
@@ -896,9 +896,10 @@ namespace ABM_6.Forms.GInvoice
                             }
 
                             // The loop runs until no '@' remains in the unconsumed template. Text
-                            // after the last placeholder is never appended.
+                            // after the last placeholder is appended after the loop.
                             islast = Fileptah.Contains("@");
                         }
+                        action += Fileptah;
 
                         // BaseDirectory normally ends with a backslash, so appDir + "SMS\\"
                         // resolves to the SMS folder beside the executable, and that is where the
