@@ -590,16 +590,15 @@ namespace ABM_6.Forms.GInvoice
                         // The output line is the mobile number, a comma, then the filled-in
                         // message.
                         string Outboxstring = mylist[k].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool IsSuccessful = true;
+                        bool IsSuccessful = DefaultMessage.Contains("@");
                         int index = 0;
 
                         #region Here i am making the Outbox msg string.
-                        // Template rules. The template must contain at least one '@', or the first
-                        // Substring gets -1 and throws. Each @Invno, @Invdate and @invamt must be
-                        // followed by a space. @Cmpname is replaced only when it is the very last
-                        // text. Any other @token followed by a space is never consumed, and the
-                        // loop keeps repeating. For example, "Bill @Invno is due @Cmpname" becomes
-                        // "Bill 105 is due " followed by the company name.
+                        // Template rules. Each @Invno, @Invdate and @invamt must be followed by a
+                        // space. @Cmpname is replaced only when it is the very last text. Any other
+                        // @token is copied as it stands, and the text after the last token is kept.
+                        // For example, "Bill @Invno is due @Cmpname" becomes "Bill 105 is due "
+                        // followed by the company name.
                         while (IsSuccessful)
                         {
                             String str1 = "";
@@ -653,9 +652,16 @@ namespace ABM_6.Forms.GInvoice
                                     }
                                 
                             }
+                            if (DefaultMessage.StartsWith("@"))
+                            {
+                                int TagEnd = pos1 > 0 ? pos1 : DefaultMessage.Length;
+                                Outboxstring += DefaultMessage.Substring(0, TagEnd);
+                                DefaultMessage = DefaultMessage.Substring(TagEnd);
+                            }
                             IsSuccessful = DefaultMessage.Contains("@");
                             index++;
                         }
+                        Outboxstring += DefaultMessage;
                         #endregion
 
                         #region Here i am Saving the Outbox SMS msg to a .csv file in the SMS folder.
