@@ -340,13 +340,12 @@ namespace ABM_6.Forms.GInvoiceR
                         // accountlist is filled by the same call that returns invoicelist, so
                         // index b is taken to refer to the same customer in both lists.
                         sendSMS = accountlist[b].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool flag = true;
+                        bool flag = SMS2.Contains("@");
                         int index = 0;
 
                         // Each pass copies the literal text before the next '@' and then consumes
                         // one known token; the loop ends once no '@' remains in the rest of the
-                        // template. A template with no '@' at all makes IndexOf return -1 and
-                        // Substring throw.
+                        // template, and that rest is kept.
                         while (flag)
                         {
                             string SMS3 = "";
@@ -407,6 +406,7 @@ namespace ABM_6.Forms.GInvoiceR
                             flag = SMS2.Contains("@");
                             index++;
                         }
+                        sendSMS = sendSMS + SMS2;
 
 
 
