@@ -314,11 +314,11 @@ namespace ABM_6.Forms.GInvoiceR
                         // and @Cmpname must come last with nothing after it.
                         sms = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", sms);
                         string smsout = oAccountList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool Flag = true;
+                        bool Flag = sms.Contains("@");
                         // Each pass copies the text up to the next '@', then replaces that
                         // placeholder and keeps the space after it. For example, "Your bill no
                         // @Invno dated" with invoice 57 gives "Your bill no 57 dated". The loop
-                        // ends when no '@' remains.
+                        // ends when no '@' remains, and the text after it is kept.
                         for (int ff = 0; Flag == true; ff++)
                         {
                             string str = "";
@@ -371,6 +371,7 @@ namespace ABM_6.Forms.GInvoiceR
                             }
                             Flag = sms.Contains("@");
                         }
+                        smsout += sms;
                         string folderName = AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox subfolder is created only when the SMS folder itself is new.
                         // The files are written to SMS, not to Outbox.
