@@ -237,6 +237,22 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>The agency bill itself keeps its line and reference no. likewise.</summary>
+        [Fact]
+        public void Agency_bill_keeps_its_line_when_activated_again()
+        {
+            var form = Prepare(new frmInvoiceAgencyNew());
+            try
+            {
+                Add_Line(form, "B7");
+                FormsDriver.Get<TextBox>(form, "txtCustRefNo").Text = "AN14-3";
+                FormsDriver.Click(form, "frmInvoiceAgencyNew_Activated");
+                Assert.True(Item_Rows(form) == 1, Item_Rows(form) + " lines " + FormsDriver.Said());
+                Assert.Equal("AN14-3", FormsDriver.Get<TextBox>(form, "txtCustRefNo").Text);
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void A_second_line_with_the_same_bale_is_refused_when_the_company_asks()
         {

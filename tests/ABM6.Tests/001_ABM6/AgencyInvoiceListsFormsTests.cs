@@ -183,11 +183,8 @@ namespace ABM6.Tests
             }
         }
 
-        /// <summary>
-        /// The NKA and fold lists' LR text gets past a placeholder that they do not know: it is
-        /// sent as it stands, and the sending ends.
-        /// </summary>
-        static void Lr_sms_gets_past_an_unknown_placeholder(Form list, string activated, Func<string, bool> send)
+        /// <summary>Every account of the bills takes texts on its first mobile.</summary>
+        static void Set_Mobiles()
         {
             TestDb.Exec("update account_detail set AD_CtMob1 = '9800000011', AD_CtChk1 = 'T', AD_CtChk2 = 'F', AD_CtChk3 = 'F', AD_CtChk4 = 'F', AD_CtChk5 = 'F' where AD_AccId between @p0 and @p1", CustParty, Agent);
             // The customers' read takes every numeric column of the accounts as a number.
@@ -196,6 +193,15 @@ namespace ABM6.Tests
                 string cols = Convert.ToString(TestDb.Scalar("set session group_concat_max_len = 100000; select group_concat(concat(column_name, ' = ifnull(', column_name, ', 0)')) from information_schema.columns where table_schema = database() and table_name = @p0 and data_type in ('decimal', 'int', 'tinyint', 'bigint', 'double')", table));
                 TestDb.Exec("update " + table + " set " + cols + " where " + (table == "account_master" ? "AM_AccId" : "AD_AccId") + " between @p0 and @p1", CustParty, Agent);
             }
+        }
+
+        /// <summary>
+        /// The lists' LR text gets past a placeholder that they do not know, or a text with no
+        /// placeholder at all: it is sent as it stands, and the sending ends.
+        /// </summary>
+        static void Lr_sms_gets_past_an_unknown_placeholder(Form list, string activated, Func<string, bool> send, string text = "Goods by @Carrier sent @Cmpname.")
+        {
+            Set_Mobiles();
             string flag = Program.oGlobal.smsFlag;
             try
             {
@@ -203,7 +209,7 @@ namespace ABM6.Tests
                 grid[0, Row_Of(grid, Bill)].Value = true;
                 Program.oGlobal.smsFlag = "";
                 bool failed = true;
-                var sending = new System.Threading.Thread(() => failed = send("Goods by @Carrier sent @Cmpname.")) { IsBackground = true };
+                var sending = new System.Threading.Thread(() => failed = send(text)) { IsBackground = true };
                 sending.Start();
                 Assert.True(sending.Join(10000), "the LR text never ends");
                 Assert.False(failed, FormsDriver.Said());
@@ -227,6 +233,57 @@ namespace ABM6.Tests
         {
             var list = new frmInvoiceAgencyNKAList1();
             Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyNKAList1_Activated", list.sendSMS_LRNo);
+        }
+
+        [Fact]
+        public void M_list_lr_sms_sends_a_text_without_placeholders()
+        {
+            var list = new frmInvoiceAgencyMList();
+            Lr_sms_gets_past_an_unknown_placeholder(list, "frmInvoiceAgencyMList_Activated", list.sendSMS_LRNo, "Goods sent today");
+        }
+
+        [Fact]
+        public void M1_list_lr_sms_keeps_the_words_around_and_after_its_placeholders()
+        {
+            Set_Mobiles();
+            var g = Program.oGlobal;
+            string flag = g.smsFlag, host = Weldano.sms.GatewayHost;
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            string posted = null;
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                posted = new System.IO.StreamReader(ctx.Request.InputStream).ReadToEnd();
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("sent");
+                ctx.Response.KeepAlive = false;
+                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                ctx.Response.Close();
+            });
+            var list = new frmInvoiceAgencyMList1();
+            try
+            {
+                var grid = Open_List(list, "frmInvoiceAgencyMList_Activated");
+                grid[0, Row_Of(grid, Bill)].Value = true;
+                g.smsFlag = "G";
+                Weldano.sms.GatewayHost = "127.0.0.1:" + port;
+                FormsDriver.Said();
+                Assert.False(list.sendSMS_LRNo("Dear @CustName your goods are sent"), FormsDriver.Said());
+                Assert.True(server.Wait(10000));
+                Assert.Contains("&sms=Dear+Agency+S12+790002+your+goods+are+sent", posted);
+            }
+            finally
+            {
+                listener.Close();
+                g.smsFlag = flag;
+                Weldano.sms.GatewayHost = host;
+                if (!list.IsDisposed) list.Close();
+            }
         }
 
         [Fact]

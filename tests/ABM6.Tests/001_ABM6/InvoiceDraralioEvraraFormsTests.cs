@@ -136,6 +136,29 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>
+        /// The EVRARA entry keeps its entered line when it is activated again (a box or another
+        /// window closes).
+        /// </summary>
+        [Fact]
+        public void Evrara_entry_keeps_its_line_when_activated_again()
+        {
+            var form = new frmInvoiceEVRARANew();
+            form.Show();
+            FormsDriver.Click(form, "frmInvoiceEVRARANew_Activated");
+            try
+            {
+                Enter_Bill(form, EvrLrNo);
+                FormsDriver.Click(form, "frmInvoiceEVRARANew_Activated");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int lines = 0;
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (Convert.ToString(r.Cells[10].Value) == "I") lines++;
+                Assert.True(lines == 1, lines + " lines " + FormsDriver.Said());
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void Draralio_entry_refuses_a_line_without_item_and_a_bill_without_customer()
         {
@@ -151,6 +174,77 @@ namespace ABM6.Tests
                 Assert.Equal(0L, FormsDriver.Get<ABM6_Invoice.Defination.Invoice>(form, "ObjInvoice").CustomerId__IM_CustId);
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Draralio_entry_clears_the_metres_of_an_added_line()
+        {
+            var form = Open_New();
+            try
+            {
+                FormsDriver.Said();
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                item.SelId = (int)ItemId;
+                item.SelText = "Draralio Item";
+                FormsDriver.Get<ComboBox>(form, "cmbPCSMtrs").Text = "MTRS";
+                FormsDriver.Get<TextBox>(form, "txtCut").Text = "10";
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "4";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "25";
+                FormsDriver.Call(form, "SetAddItemNew");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                // The next line starts without the metres of this one.
+                Assert.Equal("", FormsDriver.Get<TextBox>(form, "txtCut").Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Draralio_list_sms_of_a_template_without_a_placeholder_writes_the_template()
+        {
+            var entry = Open_New();
+            var invoice = Enter_Bill(entry);
+            invoice.SaveFlag = "New";
+            invoice.WhereCondition = "";
+            Program.ObjInvoiceDL.Save(invoice);
+            entry.Close();
+            FormsDriver.Said();
+            long id = Convert.ToInt64(TestDb.Scalar("select IM_Id from invoice_master where IM_LRNo = @p0", LrNo));
+            string invNo = Convert.ToString(TestDb.Scalar("select IM_InvNo from invoice_master where IM_Id = @p0", id));
+            // The SMS read takes the bill's transport id and the customer's account numbers as numbers.
+            TestDb.Exec("update invoice_master set IM_TransportId = 0 where IM_Id = @p0", id);
+            TestDb.Exec("update account_master set AM_MacId = 0, AM_RecId = 0, AM_UserId = 0 where AM_AccId = @p0", Customer);
+            TestDb.Exec("update account_detail set AD_Mobile1 = '9872309001' where AD_AccId = @p0", Customer);
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption", "T");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SMS", "SMS1", "Draralio thank you");
+            long salesAcc = Program.oGlobal.SalesAcc;
+            Program.oGlobal.SalesAcc = Sales;
+            var list = new frmInvoiceDRARALIOList();
+            list.Show();
+            try
+            {
+                FormsDriver.Click(list, "frmInvoiceDRARALIOList_Activated");
+                FormsDriver.Said();
+                var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (r.Cells["IM_Id"].Value != null && r.Cells["IM_Id"].Value.ToString() == id.ToString()) r.Cells[0].Value = true;
+                // A template with no placeholder is written as it stands.
+                FormsDriver.Click(list, "btnSendSMS_Click");
+                Assert.Equal("Success......", FormsDriver.Said());
+                bool written = false;
+                string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SMS");
+                foreach (string file in System.IO.Directory.GetFiles(dir, "*_" + invNo + ".csv"))
+                    foreach (string line in System.IO.File.ReadAllLines(file))
+                        if (line == "9872309001,Draralio thank you") written = true;
+                Assert.True(written);
+            }
+            finally
+            {
+                list.Close();
+                Program.oGlobal.SalesAcc = salesAcc;
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption");
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SMS", "SMS1");
+            }
         }
 
         [Fact]
