@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using System.Globalization;
 
 
 using System.ComponentModel;
@@ -329,9 +330,9 @@ namespace ABM_6.Forms.Invoice
                                 fromDate = "01/" + month + "/" + year;
                             }
 
-                            // The string is built in day/month/year order, and Convert.ToDateTime
-                            // parses it with the current culture's date order.
-                            amPeriod.FromDate = Convert.ToDateTime(fromDate);
+                            // The string is built in day/month/year order, and it is parsed
+                            // in that same order whatever the current culture.
+                            amPeriod.FromDate = DateTime.ParseExact(fromDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -601,12 +602,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown and AmountFrom
-                        // keeps the value it had before.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -634,8 +636,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // The same check is repeated for AmountTo, and AmountTo also keeps its
-                        // earlier value when the bounds are reversed.
+                        // The same check is repeated for AmountTo; a reversed range has already
+                        // returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");
