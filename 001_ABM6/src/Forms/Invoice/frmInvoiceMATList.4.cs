@@ -823,6 +823,7 @@ namespace ABM_6.Forms.Invoice
                 ab.TableName = "invoice_transaction";
                 ab.StartPosition = FormStartPosition.CenterParent;
                 ab.ShowDialog();
+                ab.Dispose();
             }
             catch (Exception Ex)
             {
@@ -916,12 +917,16 @@ namespace ABM_6.Forms.Invoice
             // An empty item list means the picker was closed without a choice, so nothing is
             // printed.
             if (itemType.Length == 0)
+            {
+                fold.Dispose();
                 return;
+            }
             int size = itemType.Length;
             long[] idcollection = new long[size];
             // This replaces the array made just above with the picker's own item ids. Rptid is
             // therefore whatever the picker returned, not an array of length size.
             idcollection = fold.itemid;
+            fold.Dispose();
             string HeaderVisible = "N";
             if (ChkWithAddress.Checked == true)
                 HeaderVisible = "Y";
