@@ -772,12 +772,12 @@ public partial class frmInvoiceMATList : Form
                 DataGridViewRow pos = new DataGridViewRow();
                 pos = dataGridView1.CurrentRow;
                 intRow = pos.Index;
-                // On the placeholder row GvId is left unchanged, so the update dialog opens for
-                // whatever id GvId held before, which may be 0.
+                // On the placeholder row the method returns without opening the update dialog.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1[2, intRow].Value.ToString());
                 }
+                else return;
 
                 frmMATUpdateLRNo Test = new frmMATUpdateLRNo();
                 Test.SaveFlag = "Edit";
