@@ -61,14 +61,14 @@ namespace ABM_6.Forms.Invoice
                     Discount1 = Discount1 + Discount2;
                     //============================
                     double Closing = objAccount.Closing__AM_Closing;
-                    // Shown with its sign (the closing sign), but the limit check below compares
-                    // the bare number. A credit balance above the limit also raises the warning.
+                    // Shown with its sign (the closing sign). The limit check below applies only
+                    // to a debit balance; a credit balance never raises the warning.
                     txtCustClosing.Text = Closing.ToString() + " " + objAccount.ClosingSign__AM_ClosingSign.ToString();
                     double LimitAmt = objAccount.AccDetails.Limit__AD_CreditLimit;
                     // A limit of zero or less means no limit, so no warning is shown.
                     if (LimitAmt > 0)
                     {
-                        if (Closing > LimitAmt)
+                        if (Closing > LimitAmt && !objAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             String msg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + LimitAmt + " "
                                                         + Environment.NewLine + "Outstanding Amount : " + Closing + " ";
