@@ -416,10 +416,12 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // The button caption switches to Edit even when the double-clicked row is not an
-                // item row and nothing is loaded.
-                this.btnAdd.Text = "Edit";
+                // The button caption switches to Edit only when an item row was loaded.
                 this.Fill_Controls_From_GridView();
+                if (this.Flag == "E")
+                {
+                    this.btnAdd.Text = "Edit";
+                }
             }
             catch (Exception exception)
             {
