@@ -331,6 +331,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
 
             }
             catch (Exception ex)
@@ -341,14 +345,21 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
         /// Activated fires every time the form regains focus, not only on first show. Columns,
-        /// controls and combos are therefore rebuilt and cleared on each activation.
+        /// controls and combos are therefore rebuilt and cleared only on the first activation.
         /// </summary>
         private void frmInvoiceMATNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnFirstActivationDone)
+                {
+                    return;
+                }
+                blnFirstActivationDone = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
 
