@@ -185,6 +185,7 @@ namespace ABM_6.Forms.Invoice
                 frmLst.ShowDialog();
                 Weldano.AmisysItem SelItem = frmLst.SelItem;
                 txtTransport.Text = SelItem.Text;
+                frmLst.Dispose();
                 // Tab is queued before the restore. Focus moves on either way, and the restore
                 // only changes the text.
                 SendKeys.Send("{TAB}");
@@ -367,6 +368,7 @@ namespace ABM_6.Forms.Invoice
                 frmLst.ShowDialog();
                 Weldano.AmisysItem SelItem = frmLst.SelItem;
                 txtDesign.Text = SelItem.Text;
+                frmLst.Dispose();
                 SendKeys.Send("{TAB}");
                 // An empty choice puts back the design number that was there before.
                 if (txtDesign.Text.Length == 0)
@@ -456,6 +458,7 @@ namespace ABM_6.Forms.Invoice
                 frmLst.ShowDialog();
                 Weldano.AmisysItem SelItem = frmLst.SelItem;
                 txtDeliveryAt.Text = SelItem.Text;
+                frmLst.Dispose();
                 SendKeys.Send("{TAB}");
                 // An empty choice puts back the earlier delivery place.
                 if (txtDeliveryAt.Text.Length == 0)
@@ -523,6 +526,7 @@ namespace ABM_6.Forms.Invoice
                     // There is no restore step here. An empty choice blanks the remarks box.
                     Weldano.AmisysItem SelItem = frmLst.SelItem;
                     txtTranRemarks.Text = SelItem.Text;
+                    frmLst.Dispose();
                     SendKeys.Send("{TAB}");
                 }
                 else
@@ -549,7 +553,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ABM_6.MDI.frmList frmLst = new ABM_6.MDI.frmList();
                     frmLst.strKeyCode = "Remarks";
-                    frmLst.intKeyNo = 15;
+                    frmLst.intKeyNo = 16;
                     // if Range between A and z then diplay .
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
@@ -573,6 +577,7 @@ namespace ABM_6.Forms.Invoice
                     // As with transport remarks, an empty choice blanks the box.
                     Weldano.AmisysItem SelItem = frmLst.SelItem;
                     txtRemarks.Text = SelItem.Text;
+                    frmLst.Dispose();
                     SendKeys.Send("{TAB}");
                 }
                 else
@@ -756,6 +761,8 @@ namespace ABM_6.Forms.Invoice
                 // This picks which key filter the cell editor gets. Column 3 accepts any key, and
                 // column 34 gets the invoice digit check. The test is the reverse of the CellEnter
                 // rule, so it passes for any cell that CellEnter made editable.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (dc == 34 || dr == rc - 1 || dataGridView1[10, dr].Value.ToString() != "I")//lrno
                 {
                     if (dc == 3)//narration
@@ -946,6 +953,7 @@ namespace ABM_6.Forms.Invoice
             // value is kept. This handler has no catch, so a failure in the list goes to the
             // caller.
             txtMarketing.Text = SelItem.Text;
+            frmLst.Dispose();
             SendKeys.Send("{TAB}");
         }
     }
