@@ -531,7 +531,6 @@ namespace ABM_6.Forms.Invoice
                 // are read from it.
                 txtP.Text = dataGridView1[28, RowCount - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, RowCount - 1].Value.ToString();
-                dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
             }
             catch (Exception error)
             {
