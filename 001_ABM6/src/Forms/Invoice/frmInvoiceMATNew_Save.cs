@@ -218,9 +218,10 @@ namespace ABM_6.Forms.Invoice
                 // Picks which report Direct_Print_AfterSave prints. When the key is absent,
                 // "InvoiceD" is used.
                 string PrintFlag1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // Flag is overwritten here by the INI setting, so an "F" set by a failed save
-                // above does not survive. Whether to offer printing depends only on this setting.
-                Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, Flag is taken from the INI setting. An "F" set by a
+                // failed save above is kept, so printing is not offered.
+                if (Flag != "F")
+                    Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     System.Windows.Forms.DialogResult MyDialogResult;
