@@ -30,6 +30,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (dataGridView1.Rows.Count - 1 == RowIndx)
                 {
+                    Invoice.Dispose();
                     return;
                 }
 
@@ -43,6 +44,7 @@ namespace ABM_6.Forms.Invoice
                 Invoice.TableName = "invoice_transaction";
                 Invoice.StartPosition = FormStartPosition.CenterParent;
                 Invoice.ShowDialog();
+                Invoice.Dispose();
             }
             catch (Exception ex)
             {
@@ -146,6 +148,7 @@ namespace ABM_6.Forms.Invoice
              //****if user do not not sellect Invoice type this block execute***
              if (itemType.Length == 0)
              {
+                 frmInvMulti.Dispose();
                  return;
              }
              int vcnt = itemType.Length;
@@ -153,6 +156,7 @@ namespace ABM_6.Forms.Invoice
              // The new array is replaced at once by the picker's own array; vid is as long as the
              // picker's itemid, not necessarily vcnt.
              vid = frmInvMulti.itemid;
+             frmInvMulti.Dispose();
              
              string Printheder = "N";
              if (ChkWithAddress.Checked == true)
