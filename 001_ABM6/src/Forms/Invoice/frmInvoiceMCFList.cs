@@ -215,7 +215,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if ((dataGridView1.Rows.Count - 1) != i)
                     {
-
+                        try
+                        {
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                         {
                             // Due days count only for rows with an amount pending. With
@@ -307,6 +308,12 @@ namespace ABM_6.Forms.Invoice
                         if (Convert.ToInt64(dataGridView1["IM_CommId", i].Value.ToString()) > 0)
                         {
                             dataGridView1["AgentName", i].Style.BackColor = Color.YellowGreen;
+                        }
+                        }
+                        catch (Exception Ex)
+                        {
+                            LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  Row " + i + " :   " + Ex.Message + " Source : " + Ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
                         }
                         // Rows from another year repaint cell 1 LightYellow. The edit and delete
                         // handlers treat that colour as "locked", so keep this colour unique to
