@@ -326,6 +326,8 @@ namespace ABM_6.Forms.Invoice
                   {
                       Originaldup = ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text.ToString();
                       CombName = ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() + ".rpt";
+                      itemType = new string[] { Originaldup };
+                      ReportNameInvoice = new string[] { ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() };
                   }
               }
               else
@@ -575,6 +577,8 @@ namespace ABM_6.Forms.Invoice
                       Originaldup = ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text.ToString();
                       // CombName set here is overwritten below before it is used.
                       CombName = ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() + ".rpt";
+                      itemType = new string[] { Originaldup };
+                      ReportNameInvoice = new string[] { ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() };
                   }
               }
               else
