@@ -364,9 +364,9 @@ namespace ABM_6.Forms.Invoice
                                 FromDate = "01/" + Month + "/" + Year;
                             }
 
-                            // FromDate is built as day/month/year text and converted with the
-                            // current culture.
-                            amPeriod.FromDate = System.Convert.ToDateTime(FromDate);
+                            // FromDate is built as day/month/year text and converted with that
+                            // fixed pattern.
+                            amPeriod.FromDate = System.DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -660,6 +660,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
