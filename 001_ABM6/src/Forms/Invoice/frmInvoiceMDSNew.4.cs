@@ -488,14 +488,13 @@ namespace ABM_6.Forms.Invoice
                     Weldano.AmisysItem SelItem = new Weldano.AmisysItem();
                     ABM_6.MDI.frmList FrmExpress = new ABM_6.MDI.frmList();
                     FrmExpress.strKeyCode = "Remarks";
-                    FrmExpress.intKeyNo = 15;
+                    FrmExpress.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         FrmExpress.InputText = e.KeyCode.ToString();
                     }
                     List<Keyword> MyKeyword = new List<Keyword>();
-                    // intKeyNo is 15 but the items are filled from keyword group 16, the same
-                    // group txtTranRemarks uses.
+                    // The list shows keyword group 16 and keeps a typed remark in that group.
                     MyKeyword = Program.ObjKeywordDL.FillList(Convert.ToInt32(16));
                     List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
 
@@ -630,19 +629,22 @@ namespace ABM_6.Forms.Invoice
                 int totRows = dataGridView1.Rows.Count; // tot Rows Count
                 int col = cell.ColumnIndex; //0 based index - determine which column it is in
                 int row = cell.RowIndex;
-                // Column 3 gets AllowAll here and again inside the block below, so a cell in
-                // column 3 that meets that block's test gets the same handler twice.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForRCPT);
+                // Column 3 gets AllowAll here. The block below removes it before adding it
+                // again, so a cell in column 3 keeps a single handler.
                 if (col == 3)
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                 }
 
-                // dataGridView1[10, row].Value.ToString() throws if column 10 is empty. That is
-                // caught below and shows an error while the editor opens.
-                if (col == 34 || row == totRows - 1 || dataGridView1[10, row].Value.ToString() != "I")
+                // An empty column 10 counts as not "I".
+                if (col == 34 || row == totRows - 1 || Convert.ToString(dataGridView1[10, row].Value) != "I")
                 {
                     if (col == 3)
                     {
+                        e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (col == 34)
@@ -651,8 +653,8 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
                 // Columns 11, 12, 16, 19 and 21 accept only the keys that CheckKeyDigitForRCPT
-                // lets through. Handlers are added each time an editor is shown, and editors can
-                // be reused, so handlers can pile up on the same control.
+                // lets through. Handlers from an earlier edit are removed at the start, since
+                // editors can be reused.
                 if (col == 11 || col == 12 || col == 16 || col == 19 || col == 21)
                 {
                     {
@@ -1001,9 +1003,9 @@ namespace ABM_6.Forms.Invoice
                     cmbtaxtype.DisplayMember = "z_taxtype";
                     cmbtaxtype.ValueMember = "Z_Id";
                     cmbtaxtype.DataSource = DtGetInv;
-                    // Selecting index 1 needs at least two tax types. With only one row this
-                    // throws, and the error is logged.
-                    cmbtaxtype.SelectedIndex = 1;
+                    // Index 1 is selected when there are at least two tax types, otherwise the
+                    // only one.
+                    cmbtaxtype.SelectedIndex = DtGetInv.Rows.Count > 1 ? 1 : 0;
                 }
             }
             catch (Exception exp)
