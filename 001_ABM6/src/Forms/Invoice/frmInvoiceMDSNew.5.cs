@@ -200,7 +200,7 @@ namespace ABM_6.Forms.Invoice
                 // VAT path it can be zero, and the first item is then not forced into the text.
                 if (dtAccId.Rows.Count > 0)
                 {
-                    cmbTax2.Text = cmbTax2.Items[0].ToString();
+                    cmbTax2.Text = cmbTax2.GetItemText(cmbTax2.Items[0]);
                 }
             }
             catch (Exception ex)
@@ -358,6 +358,7 @@ namespace ABM_6.Forms.Invoice
                 // moves focus on to the next control.
                 f.ShowDialog();
                 SelItm = f.SelItem;
+                f.Dispose();
                 txtColor.Text = SelItm.Text;
                 SendKeys.Send("{TAB}");
             }
