@@ -531,7 +531,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     tmpStrChallanNo = tmpStrChallanNo + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                txtChallanNo.Text = tmpStrChallanNo[0].ToString();
+                txtChallanNo.Text = tmpStrChallanNo;
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -554,8 +554,8 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// Each item detail is written to row i + 1, which keeps hidden row 0 free. AddColumns runs
-        /// for every detail and clears the grid each time.
+        /// Item details are written to consecutive rows from row 1, which keeps hidden row 0 free.
+        /// AddColumns runs once before the details and clears the grid.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -567,13 +567,15 @@ namespace ABM_6.Forms.Invoice
                 #endregion
                 int tmpItemId, tmpItemGroupId;
                 int tmpGridRecordCount = ObjlstChallanTran.Count;
+                int tmpRowIndex = 0;
+                AddColumns();
                 for (int j = 0; j < tmpGridRecordCount; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        tmpRowIndex++;
+                        dataGridView1.Rows.Insert(tmpRowIndex, 1);
+                        dataGridView1[0, tmpRowIndex].Value = tmpRowIndex;
                         tmpItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         // Two reads are made for each line: the item record gives the group
                         // number, and the group record gives the group name shown in column 3.
@@ -582,20 +584,19 @@ namespace ABM_6.Forms.Invoice
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(tmpItemGroupId);
 
                         // Column 1 is set to "1" here instead of a customer id.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = tmpItemGroupId;
-                        dataGridView1[3, i + 1].Value = ObjItemGrp.Name__IM_ItemName;
+                        dataGridView1[1, tmpRowIndex].Value = "1";
+                        dataGridView1[2, tmpRowIndex].Value = tmpItemGroupId;
+                        dataGridView1[3, tmpRowIndex].Value = ObjItemGrp.Name__IM_ItemName;
 
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                     dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[4, tmpRowIndex].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, tmpRowIndex].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, tmpRowIndex].Value = "I";
+                     dataGridView1[32, tmpRowIndex].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, tmpRowIndex].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, tmpRowIndex].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, tmpRowIndex].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, tmpRowIndex].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, tmpRowIndex].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
