@@ -31,6 +31,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceMILEVIANew : Form
     {
+        private bool blnActivatedOnce = false;
+
         #region Events
 
         private void frmInvoiceMILEVIANew_Activated(object sender, EventArgs e)
@@ -42,11 +44,15 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // AddColumns and Clear_Controls run on every activation, not only on first load,
-                // so switching back to this form rebuilds the grid and clears the fields.
-                AddColumns();
+                // AddColumns and Clear_Controls run only on the first activation,
+                // so switching back to this form keeps the grid and the fields.
+                if (!blnActivatedOnce)
+                {
+                    blnActivatedOnce = true;
+                    AddColumns();
 
-                Clear_Controls();
+                    Clear_Controls();
+                }
                 this.fill_comboSales();
                 String CustRefNoFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
                 if (SaveFlag == "New")
@@ -264,6 +270,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= AmiGridView.AllowAll;
+                e.Control.KeyPress -= AmiGridView.CheckKeyDigitForInvoice;
                 DataGridViewCell d = dataGridView1.CurrentCell;
                 int rcount = dataGridView1.Rows.Count;
                 int intCol = d.ColumnIndex;
@@ -276,8 +284,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (intCol == 3)
                     {
-                        // Each time an editor is shown, another KeyPress handler is added to the
-                        // same reused editing control, and none is removed.
+                        // Each time an editor is shown, earlier KeyPress handlers are removed from
+                        // the reused editing control before one is added.
                         e.Control.KeyPress += AmiGridView.AllowAll;
                     }
                     else if (intCol == 34)
@@ -393,9 +401,8 @@ namespace ABM_6.Forms.Invoice
 
                     }
                 }
-                // The total is taken from the first challan's bill amount only, not summed over
-                // all challans read.
-                txtTotal.Text = ObjChallan.BillAmt__IM_BillAmt.ToString();
+                // The total is the bill amount summed over all challans read.
+                txtTotal.Text = ObjTempChallan.Sum(c => c.BillAmt__IM_BillAmt).ToString();
             }
             catch (Exception ex)
             {
