@@ -84,9 +84,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Round-tripping through a dd/MM/yyyy string drops the time part. Parsing uses the
-                // current culture, so it relies on the machine's date format accepting dd/MM/yyyy.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the time part is dropped. No string parsing is
+                // involved, so the machine's date format does not matter.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -94,9 +94,9 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 // Payment days are parsed only when entered. An empty box leaves PymtDays at its
                 // previous value.
