@@ -226,6 +226,7 @@ namespace ABM_6.Forms.Invoice
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCell currentCell = dataGridView1.CurrentCell;
+            if (e.RowIndex < 0 || currentCell == null) return;
             int lastrow = dataGridView1.Rows.Count;
             int currcol = currentCell.ColumnIndex;
             int currrow = currentCell.RowIndex;
