@@ -80,20 +80,20 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Date__IM_Date = Convert.ToDateTime( this.dtpInvoiceDate.Text);
                 ObjInvoice.ChallanNo__IM_ChallanNo = this.txtchallanno.Text;
-                // Formatting as dd/MM/yyyy and parsing back strips the time part. This only works
-                // when the current culture parses day-first dates.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the Date part strips the time part. This works
+                // whatever date order the current culture uses.
+                ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = this.txtLRno.Text; //CMN-2
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLRDate.Value.ToString("dd/MM/yyyy")); //CMN-2
+                ObjInvoice.LRDate__IM_LRDate = this.dtpLRDate.Value.Date; //CMN-2
                 ObjInvoice.OrderNo__IM_OrderNo = this.txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(this.dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = this.dtporderdate.Value.Date;
                 // Payment days keep their previous value when the box is empty, because int.Parse
                 // would throw on "".
                 if (this.txtPaymtDays.Text != "")
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(this.txtPaymtDays.Text);
                 // This overwrites the EntryDate set for a new invoice with the payment due date.
                 // So EntryDate always ends up as the due date.
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(this.dtpPymtDueDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = this.dtpPymtDueDate.Value.Date;
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = this.txtPymtterms.Text;
                 if (DirectFlag == "F")
