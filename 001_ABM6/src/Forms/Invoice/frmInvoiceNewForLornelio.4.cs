@@ -360,8 +360,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 else if (cmbOANo.Text == "----" && cmbGpNo.Text != "----")
                 {
-                    lblorder.Visible = true;
-                    lblgp.Visible = false;
+                    lblorder.Visible = false;
+                    lblgp.Visible = true;
                 }
                 else if (cmbOANo.Text != "----" && cmbGpNo.Text != "----")
                 {
@@ -808,7 +808,7 @@ namespace ABM_6.Forms.Invoice
                     Fill_CmbTax2(intTax1Id, VatType);
                 }
                 // Text is never null for a ComboBox, so this always runs. With the "---"
-                // placeholder selected, Value2 is null and the catch reports it.
+                // placeholder selected, its rate 0 is written, which clears the tax row.
                 if (cmbTax1.Text != null)
                 {
                     dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
