@@ -206,7 +206,13 @@ namespace ABM_6.Forms.Invoice
 
                 // The balances are reset only after a line is stored. Then the next item starts
                 // with no limits until new values are loaded.
+                int rowsBefore = dataGridView1.Rows.Count;
+                string flagBefore = Flag;
                 AddItem(0);
+                if (dataGridView1.Rows.Count == rowsBefore && !(flagBefore == "E" && Flag == "N"))
+                {
+                    return;
+                }
 
                 Clear_GridTextBoxes();
                 orderQty1 = 0;
