@@ -196,10 +196,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // An empty box or "0" resets the due date to today. Otherwise the days are added
-                // to the date currently shown in dtpPymtDueDate, not to today.
+                // to the invoice date, not to the date currently shown in dtpPymtDueDate.
                 if (txtPaymtDays.Text != "" && txtPaymtDays.Text != "0")
                 {
-                    DateTime dtpDueDate = Convert.ToDateTime(dtpPymtDueDate.Text);
+                    DateTime dtpDueDate = dtpInvoiceDate.Value.Date;
                     // int.Parse throws on non-numeric text such as "1a". The catch then shows and
                     // logs the error and leaves the due date unchanged.
                     int Payday = int.Parse(txtPaymtDays.Text);
