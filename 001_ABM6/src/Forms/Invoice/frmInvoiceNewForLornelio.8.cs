@@ -179,13 +179,13 @@ namespace ABM_6.Forms.Invoice
                     { }
                 }
                 // Only the exact text "Cash" selects "Cash Sale". For any other value, the cash
-                // combo is not set here.
+                // combo is set to "Credit Sale".
                 if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     cmbcash.Text = "Cash Sale";
                 }
                 else
-                { ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale"; }
+                { cmbcash.Text = "Credit Sale"; }
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
                 txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix.ToString();
                 txtPrefix.Text = ObjInvoice.Prefix__IM_Prefix.ToString();
@@ -472,7 +472,7 @@ namespace ABM_6.Forms.Invoice
                     cmbcash.Text = "Cash Sale";
                 }
                 else
-                { ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale"; }
+                { cmbcash.Text = "Credit Sale"; }
 
                 // Inv No
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
