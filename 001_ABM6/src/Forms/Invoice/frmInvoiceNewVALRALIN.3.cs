@@ -675,6 +675,8 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.ItemGroup ObjItemCreation = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int ChallanCtr = ObjlstChallanTran.Count;
+                AddColumns();
+                int row = 0;
 
                 for (int ChallanLp = 0; ChallanLp < ChallanCtr; ChallanLp++)
                 {               
@@ -682,15 +684,12 @@ namespace ABM_6.Forms.Invoice
                     for (int i = 0; i < ObjlstChallanTran[ChallanLp].ItemDetail.Count; i++)
                     {
                         
-                        // AddColumns clears and rebuilds the grid, and it runs for every line
-                        // here, so each line wipes out the ones added before it.
-                        AddColumns();
+                        row++;
 
                        
-                        // The grid row is taken from the line's position within its own delivery
-                        // note, so every note starts again at row 1.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = (i + 1);
+                        // The grid row runs on across all delivery notes, starting at row 1.
+                        dataGridView1.Rows.Insert(row, 1);
+                        dataGridView1[0, row].Value = row;
 
                         itemno = Convert.ToInt32(ObjlstChallanTran[ChallanLp].ItemDetail[i].ItemId__IT_ItemId.ToString());
 
@@ -699,24 +698,24 @@ namespace ABM_6.Forms.Invoice
                         groupno = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
 
                         ObjItemCreation = Program.ObjItemDL.ReadGrpItem(groupno);
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = groupno;
-                        dataGridView1[3, i + 1].Value = ObjItemCreation.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28,i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Meters are converted to an integer, so text like "12.5" throws a format
-                        // exception; the cell is then set to "Mtrs." on the next line.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[ChallanLp].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs."; 
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[1, row].Value = "1";
+                        dataGridView1[2, row].Value = groupno;
+                        dataGridView1[3, row].Value = ObjItemCreation.Name__IM_ItemName;
+                        dataGridView1[4, row].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, row].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, row].Value = "I";
+                        dataGridView1[6, row].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, row].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, row].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, row].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28,row].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        // Meters are converted to a double, so text like "12.5" is kept; the unit
+                        // code goes into column 31.
+                        dataGridView1[29, row].Value = Convert.ToDouble(ObjlstChallanTran[ChallanLp].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[31, row].Value = "M";
+                        dataGridView1[34, row].Value = ObjlstChallanTran[ChallanLp].ItemDetail[i].Rate__IT_Rate.ToString();
 
-                        dataGridView1[35, i + 1].Value = (ObjlstChallanTran[ChallanLp].ItemDetail[i].SubTotal__IT_SubTotal.ToString());
+                        dataGridView1[35, row].Value = (ObjlstChallanTran[ChallanLp].ItemDetail[i].SubTotal__IT_SubTotal.ToString());
                     }
 
                 }
