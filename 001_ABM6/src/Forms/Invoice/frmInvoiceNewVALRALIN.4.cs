@@ -283,10 +283,13 @@ namespace ABM_6.Forms.Invoice
          
                 // The print report name comes from the company INI, falling back to "InvoiceD".
                 PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // This replaces the outcome of the save. From here on, blnSave holds the
-                // "PrintFlag" setting from the company INI under "SalesInvoiceNew", with "F" as
-                // the default. Whether the print prompt appears depends only on that setting.
-                blnSave = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, blnSave takes the "PrintFlag" setting from the company
+                // INI under "SalesInvoiceNew", with "F" as the default. A failed save keeps "F",
+                // so the print prompt appears only for a saved invoice when that setting allows it.
+                if (blnSave != "F")
+                {
+                    blnSave = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                }
                 if (blnSave != "F")
                 {
                     DialogResult result1 = MessageBox.Show("Do You want to Print Invoice ",
