@@ -204,6 +204,7 @@ namespace ABM_6.Forms.Invoice
                 // The selected item is read without a null check; a null selection throws and is
                 // reported through the catch block.
                 AmisysItem oli = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = oli.Text;
                 // TAB is queued before the fallback below, and SendKeys only takes effect once the
                 // message loop runs, so the restore still happens before focus moves.
@@ -457,6 +458,7 @@ namespace ABM_6.Forms.Invoice
                 frm.ShowDialog();
 
                 AmisysItem oli = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = oli.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -812,6 +814,7 @@ namespace ABM_6.Forms.Invoice
                 frm.ShowDialog();
 
                 AmisysItem oli = frm.SelItem;
+                frm.Dispose();
                 txtCategory.Text = oli.Text;
                 SendKeys.Send("{TAB}");
                 if (txtCategory.Text.Length == 0)
