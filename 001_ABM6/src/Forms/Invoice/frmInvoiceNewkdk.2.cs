@@ -509,9 +509,9 @@ namespace ABM_6.Forms.Invoice
                 }
                 long Rows = dataGridView1.Rows.Count;
                 string SchemRowFlag = "";
-                // The row being deleted is taken from the current cell, not from e.Row. If these
-                // differ, the check applies to another row.
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row being deleted is taken from e.Row, so each selected row is checked on
+                // its own.
+                int RowIndex = e.Row.Index;
                 if (dataGridView1[10, RowIndex].Value.ToString() == "I")
                 {
                     SchemRowFlag = "T";
