@@ -42,11 +42,12 @@ namespace ABM_6.Forms.Invoice
                     int qty1 = 0, qty2 = 0;
 
                     // Both sides must be plain integers with no spaces or units. Text like "x5",
-                    // "12x" or "2.5x4" makes int.Parse throw, and the catch shows and logs the
-                    // error without changing txtPcs.
-                    qty1 = int.Parse(st.Substring(0, star1).ToString());
-
-                    qty2 = int.Parse(st.Substring(star1 + 1, len - (star1 + 1)).ToString());
+                    // "12x" or "2.5x4" is kept as a plain remark and txtPcs is not changed.
+                    if (!int.TryParse(st.Substring(0, star1), out qty1) ||
+                        !int.TryParse(st.Substring(star1 + 1, len - (star1 + 1)), out qty2))
+                    {
+                        return;
+                    }
 
                     // The product is int arithmetic, so very large factors can overflow without an
                     // error being raised.
@@ -113,13 +114,16 @@ namespace ABM_6.Forms.Invoice
                 int colId = cell.ColumnIndex;
                 int rowId = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // If last Row is selected.. allow all the intems to edit.
                 if ((colId == 34) || (rowId == (rows - 1) || (dataGridView1[10, rowId].Value.ToString() != "I")))
                 {
                     if (colId == 3)
                     {
-                        // The handler is added each time an editing control is shown. A reused
-                        // control therefore accumulates subscriptions.
+                        // Earlier handlers are removed above, so a reused control holds only
+                        // this one.
                         e.Control.KeyPress += new
                              KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
