@@ -13,9 +13,10 @@ namespace ABM_6.Forms.Invoice
     #region  frmInvoiceNewkdk class (Form)
     public partial class frmInvoiceNewkdk : Form
     {
+        private bool columnsInitialised = false;
         /// <summary>
-        /// Runs every time the form regains focus, not just once, so columns are re-added and all
-        /// controls cleared on each activation. Focus then goes to the customer list for a new
+        /// Runs every time the form regains focus, but columns are added and controls cleared
+        /// only on the first activation. Focus then goes to the customer list for a new
         /// invoice and to the LR number otherwise.
         /// </summary>
         private void frmInvoiceNewkdk_Activated(object sender, EventArgs e)
@@ -28,8 +29,12 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                this.AddColumns();
-                this.Clear_Controls();
+                if (!columnsInitialised)
+                {
+                    columnsInitialised = true;
+                    this.AddColumns();
+                    this.Clear_Controls();
+                }
                 this.Fill_PrintPreview_CheckBox();
                 if (SaveFlag == "New")
                 {
