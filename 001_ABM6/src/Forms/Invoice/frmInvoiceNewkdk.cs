@@ -102,7 +102,7 @@ namespace ABM_6.Forms.Invoice
                     // Limits the update to this invoice's own row.
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     iLastId = Program.ObjInvoiceDL.Save(ObjInvoice);
-                    if (iLastId > 1)
+                    if (iLastId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
