@@ -31,6 +31,7 @@ namespace ABM_6.Forms.Invoice
         private List<ABM6_Invoice.Defination.Invoice> ObjlstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
        
         bool blnGridChanged = false;
+        bool blnFormInitialised = false;
         
 
         public string MasterLogString="";
@@ -81,7 +82,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         ObjInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(txtRcvdAmt.Text.ToString());
                         ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.Chrg1Amt__IM_Chrg1Amt;
-                        ObjInvoice.RcvdDate__IM_RcvdDate = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                        ObjInvoice.RcvdDate__IM_RcvdDate = this.dtpDate.Value.Date;
                     }
                     ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                     ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
@@ -106,10 +107,9 @@ namespace ABM_6.Forms.Invoice
                         ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                     }
                     ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                    // The date is formatted to day/month/year and parsed back, which keeps only
-                    // the calendar date with the time at midnight. The challan and LR dates below
-                    // use the same round trip.
-                    ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Only the calendar date is kept, with the time at midnight, as for the received,
+                    // challan and LR dates.
+                    ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                     MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                     ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(this.alstHaste.SelId.ToString());
                     MasterLogString += " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -126,9 +126,9 @@ namespace ABM_6.Forms.Invoice
                         MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                     }
                     
-                    ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                     MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                    ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                     MasterLogString += this.dtpLrDate.Value.ToString() + " ,";
                     ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;
                     MasterLogString += this.alstAgent.SelId.ToString() + " ,";
@@ -617,8 +617,8 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// This runs each time the form gains focus, not only once. Columns are rebuilt and the
-        /// controls cleared every time, and the sale type resets to "Credit Sale" at index 1.
+        /// This runs each time the form gains focus, not only once. Columns are built, the
+        /// controls cleared and the sale type set to "Credit Sale" at index 1 only the first time.
         /// </summary>
         private void frmInvoicePharmaNew_Activated(object sender, EventArgs e)
         {
@@ -631,13 +631,17 @@ namespace ABM_6.Forms.Invoice
                 // Pressing Escape triggers btnCancel.
                 CancelButton = btnCancel;
 
-                AddColumns();
-                Clear_Controls();
+                if (!blnFormInitialised)
+                {
+                    blnFormInitialised = true;
+                    AddColumns();
+                    Clear_Controls();
 
-                cmbCashCredit.Items.Clear();
-                cmbCashCredit.Items.Add("Cash Sale");
-                cmbCashCredit.Items.Add("Credit Sale");
-                cmbCashCredit.Text = cmbCashCredit.Items[1].ToString();
+                    cmbCashCredit.Items.Clear();
+                    cmbCashCredit.Items.Add("Cash Sale");
+                    cmbCashCredit.Items.Add("Credit Sale");
+                    cmbCashCredit.Text = cmbCashCredit.Items[1].ToString();
+                }
              
                 Fill_PrintPreview_CheckBox();
                
