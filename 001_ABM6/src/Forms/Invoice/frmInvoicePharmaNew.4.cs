@@ -208,6 +208,7 @@ namespace ABM_6.Forms.Invoice
                         Rate = Convert.ToDouble(txtNetAt.Text);
                         Total = Pcs * Rate;
                         dataGridView1[9, intRow].Value = Total;
+                        dataGridView1[10, intRow].Value = txtRemarks.Text;
                     }
                     else if (Flag == "E")
                     {
@@ -341,6 +342,7 @@ namespace ABM_6.Forms.Invoice
                 ItemGroup ObjItmGrpPkg = new ItemGroup();
                 ABM6_Item.Item ObjItm = new ABM6_Item.Item();
                 int ChallanCount = ObjlstChallanTran.Count;
+                int RowBase = 0;
 
                 for (int k = 0; k < ChallanCount; k++)
                 {
@@ -350,39 +352,39 @@ namespace ABM_6.Forms.Invoice
                         // before any cell is written.
                         AddColumns();
 
-                        // The row is inserted at intRow + 1 with intRow restarting at 0 for each
-                        // challan. Lines of a later challan therefore land at the same positions
-                        // as those of the first, and serials restart at 1.
-                        dataGridView1.Rows.Insert(intRow + 1, 1);
+                        // The row is inserted at RowBase + intRow + 1, where RowBase counts the
+                        // lines of earlier challans, so later challans follow the earlier ones and
+                        // serials keep counting up.
+                        dataGridView1.Rows.Insert(RowBase + intRow + 1, 1);
 
-                        dataGridView1[0, intRow + 1].Value = intRow + 1;
+                        dataGridView1[0, RowBase + intRow + 1].Value = RowBase + intRow + 1;
                         Itm = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[intRow].ItemId__IT_ItemId.ToString());
                         ObjItm = Program.ObjItemDL.ReadItem(Itm);
                         Grp = Convert.ToInt32(ObjItm.GroupNo__IM_GrpNo.ToString());
                         ObjItmGrpPkg = Program.ObjItemDL.ReadGrpItem(Grp);
 
 
-                        dataGridView1[1, intRow + 1].Value = "1";
-                        dataGridView1[2, intRow + 1].Value = Grp;
-                        dataGridView1[3, intRow + 1].Value = ObjItmGrpPkg.Name__IM_ItemName;
-                        dataGridView1[4, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].ItemName.ToString();
-                        dataGridView1[10, intRow + 1].Value = "I";
-                        dataGridView1[6, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Desc1__IT_Desc1;
-                        dataGridView1[7, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Desc2__IT_Desc2;
-                        dataGridView1[32, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].InvQty__IT_InvQty.ToString());
+                        dataGridView1[1, RowBase + intRow + 1].Value = "1";
+                        dataGridView1[2, RowBase + intRow + 1].Value = Grp;
+                        dataGridView1[3, RowBase + intRow + 1].Value = ObjItmGrpPkg.Name__IM_ItemName;
+                        dataGridView1[4, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].ItemName.ToString();
+                        dataGridView1[10, RowBase + intRow + 1].Value = "I";
+                        dataGridView1[6, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Desc1__IT_Desc1;
+                        dataGridView1[7, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Desc2__IT_Desc2;
+                        dataGridView1[32, RowBase + intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowBase + intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].Pcs__IT_Pcs.ToString());
-                        // Column 29 first gets the metre count as an integer, then is overwritten
-                        // with the unit label. Only "Mtrs." stays, but the integer conversion
-                        // still throws on a non-integer value.
-                        dataGridView1[29, intRow + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[intRow].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, intRow + 1].Value = "Mtrs.";
-                        dataGridView1[34, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Rate__IT_Rate.ToString();
-                        dataGridView1[35, intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[28, RowBase + intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].Pcs__IT_Pcs.ToString());
+                        // Column 29 first gets the metre count as a number, then is overwritten
+                        // with the unit label. Only "Mtrs." stays.
+                        dataGridView1[29, RowBase + intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[intRow].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, RowBase + intRow + 1].Value = "Mtrs.";
+                        dataGridView1[34, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowBase + intRow + 1].Value = ObjlstChallanTran[k].ItemDetail[intRow].SubTotal__IT_SubTotal.ToString();
 
                     }
+                    RowBase += ObjlstChallanTran[k].ItemDetail.Count;
                 }
             }
             catch (Exception ex)
@@ -644,12 +646,17 @@ namespace ABM_6.Forms.Invoice
                                   MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                   Program.oGlobal.objLog.WriteLog(LogMessage);
                                   this.Clear_Controls();
-                                  // After a successful update the form closes and the invoice list
-                                  // opens under the same MDI parent.
+                                  // After a successful update the print question is asked, then the
+                                  // form closes and the invoice list opens under the same MDI parent.
+                                  if (MessageBox.Show("Do You want to Print Invoice ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                  {
+                                      Direct_Print_AfterSave(Id, "InvoiceD");
+                                  }
                                   this.Close();
                                   frmInvoicePharmaList ObjfrmInvoiceList = new frmInvoicePharmaList();
                                   ObjfrmInvoiceList.MdiParent = MdiParent;
                                   ObjfrmInvoiceList.Show();
+                                  return;
                               }
                               else
                               {
