@@ -755,14 +755,13 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// This validates key presses against the discount percentage box, not the discount amount
-        /// box.
+        /// This validates key presses against the discount amount box.
         /// </summary>
         private void txtDiscAmt_KeyPress(object sender, KeyPressEventArgs e)
         {
             try
             {
-                KeyPressValidation(ref TxtDiscPer, e);
+                KeyPressValidation(ref txtDiscAmt, e);
             }
             catch (Exception Ex)
             {
