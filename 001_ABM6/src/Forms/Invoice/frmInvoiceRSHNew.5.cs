@@ -181,11 +181,11 @@ namespace ABM_6.Forms.Invoice
               }
               catch (Exception ex)
               {
-                  // Errors are shown to the user and written to the exception log, and are not
-                  // rethrown; callers carry on.
+                  // Errors are written to the exception log and rethrown to Set_DataObject, so the
+                  // save stops with one message instead of going on with a partly updated invoice.
                   LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source ;
-                  MessageBox.Show(LogMessage);
                   Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                  throw;
               }
           }
 
