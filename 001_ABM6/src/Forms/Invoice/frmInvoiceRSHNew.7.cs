@@ -735,7 +735,7 @@ namespace ABM_6.Forms.Invoice
             // comma-separated GrpNo string, e.g. "7,9" for groups 7 and 9.
             alstQuality.GrpNo = Program.oGlobal.BagGroup +","+  Program.oGlobal.ProductGroup;
             alstQuality.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstQuality.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
         void alstQuality_SelIndexChanged()
