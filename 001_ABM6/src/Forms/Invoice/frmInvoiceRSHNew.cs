@@ -225,11 +225,11 @@ namespace ABM_6.Forms.Invoice
                         {
                             objIT.Desc4__IT_Desc4 = this.dataGridView1[23, i].Value.ToString();
                         }
-                        if (this.dataGridView1[28, i].Value != null && this.dataGridView1[28, i].Value.ToString() != " ")
+                        if (this.dataGridView1[28, i].Value != null && this.dataGridView1[28, i].Value.ToString().Trim() != "")
                         {
                             objIT.Pcs__IT_Pcs = Convert.ToDouble(this.dataGridView1[28, i].Value.ToString());
                         }
-                        if (this.dataGridView1[29, i].Value != null && this.dataGridView1[29, i].Value.ToString() != " ")
+                        if (this.dataGridView1[29, i].Value != null && this.dataGridView1[29, i].Value.ToString().Trim() != "")
                         {
                             // The same column 29 value is stored as both Cut and Mtrs, so the two
                             // fields always match on a saved line.
@@ -242,7 +242,7 @@ namespace ABM_6.Forms.Invoice
 
 
 
-                        if (this.dataGridView1[33, i].Value != null && this.dataGridView1[33, i].Value.ToString() != " ")
+                        if (this.dataGridView1[33, i].Value != null && this.dataGridView1[33, i].Value.ToString().Trim() != "")
                         {
                             objIT.InvQty__IT_InvQty = Convert.ToDouble(this.dataGridView1[33, i].Value.ToString());
 
@@ -251,7 +251,7 @@ namespace ABM_6.Forms.Invoice
                         objIT.RateType__IT_RateType = this.dataGridView1[31, i].Value.ToString();
 
 
-                        if (this.dataGridView1[34, i].Value != null && this.dataGridView1[34, i].Value.ToString()!=" ")
+                        if (this.dataGridView1[34, i].Value != null && this.dataGridView1[34, i].Value.ToString().Trim() != "")
                         {
                             objIT.Rate__IT_Rate = Convert.ToDouble(this.dataGridView1[34, i].Value.ToString());
 
@@ -269,9 +269,11 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                // The error is logged and rethrown, so btnSave_Click shows it once and saves
+                // nothing from a partly filled ObjInvoice.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -527,7 +529,6 @@ namespace ABM_6.Forms.Invoice
                 txtTotal.Text = dataGridView1[35, q - 1].Value.ToString();
 
                 
-                dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
             }
             catch (Exception ex)
             {
