@@ -307,9 +307,9 @@ namespace ABM_6.Forms.Invoice
                                 strDate = "01/" + strMonth + "/" + strYear;
                             }
 
-                            // The string is built day/month/year, so Convert.ToDateTime reads it
-                            // under the current culture's date order.
-                            amPeriod.FromDate = System.Convert.ToDateTime(strDate);
+                            // The string is built day/month/year and is read in that order
+                            // whatever the current culture.
+                            amPeriod.FromDate = System.DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -551,7 +551,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.LRNo = "";
                 }
 
-                if (cmbPaidType.Text == "----All---")
+                if (cmbPaidType.Text == "----All Bills----")
                 {
                     ObjInvoiceFilter.BillType = "";
                 }
