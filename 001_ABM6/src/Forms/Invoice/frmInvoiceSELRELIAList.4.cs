@@ -780,8 +780,9 @@ namespace ABM_6.Forms.Invoice
 
                 Permit = Get_Selected_Invoices(ref inx);
 
-                // inx is 0 both when nothing is ticked and when the selection helper failed and
-                // returned null, so both cases stop here.
+                // A failed Get_Selected_Invoices has already shown its error and returns null,
+                // whatever count it had reached, so nothing is printed.
+                if (Permit == null) return;
                 if (inx <= 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -841,6 +842,7 @@ namespace ABM_6.Forms.Invoice
 
                 Permit = Get_Selected_Invoices(ref inx);
 
+                if (Permit == null) return;
                 if (inx <= 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -911,6 +913,7 @@ namespace ABM_6.Forms.Invoice
 
                 Permit = Get_Selected_Invoices(ref inx);
 
+                if (Permit == null) return;
                 if (inx <= 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
