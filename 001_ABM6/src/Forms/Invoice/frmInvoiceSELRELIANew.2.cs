@@ -48,9 +48,9 @@ namespace ABM_6.Forms.Invoice
                     if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0)
                     {
                         MessageBox.Show("Enter Pcs  ", " ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        // In PCS mode the warning concerns pieces, but focus goes to the metres
+                        // In PCS mode the warning concerns pieces, and focus goes to the pieces
                         // box.
-                        txtCut.Focus(); return;
+                        txtPcs.Focus(); return;
                     }
 
                 }
@@ -276,11 +276,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[i].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[i].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // The metres value is written and then replaced by the text "Mtrs.", so
-                        // column 29 ends up holding only that text. Convert.ToInt32 also rejects
-                        // metre values with decimals, and the catch reports that.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[a].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        // Column 29 holds the metres, including any decimal part.
+                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
                         dataGridView1[34, i + 1].Value = ObjlstChallanTran[a].ItemDetail[i].Rate__IT_Rate.ToString();
                         dataGridView1[35, i + 1].Value = ObjlstChallanTran[a].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
@@ -607,10 +604,11 @@ namespace ABM_6.Forms.Invoice
                 PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni
                                , "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // strsts is overwritten here from the INI file, so the print prompt depends only
-                // on that setting and not on whether the save succeeded. Both this read and the
-                // PrintFlag read use the same key, "PrintFlag", with different defaults.
-                strsts = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni
+                // strsts is read here from the INI file only when the save did not fail, so the
+                // print prompt depends on that setting and on the save result. Both this read and
+                // the PrintFlag read use the same key, "PrintFlag", with different defaults.
+                if (strsts != "F")
+                    strsts = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni
                                , "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (strsts != "F")
