@@ -471,6 +471,7 @@ namespace ABM_6.Forms.Invoice
                 // If the picker returns no selection, reading Text throws, and the catch reports
                 // it.
                 oSelectedItem = fList.SelItem;
+                fList.Dispose();
                 txtTransport.Text = oSelectedItem.Text;
             }
             catch (Exception ex)
