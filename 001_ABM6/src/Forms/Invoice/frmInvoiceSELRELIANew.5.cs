@@ -436,6 +436,8 @@ namespace ABM_6.Forms.Invoice
                 int Row = c.RowIndex;
                 // Key filters are attached each time an editing control is shown, so column 3
                 // accepts any key and column 34 goes through the invoice digit check.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if ((Column == 34) || (Row == (totalRows - 1)) || (dataGridView1[10, Row].Value.ToString()
                     != "I"))
                 {
@@ -531,7 +533,7 @@ namespace ABM_6.Forms.Invoice
                     cmbtaxtype.DataSource = dt;
                     // The first tax type is selected, which starts the refill of the invoice types
                     // below it.
-                    cmbtaxtype.Text = cmbtaxtype.Items[0].ToString();
+                    cmbtaxtype.Text = cmbtaxtype.GetItemText(cmbtaxtype.Items[0]);
                 }
             }
             catch (Exception ex)
