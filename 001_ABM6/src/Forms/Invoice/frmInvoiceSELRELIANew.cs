@@ -216,9 +216,8 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to day/month/year and parsing back drops the time of day, leaving
-                // only the calendar date. The parse reads the string with the current culture.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, leaving only the calendar date.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -230,15 +229,19 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
-                // Payment days has no blank check. An empty or non-numeric box throws here.
-                ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                // Payment days is optional. A blank box counts as 0; a non-numeric box throws here.
+                ObjInvoice.PymtDays__IM_PymtDays = 0;
+                if (txtpymtdays.Text.ToString() != "")
+                {
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                }
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text.ToString();
                 MasterLogString = MasterLogString + txtTransport.Text.ToString() + " ,";
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
@@ -333,14 +336,14 @@ namespace ABM_6.Forms.Invoice
                         {
                             objItemsItemTransaction.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        // This log line reads column 28 with no null check, so a null Pcs cell
-                        // throws here even though the assignment above allows it.
-                        TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
+                        // This log line reads column 28 through Convert.ToString, so a null Pcs
+                        // cell is logged as empty, as the assignment above allows it.
+                        TransactionLogString = TransactionLogString + " PCS : " + Convert.ToString(dataGridView1[28, i].Value) + " ,";
                         if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString() != " ")
                         {
                             objItemsItemTransaction.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
-                        TransactionLogString = TransactionLogString + " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString = TransactionLogString + " Qty : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
                         objItemsItemTransaction.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != " ")
                         {
@@ -357,7 +360,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             objItemsItemTransaction.StockQty__IT_StockQty = objItemsItemTransaction.Pcs__IT_Pcs;
                         }
-                        TransactionLogString = TransactionLogString + " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
+                        TransactionLogString = TransactionLogString + " Rate : " + Convert.ToString(dataGridView1[34, i].Value) + " ,";
                         // SubTotal is copied as the grid shows it and is not recomputed from
                         // quantity and rate here.
                         objItemsItemTransaction.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
@@ -565,7 +568,8 @@ namespace ABM_6.Forms.Invoice
 
                     // The agent id comes from AD_AgentId1 while the text shown comes from the
                     // SubAgent column.
-                    alstAgent.SelId = int.Parse(DtAcc.Rows[0]["AD_AgentId1"].ToString());
+                    // An account without an agent (a database null) takes agent 0.
+                    alstAgent.SelId = DtAcc.Rows[0]["AD_AgentId1"] != DBNull.Value ? int.Parse(DtAcc.Rows[0]["AD_AgentId1"].ToString()) : 0;
                     if (DtAcc.Rows[0]["SubAgent"] != null)
                     {
                         alstAgent.SelText = DtAcc.Rows[0]["SubAgent"].ToString();
@@ -580,8 +584,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         txtCity.Text = DtAcc.Rows[0]["AD_City"].ToString();
                     }
-                    // This box is later parsed with int.Parse when the invoice object is filled,
-                    // so a blank AD_CreditDays makes that later step fail.
+                    // A blank AD_CreditDays leaves the box blank, which the invoice object takes
+                    // as 0 payment days.
                     txtpymtdays.Text = DtAcc.Rows[0]["AD_CreditDays"].ToString();
 
                     #endregion
@@ -589,7 +593,7 @@ namespace ABM_6.Forms.Invoice
 
                     double CustClosing = double.Parse(DtAcc.Rows[0]["AM_Closing"].ToString());
                     // The shown balance joins the amount and its sign column, for example "1500
-                    // Dr". The limit check below compares the amount only.
+                    // Dr". The limit check below applies to a debit balance only.
                     txtCustClosing.Text = CustClosing.ToString() + " " + DtAcc.Rows[0]["AM_ClosingSign"].ToString();
 
                     double Credit = double.Parse(DtAcc.Rows[0]["AD_CreditLimit"].ToString());
@@ -600,7 +604,7 @@ namespace ABM_6.Forms.Invoice
                     // never does.
                     if (Credit > 0)
                     {
-                        if (CustClosing > Credit)
+                        if (CustClosing > Credit && !DtAcc.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             Message = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + Credit + " " + Environment.NewLine + "Outstanding Amount : " + CustClosing + " ";
                             MessageBox.Show(Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
