@@ -75,7 +75,7 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
                             // Formatting to "dd/MM/yyyy" and parsing back removes the time of day
                             // from the picker value.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
@@ -101,7 +101,7 @@ namespace ABM_6.Forms.Invoice
                                 // (column 8) equals the received amount plus this return. Example:
                                 // invoice 1000, received 600, return 400 gives 1000, so "T"; a
                                 // return of 300 gives 900, so "F".
-                                if (double.Parse(DataGridView2[8, i].Value.ToString()) == dblloobAmt)
+                                if ((decimal)double.Parse(DataGridView2[8, i].Value.ToString()) == (decimal)dblloobAmt)
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -226,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -234,9 +234,9 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + " Haste Name : " + ObjInvoice.HasteName + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
