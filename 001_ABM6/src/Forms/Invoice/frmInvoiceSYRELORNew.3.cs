@@ -703,8 +703,8 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelId = Convert.ToInt32(itm.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup grp = new ABM6_Item.ItemGroup();
-                    // The group is looked up with Id, not GrpId.
-                    grp = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is looked up with GrpId.
+                    grp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = grp.Name__IM_ItemName.ToString();
 
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -782,15 +782,17 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item item = new ABM6_Item.Item();
                 int ChallanTranCnt = ObjlstChallanTran.Count;
                 AddColumns();
+                int GridRow = 0;
                 for (int i = 0; i < ChallanTranCnt; i++)
                 {
                     for (int TransactionCnt = 0; TransactionCnt < ObjlstChallanTran[i].ItemDetail.Count; TransactionCnt++)
                     {
-                        // The insert index restarts at 1 for each challan, so a later challan's
-                        // lines are inserted above the earlier ones. The serial in column 0
-                        // restarts at 1 as well.
-                        dataGridView1.Rows.Insert(TransactionCnt+1, 1);
-                        dataGridView1[0, TransactionCnt+1].Value = (TransactionCnt+1);//Increment Row Num
+                        // The insert index keeps counting across challans, so a later challan's
+                        // lines follow the earlier ones. The serial in column 0 keeps counting
+                        // as well.
+                        GridRow++;
+                        dataGridView1.Rows.Insert(GridRow, 1);
+                        dataGridView1[0, GridRow].Value = (GridRow);//Increment Row Num
 
                         itemid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[TransactionCnt].ItemId__IT_ItemId.ToString());
                         item = Program.ObjItemDL.ReadItem(itemid);
@@ -800,26 +802,26 @@ namespace ABM_6.Forms.Invoice
 
                         // Column 1 is set to the constant "1" here, while the entry methods put
                         // the customer id in it.
-                        dataGridView1[1, TransactionCnt+1].Value = "1";
-                        dataGridView1[2, TransactionCnt + 1].Value = GrpNo;
-                        dataGridView1[3, TransactionCnt + 1].Value = itemgrp.Name__IM_ItemName;
-                        dataGridView1[4, TransactionCnt+1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, TransactionCnt+1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].ItemName.ToString();
-                        dataGridView1[10, TransactionCnt + 1].Value = "I";
-                        dataGridView1[6, TransactionCnt+1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Desc1__IT_Desc1;
-                        dataGridView1[7, TransactionCnt + 1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Desc2__IT_Desc2;                       
-                        dataGridView1[32, TransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, TransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, TransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].Pcs__IT_Pcs.ToString());
+                        dataGridView1[1, GridRow].Value = "1";
+                        dataGridView1[2, GridRow].Value = GrpNo;
+                        dataGridView1[3, GridRow].Value = itemgrp.Name__IM_ItemName;
+                        dataGridView1[4, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].ItemName.ToString();
+                        dataGridView1[10, GridRow].Value = "I";
+                        dataGridView1[6, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Desc1__IT_Desc1;
+                        dataGridView1[7, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Desc2__IT_Desc2;                       
+                        dataGridView1[32, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].Pcs__IT_Pcs.ToString());
                         // Column 29 is written twice. The text "Mtrs." is what remains. The metres
-                        // value must still parse as an Int32, or the line throws before it gets
+                        // value must still parse as a Double, or the line throws before it gets
                         // there.
-                        dataGridView1[29, TransactionCnt + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[TransactionCnt].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, TransactionCnt + 1].Value = "Mtrs.";
+                        dataGridView1[29, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[TransactionCnt].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, GridRow].Value = "Mtrs.";
                         // Rate and subtotal are stored as strings here, while the entry methods
                         // store doubles in columns 34 and 35.
-                        dataGridView1[34, TransactionCnt + 1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Rate__IT_Rate.ToString();
-                        dataGridView1[35, TransactionCnt + 1].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].Rate__IT_Rate.ToString();
+                        dataGridView1[35, GridRow].Value = ObjlstChallanTran[i].ItemDetail[TransactionCnt].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
