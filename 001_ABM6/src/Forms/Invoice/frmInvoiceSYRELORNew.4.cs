@@ -345,10 +345,10 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                // blnSaveStatus is replaced here by the INI print setting, so an earlier "F" from
-                // a failed save is lost. The print prompt shows unless that setting itself reads
-                // "F".
-                blnSaveStatus = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+                // After a successful save, blnSaveStatus is replaced here by the INI print setting.
+                // The print prompt shows unless the save failed or that setting itself reads "F".
+                if (blnSaveStatus != "F")
+                    blnSaveStatus = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
 
                 if (blnSaveStatus != "F")
                 {
@@ -398,11 +398,18 @@ namespace ABM_6.Forms.Invoice
                         f.ShowDialog();
                         itemType = f.item;
                         ReportNameInvoice = f.ReportNameInvoice;
+                        f.Dispose();
 
                         if (itemType.Length == 0)
                         {
                             return;
                         }
+                    }
+                    else
+                    {
+                        Originaldup = "Original";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { "RInvoiceD" };
                     }
                 }
                 else
