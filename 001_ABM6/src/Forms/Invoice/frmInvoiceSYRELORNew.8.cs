@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             strCheck = "T";
                         }
-                        else if (!System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && !System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
                         {
                             if (dblRecInvoiceQty == 0)
                             {
