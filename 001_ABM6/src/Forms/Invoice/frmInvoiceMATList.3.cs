@@ -524,6 +524,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         RPT = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { RPT.Substring(0, RPT.Length - 4) };
                     }
                 }
                 else
