@@ -76,15 +76,14 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = objInvoice.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = objInvoice.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = objInvoice.Chrg4Amt__IM_Chrg4Amt;
-                // The status here looks only at ReceivedAmount. FillGV adds SRAmt before
-                // comparing, so a refreshed row can end up with a different colour and flag than
-                // the full fill gave it.
-                if (objInvoice.ReceivedAmount == objInvoice.BillAmt__IM_BillAmt || objInvoice.CashCredit__IM_CashCredit == "Cash")
+                // The status adds SRAmt to ReceivedAmount before comparing, as FillGV does, so a
+                // refreshed row keeps the colour and flag the full fill gave it.
+                if ((objInvoice.ReceivedAmount + objInvoice.SRAmt) == objInvoice.BillAmt__IM_BillAmt || objInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if (objInvoice.ReceivedAmount > 0 && objInvoice.ReceivedAmount != objInvoice.BillAmt__IM_BillAmt)
+                else if ((objInvoice.ReceivedAmount + objInvoice.SRAmt) > 0 && objInvoice.ReceivedAmount != objInvoice.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -98,12 +97,10 @@ namespace ABM_6.Forms.Invoice
                 DateTime x;
                 x = objInvoice.ReceivedDate;
                 // A DateTime never turns into an empty string, so this check always passes. The
-                // inner test treats DateTime.MinValue as "no receipt date", but it compares
-                // against a fixed "01/01/0001" text, which only matches when the short date format
-                // is day/month/year or month/day/year with that exact layout.
+                // inner test treats DateTime.MinValue as "no receipt date".
                 if (objInvoice.ReceivedDate.ToString() != "")
                 {
-                    if (objInvoice.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    if (objInvoice.ReceivedDate.Date != DateTime.MinValue.Date)
                     {
                         dataGridView1[27, i].Value = objInvoice.ReceivedDate;
                     }
@@ -187,11 +184,13 @@ namespace ABM_6.Forms.Invoice
                 double TotalAmt = 0;
                 double ReceivAmt = 0;
                 double PendingAmt = 0;
-                // When nothing is found, the method returns right after the clear, so
-                // FillGV_BYBillWise and Calculate_BillTotal do not run and the totals keep their
-                // previous values.
+                // When nothing is found, the totals are worked out for the empty grid and the
+                // method returns without running FillGV_BYBillWise.
                 if (objInvoicelist.Count == 0)
+                {
+                    Calculate_BillTotal();
                     return;
+                }
 
                 for (int i = 0; i < objInvoicelist.Count; i++)
                 {
@@ -325,7 +324,7 @@ namespace ABM_6.Forms.Invoice
                     x = objInvoicelist[i].ReceivedDate;
                     if (objInvoicelist[i].ReceivedDate.ToString() != "")
                     {
-                        if (objInvoicelist[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                        if (objInvoicelist[i].ReceivedDate.Date != DateTime.MinValue.Date)
                         {
                             dataGridView1[27, i].Value = objInvoicelist[i].ReceivedDate.ToShortDateString();
                         }
