@@ -238,9 +238,7 @@ namespace ABM_6.Forms.Invoice
                         while (usedFlag == true)
                         {
                             string v = "";
-                            // This uses the same left-to-right substitution as sendSMS_LRNo. A
-                            // template without '@', or an unmatched token, ends in an exception or
-                            // an endless loop in the same way.
+                            // This uses the same left-to-right substitution as sendSMS_LRNo.
                             int strAtIndex = SMSDesc2.IndexOf("@");
                             v = SMSDesc2.Substring(0, strAtIndex);
                             SMSDesc_tosend = SMSDesc_tosend + v;
