@@ -258,7 +258,7 @@ namespace ABM_6.Forms.Invoice
                 // Both tax rates are applied to the same net amount. The second tax does not
                 // compound on the first.
                 VATAmt = ((NetAmt * VATPerc) / 100);
-                VATAmt = Math.Round(VATAmt, 2);
+                VATAmt = Math.Round(VATAmt, 2, MidpointRounding.AwayFromZero);
                 dataGridView1[20, rowindex].Value = VATAmt.ToString(); 
 
                 if (dataGridView1[21, rowindex].Value != null && dataGridView1[21, rowindex].Value.ToString() != "")
@@ -266,7 +266,7 @@ namespace ABM_6.Forms.Invoice
                     VATPerc2 = Convert.ToDouble(dataGridView1[21, rowindex].Value.ToString());
                 }
                 VATAmt2 = ((NetAmt * VATPerc2) / 100);
-                VATAmt2 = Math.Round(VATAmt2, 2);
+                VATAmt2 = Math.Round(VATAmt2, 2, MidpointRounding.AwayFromZero);
                 dataGridView1[22, rowindex].Value = VATAmt2.ToString();
                 TVAmt = NetAmt + VATAmt + VATAmt2;
 
@@ -414,9 +414,11 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedInitDone = false;
+
         /// <summary>
         /// This runs on every activation, not only the first one. The grid columns, controls and
-        /// combos are rebuilt each time the form regains focus.
+        /// combos are built on the first activation only.
         /// </summary>
         private void frmInvoiceMDSNew_Activated(object sender, EventArgs e)
         {
@@ -426,11 +428,30 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
- AddColumns();
-                Clear_Controls();
-                Fill_CmbTaxType1();
-               Fill_ComboItemGrp();
-                fill_comboRateList();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_CmbTaxType1();
+                    Fill_ComboItemGrp();
+                    fill_comboRateList();
+                    // Print preview is on by default unless the INI key says otherwise.
+                    string PrintPriviewFlg = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintPriview", "T");
+                    if (PrintPriviewFlg == "T")
+                    {
+                        chkPrintPreview.Checked = true;
+                    }
+                    else
+                    {
+                        chkPrintPreview.Checked = false;
+                    }
+                    cmbComm.Items.Clear();
+                    cmbComm.Items.Add("Rate");
+                    cmbComm.Items.Add("Qty");
+                    // The commission combo starts at "Rate".
+                    cmbComm.Text = cmbComm.Items[0].ToString();
+                    blnActivatedInitDone = true;
+                }
                 // The company INI setting custmoreFlag "T" locks the customer list for existing
                 // invoices. Any other value, or a missing key (default "F"), leaves it editable.
                 string CustmoreFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -465,21 +486,6 @@ namespace ABM_6.Forms.Invoice
                 txtTotal.Font = new System.Drawing.Font("Calibri", 10, System.Drawing.FontStyle.Bold);
                 txtTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
-                // Print preview is on by default unless the INI key says otherwise.
-                string PrintPriviewFlg = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintPriview", "T");
-                if (PrintPriviewFlg == "T")
-                {
-                    chkPrintPreview.Checked = true;
-                }
-                else
-                {
-                    chkPrintPreview.Checked = false;
-                }
-                cmbComm.Items.Clear();
-                cmbComm.Items.Add("Rate");
-                cmbComm.Items.Add("Qty");
-                // The commission combo always resets to "Rate" on activation.
-                cmbComm.Text = cmbComm.Items[0].ToString();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
                 // This is set last, so the cell-change recalculation stays off while the setup
                 // above fills the grid.
