@@ -272,11 +272,14 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                // The next free number for the prefix is always fetched again, whether the save
-                // worked or not, so the box never keeps the number that was just used.
-                bno = 0;
-                bno = Program.ObjInvoiceDL.GetInvNoTypeWise(txtPrefix.Text);
-                txtInvNo.Text = bno.ToString();
+                // The next free number for the prefix is fetched again, except after a failed
+                // edit, so the box never keeps the number that was just used.
+                if (SaveFlag != "Edit" || Result > 1)
+                {
+                    bno = 0;
+                    bno = Program.ObjInvoiceDL.GetInvNoTypeWise(txtPrefix.Text);
+                    txtInvNo.Text = bno.ToString();
+                }
 
                 blnGridChanged = false;
 
