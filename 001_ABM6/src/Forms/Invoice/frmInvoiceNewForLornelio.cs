@@ -122,6 +122,7 @@ namespace ABM_6.Forms.Invoice
 
         public string stringKeyValue = "";
         bool blnGridChanged = false;
+        bool blnFormInitialised = false;
         public string SaveFlag = "New";
         public string Flag = "N";
         public int SRFlag = 0;
@@ -194,8 +195,8 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// This runs on every activation, not only once. Columns, controls and all combos are
-        /// rebuilt each time the form regains focus.
+        /// This runs on every activation. Columns, controls and all combos are built only on
+        /// the first activation, so an entry survives a message box or a picker.
         /// </summary>
         private void frmInvoiceNewForLornelio_Activated(object sender, EventArgs e)
         {
@@ -206,12 +207,18 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 // Escape routes to the Cancel button, which asks for confirmation before closing.
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                Fill_CmbTaxType();
-                FillCashCredit();
-                Fill_ComboItemGrp();
-                Fill_ComboUnit();
+                if (!blnFormInitialised)
+                {
+                    blnFormInitialised = true;
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_CmbTaxType();
+                    FillCashCredit();
+                    Fill_ComboItemGrp();
+                    Fill_ComboUnit();
+                    // The line entry starts in add mode ("N").
+                    Flag = "N";
+                }
 
                 // View mode leaves the fields usable but blocks adding lines and saving.
                 if (SaveFlag == "View")
@@ -234,8 +241,6 @@ namespace ABM_6.Forms.Invoice
                     cmbOANo.Enabled = false;
                     txtorderno.Enabled = false;
                 }
-                // The flag is set back to "N" on each activation.
-                Flag = "N";
 
                 // The total and P fields stay editable, shown in bold maroon so they stand out.
                 txtTotal.Enabled = true;
@@ -531,9 +536,12 @@ namespace ABM_6.Forms.Invoice
                 
                     
                    
-                    // Credit days are read from ObjAct on every path. In Edit, ObjAct is the
-                    // freshly constructed Account, not one read from the database.
-                    txtPaymtDays.Text = ObjAct.AccDetails.creditDays__AD_CreditDays.ToString();
+                    // Credit days are read from ObjAct only for a new invoice. In Edit, ObjAct is
+                    // the freshly constructed Account, so the value on the form is kept.
+                    if (SaveFlag == "New")
+                    {
+                        txtPaymtDays.Text = ObjAct.AccDetails.creditDays__AD_CreditDays.ToString();
+                    }
                 }
                 else
                 {
