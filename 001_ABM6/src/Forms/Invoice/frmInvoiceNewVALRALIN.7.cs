@@ -328,15 +328,22 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFormActivatedOnce = false;
+
         /// <summary>
         /// Activated fires every time the form regains focus, not only when it first opens. The
-        /// columns, the cleared controls, the combos and the settings below are therefore rebuilt
-        /// on each return to the form.
+        /// setup below therefore runs only on the first activation, so returning to the form
+        /// keeps the entered data.
         /// </summary>
         private void frmInvoiceNewVALRALIN_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (this.blnFormActivatedOnce)
+                {
+                    return;
+                }
+                this.blnFormActivatedOnce = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
