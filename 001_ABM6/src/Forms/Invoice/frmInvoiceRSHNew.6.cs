@@ -353,9 +353,9 @@ namespace ABM_6.Forms.Invoice
         private bool blnActivatedInitDone = false;
 
         /// <summary>
-        /// Activated fires every time the form regains focus, not only on first show. Columns
-        /// and controls are set up on the first activation only; the combo lists are set up
-        /// again on each activation, and the chosen combo values go back to their defaults.
+        /// Activated fires every time the form regains focus, not only on first show. Columns,
+        /// controls and combo lists are set up on the first activation only, so a later
+        /// activation keeps the entered or loaded values.
         /// </summary>
         private void frmInvoiceRSHNew_Activated(object sender, EventArgs e)
         {
@@ -371,86 +371,86 @@ namespace ABM_6.Forms.Invoice
                     AddColumns();
                     Clear_Controls();
                     blnActivatedInitDone = true;
-                }
 
-                cmbCashCredit.Items.Clear();
-                cmbCashCredit.Items.Add("Credit Sale");
-                cmbCashCredit.Items.Add("Cash Sale");
-                // Sale type defaults to the first entry, Credit Sale.
-                cmbCashCredit.Text = cmbCashCredit.Items[0].ToString();
+                    cmbCashCredit.Items.Clear();
+                    cmbCashCredit.Items.Add("Credit Sale");
+                    cmbCashCredit.Items.Add("Cash Sale");
+                    // Sale type defaults to the first entry, Credit Sale.
+                    cmbCashCredit.Text = cmbCashCredit.Items[0].ToString();
 
-                cmbPCSMtrs.Items.Clear();
-                cmbPCSMtrs.Items.Add("PCS");
-                cmbPCSMtrs.Items.Add("MTRS");
+                    cmbPCSMtrs.Items.Clear();
+                    cmbPCSMtrs.Items.Add("PCS");
+                    cmbPCSMtrs.Items.Add("MTRS");
 
-                // Reads the company INI setting for the default unit. "P" selects PCS; any other
-                // value, including a blank, selects MTRS. A missing key falls back to "P".
-                String strPCSMtrs = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "DefaultUnit", "P");
-                if (strPCSMtrs == "P")
-                {
-                    cmbPCSMtrs.Text = cmbPCSMtrs.Items[0].ToString();
-                }
-                else
-                {
-                    cmbPCSMtrs.Text = cmbPCSMtrs.Items[1].ToString();
-                }
-
-                fill_comboSales();
-                Fill_ComboItemGrp();
-                Fill_PrintPreview_CheckBox();
-
-                // When custmoreFlag is "T", the customer list is locked for an existing invoice.
-                // Either way, focus goes to the LR number box. A new invoice always starts at the
-                // customer list.
-                string strcustmoreFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
-
-                if (SaveFlag == "New")
-                {
-                    alstcustomerNew.Focus();
-                }
-                else
-                {
-                    if (strcustmoreFlag == "T")
+                    // Reads the company INI setting for the default unit. "P" selects PCS; any other
+                    // value, including a blank, selects MTRS. A missing key falls back to "P".
+                    String strPCSMtrs = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "DefaultUnit", "P");
+                    if (strPCSMtrs == "P")
                     {
-                        alstcustomerNew.Enabled = false;
-                        txtLrNo.Focus();
+                        cmbPCSMtrs.Text = cmbPCSMtrs.Items[0].ToString();
                     }
                     else
                     {
-                        alstcustomerNew.Enabled = true;
-                        txtLrNo.Focus();
+                        cmbPCSMtrs.Text = cmbPCSMtrs.Items[1].ToString();
                     }
-                }
-                // The total boxes are left enabled and editable, and are styled bold maroon so
-                // they stand out.
-                txtTotal.Enabled = true;
-                txtTotal.ReadOnly = false;
-                txtTotal.ForeColor = Color.Maroon;
 
-                txtP.Enabled = true;
-                txtP.ReadOnly = false;
-                txtP.ForeColor = Color.Maroon;
+                    fill_comboSales();
+                    Fill_ComboItemGrp();
+                    Fill_PrintPreview_CheckBox();
 
-                txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
-                txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
-                txtTotal.TextAlign = HorizontalAlignment.Right;
+                    // When custmoreFlag is "T", the customer list is locked for an existing invoice.
+                    // Either way, focus goes to the LR number box. A new invoice always starts at the
+                    // customer list.
+                    string strcustmoreFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
 
-                // Print preview is on unless the company INI sets PrintPriview to something other
-                // than "T"; a missing key counts as "T".
-                String strPrintPriview = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintPriview", "T");
-                if (strPrintPriview == "T")
-                {
-                    chkPrintPreview.Checked = true;
+                    if (SaveFlag == "New")
+                    {
+                        alstcustomerNew.Focus();
+                    }
+                    else
+                    {
+                        if (strcustmoreFlag == "T")
+                        {
+                            alstcustomerNew.Enabled = false;
+                            txtLrNo.Focus();
+                        }
+                        else
+                        {
+                            alstcustomerNew.Enabled = true;
+                            txtLrNo.Focus();
+                        }
+                    }
+                    // The total boxes are left enabled and editable, and are styled bold maroon so
+                    // they stand out.
+                    txtTotal.Enabled = true;
+                    txtTotal.ReadOnly = false;
+                    txtTotal.ForeColor = Color.Maroon;
+
+                    txtP.Enabled = true;
+                    txtP.ReadOnly = false;
+                    txtP.ForeColor = Color.Maroon;
+
+                    txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
+                    txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
+                    txtTotal.TextAlign = HorizontalAlignment.Right;
+
+                    // Print preview is on unless the company INI sets PrintPriview to something other
+                    // than "T"; a missing key counts as "T".
+                    String strPrintPriview = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintPriview", "T");
+                    if (strPrintPriview == "T")
+                    {
+                        chkPrintPreview.Checked = true;
+                    }
+                    else
+                    {
+                        chkPrintPreview.Checked = false;
+                    }
+                    cmbComm.Items.Clear();
+                    cmbComm.Items.Add("Rate");
+                    cmbComm.Items.Add("Qty");
+                    // The commission basis defaults to Rate.
+                    cmbComm.Text = cmbComm.Items[0].ToString();
                 }
-                else
-                {
-                    chkPrintPreview.Checked = false;
-                }
-                cmbComm.Items.Clear();
-                cmbComm.Items.Add("Rate");
-                cmbComm.Items.Add("Qty");
-                // The commission basis defaults to Rate.
-                cmbComm.Text = cmbComm.Items[0].ToString();
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
                 // This check runs last, so its disabling overrides the earlier customer-list
@@ -545,6 +545,7 @@ namespace ABM_6.Forms.Invoice
                 FG.H_Height = 350;
                 FG.ShowDialog();
                 SelItem = FG.SelItem;
+                FG.Dispose();
                 txtTransport.Text = SelItem.Text;
             }
             catch (Exception ex)
@@ -586,6 +587,7 @@ namespace ABM_6.Forms.Invoice
                 FG.H_Height = 350;
                 FG.ShowDialog();
                 SelItem = FG.SelItem;
+                FG.Dispose();
                 txtDeliveryAt.Text = SelItem.Text;
             }
             catch (Exception ex)
