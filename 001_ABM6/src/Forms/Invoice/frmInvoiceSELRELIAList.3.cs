@@ -34,6 +34,8 @@ namespace ABM_6.Forms.Invoice
             {
                 ABM6_Invoice.Defination.Invoice oInvoice = new ABM6_Invoice.Defination.Invoice();
                 oInvoice = Program.ObjInvoiceDL.Read_Invoice_ForVat(Id, "");
+                // The read does not fill SRAmt, so the amount FillGV wrote in column 39 is taken.
+                oInvoice.SRAmt = Convert.ToDouble(dataGridView1[39, i].Value);
 
                 string InvoiceNumber = "";
                 if (oInvoice.Prefix__IM_Prefix.ToString() != "")
@@ -80,15 +82,15 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[21, i].Value = oInvoice.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = oInvoice.Chrg4Amt__IM_Chrg4Amt;
 
-                // The status rule here compares ReceivedAmount alone with the bill amount, while
-                // FillGV adds SRAmt first. Either full payment or a Cash invoice marks the row "C"
+                // As in FillGV, the status rule adds SRAmt to ReceivedAmount before comparing with
+                // the bill amount. Either full payment or a Cash invoice marks the row "C"
                 // in green; a part payment gives "I" in blue; nothing received gives "I" in pink.
-                if (oInvoice.ReceivedAmount == oInvoice.BillAmt__IM_BillAmt || oInvoice.CashCredit__IM_CashCredit == "Cash")
+                if (oInvoice.ReceivedAmount + oInvoice.SRAmt == oInvoice.BillAmt__IM_BillAmt || oInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if (oInvoice.ReceivedAmount > 0 && oInvoice.ReceivedAmount != oInvoice.BillAmt__IM_BillAmt)
+                else if (oInvoice.ReceivedAmount + oInvoice.SRAmt > 0 && oInvoice.ReceivedAmount + oInvoice.SRAmt != oInvoice.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -102,7 +104,7 @@ namespace ABM_6.Forms.Invoice
                 DateTime dt = oInvoice.ReceivedDate;
                 if (oInvoice.ReceivedDate.ToString() != "")
                 {
-                    if (oInvoice.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    if (oInvoice.ReceivedDate.Date != DateTime.MinValue)
                     {
                         dataGridView1[27, i].Value = oInvoice.ReceivedDate;
                     }
@@ -111,7 +113,14 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[27, i].Value = "";
                     }
                 }
-                dataGridView1[28, i].Value = oInvoice.PendingAmount;
+                if (oInvoice.PendingAmount > 0)
+                {
+                    dataGridView1[28, i].Value = oInvoice.PendingAmount - oInvoice.SRAmt;
+                }
+                else
+                {
+                    dataGridView1[28, i].Value = oInvoice.SRAmt - oInvoice.PendingAmount;
+                }
                 dataGridView1[30, i].Value = oInvoice.BaleNo__IM_BaleNo;
                 dataGridView1[31, i].Value = oInvoice.NoOFBale__IM_NoOfBale;
                 dataGridView1[32, i].Value = oInvoice.DeliveryAt__IM_DeliveryAt;
@@ -171,8 +180,8 @@ namespace ABM_6.Forms.Invoice
             {
                 rdall.Checked = true;
                 // Rows are cleared first, so an empty result leaves an empty grid. It also returns
-                // before the bill-wise fill and the totals run, so those are not recomputed for an
-                // empty result.
+                // before the bill-wise fill, so that is not rerun for an empty result; the totals
+                // are recomputed before returning.
                 dataGridView1.Rows.Clear();
                 List<ABM6_Invoice.Defination.Invoice> Invoice = new List<ABM6_Invoice.Defination.Invoice>();
 
@@ -184,6 +193,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (Invoice.Count == 0)
                 {
+                    Calculate_BillTotal();
                     return;
                 }
 
@@ -285,7 +295,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // A default DateTime means no receipt was recorded, so the cell is
                         // blanked.
-                        if (Invoice[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                        if (Invoice[i].ReceivedDate.Date != DateTime.MinValue)
                         {
                             dataGridView1[27, i].Value = Invoice[i].ReceivedDate;
                         }
@@ -415,9 +425,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         dataGridView1[40, i].Value = Invoice[i].VoucherNo.ToString();
                     }
-                    // This runs last, so a received challan shows sea green in column 1 over both
-                    // the yellow and the dark blue colours.
-                    if (Invoice[i].RcvdChallan__IM_RcvdChallan == "Y")
+                    // This runs last, so a received challan shows sea green in column 1 over the
+                    // dark blue colour, but not over the yellow marker.
+                    if (Invoice[i].RcvdChallan__IM_RcvdChallan == "Y" && dataGridView1[1, i].Style.BackColor != Color.LightYellow)
                     {
                         dataGridView1[1, i].Style.BackColor = Color.LightSeaGreen;
                     }
