@@ -179,11 +179,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // In this branch itemType is not set, so the insert loop below reuses
-                        // whatever itemType the last popup left. That is null on the first print,
-                        // which makes the loop throw into the catch.
+                        // In this branch the single type from the combo becomes itemType and
+                        // ReportNameInvoice for the insert loop and report below.
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -404,11 +405,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // Only Originaldup and reportname come from the combo here. The insert
-                        // loop and report selection below still read itemType and
-                        // ReportNameInvoice from the last popup.
+                        // The combo's single type also sets itemType and ReportNameInvoice, which
+                        // the insert loop and report selection below read.
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
