@@ -211,9 +211,8 @@ namespace ABM_6.Forms.Invoice
                         // range starts on day 13; on day 5 with 7 days it starts on day 1.
                         if (dte > days)
                         {
-                            // The date is built as day/month/year text. Convert.ToDateTime parses
-                            // it with the current culture, so the result depends on that culture
-                            // reading the day first.
+                            // The date is built as day/month/year text and parsed below in that
+                            // fixed order, whatever the current culture.
                             s = (dte-days) + "/" + mth + "/" + yer;
                         }
                         else
@@ -221,7 +220,7 @@ namespace ABM_6.Forms.Invoice
                             s = "01/" + mth + "/" + yer;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(s);
+                        amPeriod.FromDate = DateTime.ParseExact(s, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
                     cmbCashCredit.Items.Clear();
@@ -359,13 +358,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // If From is above To, a message is shown and AmountFrom is not assigned.
-                        // The filter object is reused between loads, so it keeps whatever lower
-                        // bound an earlier load set, and the grid still reloads below.
+                        // If From is above To, a message is shown and the grid is not reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -388,8 +386,8 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                // Same rules for the upper bound: "." in either box gives -1, and a To below From
-                // keeps the previous AmountTo.
+                // Same rules for the upper bound: "." in either box gives -1; a To below From
+                // has already stopped the load above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -398,8 +396,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // Both range checks run in the same load, so From 900 with To 100 shows
-                        // two messages before the grid reloads.
+                        // The same range is checked again for the upper bound.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");
@@ -1880,6 +1877,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = "Original";
                         ReportName = "RInvoiceD";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ReportName };
                     }
                 }
                 else
@@ -2246,9 +2245,8 @@ namespace ABM_6.Forms.Invoice
                
                     rptViewer frmrptViewer = new rptViewer();
                     List<Weldano.AmisysItem> ParamList = new List<Weldano.AmisysItem>();
-                    // True whenever at least one id was collected, since even a single id such as
-                    // "7" survives the comma trim.
-                    if (intSelRecs.Length > 1)
+                    // True whenever at least one id was collected, even a single id such as "7".
+                    if (intSelRecs.Length > 0)
                     {
                         frmrptViewer.ReportName = ss.ToString();
                         frmrptViewer.ReportPath = Program.oGlobal.RptPath;
