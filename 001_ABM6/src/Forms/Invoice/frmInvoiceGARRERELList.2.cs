@@ -570,12 +570,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown and AmountFrom keeps its
-                        // previous value. The grid is still filled.
+                        // When From exceeds To, a message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -603,7 +604,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When To is below From, AmountTo likewise keeps its previous value.
+                        // A range with To below From has already returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

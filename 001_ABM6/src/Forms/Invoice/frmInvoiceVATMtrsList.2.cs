@@ -309,16 +309,16 @@ namespace ABM_6.Forms.Invoice
                             // the 13th, while the 5th gives a start on the 1st.
                             if (FromDt > iPeriodDays)
                             {
-                                // The date is built as day/month/year text, so Convert.ToDateTime
-                                // reads it correctly only under a culture that puts the day first.
+                                // The date is built as day/month/year text and read in that order
+                                // whatever the current culture.
                                 FromDate = (FromDt - iPeriodDays)  + "/" + strMonth + "/" + strYear;
-                                amPeriod.FromDate = Convert.ToDateTime(FromDate);
+                                amPeriod.FromDate = DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
 
                                 FromDate = "01" + "/" + strMonth + "/" + strYear;
-                                amPeriod.FromDate = Convert.ToDateTime(FromDate);
+                                amPeriod.FromDate = DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             }
 
                             amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
@@ -575,7 +575,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
-
+                            return;
                         }
 
                         else

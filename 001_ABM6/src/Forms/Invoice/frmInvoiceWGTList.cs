@@ -695,12 +695,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // its previous value; the grid is still refilled.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -729,8 +730,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // This repeats the comparison for the upper bound; on failure AmountTo
-                        // also keeps its previous value.
+                        // This repeats the comparison for the upper bound; a reversed range has
+                        // already returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -691,13 +691,14 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When from is greater than to, a message is shown and focus moves back to
-                        // the box. AmountFrom is not assigned on this branch.
+                        // When from is greater than to, a message is shown, focus moves back to
+                        // the box and the grid is not reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
 
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
