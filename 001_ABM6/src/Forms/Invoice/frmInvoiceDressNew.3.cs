@@ -209,10 +209,10 @@ namespace ABM_6.Forms.Invoice
                 // "InvoiceD". Only the exact value "Challan" sends printing to the delivery
                 // challan; any other value prints the invoice.
                 string strDirectPrint = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // strFlag is reloaded here from the INI, which replaces the "F" set by a failed
-                // save. From this point on it only decides whether the print prompt appears, and a
-                // missing key defaults to "F", meaning no prompt.
-                strFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save strFlag is reloaded here from the INI; a failed save
+                // keeps its "F". It then decides whether the print prompt appears, and a missing
+                // key defaults to "F", meaning no prompt.
+                if (strFlag != "F") strFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strFlag != "F")
                 {
                     DialogResult result = MessageBox.Show("Do You want to Print Invoice ? ", " ", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);

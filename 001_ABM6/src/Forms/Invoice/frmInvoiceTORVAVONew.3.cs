@@ -221,10 +221,9 @@ namespace ABM_6.Forms.Invoice
                 // The same PrintFlag value is shown in the print question as the layout name.
                 // "InvoiceD" is used only when the key is missing.
                 string strPrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // Flag is overwritten here from the same PrintFlag key with default "F", so a
-                // failed save's "F" is lost. Printing is offered whenever the key is present and
-                // not "F", even after a failed save.
-                Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, Flag takes the same PrintFlag key with default "F"; a
+                // failed save keeps its "F", so printing is offered only for a saved invoice.
+                if (Flag != "F") Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     DialogResult dr = MessageBox.Show("Do You want to Print " + strPrintFlag, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -456,9 +456,9 @@ namespace ABM_6.Forms.Invoice
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
                 // This reads the same PrintFlag key as the line above, with "F" as its default.
                 // The print question is shown only when the setting holds something other than
-                // "F". The value replaces whatever Flag the save branches set, so the later Flag
-                // checks follow the setting.
-                Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // "F". A failed save keeps the "F" its branch set, so the question follows the
+                // setting only for a saved invoice.
+                if (Flag != "F") Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     DialogResult result23 = MessageBox.Show("Do You want to Print " + PrintFlag, " ",

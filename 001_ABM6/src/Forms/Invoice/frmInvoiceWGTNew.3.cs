@@ -217,7 +217,7 @@ namespace ABM_6.Forms.Invoice
                 Int64 Id = intResult;
                 // The INI PrintFlag picks which report to print, defaulting to "InvoiceD".
                 string strPrintFlagInvoice = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                strSaveFailedFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (strSaveFailedFlag != "F") strSaveFailedFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strSaveFailedFlag != "F")
                 {
                     DialogResult cmsg = MessageBox.Show("Do You want to Print " + strPrintFlagInvoice, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
