@@ -528,7 +528,6 @@ namespace ABM_6.Forms.Invoice
                 int num3 = this.dataGridView1.Rows.Count;
                 this.txtP.Text = this.dataGridView1[28, num3 - 1].Value.ToString();
                 this.txtTotal.Text = this.dataGridView1[35, num3 - 1].Value.ToString();
-                this.dataGridView1[34, this.dataGridView1.Rows.Count - 29].Value = "200";
             }
             catch (System.Exception ee)
             {

@@ -527,11 +527,6 @@ namespace ABM_6.Forms.Invoice
                     // empty grid, Rows - 1 is -1 and the read throws into the catch.
                     txtP.Text = dataGridView1[28, Rows - 1].Value.ToString();
                     txtTotal.Text = dataGridView1[35, Rows - 1].Value.ToString();
-                        // Index Rows.Count - 29 is counted back from the end of the grid, so it
-                        // only lands on a row when the grid holds at least 29 rows; with fewer
-                        // rows the index goes negative, the indexer throws, and the catch below
-                        // shows and logs the error after the totals above have already been set.
-                        dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
                 
                
             }

@@ -618,10 +618,6 @@ namespace ABM_6.Forms.Invoice
                 // (column 35).
                 txtP.Text = dataGridView1[28, Rows - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, Rows - 1].Value.ToString();
-
-                // Sets column 34 of the row 29 places above the last grid row; with fewer than 29
-                // rows the index is negative and the catch below reports the error.
-                dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
             }
             catch (Exception ex)
             {

@@ -639,11 +639,6 @@ namespace ABM_6.Forms.Invoice
                 // (column 28) and amount total (column 35) are copied into the footer boxes.
                 txtP.Text = dataGridView1[28, intLastRow - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, intLastRow - 1].Value.ToString();
-
-                // Writes "200" into the rate column of the row 29 rows above the bottom of the
-                // grid. With fewer than 29 rows the index is negative, the grid throws, and the
-                // catch below shows the error after every other field has already been filled.
-                dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
                 #endregion ControlSetting
             }
             catch (Exception Ex)

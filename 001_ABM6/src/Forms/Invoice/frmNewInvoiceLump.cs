@@ -543,7 +543,6 @@ namespace ABM_6.Forms.Invoice
                 int irow = dataGridView1.Rows.Count;
                 txtP.Text = dataGridView1[28, irow - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, irow - 1].Value.ToString();
-                dataGridView1[34, dataGridView1.Rows.Count - 29].Value = "200";
             }
             catch (Exception exc)
             {
