@@ -662,6 +662,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 DataGridViewCell cell = this.dataGridView1.CurrentCell;
                 int rws = this.dataGridView1.Rows.Count;
                 int column = cell.ColumnIndex;
@@ -672,8 +674,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (column == 3)
                     {
-                        // The handler is added again each time an editing control is shown, and
-                        // the grid may reuse one control, so the handlers can pile up on it.
+                        // The grid may reuse one control, so the handlers added for an earlier
+                        // cell are removed above before this one is added.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     if (column == 34)

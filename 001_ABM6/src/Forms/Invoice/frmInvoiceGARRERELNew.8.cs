@@ -583,6 +583,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 DataGridViewCell cCurrentCell = dataGridView1.CurrentCell;
 
@@ -600,9 +602,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (iCurCol == 3)
                     {
-                        // The handler is added with += each time an editing control is shown.
-                        // DataGridView can reuse the same editing control, so a handler may end up
-                        // attached more than once.
+                        // DataGridView can reuse the same editing control, so the handlers added
+                        // for an earlier cell are removed above before this one is added.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else

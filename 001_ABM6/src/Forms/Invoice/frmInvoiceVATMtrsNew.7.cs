@@ -414,13 +414,15 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 DataGridViewCell CurrCell = this.dataGridView1.CurrentCell;
                 int DatarowCount = dataGridView1.Rows.Count;
                 int ColIndex = CurrCell.ColumnIndex;
                 int RowIndex = CurrCell.RowIndex;
                 // This attaches a key filter to the editing control for the tax-name column (3)
-                // and the percent column (34). The filter is added each time an editing control is
-                // shown.
+                // and the percent column (34). The filters added for an earlier cell are removed
+                // first, as the grid reuses its editing control.
                 if (ColIndex == 34 || RowIndex == DatarowCount - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColIndex == 3)

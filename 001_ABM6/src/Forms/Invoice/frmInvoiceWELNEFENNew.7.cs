@@ -266,6 +266,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 DataGridViewCell cell = dataGridView1.CurrentCell;
                 int colTotalLength = dataGridView1.Rows.Count;
                 int col = cell.ColumnIndex;

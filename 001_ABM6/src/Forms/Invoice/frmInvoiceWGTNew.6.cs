@@ -904,6 +904,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= Weldano.AmiGridView.AllowAll;
+                e.Control.KeyPress -= Weldano.AmiGridView.CheckKeyDigitForInvoice;
                 DataGridViewCell oCell = dataGridView1.CurrentCell;
                 int rows;
                 int int_ColumnIndex;

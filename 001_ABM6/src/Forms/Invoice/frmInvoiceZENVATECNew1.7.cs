@@ -592,6 +592,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 DataGridViewCell currentCell = dataGridView1.CurrentCell;
 
