@@ -473,8 +473,8 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                // The gate pass label replaces the order label only when both an order and a gate
-                // pass are chosen; every other combination shows the order label.
+                // The gate pass label replaces the order label whenever a gate pass is chosen;
+                // without one the order label shows.
                 if (cmbOANo.Text == "----" && cmbGpNo.Text == "----")
                 {
                     lblorder.Visible = true;
@@ -487,8 +487,8 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else if (cmbOANo.Text == "----" && cmbGpNo.Text != "----")
                 {
-                    lblorder.Visible = true;
-                    lblgp.Visible = false;
+                    lblorder.Visible = false;
+                    lblgp.Visible = true;
                 }
                 else if (cmbOANo.Text != "----" && cmbGpNo.Text != "----")
                 {

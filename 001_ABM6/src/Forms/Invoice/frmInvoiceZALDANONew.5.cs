@@ -440,8 +440,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 else if (cmbOANo.Text == "----" && cmbGpNo.Text != "----")
                 {
-                    lblorder.Visible = true;
-                    lblgp.Visible = false;
+                    lblorder.Visible = false;
+                    lblgp.Visible = true;
                 }
                 else if (cmbOANo.Text != "----" && cmbGpNo.Text != "----")
                 {

@@ -683,8 +683,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else if (cmbOANo.Text == "----" && cmbGpNo.Text != "----")
                 {
-                    lblorder.Visible = true;
-                    lblgp.Visible = false;
+                    lblorder.Visible = false;
+                    lblgp.Visible = true;
                 }
                 else if (cmbOANo.Text != "----" && cmbGpNo.Text != "----")
                 {

@@ -361,8 +361,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // lblgp is shown only when both an order and a gate pass are chosen. Every other
-                // combination shows lblorder.
+                // lblgp is shown whenever a gate pass is chosen. Without one, lblorder shows.
                 if (cmbOANo.Text == "----" && cmbGpNo.Text == "----")
                 {
                     lblorder.Visible = true;
@@ -377,8 +376,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else if (cmbOANo.Text == "----" && cmbGpNo.Text != "----")
                 {
-                    lblorder.Visible = true;
-                    lblgp.Visible = false;
+                    lblorder.Visible = false;
+                    lblgp.Visible = true;
 
                 }
                 else if (cmbOANo.Text != "----" && cmbGpNo.Text != "----")
