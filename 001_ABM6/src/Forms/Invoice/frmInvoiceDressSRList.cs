@@ -1770,6 +1770,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = "Original";
                         ReportName = "RInvoiceD";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ReportName };
                     }
                 }
                 else
