@@ -361,12 +361,12 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         // Rows with a return amount get their first eight cells shown dark blue
-                        // with white text. This overrides the yellow on cells 0 to 4, so the
-                        // delete check on column 1 no longer sees yellow for these rows.
+                        // with white text, except a yellow column 1, which the delete check reads.
                         if (ObjInvoice[j].SRAmt > 0)
                         {
                             dataGridView1.Rows[j].Cells[0].Style.BackColor = System.Drawing.Color.DarkBlue;
-                            dataGridView1.Rows[j].Cells[1].Style.BackColor = System.Drawing.Color.DarkBlue;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != System.Drawing.Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[2].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[3].Style.BackColor = System.Drawing.Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[4].Style.BackColor = System.Drawing.Color.DarkBlue;
@@ -375,7 +375,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[j].Cells[7].Style.BackColor = System.Drawing.Color.DarkBlue;
 
                             dataGridView1.Rows[j].Cells[0].Style.ForeColor = System.Drawing.Color.White;
-                            dataGridView1.Rows[j].Cells[1].Style.ForeColor = System.Drawing.Color.White;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != System.Drawing.Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[2].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[3].Style.ForeColor = System.Drawing.Color.White;
                             dataGridView1.Rows[j].Cells[4].Style.ForeColor = System.Drawing.Color.White;
@@ -392,10 +393,9 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1[40, j].Value = ObjInvoice[j].VoucherNo.ToString();
                         }
 
-                        // A received challan recolours column 1 after the yellow marking. Such a
-                        // row no longer matches the yellow test in btnDelete_Click, even if it is
-                        // from another year.
-                        if (ObjInvoice[j].RcvdChallan__IM_RcvdChallan == "Y")
+                        // A received challan recolours column 1, but not over the yellow marking
+                        // that btnDelete_Click tests.
+                        if (ObjInvoice[j].RcvdChallan__IM_RcvdChallan == "Y" && dataGridView1[1, j].Style.BackColor != System.Drawing.Color.LightYellow)
                         {
                             dataGridView1[1, j].Style.BackColor = System.Drawing.Color.LightSeaGreen;
                         }

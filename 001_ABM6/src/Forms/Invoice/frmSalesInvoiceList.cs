@@ -661,8 +661,8 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         // Runs last, so a received challan shows on the serial cell even over the
-                        // sales-return colour.
-                        if (myItems[i].RcvdChallan__IM_RcvdChallan == "Y")
+                        // sales-return colour, but not over the yellow of another year.
+                        if (myItems[i].RcvdChallan__IM_RcvdChallan == "Y" && dataGridView1[1, i].Style.BackColor != Color.LightYellow)
                         {
                             dataGridView1[1, i].Style.BackColor = Color.LightSeaGreen;
                         }

@@ -592,9 +592,9 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1[40, i].Value = lstobjInvoice[i].VoucherNo.ToString();
                         }
                         
-                        // This is set after the year and reference colouring, so it replaces their
-                        // LightYellow on column 1. It also changes what btnEdit sees there.
-                        if(lstobjInvoice[i].RcvdChallan__IM_RcvdChallan == "Y")
+                        // This is set after the year and reference colouring, but keeps their
+                        // LightYellow on column 1, which btnEdit checks.
+                        if(lstobjInvoice[i].RcvdChallan__IM_RcvdChallan == "Y" && dataGridView1[1, i].Style.BackColor != Color.LightYellow)
                         {
                             dataGridView1[1, i].Style.BackColor = Color.LightSeaGreen;
                         }
