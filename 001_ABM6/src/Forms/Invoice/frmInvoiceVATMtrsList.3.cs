@@ -23,6 +23,8 @@ namespace ABM_6.Forms.Invoice
             {
                 ABM6_Invoice.Defination.Invoice oInvoice = new ABM6_Invoice.Defination.Invoice();
                 oInvoice = Program.ObjInvoiceDL.Read_Invoice_ForVat(Id, "");
+                // The read does not fill SRAmt, so the amount FillGV wrote in column 39 is taken.
+                oInvoice.SRAmt = Convert.ToDouble(dataGridView1[39, i].Value);
                 string InvNo = "";
                 // The shown number is the prefix, the invoice number and the suffix, joined with
                 // "-" and leaving out empty parts. For example, prefix "A", number "12" and suffix
@@ -66,15 +68,13 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = oInvoice.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = oInvoice.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = oInvoice.Chrg4Amt__IM_Chrg4Amt;
-                // Unlike FillGV, the status here compares the received amount alone with the bill.
-                // A refreshed row can therefore change colour from its first load when the invoice
-                // has a return amount.
-                if (oInvoice.ReceivedAmount == oInvoice.BillAmt__IM_BillAmt || oInvoice.CashCredit__IM_CashCredit == "Cash")
+                // As in FillGV, the status adds the return amount to the received amount.
+                if (oInvoice.ReceivedAmount + oInvoice.SRAmt == oInvoice.BillAmt__IM_BillAmt || oInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if (oInvoice.ReceivedAmount > 0 && oInvoice.ReceivedAmount != oInvoice.BillAmt__IM_BillAmt)
+                else if (oInvoice.ReceivedAmount + oInvoice.SRAmt > 0 && oInvoice.ReceivedAmount + oInvoice.SRAmt != oInvoice.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -103,7 +103,14 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                dataGridView1[28, i].Value = oInvoice.PendingAmount;
+                if (oInvoice.PendingAmount > 0)
+                {
+                    dataGridView1[28, i].Value = oInvoice.PendingAmount - oInvoice.SRAmt;
+                }
+                else
+                {
+                    dataGridView1[28, i].Value = oInvoice.SRAmt - oInvoice.PendingAmount;
+                }
                 dataGridView1[30, i].Value = oInvoice.BaleNo__IM_BaleNo;
                 dataGridView1[31, i].Value = oInvoice.NoOFBale__IM_NoOfBale;
                 dataGridView1[32, i].Value = oInvoice.DeliveryAt__IM_DeliveryAt;
