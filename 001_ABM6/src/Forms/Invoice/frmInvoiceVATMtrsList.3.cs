@@ -176,6 +176,9 @@ namespace ABM_6.Forms.Invoice
                 double SumAmt = 0, SumReceivedAmt = 0, SumPendingAmt = 0;
                 if (ObjInvoice.Count == 0)
                 {
+                    // An empty result still recomputes the totals row, which would otherwise keep
+                    // the previous result's sums.
+                    Calculate_BillTotal();
                 }
                 else
                 {
