@@ -349,14 +349,20 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Activated fires every time the form becomes the active window again, not only on first
-        /// show. The columns are built and Clear_Controls runs only on the first activation; the
-        /// rest of the setup below runs again on each one.
+        /// show. The setup below, including Clear_Controls, therefore runs only on the first
+        /// activation, so an entry survives a message box or a picker.
         /// </summary>
         private void frmInvoiceMCFNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+
+                if (blnActivatedInitDone)
+                {
+                    return;
+                }
+                blnActivatedInitDone = true;
 
                 AmiTheme2016.ApplyTheme((Form)this);
 
@@ -366,12 +372,8 @@ namespace ABM_6.Forms.Invoice
 
                 // AddColumns runs before Clear_Controls and before the list fills, so those steps
                 // work on a grid that already has its columns.
-                if (!blnActivatedInitDone)
-                {
-                    AddColumns();
-                    Clear_Controls();
-                    blnActivatedInitDone = true;
-                }
+                AddColumns();
+                Clear_Controls();
 
                 fill_comboSales();
 
@@ -409,7 +411,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                // The two total boxes are made editable and styled here on each activation,
+                // The two total boxes are made editable and styled here on the first activation,
                 // whatever the designer settings are.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
@@ -438,8 +440,7 @@ namespace ABM_6.Forms.Invoice
                     chkPrintPreview.Checked = false;
                 }
 
-                // The items are cleared first because this method runs on every activation.
-                // Without the clear, "Rate" and "Qty" would be added again each time. "Rate" is
+                // The items are cleared first in case the list already holds entries. "Rate" is
                 // the default choice.
                 cmbComm.Items.Clear();
                 cmbComm.Items.Add("Rate");
