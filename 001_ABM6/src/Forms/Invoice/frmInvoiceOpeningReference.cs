@@ -1133,15 +1133,14 @@ namespace ABM_6.Forms.Invoice
                             // gives a start on day 1.
                             if (days > PeriodDays)
                             {
-                                // Built as day/month/year text. Convert.ToDateTime reads it with
-                                // the current culture's date order.
+                                // Built as day/month/year text and read back in that same order.
                                 Fromdate = (days - PeriodDays) + "/" + months + "/" + years;
                             }
                             else
                             {
                                 Fromdate = "01/" + months + "/" + years;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(Fromdate);
+                            amPeriod.FromDate = DateTime.ParseExact(Fromdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
                         // The first query runs only after the period has been set. The period
@@ -1973,11 +1972,14 @@ namespace ABM_6.Forms.Invoice
                 row = dataGridView1.CurrentRow;
                 intRow = row.Index;
 
-                // On the totals row GvId keeps its previous value, so the editor opens with
-                // whatever id was last set.
+                // The totals row has no record behind it, so the editor is not opened for it.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["R_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
 
                 frmUpdateLRNo obj = new frmUpdateLRNo();
@@ -2203,9 +2205,9 @@ namespace ABM_6.Forms.Invoice
 
                 List<AmisysItem> item = new List<AmisysItem>();
                 
-                // The test is greater than 1, so a single one-digit id such as "7" does not open
-                // the invoice report. The reference branch below tests greater than 0.
-                if (strIds1.Length >1)
+                // Any selected invoice id opens the invoice report, as the reference branch
+                // below does for reference ids.
+                if (strIds1.Length > 0)
                 {
                     obj.ReportName = ReportName;
                     obj.ReportPath = Program.oGlobal.RptPath;
@@ -3068,10 +3070,10 @@ namespace ABM_6.Forms.Invoice
 
                     for (k = 0; k < objinvoice.Count; k++)
                     {
-                        // Starts from the self number. For "C" and "A" the contact mobiles are
-                        // then appended, and this concatenation is only used to test whether any
-                        // number exists.
-                        string CustomerN = Program.oGlobal.SelfMobileNo;
+                        // Starts from the self number for "S" and empty for "C" and "A". The
+                        // contact mobiles are then appended, and this concatenation is only used
+                        // to test whether any number exists.
+                        string CustomerN = strFlag == "S" ? Program.oGlobal.SelfMobileNo : "";
                         if (strFlag != "S")
                         {
                             if (lstacc[k].AccDetails.CtMob1__AD_CtMob1 != null && lstacc[k].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
