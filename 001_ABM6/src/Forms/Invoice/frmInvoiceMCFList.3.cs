@@ -666,6 +666,7 @@ namespace ABM_6.Forms.Invoice
                         frm2.ShowDialog();
                         itemType = frm2.item;
                         ReportNameInvoice = frm2.ReportNameInvoice;
+                        frm2.Dispose();
                         if (itemType.Length == 0)
                         {
                             return;
