@@ -327,22 +327,23 @@ namespace ABM_6.Forms.Invoice
 
         private void frmInvoiceDRARALIONew_Activated(object sender, EventArgs e)
         {
-            // This handler runs on every activation, not only the first one. Each time, it
-            // reapplies the theme and user rights and reloads the combos; the columns are built
-            // and the controls cleared only on the first one.
+            // This handler runs on every activation, not only the first one. Its set-up runs
+            // on the first one only, so an entry survives a message box or a picker.
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
+                if (blnActivatedInitDone)
+                {
+                    return;
+                }
+                blnActivatedInitDone = true;
+
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                if (!blnActivatedInitDone)
-                {
-                    AddColumns();
-                    Clear_Controls();
-                    blnActivatedInitDone = true;
-                }
+                AddColumns();
+                Clear_Controls();
                 fill_comboSales();
                 Fill_ComboItemGrp();
 
@@ -400,8 +401,8 @@ namespace ABM_6.Forms.Invoice
                     chkPrintPreview.Checked = false;
                 }
 
-                // The list is cleared first because activation can repeat and would otherwise add
-                // the entries again. "Rate" is the default choice.
+                // The list is cleared first in case it already holds entries. "Rate" is the default
+                // choice.
                 cmbComm.Items.Clear();
                 cmbComm.Items.Add("Rate");
                 cmbComm.Items.Add("Qty");

@@ -39,18 +39,18 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // This setup runs on every activation, not just once. Columns are added and
-                // controls cleared only on the first one; combos are refilled each time the form
-                // regains focus.
+                // This setup runs on the first activation only, so an entry survives a message
+                // box or a picker.
+                if (blnActivatedInitDone)
+                {
+                    return;
+                }
+                blnActivatedInitDone = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus((Form)this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;                
-                if (!blnActivatedInitDone)
-                {
-                    AddColumns();
-                    Clear_Controls();
-                    blnActivatedInitDone = true;
-                }
+                AddColumns();
+                Clear_Controls();
                 fill_comboSales();
                 Fill_ComboItemGrp();
                 fill_comboRateList();
@@ -102,8 +102,8 @@ namespace ABM_6.Forms.Invoice
                     chkPrintPreview.Checked = false;
                 }
 
-                // The items are rebuilt here so repeated activation does not add duplicates. The
-                // first item, "Rate", is the default.
+                // The items are rebuilt here so a filled list does not get duplicates. The first
+                // item, "Rate", is the default.
                 cmbComm.Items.Clear();
                 cmbComm.Items.Add("Rate");
                 cmbComm.Items.Add("Qty");

@@ -298,27 +298,24 @@ namespace ABM_6.Forms.Invoice
         #endregion
 
         /// <summary>
-        /// This runs every time the form is activated, not only once. Columns are added and
-        /// controls cleared only on the first activation, so values entered before switching away
-        /// are kept.
+        /// This runs every time the form is activated, not only once. Its set-up runs on the
+        /// first activation only, so values entered before switching away are kept.
         /// </summary>
         private void frmNewInvoiceAMI_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedInitDone)
+                {
+                    return;
+                }
+                blnActivatedInitDone = true;
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-
-                if (!blnActivatedInitDone)
-                {
-                    AddColumns();
-
-                    Clear_Controls();
-                    blnActivatedInitDone = true;
-                }
-                
+                AddColumns();
+                Clear_Controls();
                 Fill_CmbTaxType();
                 Fill_ComboItemGrp();
                 fill_comboRateList();
@@ -338,7 +335,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                // The total boxes are made editable and styled each time the form is activated.
+                // The total boxes are made editable and styled when the form is first activated.
                 // They are normally filled from the grid by the cell-changed handler.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
