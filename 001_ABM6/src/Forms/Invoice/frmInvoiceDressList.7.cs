@@ -929,11 +929,15 @@ namespace ABM_6.Forms.Invoice
                 DataGridViewRow Row = new DataGridViewRow();
                 Row = dataGridView1.CurrentRow;
                 intRow = Row.Index;
-                // The last grid row is the new-row placeholder; when it is current, the id kept
-                // from earlier is used instead.
+                // The last grid row is the new-row placeholder; when it is current, the dialog is
+                // not opened.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 frmUpdateLRNo frmLRNo = new frmUpdateLRNo();
                 frmLRNo.SaveFlag = "Edit";

@@ -225,9 +225,10 @@ namespace ABM_6.Forms.Invoice
                 DataGridViewRow dgRow = new DataGridViewRow();
                 dgRow = dataGridView1.CurrentRow;
                 intRow = dgRow.Index;
-                // The last grid row is skipped here. This matches the select-all loop, which also
-                // leaves that row alone.
+                // The last grid row has no invoice behind it, so the dialog is not opened for it.
+                // This matches the select-all loop, which also leaves that row alone.
                 if (intRow != dataGridView1.Rows.Count - 1) GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                else return;
 
                 ABM_6.Forms.Invoice.frmUpdateLRNo objfrm = new Forms.Invoice.frmUpdateLRNo();
                 objfrm.SaveFlag = "Edit";

@@ -254,12 +254,14 @@ namespace ABM_6.Forms.Invoice
                 DataGridViewRow r1 = new DataGridViewRow();
                 r1 = dataGridView1.CurrentRow;
                 intRow = r1.Index;
-                // On the last grid row, no id is read from the grid, and the dialog gets whatever
-                // GvId already holds. That is 0 after any earlier run, because GvId is reset
-                // below.
+                // The last grid row has no invoice behind it, so the dialog is not opened for it.
                 if (intRow != dataGridView1.Rows.Count - 1)
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+                }
+                else
+                {
+                    return;
                 }
                 frmUpdateLRNo frm = new frmUpdateLRNo();
                 frm.SaveFlag = "Edit";

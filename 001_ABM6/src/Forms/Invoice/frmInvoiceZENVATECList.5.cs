@@ -852,11 +852,14 @@ namespace ABM_6.Forms.Invoice
             DataGridViewRow dr = new DataGridViewRow();
             dr = dataGridView1.CurrentRow;
             intRow = dr.Index;
-            // On the placeholder row GvId keeps its previous value, so the dialog opens for the
-            // last selected invoice.
+            // The placeholder row has no invoice behind it, so the dialog is not opened for it.
             if (intRow != dataGridView1.Rows.Count - 1)
             {
                 GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
+            }
+            else
+            {
+                return;
             }
 
             frmUpdateLRNo frm = new frmUpdateLRNo();
