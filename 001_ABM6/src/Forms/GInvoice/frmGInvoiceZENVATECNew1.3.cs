@@ -409,7 +409,7 @@ namespace ABM_6.Forms.GInvoice
                     // does not block the invoice.
                     if (dcreditlmt > 0)
                     {
-                        if (dAccountbal > dcreditlmt)
+                        if (dAccountbal > dcreditlmt && !dt.Rows[0]["AB_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             ls_msg2 = "Credit Limit exceeds...!!!"
                             + Environment.NewLine + "Credit Limit : " + dcreditlmt + " " + Environment.NewLine + "Outstanding Amount : " + dAccountbal + " ";

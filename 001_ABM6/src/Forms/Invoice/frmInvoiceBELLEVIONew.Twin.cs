@@ -366,7 +366,7 @@ namespace ABM_6.Forms.Invoice
                     txtCustClosing.Text = db.ToString() + " " + dt.Rows[0]["AM_ClosingSign"].ToString();
 
                     double dblCreditLimit = double.Parse(dt.Rows[0]["AD_CreditLimit"].ToString());
-                    if (dblCreditLimit > 0 && db > dblCreditLimit)
+                    if (dblCreditLimit > 0 && db > dblCreditLimit && !dt.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                     {
                         string messageBoxText = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + dblCreditLimit + " " + Environment.NewLine + "Outstanding Amount : " + db + " ";
                         MessageBox.Show(messageBoxText, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);

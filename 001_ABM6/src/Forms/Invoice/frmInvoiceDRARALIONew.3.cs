@@ -55,8 +55,8 @@ namespace ABM_6.Forms.Invoice
                     DateTime InvDate = dtpDate.Value;
 
                     double Closing = objAccount.Closing__AM_Closing;
-                    // The closing box shows the amount followed by its sign. The comparison with
-                    // the limit uses the amount alone.
+                    // The closing box shows the amount followed by its sign. Only a debit balance
+                    // is compared with the limit; a credit balance owes nothing.
                     txtCustClosing.Text = objAccount.Closing__AM_Closing + " " + objAccount.ClosingSign__AM_ClosingSign;
 
                     double creditlimit = objAccount.AccDetails.Limit__AD_CreditLimit;
@@ -65,7 +65,7 @@ namespace ABM_6.Forms.Invoice
                     // message, and the customer stays selected.
                     if (creditlimit > 0)
                     {
-                        if (Closing > creditlimit)
+                        if (Closing > creditlimit && !objAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string strMsg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + creditlimit + " " + Environment.NewLine + "Outstanding Amount : " + Closing + " ";
                             MessageBox.Show(strMsg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

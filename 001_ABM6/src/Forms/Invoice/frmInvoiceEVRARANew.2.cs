@@ -246,11 +246,11 @@ namespace ABM_6.Forms.Invoice
                         {
                             creditLimit = Convert.ToDouble(table.Rows[0]["AD_CreditLimit"].ToString());
                         }
-                        // A credit limit of zero, or a blank one, turns the check off. Closing is
-                        // compared as a plain number, and its sign is not taken into account.
+                        // A credit limit of zero, or a blank one, turns the check off. Only a debit
+                        // closing is compared with the limit; a credit balance owes nothing.
                         if (creditLimit > 0.0)
                         {
-                            if (closing > creditLimit)
+                            if (closing > creditLimit && !closingSign.Trim().ToUpper().StartsWith("C"))
                             {
                                 // This is only a warning. The customer stays selected, and the
                                 // defaults below are still applied.

@@ -62,12 +62,12 @@ namespace ABM_6.Forms.Invoice
 
                     //// Credit Limit check
                     double CreditLimit = frmac.AccDetails.Limit__AD_CreditLimit;
-                    // A limit of zero or less turns the check off. The closing amount is compared
-                    // without its sign, and exceeding the limit only shows a warning; selection
-                    // still goes ahead.
+                    // A limit of zero or less turns the check off. Only a debit closing is compared
+                    // (a credit balance owes nothing), and exceeding the limit only shows a
+                    // warning; selection still goes ahead.
                     if (CreditLimit > 0)
                     {
-                        if (CustClosing > CreditLimit)
+                        if (CustClosing > CreditLimit && !frmac.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             // For example, with a limit of 50000 and a closing balance of 62000,
                             // both figures are shown in the error box.

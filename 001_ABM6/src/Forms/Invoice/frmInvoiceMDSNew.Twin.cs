@@ -499,7 +499,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (dblCreditLimit > 0)
                     {
-                        if (db > dblCreditLimit)
+                        if (db > dblCreditLimit && !dt.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string messageBoxText = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + dblCreditLimit + " " + Environment.NewLine + "Outstanding Amount : " + db + " ";
                             MessageBox.Show(messageBoxText, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -86,10 +86,10 @@ namespace ABM_6.Forms.Invoice
                     double CrLimit = ObjAccount.AccDetails.Limit__AD_CreditLimit;
 
                     // A credit limit of zero or below means no limit is set, so the warning is
-                    // shown only for a positive limit that the closing balance goes over.
+                    // shown only for a positive limit that a debit closing balance goes over.
                     if (CrLimit > 0)
                     {
-                        if (Closing > CrLimit)
+                        if (Closing > CrLimit && !ObjAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string message = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + CrLimit + " " + Environment.NewLine +
                                              "Outstanding Amount : " + Closing + " ";

@@ -76,12 +76,12 @@ namespace ABM_6.Forms.Invoice
 
                     double dblLimit = Obj.AccDetails.Limit__AD_CreditLimit;
 
-                    // A credit limit of zero or less means no limit is checked. Otherwise the
-                    // closing amount is compared with the limit without regard to its sign. The
+                    // A credit limit of zero or less means no limit is checked. Otherwise a debit
+                    // closing amount is compared with the limit; a credit balance owes nothing. The
                     // warning only informs and does not block selection.
                     if (dblLimit > 0)
                     {
-                        if (dblClosingAmt > dblLimit)
+                        if (dblClosingAmt > dblLimit && !Obj.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string sMsg = "Credit Limit exceeds...!!!" + Environment.NewLine +
                             "Credit Limit : " + dblLimit + " " + Environment.NewLine +

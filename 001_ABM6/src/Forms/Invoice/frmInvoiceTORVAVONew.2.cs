@@ -121,7 +121,7 @@ namespace ABM_6.Forms.Invoice
                     double outstandingam = double.Parse(dtAcct.Rows[0]["AD_CreditLimit"].ToString());
                     if (outstandingam > 0)
                     {
-                        if (dblLimit > outstandingam)
+                        if (dblLimit > outstandingam && !dtAcct.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {                         
                                 string strmsg = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + outstandingam + " " + System.Environment.NewLine + "Outstanding Amount : " + dblLimit + " ";
                                 MessageBox.Show(strmsg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);                           

@@ -234,7 +234,7 @@ namespace ABM_6.Forms.Invoice
                     // limit, e.g. 50000 owed against a 50000 limit gives no message.
                     if (CreditLimit > 0)
                     {
-                        if(CustAmt>CreditLimit)
+                        if(CustAmt>CreditLimit && !ObjAcc.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         { 
                         // The message only informs; the customer stays selected and entry goes on.
                         Message = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : "

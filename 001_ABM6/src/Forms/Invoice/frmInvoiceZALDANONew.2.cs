@@ -377,8 +377,8 @@ namespace ABM_6.Forms.Invoice
 
                     double Closingbalance = 0;
                     // The closing balance is a plain magnitude, and its sign is shown separately
-                    // from AM_ClosingSign. The credit check below compares only the magnitude. For
-                    // example, a balance of 60000 with a limit of 50000 warns whatever the sign.
+                    // from AM_ClosingSign. The credit check below warns only on a debit balance:
+                    // a debit of 60000 with a limit of 50000 warns, a credit of 60000 does not.
                     Closingbalance = double.Parse(dtAccount.Rows[0]["AM_Closing"].ToString());
                     txtCustClosing.Text = Closingbalance.ToString() + " " + dtAccount.Rows[0]["AM_ClosingSign"].ToString();
 
@@ -389,7 +389,7 @@ namespace ABM_6.Forms.Invoice
                     // A credit limit of zero or less means no limit is checked for this customer.
                     if (Creditlimit > 0)
                     {
-                        if (Closingbalance > Creditlimit)
+                        if (Closingbalance > Creditlimit && !dtAccount.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             Msg = "Credit Limit exceeds...!!!" + System.Environment.NewLine +
                                 "Credit Limit : " + Creditlimit + " " + System.Environment.NewLine + "Outstanding Amount : " + Closingbalance + " ";

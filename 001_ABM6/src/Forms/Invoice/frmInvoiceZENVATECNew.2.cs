@@ -93,7 +93,7 @@ namespace ABM_6.Forms.Invoice
                     // selected.
                     if (credit > 0)
                     {
-                        if (amt > credit)
+                        if (amt > credit && !dt.Rows[0]["AB_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string msg = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + credit + " " + System.Environment.NewLine +
                                "Outstanding Amount : " + amt + " ";

@@ -681,10 +681,10 @@ namespace ABM_6.Forms.Invoice
 
                     double CreditLimit = MSTCom.AccDetails.Limit__AD_CreditLimit;
                     // A limit of zero or less means no limit is checked. The warning does not
-                    // block the selection, and ClosingSign is not used in the comparison.
+                    // block the selection, and a credit (C) closing balance never raises it.
                     if (CreditLimit > 0)
                     {
-                        if (outstanding > CreditLimit)
+                        if (outstanding > CreditLimit && !MSTCom.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             var message = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + CreditLimit + " " + Environment.NewLine +
                                 "Outstanding Amount : " + outstanding + " ";

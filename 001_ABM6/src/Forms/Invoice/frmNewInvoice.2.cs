@@ -116,7 +116,7 @@ namespace ABM_6.Forms.Invoice
                     // limit of 50000 with a closing of 62000 shows the message.
                     if (Limit > 0)
                     {
-                        if (Closing > Limit)
+                        if (Closing > Limit && !objAcc.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string strMessage = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + Limit + " " + Environment.NewLine + "Outstanding Amount : " + Closing + " ";
                             DialogResult dlgChoice = MessageBox.Show(strMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -689,7 +689,7 @@ namespace ABM_6.Forms.Invoice
                     // stays selected.
                     if (Limit > 0)
                     {
-                        if (bal > Limit)
+                        if (bal > Limit && !objCustomer.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             strdiscount = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + Limit + " " + Environment.NewLine + "Outstanding Amount : " + bal + " ";
                             MessageBox.Show(strdiscount, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -230,9 +230,8 @@ namespace ABM_6.Forms.Invoice
                     // for a positive limit. It is a warning only and does not block the entry.
                     if (CreditLimit > 0)
                     {
-                        // The closing balance is compared without its sign, so the warning depends
-                        // only on the amount in Closing__AM_Closing.
-                        if (D > CreditLimit)
+                        // Only a debit closing balance is compared; a credit balance owes nothing.
+                        if (D > CreditLimit && !Ac.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string limitmsg = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + CreditLimit + " " + System.Environment.NewLine + "Outstanding Amount : " + D + " ";
                             MessageBox.Show(limitmsg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);

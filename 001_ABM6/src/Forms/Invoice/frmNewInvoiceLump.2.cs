@@ -53,12 +53,11 @@ namespace ABM_6.Forms.Invoice
                     txtCustClosing.Text = Closing.ToString() + " " + objAccount.ClosingSign__AM_ClosingSign.ToString();
                     double Limit = objAccount.AccDetails.Limit__AD_CreditLimit;
                     string str;
-                    // A limit of 0 or less means no credit limit, so no warning is shown. The
-                    // closing balance is compared without its sign, so a credit balance larger
-                    // than the limit also raises the warning.
+                    // A limit of 0 or less means no credit limit, so no warning is shown. Only a
+                    // debit closing balance is compared; a credit balance owes nothing.
                     if (Limit > 0)
                     {
-                        if (Closing > Limit)
+                        if (Closing > Limit && !objAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             str = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + Limit + " " + System.Environment.NewLine + "Outstanding Amount : " + Closing + " ";
                             System.Windows.Forms.MessageBox.Show(str, "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);

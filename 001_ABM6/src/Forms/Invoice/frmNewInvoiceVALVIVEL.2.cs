@@ -133,8 +133,8 @@ namespace ABM_6.Forms.Invoice
 
                     DateTime EntryDate = dtpDate.Value;
                     double ClosingBal = Obj_Account.Closing__AM_Closing;
-                    // The shown balance adds the closing sign next to the amount, while the limit
-                    // check below compares the bare amount.
+                    // The shown balance adds the closing sign next to the amount; the limit check
+                    // below applies only to a debit balance.
                     txtCustClosing.Text = ClosingBal.ToString() + " " + Obj_Account.ClosingSign__AM_ClosingSign.ToString();
 
 
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.Invoice
                     // balance above the limit only warns; the customer stays selected.
                     if (CustCrlmt > 0)
                     {
-                        if (ClosingBal > CustCrlmt)
+                        if (ClosingBal > CustCrlmt && !Obj_Account.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string message1 = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + CustCrlmt + " " + System.Environment.NewLine + "Outstanding Amount : " + ClosingBal + " ";
                             System.Windows.Forms.MessageBox.Show(message1, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -614,7 +614,7 @@ namespace ABM_6.Forms.Invoice
                     // 52000 shows the message and then goes on.
                     if (dCreditLimit > 0)
                     {
-                        if (dCurBal > dCreditLimit)
+                        if (dCurBal > dCreditLimit && !dtt.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             strMsg = "Credit Limit exceeds...!!!" + Environment.NewLine +
                      "Credit Limit : " + dCreditLimit + " " + Environment.NewLine +

@@ -47,9 +47,8 @@ namespace ABM_6.Forms.Invoice
                     // A limit of 0 or less means no limit, so no warning is shown.
                     if (Climit > 0)
                     {
-                        // Only the closing amount is compared; its debit or credit sign, shown
-                        // beside it, is not taken into account.
-                        if (CustClosing > Climit)
+                        // Only a debit closing is compared; a credit balance owes nothing.
+                        if (CustClosing > Climit && !dAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string msg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + Climit + " " + Environment.NewLine + "Outstanding Amount : " + CustClosing + " ";
                             MessageBox.Show(msg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -384,7 +384,7 @@ namespace ABM_6.Forms.Invoice
                     // informs: selection continues either way.
                     if (dblCreditLimit > 0)
                     {                        
-                        if (dblClosingBalance > dblCreditLimit)
+                        if (dblClosingBalance > dblCreditLimit && !odt.Rows[0]["AM_ClosingSign"].ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             strMessage = "Credit Limit exceeds...!!!" + System.Environment.NewLine + "Credit Limit : " + dblCreditLimit + " " + System.Environment.NewLine + "Outstanding Amount : " + dblClosingBalance + " ";
                             MessageBox.Show(strMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

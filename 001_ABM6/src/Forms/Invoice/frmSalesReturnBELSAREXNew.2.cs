@@ -264,11 +264,10 @@ namespace ABM_6.Forms.Invoice
 
                     double dCreditLimit = Account.AccDetails.Limit__AD_CreditLimit;
                     // A credit limit of zero or less means no limit, so no warning is shown. Only
-                    // a closing balance strictly above the limit triggers the message; the closing
-                    // sign is not checked.
+                    // a debit closing balance strictly above the limit triggers the message.
                     if (dCreditLimit > 0)
                     {
-                        if (closing > dCreditLimit)
+                        if (closing > dCreditLimit && !Account.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string tmpMsg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + dCreditLimit + " " + Environment.NewLine + "Outstanding Amount : " + closing + " ";
                             MessageBox.Show(tmpMsg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
                     // message.
                     if (closing > 0)
                     {
-                        if (RefClosing > closing)
+                        if (RefClosing > closing && !oAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             strMessage = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + closing + " " + Environment.NewLine + "Outstanding Amount : " + RefClosing + " ";
 

@@ -55,10 +55,9 @@ namespace ABM_6.Forms.Invoice
                     // A credit limit of zero or less means no limit, so the warning is skipped.
                     if (dblaccountLimit > 0)
                     {
-                        // Closing is compared with the limit without looking at its Dr/Cr sign.
-                        // With a limit of 50000 and a closing of 62000, the warning shows whatever
-                        // the sign is.
-                        if (AccountClosing > dblaccountLimit)
+                        // Only a debit closing is compared with the limit: with a limit of 50000, a
+                        // debit closing of 62000 warns and a credit one does not.
+                        if (AccountClosing > dblaccountLimit && !Account.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
 
                             // The warning does not block the selection. Agent, transport and the

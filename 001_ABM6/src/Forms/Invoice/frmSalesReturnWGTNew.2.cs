@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // The warning only informs; the customer stays selected and filling goes
                         // on.
-                        if (Balance > CreditLimit)
+                        if (Balance > CreditLimit && !aBaseAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             Msg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + CreditLimit + " " + Environment.NewLine + "Outstanding Amount : " + Balance + " ";
                             MessageBox.Show(Msg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -40,7 +40,7 @@ namespace ABM_6.Forms.Invoice
                     // shown only when the closing balance is above the limit.
                     if (CustLimit > 0)
                     {
-                        if (Closing > CustLimit)
+                        if (Closing > CustLimit && !ObjAccount.ClosingSign__AM_ClosingSign.ToString().Trim().ToUpper().StartsWith("C"))
                         {
                             string msg = "Credit Limit exceeds...!!!" + Environment.NewLine + "Credit Limit : " + CustLimit + " " + Environment.NewLine + "Outstanding Amount : " + Closing + " ";
                             MessageBox.Show(msg, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
