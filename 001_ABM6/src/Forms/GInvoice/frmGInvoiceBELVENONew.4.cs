@@ -824,9 +824,8 @@ namespace ABM_6.Forms.GInvoice
                     MDI.frmList list1 = new MDI.frmList();
 
                     list1.strKeyCode = "Remarks";
-                    // intKeyNo is 15, but the items are filled from keyword list 16. The two
-                    // numbers differ as written.
-                    list1.intKeyNo = 15;
+                    // intKeyNo is keyword list 16, the list the items are filled from.
+                    list1.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         list1.InputText = e.KeyCode.ToString();

@@ -591,7 +591,7 @@ namespace ABM_6.Forms.GInvoice
                     Weldano.AmisysItem oWeldano;
                     frmList objlist = new frmList();
                     objlist.strKeyCode = "Remarks";
-                    objlist.intKeyNo = 15;
+                    objlist.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         objlist.InputText = e.KeyCode.ToString();

@@ -929,7 +929,7 @@ namespace ABM_6.Forms.GInvoice
                     AmisysItem selItem;
                     ABM_6.MDI.frmList frmList = new ABM_6.MDI.frmList();
                     frmList.strKeyCode = "Remarks";
-                    frmList.intKeyNo = 15;
+                    frmList.intKeyNo = 16;
 
 
 
@@ -941,7 +941,7 @@ namespace ABM_6.Forms.GInvoice
 
                     var Keywords = new List<ABM6_Item.Keyword>();
                     // The list is filled from keyword group 16, the same group as the transport
-                    // remarks, while intKeyNo is set to 15.
+                    // remarks and the group set as intKeyNo.
                     Keywords = Program.ObjKeywordDL.FillList(16);
 
                     var myitems = new List<AmisysItem>();

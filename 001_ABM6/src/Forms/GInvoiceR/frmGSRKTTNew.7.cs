@@ -225,7 +225,7 @@ namespace ABM_6.Forms.GInvoiceR
                     AmisysItem selItem;
                     ABM_6.MDI.frmList frmList = new ABM_6.MDI.frmList();
                     frmList.strKeyCode = "Remarks";
-                    frmList.intKeyNo = 15;
+                    frmList.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmList.InputText = e.KeyCode.ToString();

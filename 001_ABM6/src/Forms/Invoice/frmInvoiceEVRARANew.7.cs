@@ -476,9 +476,9 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem item;
                     MDI.frmList list = new MDI.frmList();
                     list.strKeyCode = "Remarks";
-                    // The list is labelled with key 15 but filled from keyword group 16, the same
-                    // group the transport remarks list uses.
-                    list.intKeyNo = 15L;
+                    // The list is labelled and filled with keyword group 16, the same group the
+                    // transport remarks list uses.
+                    list.intKeyNo = 16L;
                     // Key Target A-Z
                     if ((e.KeyValue >= 65) && (e.KeyValue <= 90))
                     {

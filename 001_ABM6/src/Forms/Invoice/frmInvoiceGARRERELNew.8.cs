@@ -278,8 +278,8 @@ namespace ABM_6.Forms.Invoice
 
                 string chkFlag = "";
 
-                // This box is governed by the Remarks2 flag. It reads keyword list 16, the same
-                // list as the transport remarks, even though intKeyNo is 15.
+                // This box is governed by the Remarks2 flag. It reads and is told keyword list 16,
+                // the same list as the transport remarks.
                 chkFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (chkFlag == "T")
                 {
@@ -287,7 +287,7 @@ namespace ABM_6.Forms.Invoice
                     ABM_6.MDI.frmList oList;
                     oList = new ABM_6.MDI.frmList();
                     oList.strKeyCode = "Remarks";
-                    oList.intKeyNo = 15;
+                    oList.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Invoice
 
                     MDI.frmList objList = new MDI.frmList();
                     objList.strKeyCode = "Remarks";
-                    objList.intKeyNo = 15;
+                    objList.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

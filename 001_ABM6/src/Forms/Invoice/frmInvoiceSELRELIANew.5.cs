@@ -287,7 +287,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem newItem;
                     frmList frm = new frmList();
                     frm.strKeyCode = "Remarks";
-                    frm.intKeyNo = 15;
+                    frm.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frm.InputText = e.KeyCode.ToString();

@@ -730,9 +730,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     ABM_6.MDI.frmList obDDetail = new ABM_6.MDI.frmList();
                     obDDetail.strKeyCode = "Remarks";
-                    // intKeyNo is set to 15 here while the items are loaded from keyword group 16;
-                    // the two values are kept as they are.
-                    obDDetail.intKeyNo = 15;
+                    // intKeyNo is keyword group 16, the group the items are loaded from.
+                    obDDetail.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

@@ -277,7 +277,7 @@ namespace ABM_6.Forms.Invoice
                  
                     frmList frmlst = new frmList();
                     frmlst.strKeyCode = "Remarks";
-                    frmlst.intKeyNo = 15;
+                    frmlst.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmlst.InputText =e.KeyCode.ToString();

@@ -664,9 +664,8 @@ namespace ABM_6.Forms.Invoice
             try
 
             {
-                // This handler is gated by the Remarks2 setting. intKeyNo is set to 15, but the
-                // list is filled from group 16, which is the same source as the transport remarks
-                // list.
+                // This handler is gated by the Remarks2 setting. The list is filled from and
+                // told group 16, which is the same source as the transport remarks list.
                 string isRemarksKeyPlanning = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (isRemarksKeyPlanning == "T")
                 {
@@ -674,7 +673,7 @@ namespace ABM_6.Forms.Invoice
 
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks";
-                    frmList.intKeyNo = 15;
+                    frmList.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmList.InputText = ((Keys)e.KeyCode).ToString();

@@ -480,7 +480,7 @@ namespace ABM_6.Forms.Invoice
                     ABM_6.MDI.frmList objFrmList = new ABM_6.MDI.frmList();
 
                     objFrmList.strKeyCode = "Remarks";
-                    objFrmList.intKeyNo = 15;
+                    objFrmList.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

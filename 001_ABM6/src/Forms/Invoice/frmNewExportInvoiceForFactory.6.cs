@@ -318,7 +318,7 @@ namespace ABM_6.Forms.Invoice
 
                     frmlist.strKeyCode = "Remarks";
 
-                    frmlist.intKeyNo = 15;
+                    frmlist.intKeyNo = 16;
 
                     //if input text
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -328,7 +328,7 @@ namespace ABM_6.Forms.Invoice
 
                     //call blocklist
                     List<Keyword> KeywordLst = new List<Keyword>();
-                    // The list is filled from keyword group 16, while intKeyNo above is 15.
+                    // The list is filled from keyword group 16, the intKeyNo above.
                     KeywordLst = Program.ObjKeywordDL.FillList(16);
 
                     List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();

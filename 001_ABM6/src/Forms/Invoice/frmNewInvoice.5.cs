@@ -839,7 +839,7 @@ namespace ABM_6.Forms.Invoice
                     Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                     frmlist.strKeyCode = "Remarks";
-                    frmlist.intKeyNo = 15;
+                    frmlist.intKeyNo = 16;
              
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

@@ -532,7 +532,7 @@ namespace ABM_6.Forms.Invoice
                         Weldano.AmisysItem selItem;
                         frmList myform = new frmList();
                         myform.strKeyCode = "Remarks";
-                        myform.intKeyNo = 15;
+                        myform.intKeyNo = 16;
 
                         if (e.KeyValue >= 65 && e.KeyValue <= 90)
                         {

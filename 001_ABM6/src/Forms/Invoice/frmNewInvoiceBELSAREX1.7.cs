@@ -365,8 +365,7 @@ namespace ABM_6.Forms.Invoice
                 AmisysItem returnItem;
                 ABM_6.MDI.frmList frmGet = new ABM_6.MDI.frmList();
                 frmGet.strKeyCode = "Design No";
-                // The design picker uses keyword list 15, and remarks below uses that number as
-                // its key too.
+                // The design picker uses keyword list 15.
                 frmGet.intKeyNo = 15;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
@@ -585,9 +584,9 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem returnItem;
                     ABM_6.MDI.frmList frmGet = new ABM_6.MDI.frmList();
                     frmGet.strKeyCode = "Remarks";
-                    // The key number 15 sent to the dialog does not match the list actually
-                    // loaded, which is keyword list 16.
-                    frmGet.intKeyNo = 15;
+                    // The key number sent to the dialog is that of the list loaded, keyword
+                    // list 16.
+                    frmGet.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmGet.InputText = e.KeyCode.ToString();

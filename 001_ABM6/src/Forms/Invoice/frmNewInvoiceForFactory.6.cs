@@ -219,7 +219,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem objAmiItem;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
-                    frm.intKeyNo = 15;
+                    frm.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
@@ -230,7 +230,7 @@ namespace ABM_6.Forms.Invoice
 
                     List<Keyword> KeywordList = new List<Keyword>();
 
-                    // Keyword group 16 is loaded here, while intKeyNo is set to 15. Delivery
+                    // Keyword group 16 is loaded here, the group set as intKeyNo, as delivery
                     // places use 11 for both.
                     KeywordList = Program.ObjKeywordDL.FillList(16);
 

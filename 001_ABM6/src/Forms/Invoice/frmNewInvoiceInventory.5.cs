@@ -175,8 +175,8 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem ami;
                     MDI.frmList obj = new MDI.frmList();
                     obj.strKeyCode = "Remarks";
-                    // intKeyNo is 15, but the list is filled from keyword group 16.
-                    obj.intKeyNo = 15;
+                    // intKeyNo is keyword group 16, the group the list is filled from.
+                    obj.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         obj.InputText = e.KeyCode.ToString();

@@ -91,7 +91,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem AccountId;
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks";
-                    frmList.intKeyNo = (long)Keywords.DesignNo;
+                    frmList.intKeyNo = (long)Keywords.Remarks_2;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmList.InputText = e.KeyCode.ToString();

@@ -600,7 +600,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ABM_6.MDI.frmList oFrm = new ABM_6.MDI.frmList();
                     oFrm.strKeyCode = "Remarks";
-                    oFrm.intKeyNo = 15;
+                    oFrm.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         oFrm.InputText = e.KeyCode.ToString();

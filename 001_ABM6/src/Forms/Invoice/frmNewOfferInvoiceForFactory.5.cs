@@ -268,8 +268,8 @@ namespace ABM_6.Forms.Invoice
                     ABM_6.MDI.frmList frmL = new ABM_6.MDI.frmList();
                     Weldano.AmisysItem _WeldanoItem;
                     frmL.strKeyCode = "Remarks";
-                    // intKeyNo is 15, but the list is filled from keyword group 16.
-                    frmL.intKeyNo = 15;
+                    // intKeyNo is keyword group 16, the group the list is filled from.
+                    frmL.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90) //alphabetic
                     {
                         frmL.InputText = e.KeyCode.ToString();

@@ -428,13 +428,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // This lookup is gated by the Remarks2 setting, which also defaults to "F". The
-                // list is filled from keyword group 16, while intKeyNo is set to 15.
+                // list is filled from keyword group 16, the group set as intKeyNo.
                 string Tran2 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (Tran2 == "T")
                 {
                     frmList frmlst = new frmList();
                     frmlst.strKeyCode = "Remarks";
-                    frmlst.intKeyNo = 15;
+                    frmlst.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     { frmlst.InputText = e.KeyCode.ToString(); }
 

@@ -208,8 +208,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Shows the remarks pick list only when the company settings have Remarks2 = "T"; the
-        /// default is "F". The list is filled from keyword group 16, even though intKeyNo is set to
-        /// 15.
+        /// default is "F". The list is filled from keyword group 16, the group a remark typed into
+        /// it is kept in.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -223,7 +223,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem objWeldanoItemList;
                     MDI.frmList frmList1 = new frmList();
                     frmList1.strKeyCode = "Remarks";
-                    frmList1.intKeyNo = 15;
+                    frmList1.intKeyNo = 16;
 
 
 

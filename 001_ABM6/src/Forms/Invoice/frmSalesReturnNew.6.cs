@@ -618,9 +618,8 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem SelItemRemarks;
                     MDI.frmList frmListRemarks = new MDI.frmList();
                     frmListRemarks.strKeyCode = "Remarks";
-                    // The list is tagged with key number 15, but it is filled from keyword group
-                    // 16.
-                    frmListRemarks.intKeyNo = 15L;
+                    // The list is tagged with keyword group 16, the group it is filled from.
+                    frmListRemarks.intKeyNo = 16L;
                     if (e.KeyValue >= 65 & e.KeyValue <= 90)
                     {
                         frmListRemarks.InputText = e.KeyCode.ToString();

@@ -649,7 +649,7 @@ namespace ABM_6.Forms.Invoice
                     MDI.frmList _MyClient;
                     _MyClient = new MDI.frmList();
                     _MyClient.strKeyCode = "Remarks";
-                    _MyClient.intKeyNo = 15;
+                    _MyClient.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

@@ -433,7 +433,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// The list opens only when the INI key Remarks2 is "T". The strKeyCode is "Remarks" with
-        /// key number 15, but the items are loaded from keyword group 16, the same group as Goods
+        /// key number 16, the keyword group the items are loaded from, the same group as Goods
         /// Type. The list is placed at fixed screen coordinates instead of relative to gbWork.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
@@ -445,7 +445,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     frmList slsListItms = new MDI.frmList();
                     slsListItms.strKeyCode = "Remarks";
-                    slsListItms.intKeyNo = 15;
+                    slsListItms.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         slsListItms.InputText = e.KeyCode.ToString();

@@ -663,7 +663,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     frmList objfrmList = new frmList();
                     objfrmList.strKeyCode = "Remarks";
-                    objfrmList.intKeyNo = 15;
+                    objfrmList.intKeyNo = 16;
                     
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
@@ -671,7 +671,7 @@ namespace ABM_6.Forms.Invoice
                     }
 
                     List<Keyword> lstKeyword = new List<Keyword>();
-                    // This uses keyword list 16, although intKeyNo is set to 15.
+                    // This uses keyword list 16, the list set as intKeyNo.
                     lstKeyword = Program.ObjKeywordDL.FillList(16);
                     List<AmisysItem> objei = new List<AmisysItem>();
 

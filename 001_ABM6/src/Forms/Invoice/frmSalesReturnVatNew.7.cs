@@ -535,9 +535,9 @@ namespace ABM_6.Forms.Invoice
                     frmList _frmList = new frmList();
                     _frmList.strKeyCode = "Remarks";
                     
-                    // Key number 15 is set here, but the list is filled from 16. This list also
+                    // Key number 16 is set here, the group the list is filled from. This list
                     // appears at a fixed screen point rather than one relative to gbWork.
-                    _frmList.intKeyNo = 15;
+                    _frmList.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

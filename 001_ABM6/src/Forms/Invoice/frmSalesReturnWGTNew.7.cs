@@ -509,7 +509,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem amsItem;
                     frmList oList = new frmList();
                     oList.strKeyCode = "Remarks";
-                    oList.intKeyNo = 15;
+                    oList.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         oList.InputText = e.KeyCode.ToString();

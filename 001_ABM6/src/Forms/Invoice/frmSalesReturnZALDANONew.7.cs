@@ -589,7 +589,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem mylistItem;
                     MDI.frmList ListForm = new MDI.frmList();
                     ListForm.strKeyCode = "Remarks";
-                    ListForm.intKeyNo = 15;
+                    ListForm.intKeyNo = 16;
 
                     if ((e.KeyValue >= 65) && (e.KeyValue <= 90))
                     {

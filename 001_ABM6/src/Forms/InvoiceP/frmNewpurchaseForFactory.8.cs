@@ -243,15 +243,15 @@ namespace ABM_6.Forms.InvoiceP
 
                     ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                     oList.strKeyCode = "Remarks";
-                    oList.intKeyNo = 15;
+                    oList.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         oList.InputText = e.KeyCode.ToString();
                     }
 
                     List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
-                    // The list entries come from keyword group 16, while the key number given to
-                    // the list is 15.
+                    // The list entries come from keyword group 16, the key number given to the
+                    // list.
                     ItemList = Program.ObjKeywordDL.FillList(16);
 
                     List<Weldano.AmisysItem> ocod = new List<Weldano.AmisysItem>();

@@ -837,10 +837,8 @@ namespace ABM_6.Forms.Order
                     frmList oList = new frmList();
 
                     oList.strKeyCode = "Remarks";
-                    // The key number set on the list is 15, while the items come from group 16
-                    // below. The list is therefore filled from group 16 whatever key number it
-                    // carries.
-                    oList.intKeyNo = 15;
+                    // The key number set on the list is 16, the group the items come from below.
+                    oList.intKeyNo = 16;
 
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {

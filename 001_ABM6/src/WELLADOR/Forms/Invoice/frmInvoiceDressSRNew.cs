@@ -643,9 +643,9 @@ namespace ABM_6.Forms.Invoice
 
                     ABM_6.MDI.frmList oFrmList = new ABM_6.MDI.frmList();
                     oFrmList.strKeyCode = "Remarks";
-                    // The key number passed to the picker is 15, while the items are read from
-                    // keyword list 16.
-                    oFrmList.intKeyNo = 15;
+                    // The key number passed to the picker is 16, the keyword list the items are
+                    // read from.
+                    oFrmList.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)  // Ckeck its not an F or Arrow Key
                     {
                         oFrmList.InputText = e.KeyCode.ToString();
