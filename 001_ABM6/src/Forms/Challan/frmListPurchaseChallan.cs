@@ -319,7 +319,7 @@ namespace ABM_6.Forms.Challan
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
-
+                            return;
                         }
                         else
                         {

@@ -340,12 +340,13 @@ namespace ABM_6.Forms.Challan
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // its default from the new filter object; the search still runs.
+                        // When From is greater than To, a message is shown and the search does
+                        // not run.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {

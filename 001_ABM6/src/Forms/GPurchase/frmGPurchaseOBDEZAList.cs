@@ -1727,8 +1727,7 @@ namespace ABM_6.Forms.GPurchase
                     this.ObjInvoiceFilter.CustRefNo = "";
                 }
                 // An amount bound of -1 means no bound. A lone "." in either box drops that bound.
-                // If from is greater than to, a message is shown and the bound keeps the filter's
-                // default, while the query still runs.
+                // If from is greater than to, a message is shown and the query does not run.
                 if ((this.txtAmountFrom.Text.Length > 0) && (this.txtAmountTo.Text.Length > 0))
                 {
                     if ((this.txtAmountFrom.Text == ".") || (this.txtAmountTo.Text == "."))
@@ -1739,6 +1738,7 @@ namespace ABM_6.Forms.GPurchase
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         this.txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {

@@ -1217,13 +1217,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To, the user is told and focus moves to From, but the
-                        // grid is still refilled. AmountFrom keeps the value it had from the
-                        // previous call.
+                        // When From exceeds To, the user is told, focus moves to From and the
+                        // grid is not refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -1243,8 +1243,8 @@ namespace ABM_6.Forms.Invoice
                         ObjInvoiceFilter.AmountFrom = -1;
                     }
                 }
-                // This is the same check made from the To side. With From 500 and To 100, both
-                // messages are shown, one after the other.
+                // This is the same check made from the To side; a reversed range has already
+                // returned above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")

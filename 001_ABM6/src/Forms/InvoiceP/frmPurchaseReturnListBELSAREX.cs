@@ -259,13 +259,13 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else 
                     {
-                        // When From is greater than To, the message is shown and AmountFrom is not
-                        // assigned. It keeps the value from the previous load, because
-                        // ObjInvoiceFilter is a field that is reused on every call.
+                        // When From is greater than To, the message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -292,8 +292,8 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        // Same rule for the upper bound: when To is below From, AmountTo keeps its
-                        // previous value.
+                        // Same rule for the upper bound; a reversed range has already returned
+                        // above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -539,12 +539,13 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        // When from is greater than to, a message is shown and AmountFrom keeps
-                        // its previous value. The grid still reloads.
+                        // When from is greater than to, a message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -572,8 +573,8 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        // Same check for the upper bound: AmountTo keeps its previous value when
-                        // the pair is out of order.
+                        // Same check for the upper bound; a pair out of order has already
+                        // returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -287,12 +287,13 @@ namespace ABM_6.Forms.Order
                     }
                     else
                     {
-                        // When From is greater than To, only a message is shown. AmountFrom keeps
-                        // the value it had from an earlier call, and the reload still goes ahead.
+                        // When From is greater than To, a message is shown and the reload does
+                        // not go ahead.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -313,8 +314,8 @@ namespace ABM_6.Forms.Order
                     }
                     else
                     { 
-                        // This is the same From/To comparison seen from the upper bound. When it
-                        // fails, AmountTo keeps its earlier value.
+                        // This is the same From/To comparison seen from the upper bound; a
+                        // reversed pair has already returned above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");

@@ -546,6 +546,7 @@ namespace ABM_6.Forms.Transaction
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
