@@ -729,6 +729,7 @@ namespace ABM_6.Forms.Challan
                 if (LstChallan.Count == 0)
                 {
                     dataGridView1.Rows.Clear();
+                    Calculate_BillTotal();
                 }
                 else
                 {

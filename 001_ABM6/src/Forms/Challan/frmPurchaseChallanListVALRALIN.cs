@@ -714,10 +714,11 @@ namespace ABM_6.Forms.Challan
                 List<ABM6_Challan.Defination.PChallan> LstChallan = new List<ABM6_Challan.Defination.PChallan>();
                 LstChallan = ObjChallanPDL.ReadAll_ChallanList_VALRALIN(ObjInvoiceFilter);
                 double dblBillAmt = 0;
-                // When the data layer returns no challans, the method returns before the totals
-                // step runs.
+                // When the data layer returns no challans, the totals are worked out for the
+                // empty grid and the method returns.
                 if (LstChallan.Count == 0)
                 {
+                    Calculate_BillTotal();
                     return;
                 }
                 // Row i of the grid matches LstChallan[i] and row indexes start at 0. Column 2

@@ -155,8 +155,8 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Clears and rebuilds the whole grid from the invoice list matching the filter. Column 0
         /// is the selection tick and starts at 0. Column 1 is the serial number, column 2 the
-        /// invoice Id and column 29 the paid flag. An empty result leaves the grid empty and skips
-        /// both totals calls.
+        /// invoice Id and column 29 the paid flag. An empty result leaves the grid empty and works
+        /// out the totals row for it.
         /// </summary>
         public void FillGV(InvoiceFilter ObjInvoiceFilter)
         {
@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (LstInvoice.Count == 0)
                 {
-
+                    Calculate_BillTotal();
                 }
                 else
                 {

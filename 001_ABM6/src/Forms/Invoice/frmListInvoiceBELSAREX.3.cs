@@ -196,10 +196,11 @@ namespace ABM_6.Forms.Invoice
                 Double DoublePaid = 0;
                 Double DoublePending = 0;
 
-                // When nothing is loaded, the grid stays empty and neither the bill-wise fill nor
-                // the totals run.
+                // When nothing is loaded, the grid stays empty, the bill-wise fill does not run
+                // and the totals are worked out for the empty grid.
                 if (InvoiceEntryList.Count == 0)
                 {
+                    Calculate_BillTotal();
                 }
                 else
                 {

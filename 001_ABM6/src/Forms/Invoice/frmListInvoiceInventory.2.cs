@@ -127,10 +127,11 @@ namespace ABM_6.Forms.Invoice
                 double dblTotalReceived = 0;
                 double dblTotPendingAmt = 0;
 
-                // An empty result returns here before Calculate_BillTotal, leaving the grid empty
-                // and the totals not recalculated by this call.
+                // An empty result leaves the grid empty; the totals are worked out for it before
+                // returning.
                 if (ObjInvoiceList.Count == 0)
                 {
+                    Calculate_BillTotal();
                     return;
                 }
 

@@ -408,9 +408,11 @@ namespace ABM_6.Forms.Invoice
                 Program.ObjInvoiceDL.ReadAll_InvoiceList(ref InvoiceList, ObjInvoiceFilter);
                 double AmountTotal = 0, ReceivedAmountTotal = 0, PendingAmountTotal = 0;
 
-                // An empty result leaves the grid cleared, without a totals row or bill-wise pass.
+                // An empty result leaves the grid cleared, with its totals worked out and no
+                // bill-wise pass.
                 if (InvoiceList.Count == 0)
                 {
+                    Calculate_BillTotal();
                 }
                 else
                 {

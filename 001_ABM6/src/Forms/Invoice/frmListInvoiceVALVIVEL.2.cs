@@ -285,6 +285,7 @@ namespace ABM_6.Forms.Invoice
                 Double Pending_Total = 0.00;
                 if (ListInv.Count == 0)
                 {
+                    Calculate_BillTotal();
                 }
 
                 else

@@ -293,10 +293,10 @@ namespace ABM_6.Forms.Invoice
                 double TotalReceived = 0;
                 double TotalPending = 0;
 
-                // An empty result leaves the grid cleared, and totals are not recalculated.
+                // An empty result leaves the grid cleared, and the totals are recalculated.
                 if (resultInvoice.Count == 0)
                 {
-
+                    Calculate_BillTotal();
                 }
                 else
                 {

@@ -397,10 +397,11 @@ namespace ABM_6.Forms.Invoice
                 double Total = 0;
                 double Total1 = 0;
                 double Total2 = 0;
-                // With no records the grid stays empty, and neither FillGV_BYBillWise nor the
-                // totals run.
+                // With no records the grid stays empty, FillGV_BYBillWise does not run and the
+                // totals are worked out for the empty grid.
                 if (ObjList.Count == 0)
                 {
+                    Calculate_BillTotal();
                 }
                 else
                 {
