@@ -405,8 +405,7 @@ namespace ABM_6.Forms.Invoice
                 if ((System.Convert.ToDouble(txtPcs.Text.ToString()) <= 0) || (System.Convert.ToDouble(txtRate.Text.ToString()) <= 0))
                 {
                     DialogResult rslt = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (rslt == DialogResult.No) { }
-                    else return;
+                    if (rslt == DialogResult.No) { return; }
                 }
 
                 dataGridView1[1, RcdIndex].Value = alstcustomerNew.SelId;
@@ -525,11 +524,11 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item objitem = new ABM6_Item.Item();
 
                 int Count = ObjlstChallanTran.Count;
+                AddColumns();
                 for (int i = 0; i < Count; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        AddColumns();
                         // Delivery-note item j goes to grid row j + 1, behind the hidden row 0,
                         // and its line number is j + 1.
                         dataGridView1.Rows.Insert(j + 1, 1);
@@ -629,7 +628,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (ObjInvoice.OrderNo__IM_OrderNo.ToString() != "")
                     {
-                        if (ObjInvoice.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                        if (ObjInvoice.OrderDate__IM_OrderDate.Date != DateTime.MinValue)
                         {
                             dtpOrderDate.Value = ObjInvoice.OrderDate__IM_OrderDate;
                         }
