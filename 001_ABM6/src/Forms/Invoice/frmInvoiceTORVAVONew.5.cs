@@ -218,10 +218,11 @@ namespace ABM_6.Forms.Invoice
             catch (Exception ex)
             {
                 // Any exception stops the copy at that row. Fields set before it keep their new
-                // values and later fields keep their old ones.
+                // values and later fields keep their old ones, so the exception is logged and
+                // passed on to Set_DataObject, and the save stops with one message.
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
