@@ -155,8 +155,8 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Copies the header fields, tax settings and every "I" grid row into ObjInvoice. The
         /// customer list must have a selection. Otherwise the method warns and returns with
-        /// ObjInvoice left unchanged. Any parse error is caught at the end, which can leave the
-        /// object only partly filled.
+        /// ObjInvoice left unchanged. Any parse error is logged and passed on to the caller, so
+        /// a partly filled object is not saved.
         /// </summary>
         public void Set_DataObject()
         {
@@ -227,10 +227,9 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day.
-                // DateTime.Parse reads the text with the current culture, so that culture must
-                // also put the day first, or the day and month swap or the parse throws.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, here and for the challan, LR and
+                // order dates below.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
 
@@ -246,13 +245,13 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
                 // Payment days must be a whole number. Empty or non-numeric text throws and ends
@@ -422,11 +421,11 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
-                // Errors are shown to the user and written to the exception log. They are not
-                // thrown on to the caller.
+                // Errors are written to the exception log and thrown on to btnSave_Click, which
+                // shows them once and saves nothing.
                 LogMessage = "Err ~ frmNewInvoiceBELSAREX ~ Set_DataObject " + ex.Message.ToString() + " Source : "+ ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
