@@ -36,7 +36,7 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < intRows; i++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible)
                     {
                         InvoiceIds.Add(long.Parse(dataGridView1[2, i].Value.ToString()));
                     }
@@ -716,6 +716,9 @@ namespace ABM_6.Forms.Invoice
                 int intSelRecs = 0;
                 strEntries = Get_Selected_Invoices(ref intSelRecs);
 
+                // A failed Get_Selected_Invoices has already shown its error and returns null,
+                // whatever count it had reached, so nothing is printed.
+                if (strEntries == null) return;
                 if (intSelRecs <= 0)
                 {
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -780,6 +783,7 @@ namespace ABM_6.Forms.Invoice
                 int intSelRecs = 0;
                 strEntries = Get_Selected_Invoices(ref intSelRecs);
 
+                if (strEntries == null) return;
                 if (intSelRecs <= 0)
                 {
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -850,6 +854,7 @@ namespace ABM_6.Forms.Invoice
 
                 strEntries = Get_Selected_Invoices(ref intSelRecs);
 
+                if (strEntries == null) return;
                 if (intSelRecs <= 0)
                 {
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);

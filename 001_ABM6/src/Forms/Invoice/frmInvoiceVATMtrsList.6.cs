@@ -85,6 +85,7 @@ namespace ABM_6.Forms.Invoice
                 int SelCount = 0;
                 strInvoices = Get_Selected_Invoices(ref SelCount);
 
+                if (strInvoices == null) return;
                 if (SelCount <= 0)
                 {
                     MessageBox.Show("Please select any records You want update Agent Comm", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -182,6 +183,7 @@ namespace ABM_6.Forms.Invoice
                 // request is refused instead of sending only the paid invoices.
                 strInvoices = Get_Selected_PaidInvoices(ref SelCount, ref UnPaidExist);
 
+                if (strInvoices == null) return;
                 if (SelCount <= 0)
                 {
                     MessageBox.Show("Please select any records You want update Agent Commission", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -271,6 +273,7 @@ namespace ABM_6.Forms.Invoice
                 int SelCount = 0;
                 strInvoices = Get_Selected_Invoices(ref SelCount);
 
+                if (strInvoices == null) return;
                 if (SelCount <= 0)
                 {
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
