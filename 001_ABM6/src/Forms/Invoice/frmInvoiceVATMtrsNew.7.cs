@@ -124,6 +124,7 @@ namespace ABM_6.Forms.Invoice
                 frmlst.ShowDialog();
 
                 aitem = frmlst.SelItem;
+                frmlst.Dispose();
                 // SelItem is read once the modal list closes. The TAB moves focus on so that this
                 // handler does not fire again straight away.
                 txtTransport.Text = aitem.Text;
@@ -247,6 +248,7 @@ namespace ABM_6.Forms.Invoice
                 frmlst.ShowDialog();
 
                 aitem = frmlst.SelItem;
+                frmlst.Dispose();
                 txtDeliveryAt.Text = aitem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -297,6 +299,7 @@ namespace ABM_6.Forms.Invoice
                     frmlst.ShowDialog();
 
                     aitem = frmlst.SelItem;
+                    frmlst.Dispose();
                     txtRemarks.Text = aitem.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -785,6 +788,7 @@ namespace ABM_6.Forms.Invoice
             frmlst.H_Height = 350;
             frmlst.ShowDialog();
             aitem = frmlst.SelItem;
+            frmlst.Dispose();
             // This handler has no catch, so a failure while the list is shown is not handled here.
             txtItemRemarks.Text = aitem.Text;
             SendKeys.Send("{TAB}");
