@@ -748,10 +748,10 @@ namespace ABM_6.Forms.Invoice
                     double q = 0, r = 0, s = 0;
                     if (cmbPCSMtrs.Text == "Pcs")
                     {
-                        q = Convert.ToDouble(txtPcs.Text);
+                        q = Convert.ToDouble(dataGridView1[28, x].Value.ToString());
                         r = Convert.ToDouble(txtRate.Text);
-                        // The subtotal uses the typed quantity and rate, not the bale's own values
-                        // in columns 28 and 29. For example, 12 pcs at 150 gives 1800, and 45.5
+                        // The subtotal uses the bale's own values in columns 28 and 29 with the
+                        // typed rate. For example, 12 pcs at 150 gives 1800, and 45.5
                         // mtrs at 80 gives 3640.
                         s = q * r;
                         dataGridView1[35, x].Value = s.ToString();
@@ -759,9 +759,9 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
 
-                        if (txtMeterQty.Text != null && txtMeterQty.Text.ToString() != "")
+                        if (dataGridView1[29, x].Value != null && dataGridView1[29, x].Value.ToString() != "")
                         {
-                            q = Convert.ToDouble(txtMeterQty.Text);
+                            q = Convert.ToDouble(dataGridView1[29, x].Value.ToString());
                         }
 
                         r = Convert.ToDouble(txtRate.Text);
