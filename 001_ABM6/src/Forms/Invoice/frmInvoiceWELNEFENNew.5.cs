@@ -163,9 +163,8 @@ namespace ABM_6.Forms.Invoice
 			}
 			catch (Exception ex)
 			{
-				// Every handler in this form reports errors the same way. It builds the text "Err
-				// ~ form ~ method() : message Source : source", shows it to the user and writes it
-				// to the exception log. The method then returns normally.
+				// The error is written to the exception log and passed on to the caller, so the
+				// save stops with one message instead of going on with a partly filled invoice.
 				this.LogMessage = string.Concat(new string[] {
 					"Err ~ ",
 					this.Name,
@@ -176,8 +175,8 @@ namespace ABM_6.Forms.Invoice
 					" Source : ",
 					ex.Source
 				});
-				MessageBox.Show(this.LogMessage);
 				Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+				throw;
 			}
 		}
 
