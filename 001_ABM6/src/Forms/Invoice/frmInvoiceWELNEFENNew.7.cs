@@ -16,6 +16,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceWELNEFENNew : Form
     {
+        private bool formInitialised;
+
         private void frmInvoiceWELNEFENNew_Activated(object sender, EventArgs e)
         {
             try
@@ -27,14 +29,18 @@ namespace ABM_6.Forms.Invoice
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                // Grid columns are built before Clear_Controls, which works on the grid.
-                AddColumns();
+                if (!formInitialised)
+                {
+                    formInitialised = true;
+                    // Grid columns are built before Clear_Controls, which works on the grid.
+                    AddColumns();
 
-                Clear_Controls();
+                    Clear_Controls();
 
-                // The sales combo is filled here, and its selection sets the prefix and invoice
-                // number.
-                fill_comboSales();
+                    // The sales combo is filled here, and its selection sets the prefix and invoice
+                    // number.
+                    fill_comboSales();
+                }
                 // This setting decides whether the customer stays editable when an existing
                 // invoice is opened.
                 string custmoreFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -76,6 +82,7 @@ namespace ABM_6.Forms.Invoice
                 // is not overwritten.
                 Fill_PrintPreview_CheckBox();
 
+                GotFocus -= new EventHandler(frm_GotFocus);
                 GotFocus += new EventHandler(frm_GotFocus);
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
