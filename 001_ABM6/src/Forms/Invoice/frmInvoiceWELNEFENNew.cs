@@ -149,9 +149,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Copies the form fields into ObjInvoice, then works out charges, totals and the cleared
-        /// flag and rebuilds the item lines. Any exception is caught here, shown in a message box
-        /// and written to the exception log, so callers get no error signal and ObjInvoice may be
-        /// left half filled.
+        /// flag and rebuilds the item lines. Any exception is logged here and passed on, so
+        /// btnSave_Click shows it once and saves nothing.
         /// </summary>
         public void Set_DataObject()
         {
@@ -202,14 +201,11 @@ namespace ABM_6.Forms.Invoice
                     }
                 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting the date to a day/month/year string and parsing it back removes the
-                // time of day. This depends on the current culture reading "dd/MM/yyyy" in that
-                // order. Under a month-first culture, days 13 and above throw, and lower days swap
-                // day and month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picker value removes the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                                 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -221,11 +217,11 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 // The payment days value is optional. When the box is blank, PymtDays keeps
@@ -343,8 +339,8 @@ namespace ABM_6.Forms.Invoice
             catch (Exception err)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
-                System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion  
