@@ -444,7 +444,7 @@ namespace ABM_6.Forms.Invoice
                         AddressFlag = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && MultiTypeFlag == "T")
                     {
                         // In multi-type mode each invoice is staged once per selected type, with
                         // the type text as its copy label. For example, 3 invoices and 2 types
@@ -511,6 +511,21 @@ namespace ABM_6.Forms.Invoice
                         else if (chkPrintPreview.Checked)
                         {
                             oF.item[0] = Program.oGlobal.MacId.ToString();
+                            oF.Show();
+                        }
+                    }
+                    else if (MultiTypeFlag != "T")
+                    {
+                        oF.ReportName = ReportName;
+                        if (!chkPrintPreview.Checked)
+                        {
+                            myitem[1] = Originaldup;
+                            ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(ReportName, Program.oGlobal.RptPath, 3, myitem);
+                        }
+                        else
+                        {
+                            oF.item[0] = Program.oGlobal.MacId.ToString();
+                            oF.item[1] = Originaldup;
                             oF.Show();
                         }
                     }
@@ -652,7 +667,7 @@ namespace ABM_6.Forms.Invoice
                         AddressFlag = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && MultiTypeFlag == "T")
                     {
                         for (int k = 0; k < itemType.Length; k++)
                         {
@@ -685,6 +700,10 @@ namespace ABM_6.Forms.Invoice
                         {
                             oF.ReportName = "ChallanNew.rpt";
                             ReportName = "ChallanNew.rpt";
+                        }
+                        else if (MultiTypeFlag != "T")
+                        {
+                            oF.ReportName = ReportName;
                         }
                         else
                         {
@@ -958,6 +977,10 @@ namespace ABM_6.Forms.Invoice
                             // such as "@Invno," keeps its comma, matches none of the names and is
                             // copied as it stands below.
                             int index1 = singleSMS.IndexOf(" ");
+                            if (index1 < 0)
+                            {
+                                index1 = singleSMS.Length;
+                            }
                             if (index1 > 0)
                             {
                                 temp = singleSMS.Substring(0, index1);
