@@ -9,6 +9,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using MySql.Data.MySqlClient;
 using ClassLibrary1;
 using System.Data.SqlTypes;
+using System.Globalization;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceWGTList : Form
@@ -415,8 +416,8 @@ namespace ABM_6.Forms.Invoice
                             if (today > days)
                             {
                                 // The date is built as day/month/year text and read back with
-                                // Convert.ToDateTime, so it depends on the current culture reading
-                                // that order.
+                                // that same fixed pattern, so it does not depend on the current
+                                // culture.
                                 strDate = (today - days) + "/" + month + "/" + year;
                             }
                             else
@@ -424,7 +425,7 @@ namespace ABM_6.Forms.Invoice
 
                                 strDate = "01" + "/" + month + "/" + year;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(strDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
