@@ -323,8 +323,8 @@ namespace ABM_6.Forms.Invoice
                 blnGridChanged = true;
 
                 // These read the last grid row, not the rows just inserted.
-                txtP.Text = dataGridView1[28, dataGridView1.Rows.Count - 1].Value.ToString();
-                txtTotal.Text = dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString();
+                txtP.Text = Convert.ToString(dataGridView1[28, dataGridView1.Rows.Count - 1].Value);
+                txtTotal.Text = Convert.ToString(dataGridView1[35, dataGridView1.Rows.Count - 1].Value);
                 // If the list is empty, PurchaseIds stays "" and nothing is trimmed.
                 if (PurchaseIds.Length > 0)
                 {
@@ -381,7 +381,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // For a new invoice the item and group already on screen are kept. Otherwise they
-                // are looked up again: the item by ItemId and the group by Id.
+                // are looked up again: the item by ItemId and the group by GrpId.
                 if (SaveFlag == "New")
                 {
                     ABM6_Challan.Defination.Challan objChallan1 = new ABM6_Challan.Defination.Challan();
@@ -407,7 +407,7 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelId = Convert.ToInt32(Itm.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup grpItem = new ABM6_Item.ItemGroup();
-                    grpItem = Program.ObjItemDL.ReadGrpItem(Id);
+                    grpItem = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = grpItem.Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -463,7 +463,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[33, 0 + k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, 0 + k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].Pcs__IT_Pcs.ToString());
 
-                        dataGridView1[29, 0 + k + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, 0 + k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
                         // Column 29 ends up holding the unit label "Mtrs.". The metre number
                         // written just above is replaced.
                         dataGridView1[29, 0 + k + 1].Value = "Mtrs.";
