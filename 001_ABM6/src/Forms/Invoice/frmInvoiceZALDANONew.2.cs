@@ -52,6 +52,7 @@ namespace ABM_6.Forms.Invoice
         public double ProcessChallanQty = 0;
         public string editdirectChallanNo = "";
         public string TabFlag = "T";
+        private bool blnFormActivated = false;
 
         public frmInvoiceZALDANONew()
         {
@@ -87,8 +88,13 @@ namespace ABM_6.Forms.Invoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
-                // This runs on every activation, not only the first. Switching back to this window
-                // rebuilds the columns and clears the controls, so unsaved entry is lost.
+                // The setup below runs on the first activation only, so switching back to this
+                // window keeps the unsaved entry.
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 this.CancelButton = btnCancel;
                 AddColumns();
                 Clear_Controls();
@@ -597,11 +603,15 @@ namespace ABM_6.Forms.Invoice
                 {
                     ItemObj = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
 
-                    // A sale rate of 0 leaves the previous rate in the text box instead of
-                    // clearing it.
+                    // A sale rate of 0 clears the rate box, so the previous item's rate is not
+                    // kept.
                     if (ItemObj.SaleRate1__IM_SRate1 != 0)
                     {
                         txtRate.Text = ItemObj.SaleRate1__IM_SRate1.ToString();
+                    }
+                    else
+                    {
+                        txtRate.Text = "";
                     }
                 }
                 else
