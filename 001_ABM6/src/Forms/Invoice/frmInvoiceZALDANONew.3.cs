@@ -289,10 +289,10 @@ namespace ABM_6.Forms.Invoice
                 Get_InvNo();
 
                 IniPath = Program.oGlobal.CompanyIni;
-                // A missing PrintAfterSave key defaults to "T", so the print prompt is shown
-                // unless the company INI sets the key otherwise.
+                // A missing PrintAfterSave key defaults to "T", so after a successful save the print
+                // prompt is shown unless the company INI sets the key otherwise.
                 PrintAfterSave = INIAccess.INIRead(IniPath, "SalesInvoiceNewZALDANO", "PrintAfterSave", "T");
-                if (PrintAfterSave == "T")
+                if (PrintAfterSave == "T" && lngInvoiceNo > 0)
                 {
                     switch (MessageBox.Show("Do you Want To Print Invoice", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
