@@ -86,15 +86,14 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpInvoiceDate.Text);
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse uses
-                // the current culture, so it depends on that culture reading day before month.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, whatever the current culture.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLRDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtporderdate.Value.Date;
                 // "----" is the placeholder entry, so RNo keeps its earlier value when no order is
                 // chosen.
                 if (cmbOANo.Text != "----")
