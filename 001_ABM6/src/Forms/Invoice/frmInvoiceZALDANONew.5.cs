@@ -259,17 +259,10 @@ namespace ABM_6.Forms.Invoice
 
                         if (SaveFlag == "New")
                         {
-                            // For order lines on a new invoice the balance is the absolute
-                            // difference of columns 17 and 18, so it is never negative. Example: 5
-                            // and 8 give 3 either way.
-                            if (_OrdPcs > _ShpPcs)
-                            {
-                                _Balqty = _OrdPcs - _ShpPcs;
-                            }
-                            else
-                            {
-                                _Balqty = _ShpPcs - _OrdPcs;
-                            }
+                            // For order lines on a new invoice the balance is column 17 minus
+                            // column 18, so it goes negative when column 18 is larger. Example: 8
+                            // and 5 give 3, while 5 and 8 give -3.
+                            _Balqty = _OrdPcs - _ShpPcs;
 
                             dataGridView1[28, i + 1].Value = _Balqty.ToString();
                         }
