@@ -26,7 +26,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                if (cmbTax2.Text != null)
+                if (cmbTax2.SelectedItem != null)
                 {
                     dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)(cmbTax2.SelectedItem)).Text.ToString();
                     dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)(cmbTax2.SelectedItem)).Value2.ToString();
@@ -441,6 +441,7 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
+                double Pcs = double.Parse(txtPcs.Text); double rate = double.Parse(txtRate.Text);
                 this.dataGridView1.Rows.Insert(p, 1);
                 this.dataGridView1[0, p].Value = p;
                 this.dataGridView1[1, p].Value = alstCustomer.SelId;
@@ -473,7 +474,6 @@ namespace ABM_6.Forms.Invoice
                 }
                 dataGridView1[31, p].Value = "P";
                 this.dataGridView1[34, p].Value = double.Parse(txtRate.Text);
-                double Pcs = double.Parse(txtPcs.Text); double rate = double.Parse(txtRate.Text);
                 double Amo = Pcs * rate;
                 this.dataGridView1[35, p].Value = Amo;
                 this.dataGridView1[36, p].Value = false;
