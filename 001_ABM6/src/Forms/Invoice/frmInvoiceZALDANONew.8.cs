@@ -161,15 +161,15 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                // Only the exact text "Cash" selects the cash sale entry. Any other value leaves
-                // cmbcash unchanged.
+                // Only the exact text "Cash" selects the cash sale entry. Any other value selects
+                // the credit sale entry.
                 if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     cmbcash.Text = "Cash Sale";
                 }
                 else
                 {
-                    ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
@@ -347,11 +347,9 @@ namespace ABM_6.Forms.Invoice
                 var orderDate = ObjInvoice.OrderDate__IM_OrderDate;
                 if (ObjInvoice.OrderDate__IM_OrderDate.ToString() != "")
                 {
-                    // DateTime.MinValue marks an unset date here. The comparison only matches when
-                    // the current culture prints that value as this exact string. Otherwise the
-                    // picker is given the minimum date, which a DateTimePicker rejects, and the
-                    // fill stops in the catch.
-                    if (ObjInvoice.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                    // DateTime.MinValue marks an unset date here. An unset date is not given to
+                    // the picker, because a DateTimePicker rejects the minimum date.
+                    if (ObjInvoice.OrderDate__IM_OrderDate.Date != DateTime.MinValue)
                     {
                         dtporderdate.Value = Convert.ToDateTime(ObjInvoice.OrderDate__IM_OrderDate.ToString());
                     }
@@ -361,7 +359,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // An unset challan date leaves the picker at its previous value, for the same
                     // reason as the order date above.
-                    if (ObjInvoice.ChallanDate__IM_ChallanDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.ChallanDate__IM_ChallanDate.Date != DateTime.MinValue)
                     { 
                         dtpChallanDate.Value = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                     }
@@ -371,7 +369,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // EditChallanDate is only assigned for a real challan date. Otherwise it keeps
                     // its earlier value.
-                    if (ObjInvoice.ChallanDate__IM_ChallanDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.ChallanDate__IM_ChallanDate.Date != DateTime.MinValue)
                     { 
                         EditChallanDate = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                     }
@@ -379,7 +377,7 @@ namespace ABM_6.Forms.Invoice
                 var LRDate = ObjInvoice.LRDate__IM_LRDate;
                 if (ObjInvoice.LRDate__IM_LRDate.ToString() != "")
                 {
-                    if (ObjInvoice.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.LRDate__IM_LRDate.Date != DateTime.MinValue)
                     { 
                         dtpLRDate.Value = Convert.ToDateTime(ObjInvoice.LRDate__IM_LRDate.ToString());
                     }
@@ -496,7 +494,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
