@@ -374,7 +374,7 @@ namespace ABM_6.Forms.Invoice
                                 strDate = "01" + "/" + strMonth + "/" + strYear;
                             }
 
-                            amPeriod.FromDate = Convert.ToDateTime(strDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -673,7 +673,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.ChallanNo = "";
                 }
                 //-------------- Paid Type -------------//
-                if (cmbPaidType.Text == "----All---")
+                if (cmbPaidType.Text == "----All Bills----")
                 {
                     ObjInvoiceFilter.BillType = "";
                 }
