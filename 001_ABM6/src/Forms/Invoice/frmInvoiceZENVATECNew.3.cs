@@ -225,6 +225,7 @@ namespace ABM_6.Forms.Invoice
         private void btnSave_Click(object sender, EventArgs e)
         {
             long ReturnVal = 0;
+            bool blnDeleteReference = false;
             string ClearFlag = "T";
             string ConfirmationMessage = "";
 
@@ -374,11 +375,11 @@ namespace ABM_6.Forms.Invoice
                 if (SaveFlag == "Edit")
                 {
                     // When an edit removes the tick from an existing advance, the reference rows
-                    // are deleted and the received amount goes back to 0 before the object is
-                    // rebuilt.
+                    // are deleted once the edit is saved, and the received amount goes back to 0
+                    // before the object is rebuilt.
                     if (ObjInvoice.PackinCharges__IM_PackingCharges > 0 && !chkAdvance.Checked)
                     {
-                        Program.ObjInvoiceDL.Delete_Reference(ObjInvoice.Id__IM_Id);
+                        blnDeleteReference = true;
                         ObjInvoice.ReceivedAmount = 0;
                     }
                 }
@@ -464,7 +465,7 @@ namespace ABM_6.Forms.Invoice
                         return;
                     }
 
-                    if (chkAdvance.Checked)
+                    if (chkAdvance.Checked && ReturnVal > 0)
                     {
                         string FullClearFlag = "F";
                         // The two values are compared as text, so they count as a full clear only
@@ -506,8 +507,12 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.SaveFlag = "Edit";
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     ReturnVal = Program.ObjInvoiceDL.Save_ZENVATEC(ObjInvoice);
+                    if (blnDeleteReference && ReturnVal > 1 && ReturnVal != 9)
+                    {
+                        Program.ObjInvoiceDL.Delete_Reference(ObjInvoice.Id__IM_Id);
+                    }
 
-                    if (chkAdvance.Checked)
+                    if (chkAdvance.Checked && ReturnVal > 1 && ReturnVal != 9)
                     {
                         string FullClearFlag = "F";
                         // A full clear is when net amount plus goods return plus this adjustment
@@ -572,9 +577,9 @@ namespace ABM_6.Forms.Invoice
                 string PrintType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
                 #region Just Save then Print the Record
-                // ClearFlag is overwritten by the INI value here. Any value other than "F" offers
-                // printing of the record just saved.
-                ClearFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save ClearFlag is overwritten by the INI value here. Any
+                // value other than "F" offers printing of the record just saved.
+                if (ClearFlag != "F") ClearFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (ClearFlag != "F")
                 {
                     result = MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
