@@ -362,7 +362,7 @@ namespace ABM_6.Forms.Invoice
                 // Only warns and refocuses; leaving the field again still lets the user move on.
                 if (dtblData.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
-                    Font ft = new Font("Calibri", 20, FontStyle.Bold);
+                    using (Font ft = new Font("Calibri", 20, FontStyle.Bold))
                     AmisysMessageBox.Show(blackCust + ". " + Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, ft);
                     alstcustomerNew.Focus();
                 }
@@ -378,7 +378,7 @@ namespace ABM_6.Forms.Invoice
                 string blackCust = dtblData.Rows[0]["AD_Remarks"].ToString();
                 if (dtblData.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
-                    Font ft = new Font("Calibri", 20, FontStyle.Bold);
+                    using (Font ft = new Font("Calibri", 20, FontStyle.Bold))
                     AmisysMessageBox.Show(blackCust + ". " + Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, ft);
                     alstAgent.Focus();
                 }
@@ -562,9 +562,9 @@ namespace ABM_6.Forms.Invoice
                             {
                                 IxveRix.Defination.OrderTransaction Tran2 = new IxveRix.Defination.OrderTransaction();
 
-                                // Every pass reads row 0 of dtbl, so each added transaction
-                                // carries the first row's size quantities whatever the row count.
-                                Tran2.S__IT_S = Convert.ToDouble(dtbl.Rows[0]["InvS"].ToString());
+                                // Each pass reads row i of dtbl, so each added transaction
+                                // carries its own row's size quantities.
+                                Tran2.S__IT_S = Convert.ToDouble(dtbl.Rows[i]["InvS"].ToString());
                                 // txtPcs ends up holding the last non-zero size in S, M, L, XL,
                                 // 2XL order, not a total; e.g. S=4, L=6 leaves "6".
                                 if (Tran2.S__IT_S > 0)
@@ -572,25 +572,25 @@ namespace ABM_6.Forms.Invoice
                                     txtPcs.Text = Tran2.S__IT_S.ToString();
                                 }
 
-                                Tran2.M__IT_M = Convert.ToDouble(dtbl.Rows[0]["InvM"].ToString());
+                                Tran2.M__IT_M = Convert.ToDouble(dtbl.Rows[i]["InvM"].ToString());
                                 if (Tran2.M__IT_M > 0)
                                 {
                                     txtPcs.Text = Tran2.M__IT_M.ToString();
                                 }
 
-                                Tran2.L__IT_L = Convert.ToDouble(dtbl.Rows[0]["InvL"].ToString());
+                                Tran2.L__IT_L = Convert.ToDouble(dtbl.Rows[i]["InvL"].ToString());
                                 if (Tran2.L__IT_L > 0)
                                 {
                                     txtPcs.Text = Tran2.L__IT_L.ToString();
                                 }
 
-                                Tran2.XL__IT_XL = Convert.ToDouble(dtbl.Rows[0]["InvXL"].ToString());
+                                Tran2.XL__IT_XL = Convert.ToDouble(dtbl.Rows[i]["InvXL"].ToString());
                                 if (Tran2.XL__IT_XL > 0)
                                 {
                                     txtPcs.Text = Tran2.XL__IT_XL.ToString();
                                 }
 
-                                Tran2.TwoXL__IT_2XL = Convert.ToDouble(dtbl.Rows[0]["Inv2XL"].ToString());
+                                Tran2.TwoXL__IT_2XL = Convert.ToDouble(dtbl.Rows[i]["Inv2XL"].ToString());
 
                                 if (Tran2.TwoXL__IT_2XL > 0)
                                 {
