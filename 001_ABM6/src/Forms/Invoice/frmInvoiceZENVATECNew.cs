@@ -92,15 +92,15 @@ namespace ABM_6.Forms.Invoice
                 this.MasterLogString += txtInvoiceNo.Text.ToString() + " ,";
                 this.ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 this.MasterLogString += txtChallanNo.Text.ToString() + " ,";
-                // Formatting with "dd/MM/yyyy" and parsing the text back keeps only the date part
-                // of the picker value. The same pattern is used for every date field.
-                this.ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking .Date keeps only the date part of the picker value. The same pattern is
+                // used for every date field.
+                this.ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 this.ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                this.ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 this.ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                this.ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 this.ObjInvoice.Courier__IM_Courier = txtCourierDocNo.Text;
-                this.ObjInvoice.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpCourierDocDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.DeliverDate__IM_DeliverDate = dtpCourierDocDate.Value.Date;
                 this.MasterLogString += txtLrNo.Text.ToString() + " ,";
                 this.ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 if (txtNoOfBales.Text != "")
@@ -176,7 +176,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 this.ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                this.ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 this.MasterLogString += this.ObjInvoice.Date__IM_Date + " ,";
                 this.ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 this.MasterLogString += alstAgent.SelId + " ,";
