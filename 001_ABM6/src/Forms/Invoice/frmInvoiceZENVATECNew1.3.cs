@@ -833,10 +833,10 @@ namespace ABM_6.Forms.Invoice
                 long lngOutputResult2 = lngOutputResult;
                 string strPrintHeader = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // This overwrites strFlag, so the "F" set after a failed save is never used here.
-                // Whether to print depends only on the PrintFlag setting. Both this value and
+                // After a failed save strFlag stays "F", so no print is offered. Otherwise
+                // whether to print depends on the PrintFlag setting. Both this value and
                 // strPrintHeader are read from the same key, with different defaults.
-                strFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                strFlag = strFlag == "F" ? "F" : ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strFlag != "F")
                 {
                     result12 = MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
