@@ -38,6 +38,7 @@ namespace ABM_6.Forms.Invoice
                 this.itemType = frmitem.item;
                 strIds2 = frmitem.Ids;
                 this.ReportNameInvoice = frmitem.ReportNameInvoice;
+                frmitem.Dispose();
                 // An empty type selection is treated as a cancel, and nothing is printed.
                 if (itemType.Length == 0)
                 {
