@@ -782,13 +782,13 @@ namespace ABM_6.Forms.Invoice
                 DataGridViewRow OCurrentRow = new DataGridViewRow();
                 OCurrentRow = dataGridView1.CurrentRow;
                 intRow = OCurrentRow.Index;
-                // On the last row GvId keeps whatever value it had before. The LR form then opens
-                // for that earlier id, or 0.
+                // On the last row there is no invoice id, so the LR form is not opened.
                 if ((dataGridView1.Rows.Count - 1) != dataGridView1.CurrentRow.Index)
                 {
                     GvId = long.Parse(dataGridView1[2, intRow].Value.ToString());
 
                 }
+                else return;
 
                 frmUpdateLRNo ofrmUpdateLRNo = new frmUpdateLRNo();
                 ofrmUpdateLRNo.SaveFlag = "Edit";
