@@ -555,6 +555,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         frmInvoiceType objFrmInvType = new frmInvoiceType();
                         objFrmInvType.ShowDialog();
+                        objFrmInvType.Dispose();
                         Originaldup = Program.oGlobal.InvoiceType;
                         InvoiceReportType = Program.oGlobal.ReportName;
                         if (Originaldup == "" && InvoiceReportType == "")
