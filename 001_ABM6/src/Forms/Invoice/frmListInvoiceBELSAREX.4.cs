@@ -33,11 +33,11 @@ namespace ABM_6.Forms.Invoice
                 // here and ends in the catch block before any check on the selection.
                 objgvRow = dataGridView1.CurrentRow;
                 intRow = objgvRow.Index;
-                // Column 0 holds the tick box and column 2 holds the invoice id. Unlike
-                // Get_Selected_Invoices, this loop also takes ticked rows that are hidden.
+                // Column 0 holds the tick box and column 2 holds the invoice id. Like
+                // Get_Selected_Invoices, this loop skips ticked rows that are hidden.
                 for (intRowPos = 0; intRowPos < intRows; intRowPos++)
                 {
-                    if (System.Convert.ToBoolean(dataGridView1[0, intRowPos].Value) == true)
+                    if (System.Convert.ToBoolean(dataGridView1[0, intRowPos].Value) == true && dataGridView1.Rows[intRowPos].Visible == true)
                     {
                         lstInvoiceIds.Add(Int64.Parse(dataGridView1[2, intRowPos].Value.ToString()));
                     }
@@ -575,8 +575,8 @@ namespace ABM_6.Forms.Invoice
                 ObjForm.ItemId = System.Convert.ToInt64(GvId.ToString());
                 ObjForm.ShowDialog();
                 // Refreshes only the edited row, using the id and row index that were set above.
-                // In the CurrentRowFlag "T" branch, intRow is not set here and keeps an older
-                // value.
+                // In the CurrentRowFlag "T" branch, Get_Selected_Invoices set intRow to the
+                // ticked row.
                 Update_Fill_GridView(GvId, intRow);
                 chkSelectAll.Checked = false;
                 for (intRowPos = 0; intRowPos < dataGridView1.Rows.Count; intRowPos++)
@@ -645,6 +645,7 @@ namespace ABM_6.Forms.Invoice
                 ob.ShowDialog();
 
                 objitem = ob.SelItem;
+                ob.Dispose();
 
                 // If the list is closed without a choice, SelItem may be null. The error is then
                 // caught and shown, and focus does not move on.
