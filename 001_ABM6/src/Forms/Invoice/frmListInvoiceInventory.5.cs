@@ -600,6 +600,8 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         private void btnCust_Click(object sender, EventArgs e)
         {
+            try
+            {
             if ((dataGridView1.Rows.Count - 1) == dataGridView1.CurrentRow.Index)
             {
             }
@@ -634,6 +636,14 @@ namespace ABM_6.Forms.Invoice
                     // was changed.
                     Update_Fill_GridView(GvId, dataGridView1.CurrentRow.Index);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
+                             " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
