@@ -857,14 +857,19 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Activated fires every time the form regains focus. The columns are added and the
-                // controls cleared on every return to this form, not only the first.
                 Program.oGlobal.objLog.WriteFormLog(this.Name + @" ~  "
                      + System.Reflection.MethodBase.GetCurrentMethod().Name + @"() ~   "
                      + "Start.");
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+                // Activated fires every time the form regains focus. The setup below runs on the
+                // first activation only, so switching back to this form keeps the unsaved entry.
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 AddColumns();
                 Clear_Controls();
                 

@@ -31,6 +31,7 @@ namespace ABM_6.Forms.InvoiceP
         public string SaveFlag = "New";
         public int IntRow;
         private bool blnGridChanged = false;
+        private bool blnFormActivated = false;
         public string MasterLogString = "";
         public string TransactionLogString = "";
         public long GvId;

@@ -770,8 +770,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Runs on every activation, not only the first, so each time the form regains focus the
-        /// grid columns are rebuilt and the controls are cleared.
+        /// Sets the theme, rights and Cancel button on every activation; the grid columns are built
+        /// and the controls cleared on the first activation only.
         /// </summary>
         private void frmPurchaseZALDANONew_Activated(object sender, EventArgs e)
         {
@@ -785,6 +785,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
+                // The setup below runs on the first activation only, so switching back to this
+                // window keeps the unsaved entry.
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 AddColumns();
                 Clear_Controls();
 
@@ -809,7 +816,7 @@ namespace ABM_6.Forms.InvoiceP
                         alstCustomer.Focus();  
                     }
                 }
-                // The total boxes are forced editable with maroon bold text on every activation.
+                // The total boxes are forced editable with maroon bold text.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = Color.Maroon;

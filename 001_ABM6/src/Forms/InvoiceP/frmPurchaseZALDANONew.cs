@@ -18,6 +18,7 @@ namespace ABM_6.Forms.InvoiceP
         public string Flag = "N";
         public string SaveFlag = "New";
         private bool blnGridChanged = false;
+        private bool blnFormActivated = false;
         public string MasterLogString = "";
         public string TransactionLogString = "";
         public string strChallanId = "";
