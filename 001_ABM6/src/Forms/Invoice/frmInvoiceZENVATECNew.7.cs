@@ -287,6 +287,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     MessageBox.Show("No Color available");
                 }
+                objItemSelection.Dispose();
                 return Color;
             }
             catch (Exception ex)
