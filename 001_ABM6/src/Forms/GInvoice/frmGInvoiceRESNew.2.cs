@@ -524,6 +524,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     MessageBox.Show("No Color available");
                 }
+                frm.Dispose();
                 return temp_text;
             }
             catch (Exception Ex)

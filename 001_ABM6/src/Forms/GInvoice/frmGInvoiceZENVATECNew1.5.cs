@@ -408,6 +408,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     MessageBox.Show("No Color available");
                 }
+                ck.Dispose();
                 return strNames;
             }
             catch (Exception ex)

@@ -509,6 +509,7 @@ if(chkcustdis=="T")
                 {
                     MessageBox.Show("No Color available");
                 }
+                GrpForm.Dispose();
                 return txtval;
             }
 

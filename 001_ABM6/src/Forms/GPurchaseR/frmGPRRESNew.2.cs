@@ -353,6 +353,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     MessageBox.Show("No Color available");
                 }
+                MyMultiCheckList.Dispose();
                 return ModelNo;
             }
             catch (Exception ex)

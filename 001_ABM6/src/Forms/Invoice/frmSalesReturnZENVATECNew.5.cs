@@ -784,6 +784,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     MessageBox.Show("No Color available");
                 }
+                VLst.Dispose();
                 return Str;
             }
             catch (Exception Exc)

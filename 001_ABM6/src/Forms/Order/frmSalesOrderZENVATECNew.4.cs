@@ -219,6 +219,7 @@ namespace ABM_6.Forms.Order
                 {
                     MessageBox.Show("No Color available", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
+                objMultiSel.Dispose();
                 return City;
             }
             catch (Exception ex)
