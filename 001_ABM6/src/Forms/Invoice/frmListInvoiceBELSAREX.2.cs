@@ -611,8 +611,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                // The To bound follows the same rules as the From bound above. So when From is
-                // greater than To, the message box appears a second time.
+                // The To bound follows the same rules as the From bound above.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
