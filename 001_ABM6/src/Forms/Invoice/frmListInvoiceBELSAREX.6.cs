@@ -689,8 +689,8 @@ namespace ABM_6.Forms.Invoice
                             else
                             {
                                 // This branch handles the last placeholder when no space follows
-                                // it. Only "@Cmpname." is recognised, and any other trailing token
-                                // keeps the loop repeating.
+                                // it. Only "@Cmpname." is recognised; any other trailing token is
+                                // copied as written below.
                                 if (MsgText == "@Cmpname.")
                                 {
                                     MsgText = "";
