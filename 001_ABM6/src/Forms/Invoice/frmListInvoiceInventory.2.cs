@@ -63,7 +63,6 @@ namespace ABM_6.Forms.Invoice
                 this.dataGridView1[17, i].Value = ObjInvoice.BillAmt__IM_BillAmt;
                 this.dataGridView1[18, i].Value = ObjInvoice.TotalQty;
                 this.dataGridView1[19, i].Value = ObjInvoice.Mtrs__IM_Mtrs;
-                this.dataGridView1[20, i].Value = ObjInvoice.Chrg2Amt__IM_Chrg2Amt;
                 this.dataGridView1[21, i].Value = ObjInvoice.Chrg3Amt__IM_Chrg3Amt;
                 this.dataGridView1[22, i].Value = ObjInvoice.Chrg4Amt__IM_Chrg4Amt;
                 this.dataGridView1[29, i].Value = "I";
@@ -308,13 +307,13 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Deletes the invoice GvId at grid row intRow. The caller must set both values beforehand.
-        /// A row whose column 28 reads "C" is refused.
+        /// A row whose column 29 reads "C" is refused.
         /// </summary>
         public void DELETE_Function()
         {
             try
             {
-                if (this.dataGridView1[28, this.intRow].Value.ToString() == "C")
+                if (this.dataGridView1[29, this.intRow].Value.ToString() == "C")
                 {
                     LogMessage = "User can not delete this record";
                     MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -530,6 +529,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         frmInvoiceType obj = new frmInvoiceType();
                         obj.ShowDialog();
+                        obj.Dispose();
 
                         Originaldup = Program.oGlobal.InvoiceType;
                         strReportName = Program.oGlobal.ReportName;
