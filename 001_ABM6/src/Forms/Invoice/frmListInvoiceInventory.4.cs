@@ -485,8 +485,8 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // When the multi-type option is off, the copy label comes from the
-                        // selected invoice type; the report name for invoices is still taken from
-                        // ReportNameInvoice further down.
+                        // selected invoice type; the report name for invoices comes from the
+                        // same selected type.
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         RptFileName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
@@ -520,7 +520,7 @@ namespace ABM_6.Forms.Invoice
                         PrintWithAdd = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && InvTypeName.ToString() == "T")
                     {
                         // One set of report rows is loaded for each chosen copy type, so two types
                         // give two copies of every invoice.
@@ -556,6 +556,10 @@ namespace ABM_6.Forms.Invoice
                     {
                         obj.ReportName = "ChallanNew.rpt";
                         RptFileName = "ChallanNew.rpt";
+                    }
+                    else if (PrintFlag == "Invoice" && InvTypeName.ToString() != "T")
+                    {
+                        obj.ReportName = RptFileName;
                     }
                     else
                     {
@@ -694,9 +698,12 @@ namespace ABM_6.Forms.Invoice
             {
                 DataGridViewRow row = new DataGridViewRow();
                 row = dataGridView1.CurrentRow;
-                // CurrentRow is read before anything else, so the print fails with an error when
-                // the grid has no current row.
-                intRow = row.Index;
+                // CurrentRow is read before anything else; the row index is kept only when the
+                // grid has a current row.
+                if (row != null)
+                {
+                    intRow = row.Index;
+                }
 
                 string _PrintType = cmbPrintList.Text.ToString();
 
