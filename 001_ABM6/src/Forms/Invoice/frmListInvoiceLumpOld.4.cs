@@ -502,6 +502,8 @@ namespace ABM_6.Forms.Invoice
                         // type combo; SelectedItem must be a AmisysItem or the cast throws.
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         sCrystalReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
 
                 }
@@ -571,8 +573,7 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // Only the first selected report name is used here, even when several copy
-                        // types were chosen; in the non-multi path ReportNameInvoice keeps
-                        // whatever an earlier dialog left in it.
+                        // types were chosen; in the non-multi path it is the combo's report.
                         rptMaster.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         sCrystalReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }

@@ -545,10 +545,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // In the single-type path, itemType is not set here, so the per-copy loop
-                        // below uses whatever itemType the last dialog left.
+                        // In the single-type path, the combo's type is the one copy printed.
                         Originaldup = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
                         s = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() };
                     }
                 }
                 else
