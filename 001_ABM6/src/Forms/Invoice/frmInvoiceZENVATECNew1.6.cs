@@ -349,15 +349,22 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedSetupDone = false;
+
         /// <summary>
         /// Activated fires every time the form becomes active again, not only when it first opens.
-        /// Each activation runs AddColumns and Clear_Controls again and resets the combo defaults,
-        /// so anything typed before switching away is cleared.
+        /// The setup below runs on the first activation only, so anything typed before switching
+        /// away is kept.
         /// </summary>
         private void frmInvoiceZENVATECNew1_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivatedSetupDone)
+                {
+                    return;
+                }
+                blnActivatedSetupDone = true;
 
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
 
@@ -369,8 +376,7 @@ namespace ABM_6.Forms.Invoice
                 AddColumns();
                 Clear_Controls();
 
-                // Items are cleared before they are added, so repeated activations do not
-                // duplicate the entries.
+                // Items are cleared before they are added, so the combo holds each entry once.
                 cmbCashCredit.Items.Clear();
                 cmbCashCredit.Items.Add("Credit Sale");
                 cmbCashCredit.Items.Add("Cash Sale");
@@ -411,7 +417,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                // The total boxes are made editable and styled on every activation.
+                // The total boxes are made editable and styled on the first activation.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = System.Drawing.Color.Maroon;
