@@ -33,12 +33,17 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+
+        private bool blnActivatedOnce = false;
+
         /// <summary>
-        /// This runs on every activation, not only the first. Each time the columns are added, the
-        /// controls are cleared and the defaults below are reset.
+        /// This runs on the first activation only, so returning to the form from a pick list or
+        /// another window keeps what is entered.
         /// </summary>
         private void frmSalesReturnZENVATECNew1_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce) return;
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -88,8 +93,7 @@ namespace ABM_6.Forms.Invoice
 
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
                 alstcustomerNew.Focus();
-                // Each activation adds another handler pair. Both handlers only set the flag, so
-                // repeated calls give the same result.
+                // These handlers are added once, on the first activation.
                 this.dataGridView1.GotFocus += new EventHandler(dg_GotFocus);
                 this.dataGridView1.LostFocus += new EventHandler(dg_LostFocus);
             }

@@ -675,12 +675,16 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
-        /// This runs every time the form is activated, not only once. Each activation rebuilds the
-        /// columns and clears the controls.
+        /// This runs on the first activation only, so returning to the form from a pick list or
+        /// another window keeps what is entered.
         /// </summary>
         private void frmPurchaseReturnZENVATECNew_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce) return;
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
