@@ -86,8 +86,8 @@ namespace ABM_6.Forms.Invoice
                             MsgTxt = MsgTxt.Substring(iSMSWord);
                             int iMsg = MsgTxt.IndexOf(" ");
                             // When the remaining text has no space, it is the last word. Only an
-                            // exact "@Cmpname." is replaced there. Any other word is copied as it
-                            // stands below.
+                            // exact "@Cmpname." or "@Cmpname" is replaced there. Any other word is
+                            // copied as it stands below.
                             if (iMsg > 0)
                             {
                                 SMSWord = MsgTxt.Substring(0, iMsg);
@@ -110,8 +110,7 @@ namespace ABM_6.Forms.Invoice
                                     MsgTxt = MsgTxt.Substring(iMsg);
                                 }
                                 // "@Cmpname." is recognised only when it is the whole remaining
-                                // text, so it must be the final word of the template, with its
-                                // period.
+                                // text, so it must be the final word of the template.
                                 if (MsgTxt == "@Cmpname.")
                                 {
                                     MsgTxt = "";
@@ -120,7 +119,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             else
                             {
-                                if (MsgTxt == "@Cmpname.")
+                                if (MsgTxt == "@Cmpname." || MsgTxt == "@Cmpname")
                                 {
                                     MsgTxt = "";
                                     SmsText = SmsText + Program.CmpName.ToString();
