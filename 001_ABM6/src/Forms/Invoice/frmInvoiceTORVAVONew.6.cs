@@ -323,6 +323,8 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedSetupDone = false;
+
         private void frmInvoiceTORVAVONew_Activated(object sender, System.EventArgs e)
         {
             try
@@ -332,8 +334,14 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // This is the Activated event, so everything below runs each time the form regains
-                // focus. That includes clearing the controls and refilling the combos.
+                if (blnActivatedSetupDone)
+                {
+                    return;
+                }
+                blnActivatedSetupDone = true;
+
+                // This is the Activated event, so everything below runs only the first time the
+                // form is activated. That includes clearing the controls and refilling the combos.
                 AddColumns();
                 Clear_Controls();
 
