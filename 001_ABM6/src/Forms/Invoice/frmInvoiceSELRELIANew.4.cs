@@ -290,18 +290,27 @@ namespace ABM_6.Forms.Invoice
 
         // Form Events *************************
 
+        private bool blnActivatedSetupDone = false;
+
         private void frmInvoiceSELRELIANew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
 
-                // Runs on every activation, not just the first. Switching back to this form
-                // re-adds columns, clears controls and resets the combos.
                 AmiTheme2016.ApplyTheme(this);
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+
+                // The set-up below runs on the first activation only, so switching back to this
+                // form keeps what was entered.
+                if (blnActivatedSetupDone)
+                {
+                    return;
+                }
+                blnActivatedSetupDone = true;
+
                 // Columns must exist before any cleanup or fill routine addresses them by index.
                 AddColumns();
 
