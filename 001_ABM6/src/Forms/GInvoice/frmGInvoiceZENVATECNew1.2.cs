@@ -49,15 +49,15 @@ namespace ABM_6.Forms.GInvoice
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
-                // Formatting to dd/MM/yyyy and parsing back keeps only the calendar date, so the
-                // time of day from the picker is dropped. The same applies to the other dates.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part keeps only the calendar date, so the time of day from the
+                // picker is dropped. The same applies to the other dates.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.Courier__IM_Courier = txtCourierDocNo.Text;
-                ObjInvoice.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpCourierDocDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.DeliverDate__IM_DeliverDate = dtpCourierDocDate.Value.Date;
 
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                ObjInvoice.BaleNo__IM_BaleNo=txtBaleNo.Text.ToString();
@@ -120,7 +120,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 // The selected rate-list entry must be a AmisysItem, or the cast throws.

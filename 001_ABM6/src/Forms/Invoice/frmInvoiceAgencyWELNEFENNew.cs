@@ -189,10 +189,8 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The date is formatted as dd/MM/yyyy and parsed back to drop the time part; the
-                // parse follows the current culture, so it only round-trips where that culture
-                // reads day first.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
@@ -200,13 +198,13 @@ namespace ABM_6.Forms.Invoice
 
                 // This replaces the EntryDate set to Now a few lines above, so a new record ends
                 // up with the picker's date, not the clock time.
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
 
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
 
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -214,13 +212,13 @@ namespace ABM_6.Forms.Invoice
 
                 // The challan date is taken from the entry date picker, not from dtpChallanDate,
                 // which is hidden on this form.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
 
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
 
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;

@@ -84,16 +84,15 @@ namespace ABM_6.Forms.Invoice
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // Formatting as dd/MM/yyyy and parsing again drops the time part. The round trip
-                // relies on the current culture reading day before month.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = StrOrderIds;
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
-                ObjInvoice.DeliverDate__IM_DeliverDate = System.DateTime.Parse(dtpDeliveryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.DeliverDate__IM_DeliverDate = dtpDeliveryDate.Value.Date;
                 ObjInvoice.DeliverdBy__IM_DeliverdBy = txtDocNo.Text.ToString();
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpPartyRcvdDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpPartyRcvdDate.Value.Date;
 
                 // NetAmt is taken from the received amount loaded with the invoice. For a new
                 // invoice this is whatever ObjInvoice holds at that point.

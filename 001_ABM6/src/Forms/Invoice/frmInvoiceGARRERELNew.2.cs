@@ -84,10 +84,8 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 
                
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day; the parse
-                // uses the current culture, so it only round-trips where that culture reads day
-                // first.
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 // Any commission choice other than "Rate" is stored as 'Q'; likewise any sale type
                 // other than "Cash Sale" is stored as "Credit".
                 if (cmbComm.Text == "Rate")
@@ -124,7 +122,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -142,9 +140,9 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
                 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;

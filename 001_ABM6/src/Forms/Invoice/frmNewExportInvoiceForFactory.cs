@@ -187,10 +187,8 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
-                // The date is formatted to dd/MM/yyyy and parsed back, which drops the time part.
-                // DateTime.Parse uses the current culture, so a culture whose date order is not
-                // day first may swap the day and month or fail to parse.
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
 
                 ObjAcc = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
@@ -217,7 +215,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.LRNo__IM_LRNo = txtlrno.Text.ToString();
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
 

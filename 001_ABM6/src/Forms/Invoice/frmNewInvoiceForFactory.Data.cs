@@ -152,7 +152,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.From__IM_From = txtFormNo.Text;
                 ObjInvoice.CustomerAdd__IM_CustAdd = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId)).AccDetails.PrintingAddress__AD_PrintingAddress;
                 if (SaveFlag == "New")
@@ -162,7 +162,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtlrno.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.CashCredit__IM_CashCredit = cmbCashCredit.Text == "Cash Sale" ? "Cash" : "Credit";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 if (txtAgentComPer.Text != "")

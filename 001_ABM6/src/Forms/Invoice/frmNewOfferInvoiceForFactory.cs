@@ -186,9 +186,8 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
-                // The value is formatted and parsed again so that only the calendar date is kept
-                // and the time of day is dropped.
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                // Only the calendar date is kept and the time of day is dropped.
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                 acc = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
                 // The commission is only assigned when text is present. An empty box leaves
@@ -207,7 +206,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.LRNo__IM_LRNo = txtlrno.Text.ToString();
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
                 // Only the exact text "Cash Sale" maps to Cash. Any other selection, including an

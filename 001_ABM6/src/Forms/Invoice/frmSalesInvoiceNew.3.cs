@@ -114,14 +114,13 @@ namespace ABM_6.Forms.Invoice
                
                 ObjInvoice.Date__IM_Date =Convert.ToDateTime(dtpInvoiceDate.Text);
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
-                // Formatting as dd/MM/yyyy and parsing back drops the time part. The parse uses
-                // the current culture, so the round trip relies on a day-first date format.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                
                 ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLRDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate =System.DateTime.Parse( dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate =dtporderdate.Value.Date;
                 if (cmbOANo.Text != "----")
                 {
                     ObjInvoice.Rno__IM_RNo = cmbOANo.Text;

@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpInvoiceDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer1.SelId;
                             ObjreferenceM.Acc2Id__R_Acc2Id = alstSupplier1.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
@@ -307,25 +307,24 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 
-                // Formatting to "dd/MM/yyyy" and parsing back strips the time of day. The parse
-                // uses the current culture, so it assumes a day-first date format.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picker value strips the time of day.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
                 MasterString = MasterString + "IM_Transport: " + ObjInvoice.TransportName__IM_Transport + " , ";
