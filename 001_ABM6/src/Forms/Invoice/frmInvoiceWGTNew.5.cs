@@ -281,13 +281,15 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// Runs after a row has actually been removed, so the remaining item rows are renumbered to
-        /// close the gap.
+        /// close the gap and the totals are worked out without the removed row.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                    AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
             }
             catch (Exception ex)
             {
@@ -300,10 +302,10 @@ namespace ABM_6.Forms.Invoice
 
         #region ~~~~~~~~~ Controls & Functions For All Form ~~~~~~~~~
 
+        private bool blnFormActivatedOnce = false;
         /// <summary>
         /// Activated fires every time the form regains focus, not only the first time it opens.
-        /// Everything here, including AddColumns and Clear_Controls, therefore runs again on each
-        /// activation.
+        /// The setup from AddColumns onwards therefore runs only until it has completed once.
         /// </summary>
         private void frmInvoiceWGTNew_Activated(object sender, EventArgs e)
         {
@@ -314,6 +316,8 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+                if (blnFormActivatedOnce)
+                    return;
                 // Columns are added before the controls and grid text boxes are cleared and the
                 // combo boxes are filled, so those steps can rely on the columns already being
                 // there.
@@ -375,6 +379,7 @@ namespace ABM_6.Forms.Invoice
                     chkPrintPreview.Checked = false;
                 }
                 chkRawMaterial.Checked = false;
+                blnFormActivatedOnce = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
