@@ -776,6 +776,7 @@ namespace ABM_6.Forms.Invoice
                     if (cmbComm.Text == "Rate") { ObjInvoiceFilter.CommFlag = "R"; }
                     else { ObjInvoiceFilter.CommFlag = "Q"; }
                 }
+                else { ObjInvoiceFilter.CommFlag = ""; }
 
                 ObjInvoiceFilter.DateWise = amPeriod.MonthName;
                 ObjInvoiceFilter.AmiMonthId = amPeriod.MonthId;
