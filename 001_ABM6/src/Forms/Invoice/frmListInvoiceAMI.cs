@@ -522,7 +522,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                if (cmbPaidType.Text == "----All---")
+                if (cmbPaidType.Text == "----All Bills----")
                 {
                     ObjInvoiceFilter.BillType = "";
                 }
