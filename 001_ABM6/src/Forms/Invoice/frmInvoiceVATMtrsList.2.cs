@@ -561,8 +561,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.BillType = cmbPaidType.Text.ToString();
 
                 // With both bounds filled, a lone "." on either side drops that bound with -1; a
-                // reversed range shows a warning but leaves the earlier filter value in place and
-                // still fills the grid.
+                // reversed range shows a warning and the grid is not refilled.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
