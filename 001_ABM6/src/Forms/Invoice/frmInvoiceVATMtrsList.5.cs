@@ -468,7 +468,7 @@ namespace ABM_6.Forms.Invoice
                         with_Address = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && ExportFlag.ToString() == "T")
                     {
                         for (int j = 0; j < itemType.Length; j++)
                         {
@@ -506,10 +506,14 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // The first name from the dialog is set here. With the multi-type option
-                        // every chosen report is printed or opened in turn below.
-                        customer.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        fileName = ReportNameInvoice[0].ToString() + ".rpt";
+                        // With the multi-type option the first name from the dialog is set here and
+                        // every chosen report is printed or opened in turn below; otherwise the
+                        // report named by the invoice type combo stays.
+                        if (PrintFlag != "Invoice" || ExportFlag.ToString() == "T")
+                        {
+                            fileName = ReportNameInvoice[0].ToString() + ".rpt";
+                        }
+                        customer.ReportName = fileName;
                     }
                     customer.ReportPath = Program.oGlobal.RptPath;
                     customer.ParameterFieldCount = 3;
@@ -675,9 +679,10 @@ namespace ABM_6.Forms.Invoice
             {
                 DataGridViewRow dgvr = new DataGridViewRow();
                 dgvr = dataGridView1.CurrentRow;
-                // intRow is set from the current row before dispatching; some handlers read this
-                // field afterwards.
-                intRow = dgvr.Index;
+                // intRow is set from the current row, when there is one, before dispatching; some
+                // handlers read this field afterwards.
+                if (dgvr != null)
+                    intRow = dgvr.Index;
                 string PrintType = cmbPrintList.Text.ToString();
                 if (PrintType == "Invoice")
                 {
