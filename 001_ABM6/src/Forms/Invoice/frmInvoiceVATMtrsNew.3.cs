@@ -512,6 +512,7 @@ namespace ABM_6.Forms.Invoice
                 string[] item = fme.item;
                 string Ids = fme.Ids;
                 string[] ReportNames = fme.ReportNameInvoice;
+                fme.Dispose();
                 // When nothing is picked in the selection dialog, no report opens.
                 if (item.Length == 0) return;
                 int OPCount = item.Length;
