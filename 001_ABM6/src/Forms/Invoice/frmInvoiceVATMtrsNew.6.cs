@@ -316,12 +316,13 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// Runs after the row is gone, so the numbering reflects the shortened grid.
+        /// Runs after the row is gone, so the totals and the numbering reflect the shortened grid.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
+                if (blnGridChanged == true) AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 Fill_SequenceNo();
             }
             catch (Exception ex)
@@ -334,14 +335,21 @@ namespace ABM_6.Forms.Invoice
 
         #region Form Events
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// This runs on every activation, not only the first. Each time it rebuilds the columns,
-        /// clears the controls and resets the combos to their first item.
+        /// This runs on the first activation only. It rebuilds the columns, clears the controls
+        /// and resets the combos to their first item.
         /// </summary>
         private void frmInvoiceVATMtrsNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnFirstActivationDone)
+                {
+                    return;
+                }
+                blnFirstActivationDone = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
 
                 AmiTheme2016.ApplyTheme(this);
@@ -492,6 +500,7 @@ namespace ABM_6.Forms.Invoice
                 frmList.H_Height = 350;
                 frmList.ShowDialog();
                 objitm = frmList.SelItem;
+                frmList.Dispose();
                 txtTransport.Text = objitm.Text;
             }
             catch (Exception ex)
