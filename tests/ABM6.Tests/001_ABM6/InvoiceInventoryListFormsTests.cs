@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ABM_6;
 using ABM_6.Forms.Invoice;
@@ -96,6 +97,56 @@ namespace ABM6.Tests
                 Assert.Equal("first;second;", notes);
             }
             finally { list.Close(); mdi.Close(); }
+        }
+
+        /// <summary>With the copy-type popup off, Invoice prints a ticked bill in the report its type combo names.</summary>
+        [Fact]
+        public void Inventory_list_prints_a_ticked_bill_in_the_combo_type()
+        {
+            long id = Save_Bill("59503", "combo");
+            Assert.True(id > 9, FormsDriver.Said());
+            // The print takes only ticked rows with an LR number.
+            TestDb.Exec("update invoice_master set IM_LRNo = 'L1' where IM_Id = @p0", id);
+            // The company keeps one invoice type in the list's combo instead of the copy-type popup.
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "F");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "1");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceType0", "Original,Invoice");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter", "20");
+            var mdi = new Form { IsMdiContainer = true };
+            mdi.Show();
+            var list = new frmListInvoiceInventory { MdiParent = mdi };
+            list.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(list, "frmListInvoiceInventory_Activated");
+                var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+                period.FromDate = new DateTime(2024, 4, 1);
+                period.ToDate = new DateTime(2025, 3, 31);
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(list, "cmbsales"), SalesAcc);
+                FormsDriver.Said();
+                list.Fill_InviceGridView();
+                FormsDriver.Said();
+                var dg = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                dg.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == id.ToString()).Cells[0].Value = true;
+                FormsDriver.Get<CheckBox>(list, "chkPrintPreview").Checked = true;
+                FormsDriver.Get<ComboBox>(list, "cmbInvoiceType").SelectedIndex = 0;
+                FormsDriver.Said();
+                list.Read_InvoiceData_ToPrintNew("Invoice");
+                { string said = FormsDriver.Said(); Assert.True(said == "", said); }
+                var viewer = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Namespace == "ABM_6.Reports.Master");
+                Assert.Equal("Invoice.rpt", viewer.GetType().GetProperty("ReportName").GetValue(viewer));
+                viewer.Close();
+            }
+            finally
+            {
+                list.Close();
+                mdi.Close();
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount");
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceType0");
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption");
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter");
+            }
         }
     }
 }
