@@ -1,4 +1,4 @@
-namespace a
+namespace Barcodes
 {
 	/// <summary>
 	/// Base of the barcode objects: the error codes their steps return (0 is success).

@@ -1,4 +1,4 @@
-namespace E
+namespace Barcodes
 {
 	using System;
 

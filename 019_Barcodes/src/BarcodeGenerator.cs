@@ -4,17 +4,6 @@ namespace Barcodes
 	using System.Drawing;
 	using System.Drawing.Imaging;
 	using System.IO;
-	using a;
-	using aa;
-	using ab;
-	using af;
-	using ag;
-	using ah;
-	using ai;
-	using aj;
-	using c;
-	using e;
-	using E;
 
 	/// <summary>
 	/// Barcode generator

@@ -1,11 +1,8 @@
-namespace ab
+namespace Barcodes
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
-	using a;
-	using aa;
-	using c;
 	using ZXing.Common;
 
 	/// <summary>

@@ -1,13 +1,7 @@
-namespace aa
+namespace Barcodes
 {
 	using System;
 	using System.Collections.Generic;
-	using a;
-	using af;
-	using ag;
-	using ai;
-	using c;
-	using E;
 	using ZXing;
 	using ZXing.Common;
 

@@ -1,4 +1,4 @@
-namespace e
+namespace Barcodes
 {
 	using System;
 	using System.Drawing;

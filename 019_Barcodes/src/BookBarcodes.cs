@@ -1,6 +1,5 @@
-namespace ag
+namespace Barcodes
 {
-	using af;
 	using ZXing;
 
 	/// <summary>

@@ -1,4 +1,4 @@
-namespace c
+namespace Barcodes
 {
 	using System;
 	using System.Collections.Generic;

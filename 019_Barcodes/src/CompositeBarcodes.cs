@@ -1,7 +1,5 @@
-namespace aj
+namespace Barcodes
 {
-	using aa;
-	using c;
 	using ZXing;
 
 	/// <summary>

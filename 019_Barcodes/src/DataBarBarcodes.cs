@@ -1,7 +1,5 @@
-namespace ah
+namespace Barcodes
 {
-	using aa;
-	using c;
 	using ZXing;
 
 	/// <summary>

@@ -1,9 +1,7 @@
-namespace af
+namespace Barcodes
 {
 	using System;
 	using System.Text;
-	using aa;
-	using c;
 	using ZXing;
 	using ZXing.OneD;
 

@@ -1,8 +1,6 @@
-namespace ai
+namespace Barcodes
 {
 	using System.Collections.Generic;
-	using aa;
-	using c;
 	using ZXing;
 	using ZXing.Common;
 	using ZXing.Datamatrix.Encoder;

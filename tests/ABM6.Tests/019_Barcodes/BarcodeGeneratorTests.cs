@@ -1,6 +1,5 @@
 using System.Drawing;
 using Barcodes;
-using E;
 using Xunit;
 using ZXing;
 
