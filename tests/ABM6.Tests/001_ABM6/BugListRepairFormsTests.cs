@@ -7,7 +7,7 @@ using Xunit;
 namespace ABM6.Tests
 {
     /// <summary>
-    /// The repair screen's WELLADOR piece (frmBugList): its buttons are wired, and the receipt
+    /// The repair screen's patch piece (frmBugList.InvoiceVoucherPatches.cs): its buttons are wired, and the receipt
     /// reference repair (button21) gives the charge lines without an account their charge account
     /// and drops reference_transaction rows whose reference is gone, before it rebuilds the
     /// missing transaction rows (ReceiptDL.GetBankAmount). Test rows use ids from 988600 up.

@@ -30,7 +30,7 @@ namespace ABM_6.Forms.Challan
 {
     // The declarations and the methods the purchase GST challan's pieces call or its designer
     // wires and no piece holds (its constructor, Set_DataObject, AddColumns, Clear_Controls, KeyPressValidation,
-    // the line entry SetAddItemNew / btnAdd_Click; the handlers and the charges are in its WELLADOR piece), written
+    // the line entry SetAddItemNew / btnAdd_Click; the handlers and the charges are in frmPurchaseChallanGSTNew.FillChargesAndEvents.cs), written
     // after its twin, the sales GST challan frmSalesChallanGSTNew (same designer controls, grid
     // layout SalesGChallanNew and rows), on the purchase side: the challan is a PChallan saved
     // through PChallanDL, and the order button picks from the pending purchase orders.

@@ -1,4 +1,4 @@
-// The controls of the size-grid GST sales entry frmGInvoiceRESNew (declared in its WELLADOR piece),
+// The controls of the size-grid GST sales entry frmGInvoiceRESNew (declared in frmGInvoiceRESNew.FieldsAndConstructor.cs),
 // laid out as its twin, the purchase return frmGPRRESNew, with the sales boxes that twin lacks.
 using ObbeNix;
 using System.Windows.Forms;

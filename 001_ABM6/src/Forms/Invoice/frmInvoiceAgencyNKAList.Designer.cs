@@ -96,7 +96,7 @@ namespace ABM_6.Forms.Invoice
             this.txtRefNo = new System.Windows.Forms.TextBox();
             this.button3 = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // the handlers its WELLADOR piece holds
+            // the handlers frmInvoiceAgencyNKAList.PrintReportsAndSms.cs holds
             this.txtAmountFrom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountFrom_KeyPress);
             this.txtAmountTo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountTo_KeyPress);
             this.chkSelectAll.Click += new System.EventHandler(this.chkSelectAll_Click);

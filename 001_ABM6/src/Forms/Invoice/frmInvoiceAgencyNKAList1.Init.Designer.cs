@@ -94,7 +94,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRefNo = new System.Windows.Forms.Label();
             this.txtRefNo = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
-            // the handlers its WELLADOR piece holds
+            // the handlers frmInvoiceAgencyNKAList1.PrintReportsAndSms.cs holds
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             this.cmbPrintList.SelectedIndexChanged += new System.EventHandler(this.cmbPrintList_SelectedIndexChanged);
             this.CmbPaidType.SelectedIndexChanged += new System.EventHandler(this.CmbPaidType_SelectedIndexChanged);

@@ -3,7 +3,7 @@ namespace ABM_6.Forms.InvoiceP
     partial class frmPurchaseNewLump
     {
         /// <summary>
-        /// Creates and lays out the controls its WELLADOR piece declares, inside the work area gbWork:
+        /// Creates and lays out the controls frmPurchaseNewLump.ControlsAndDispose.cs declares, inside the work area gbWork:
         /// the header fields, the item entry row (group, item, design, pieces or metres, rate), the
         /// item grid, the totals, and Save / Cancel below; with the handlers its pieces hold.
         /// </summary>

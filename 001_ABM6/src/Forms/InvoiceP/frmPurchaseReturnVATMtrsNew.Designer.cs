@@ -1,5 +1,5 @@
 // The labels of its layout (frmPurchaseReturnVATMtrsNew.Init.Designer.cs) that its declaring piece
-// src/WELLADOR/Forms/InvoiceP/_..edited_file.cs lacks.
+// src/Forms/InvoiceP/frmPurchaseReturnVATMtrsNew.ControlsAndDispose.cs lacks.
 namespace ABM_6.Forms.InvoiceP
 {
     partial class frmPurchaseReturnVATMtrsNew
