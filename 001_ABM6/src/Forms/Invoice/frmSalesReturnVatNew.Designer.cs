@@ -1,5 +1,5 @@
 // No piece of frmSalesReturnVatNew holds InitializeComponent, and its pieces declare only some of
-// its controls (frmSalesReturnVatNew.7.cs): the other controls its code uses and the fields its
+// its controls (frmSalesReturnVatNew.Events.cs): the other controls its code uses and the fields its
 // pieces read, all laid out plainly inside the work area (gbWork) as frmSalesReturnNewZALMEVEL,
 // the built sales return of the same family, lays its own out: the header fields, the item entry
 // row, the item grid above the bill-adjustment grid (DataGridView2), the totals and the buttons;

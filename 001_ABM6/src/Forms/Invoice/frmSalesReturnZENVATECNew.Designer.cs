@@ -1,7 +1,7 @@
 namespace ABM_6.Forms.Invoice
 {
     /// <summary>
-    /// The controls that InitializeComponent (frmSalesReturnZENVATECNew.8.cs) creates, declared
+    /// The controls that InitializeComponent (frmSalesReturnZENVATECNew.Layout.cs) creates, declared
     /// as the twin frmInvoiceZENVATECNew declares its own.
     /// </summary>
     public partial class frmSalesReturnZENVATECNew
