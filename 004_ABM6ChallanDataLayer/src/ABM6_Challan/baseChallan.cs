@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace ABM6_Challan
 {
     /// <summary>
-    /// The rest of the challan header (Defination/Challan.3.cs holds the first part): the columns
+    /// The rest of the challan header (Defination/Challan.baseChallan.cs holds the first part): the columns
     /// and joined names that ChallanDL, PChallanDL and the challan forms read and write besides
     /// those. As there, a property named Something__IM_Column is the master-table column IM_Column,
     /// which AmiDataDL.Save writes; the others are filled from joins or sums, or hold the lines.
