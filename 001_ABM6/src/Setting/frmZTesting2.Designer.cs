@@ -1,6 +1,6 @@
 namespace ABM_6.Setting
 {
-    // The controls that InitializeComponent (frmZTesting2.18.cs) lays out.
+    // The controls that InitializeComponent (frmZTesting2.Layout.cs) lays out.
     partial class frmZTesting2
     {
         private System.ComponentModel.IContainer components = null;

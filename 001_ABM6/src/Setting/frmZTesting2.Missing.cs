@@ -8,7 +8,7 @@ using Weldano;
 namespace ABM_6.Setting
 {
     /// <summary>
-    /// The fields the transfer pieces share and the handlers that the designer (frmZTesting2.18.cs)
+    /// The fields the transfer pieces share and the handlers that the designer (frmZTesting2.Layout.cs)
     /// wires and no piece holds. Where the work of a button is in the repo under another name (a
     /// data layer transfer, AccTransfer, the orphan clean-ups that frmBugList keeps as copies of
     /// this screen's button5 / button6) the handler runs it; the steps of the other transfers are
