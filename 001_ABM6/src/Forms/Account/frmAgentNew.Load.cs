@@ -131,7 +131,6 @@ namespace ABM_6.Forms.Account
                 }
                 txtDistrict.Text = ObjAgent.AccDetails.District__AD_District.ToString();
                 txtTinPassword.Text = ObjAgent.AccDetails.TinPassword__AD_TinPassword.ToString();
-                txtprintingadd.Text = ObjAgent.AccDetails.PrintingAddress__AD_PrintingAddress.ToString();
                 strTemp = strTemp + "AD_Address1" + ObjAgent.AccDetails.Address1__AD_Address1.ToString() + " , ";
                 txtAddress1.Text = ObjAgent.AccDetails.Address1__AD_Address1.ToString();
                 strTemp = strTemp + "AD_Address2" + ObjAgent.AccDetails.Address2__AD_Address2.ToString() + " , ";
@@ -146,6 +145,7 @@ namespace ABM_6.Forms.Account
                 txtPinCode.Text = ObjAgent.AccDetails.PinCode__AD_Pin.ToString();
                 strTemp = strTemp + "AD_State" + ObjAgent.AccDetails.State__AD_State.ToString() + " , ";
                 txtState.Text = ObjAgent.AccDetails.State__AD_State.ToString();
+                txtprintingadd.Text = ObjAgent.AccDetails.PrintingAddress__AD_PrintingAddress.ToString();
                 strTemp = strTemp + "AD_Mobile1" + ObjAgent.AccDetails.Mobile1__AD_Mobile1.ToString() + " , ";
                 txtMobileNo.Text = ObjAgent.AccDetails.Mobile1__AD_Mobile1.ToString();
                 strTemp = strTemp + "AD_Phone_O1" + ObjAgent.AccDetails.Phone01__AD_Phone_O1.ToString() + " , ";
