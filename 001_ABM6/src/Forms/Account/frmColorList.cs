@@ -294,12 +294,11 @@ namespace ABM_6.Forms.Account
                 dataGridView1.Focus();
                 // A non-negative intRow means View, Edit or Delete ran just before this
                 // activation, for example when returning from the detail form. The grid has been
-                // reloaded, so the flag is reset and the shared context menu is kept as it is
-                // rather than built again.
+                // reloaded, so the flag is reset; the shared context menu is still built again
+                // below, as another form may have refilled it since.
                 if (intRow >= 0)
                 {
                     intRow = -1;
-                    return;
                 }
                 
                 // CMenuStrip is one menu shared by the whole program. It is cleared and refilled
@@ -453,8 +452,7 @@ namespace ABM_6.Forms.Account
 
         /// <summary>
         /// Counts the rows whose first column is ticked and returns the CM_Id of the last one
-        /// counted. intRow is also set to that row, which the Activated handler reads to decide
-        /// whether to rebuild the context menu.
+        /// counted. intRow is also set to that row, which the Activated handler resets.
         /// </summary>
         public void Get_Selected_Invoices(ref int intSelRecs, ref long intID)
         {
