@@ -195,6 +195,35 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Colour_list_takes_back_the_right_click_menu_after_a_view()
+        {
+            TestDb.Exec("delete from color_master where CM_ColorName like 'Test Col%'");
+            TestDb.Exec("insert into color_master (CM_Id, CM_ColorName, CM_DeleteFlag) values (984050, 'Test Col Olive', 'F')");
+            frmColorList list = Open<frmColorList>();
+            frmGroupList other = null;
+            try
+            {
+                FormsDriver.Click(list, "frmColorList_Activated");
+                DataGridView grid = list.Controls.Find("dataGridView1", true).OfType<DataGridView>().Single();
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["CM_ColorName"].Value) == "Test Col Olive");
+                grid[0, row.Index].Value = 1;
+                grid.CurrentCell = grid[0, row.Index];
+                FormsDriver.Click(list, "btnView_Click");
+
+                other = Open<frmGroupList>();
+                FormsDriver.Click(other, "frmGroupList_Activated");
+                FormsDriver.Click(list, "frmColorList_Activated");
+                Assert.Equal(new[] { "&View", "&Edit", "&Delete" }, Program.oGlobal.CMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.OfType<frmColorNew>().ToList()) f.Close();
+                if (other != null) other.Close();
+                list.Close();
+            }
+        }
+
+        [Fact]
         public void Opening_bills_come_back_as_references_of_the_account_with_their_total()
         {
             frmOpening opening = new frmOpening();

@@ -123,6 +123,40 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Agent_keeps_its_printing_address_when_opened_for_edit()
+        {
+            frmAgentNew form = new frmAgentNew();
+            form.GrpNo = Agents;
+            form.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "Test Agent Joshi";
+                FormsDriver.Get<TeldeRia.TeldeRia>(form, "alstState").SelText = "Gujarat";
+                FormsDriver.Get<TextBox>(form, "txtAddress1").Text = "12 Ring Road";
+                FormsDriver.Get<TextBox>(form, "txtCity").Text = "Surat";
+                FormsDriver.Get<TextBox>(form, "txtprintingadd").Text = "Joshi & Sons, 12 Ring Road, Surat";
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+            long id = Convert.ToInt64(TestDb.Scalar("select AM_AccId from account_master where AM_AccName = 'Test Agent Joshi'"));
+
+            form = new frmAgentNew();
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                form.SaveFlag = "Edit";
+                form.AgentId = id;
+                form.Fill_ControlsWithData(id);
+                Assert.Equal("Joshi & Sons, 12 Ring Road, Surat", FormsDriver.Get<TextBox>(form, "txtprintingadd").Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Agent_name_of_only_spaces_is_refused()
         {
             TestDb.Exec("delete from account_master where AM_GrpNo = @p0 and AM_AccName = ''", Agents);
