@@ -11,10 +11,11 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmChallanQuadalioNewOnline : Form
     {
+        private bool blnFirstActivation = true;
+
         /// <summary>
-        /// This runs on every activation, not only once. Each time the form comes back to the
-        /// front, columns and combos are reloaded and the controls cleared, so unsaved input is
-        /// lost.
+        /// Columns and combos are loaded and the controls cleared on the first activation only,
+        /// so a return to the form from a list or another window keeps the entry in progress.
         /// </summary>
         private void frmChallanQuadalioNewOnline_Activated(object sender, EventArgs e)
         {
@@ -24,12 +25,16 @@ namespace ABM_6.Forms.Challan
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                AddColumns();
-                Fill_ComboItemGrp();
-                // Clear_Controls runs before fill_comboSales. The invoice numbers that follow from
-                // the sales combo are set after clearing, so they are not wiped.
-                Clear_Controls();
-                fill_comboSales();
+                if (blnFirstActivation)
+                {
+                    blnFirstActivation = false;
+                    AddColumns();
+                    Fill_ComboItemGrp();
+                    // Clear_Controls runs before fill_comboSales. The invoice numbers that follow
+                    // from the sales combo are set after clearing, so they are not wiped.
+                    Clear_Controls();
+                    fill_comboSales();
+                }
 
                  Fill_PrintPreview_CheckBox();
                 // A new entry starts at the customer. Any other SaveFlag starts at the LR number.
