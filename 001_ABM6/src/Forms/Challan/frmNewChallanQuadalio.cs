@@ -243,7 +243,10 @@ namespace ABM_6.Forms.Challan
                             Tran.OrderId__IT_OrderId = 0;
                         }
 
-                        Tran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
+                        if (dataGridView1[31, i].Value != null && dataGridView1[31, i].Value.ToString() != "")
+                        {
+                            Tran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
+                        }
                         Tran.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         TransactionLogString += " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
                         Tran.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
