@@ -274,7 +274,10 @@ namespace ABM_6.Forms.Challan
                             Tran.OrderId__IT_OrderId = 0;
                         }
 
-                        Tran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
+                        if (dataGridView1[31, i].Value != null && dataGridView1[31, i].Value.ToString() != "")
+                        {
+                            Tran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
+                        }
                         Tran.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         TransactionLogString += " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
                         Tran.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
@@ -884,12 +887,13 @@ namespace ABM_6.Forms.Challan
                         this.ObjChallan.SaveFlag = "New";
                         this.ObjChallan.WhereCondition = "";
                        
-                        // A return of 9 is treated as "number already taken" and gets the same
-                        // renumber offer as above. Any other positive value counts as a saved
-                        // record and is later passed to the print routine as its id.
+                        // A return of 9 that is not the challan's own id is treated as "number
+                        // already taken" and gets the same renumber offer as above. Any other
+                        // positive value counts as a saved record and is later passed to the
+                        // print routine as its id.
                         lngId = ObjChallanDL.SaveChallanAgianOrder_QuadalioNew(this.ObjChallan, OrderId);
 
-                        if (lngId == 9)
+                        if (lngId == 9 && lngId != this.ObjChallan.Id__IM_Id)
                         {
 
                             string sMsg = "Bill No " + CheckNo.ToString() + "   Already Exists " + System.Environment.NewLine + " Do you want to incerement bill no from " + CheckNo.ToString() + " to " + (CheckNo + 1).ToString() + " ???";
@@ -940,7 +944,7 @@ namespace ABM_6.Forms.Challan
 
                         // For an edit, a taken number is only reported and the user must change it
                         // by hand, with no automatic increment.
-                        if (lngId == 9)
+                        if (lngId == 9 && lngId != this.ObjChallan.Id__IM_Id)
                         {
                             string sMsg = "Bill No " + CheckNo.ToString() + "   Already Exists " + System.Environment.NewLine;
                             MessageBox.Show(sMsg);
