@@ -113,9 +113,12 @@ namespace ABM_6.Forms.GInvoice
 
         }
 
+        private bool blnFirstActivation = true;
+
         /// <summary>
-        /// This runs on every activation, not only the first. Columns, control contents, theme and
-        /// INI-driven settings are all reapplied each time the form regains focus.
+        /// Columns are added, the controls cleared and a missing sales account reported on the
+        /// first activation only, so a return from a picker or another window keeps the invoice
+        /// being entered. Theme and INI-driven settings are reapplied each time.
         /// </summary>
         private void frmGInvoiceDressDiscNew_Activated(object sender, EventArgs e)
         {
@@ -127,22 +130,26 @@ namespace ABM_6.Forms.GInvoice
 
                 // Esc on the form triggers btnCancel.
                 this.CancelButton = btnCancel;
-                // Columns are added before Clear_Controls so that clearing runs against a grid
-                // that already has its columns.
-                AddColumns();
-                Clear_Controls();
+                if (blnFirstActivation)
+                {
+                    blnFirstActivation = false;
+                    // Columns are added before Clear_Controls so that clearing runs against a grid
+                    // that already has its columns.
+                    AddColumns();
+                    Clear_Controls();
 
-                // Only an empty sales account list has an effect here: the user is told to create
-                // the sales account first. One or more accounts pass through unchanged.
-                if (cmbSales.Items.Count == 1)
-                {
-                }
-                else if (cmbSales.Items.Count > 1)
-                {
-                }
-                else if (cmbSales.Items.Count == 0)
-                {
-                    MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    // Only an empty sales account list has an effect here: the user is told to
+                    // create the sales account first. One or more accounts pass through unchanged.
+                    if (cmbSales.Items.Count == 1)
+                    {
+                    }
+                    else if (cmbSales.Items.Count > 1)
+                    {
+                    }
+                    else if (cmbSales.Items.Count == 0)
+                    {
+                        MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+                    }
                 }
 
                 Fill_PrintPreview_CheckBox(); 
@@ -1007,6 +1014,8 @@ namespace ABM_6.Forms.GInvoice
                 int tmpRowCount = dataGridView1.Rows.Count;
                 int colNo = curCell.ColumnIndex;
                 int rowNo = curCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // On item rows, column 10 must not be null, or ToString throws before any filter
                 // is attached.
@@ -1014,8 +1023,6 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (colNo == 3)
                     {
-                        // A new handler is added each time an editor is shown, and the same
-                        // editing control can be reused. Earlier handlers are never removed here.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (colNo == 34)
