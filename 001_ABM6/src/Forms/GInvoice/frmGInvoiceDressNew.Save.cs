@@ -395,10 +395,10 @@ namespace ABM_6.Forms.GInvoice
                     ((LorraTor.AmiData)ObjInvoice).SaveFlag = "New";
                     ((LorraTor.AmiData)ObjInvoice).WhereCondition = "";
                     reslt = Program.ObjInvoiceDL.Save((ABM6_Invoice.BaseInvoice)ObjInvoice);
-                    // A result of 9 from Save is taken as a duplicate bill number found at save
-                    // time, such as a number taken by another user after the check above. The user
-                    // is offered the same bump and retry.
-                    if (reslt == 9)
+                    // A result of 9 from Save that is not the invoice's own id is taken as a
+                    // duplicate bill number found at save time, such as a number taken by another
+                    // user after the check above. The user is offered the same bump and retry.
+                    if (reslt == 9 && reslt != ((ABM6_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id)
                     {
                         dialogResult = "Bill No " + InvoiceNo.ToString() + "   Already Exists " + Environment.NewLine + " Do you want to incerement bill no from " + InvoiceNo.ToString() + " to " + (InvoiceNo + 1).ToString() + " ???";
                         switch (MessageBox.Show(dialogResult, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -446,7 +446,7 @@ namespace ABM_6.Forms.GInvoice
                     ((LorraTor.AmiData)ObjInvoice).SaveFlag = "Edit";
                     ((LorraTor.AmiData)ObjInvoice).WhereCondition = "IM_Id=" + ((ABM6_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id;
                     reslt = Program.ObjInvoiceDL.Save((ABM6_Invoice.BaseInvoice)ObjInvoice);
-                    if (reslt == 9)
+                    if (reslt == 9 && reslt != ((ABM6_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id)
                     {
                         // In Edit mode a clash is only reported; the number is never bumped
                         // automatically.
