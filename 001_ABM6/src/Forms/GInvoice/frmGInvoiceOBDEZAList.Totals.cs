@@ -673,6 +673,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
+                        OriginalFlg = InvoicePrev;
                         c.ReportName = OriginalFlg.ToString();
                     }
 
