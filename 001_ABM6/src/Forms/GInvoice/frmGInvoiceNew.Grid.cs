@@ -243,7 +243,7 @@ namespace ABM_6.Forms.GInvoice
                     }
                     CGSTPerc__2 = Amount * CGSTPerc__1 / 100;
                     CGSTPerc__2 = Math.Round(CGSTPerc__2, 2, MidpointRounding.AwayFromZero);
-                    dataGridView1[50, rowindex].Value = CGSTPerc__2.ToString();
+                    dataGridView1[51, rowindex].Value = CGSTPerc__2.ToString();
 
                     // Calculate total tax and Net Amount
                     CesAmt = SGSTPerc__2 + IGSTPerc__2 + CGSTPerc__2;
