@@ -518,7 +518,7 @@ namespace ABM_6.Forms.Account
 
         /// <summary>
         /// The second address button opens the Area list (group 3) too, and writes the chosen item
-        /// into the area box.
+        /// into the second address line, as the Add2Flag "T" pick of that line does.
         /// </summary>
         private void btnAdd2_Click(object sender, EventArgs e)
         {
@@ -542,7 +542,7 @@ namespace ABM_6.Forms.Account
                 frmList.H_Height = 350;
                 frmList.ShowDialog();
                 item = frmList.SelItem;
-                txtArea.Text = item.Text;
+                txtAddress2.Text = item.Text;
             }
             catch (Exception ex)
             {
