@@ -245,8 +245,8 @@ namespace ABM_6.Forms.Account
 
         /// <summary>
         /// Activated runs on first show and again each time focus returns, for example after a
-        /// frmAgentNew window closes. intRow &gt;= 0 means a View, Edit, Delete or Print click set
-        /// a row, so only that row is refreshed and the whole grid is not rebuilt.
+        /// frmAgentNew window closes. intRow &gt;= 0 means a View or Edit click set a row, so only
+        /// that row is refreshed and the whole grid is not rebuilt.
         /// </summary>
         private void frmDriverList_Activated(object sender, EventArgs e)
         {
@@ -343,10 +343,9 @@ namespace ABM_6.Forms.Account
 
                 DataGridViewRow Dr = new DataGridViewRow();
                 Dr = dataGridView1.CurrentRow;
-                // intRow is set even if the user answers No. The next activation will then reload
-                // this row's id, and if the row was deleted it reloads whatever row now sits at
-                // that index.
-                intRow = Dr.Index;
+                // The row index is kept local: no form opens to be refreshed from, so the
+                // activation as the question closes leaves the grid as it is.
+                int intRow = Dr.Index;
 
                 if ((dataGridView1[2, intRow].Value != null) && dataGridView1[2, intRow].Value.ToString() != "")
                 {
@@ -767,7 +766,7 @@ namespace ABM_6.Forms.Account
             {
                 DataGridViewRow Dr = new DataGridViewRow();
                 Dr = dataGridView1.CurrentRow;
-                intRow = Dr.Index;
+                int intRow = Dr.Index;
 
                 string PrintFlag = cmbPrintList.Text.ToString();
 
