@@ -69,24 +69,28 @@ namespace ABM_6.Forms.Challan
                     }
                 }                 
                 // The insert position comes from the live-row count, not from Rows.Count. Rows not
-                // marked "I" therefore shift where the new row lands.
+                // marked "I" therefore shift where the new row lands. The group, the case, the unit
+                // and the quantity are read first, so a missing group, case or unit or a
+                // non-numeric quantity stops the add before any row goes in.
+                long lngGroupId = ((Weldano.AmisysItem)this.cmbGroup.SelectedItem).Value;
+                string strCaseNo = ((Weldano.AmisysItem)this.lstCaseNo.SelectedItem).Text.ToString();
+                string strUnitId = ((Weldano.AmisysItem)this.cmbUnit.SelectedItem).Value.ToString();
+                double MeterQty = Convert.ToDouble(txtMeterQty.Text);
                 this.dataGridView1.Rows.Insert(Counter, 1);
                 this.dataGridView1[0, Counter].Value = Counter;
                 this.dataGridView1[1, Counter].Value = alstCustomer.SelId;
                 Weldano.AmisysItem oitm = (Weldano.AmisysItem)(this.cmbGroup.SelectedItem);
-                this.dataGridView1[2, Counter].Value = oitm.Value;
+                this.dataGridView1[2, Counter].Value = lngGroupId;
                 this.dataGridView1[3, Counter].Value = oitm.Text;
                 this.dataGridView1[4, Counter].Value = alstItem.SelId;
                 this.dataGridView1[5, Counter].Value = alstItem.SelText;
                 this.dataGridView1[6, Counter].Value = txtCategory.Text;
                 this.dataGridView1[7, Counter].Value = cmbGodwon.Text;
-                // lstCaseNo, cmbUnit and cmbGroup must each have a selected item. A null selection
-                // throws here, and the half-filled row stays in the grid.
-                this.dataGridView1[8, Counter].Value = ((Weldano.AmisysItem)this.lstCaseNo.SelectedItem).Text.ToString();
+                this.dataGridView1[8, Counter].Value = strCaseNo;
                 this.dataGridView1[9, Counter].Value =  this.txtRollNo.Text;
                 this.dataGridView1[11, Counter].Value = txtBox.Text;
                 this.dataGridView1[12, Counter].Value = ((Weldano.AmisysItem)this.lstCaseNo.SelectedItem).Text2.ToString();
-                this.dataGridView1[13, Counter].Value = ((Weldano.AmisysItem)this.cmbUnit.SelectedItem).Value.ToString();
+                this.dataGridView1[13, Counter].Value = strUnitId;
                 this.dataGridView1[14, Counter].Value = ((Weldano.AmisysItem)this.cmbUnit.SelectedItem).Text.ToString();
                 this.dataGridView1[10, Counter].Value = "I"; //To Update on DB
                 //For Order
@@ -103,11 +107,8 @@ namespace ABM_6.Forms.Challan
                     this.dataGridView1[22, Counter].Value = "F";
                 }
                 this.dataGridView1[31, Counter].Value = "M";
-                // double.Parse throws on an empty or non-numeric quantity. btnAdd_Click rejects
-                // only "" and the literal "0" before this point.
-                this.dataGridView1[29, Counter].Value = double.Parse(this.txtMeterQty.Text.ToString());
+                this.dataGridView1[29, Counter].Value = MeterQty;
                 this.dataGridView1[34, Counter].Value = double.Parse(this.txtRate.Text);
-                double MeterQty = Convert.ToDouble(txtMeterQty.Text);
                 double Rate = Convert.ToDouble(txtRate.Text);
                 // Amount is quantity times rate. For example, 12.5 × 40 = 500 is stored in column
                 // 35.
