@@ -563,7 +563,8 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 double _QTY = 0, _totAmt = 0, _packPerc = 0;
-                // Empty pieces or percent count as 0. A percent of 0 leaves the rate unchanged.
+                // Empty pieces or percent count as 0. A percent or a piece count of 0 leaves the
+                // rate unchanged.
                 if (txtPcs.Text.ToString().Trim() != "")
                     _QTY = double.Parse(txtPcs.Text.ToString());
                 if (txtPackingPer.Text.ToString().Trim() != "")
@@ -573,7 +574,7 @@ namespace ABM_6.Forms.GInvoice
                 if (dataGridView1[55, dataGridView1.Rows.Count - 1].Value != null
                     && dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString() != "")
                     _totAmt = double.Parse(dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString());
-                if (_packPerc > 0)
+                if (_packPerc > 0 && _QTY > 0)
                 {
                     double _perAmt = (_totAmt * _packPerc) / 100;
                     _perAmt = (_perAmt / _QTY);
