@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ABM_6;
 using ABM_6.Forms.Account;
@@ -101,6 +102,31 @@ namespace ABM6.Tests
             form.CustId = id;
             form.Fill_ControlsWithData1(id);
             Save_Edit(form, id, "Test Var Kapadia Sarees", "Bardoli");
+        }
+
+        /// <summary>The WELNEFEN customer's second-address button writes the entry picked from its list into the second address line.</summary>
+        [Fact]
+        public void Customer_WELNEFEN_second_address_button_fills_the_second_address_line()
+        {
+            frmCustomerWELNEFENNew form = Open<frmCustomerWELNEFENNew>();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtArea").Text = "Adajan";
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var list = Application.OpenForms.OfType<ABM_6.MDI.frmList>().FirstOrDefault(f => f.Visible);
+                    if (list == null) return;
+                    timer.Stop();
+                    FormsDriver.Get<TextBox>(list, "txtName").Text = "Ring Road";
+                    FormsDriver.Click(list, "btnOK_Click");
+                };
+                timer.Start();
+                FormsDriver.Click(form, "btnAdd2_Click");
+                timer.Dispose();
+                Assert.Equal("Ring Road|Adajan", FormsDriver.Get<TextBox>(form, "txtAddress2").Text + "|" + FormsDriver.Get<TextBox>(form, "txtArea").Text);
+            }
+            finally { form.Close(); }
         }
 
         [Fact]
