@@ -453,9 +453,9 @@ namespace ABM_6.Forms.GInvoice
             }
         }
         /// <summary>
-        /// Sends one SMS template to the customers ("C") or agents (any other flag) of the ticked
-        /// invoices. It returns true when the caller should stop: on no selection, a missing number
-        /// or an error.
+        /// Sends one SMS template to the customers ("C") or agents ("A") of the ticked invoices, or
+        /// ("S") to the firm's own number once per invoice. It returns true when the caller should
+        /// stop: on no selection, a missing number or an error.
         /// </summary>
         public bool sendSMS(string SMSDesc, string strFlag)
         {
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.GInvoice
                 var InList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (intIds != "")
                 {
-                    if (strFlag == "C")
+                    if (strFlag != "A")
                     {
                         InList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref AcList, intIds);
                     }
@@ -527,6 +527,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Number = Number + AcList[i].AccDetails.CtMob5__AD_CtMob5.ToString();
                         }
+                        if (strFlag == "S")
+                            Number = Program.oGlobal.SelfMobileNo;
                         // One invoice without any mobile ends the whole run, including invoices
                         // later in the list.
                         if (Number == "")
@@ -548,6 +550,11 @@ namespace ABM_6.Forms.GInvoice
                         clsVariable.TransportName = InList[i].TransportName__IM_Transport;
                         clsVariable.CustName = InList[i].CustName;
                         clsVariable.AgentName = InList[i].AgentName;
+                        if (strFlag == "S")
+                        {
+                            Send_Message(SMSDesc, Number, InList[i].InvNo__IM_InvNo.ToString(), clsVariable);
+                            continue;
+                        }
 
                         // Each non-empty mobile gets its own message, so an account with three
                         // numbers gets three sends.
