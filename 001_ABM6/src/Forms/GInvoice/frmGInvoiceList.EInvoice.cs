@@ -208,8 +208,9 @@ namespace ABM_6.Forms.GInvoice
         }
         /// <summary>
         /// Sends the message text for every ticked invoice to each stored mobile number of its
-        /// customer, or of its agent. A return of true tells the caller to stop. That happens when
-        /// nothing is ticked, when an account has no number, or when an exception occurs.
+        /// customer, or of its agent, or (flag "S") once to the firm's own number. A return of true
+        /// tells the caller to stop. That happens when nothing is ticked, when an account has no
+        /// number, or when an exception occurs.
         /// </summary>
         public bool sendSMS(string SMSDesc, string strFlag)
         {
@@ -247,8 +248,8 @@ namespace ABM_6.Forms.GInvoice
                 // Always true here, because an empty selection has already returned.
                 if (strAssignIds != "")
                 {
-                    // "C" reads customer numbers. Every other flag takes the agent path.
-                    if (strFlag == "C")
+                    // "A" reads agent numbers. Every other flag takes the customer path.
+                    if (strFlag != "A")
                     {
                         AccInvoice = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref lstAcc, strAssignIds);
                     }
@@ -283,6 +284,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Mobilenum = Mobilenum + lstAcc[intI].AccDetails.CtMob5__AD_CtMob5.ToString() + "";
                         }
+                        if (strFlag == "S")
+                            Mobilenum = Program.oGlobal.SelfMobileNo;
                         // The first invoice with no number ends the whole run, so invoices after
                         // it get no message.
                         if (Mobilenum == "")
@@ -307,6 +310,11 @@ namespace ABM_6.Forms.GInvoice
                             clsVariable.TransportName = AccInvoice[intI].TransportName__IM_Transport;
                             clsVariable.CustName = AccInvoice[intI].CustName;
                             clsVariable.AgentName = AccInvoice[intI].AgentName;
+                            if (strFlag == "S")
+                            {
+                                Send_Message(SMSDesc, Mobilenum, AccInvoice[intI].InvNo__IM_InvNo.ToString(), clsVariable);
+                                continue;
+                            }
 
                             // Each non-empty mobile field gets its own message, so an account with
                             // three numbers receives three texts.
