@@ -111,8 +111,8 @@ namespace ABM_6.Forms.GInvoice
                         for (int i = 0; i < eitem.Length; i++)
                         {
 
-                            // Any flag other than "C" reads agent numbers, so both "A" and "S" go
-                            // through the agent lookup in sendSMS.
+                            // "A" reads agent numbers in sendSMS; "S" goes to the firm's own
+                            // number.
                             blnSendSMSRet = sendSMS(SMSAgentDescriptionAgent[i], "A");
                             if (blnSendSMSRet == true)
                             {
@@ -223,7 +223,7 @@ namespace ABM_6.Forms.GInvoice
 
                 if (iitem != "")
                 {
-                    if (strFlag == "C")
+                    if (strFlag != "A")
                         ListInvoice = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref Listaccount, iitem);
                     else
                         ListInvoice = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref Listaccount, iitem);
@@ -262,6 +262,8 @@ namespace ABM_6.Forms.GInvoice
 
                             strMobileNo += Listaccount[i].AccDetails.CtMob5__AD_CtMob5.ToString();
                         }
+                        if (strFlag == "S")
+                            strMobileNo = Program.oGlobal.SelfMobileNo;
                         // An invoice whose account has no number stops the loop, so later invoices
                         // are not sent even if earlier ones already were.
                         if (strMobileNo == "")
@@ -283,6 +285,11 @@ namespace ABM_6.Forms.GInvoice
                         clsVariable.TransportName = ListInvoice[i].TransportName__IM_Transport;
                         clsVariable.CustName = ListInvoice[i].CustName;
                         clsVariable.AgentName = ListInvoice[i].AgentName;
+                        if (strFlag == "S")
+                        {
+                            Send_Message(SMSDesc, strMobileNo, ListInvoice[i].InvNo__IM_InvNo.ToString(), clsVariable);
+                            continue;
+                        }
                         // Each filled number gets its own message, so an account with three
                         // numbers receives three texts.
                         if (Listaccount[i].AccDetails.CtMob1__AD_CtMob1 != null && Listaccount[i].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
