@@ -160,6 +160,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }                   
                 }
                 else
@@ -350,6 +352,8 @@ namespace ABM_6.Forms.GInvoice
                         // ReportName by ReportNameInvoice.
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -418,8 +422,8 @@ namespace ABM_6.Forms.GInvoice
                     else
                     {
                         // Only the first chosen invoice report is used. itemType and
-                        // ReportNameInvoice come from an earlier multi-type choice that this
-                        // method must have filled.
+                        // ReportNameInvoice come from the multi-type choice or the type combo
+                        // above.
                         RPTObj.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
