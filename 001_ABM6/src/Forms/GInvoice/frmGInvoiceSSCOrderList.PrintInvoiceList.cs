@@ -1048,6 +1048,8 @@ namespace ABM_6.Forms.GInvoice
                         // combo; Text2 holds the report file name without ".rpt".
                         Originaldup = ((AmisysItem)(cmbInvoiceType.SelectedItem)).Text.ToString();
                         ReportName = ((AmisysItem)(cmbInvoiceType.SelectedItem)).Text2 + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)(cmbInvoiceType.SelectedItem)).Text2 };
                     }
 
 
