@@ -545,9 +545,12 @@ namespace ABM_6.Forms.GInvoice
 
         }
 
+        private bool blnActivatedInit = false;
+
         /// <summary>
-        /// Runs on every activation, so columns, combos and controls are rebuilt each time the form
-        /// regains focus, not only on first show.
+        /// Columns and combos are loaded and the controls cleared on the first activation only, so
+        /// a return to the form from a picker, a message or another window keeps the invoice being
+        /// entered. Theme, rights and INI-driven settings are reapplied each time.
         /// </summary>
         private void frmGInvoiceVALRALINNew_Activated(object sender, EventArgs e)
         {
@@ -558,11 +561,15 @@ namespace ABM_6.Forms.GInvoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                fill_comboSales1();
-                Fill_ComboItemGrp();
-                fill_comboRateList();
+                if (!blnActivatedInit)
+                {
+                    blnActivatedInit = true;
+                    AddColumns();
+                    Clear_Controls();
+                    fill_comboSales1();
+                    Fill_ComboItemGrp();
+                    fill_comboRateList();
+                }
                 Fill_PrintPreview_CheckBox();
 
 
