@@ -377,8 +377,9 @@ namespace ABM_6.Forms.GInvoiceR
     private bool blnFirstActivation = true;
 
     /// <summary>
-    /// Runs each time the form is activated. Columns are added and the controls are cleared only
-    /// on the first activation, so later activations keep the user's entry.
+    /// Runs each time the form is activated. Columns are added, the controls cleared and a missing
+    /// sales account reported only on the first activation, so later activations keep the user's
+    /// entry.
     /// </summary>
     private void frmGRBarcodeNew_Activated(object sender, EventArgs e)
     {
@@ -393,14 +394,14 @@ namespace ABM_6.Forms.GInvoiceR
           this.blnFirstActivation = false;
           this.AddColumns();
           this.Clear_Controls();
-        }
-        // Only the case of no sales account gets a message. Having several is accepted without
-        // comment.
-        if (this.cmbSales.Items.Count != 1)
-        {
-          if (this.cmbSales.Items.Count == 0)
+          // Only the case of no sales account gets a message, once, as closing it activates the
+          // form again. Having several is accepted without comment.
+          if (this.cmbSales.Items.Count != 1)
           {
-            int num = (int) MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+            if (this.cmbSales.Items.Count == 0)
+            {
+              int num = (int) MessageBox.Show("Create Account of Sales (GST and TAX Invoice)");
+            }
           }
         }
         this.Fill_PrintPreview_CheckBox();
