@@ -84,6 +84,8 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFormActivated = false;
+
         private void frmInvoiceAgencyWELNEFENNew_Activated(object sender, EventArgs e)
         {
             try
@@ -91,27 +93,35 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme2016.ApplyTheme(this);
 
-                // Activated fires on every return to the form, so each time the fields are cleared
-                // and a fresh entry number is fetched; focus moving back from a dialog wipes
-                // unsaved input.
-                Clear();
+                // The fields are cleared, a fresh entry number is fetched and the station list is
+                // filled on the first activation only, so a return to the form from a dialog keeps
+                // the entry typed or loaded for edit.
+                bool blnFirstActivation = !blnFormActivated;
+                blnFormActivated = true;
+                if (blnFirstActivation)
+                {
+                    Clear();
 
-                int invNo = 0;
-                // Setting txtInvNo fires txtInvNo_TextChanged, which builds the display invoice
-                // number from it.
-                invNo = Program.ObjInvoiceDL.GetInvNo();
-                txtInvNo.Text = invNo.ToString();
+                    int invNo = 0;
+                    // Setting txtInvNo fires txtInvNo_TextChanged, which builds the display invoice
+                    // number from it.
+                    invNo = Program.ObjInvoiceDL.GetInvNo();
+                    txtInvNo.Text = invNo.ToString();
+                }
                 CancelButton = this.btnCancel;
 
                 cmbTransport.Height = 21;
 
-                cmbStation.Items.Clear();
-                cmbStation.Items.Add("Out Station");
-                cmbStation.Items.Add("Local");
+                if (blnFirstActivation)
+                {
+                    cmbStation.Items.Clear();
+                    cmbStation.Items.Add("Out Station");
+                    cmbStation.Items.Add("Local");
 
-                // Selecting "Out Station" fires cmbStation_SelectedIndexChanged, which enables the
-                // transport and L.R. fields.
-                cmbStation.Text = cmbStation.Items[0].ToString();
+                    // Selecting "Out Station" fires cmbStation_SelectedIndexChanged, which enables
+                    // the transport and L.R. fields.
+                    cmbStation.Text = cmbStation.Items[0].ToString();
+                }
 
                 if (SaveFlag == "View")
                 {
