@@ -706,6 +706,10 @@ namespace ABM_6.Forms.GInvoiceR
                         return;
                     }
                 }
+                // The batch Id is read from the selected combo item before any row is inserted or
+                // written. If no batch is selected, SelectedItem is null and the cast throws here,
+                // so the catch below reports it and the grid is left as it was.
+                string strBatchId = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 // The flag is cleared while cells are written by code and set back once the grid
                 // is complete. Anything that checks it can then tell bulk filling apart from a
                 // user edit.
@@ -746,10 +750,7 @@ namespace ABM_6.Forms.GInvoiceR
                 dataGridView1[4, sno].Value = alstItem.SelId;
                 dataGridView1[5, sno].Value = alstItem.SelText;
                 dataGridView1[7, sno].Value = cmbbatch.Text;
-                // The batch Id is read from the selected combo item. If no batch is selected,
-                // SelectedItem is null and the cast throws, so the catch below reports it and no
-                // row values are finished.
-                dataGridView1[6, sno].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, sno].Value = strBatchId;
                 dataGridView1[10, sno].Value = "I";
                 dataGridView1[28, sno].Value = double.Parse(txtPcs.Text.ToString()); //PCS
                 dataGridView1[16, sno].Value = txtPacking.Text;
