@@ -639,6 +639,9 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
 
+                // The batch Id is read before any row is inserted or written, so a missing batch
+                // throws here and leaves the grid as it was.
+                string strBatchId = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 // blnGridChanged stays false while cells are written, so grid-change handling does
                 // not run on a half-filled row. It is set back to true only after the grid has
                 // been recalculated.
@@ -674,7 +677,7 @@ namespace ABM_6.Forms.GInvoiceR
                 dataGridView1[4, iRow].Value = alstItem.SelId;
                 dataGridView1[5, iRow].Value = alstItem.SelText;
                 dataGridView1[7, iRow].Value = cmbbatch.Text;
-                dataGridView1[6, iRow].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, iRow].Value = strBatchId;
                 dataGridView1[10, iRow].Value = "I";
                 dataGridView1[28, iRow].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[16, iRow].Value = txtPacking.Text;
