@@ -311,12 +311,12 @@ namespace ABM_6.Forms.GInvoiceR
                     case 0:
                     case 1:
                     case 2:
-                        this.dataGridView1.ReadOnly = true;
+                        this.DataGridView2.ReadOnly = true;
                         return;
                 }
                 if (currentCell.RowIndex == (num - 1))
                 {
-                    this.dataGridView1.ReadOnly = true;
+                    this.DataGridView2.ReadOnly = true;
                     return;
                 }
                 // In the receipt grid, columns up to 10 and the last column are locked. Only the
