@@ -84,6 +84,30 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Agency_invoice_keeps_its_entry_when_the_screen_is_activated_again()
+        {
+            var form = new frmInvoiceAgencyWELNEFENNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmInvoiceAgencyWELNEFENNew_Activated");
+                string invNo = (Program.ObjInvoiceDL.GetInvNo() + 5).ToString();
+                FormsDriver.Get<TextBox>(form, "txtInvNo").Text = invNo;
+                FormsDriver.Get<TextBox>(form, "txtCustRefNo").Text = "INV1-T1";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "1000";
+                FormsDriver.Get<ComboBox>(form, "cmbStation").Text = "Local";
+                // Coming back from a list or a message box activates the screen again.
+                FormsDriver.Click(form, "frmInvoiceAgencyWELNEFENNew_Activated");
+                Assert.Equal(invNo, FormsDriver.Get<TextBox>(form, "txtInvNo").Text);
+                Assert.Equal("INV1-T1", FormsDriver.Get<TextBox>(form, "txtCustRefNo").Text);
+                Assert.Equal("1000", FormsDriver.Get<TextBox>(form, "txtRate").Text);
+                Assert.Equal("Local", FormsDriver.Get<ComboBox>(form, "cmbStation").Text);
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
+        [Fact]
         public void Save_button_writes_nothing_without_a_licence()
         {
             var form = Open_Filled();
