@@ -76,7 +76,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // Invoice printing takes its copy types and report names from the
                         // multi-type dialog only when InvTypeOption is "T". Otherwise itemType and
-                        // ReportNameInvoice keep whatever an earlier call left in them.
+                        // ReportNameInvoice hold the one type and report of cmbInvoiceType.
                         if (strInvTypeOption.ToString() == "T")
                         {
                             ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
@@ -95,6 +95,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
                             strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
+                            itemType = new string[] { Originaldup };
+                            ReportNameInvoice = new string[] { ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() };
                           }
                     }
                     else
@@ -337,6 +339,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
                             strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
+                            itemType = new string[] { Originaldup };
+                            ReportNameInvoice = new string[] { ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() };
                           }
                     }
                     else
