@@ -340,6 +340,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -551,6 +553,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
