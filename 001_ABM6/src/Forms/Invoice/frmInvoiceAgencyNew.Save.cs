@@ -697,12 +697,12 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.WhereCondition = "";
                     Id = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
 
-                    // Save_Agency returning 9 is taken to mean the bill number is already taken,
-                    // and it is checked before the general Id > 0 test. Answering Yes raises the
-                    // number by one and runs the whole save handler again, so every check repeats
-                    // with the new number. Each further clash asks again: for 15 taken, Yes tries
-                    // 16, then 17 if 16 is taken too.
-                    if (Id == 9) //Bill Is Presnt Alredy
+                    // Save_Agency returning 9 that is not the invoice's own id is taken to mean
+                    // the bill number is already taken, and it is checked before the general
+                    // Id > 0 test. Answering Yes raises the number by one and runs the whole save
+                    // handler again, so every check repeats with the new number. Each further
+                    // clash asks again: for 15 taken, Yes tries 16, then 17 if 16 is taken too.
+                    if (Id == 9 && Id != ObjInvoice.Id__IM_Id) //Bill Is Presnt Alredy
                     {
                         msg = "Bill No " + invno.ToString() + "   Already Exists " + Environment.NewLine;
                         msg = msg + " Do you want to incerement bill no from " + invno.ToString() + " to " + (invno + 1).ToString() + " ???";
@@ -758,7 +758,7 @@ namespace ABM_6.Forms.Invoice
                     // In edit mode a clashing number is only reported. The user must change the
                     // number by hand, because the number belongs to an invoice that already
                     // exists.
-                    if (Id == 9) //Bill Is Presnt Alredy
+                    if (Id == 9 && Id != ObjInvoice.Id__IM_Id) //Bill Is Presnt Alredy
                     {
                         msg = "Bill No " + invno.ToString() + "   Already Exists " + Environment.NewLine;
                         MessageBox.Show(msg);
