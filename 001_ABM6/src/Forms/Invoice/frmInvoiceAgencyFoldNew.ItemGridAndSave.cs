@@ -731,10 +731,10 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.WhereCondition = "";
                     ReturnId = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
 
-                    // A return value of exactly 9 from Save_Agency is read here as "bill number
-                    // already taken", not as a saved record id, so this check has to come before
+                    // A return value of 9 from Save_Agency that is not the invoice's own id is
+                    // read here as "bill number already taken", so this check has to come before
                     // the ReturnId > 0 test below, which would otherwise report it as a success.
-                    if (ReturnId == 9)
+                    if (ReturnId == 9 && ReturnId != ObjInvoice.Id__IM_Id)
                     {
                         string strNo = "Bill No " + BillNo.ToString() + "   Already Exists " + System.Environment.NewLine + " Do you want to incerement bill no from " + BillNo.ToString() + " to " + (BillNo + 1).ToString() + " ???";
                         switch (MessageBox.Show(strNo, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -795,7 +795,7 @@ namespace ABM_6.Forms.Invoice
                     ReturnId = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
                     // Same meaning of 9 as in the New branch. When editing, the number is not
                     // raised automatically; the user must change it.
-                    if (ReturnId == 9)
+                    if (ReturnId == 9 && ReturnId != ObjInvoice.Id__IM_Id)
                     {
                         string strNo = "Bill No " + BillNo.ToString() + "   Already Exists " + System.Environment.NewLine;
                         MessageBox.Show(strNo);
