@@ -795,10 +795,10 @@ namespace ABM_6.Forms.Invoice
 
                     iReturn = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
 
-                    // A save result of 9 means the bill number was taken at save time; on Yes the
-                    // number is bumped by one and Save runs again recursively, so repeated clashes
-                    // each ask once more.
-                    if (iReturn == 9)
+                    // A save result of 9 that is not the invoice's own id means the bill number
+                    // was taken at save time; on Yes the number is bumped by one and Save runs
+                    // again recursively, so repeated clashes each ask once more.
+                    if (iReturn == 9 && iReturn != ObjInvoice.Id__IM_Id)
                     {
                         string str = "Bill No " + invNo02.ToString() + "   Already Exists " + System.Environment.NewLine + " Do you want to incerement bill no from " + invNo02.ToString() + " to " + (invNo02 + 1) + " ???";
                         switch (MessageBox.Show(str, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -855,7 +855,7 @@ namespace ABM_6.Forms.Invoice
 
                     iReturn = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
 
-                    if (iReturn == 9)
+                    if (iReturn == 9 && iReturn != ObjInvoice.Id__IM_Id)
                     {
                         string str = "Bill No " + invNo02.ToString() + "   Already Exists " + System.Environment.NewLine;
 
