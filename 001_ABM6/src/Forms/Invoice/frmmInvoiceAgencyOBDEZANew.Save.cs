@@ -183,11 +183,11 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.WhereCondition = "";
                     NewSaveId = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
 
-                    // A return value of 9 from Save_Agency is treated as a bill number collision
-                    // at save time, which the duplicate checks above did not catch. It is tested
-                    // before the NewSaveId > 0 branch because 9 would otherwise count as a
-                    // successful save.
-                    if (NewSaveId == 9)
+                    // A return value of 9 from Save_Agency that is not the invoice's own id is
+                    // treated as a bill number collision at save time, which the duplicate checks
+                    // above did not catch. It is tested before the NewSaveId > 0 branch because 9
+                    // would otherwise count as a successful save.
+                    if (NewSaveId == 9 && NewSaveId != ObjInvoice.Id__IM_Id)
                     {
                         string DuplicateBillnoMessage;
                         DuplicateBillnoMessage = "Bill No " + InvNo.ToString() + "   Already Exists " + System.Environment.NewLine + " Do you want to incerement bill no from " + InvNo.ToString() + " to " + (InvNo + 1).ToString() + " ???";
@@ -254,7 +254,7 @@ namespace ABM_6.Forms.Invoice
 
                     // In edit mode a collision is only reported. No increment is offered, because
                     // the user chose this number for an existing invoice.
-                    if (NewSaveId == 9)
+                    if (NewSaveId == 9 && NewSaveId != ObjInvoice.Id__IM_Id)
                     {
                         string DuplicateBillnoMessage;
                         DuplicateBillnoMessage = "Bill No " + InvNo.ToString() + "   Already Exists " + System.Environment.NewLine;
