@@ -578,10 +578,11 @@ namespace ABM_6.Forms.Invoice
 
                     SId = Program.ObjInvoiceDL.Save_Agency_BRIBERIO(ObjInvoice);
 
-                    // A return of 9 means the bill number was taken at save time. Answering Yes
-                    // bumps the number by one and re-enters this handler, so all validation runs
-                    // again. Each further collision asks again, one number at a time.
-                    if (SId == 9)
+                    // A return of 9 that is not the invoice's own id means the bill number was
+                    // taken at save time. Answering Yes bumps the number by one and re-enters this
+                    // handler, so all validation runs again. Each further collision asks again,
+                    // one number at a time.
+                    if (SId == 9 && SId != ObjInvoice.Id__IM_Id)
                     {
                         String message = "Bill No " + Int_InvNo.ToString() + "   Already Exists " + Environment.NewLine;
                         message = message + " Do you want to incerement bill no from " + Int_InvNo.ToString() + " to " + (Int_InvNo + 1) + " ???";
@@ -668,7 +669,7 @@ namespace ABM_6.Forms.Invoice
 
                     // In edit mode a bill number collision is reported only; the number is not
                     // offered for increment.
-                    if (SId == 9)
+                    if (SId == 9 && SId != ObjInvoice.Id__IM_Id)
                     {
                         String message = "Bill No " + Int_InvNo.ToString() + "   Already Exists " + Environment.NewLine;
 
