@@ -34,13 +34,10 @@ namespace ABM_6.Forms.GInvoice
                 if (!Directory.Exists(ExePath + "\\SMS"))
                 {
                     Directory.CreateDirectory(ExePath + "\\SMS");
-
-                    // The Outbox check runs only inside the branch where the SMS folder did not
-                    // exist yet.
-                    if (!Directory.Exists(ExePath + "\\SMS\\Outbox"))
-                    {
-                        Directory.CreateDirectory(ExePath + "\\SMS\\Outbox");
-                    }
+                }
+                if (!Directory.Exists(ExePath + "\\SMS\\Outbox"))
+                {
+                    Directory.CreateDirectory(ExePath + "\\SMS\\Outbox");
                 }
                 string filename, FullFileName;
 
@@ -51,10 +48,10 @@ namespace ABM_6.Forms.GInvoice
 
                 // File name layout is company code, timestamp, then invoice number. Two sends for
                 // the same invoice within the same second produce the same name, and
-                // FileMode.Create then overwrites the earlier file.
+                // FileMode.Append adds the later line to the earlier file.
                 FullFileName = ExePath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + filename + "_" + InvNo + ".csv";
 
-                FileStream FS = new FileStream(FullFileName, FileMode.Create, FileAccess.Write);
+                FileStream FS = new FileStream(FullFileName, FileMode.Append, FileAccess.Write);
 
                 StreamWriter SW = new StreamWriter(FS);
 
