@@ -657,17 +657,16 @@ namespace ABM_6.Forms.Invoice
                         // The file line starts with the mobile number and a comma, and the
                         // expanded message text follows it.
                         string SendPhNo = oAccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool duplicate = true;
+                        bool duplicate = Msg.Contains('@');
                         int ik = 0;
                         // Each pass copies the text before the next '@' and then replaces one
-                        // token. The loop runs while any '@' is left. A text with an unknown token
-                        // that is followed by a space never shrinks, so that case would not end.
+                        // token. The loop runs while any '@' is left. An unknown token is copied
+                        // as it stands, and the text after the last token is added after the loop.
                         while (duplicate == true)
                         {
                             string Word = "";
                             int index = Msg.IndexOf('@');
-                            // A template with no '@' at all makes the index -1. Substring then
-                            // throws, and the error goes to the catch.
+                            // The loop runs only while an '@' is left, so the index is never -1.
                             Word = Msg.Substring(0, index);
                             SendPhNo = SendPhNo + Word;
                             Msg = Msg.Substring(index);
@@ -706,10 +705,17 @@ namespace ABM_6.Forms.Invoice
                                     SendPhNo =  SendPhNo + Program.CmpName.ToString();
                                 }
                             }
+                            if (Msg.StartsWith("@"))
+                            {
+                                int TagEnd = indexspc > 0 ? indexspc : Msg.Length;
+                                SendPhNo = SendPhNo + Msg.Substring(0, TagEnd);
+                                Msg = Msg.Substring(TagEnd);
+                            }
                             // ik counts passes but is not read anywhere.
                             duplicate = Msg.Contains('@');
                             ik++;
                         }
+                        SendPhNo = SendPhNo + Msg;
 
                             string CompanyPath = AppDomain.CurrentDomain.BaseDirectory;
                         // Outbox is created only together with a new SMS folder. Files are written
