@@ -685,19 +685,20 @@ namespace ABM_6.Forms.Invoice
                         string SMSini = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", SMS1);
                         string SMSSend = AccList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                        bool contain = true;
+                        bool contain = SMSini.Contains("@");
                         // Expands the template one placeholder at a time. The text before the next
                         // '@' is copied as is, then the token up to the following space is
                         // replaced. @Invno, @Invdate and @invamt must each be followed by a space.
                         // @Cmpname is only recognised when it is the whole remaining text, so it
                         // must come last. Example: "Due @invamt now @Cmpname" with amount 500
-                        // gives "...,Due 500 now " and then the company name.
+                        // gives "...,Due 500 now " and then the company name. Any other token is
+                        // copied as it stands, and the text after the last token is added after
+                        // the loop.
                         while (contain)
                         {
                             string demo = "";
-                            // If the template has no '@' at all, IndexOf returns -1 and Substring
-                            // throws before anything is written. The loop is entered at least once
-                            // whatever the template holds.
+                            // The loop runs only while an '@' is left, so IndexOf never returns
+                            // -1 here.
                             int index = SMSini.IndexOf("@");
                             demo = SMSini.Substring(0, index);
                             SMSSend = SMSSend + demo;
@@ -740,10 +741,15 @@ namespace ABM_6.Forms.Invoice
                                     SMSSend = SMSSend + Program.CmpName.ToString();
                                 }
                             }
-                            // If the remaining text still has an '@' token that matches none of
-                            // the names above, SMSini never shrinks and this loop does not end.
+                            if (SMSini.StartsWith("@"))
+                            {
+                                int TagEnd = r > 0 ? r : SMSini.Length;
+                                SMSSend = SMSSend + SMSini.Substring(0, TagEnd);
+                                SMSini = SMSini.Substring(TagEnd);
+                            }
                             contain = SMSini.Contains("@");
                         }
+                        SMSSend = SMSSend + SMSini;
 
                         //*****************Folder Decleration*****************//
 
