@@ -75,7 +75,7 @@ public partial class frmInvoiceEVRARAList : Form
                             // comma, so the file reads as number,message.
                             string FinalMessage = AccountList[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
-                            bool more = true;
+                            bool more = Message.Contains("@");
                             // Copies the literal text up to each "@" token and swaps the token for
                             // its value. With "bill no @Invno dated", invoice number 12 gives
                             // "bill no 12 dated"; each value is followed by a space because the
@@ -136,11 +136,19 @@ public partial class frmInvoiceEVRARAList : Form
                                         FinalMessage = FinalMessage + Program.CmpName.ToString();
                                     }
                                 }
-                                // Loops until the remaining template has no "@"; any text after
-                                // the last token stays in Message and is not appended.
+                                if (Message.StartsWith("@"))
+                                {
+                                    int TagEnd = SpaceindexValue > 0 ? SpaceindexValue : Message.Length;
+                                    FinalMessage = FinalMessage + Message.Substring(0, TagEnd);
+                                    Message = Message.Substring(TagEnd);
+                                }
+                                // Loops until the remaining template has no "@"; an unknown token
+                                // is copied as it stands, and any text after the last token is
+                                // appended after the loop.
                                 more = Message.Contains("@");
 
                             }
+                            FinalMessage = FinalMessage + Message;
 
                                         string extension = AppDomain.CurrentDomain.BaseDirectory;
                                         if (!Directory.Exists(extension + "\\SMS"))
