@@ -75,6 +75,30 @@ namespace ABM6.Tests
                 .Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Runs the handler as its button's click would, on a thread of its own, and stops it when
+        /// it has not ended within the given milliseconds (a loop that never ends); tells whether
+        /// it ended.
+        /// </summary>
+        public static bool Click_Within(Form form, string handler, int milliseconds)
+        {
+            Exception failed = null;
+            var click = new Thread(() =>
+            {
+                try { Click(form, handler); }
+                catch (ThreadAbortException) { }
+                catch (Exception e) { failed = e; }
+            }) { IsBackground = true };
+            click.Start();
+            if (!click.Join(milliseconds))
+            {
+                click.Abort();
+                return false;
+            }
+            if (failed != null) throw failed;
+            return true;
+        }
+
         public static object Call(Form form, string method, params object[] args)
         {
             return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
