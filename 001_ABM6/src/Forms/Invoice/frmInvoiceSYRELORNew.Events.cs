@@ -38,9 +38,12 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// Runs each time the form is activated, not only on first show, so the controls are
-        /// cleared, columns re-added and the suffix reset every time focus returns to this window.
+        /// Runs each time the form is activated, not only on first show; the controls are
+        /// cleared, the columns added and the suffix set on the first activation only, so the
+        /// form keeps its data when focus returns to this window.
         /// </summary>
         private void frmInvoiceSYRELORNew_Activated(object sender, EventArgs e)
         {
@@ -53,28 +56,31 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = this.btnCancel;
-                // Clear_Controls runs before AddColumns so that the grid columns are set up on a
-                // freshly cleared form.
-                Clear_Controls();
-
-                AddColumns();
-
-                Fill_PrintPreview_CheckBox();
-
-                // A new invoice starts at the customer lookup; any other SaveFlag value starts at
-                // the LR number field instead.
-                if (SaveFlag == "New")
+                if (!blnFirstActivationDone)
                 {
-                    alstCustomer.Focus();
-                }
-                else
-                {
-                    txtLrNo.Focus();
-                }
+                    // Clear_Controls runs before AddColumns so that the grid columns are set up on
+                    // a freshly cleared form.
+                    Clear_Controls();
 
-                // The suffix is forced to "SR" on every activation, overwriting whatever the user
-                // typed in it earlier.
-                txtSuffix.Text = "SR";
+                    AddColumns();
+
+                    Fill_PrintPreview_CheckBox();
+
+                    // A new invoice starts at the customer lookup; any other SaveFlag value starts
+                    // at the LR number field instead.
+                    if (SaveFlag == "New")
+                    {
+                        alstCustomer.Focus();
+                    }
+                    else
+                    {
+                        txtLrNo.Focus();
+                    }
+
+                    // The suffix is set to "SR" after Clear_Controls, on the first activation only.
+                    txtSuffix.Text = "SR";
+                    blnFirstActivationDone = true;
+                }
 
 
 
