@@ -284,8 +284,13 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // The rows are renumbered after the removal, so the numbers stay contiguous.
+                // The rows are renumbered and the totals recalculated after the removal, so the
+                // numbers stay contiguous and the totals leave the removed line out.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -294,22 +299,29 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedOnce = false;
+
         private void frmSalesReturnInventory_Activated(object sender, EventArgs e)
         {
             try
             {
-                // This runs on every activation, not just once. It rebuilds the columns, clears
-                // the controls and reloads the combos each time the form regains focus, so any
-                // unsaved entries are reset.
+                // This runs on every activation. The columns, the cleared controls, the combos
+                // and the starting rate are set up on the first activation only, so returning to
+                // the form from a picker or a message keeps the unsaved entries.
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
                 alstcustomerNew.Focus();
-                AddColumns();
-                Clear_Controls();
-                fill_comboSales();
-                Fill_ComboItemGrp();
+                bool blnFirstActivation = !blnActivatedOnce;
+                blnActivatedOnce = true;
+                if (blnFirstActivation)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    fill_comboSales();
+                    Fill_ComboItemGrp();
+                }
                 Fill_PrintPreview_CheckBox();
                 // The INI key is read as "custmoreFlag", and a missing key gives "F".
                 string CustmoreFLag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -345,7 +357,8 @@ namespace ABM_6.Forms.Invoice
                     chkPrintPreview.Checked = false;
                 }
                 // The rate starts at "0" rather than empty.
-                txtRate.Text = "0";
+                if (blnFirstActivation)
+                    txtRate.Text = "0";
                 // This is the last Focus call, so when cmbSales can take focus it ends up focused,
                 // whichever field was chosen above.
                 cmbSales.Focus();
