@@ -315,13 +315,14 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// Runs after the row has actually been removed, so the indices already reflect the new
-        /// layout.
+        /// Runs after the row has actually been removed, so the indices and the recalculated
+        /// totals already reflect the new layout.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
+                if (blnGridChanged) AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 Fill_SequenceNo();
             }
             catch (Exception ioe)
