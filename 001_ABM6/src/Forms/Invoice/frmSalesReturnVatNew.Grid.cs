@@ -274,7 +274,11 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // Runs after the row has left the grid, so the indexes used for numbering are
-                // final.
+                // final and the recalculated totals leave the row out.
+                if (this.blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                }
                 this.Fill_SequenceNo();
             }
             catch (Exception exception)
