@@ -145,13 +145,12 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                // Formatting as dd/MM/yyyy and parsing again drops the time part. The parse
-                // depends on the current culture reading day-first dates.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 // Throws when cmbsales has no selected item, and the catch then leaves the object
                 // half filled.
@@ -301,8 +300,8 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// cmbYN is not cleared before the items are added, so every activation appends another "Y"
-        /// and "N".
+        /// cmbYN is not cleared before the items are added, so every call appends another "Y" and
+        /// "N".
         /// </summary>
         public void Clear_Controls()
         {
@@ -543,9 +542,12 @@ namespace ABM_6.Forms.Process
                     }
                 }
 
-                // The INI value overrides the "F" set by a failed save, so the print prompt can
-                // still appear after a failure.
-                tempPrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                // The INI value is read only when the save did not fail, so an "F" set by a failed
+                // save skips the print prompt.
+                if (tempPrintFlag != "F")
+                {
+                    tempPrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                }
                 if (tempPrintFlag != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -712,14 +714,20 @@ namespace ABM_6.Forms.Process
             }
         }
 
+        private bool blnActivated = false;
         /// <summary>
-        /// Runs every time the form is activated, so it resets the controls and grid columns each
-        /// time the user switches back to the form.
+        /// Runs on the first activation only. It resets the controls and grid columns, so
+        /// switching away and back leaves anything filled before in place.
         /// </summary>
         private void frmJobworkInUnstichedNewForBELSAREX_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivated)
+                {
+                    return;
+                }
+                blnActivated = true;
 
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme.ApplyTheme(this);
