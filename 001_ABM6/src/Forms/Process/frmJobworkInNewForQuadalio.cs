@@ -314,16 +314,14 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
 
-                // Formatting as dd/MM/yyyy and parsing back drops the time of day. The parse uses
-                // the current culture, so the round trip depends on that culture reading day
-                // before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
 
                 // Throws if no account is selected in cmbsales. fill_comboSales normally selects
@@ -1715,9 +1713,12 @@ namespace ABM_6.Forms.Process
                         PrintFlag = "F";
                     }
                 }
-                // The save result's PrintFlag is replaced by the settings-file value. Whether the
-                // print prompt appears depends only on that setting, even after a failed save.
-                PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                // The settings-file value is read only when the save did not fail, so an "F" set
+                // by a failed save skips the print prompt.
+                if (PrintFlag != "F")
+                {
+                    PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                }
                 if (PrintFlag != "F")
                 {
                     switch (
@@ -1913,15 +1914,21 @@ namespace ABM_6.Forms.Process
         {
         }
 
+        private bool blnActivated = false;
         /// <summary>
-        /// This handler runs on every activation, not only the first. Each time, it rebuilds both
-        /// grids, clears the controls and writes the round-off column setting again, so data filled
-        /// before activation is wiped on return to the form.
+        /// Runs on the first activation only. It rebuilds both grids, clears the controls and
+        /// writes the round-off column setting, so switching away and back leaves anything filled
+        /// before in place.
         /// </summary>
         private void frmJobworkInNewForQuadalio_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivated)
+                {
+                    return;
+                }
+                blnActivated = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
