@@ -169,6 +169,52 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Unstitched_in_entry_keeps_its_entries_when_activated_again()
+        {
+            var form = new frmJobworkInUnstichedNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkInUnstichedNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                Pick(form, "alstWorker", Cust, "Test S12 Customer");
+                FormsDriver.Get<TextBox>(form, "txtRemarks").Text = "Lot 7";
+                // Back from a message box or another window.
+                FormsDriver.Click(form, "frmJobworkInUnstichedNewForBELSAREX_Activated");
+                Assert.Equal("Test S12 Customer|Lot 7", FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker").SelText + "|" + FormsDriver.Get<TextBox>(form, "txtRemarks").Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Unstitched_in_entry_keeps_its_dates_on_a_month_first_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var form = new frmJobworkInUnstichedNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkInUnstichedNewForBELSAREX_Activated");
+                FormsDriver.Get<TextBox>(form, "txtInvNo").Text = "1";
+                FormsDriver.Get<DateTimePicker>(form, "dtpDate").Value = Day;
+                FormsDriver.Get<DateTimePicker>(form, "dtpjobworkOut").Value = Day;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                form.Set_DataObject();
+                var inv = FormsDriver.Get<Jobwork>(form, "ObjInvoice");
+                Assert.Equal(Day + "|" + Day, inv.Date__IM_Date + "|" + inv.ChallanDate__IM_ChallanDate);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                FormsDriver.Said();
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void Dupatta_in_list_shows_the_entry_against_its_out_challan_and_its_delete_reopens_the_challan()
         {
             // The out challan (10 pieces, cleared by its receipt) and the entry received against it.
