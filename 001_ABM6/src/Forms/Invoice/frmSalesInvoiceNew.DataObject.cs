@@ -140,7 +140,8 @@ namespace ABM_6.Forms.Invoice
                     string ff;
                     // Builds a comma-separated list of the challan ids (column 8) for item rows
                     // that have a nonzero quantity in column 28 or the flag in column 36 set. An
-                    // id already present in the list is not appended again.
+                    // id already present in the list is not appended again; the commas around it
+                    // make the search match whole ids only, so "2" is still added after "12,".
                     for (q = 0; q < dataGridView1.Rows.Count; q++)
                     {
                         if (dataGridView1[10, q].Value.ToString() == "I")
@@ -148,7 +149,7 @@ namespace ABM_6.Forms.Invoice
                             if (Convert.ToDouble(dataGridView1[28, q].Value.ToString()) != 0 || Convert.ToBoolean(dataGridView1[36, q].Value.ToString()))
                             {
                                 ff = dataGridView1[8, q].Value.ToString();
-                                if (strchallanid.Contains(ff.ToString()))
+                                if (("," + strchallanid).Contains("," + ff + ","))
                                 {
 
                                 }
