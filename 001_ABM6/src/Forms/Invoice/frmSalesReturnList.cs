@@ -1076,9 +1076,9 @@ namespace ABM_6.Forms.Invoice
                         {
                             strdt = "01/" + _Month + "/" + _Year;
                         }
-                        // The string is built day-first. Convert.ToDateTime parses it using the
-                        // current culture's date order.
-                        amPeriod.FromDate = Convert.ToDateTime(strdt);
+                        // The string is built day-first and read back with that exact format,
+                        // whatever the current culture.
+                        amPeriod.FromDate = DateTime.ParseExact(strdt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
                     cmbCashCredit.Items.Clear();
