@@ -235,10 +235,9 @@ namespace ABM_6.Forms.Invoice
                             frmDT = "01/" + MM + "/" + YYYY;
                         }
 
-                        // The string is built as day/month/year. Convert.ToDateTime parses it with
-                        // the current culture, so a month-first culture reads it differently or
-                        // throws.
-                        this.amPeriod.FromDate = Convert.ToDateTime(frmDT);
+                        // The string is built as day/month/year and read back with that exact
+                        // format, whatever the current culture.
+                        this.amPeriod.FromDate = DateTime.ParseExact(frmDT, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = Convert.ToDateTime(System.DateTime.Now);
 
                     }
