@@ -79,7 +79,6 @@ namespace ABM_6.Forms.Order
                     dataGridView1[33, i + 1].Value = Convert.ToDouble(arrPInvTran[i].InvQty__IT_InvQty.ToString());
                     dataGridView1[28, i + 1].Value = Convert.ToDouble(arrPInvTran[i].Pcs__IT_Pcs.ToString());
                     dataGridView1[29, i + 1].Value = Convert.ToDouble(arrPInvTran[i].Mtrs__IT_Mtrs.ToString());
-                    dataGridView1[29, i + 1].Value = "Mtrs.";
                     dataGridView1[31, i + 1].Value = "P";
                     dataGridView1[34, i + 1].Value = arrPInvTran[i].Rate__IT_Rate.ToString();
                     dataGridView1[35, i + 1].Value = arrPInvTran[i].SubTotal__IT_SubTotal.ToString();
