@@ -115,10 +115,9 @@ namespace ABM_6.Forms.Order
                 if (this.SaveFlag == "New")
                 { ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now; }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so 14/03/2024
-                // 17:45 becomes 14/03/2024 00:00. DateTime.Parse uses the current culture, so this
-                // relies on that culture reading the day before the month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy")); MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,"; ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy")); MasterLogString += dtpLrDate.Value.ToString() + " ,";
+                // Taking the date part drops the time of day, so 14/03/2024 17:45 becomes
+                // 14/03/2024 00:00.
+                ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date; MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,"; ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date; MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.Previous__IM_Previous = txtConsignorAdd.Text.ToString();
                 ObjInvoice.Next__IM_Next = txtConsignorName.Text.ToString();
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = txtConsigneeAdd.Text.ToString();
