@@ -318,8 +318,8 @@ namespace ABM_6.Forms.Order
                     return;
                 }
                 ObjInvoice.CustomerId__IM_CustId = alstCustomer.SelId;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
+                ObjInvoice.OrderDate__IM_OrderDate = dtpChallanDate.Value.Date;
                 ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 ObjInvoice.InvNo__IM_InvNo = int.Parse(txtAccNo.Text);
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtAcceptanceNo.Text;
