@@ -731,9 +731,8 @@ namespace ABM_6.Forms.Order
                 }
 
                 ObjReceipt.VoucherType__V_Type = "Receipt";
-                // The date is formatted as dd/MM/yyyy and parsed back, which drops the time part.
-                // How the string is read depends on the current culture's date format.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.OrderId__V_OrderId = OrderId;
                 ObjReceipt.ReferenceFlag__V_ReferenceFlag = "F";
                 AmisysItem mm = (AmisysItem)cmbCashBank.SelectedItem;
@@ -764,7 +763,7 @@ namespace ABM_6.Forms.Order
                     {
                         ObjReceipt.ChqNo__V_ChqNo = txtChqno.Text.ToString();
                     }
-                    ObjReceipt.ChqDate__V_ChqDate = DateTime.Parse(dtpChequedate.Value.ToString("dd/MM/yyyy"));
+                    ObjReceipt.ChqDate__V_ChqDate = dtpChequedate.Value.Date;
                     ObjReceipt.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
                     ObjReceipt.Branch__V_Branch = txtBranch.Text.ToString();
                 }
