@@ -124,6 +124,33 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Agency_order_line_is_loaded_with_its_metres()
+        {
+            const long Stored = 986545;
+            TestDb.Exec("delete from order_transaction where IT_Id = @p0", Stored);
+            TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_UnitId, IT_Pcs, IT_Cut, IT_Mtrs, IT_InvQty, IT_StockQty, IT_Rate, IT_SubTotal, IT_RefId, IT_OrderId, IT_Flag) " +
+                "values (@p0, 1, @p1, 986536, 3, 0, 7.5, 3, 3, 40, 120, 0, 0, 1)", Stored, Item);
+            var form = new frmOrderAgencyNew { SaveFlag = "Edit" };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmOrderAgencyNew_Activated");
+                FormsDriver.Said();
+                form.Fillgv(Stored);
+                Assert.Equal("", FormsDriver.Said());
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(Item.ToString(), Convert.ToString(grid[4, 1].Value));
+                Assert.Equal("7.5", Convert.ToString(grid[29, 1].Value));
+            }
+            finally
+            {
+                if (!form.IsDisposed) form.Close();
+                TestDb.Exec("delete from order_transaction where IT_Id = @p0", Stored);
+            }
+        }
+
+        [Fact]
         public void Agency_order_total_drops_a_deleted_line()
         {
             var form = new frmOrderAgencyNew();

@@ -47,5 +47,32 @@ namespace ABM6.Tests
             Assert.Equal("LR-77", TestDb.Scalar("select IM_LRNo from order_master where IM_Id = @p0", OrderId));
             Assert.Equal(2m, Convert.ToDecimal(TestDb.Scalar("select IM_AgentCommPer from order_master where IM_Id = @p0", OrderId)));
         }
+
+        [Fact]
+        public void Lr_date_is_saved_as_picked_on_a_month_first_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var form = new frmUpdateLRNoCALRIVIO { SaveFlag = "Edit" };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                form.Fill_ControlsWithData(OrderId);
+                FormsDriver.Get<TextBox>(form, "txtLrNo").Text = "LR-78";
+                FormsDriver.Get<DateTimePicker>(form, "dtpLrDate").Value = new DateTime(2024, 6, 15);
+                FormsDriver.Said();
+                FormsDriver.Click(form, "btnSave_Click");
+                string said = FormsDriver.Said();
+                Assert.True(!said.Contains("Err"), said);
+                Assert.Contains("Lr No Successfully Updated", said);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                if (!form.IsDisposed) form.Close();
+            }
+            Assert.Equal(new DateTime(2024, 6, 15), Convert.ToDateTime(TestDb.Scalar("select IM_LRDate from order_master where IM_Id = @p0", OrderId)));
+        }
     }
 }
