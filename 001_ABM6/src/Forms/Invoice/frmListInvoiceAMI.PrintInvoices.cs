@@ -86,6 +86,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         repname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.itemType = new string[] { this.Originaldup };
+                        this.ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
 
                 }
@@ -287,6 +289,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         repname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.itemType = new string[] { this.Originaldup };
+                        this.ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
 
                 }
