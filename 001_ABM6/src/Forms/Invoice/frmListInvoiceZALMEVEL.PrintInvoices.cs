@@ -356,6 +356,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
                         s = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2.ToString() };
                     }
                 }
                 else
