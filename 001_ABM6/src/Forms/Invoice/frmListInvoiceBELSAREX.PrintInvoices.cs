@@ -310,6 +310,8 @@ namespace ABM_6.Forms.Invoice
                         // Text2 is the report file name without ".rpt".
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
 
                 }
