@@ -200,7 +200,7 @@ namespace ABM_6.Forms.Invoice
                 if (AddLessFlag == "+" && ObjInvoice.Charges11Amt__IM_Charges11Amt != 0)
                     ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 else
-                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + (-1 * ObjInvoice.Charges11Amt__IM_Charges11Amt);
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
 
             }
             if (ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)
