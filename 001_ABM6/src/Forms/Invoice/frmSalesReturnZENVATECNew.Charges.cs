@@ -390,10 +390,9 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    // In this slot the amount is negated before it joins the less total, so a
-                    // positive Charges11 amount lowers LessAmt and a negative one raises it. Every
-                    // other slot adds its amount to LessAmt with its sign unchanged.
-                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + (-1 * ObjInvoice.Charges11Amt__IM_Charges11Amt);
+                    // As in every other slot, the amount joins the less total with its sign
+                    // unchanged.
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
             if (ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)//if22
