@@ -398,7 +398,7 @@ namespace ABM_6.MDI
                     }
                     else
                     {
-                        irb.LessAmt__IM_LessAmt = irb.LessAmt__IM_LessAmt + -1 * irb.Charges11Amt__IM_Charges11Amt;
+                        irb.LessAmt__IM_LessAmt = irb.LessAmt__IM_LessAmt + irb.Charges11Amt__IM_Charges11Amt;
 
                     }
 
