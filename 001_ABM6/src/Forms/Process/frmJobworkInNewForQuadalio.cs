@@ -338,6 +338,7 @@ namespace ABM_6.Forms.Process
                         ObjInvoice.InvoiceItemDetail.Remove(ObjInvoice.InvoiceItemDetail[i]);
                     }
                 }
+                ObjInvoice.InvQty = 0;
                 TransactionLogString = "frmJobworkInNewForQuadalio ~ Set_DataObject Set Transaction Data   Start. ";
                 Program.oGlobal.objLog.WriteLog(TransactionLogString);
                 // The totals row is excluded by the loop bound, and only rows marked "I" become
@@ -383,9 +384,7 @@ namespace ABM_6.Forms.Process
                         if (DataGridView2[33, i].Value != null && DataGridView2[33, i].Value.ToString() != "0")
                         {
                             ObjItemTransaction.TotalPCS__IT_TotalPCS = Convert.ToDouble(DataGridView2[33, i].Value.ToString());
-                            // InvQty only ever grows here and is never reset in this method. The
-                            // total is correct for a fresh object but carries over if the same
-                            // object is built more than once.
+                            // The line's pieces are added to InvQty, which is reset before the loop.
                             ObjInvoice.InvQty = ObjInvoice.InvQty + ObjItemTransaction.TotalPCS__IT_TotalPCS;
                         }
                         ObjItemTransaction.RefId__IT_refId = SelectedId;
