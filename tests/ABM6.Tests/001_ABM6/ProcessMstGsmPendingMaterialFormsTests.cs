@@ -525,6 +525,32 @@ namespace ABM6.Tests
             }
         }
 
+        [Fact]
+        public void Quadalio_jobwork_in_counts_its_pieces_once_when_built_again()
+        {
+            var form = new frmJobworkInNewForQuadalio();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkInNewForQuadalio_Activated");
+                FormsDriver.Get<TextBox>(form, "txtInvNo").Text = "1";
+                FormsDriver.Get<TextBox>(form, "txtMasterTotal").Text = "4";
+                var grid = FormsDriver.Get<DataGridView>(form, "DataGridView2");
+                grid.Rows.Insert(0, 1);
+                foreach (DataGridViewCell cell in grid.Rows[0].Cells) cell.Value = "";
+                grid[0, 0].Value = 1; grid[1, 0].Value = 0; grid[10, 0].Value = "I"; grid[23, 0].Value = Grey; grid[33, 0].Value = 4;
+                // A save stopped by one of its checks builds the entry again on the next try.
+                form.Set_DataObject();
+                form.Set_DataObject();
+                Assert.Equal(4.0, Convert.ToDouble(FormsDriver.Get<Jobwork>(form, "ObjInvoice").InvQty));
+            }
+            finally
+            {
+                FormsDriver.Said();
+                form.Close();
+            }
+        }
+
         /// <summary>A process 1 jobwork in entry started on job out outId, as its list's Job In starts one:
         /// pcs received of item at rate 5, saved as the save button does once the licence check has passed.</summary>
         static long Job_In_From_Out(Form form, string activated, long outId, string pcs, Func<string> pending)
