@@ -296,13 +296,12 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                // The date is formatted as dd/MM/yyyy and parsed back, which drops the time of
-                // day. The parse uses the current culture.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 // This throws, and the exception is caught below, when cmbsales has no selected
                 // item, for example when no account exists in the chosen group.
@@ -1504,9 +1503,12 @@ namespace ABM_6.Forms.Process
 
                     }
                 }
-                // MyFlag is replaced by the INI setting here, so the print prompt depends only on
-                // that setting and not on whether the save succeeded.
-                MyFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                // The settings-file value is read only when the save did not fail, so an "F" set
+                // by a failed save skips the print prompt.
+                if (MyFlag != "F")
+                {
+                    MyFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                }
                 if (MyFlag != "F")
                 {
                     DialogResult dlgResult = MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -1716,15 +1718,21 @@ namespace ABM_6.Forms.Process
         {
         }
 
+        private bool blnActivated = false;
         /// <summary>
-        /// Runs on every activation, not only the first one. The grids are rebuilt, every field is
-        /// cleared, and the combos are refilled, so anything loaded before the form is shown must
-        /// be reloaded afterwards.
+        /// Runs on the first activation only. The grids are rebuilt, every field is cleared, and
+        /// the combos are refilled, so anything loaded before the form is shown must be reloaded
+        /// afterwards; switching away and back leaves what is filled in place.
         /// </summary>
         private void frmJobworkProcess1InNewVELLAVAN_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivated)
+                {
+                    return;
+                }
+                blnActivated = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
