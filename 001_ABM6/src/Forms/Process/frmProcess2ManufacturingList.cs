@@ -135,7 +135,7 @@ namespace ABM_6.Forms.Process
                         if (iDay > PeriodDays)
                         {
                             // The date is built as day/month/year text and read back with
-                            // Convert.ToDateTime, which uses the current culture's date order.
+                            // that exact format, whatever the current culture.
                             SDay = (iDay - PeriodDays) + "/" + SMonth + "/" + SYear;
                         }
                         else
@@ -143,7 +143,7 @@ namespace ABM_6.Forms.Process
                             SDay = "01/" + SMonth + "/" + SYear;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(SDay);
+                        amPeriod.FromDate = DateTime.ParseExact(SDay, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
                     chkPrintPreview.Checked = true;
