@@ -190,10 +190,9 @@ namespace ABM_6.Forms.Process
                 string month = DateTime.Now.Month.ToString();
                 string year = DateTime.Now.Year.ToString();
                 // Builds the first day of the current month, e.g. month 3, year 2024 gives
-                // "01/3/2024". Convert.ToDateTime reads this in the current culture, so it means
-                // the 1st only where the day comes first.
+                // "01/3/2024", read back with that exact format whatever the current culture.
                 string FromDate = "01/" + month + "/" + year;
-                amPeriod.FromDate = Convert.ToDateTime(FromDate);
+                amPeriod.FromDate = DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
 
 
