@@ -159,10 +159,10 @@ namespace ABM_6.Forms.Process
                 string smonth, syear, sdate;
                 smonth = DateTime.Now.Month.ToString();
                 syear = DateTime.Now.Year.ToString();
-                // Builds the first day of the current month as text. Convert.ToDateTime reads it
-                // in the current culture, which must put the day first for this to mean day 1.
+                // Builds the first day of the current month as text, read back with that exact
+                // format whatever the current culture.
                 sdate = "01/" + smonth + "/" + syear;
-                amPeriod.FromDate = Convert.ToDateTime(sdate);
+                amPeriod.FromDate = DateTime.ParseExact(sdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
                 chkPrintPreview.Checked = true;
 
