@@ -189,7 +189,7 @@ namespace ABM_6.Forms.Process
                 string Month = DateTime.Now.Month.ToString();
                 string Year = DateTime.Now.Year.ToString();
                 string Funday = "01" + "/" + Month + "/" + Year;
-                amPeriod.FromDate = Convert.ToDateTime(Funday);
+                amPeriod.FromDate = DateTime.ParseExact(Funday, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
 
                 chkPrintPreview.Checked = true;
