@@ -182,14 +182,14 @@ namespace ABM_6.Forms.Process
 
                 amPeriod.Period = "DATEWISE";
                 // The default range is the first of the current month up to now. For example, on
-                // 17 March 2024 this builds "01/3/2024". Convert.ToDateTime parses that string
-                // with the current culture, so the result relies on a day-first date format.
+                // 17 March 2024 this builds "01/3/2024", parsed with that exact format whatever
+                // the current culture.
                 var curMonth = DateTime.Now.Month.ToString();
 
                 var curruntYear = DateTime.Now.Year.ToString();
 
                 var set1stDate = "01/" + curMonth + "/" + curruntYear;
-                amPeriod.FromDate = Convert.ToDateTime(set1stDate);
+                amPeriod.FromDate = DateTime.ParseExact(set1stDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
 
                 chkPrintPreview.Checked = true;
