@@ -35,6 +35,7 @@ namespace ABM_6.Forms.Process
         /// combos does not start a query against half-set filters.
         /// </summary>
         public string FilterFlag = "F";
+        private bool blnSetupDone = false;
         /// <summary>
         /// Comma-joined ids of the checked rows, sent to the jobwork invoice form.
         /// </summary>
@@ -112,8 +113,9 @@ namespace ABM_6.Forms.Process
 
         /// <summary>
         /// This runs on first show and on every return to the form. When an edit has just been made
-        /// it refreshes that one row and stops. Otherwise it rebuilds the filters, columns and
-        /// context menu from scratch.
+        /// it refreshes that one row and stops. The first activation builds the filters, columns
+        /// and period; later ones keep them and the loaded rows, and only take back the context
+        /// menu.
         /// </summary>
         private void frmjobworkInListDALLALIA_Activated(object sender, EventArgs e)
         {
@@ -132,7 +134,7 @@ namespace ABM_6.Forms.Process
                 Fill_ComboPrint();
 
                 // Comes back from the edit form. GvId is cleared after the refresh so that the
-                // next activation does a full setup instead of touching the same row again.
+                // next activation does not touch the same row again.
                 if (intRow >= 0 && GvId > 0)
                 {
                     Update_Fill_GridView(GvId);
@@ -141,48 +143,52 @@ namespace ABM_6.Forms.Process
                     return;
                 }
 
-                // Stops CmbUser_SelectedIndexChanged from querying while the combos below are
-                // cleared and filled.
-                FilterFlag = "F";
-                cmbFilter.Items.Clear();
-                cmbFilter.Items.Add("Worker");
-                cmbFilter.Items.Add("Supplier");
-                cmbFilter.Text = cmbFilter.Items[0].ToString();
+                if (!blnSetupDone)
+                {
+                    // Stops CmbUser_SelectedIndexChanged from querying while the combos below are
+                    // cleared and filled.
+                    FilterFlag = "F";
+                    cmbFilter.Items.Clear();
+                    cmbFilter.Items.Add("Worker");
+                    cmbFilter.Items.Add("Supplier");
+                    cmbFilter.Text = cmbFilter.Items[0].ToString();
 
-                cmbStatus.Items.Clear();
-                cmbStatus.Items.Add("---All---");
-                cmbStatus.Items.Add("Clear");
-                cmbStatus.Items.Add("Pending");
-                cmbStatus.Text = cmbStatus.Items[0].ToString();
-                Fill_ComboUser();
-                CancelButton = btnCancel;
+                    cmbStatus.Items.Clear();
+                    cmbStatus.Items.Add("---All---");
+                    cmbStatus.Items.Add("Clear");
+                    cmbStatus.Items.Add("Pending");
+                    cmbStatus.Text = cmbStatus.Items[0].ToString();
+                    Fill_ComboUser();
+                    CancelButton = btnCancel;
 
-                // Clears all rows and columns. The grid is always rebuilt before any data is
-                // loaded into it.
-                AddColumns();
-                amPeriod.Period = "DATEWISE";
+                    // Clears all rows and columns. The grid is always rebuilt before any data is
+                    // loaded into it.
+                    AddColumns();
+                    amPeriod.Period = "DATEWISE";
 
-                string sMonth;
-                string sYear;
-                sMonth = System.DateTime.Now.Month.ToString();
-                sYear = System.DateTime.Now.Year.ToString();
+                    string sMonth;
+                    string sYear;
+                    sMonth = System.DateTime.Now.Month.ToString();
+                    sYear = System.DateTime.Now.Year.ToString();
 
-                string Sdate1;
+                    string Sdate1;
 
-                // The period starts on the first day of the current month, whatever the culture
-                // reads first in a date. For example, on 15 June 2024
-                // it becomes "01/6/2024", and the period runs from 1 June to now.
-                Sdate1 = "01/" + sMonth + "/" + sYear;
-                this.amPeriod.FromDate = new DateTime(int.Parse(sYear), int.Parse(sMonth), 1);
-                this.amPeriod.ToDate = System.DateTime.Now;
+                    // The period starts on the first day of the current month, whatever the culture
+                    // reads first in a date. For example, on 15 June 2024
+                    // it becomes "01/6/2024", and the period runs from 1 June to now.
+                    Sdate1 = "01/" + sMonth + "/" + sYear;
+                    this.amPeriod.FromDate = new DateTime(int.Parse(sYear), int.Parse(sMonth), 1);
+                    this.amPeriod.ToDate = System.DateTime.Now;
 
-                chkPrintPreview.Checked = true;
-                // Fills cmbsales. Its selected item's Text2 is later passed to delete and print,
-                // so it must be filled before those run.
-                fill_comboSales();
+                    chkPrintPreview.Checked = true;
+                    // Fills cmbsales. Its selected item's Text2 is later passed to delete and print,
+                    // so it must be filled before those run.
+                    fill_comboSales();
 
-                // From here on, a change of user in CmbUser reloads the grid.
-                FilterFlag = "T";
+                    // From here on, a change of user in CmbUser reloads the grid.
+                    FilterFlag = "T";
+                    blnSetupDone = true;
+                }
 
                 // The context menu is shared through Program.oGlobal. It is cleared and refilled
                 // so that right-click runs this form's handlers and not those of a form that used
