@@ -20,6 +20,7 @@ namespace ABM_6.Forms.Process
         public string InvoiceType;
         public string Originaldup;
         public string FilterFlag = "F";
+        private bool blnSetupDone = false;
         string strInvoicesList = "";
         Weldano.InvoiceFilter ObjInvoiceFilter = new Weldano.InvoiceFilter();
         DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
@@ -77,7 +78,7 @@ namespace ABM_6.Forms.Process
                 Fill_ComboPrint();
                 // Coming back after Edit: btnEdit_Click left intRow and GvId set, so only the
                 // edited row is refreshed and the filters and grid are kept. Both are reset so the
-                // next activation does the full setup.
+                // next activation does not touch the same row again.
                 if (intRow >= 0 && GvId > 0)
                 {
                     Update_Fill_GridView(GvId);
@@ -85,36 +86,40 @@ namespace ABM_6.Forms.Process
                     GvId = 0;
                     return;
                 }
-                // FilterFlag stays "F" while the combos are refilled, so
-                // CmbUser_SelectedIndexChanged does not query the grid before the period and
-                // account combos are ready.
-                FilterFlag = "F";
-                cmbFilter.Items.Clear();
-                cmbFilter.Items.Add("Worker");
-                cmbFilter.Items.Add("Supplier");
-                cmbFilter.Text = cmbFilter.Items[0].ToString();
-                cmbStatus.Items.Clear();
-                cmbStatus.Items.Add("---All---");
-                cmbStatus.Items.Add("Clear");
-                cmbStatus.Items.Add("Pending");
-                cmbStatus.Text = cmbStatus.Items[0].ToString();
-                Fill_ComboUser();
-                CancelButton = btnCancel;
-                // AddColumns runs before any fill because the grid's column layout is set only
-                // there.
-                AddColumns();
-                // The period defaults to the first of the current month through today. The date
-                // string is day/month/year and is parsed with that exact format.
-                amPeriod.Period = "DATEWISE";
-                string mn = DateTime.Now.Month.ToString();
-                string yr = DateTime.Now.Year.ToString();
-                string da = "01/" + mn + "/" + yr;
-                amPeriod.FromDate = DateTime.ParseExact(da, "d/M/yyyy", CultureInfo.InvariantCulture);
-                amPeriod.ToDate = DateTime.Now;
-                chkPrintPreview.Checked = true;
-                fill_comboSales();
-                // Only after this point do user-combo changes refresh the grid.
-                FilterFlag = "T";
+                if (!blnSetupDone)
+                {
+                    // FilterFlag stays "F" while the combos are refilled, so
+                    // CmbUser_SelectedIndexChanged does not query the grid before the period and
+                    // account combos are ready.
+                    FilterFlag = "F";
+                    cmbFilter.Items.Clear();
+                    cmbFilter.Items.Add("Worker");
+                    cmbFilter.Items.Add("Supplier");
+                    cmbFilter.Text = cmbFilter.Items[0].ToString();
+                    cmbStatus.Items.Clear();
+                    cmbStatus.Items.Add("---All---");
+                    cmbStatus.Items.Add("Clear");
+                    cmbStatus.Items.Add("Pending");
+                    cmbStatus.Text = cmbStatus.Items[0].ToString();
+                    Fill_ComboUser();
+                    CancelButton = btnCancel;
+                    // AddColumns runs before any fill because the grid's column layout is set only
+                    // there.
+                    AddColumns();
+                    // The period defaults to the first of the current month through today. The date
+                    // string is day/month/year and is parsed with that exact format.
+                    amPeriod.Period = "DATEWISE";
+                    string mn = DateTime.Now.Month.ToString();
+                    string yr = DateTime.Now.Year.ToString();
+                    string da = "01/" + mn + "/" + yr;
+                    amPeriod.FromDate = DateTime.ParseExact(da, "d/M/yyyy", CultureInfo.InvariantCulture);
+                    amPeriod.ToDate = DateTime.Now;
+                    chkPrintPreview.Checked = true;
+                    fill_comboSales();
+                    // Only after this point do user-combo changes refresh the grid.
+                    FilterFlag = "T";
+                    blnSetupDone = true;
+                }
                 //ADDED for Contect Menu Strip
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Edit", global::ABM_6.Properties.Resources.Edit, this.btnEdit_Click);
