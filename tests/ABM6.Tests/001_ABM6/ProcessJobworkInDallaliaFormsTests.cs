@@ -188,6 +188,34 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void In_list_keeps_its_loaded_rows_and_filter_when_activated_again()
+        {
+            var ids = Out_And_Receipt();
+            var list = new frmjobworkInListDALLALIA();
+            try
+            {
+                list.Show();
+                Application.DoEvents();
+                FormsDriver.Click(list, "frmjobworkInListDALLALIA_Activated");
+                var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+                period.FromDate = new DateTime(2024, 6, 1);
+                period.ToDate = new DateTime(2024, 6, 30);
+                Pick(list, "alstFilter", Worker, "Test S10 Stitcher");
+                FormsDriver.Call(list, "Fill_InvoiceGridView");
+                // The user comes back from another window.
+                FormsDriver.Click(list, "frmjobworkInListDALLALIA_Activated");
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                Assert.Equal(1, grid.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[2].Value) == ids.Item2.ToString()));
+                Assert.Equal(new DateTime(2024, 6, 1), period.FromDate.Date);
+            }
+            finally
+            {
+                FormsDriver.Said();
+                list.Close();
+            }
+        }
+
+        [Fact]
         public void Process1_in_list_opens_its_receipt_in_the_same_entry_which_keeps_the_receipts_account()
         {
             var ids = Out_And_Receipt();

@@ -127,6 +127,31 @@ namespace ABM6.Tests
             }
         }
 
+        [Fact]
+        public void Manufacturing_list_opens_on_its_default_period_on_a_month_first_culture()
+        {
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "DBPurchaseInvoiceList", "Period", "D");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "DBPurchaseInvoiceList", "PeriodDays", "7");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var list = new frmProcess2ManufacturingList();
+            try
+            {
+                list.Show();
+                Application.DoEvents();
+                FormsDriver.Click(list, "frmProcess2ManufacturingList_Activated");
+                // Seven days back, but not before the 1st of this month.
+                DateTime today = DateTime.Today;
+                Assert.Equal(today.Day > 7 ? today.AddDays(-7) : today.AddDays(1 - today.Day), FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod").FromDate.Date);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                FormsDriver.Said();
+                list.Close();
+            }
+        }
+
         /// <summary>
         /// Opened in the main window, the list fills as it is activated, before its grid's window is
         /// made; its Edit then opens the entry chosen (the rows keep what the list wrote into them).

@@ -551,6 +551,52 @@ namespace ABM6.Tests
             }
         }
 
+        [Fact]
+        public void Vellavan_jobwork_in_keeps_its_entries_when_activated_again()
+        {
+            var form = new frmJobworkProcess1InNewVELLAVAN();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkProcess1InNewVELLAVAN_Activated");
+                FormsDriver.Said();
+                Pick(form, "alstWorker", Worker, "Test S13 Worker");
+                FormsDriver.Get<TextBox>(form, "txtRemarks").Text = "Lot 7";
+                // The user comes back from a message box or another window.
+                FormsDriver.Click(form, "frmJobworkProcess1InNewVELLAVAN_Activated");
+                Assert.Equal("Test S13 Worker|Lot 7", FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker").SelText + "|" + FormsDriver.Get<TextBox>(form, "txtRemarks").Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Vellavan_jobwork_in_keeps_its_dates_on_a_month_first_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var form = new frmJobworkProcess1InNewVELLAVAN();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkProcess1InNewVELLAVAN_Activated");
+                FormsDriver.Get<TextBox>(form, "txtInvNo").Text = "1";
+                FormsDriver.Get<DateTimePicker>(form, "dtpDate").Value = Day;
+                FormsDriver.Get<DateTimePicker>(form, "dtpjobworkOut").Value = Day;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                form.Set_DataObject();
+                var inv = FormsDriver.Get<Jobwork>(form, "ObjInvoice");
+                Assert.Equal(Day + "|" + Day, inv.Date__IM_Date + "|" + inv.ChallanDate__IM_ChallanDate);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                FormsDriver.Said();
+                form.Close();
+            }
+        }
+
         /// <summary>A process 1 jobwork in entry started on job out outId, as its list's Job In starts one:
         /// pcs received of item at rate 5, saved as the save button does once the licence check has passed.</summary>
         static long Job_In_From_Out(Form form, string activated, long outId, string pcs, Func<string> pending)
