@@ -158,8 +158,7 @@ namespace ABM_6.MDI
         }
         /// <summary>
         /// Drops repeated ids from a comma-separated list and keeps the first occurrence. Example:
-        /// "3,5,3,7" gives "3,5". The last item after the final comma is never appended, so "3,5,7"
-        /// gives "3,5". Input with no comma comes back unchanged.
+        /// "3,5,3,7" gives "3,5,7", and so does "3,5,3,7,". Input with no comma comes back unchanged.
         /// </summary>
         public string DistcintString(string Str)
         {
@@ -176,6 +175,9 @@ namespace ABM_6.MDI
 
                 IDs = IDs.Remove(0, IDs.IndexOf(',') + 1);
             }
+            // The id after the last comma is not followed by one, so the loop leaves it here.
+            if (tmpItemIds.Length > 0 && IDs != "" && !("," + tmpItemIds).Contains("," + IDs + ","))
+                tmpItemIds = tmpItemIds + IDs + ",";
             if (tmpItemIds.Length > 0)
                 tmpItemIds = tmpItemIds.Substring(0, tmpItemIds.Length - 1);
             else
