@@ -1810,14 +1810,13 @@ namespace ABM_6.Reports.FinalAccounts
         {
             if (cmbsortby.Text == "CreditAmt")
             {
-                // CreditAmt sorts column 8 and DebitAmt sorts column 9; in FillGV, column 8 holds
-                // debit and column 9 holds credit.
-                dataGridView1.Sort(dataGridView1.Columns[8], ListSortDirection.Ascending);
+                // In FillGV, column 8 holds debit and column 9 holds credit.
+                dataGridView1.Sort(dataGridView1.Columns[9], ListSortDirection.Ascending);
                 
             }
             else if (cmbsortby.Text == "DebitAmt")
             {
-                dataGridView1.Sort(dataGridView1.Columns[9], ListSortDirection.Ascending);
+                dataGridView1.Sort(dataGridView1.Columns[8], ListSortDirection.Ascending);
             }
             else if (cmbsortby.Text == "ClosingAmt")
             {
