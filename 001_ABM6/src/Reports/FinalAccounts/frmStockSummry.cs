@@ -563,18 +563,6 @@ namespace ABM_6.Reports.FinalAccounts
                 Fill_ComboQtySign();
                 Fill_ComboGodown();
 
-                // When enabled in the ini, checking the box raises CheckedChanged, which sets the
-                // "> 0" quantity filter and fills the grid.
-                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
-                {
-                    chkStockAtOffice.Checked = true;
-                    chkStockAtOffice.Visible = true;
-                }
-                else
-                {
-                    chkStockAtOffice.Visible = false;
-                }
-
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, btnPrint_Click);
@@ -608,16 +596,28 @@ namespace ABM_6.Reports.FinalAccounts
                     // 13th; on day 5 it is the 1st.
                     if (d > PeroidDays)
                     {
-                        // The date is built as day/month/year text, so Convert.ToDateTime reads it
-                        // through the current culture's date order.
+                        // The date is built as day/month/year text and read back with that exact
+                        // format, whatever the current culture.
                         fromdate = (d - PeroidDays) + "/" + m + "/" + n;
                     }
                     else
                     {
                         fromdate = "01/" + m + "/" + n;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(fromdate);
+                    amPeriod.FromDate = DateTime.ParseExact(fromdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
+                }
+
+                // When enabled in the ini, checking the box raises CheckedChanged, which sets the
+                // "> 0" quantity filter and fills the grid.
+                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
+                {
+                    chkStockAtOffice.Checked = true;
+                    chkStockAtOffice.Visible = true;
+                }
+                else
+                {
+                    chkStockAtOffice.Visible = false;
                 }
 
                 if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "CopyImage", "F") == "T")
