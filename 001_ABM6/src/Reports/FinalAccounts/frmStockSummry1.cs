@@ -552,19 +552,6 @@ namespace ABM_6.Reports.FinalAccounts
                 Fill_ComboItemGrp();
                 Fill_ComboQtySign();
 
-                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
-                {
-
-                    chkStockAtOffice.Checked = true;
-                    chkStockAtOffice.Visible = true;
-                }
-
-                else
-                {
-
-                    chkStockAtOffice.Visible = false;
-                }
-
                 // For Mouse Right Click Option
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
@@ -609,6 +596,19 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                     amPeriod.FromDate = DateTime.ParseExact(Date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
+                }
+
+                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
+                {
+
+                    chkStockAtOffice.Checked = true;
+                    chkStockAtOffice.Visible = true;
+                }
+
+                else
+                {
+
+                    chkStockAtOffice.Visible = false;
                 }
 
                 if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "CopyImage", "F") == "T")
