@@ -637,17 +637,6 @@ namespace ABM_6.Reports.FinalAccounts
                 //.............................................................
 
 
-                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
-                {
-                    chkStockAtOffice.Checked = true;
-                    chkStockAtOffice.Visible = true;
-                }
-                else
-                {
-                    chkStockAtOffice.Visible = false;
-                }
-
-
                 // The shared context menu is cleared before handlers are added. Activated fires on
                 // every focus change, so without the clear the items would pile up.
                 Program.oGlobal.CMenuStrip.Items.Clear();
@@ -694,6 +683,17 @@ namespace ABM_6.Reports.FinalAccounts
                     amPeriod.FromDate = DateTime.ParseExact(d1, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
+
+                if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F") == "T")
+                {
+                    chkStockAtOffice.Checked = true;
+                    chkStockAtOffice.Visible = true;
+                }
+                else
+                {
+                    chkStockAtOffice.Visible = false;
+                }
+
 
                 //.............................................................
 
