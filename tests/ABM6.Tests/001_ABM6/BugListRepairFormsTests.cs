@@ -77,5 +77,13 @@ namespace ABM6.Tests
             }
             finally { form.Close(); }
         }
+
+        [Fact]
+        public void Distinct_id_list_keeps_the_id_after_the_last_comma()
+        {
+            var form = new frmBugList();
+            try { Assert.Equal("3,5,7", form.DistcintString("3,5,3,7")); }
+            finally { form.Dispose(); }
+        }
     }
 }

@@ -164,6 +164,39 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Group_summary_sorted_by_credit_lists_the_smaller_credit_first()
+        {
+            Voucher(680111, Supplier, "2024-05-10", 300, "D");
+            Voucher(680112, Supplier, "2024-06-10", 800, "C");
+            Voucher(680113, Advance, "2024-05-12", 500, "D");
+            Voucher(680114, Advance, "2024-06-12", 100, "C");
+            var mdi = Mdi();
+            try
+            {
+                var form = Menu_Form(mdi, "mnuReportsGroupSummary", "ABM_6.Reports.FinalAccounts.");
+                FormsDriver.Click(form, "frmGroupSummry_Activated");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbGroup"), Top);
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbSubGroup"), Creditors);
+                var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(form, "amPeriod");
+                period.Period = "DATEWISE";
+                period.FromDate = new DateTime(2024, 5, 1);
+                period.ToDate = new DateTime(2024, 6, 30);
+                FormsDriver.Click(form, "btnFilter_Click");
+                var sortBy = FormsDriver.Get<ComboBox>(form, "cmbsortby");
+                FormsDriver.Said();
+                sortBy.SelectedIndex = sortBy.Items.IndexOf("CreditAmt");
+                No_Message();
+                var names = Column(FormsDriver.Get<DataGridView>(form, "dataGridView1"), 3);
+                // Mehta's credit 100 comes before Shah's 800 (their debits, 500 and 300, go the other way).
+                Assert.True(Array.IndexOf(names, "S11 Mehta Advance") < Array.IndexOf(names, "S11 Shah Supply"), string.Join(",", names));
+            }
+            finally
+            {
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
         public void Item_ledger_shows_the_opening_at_the_period_start_each_movement_with_its_balance_and_the_closing()
         {
             Stock(680401, Linen, new DateTime(2024, 4, 10), 20, "+", "P", "P-1");

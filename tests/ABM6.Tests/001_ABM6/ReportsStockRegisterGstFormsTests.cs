@@ -53,6 +53,35 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Stock_summary_at_office_opens_on_the_period_of_its_settings()
+        {
+            FormsDriver.Open_Company();
+            TestDb.Exec("delete from items where IM_ItemId in (977110, 977111)");
+            TestDb.Exec("delete from stock_master where S_ItemId = 977111");
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_DeleteFlag) values (977110, 'Trousers', 'G', 0, 'F')");
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemCode, IM_ItemName, IM_Flag, IM_GrpNo, IM_PRate1, IM_DeleteFlag) values (977111, 'TR1', 'Linen Trouser', 'I', 977110, 40, 'F')");
+            TestDb.Exec("insert into stock_master (S_Id, S_ItemId, S_Date, S_Qty, S_QtySign, S_Year, S_VoucherType) values (977011, 977111, '2024-05-02', 20, '+', '2024-2025', 'P')");
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "T");
+            // The last days of this month: the May purchase is in the opening, none inward.
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "StockSummry", "Period", "D");
+            var form = new ABM_6.Reports.FinalAccounts.frmStockSummry();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmStockSummry_Activated");
+                DataGridView grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[3].Value) == "Linen Trouser").Index;
+                Assert.Equal(new[] { "20", "0", "20" }, new[] { 7, 9, 10 }.Select(c => Convert.ToString(grid[c, row].Value)));
+            }
+            finally
+            {
+                ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "StockSummry", "StockAtOffice", "F");
+                ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "StockSummry", "Period", "M");
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void Register_shows_each_month_of_the_year_with_its_totals_and_the_balance_after_it()
         {
             FormsDriver.Open_Company();
