@@ -173,13 +173,16 @@ namespace ABM_6.Forms.Voucher
                 // The number field accepts only digits and at most 5 characters, so int.Parse here
                 // cannot overflow. ValidateNew has already rejected empty and "0".
                 int iRcptNo = int.Parse(txtRcptNo.Text.ToString());
-                // ReceiptId is passed so the check can tell this voucher's own number apart from
-                // another voucher's.
-                Voucherdate = ObjPYMTAgencyDL.Validate_RcptNo(iRcptNo, ReceiptId);
+                // The loaded voucher's id is passed so the check can tell this voucher's own
+                // number apart from another voucher's.
+                Voucherdate = ObjPYMTAgencyDL.Validate_RcptNo(iRcptNo, ObjReceipt.ID__V_Id);
 
                 Vouchernect = Voucherdate;
-                if (Vouchernect == true)
+                if (Vouchernect == false)
                 {
+                    MessageBox.Show(" Voucher No Already Exist........ ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    txtRcptNo.Focus();
+                    return;
                 }
 
                 if (SaveFlag == "New")
