@@ -781,6 +781,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.DateTimePicker dtpbankdate;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private string TFlag = "T";
+        private bool blnActivatedOnce = false;
         public long ReceiptId;
         public frmAgentCommReceiptNew()
         {
@@ -1654,6 +1655,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
