@@ -633,6 +633,7 @@ namespace ABM_6.Forms.Voucher
                 // Removes the row locally instead of reloading, then recomputes the totals and
                 // serial numbers for the rows that remain.
                 dataGridView1.Rows.RemoveAt(intRow);
+                intRow = 0; GvId = 0;
                 Calculate_BillTotal();
             }
             catch (Exception ex)
