@@ -160,6 +160,32 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Torverex_list_writes_no_deleted_payment_over_a_row_when_activated_again()
+        {
+            long gone = Payment_saved();
+            Payment_saved();
+            var list = Open(typeof(frmPaymentTorverexList));
+            try
+            {
+                var p = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+                p.Period = "DATEWISE";
+                p.FromDate = new DateTime(2024, 4, 1);
+                p.ToDate = new DateTime(2025, 3, 31);
+                FormsDriver.Call(list, "FillGV", 0L);
+                var gv = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                // The row the delete button picks.
+                FormsDriver.Set(list, "intRow", gv.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[2].Value) == gone.ToString()).Index);
+                FormsDriver.Call(list, "DELETE_Function", gone);
+                FormsDriver.Said();
+                // The user switches to another window and back.
+                FormsDriver.Click(list, "frmPaymentTorverexList_Activated");
+                Said_nothing();
+                Assert.DoesNotContain(gv.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "0");
+            }
+            finally { list.Close(); }
+        }
+
+        [Fact]
         public void Payment_BRIBERIO_is_listed_and_deleted_by_the_ITA_list()
         {
             Listed_then_deleted(typeof(frmPaymentITAList), "FillGV", new object[] { false }, "V_Id", Payment_saved(), "DELETE_Function", PaymentCount);

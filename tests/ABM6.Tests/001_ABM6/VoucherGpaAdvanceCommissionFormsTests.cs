@@ -263,6 +263,25 @@ namespace ABM6.Tests
             Listed_then_deleted(typeof(frmAgentCommReceiptListAgency), "FillGV_New", new object[] { false }, id, "DELETE_Function", "select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'RCPTC'");
         }
     
+        [Fact]
+        public void Commission_receipt_keeps_its_entry_when_activated_again()
+        {
+            var f = Open(typeof(frmAgentCommReceiptNew));
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value = Day;
+                Sel(f, "alstCustomer", Cust, "S11V Customer");
+                FormsDriver.Get<TextBox>(f, "txtAmt1").Text = "30";
+                // The user comes back from a message box or another window before saving.
+                FormsDriver.Click(f, "frmAgentCommReceiptNew_Activated");
+                Said_nothing();
+                object party = FormsDriver.Get<object>(f, "alstCustomer");
+                Assert.Equal(new object[] { Day, "S11V Customer", "30" }, new object[] { FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value.Date,
+                    party.GetType().GetProperty("SelText").GetValue(party), FormsDriver.Get<TextBox>(f, "txtAmt1").Text });
+            }
+            finally { f.Close(); }
+        }
+
         /// <summary>Each entry of the Voucher menu, 2024-06-03 with the given party, cash and amount,
         /// saved behind its licence check; then listed, reopened and deleted by the menu's list.</summary>
         [Theory]
