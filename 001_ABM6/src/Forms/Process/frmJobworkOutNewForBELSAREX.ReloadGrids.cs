@@ -53,9 +53,9 @@ namespace ABM_6.Forms.Process
                 }
 
                 ObjInvoice6.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice6.Date__IM_Date = DateTime.Parse(dtpDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.Date__IM_Date = dtpDate6.Value.Date;
                 ObjInvoice6.LRNo__IM_LRNo = txtLrNo6.Text.ToString();
-                ObjInvoice6.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.LRDate__IM_LRDate = dtpLrDate6.Value.Date;
                 ObjInvoice6.HasteId__IM_HasteId = alstItem.SelId;
                 ObjInvoice6.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales6.SelectedItem).Value.ToString());
                 ObjInvoice6.Remarks1__IM_Remarks1 = txtRemarks6.Text;
@@ -91,7 +91,7 @@ namespace ABM_6.Forms.Process
                     ObjInvoice6.Chrg9Amt__IM_Chrg9Amt = (Convert.ToDouble(txtEXRate6.Text.ToString()));
                 }
                 ObjInvoice6.PaymentRemarks__IM_PaymentRemarks = txtJobRemarks6.Text.ToString();
-                ObjInvoice6.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.DeliverDate__IM_DeliverDate = dtpJobIn6.Value.Date;
                 ObjInvoice6.BillAmt__IM_BillAmt = (ObjInvoice6.Chrg1Amt__IM_Chrg1Amt * ObjInvoice6.Chrg5Amt__IM_Chrg5Amt);
 
 
@@ -172,7 +172,7 @@ namespace ABM_6.Forms.Process
 
                                 ObjStock.UserId__SR_UserId = Program.UserId;
                                 ObjStock.Year__SR_Year = Program.CurrentYear;
-                                ObjStock.Date__SR_Date = DateTime.Parse(this.dtpDate6.Value.ToString("dd/MM/yyyy"));
+                                ObjStock.Date__SR_Date = this.dtpDate6.Value.Date;
                                 
                                 ObjStock.InvNo__SR_InvNo = this.txtInvoiceNo.Text.ToString();
                                 ObjStock.AccId__SR_AccId = (long)alstWorker6.SelId;
