@@ -74,12 +74,10 @@ namespace ABM_6.Forms.Process
                     ObjInvoice1.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice1.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. It relies on
-                // the current culture reading day before month; under a month-first culture the
-                // day and month swap, or the parse fails for days above 12.
-                ObjInvoice1.Date__IM_Date = DateTime.Parse(dtpDate1.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice1.Date__IM_Date = dtpDate1.Value.Date;
                 ObjInvoice1.LRNo__IM_LRNo = (txtLrNo1.Text.ToString());
-                ObjInvoice1.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate1.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice1.LRDate__IM_LRDate = dtpLrDate1.Value.Date;
                 ObjInvoice1.HasteId__IM_HasteId = (alstItem.SelId);
                 // This throws if no sales account is selected, because SelectedItem is then null.
                 // The catch turns that into an error message and a true return.
@@ -124,7 +122,7 @@ namespace ABM_6.Forms.Process
                         Convert.ToDouble(txtEXRate1.Text.ToString());
                 }
                 ObjInvoice1.PaymentRemarks__IM_PaymentRemarks = (txtJobRemarks1.Text.ToString());
-                ObjInvoice1.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn1.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice1.DeliverDate__IM_DeliverDate = dtpJobIn1.Value.Date;
                 // Example: required pcs 120 at rate 15.5 gives a bill amount of 1860. If either
                 // box was left empty, that value counts as zero.
                 ObjInvoice1.BillAmt__IM_BillAmt = ObjInvoice1.Chrg1Amt__IM_Chrg1Amt *
@@ -225,7 +223,7 @@ namespace ABM_6.Forms.Process
                                 var objitemstock = new Stockreference();
                                 objitemstock.UserId__SR_UserId = Program.UserId;
                                 objitemstock.Year__SR_Year = Program.CurrentYear;
-                                objitemstock.Date__SR_Date = DateTime.Parse(dtpDate1.Value.ToString("dd/MM/yyyy"));
+                                objitemstock.Date__SR_Date = dtpDate1.Value.Date;
                                 objitemstock.InvNo__SR_InvNo = (txtInvoiceNo.Text.ToString());
                                 objitemstock.AccId__SR_AccId = alstWorker1.SelId;
                                 objitemstock.Type__SR_Type = (txtPrefix.Text.ToString());
@@ -344,9 +342,9 @@ namespace ABM_6.Forms.Process
                 ObjInvoice2.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 // This uses its own dates from dtpDate2 and the other set-2 pickers, so the two
                 // documents can carry different dates under the same number.
-                ObjInvoice2.Date__IM_Date = DateTime.Parse(dtpDate2.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice2.Date__IM_Date = dtpDate2.Value.Date;
                 ObjInvoice2.LRNo__IM_LRNo = (txtLrNo2.Text.ToString());
-                ObjInvoice2.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate2.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice2.LRDate__IM_LRDate = dtpLrDate2.Value.Date;
                 ObjInvoice2.HasteId__IM_HasteId = (alstItem.SelId);
                 ObjInvoice2.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales2.SelectedItem).Value.ToString());
                 ObjInvoice2.Remarks1__IM_Remarks1 = txtRemarks2.Text;
@@ -387,7 +385,7 @@ namespace ABM_6.Forms.Process
                         Convert.ToDouble(txtEXRate2.Text.ToString());
                 }
                 ObjInvoice2.PaymentRemarks__IM_PaymentRemarks = (txtJobRemarks2.Text.ToString());
-                ObjInvoice2.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn2.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice2.DeliverDate__IM_DeliverDate = dtpJobIn2.Value.Date;
                 // As for hand work, required pcs times rate. Empty boxes count as zero.
                 ObjInvoice2.BillAmt__IM_BillAmt = ObjInvoice2.Chrg1Amt__IM_Chrg1Amt *
                                                      ObjInvoice2.Chrg5Amt__IM_Chrg5Amt;
@@ -467,7 +465,7 @@ namespace ABM_6.Forms.Process
                                 var objitemstock = new Stockreference();
                                 objitemstock.UserId__SR_UserId = Program.UserId;
                                 objitemstock.Year__SR_Year = Program.CurrentYear;
-                                objitemstock.Date__SR_Date = DateTime.Parse(dtpDate2.Value.ToString("dd/MM/yyyy"));
+                                objitemstock.Date__SR_Date = dtpDate2.Value.Date;
                                 objitemstock.InvNo__SR_InvNo = (txtInvoiceNo.Text.ToString());
                                 objitemstock.AccId__SR_AccId = alstWorker2.SelId;
                                 objitemstock.Type__SR_Type = (txtPrefix.Text.ToString());
