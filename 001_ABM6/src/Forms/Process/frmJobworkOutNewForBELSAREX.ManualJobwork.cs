@@ -65,14 +65,12 @@ namespace ABM_6.Forms.Process
                         if (SaveFlag == "New")
                             ObjInvoice3.EntryDate__IM_EntryDate = System.DateTime.Now;
                         ObjInvoice3.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                        // Formatting with "dd/MM/yyyy" and parsing back drops the time of day. The
-                        // parse depends on the current culture reading day-first dates; under a
-                        // month-first culture, days above 12 throw and fall into the catch.
-                        ObjInvoice3.Date__IM_Date = System.DateTime.Parse(dtpDate4.Value.ToString("dd/MM/yyyy"));
+                        // Taking the date part drops the time of day.
+                        ObjInvoice3.Date__IM_Date = dtpDate4.Value.Date;
                         ObjInvoice3.LRNo__IM_LRNo = txtLrNo4.Text.ToString();
 
 
-                        ObjInvoice3.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate4.Value.ToString("dd/MM/yyyy"));
+                        ObjInvoice3.LRDate__IM_LRDate = dtpLrDate4.Value.Date;
                         ObjInvoice3.HasteId__IM_HasteId = alstItem.SelId;
                         // Throws if nothing is selected in the sales combo. The catch then reports
                         // it and returns true.
@@ -103,7 +101,7 @@ namespace ABM_6.Forms.Process
                             ObjInvoice3.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(txtEXRate4.Text.ToString());
 
                         ObjInvoice3.PaymentRemarks__IM_PaymentRemarks = txtJobRemarks4.Text.ToString();
-                        ObjInvoice3.DeliverDate__IM_DeliverDate = System.DateTime.Parse(dtpJobIn4.Value.ToString("dd/MM/yyyy"));
+                        ObjInvoice3.DeliverDate__IM_DeliverDate = dtpJobIn4.Value.Date;
                         // The bill is required pieces times rate, e.g. Chrg1 50 and Chrg5 12.5
                         // gives 625. The other charges play no part.
                         ObjInvoice3.BillAmt__IM_BillAmt = ObjInvoice3.Chrg1Amt__IM_Chrg1Amt * ObjInvoice3.Chrg5Amt__IM_Chrg5Amt;
@@ -200,7 +198,7 @@ namespace ABM_6.Forms.Process
                                         Stockreference StockNode = new Stockreference();
                                         StockNode.UserId__SR_UserId = Program.UserId;
                                         StockNode.Year__SR_Year = Program.CurrentYear;
-                                        StockNode.Date__SR_Date = System.DateTime.Parse(dtpDate4.Value.ToString("dd/MM/yyyy"));
+                                        StockNode.Date__SR_Date = dtpDate4.Value.Date;
                                         StockNode.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                         StockNode.AccId__SR_AccId = alstWorker4.SelId;
                                         StockNode.Type__SR_Type = txtPrefix.Text.ToString();
@@ -310,13 +308,12 @@ namespace ABM_6.Forms.Process
                 if (SaveFlag == "New")
                     ObjInvoice5.EntryDate__IM_EntryDate = System.DateTime.Now;
                 ObjInvoice5.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The round-trip through "dd/MM/yyyy" strips the time, and relies on a culture
-                // that reads the day first.
-                ObjInvoice5.Date__IM_Date = System.DateTime.Parse(dtpDate5.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part strips the time.
+                ObjInvoice5.Date__IM_Date = dtpDate5.Value.Date;
                 ObjInvoice5.LRNo__IM_LRNo = txtLrNo5.Text.ToString();
 
 
-                ObjInvoice5.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate5.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice5.LRDate__IM_LRDate = dtpLrDate5.Value.Date;
                 ObjInvoice5.HasteId__IM_HasteId = alstItem.SelId;
                 ObjInvoice5.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales5.SelectedItem).Value.ToString());
                 ObjInvoice5.Remarks1__IM_Remarks1 = txtRemarks5.Text;
@@ -343,7 +340,7 @@ namespace ABM_6.Forms.Process
                     ObjInvoice5.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(txtEXRate5.Text.ToString());
 
                 ObjInvoice5.PaymentRemarks__IM_PaymentRemarks = txtJobRemarks5.Text.ToString();
-                ObjInvoice5.DeliverDate__IM_DeliverDate = System.DateTime.Parse(dtpJobIn5.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice5.DeliverDate__IM_DeliverDate = dtpJobIn5.Value.Date;
                 // Bill = Chrg1 × Chrg5, e.g. 20 × 8 = 160.
                 ObjInvoice5.BillAmt__IM_BillAmt = ObjInvoice5.Chrg1Amt__IM_Chrg1Amt * ObjInvoice5.Chrg5Amt__IM_Chrg5Amt;
 
@@ -425,7 +422,7 @@ namespace ABM_6.Forms.Process
                                 Stockreference StockNode = new Stockreference();
                                 StockNode.UserId__SR_UserId = Program.UserId;
                                 StockNode.Year__SR_Year = Program.CurrentYear;
-                                StockNode.Date__SR_Date = System.DateTime.Parse(dtpDate5.Value.ToString("dd/MM/yyyy"));
+                                StockNode.Date__SR_Date = dtpDate5.Value.Date;
                                 StockNode.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                 StockNode.AccId__SR_AccId = alstWorker5.SelId;
                                 StockNode.Type__SR_Type = txtPrefix.Text.ToString();
