@@ -152,8 +152,8 @@ namespace ABM_6.Forms.Process {
         }
 
         /// <summary>
-        /// Writes challan item lines into dataGridView1. Each item goes to row i + 1, where i is
-        /// its position within its own challan, and column 0 holds that 1-based serial.
+        /// Writes challan item lines into dataGridView1. The lines of every challan follow one
+        /// another from row 1 on, and column 0 holds their running 1-based serial.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran) {
             try {
@@ -161,39 +161,41 @@ namespace ABM_6.Forms.Process {
                 int itemid, GroupId;
                 ItemGroup objItemGroup = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
+                this.AddColumns();
+                int GridRow = 0;
                 for (int j = 0; j < count; j++)                 
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        // AddColumns runs once per item, and it clears dataGridView1's rows and
-                        // columns each time before the row is inserted.
-                        this.AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        // The insert index keeps counting across challans, so a later challan's
+                        // lines follow the earlier ones.
+                        GridRow++;
+                        dataGridView1.Rows.Insert(GridRow, 1);
+                        dataGridView1[0, GridRow].Value = GridRow;
                         itemid = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         // The group id and group name are not on the challan line. They come from
                         // reading the item and then its group.
                         objItem = Program.ObjItemDL.ReadItem(itemid);
                         GroupId = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         objItemGroup = Program.ObjItemDL.ReadGrpItem(GroupId);
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = GroupId;
-                        dataGridView1[3, i + 1].Value = objItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[1, GridRow].Value = "1";
+                        dataGridView1[2, GridRow].Value = GroupId;
+                        dataGridView1[3, GridRow].Value = objItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
                         // Column 10 holds the row type marker "I". Columns 28 to 35 hold pieces,
                         // unit, stock qty, invoice qty, rate and subtotal, by the indexes used
                         // here.
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[10, GridRow].Value = "I";
+                        dataGridView1[6, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, GridRow].Value = "Mtrs.";
+                        dataGridView1[34, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, GridRow].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
                
@@ -235,10 +237,8 @@ namespace ABM_6.Forms.Process {
                 }
                 txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
                 txtLrNo.Text = ObjInvoice.LRNo__IM_LRNo;
-                // The date guard compares the short-date string with "01/01/0001". It skips the
-                // default DateTime value only when the current culture renders it exactly that
-                // way.
-                if (ObjInvoice.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001") {
+                // The date guard skips the default DateTime value, which the picker would refuse.
+                if (ObjInvoice.LRDate__IM_LRDate.Date != DateTime.MinValue) {
                     dtpLrDate.Value = ObjInvoice.LRDate__IM_LRDate;
                 }
                 alstItem.SelId = ObjInvoice.HasteId__IM_HasteId;
@@ -392,7 +392,7 @@ namespace ABM_6.Forms.Process {
                 }
                 txtRemarks1.Text = ObjInvoice1.Remarks1__IM_Remarks1;
                 txtLrNo1.Text = ObjInvoice1.LRNo__IM_LRNo;               
-                if (ObjInvoice1.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001") {
+                if (ObjInvoice1.LRDate__IM_LRDate.Date != DateTime.MinValue) {
                     dtpLrDate1.Value = ObjInvoice1.LRDate__IM_LRDate;
                 }
                 txtrequiredPcs1.Text = ObjInvoice1.Chrg1Amt__IM_Chrg1Amt.ToString();
@@ -400,8 +400,8 @@ namespace ABM_6.Forms.Process {
                 txtRate1.Text = ObjInvoice1.Chrg5Amt__IM_Chrg5Amt.ToString();
                 txtEXRate1.Text = ObjInvoice1.Chrg9Amt__IM_Chrg9Amt.ToString();
                 // The expected return date is shown only when a real date is stored, using the
-                // same culture-dependent default check as the LR date.
-                if (ObjInvoice1.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001") {
+                // same default check as the LR date.
+                if (ObjInvoice1.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue) {
                     dtpJobIn1.Value = ObjInvoice1.DeliverDate__IM_DeliverDate;
                 }
                 txtJobRemarks1.Text = ObjInvoice1.PaymentRemarks__IM_PaymentRemarks.ToString();
@@ -438,14 +438,14 @@ namespace ABM_6.Forms.Process {
                 }
                 txtRemarks2.Text = ObjInvoice2.Remarks1__IM_Remarks1;
                 txtLrNo2.Text = ObjInvoice2.LRNo__IM_LRNo;               
-                if (ObjInvoice2.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001") {
+                if (ObjInvoice2.LRDate__IM_LRDate.Date != DateTime.MinValue) {
                     dtpLrDate2.Value = ObjInvoice2.LRDate__IM_LRDate;
                 }
                 txtrequiredPcs2.Text = ObjInvoice2.Chrg1Amt__IM_Chrg1Amt.ToString();
                 txtCutM2.Text = ObjInvoice2.Chrg2Amt__IM_Chrg2Amt.ToString();
                 txtRate2.Text = ObjInvoice2.Chrg5Amt__IM_Chrg5Amt.ToString();
                 txtEXRate2.Text = ObjInvoice2.Chrg9Amt__IM_Chrg9Amt.ToString();
-                if (ObjInvoice2.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001") {
+                if (ObjInvoice2.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue) {
                     dtpJobIn2.Value = ObjInvoice2.DeliverDate__IM_DeliverDate;
                 }
                 txtJobRemarks2.Text = ObjInvoice2.PaymentRemarks__IM_PaymentRemarks.ToString();
