@@ -44,10 +44,10 @@ namespace ABM_6.Forms.Process
                 #endregion
                 txtRemarks4.Text = ObjInvoice3.Remarks1__IM_Remarks1;
                 txtLrNo4.Text = ObjInvoice3.LRNo__IM_LRNo;
-                // A record with no LR date holds the default DateTime, which prints as 01/01/0001.
+                // A record with no LR date holds the default DateTime, 01/01/0001.
                 // Skipping it keeps the picker on its current value, since DateTimePicker rejects
                 // dates below its minimum.
-                if (ObjInvoice3.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice3.LRDate__IM_LRDate.Date != DateTime.MinValue)
                 {
                     dtpLrDate4.Value = ObjInvoice3.LRDate__IM_LRDate;
                 }
@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Process
                 txtEXRate4.Text = ObjInvoice3.Chrg9Amt__IM_Chrg9Amt.ToString();
                 // The delivery date is skipped when it is the default date, for the same reason as
                 // the LR date.
-                if (ObjInvoice3.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice3.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue)
                 {
                     dtpJobIn4.Value = ObjInvoice3.DeliverDate__IM_DeliverDate;
                 }
@@ -105,7 +105,7 @@ namespace ABM_6.Forms.Process
                 txtRemarks5.Text = ObjInvoice5.Remarks1__IM_Remarks1;
                 txtLrNo5.Text = ObjInvoice5.LRNo__IM_LRNo;
                 // Only a real LR date is applied. The default date leaves the picker as it is.
-                if (ObjInvoice5.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice5.LRDate__IM_LRDate.Date != DateTime.MinValue)
                 {
                     dtpLrDate5.Value = ObjInvoice5.LRDate__IM_LRDate;
                 }
@@ -113,7 +113,7 @@ namespace ABM_6.Forms.Process
                 txtCutM5.Text = ObjInvoice5.Chrg2Amt__IM_Chrg2Amt.ToString();
                 txtRate5.Text = ObjInvoice5.Chrg5Amt__IM_Chrg5Amt.ToString();
                 txtEXRate5.Text = ObjInvoice5.Chrg9Amt__IM_Chrg9Amt.ToString();
-                if (ObjInvoice5.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice5.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue)
                 {
                     dtpJobIn5.Value = ObjInvoice5.DeliverDate__IM_DeliverDate;
                 }
@@ -158,7 +158,7 @@ namespace ABM_6.Forms.Process
                 txtRemarks6.Text = ObjInvoice6.Remarks1__IM_Remarks1;
                 txtLrNo6.Text = ObjInvoice6.LRNo__IM_LRNo;
                 // Only a real LR date is applied. The default date leaves the picker as it is.
-                if (ObjInvoice6.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice6.LRDate__IM_LRDate.Date != DateTime.MinValue)
                 {
                     dtpLrDate6.Value = ObjInvoice6.LRDate__IM_LRDate;
                 }
@@ -166,7 +166,7 @@ namespace ABM_6.Forms.Process
                 txtCutM6.Text = ObjInvoice6.Chrg2Amt__IM_Chrg2Amt.ToString();
                 txtRate6.Text = ObjInvoice6.Chrg5Amt__IM_Chrg5Amt.ToString();
                 txtEXRate6.Text = ObjInvoice6.Chrg9Amt__IM_Chrg9Amt.ToString();
-                if (ObjInvoice6.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice6.DeliverDate__IM_DeliverDate.Date != DateTime.MinValue)
                 {
                     dtpJobIn6.Value = ObjInvoice6.DeliverDate__IM_DeliverDate;
                 }
