@@ -24,16 +24,20 @@ namespace ABM_6.Forms.Process
                 int itemId, grpId;
                 ItemGroup objGroupItem = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
+                // The grid is laid out once, so the indexed cells below exist.
+                AddColumns();
+                int GridRow = 0;
                 // Items from every challan are added in order, one grid row per item detail.
                 for (int i = 0; i < ObjlstChallanTran.Count; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // Columns are ensured before each insert so the indexed cells below exist.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
+                        // The insert index keeps counting across challans, so a later challan's
+                        // lines follow the earlier ones.
+                        GridRow++;
+                        dataGridView1.Rows.Insert(GridRow, 1);
 
-                        dataGridView1[0, j + 1].Value = (j + 1);
+                        dataGridView1[0, GridRow].Value = (GridRow);
 
                         itemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         // The item is read to find its group number, and the group is read only to
@@ -42,26 +46,26 @@ namespace ABM_6.Forms.Process
                         grpId = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         objGroupItem = Program.ObjItemDL.ReadGrpItem(grpId);
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = grpId; // GrpId
-                        dataGridView1[3, j + 1].Value = objGroupItem.Name__IM_ItemName; //GrpItemName
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString(); //ItemId
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString(); // ItemName
+                        dataGridView1[1, GridRow].Value = "1";
+                        dataGridView1[2, GridRow].Value = grpId; // GrpId
+                        dataGridView1[3, GridRow].Value = objGroupItem.Name__IM_ItemName; //GrpItemName
+                        dataGridView1[4, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString(); //ItemId
+                        dataGridView1[5, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString(); // ItemName
                         // "I" marks the row as entered on this screen. Fill_SequenceNo and the
                         // copy-to-fields methods act only on rows with this flag.
-                        dataGridView1[10, j + 1].Value = "I"; // Flag
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;  // Desc1  
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2; // Desc2  
+                        dataGridView1[10, GridRow].Value = "I"; // Flag
+                        dataGridView1[6, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;  // Desc1  
+                        dataGridView1[7, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2; // Desc2  
 
                         // Quantities go through ToString and back to a number. A null field
                         // throws, and the rest of the rows are not added.
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());  // StockQty
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());  // InvQty
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());  // Pcs
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());  // Mtr
-                        dataGridView1[29, j + 1].Value = "Mtrs.";  // Mtr
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString(); //Rate
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString(); //SubTotal
+                        dataGridView1[32, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());  // StockQty
+                        dataGridView1[33, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());  // InvQty
+                        dataGridView1[28, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());  // Pcs
+                        dataGridView1[29, GridRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());  // Mtr
+                        dataGridView1[29, GridRow].Value = "Mtrs.";  // Mtr
+                        dataGridView1[34, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString(); //Rate
+                        dataGridView1[35, GridRow].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString(); //SubTotal
 
                     }
                 }
