@@ -762,6 +762,84 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Belsarex_job_out_others_process_keeps_its_dates_on_a_month_first_culture()
+        {
+            long saved5 = Program.oGlobal.Process5OutAcc;
+            Program.oGlobal.Process5OutAcc = OutAcc;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var form = new frmJobworkOutNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbsales6"), OutAcc);
+                FormsDriver.Get<TextBox>(form, "txtInvNo").Text = "1";
+                foreach (string picker in new[] { "dtpDate6", "dtpLrDate6", "dtpJobIn6" })
+                    FormsDriver.Get<DateTimePicker>(form, picker).Value = Day;
+                Assert.False(form.Set_DataObject6(), FormsDriver.Said());
+                var job = FormsDriver.Get<Jobwork>(form, "ObjInvoice6");
+                Assert.Equal(new[] { Day, Day, Day }, new[] { job.Date__IM_Date, job.LRDate__IM_LRDate, job.DeliverDate__IM_DeliverDate });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                form.Close();
+                Program.oGlobal.Process5OutAcc = saved5;
+            }
+        }
+
+        [Fact]
+        public void Belsarex_job_out_from_two_challans_lists_every_line_in_order()
+        {
+            var challans = new[] { new long[] { Grey, Suit }, new long[] { Grey } }.Select((items, n) =>
+            {
+                var c = new ABM6_Challan.Defination.Challan { ChallanNo__IM_ChallanNo = (n + 1).ToString(), CustomerId__IM_CustId = (int)Worker, CustName = "Test S13 Worker", Prefix__IM_Prefix = "", InvoiceNumber__IM_InvoiceNo = "", Remarks1__IM_Remarks1 = "" };
+                foreach (long item in items)
+                    c.ItemDetail.Add(new ABM6_Challan.ChallanTransaction { ItemId__IT_ItemId = (int)item, ItemName = "Item " + item, Pcs__IT_Pcs = n + 1, Mtrs__IT_Mtrs = 2.5 });
+                return c;
+            }).ToList();
+            var form = new frmJobworkOutNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                form.Fill_ControlsForInvoice(ref challans);
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal("1|" + Grey + "|1 2|" + Suit + "|1 3|" + Grey + "|2", string.Join(" ", Enumerable.Range(1, 3).Select(r => grid[0, r].Value + "|" + grid[4, r].Value + "|" + grid[28, r].Value)));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Belsarex_job_out_others_process_without_lr_date_loads_on_a_month_first_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var form = new frmJobworkOutNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                FormsDriver.Set(form, "ObjInvoice6", new Jobwork { Id__IM_Id = 890990, CustomerId__IM_CustId = (int)Worker, CustName = "Test S13 Worker", To__IM_To = "", Date__IM_Date = Day, Prefix__IM_Prefix = "JO", InvNo__IM_InvNo = 1, InvoiceNumber__IM_InvoiceNo = "1", Remarks1__IM_Remarks1 = "", LRNo__IM_LRNo = "", Chrg1Amt__IM_Chrg1Amt = 20, PaymentRemarks__IM_PaymentRemarks = "Urgent" });
+                form.Fill_ControlsWithData6(890990);
+                Assert.Equal("20|Urgent", FormsDriver.Get<TextBox>(form, "txtrequiredPcs6").Text + "|" + FormsDriver.Get<TextBox>(form, "txtJobRemarks6").Text);
+                Assert.Equal("", FormsDriver.Said());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void Garrerel_image_jobwork_in_reopens_an_entry_and_saves_it_with_its_line_photo()
         {
             string savedImages = Program.oGlobal.ItemImagesPath;

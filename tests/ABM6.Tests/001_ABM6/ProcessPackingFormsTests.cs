@@ -166,6 +166,31 @@ namespace ABM6.Tests
             }
         }
 
+        [Fact]
+        public void Packing_out_entry_from_two_challans_lists_every_line_in_order()
+        {
+            var challans = new[] { new long[] { Item, Item2 }, new long[] { Item } }.Select((items, n) =>
+            {
+                var c = new ABM6_Challan.Defination.Challan { ChallanNo__IM_ChallanNo = (n + 1).ToString(), CustomerId__IM_CustId = (int)Worker, CustName = "Test S11 Packer", Prefix__IM_Prefix = "", InvoiceNumber__IM_InvoiceNo = "", Remarks1__IM_Remarks1 = "" };
+                foreach (long item in items)
+                    c.ItemDetail.Add(new ABM6_Challan.ChallanTransaction { ItemId__IT_ItemId = (int)item, ItemName = "Item " + item, Pcs__IT_Pcs = n + 1, Mtrs__IT_Mtrs = 2.5 });
+                return c;
+            }).ToList();
+            var form = Open_Packing();
+            try
+            {
+                FormsDriver.Said();
+                form.Fill_ControlsForInvoice(ref challans);
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal("1|" + Item + "|1 2|" + Item2 + "|1 3|" + Item + "|2", string.Join(" ", Enumerable.Range(1, 3).Select(r => grid[0, r].Value + "|" + grid[4, r].Value + "|" + grid[28, r].Value)));
+                Assert.Equal("", FormsDriver.Said());
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         /// <summary>The window's activation sets the screen up once: activated again (after a message box), it keeps the added line (it rebuilt the grid).</summary>
         [Fact]
         public void Packing_out_entry_keeps_its_lines_when_activated_again()
