@@ -30,6 +30,7 @@ namespace ABM_6.Forms.Voucher
         /// stays true for the life of this form instance.
         /// </summary>
         private bool blnDateWiseNumber = false;
+        private bool blnActivatedOnce = false;
         string LogMessage;
         /// <summary>
         /// Dateflag becomes "T" when the loaded voucher has a bank date, so an edit writes BankDate
@@ -328,9 +329,9 @@ namespace ABM_6.Forms.Voucher
                 ObjJournal.Prefix__V_Prefix = txtPVoucherType.Text;
                 ObjJournal.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjJournal.VoucherType__V_Type = txtVType.Text;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, leaving only
-                // the calendar date. For example, 05/03/2024 14:20 is stored as 05/03/2024 00:00.
-                ObjJournal.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, leaving only the calendar date. For
+                // example, 05/03/2024 14:20 is stored as 05/03/2024 00:00.
+                ObjJournal.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjJournal.CreditAccountId = alstCredit.SelId; ;
                 ObjJournal.DebitAccountId = alstDebit.SelId;
                 
@@ -340,7 +341,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjJournal.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjJournal.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
                 ObjJournal.VoucherAmount = Convert.ToDouble(txtAmt.Text);
@@ -389,7 +390,7 @@ namespace ABM_6.Forms.Voucher
                 AmiTheme2016.ApplyTheme(this);
 
                 // Applies the user's rights to the form's controls. The Activated handler repeats
-                // this each time the form is activated.
+                // this on the form's first activation.
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
@@ -459,10 +460,9 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.SelId = int.Parse(ObjJournal.DebitAccountId.ToString());
                 alstDebit.SelText = ObjJournal.DebitAccountName;
                 txtVchFlag.Text = ObjJournal.VchFlag__V_VchFlag;
-                // An unset BankDate has the default DateTime value and is detected by its
-                // short-date text. Only a real bank date sets Dateflag, so only then is it saved
-                // again on edit.
-                if (ObjJournal.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                // An unset BankDate has the default DateTime value. Only a real bank date sets
+                // Dateflag, so only then is it saved again on edit.
+                if (ObjJournal.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjJournal.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -602,6 +602,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -614,9 +616,12 @@ namespace ABM_6.Forms.Voucher
                     blnDateWiseNumber = true;
                 }
                 this.CancelButton = btnCancel;
-                // Each activation sets the date to today. With date-wise numbering this raises
+                // A new voucher starts on today's date. With date-wise numbering this raises
                 // ValueChanged, which fetches a new number.
-                dtpDate.Value = DateTime.Now;
+                if (SaveFlag == "New")
+                {
+                    dtpDate.Value = DateTime.Now;
+                }
                 dtpDate.Focus();
                 // Only new entries are cleared. An edit loaded before activation keeps its data.
                 if (SaveFlag == "New")
