@@ -17,6 +17,7 @@ namespace ABM_6.Forms.Voucher
         String LogMessage;
         public String SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnFormInitialized = false;
         public long ReceiptId;
         Payment ObjReceipt = new Payment();
         public long CId = 0;
@@ -414,9 +415,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse
-                // follows the current culture.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 // Both combos must have a selected item here. The casts throw on a null
@@ -579,7 +579,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
 
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.Voucher
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
 
                             ObjreferenceM.OrderId__R_OrderId = long.Parse(OrderId.ToString());
 
@@ -939,6 +939,7 @@ namespace ABM_6.Forms.Voucher
                 CancelButton = btnCancel; //Enable Escape button
                 dtpDate.Value = DateTime.Now;
                 Clear_Controls();
+                blnFormInitialized = true;
                 if (SaveFlag == "New")
                 {
                     // A new voucher gets the next number from the data layer. Lines further down
@@ -1046,7 +1047,7 @@ namespace ABM_6.Forms.Voucher
                 txtRemarks.Text = ObjReceipt.Remarks__V_Remarks;
                 // An unset bank date comes back as the default DateTime. Only a real date is shown
                 // and sets Dateflag, which lets Set_DataObject write the bank date back on edit.
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -1244,9 +1245,10 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Runs on every activation of the form. It resets the controls, gets a fresh voucher
-        /// number for a new entry and reads the PrintPreview default from the INI file ("T" unless
-        /// set otherwise).
+        /// Runs on every activation of the form, but only the first one resets the controls and
+        /// gets a fresh voucher number for a new entry, and not when a voucher was already loaded
+        /// for editing. It reads the PrintPreview default from the INI file ("T" unless set
+        /// otherwise).
         /// </summary>
         private void frmPaymentBRIBERIONew_Activated(object sender, EventArgs e)
         {
@@ -1255,13 +1257,17 @@ namespace ABM_6.Forms.Voucher
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);//To change theme to 2016
                 CancelButton = btnCancel; //Enable Escape button
-                dtpDate.Focus();
-                dtpDate.Value = DateTime.Now;
-                Clear_Controls();
-                dtpDate.Focus();
-                if (SaveFlag == "New")
+                if (!blnFormInitialized)
                 {
-                    txtRcptNo.Text = Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
+                    blnFormInitialized = true;
+                    dtpDate.Focus();
+                    dtpDate.Value = DateTime.Now;
+                    Clear_Controls();
+                    dtpDate.Focus();
+                    if (SaveFlag == "New")
+                    {
+                        txtRcptNo.Text = Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
+                    }
                 }
                 txtPVoucherType.Text = "PC";
                 txtVType.Text = "Payment";
