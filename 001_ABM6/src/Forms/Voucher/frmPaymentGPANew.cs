@@ -21,6 +21,7 @@ namespace ABM_6.Forms.Voucher
 
         public string SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnFormInitialized = false;
         string LogMessage;
 
         Payment ObjReceipt = new Payment();
@@ -348,9 +349,8 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                // Formatting and reparsing drops the time of day. The round trip needs the current
-                // culture to read dd/MM/yyyy back the same way.
-                ObjReceipt.EntryDate__V_EntryDate = DateTime.Parse(dateTimePicker1.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjReceipt.EntryDate__V_EntryDate = dateTimePicker1.Value.Date;
                 ObjReceipt.ModifiedDate__V_ModifiedDate = DateTime.Now;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
@@ -362,7 +362,7 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
 
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dateTimePicker2.Value.ToString("dd/MM/yyyy"));
+                ObjReceipt.VoucherDate__V_Date = dateTimePicker2.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 // Both combos must have a selected item here. An empty list makes the cast fail,
@@ -563,7 +563,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
                 // The last grid row is the "Total" row. Its column 26 holds the amount spread over
@@ -680,8 +680,8 @@ namespace ABM_6.Forms.Voucher
                             ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                             str = str + ObjreferenceM.InvoiceNo.ToString()+",";
                             ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                            ObjreferenceM.EntryDate__R_EntryDate = DateTime.Parse(dateTimePicker1.Value.ToString("dd/MM/yyyy"));
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dateTimePicker2.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.EntryDate__R_EntryDate = dateTimePicker1.Value.Date;
+                            ObjreferenceM.Date__R_Date = dateTimePicker2.Value.Date;
                             ObjreferenceM.OrderId__R_OrderId = long.Parse (OrderId.ToString());
 
                             if (dataGridView1[8, i].Value != null)
@@ -1053,6 +1053,7 @@ namespace ABM_6.Forms.Voucher
                 dateTimePicker2.Value = System.DateTime.Now;
 
                 Clear_Controls();
+                blnFormInitialized = true;
 
                 blnGridChanged = false;
                 if (SaveFlag == "New")
@@ -1175,9 +1176,8 @@ namespace ABM_6.Forms.Voucher
                 txtRemarks.Text = ObjReceipt.Remarks__V_Remarks;
                 txtIsues.Text = ObjReceipt.Extra3__V_Extra3;
 
-                // An unset bank date is DateTime.MinValue. The check depends on the short date
-                // format printing it as "01/01/0001".
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                // An unset bank date is DateTime.MinValue, which the picker would reject.
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value= ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -1410,8 +1410,9 @@ namespace ABM_6.Forms.Voucher
         #region " ** frmPaymentGPANew_Activated() ** "
 
         /// <summary>
-        /// Runs every time the form is activated. It resets the screen to a new entry, clears the
-        /// supplier, and fetches a fresh voucher number for a new voucher.
+        /// Runs every time the form is activated. Only the first activation, unless a voucher was
+        /// already loaded for editing, resets the screen to a new entry, clears the supplier, and
+        /// fetches a fresh voucher number for a new voucher.
         /// </summary>
         private void frmPaymentGPANew_Activated(object sender, EventArgs e)
         {
@@ -1420,6 +1421,9 @@ namespace ABM_6.Forms.Voucher
                 AmiTheme2016.ApplyTheme(this); 
                 
                 CancelButton = btnCancel;
+                if (!blnFormInitialized)
+                {
+                    blnFormInitialized = true;
                     dateTimePicker2.Focus();
                     dateTimePicker2.Value = DateTime.Now;
                     Clear_Controls();
@@ -1438,6 +1442,7 @@ namespace ABM_6.Forms.Voucher
 
                     txtPVoucherType.Text = "PC";
                     txtVType.Text = "Payment";
+                }
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
