@@ -19,6 +19,7 @@ namespace ABM_6.Forms.Voucher
         public string SaveFlag = "New";     
         private string LogMessage;
         Boolean blnGridChanged = false;
+        Boolean blnFormInitialized = false;
         private bool blnDataObjectSet = false;
          
         public long ReceiptId;
@@ -1127,6 +1128,7 @@ namespace ABM_6.Forms.Voucher
                 CancelButton = btnCancel;
                 dtpDate.Value = DateTime.Now;
                 Clear_Controls();
+                blnFormInitialized = true;
                 blnGridChanged = false;
                 if (SaveFlag == "New")
                 {
@@ -1531,8 +1533,8 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Runs each time the form gains focus. It calls Clear_Controls, so switching away and back
-        /// rebuilds an empty grid.
+        /// Runs each time the form gains focus. Only the first time, and not when a voucher was
+        /// already loaded for editing, does it call Clear_Controls.
         /// </summary>
         private void frmPaymentBRIBERIONew1_Activated(object sender, EventArgs e)
         {
@@ -1541,7 +1543,11 @@ namespace ABM_6.Forms.Voucher
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 CancelButton = btnCancel;
-                Clear_Controls();
+                if (!blnFormInitialized)
+                {
+                    blnFormInitialized = true;
+                    Clear_Controls();
+                }
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
                 String value = "";
