@@ -18,6 +18,7 @@ namespace ABM_6.Forms.Voucher
         private string LogMessage = null;
         public long ReceiptId;
         private bool blnGridChanged = false;
+        private bool blnFormInitialized = false;
         private bool blnSetDataFailed = false;
 
         public string SaveFlag = "New";
@@ -887,6 +888,7 @@ namespace ABM_6.Forms.Voucher
 
                 dtpDate.Value = System.DateTime.Now;
                 Clear_Controls();
+                blnFormInitialized = true;
                 blnGridChanged = false;
 
                 if (SaveFlag == "New")
@@ -1220,8 +1222,8 @@ namespace ABM_6.Forms.Voucher
 
         #region Activated
         /// <summary>
-        /// Runs on every activation, so switching back to this window resets the grid, the pickers
-        /// and, for new vouchers, the voucher number.
+        /// Runs on every activation. Only the first one, and not when a voucher was already loaded
+        /// for editing, resets the grid, the pickers and, for new vouchers, the voucher number.
         /// </summary>
         private void frmPaymentWELNEFENNew1_Activated(object sender, EventArgs e)
         {
@@ -1230,14 +1232,18 @@ namespace ABM_6.Forms.Voucher
                 AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = this.btnCancel;
 
-                dtpDate.Focus();
-                dtpDate.Value = System.DateTime.Now;
-                Clear_Controls();
-                dtpDate.Focus();
-                if (SaveFlag == "New")
+                if (!blnFormInitialized)
                 {
-                    txtRcptNo.Text = System.Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
+                    blnFormInitialized = true;
+                    dtpDate.Focus();
+                    dtpDate.Value = System.DateTime.Now;
+                    Clear_Controls();
+                    dtpDate.Focus();
+                    if (SaveFlag == "New")
+                    {
+                        txtRcptNo.Text = System.Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
 
+                    }
                 }
                 //Common for all
                 txtPVoucherType.Text = "PC";
