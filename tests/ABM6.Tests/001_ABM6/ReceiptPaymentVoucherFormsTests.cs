@@ -249,6 +249,23 @@ namespace ABM6.Tests
             finally { f.Close(); }
         }
 
+        /// <summary>A payment opened for edit keeps what was loaded when its screen is activated again.</summary>
+        [Fact]
+        public void Payment_opened_for_edit_keeps_its_data_when_activated_again()
+        {
+            var f = new frmPaymentBRIBERIONew { SaveFlag = "Edit", ReceiptId = Payment_saved() };
+            try
+            {
+                f.Show();
+                Application.DoEvents();
+                f.Fill_ControlsWithData();
+                FormsDriver.Click(f, "frmPaymentBRIBERIONew_Activated");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("75 RP Supplier", FormsDriver.Get<TextBox>(f, "txtBankAmt").Text + " " + FormsDriver.Get<object>(f, "alstSupp").GetType().GetProperty("SelText").GetValue(FormsDriver.Get<object>(f, "alstSupp")));
+            }
+            finally { f.Close(); }
+        }
+
         /// <summary>
         /// Receipt New, on a new company's settings (a copy of AMI.ini), shows a caption beside each
         /// of its accounts 2 to 7 and their amounts: they were blank.

@@ -174,6 +174,23 @@ namespace ABM6.Tests
             Listed_then_deleted(typeof(frmPaymentWELNEFENList), "FillGV", new object[] { false }, id, "DELETE_Function", "select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'PYMT'");
         }
     
+        /// <summary>A GPA payment being entered keeps its supplier and remarks when its screen is activated again.</summary>
+        [Fact]
+        public void Payment_GPA_keeps_its_entry_when_activated_again()
+        {
+            var f = Open(typeof(frmPaymentGPANew));
+            try
+            {
+                Sel(f, "alstSupp", Supp, "S11V Supplier");
+                FormsDriver.Get<TextBox>(f, "txtRemarks").Text = "half entered";
+                FormsDriver.Click(f, "frmPaymentGPANew_Activated");
+                Said_nothing();
+                object supp = FormsDriver.Get<object>(f, "alstSupp");
+                Assert.Equal("S11V Supplier half entered", supp.GetType().GetProperty("SelText").GetValue(supp) + " " + FormsDriver.Get<TextBox>(f, "txtRemarks").Text);
+            }
+            finally { f.Close(); }
+        }
+
         [Fact]
         public void Advance_CALRIVIO_saved_against_the_trailers_order_is_listed_reopened_and_deleted()
         {

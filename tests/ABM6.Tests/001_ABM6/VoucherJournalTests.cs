@@ -62,6 +62,34 @@ namespace ABM6.Tests
             finally { if (!form.IsDisposed) form.Close(); }
         }
 
+        /// <summary>A journal opened for edit keeps its own date when the screen is activated.</summary>
+        [Fact]
+        public void Journal_opened_for_edit_keeps_its_loaded_date()
+        {
+            long id;
+            frmJournalNew form = Open();
+            try
+            {
+                Fill(form, Debit, Credit);
+                FormsDriver.Get<DateTimePicker>(form, "dtpDate").Value = new DateTime(2024, 6, 3);
+                FormsDriver.Call(form, "Set_DataObject");
+                id = FormsDriver.Get<ABM6_Voucher.DataLayer.JournalDL>(form, "ObjJournalDL").Save(FormsDriver.Get<ABM6_Voucher.Journal>(form, "ObjJournal"), "New");
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+            var edit = new frmJournalNew { SaveFlag = "Edit", JournalId = id };
+            try
+            {
+                edit.Show();
+                Application.DoEvents();
+                edit.Fill_ControlsWithData();
+                FormsDriver.Click(edit, "frmJournalNew_Activated");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                Assert.Equal(new DateTime(2024, 6, 3), FormsDriver.Get<DateTimePicker>(edit, "dtpDate").Value.Date);
+            }
+            finally { if (!edit.IsDisposed) edit.Close(); }
+        }
+
         [Fact]
         public void Save_button_writes_nothing_without_a_licence()
         {
