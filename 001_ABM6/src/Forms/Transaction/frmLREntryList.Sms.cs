@@ -345,6 +345,13 @@ namespace ABM_6.Forms.Transaction
                 // An empty id list skips file writing, and no success message is shown.
                 if (ids != "")
                 {
+                    // The ticked rows are LRs of the list's table: each gives its number, date and
+                    // amount, and its customer's detail gives the mobile, in the same order.
+                    foreach (DataRow dr in dt.Select("IM_Id in (" + ids + ")"))
+                    {
+                        INVLIST.Add(new ABM6_Invoice.Defination.Invoice { InvNo__IM_InvNo = Convert.ToInt32(dr["IM_InvNo"]), InvoiceNumber__IM_InvoiceNo = dr["IM_InvoiceNo"].ToString(), Date__IM_Date = Convert.ToDateTime(dr["IM_Date"]), BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_BillAmt"]) });
+                        GetAccount.Add(Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(dr["IM_CustId"])));
+                    }
                     for (int i = 0; i < INVLIST.Count; i++)
                     {
                         #region
@@ -355,7 +362,7 @@ namespace ABM_6.Forms.Transaction
                         // Each line starts with the account's mobile number and a comma, followed
                         // by the message text.
                         string raw = GetAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool flag = true;
+                        bool flag = StrSMS.Contains("@");
                         // Each pass copies the text before the next "@" into the message, then
                         // replaces the token up to the following space. For example, "bill no
                         // @Invno dated" with invoice 42 gives "bill no 42 dated".
@@ -401,9 +408,18 @@ namespace ABM_6.Forms.Transaction
                                     raw = raw + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop stops once no "@" is left in the remaining template.
+                            if (StrSMS.StartsWith("@"))
+                            {
+                                int TagEnd = j1 > 0 ? j1 : StrSMS.Length;
+                                raw = raw + StrSMS.Substring(0, TagEnd);
+                                StrSMS = StrSMS.Substring(TagEnd);
+                            }
+                            // The loop stops once no "@" is left in the remaining template; an
+                            // unknown token is copied as it stands, and any text after the last
+                            // token is appended after the loop.
                             flag = StrSMS.Contains("@");
                         }
+                        raw = raw + StrSMS;
                         string appPath = AppDomain.CurrentDomain.BaseDirectory;
 
                         // Outbox is created only in the same run that creates the SMS folder.
