@@ -153,12 +153,10 @@ namespace ABM_6.Forms.Transaction
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to dd/MM/yyyy and parsing back keeps only the date part and drops the
-                // time of day. DateTime.Parse reads the text with the current culture, so the
-                // round trip depends on that culture taking day-first dates.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // The pickers' dates are taken without their time of day, whatever the culture.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 // PymtDays and OrderNo are assigned only when their boxes are filled. A blank box
                 // leaves the value already held by ObjInvoice.
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
@@ -167,7 +165,7 @@ namespace ABM_6.Forms.Transaction
 
                 }
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderdate.Value.Date;
                 if (txtOrderNo.Text != null && txtOrderNo.Text.ToString() != "")
                 {
                     ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
@@ -364,12 +362,12 @@ namespace ABM_6.Forms.Transaction
                 if (dtpDeliveredDate.Checked == true)
                 {
                     ObjInvoice.DeliveryPaidFlag__IM_DeliveryPaidFlag = "T";
-                    ObjInvoice.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpDeliveredDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.DeliverDate__IM_DeliverDate = dtpDeliveredDate.Value.Date;
                 }
                 if (dtpPodReceivedDate.Checked == true)
                 {
                     ObjInvoice.AONo__IM_AONo = "T";
-                    ObjInvoice.AODate__IM_AODate = DateTime.Parse(dtpPodReceivedDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.AODate__IM_AODate = dtpPodReceivedDate.Value.Date;
                 }
                 // DiscPer is reset here, and then the last item line with a positive discount sets
                 // it. For example, lines with 5% and then 0% leave 5; lines with 5% and then 10%
@@ -522,8 +520,8 @@ namespace ABM_6.Forms.Transaction
                     Invtrans.BillNo__IT_BillNo = dataGridView2[5, i].Value.ToString();
                     if (dataGridView2[6, i].Value != null && dataGridView2[6, i].Value.ToString() != "")
                     {
-                        // Convert.ToDateTime parses with the current culture, like the header
-                        // dates.
+                        // Convert.ToDateTime parses with the current culture, the one the cell's
+                        // text was written in.
                         Invtrans.BillDate__IT_BillDate = Convert.ToDateTime(dataGridView2[6, i].Value.ToString());
                     }
                     if (dataGridView2[7, i].Value != null && dataGridView2[7, i].Value.ToString() != "")
