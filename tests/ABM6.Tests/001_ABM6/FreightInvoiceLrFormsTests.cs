@@ -275,6 +275,43 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void LR_list_sms_writes_a_line_for_the_ticked_LR_to_its_customers_mobile()
+        {
+            Make_LR();
+            TestDb.Exec("update challan_master set IM_InvNo = 7631, IM_BillAmt = 250 where IM_Id = @p0", LR);
+            TestDb.Exec("update account_detail set AD_Mobile1 = '9876076001' where AD_AccId = @p0", Cust);
+            ClassLibrary1.INIAccess.INIWrite(ABM_6.Program.oGlobal.CompanyIni, "SMS", "SMS1", "LR @Invno of @invamt is due");
+            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SMS");
+            if (System.IO.Directory.Exists(dir))
+                foreach (string f in System.IO.Directory.GetFiles(dir, ABM_6.Program.CmpCode + "_*_7631.csv")) System.IO.File.Delete(f);
+            var list = new frmLREntryList();
+            try
+            {
+                list.Show();
+                Application.DoEvents();
+                FormsDriver.Click(list, "frmLREntryList_Activated");
+                var p = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+                p.Period = "DATEWISE";
+                p.FromDate = new DateTime(2024, 4, 1);
+                p.ToDate = new DateTime(2025, 3, 31);
+                Sel(list, "alstBillTo", Cust, "S12 Customer");
+                list.Fill_InviceGridView();
+                Said_nothing();
+                var gv = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                gv[0, gv.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == LR.ToString()).Index].Value = true;
+                FormsDriver.Click(list, "btnSendSMS_Click");
+                Assert.Equal("Success......", FormsDriver.Said());
+                // Each value goes in with a space after it, before the template's own space.
+                Assert.Contains(System.IO.Directory.GetFiles(dir, ABM_6.Program.CmpCode + "_*_7631.csv").SelectMany(System.IO.File.ReadAllLines), l => System.Text.RegularExpressions.Regex.Replace(l, " +", " ") == "9876076001,LR S12-LR1 of 250 is due");
+            }
+            finally
+            {
+                ClassLibrary1.INIAccess.INIDelete(ABM_6.Program.oGlobal.CompanyIni, "SMS", "SMS1");
+                list.Close();
+            }
+        }
+
+        [Fact]
         public void Third_party_advance_is_saved_listed_on_its_screen_reopened_and_deleted_with_its_postings()
         {
             var f = new frmAdvancePymtCALRIVIOOrder();
